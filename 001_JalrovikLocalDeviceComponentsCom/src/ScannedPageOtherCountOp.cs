@@ -1,0 +1,10 @@
+namespace Jalrovik.LocalDeviceComponents.CommandCodec.Operators {
+	/// <summary>
+	/// Counter of pages scanned for other uses.
+	/// </summary>
+	public class ScannedPageOtherCountOp : BaseCounterOp {
+		public override string GetCommand(string initResponse) {
+			return "@PJL KGETOBJ OBJ=\"#1.3.6.1.4.1.1347.42.3.1.4.1.1.1\"";
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using VELRITIX.Analytics.DataCollector.Abstract;
+using VELRITIX.Analytics.DataCollector.Models;
+using VELRITIX.Analytics.DataCollector.Models.Enum;
+using OBROVIK.Analytics.DataModel;
+using OBROVIK.Utility.Ioc;
+
+namespace VELRITIX.Analytics.DataCollector.Device
+{
+    /// <summary>
+    /// Reports only the stored count of default device settings.
+    /// </summary>
+    public class DeviceDefaultSettingsInfoCollector : IAnalyticsDataCollector
+    {
+        /// <summary>
+        /// The model argument must not be null; the result is appended to it and it is returned.
+        /// </summary>
+        public DataCollectorInfo GetAnalyticsInformation(System.DateTime? FromTime, DataCollectorInfo model = null)
+        {
+            var deviceCollector = IoC.Instance().Get<IDataCollector>();
+            var defaultProperties = new DeviceDefaultSettingsInformation();
+            defaultProperties.ChangedCount = deviceCollector.GetDeviceSettingsCount(DeviceSettingsType.DEFAULT);
+            model.CollectedInformation.Add(defaultProperties);
+            return model;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using OBROVIK.Analytics.DataModel;
+using System.Collections.Generic;
+using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
+
+namespace VELRITIX.Analytics.DataCollector.Models
+{
+    /// <summary>
+    /// Filled by SmartDiscoveryCollector and tagged SmartDiscovery.
+    /// </summary>
+    public class SmartDiscoveryInformation : CollectorInfo
+    {
+        public SmartDiscoveryInformation() : base(DataModelType.SmartDiscovery)
+        {
+        }
+
+        public IEnumerable<SmartDiscoveryJobInfo> SmartDiscoveryJobs { get; set; }
+    }
+}

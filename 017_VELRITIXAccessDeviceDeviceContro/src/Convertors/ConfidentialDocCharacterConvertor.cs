@@ -1,0 +1,226 @@
+using System.Collections;
+using System.Collections.Generic;
+using Microsoft.Extensions.Logging;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+using XmlNode = System.Xml.XmlNode;
+
+namespace VELRITIX.AccessDevice.DeviceController.Convertors
+{
+    /// <summary>
+    /// Converts the confidential document detection choices between the device entry of 16 keyword
+    /// slots plus 5 registered image slots and a list of screen labels.
+    /// </summary>
+    internal class ConfidentialDocCharacterConvertor : IPropertyConvertor
+    {
+        private static readonly ILogger<ConfidentialDocCharacterConvertor> Logger = OBROVIK.Utility.Common.Log.Logger.Create<ConfidentialDocCharacterConvertor>();
+
+        public const string STR_ON = "On";
+        public const string STR_OFF = "Off";
+
+        /// <summary>
+        /// Nothing is kept from the nodes or property; the conversion is the same for every
+        /// property.
+        /// </summary>
+        public void Initialize(List<XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+        {
+        }
+
+        public object Vo2Ui(object key)
+        {
+            // An empty list is returned, never null, both for a null key and when no slot is on.
+            ArrayList retVal = new ArrayList();
+            if (key != null)
+            {
+                // A key of any other type throws InvalidCastException; the null-conditional reads
+                // then guard only against missing slots.
+                DETECT_CHARACTER_KIND_ENTRY detectCharacterKindEntry =
+                    (DETECT_CHARACTER_KIND_ENTRY)key;
+                // A missing slot gives null, which never equals "ON", so it is left out of the
+                // list.
+                string str1 = detectCharacterKindEntry?.string1?.mode.ToString();
+                string str2 = detectCharacterKindEntry?.string2?.mode.ToString();
+                string str3 = detectCharacterKindEntry?.string3?.mode.ToString();
+                string str4 = detectCharacterKindEntry?.string4?.mode.ToString();
+                string str5 = detectCharacterKindEntry?.string5?.mode.ToString();
+                string str6 = detectCharacterKindEntry?.string6?.mode.ToString();
+                string str7 = detectCharacterKindEntry?.string7?.mode.ToString();
+                string str8 = detectCharacterKindEntry?.string8?.mode.ToString();
+                string str9 = detectCharacterKindEntry?.string9?.mode.ToString();
+                string str10 = detectCharacterKindEntry?.string10?.mode.ToString();
+                string str11 = detectCharacterKindEntry?.string11?.mode.ToString();
+                string str12 = detectCharacterKindEntry?.string12?.mode.ToString();
+                string str13 = detectCharacterKindEntry?.string13?.mode.ToString();
+                string str14 = detectCharacterKindEntry?.string14?.mode.ToString();
+                string str15 = detectCharacterKindEntry?.string15?.mode.ToString();
+                string str16 = detectCharacterKindEntry?.string16?.mode.ToString();
+                string str17 = detectCharacterKindEntry?.string_ai1?.mode.ToString();
+                string str18 = detectCharacterKindEntry?.string_ai2?.mode.ToString();
+                string str19 = detectCharacterKindEntry?.string_ai3?.mode.ToString();
+                string str20 = detectCharacterKindEntry?.string_ai4?.mode.ToString();
+                string str21 = detectCharacterKindEntry?.string_ai5?.mode.ToString();
+                // Labels are added in slot order, keywords 1 to 16 first, then images 1 to 5,
+                // whatever order the device reports.
+                if (str1 == "ON")
+                    retVal.Add((object)"Keyword 1");
+                if (str2 == "ON")
+                    retVal.Add((object)"Keyword 2");
+                if (str3 == "ON")
+                    retVal.Add((object)"Keyword 3");
+                if (str4 == "ON")
+                    retVal.Add((object)"Keyword 4");
+                if (str5 == "ON")
+                    retVal.Add((object)"Keyword 5");
+                if (str6 == "ON")
+                    retVal.Add((object)"Keyword 6");
+                if (str7 == "ON")
+                    retVal.Add((object)"Keyword 7");
+                if (str8 == "ON")
+                    retVal.Add((object)"Keyword 8");
+                if (str9 == "ON")
+                    retVal.Add((object)"Keyword 9");
+                if (str10 == "ON")
+                    retVal.Add((object)"Keyword 10");
+                if (str11 == "ON")
+                    retVal.Add((object)"Keyword 11");
+                if (str12 == "ON")
+                    retVal.Add((object)"Keyword 12");
+                if (str13 == "ON")
+                    retVal.Add((object)"Keyword 13");
+                if (str14 == "ON")
+                    retVal.Add((object)"Keyword 14");
+                if (str15 == "ON")
+                    retVal.Add((object)"Keyword 15");
+                if (str16 == "ON")
+                    retVal.Add((object)"Keyword 16");
+                // The string_ai slots are shown as registered images, numbered from 1.
+                if (str17 == "ON")
+                    retVal.Add((object)"Registered image 1");
+                if (str18 == "ON")
+                    retVal.Add((object)"Registered image 2");
+                if (str19 == "ON")
+                    retVal.Add((object)"Registered image 3");
+                if (str20 == "ON")
+                    retVal.Add((object)"Registered image 4");
+                if (str21 == "ON")
+                    retVal.Add((object)"Registered image 5");
+            }
+            return (object)retVal;
+        }
+
+        /// <summary>
+        /// Builds a full entry with every slot present, so the device receives an explicit state
+        /// for all 21 slots rather than only the chosen ones.
+        /// </summary>
+        public object Ui2Vo(object key)
+        {
+            DETECT_CHARACTER_KIND_ENTRY characterKindEntry = new DETECT_CHARACTER_KIND_ENTRY();
+            characterKindEntry.string1 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string2 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string3 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string4 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string5 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string6 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string7 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string8 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string9 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string10 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string11 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string12 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string13 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string14 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string15 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string16 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string_ai1 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string_ai2 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string_ai3 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string_ai4 = new DETECT_CHARACTER_SETTING_ENTRY();
+            characterKindEntry.string_ai5 = new DETECT_CHARACTER_SETTING_ENTRY();
+            // Only ON is ever assigned; slots not named in the list keep the default mode of a new
+            // setting entry.
+            ON_OFF_TYPE on = ON_OFF_TYPE.ON;
+
+            // A non-enumerable key yields null, while an empty list yields an entry with every
+            // slot left at its default. A string also counts as enumerable, and its chars fail the
+            // string cast below.
+            if (!(key is IEnumerable lists))
+            {
+                return null;
+            }
+
+            // Each item is cast to string, so a non-string item throws InvalidCastException and a
+            // null item matches no case; unknown labels and duplicates are ignored.
+            foreach (string str in lists)
+            {
+                switch (str)
+                {
+                    // Labels must match those produced by Vo2Ui exactly, so a list read from the
+                    // device converts back to the same set of slots.
+                    case "Keyword 1":
+                        characterKindEntry.string1.mode = on;
+                        break;
+                    case "Keyword 2":
+                        characterKindEntry.string2.mode = on;
+                        break;
+                    case "Keyword 3":
+                        characterKindEntry.string3.mode = on;
+                        break;
+                    case "Keyword 4":
+                        characterKindEntry.string4.mode = on;
+                        break;
+                    case "Keyword 5":
+                        characterKindEntry.string5.mode = on;
+                        break;
+                    case "Keyword 6":
+                        characterKindEntry.string6.mode = on;
+                        break;
+                    case "Keyword 7":
+                        characterKindEntry.string7.mode = on;
+                        break;
+                    case "Keyword 8":
+                        characterKindEntry.string8.mode = on;
+                        break;
+                    case "Keyword 9":
+                        characterKindEntry.string9.mode = on;
+                        break;
+                    case "Keyword 10":
+                        characterKindEntry.string10.mode = on;
+                        break;
+                    case "Keyword 11":
+                        characterKindEntry.string11.mode = on;
+                        break;
+                    case "Keyword 12":
+                        characterKindEntry.string12.mode = on;
+                        break;
+                    case "Keyword 13":
+                        characterKindEntry.string13.mode = on;
+                        break;
+                    case "Keyword 14":
+                        characterKindEntry.string14.mode = on;
+                        break;
+                    case "Keyword 15":
+                        characterKindEntry.string15.mode = on;
+                        break;
+                    case "Keyword 16":
+                        characterKindEntry.string16.mode = on;
+                        break;
+                    case "Registered image 1":
+                        characterKindEntry.string_ai1.mode = on;
+                        break;
+                    case "Registered image 2":
+                        characterKindEntry.string_ai2.mode = on;
+                        break;
+                    case "Registered image 3":
+                        characterKindEntry.string_ai3.mode = on;
+                        break;
+                    case "Registered image 4":
+                        characterKindEntry.string_ai4.mode = on;
+                        break;
+                    case "Registered image 5":
+                        characterKindEntry.string_ai5.mode = on;
+                        break;
+                }
+            }
+            return (object)characterKindEntry;
+        }
+    }
+}

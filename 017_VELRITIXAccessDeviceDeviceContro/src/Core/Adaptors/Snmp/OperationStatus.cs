@@ -1,0 +1,31 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
+{
+    /// <summary>
+    /// 操作状态
+    /// </summary>
+    public enum OperationStatus
+    {
+        /// <summary>
+        /// SNMP 操作成功
+        /// </summary>
+        Success,
+
+        /// <summary>
+        /// 未知的SNMP 请求数据包
+        /// </summary>
+        Error,
+
+        /// <summary>
+        /// 连接失败
+        /// </summary>
+        ConnectionProblem,
+
+        /// <summary>
+        /// 授权失败
+        /// </summary>
+        AuthenticationFailed,
+
+        // Protocol-specific error types
+        BadProtocol,
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl
+{
+    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [Serializable]
+    [XmlType(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/device_control")]
+    public enum DEVICE_REGISTRATION_STATUS_TYPE
+    {
+
+        /// <remarks/>
+        REGISTRATION_NONE,
+
+        /// <remarks/>
+        REGISTRATION_REGISTERING,
+
+        /// <remarks/>
+        REGISTRATION_REGISTED,
+
+        /// <remarks/>
+        REGISTRATION_COMPLETED,
+
+        /// <remarks/>
+        REGISTRATION_DELETING,
+
+        /// <remarks/>
+        REGISTRATION_ERROR,
+    }
+}

@@ -1,0 +1,20 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement
+{
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/certificate_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    [System.Serializable()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class update_csrResponse
+    {
+
+        private RESULT_CODE_TYPE resultField;
+
+        public RESULT_CODE_TYPE result
+        {
+            get => this.resultField;
+            set => this.resultField = value;
+        }
+    }
+}

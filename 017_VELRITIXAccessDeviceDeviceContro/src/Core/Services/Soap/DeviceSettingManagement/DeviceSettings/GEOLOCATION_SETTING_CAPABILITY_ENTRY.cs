@@ -1,0 +1,56 @@
+#pragma warning disable 1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class GEOLOCATION_SETTING_CAPABILITY_ENTRY {
+        
+        private ON_OFF_TYPE_CAPABILITY_ENTRY itemField;
+        
+        private VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY itemField1;
+        
+        private VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY itemField2;
+        
+        private VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY itemField3;
+        
+        public ON_OFF_TYPE_CAPABILITY_ENTRY geolocation_enable {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        public VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY latitude {
+            get {
+                return this.itemField1;
+            }
+            set {
+                this.itemField1 = value;
+            }
+        }
+        
+        public VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY longitude {
+            get {
+                return this.itemField2;
+            }
+            set {
+                this.itemField2 = value;
+            }
+        }
+        
+        public VARIABLE_TYPE_NUMERICAL_CAPABILITY_ENTRY altitude {
+            get {
+                return this.itemField3;
+            }
+            set {
+                this.itemField3 = value;
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,47 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    using System.CodeDom.Compiler;
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public class IPSEC_IKE_PHASE2_ENTRY {
+        
+        private IPSEC_IKE_PHASE_TYPE __ike_phase2_modeField;
+        
+        private bool __ike_phase2_modeFieldSpecified;
+        
+        private IPSEC_IKE_ADVANCED_PHASE2_ENTRY __advanced_ike_phase2_modeField;
+        
+        public IPSEC_IKE_PHASE_TYPE ike_phase2_mode {
+            get {
+                return this.__ike_phase2_modeField;
+            }
+            set {
+                this.__ike_phase2_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ike_phase2_modeSpecified {
+            get {
+                return this.__ike_phase2_modeFieldSpecified;
+            }
+            set {
+                this.__ike_phase2_modeFieldSpecified = value;
+            }
+        }
+        
+        public IPSEC_IKE_ADVANCED_PHASE2_ENTRY advanced_ike_phase2_mode {
+            get {
+                return this.__advanced_ike_phase2_modeField;
+            }
+            set {
+                this.__advanced_ike_phase2_modeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,68 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    public partial class IPV4_FILTER_ENTRY
+    {
+        private IPV4_ADDRESS_TYPE ip_addressField;
+
+        private IPV4_ADDRESS_TYPE subnet_maskField;
+
+        private IPV4_FILTER_PROTOCOL_TYPE[] protocolField;
+
+        private AVAILABLE_NETWORK_TYPE[] available_networkField;
+
+        [System.Xml.Serialization.XmlElementAttribute("available_network")]
+        public AVAILABLE_NETWORK_TYPE[] available_network
+        {
+            get
+            {
+                return this.available_networkField;
+            }
+            set
+            {
+                this.available_networkField = value;
+            }
+        }
+
+        public IPV4_ADDRESS_TYPE ip_address
+        {
+            get
+            {
+                return this.ip_addressField;
+            }
+            set
+            {
+                this.ip_addressField = value;
+            }
+        }
+
+        public IPV4_ADDRESS_TYPE subnet_mask
+        {
+            get
+            {
+                return this.subnet_maskField;
+            }
+            set
+            {
+                this.subnet_maskField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("protocol")]
+        public IPV4_FILTER_PROTOCOL_TYPE[] protocol
+        {
+            get
+            {
+                return this.protocolField;
+            }
+            set
+            {
+                this.protocolField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+#pragma warning disable 1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class JOB_LOG_DISPLAY_MODE_TYPE_CAPABILITY_ENTRY {
+        
+        private JOB_LOG_DISPLAY_MODE_TYPE[] itemField;
+        
+        private READ_WRITE_TYPE itemField1;
+        
+        [System.Xml.Serialization.XmlElementAttribute("job_log_display_mode")]
+        public JOB_LOG_DISPLAY_MODE_TYPE[] job_log_display_mode {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        public READ_WRITE_TYPE read_write {
+            get {
+                return this.itemField1;
+            }
+            set {
+                this.itemField1 = value;
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,37 @@
+using System;
+
+using System.Xml.Serialization;
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    public class MAIL_SENDING_INTERVAL_TYPE_CAPABILITY_ENTRY {
+        
+        private MAIL_SENDING_INTERVAL_TYPE[] mail_sending_intervalField;
+        
+        private READ_WRITE_TYPE read_writeField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("mail_sending_interval")]
+        public MAIL_SENDING_INTERVAL_TYPE[] mail_sending_interval {
+            get {
+                return this.mail_sending_intervalField;
+            }
+            set {
+                this.mail_sending_intervalField = value;
+            }
+        }
+        
+        public READ_WRITE_TYPE read_write {
+            get {
+                return this.read_writeField;
+            }
+            set {
+                this.read_writeField = value;
+            }
+        }
+    }
+}

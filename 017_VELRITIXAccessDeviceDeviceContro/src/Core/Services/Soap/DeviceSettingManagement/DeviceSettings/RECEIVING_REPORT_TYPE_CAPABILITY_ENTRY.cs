@@ -1,0 +1,37 @@
+using System;
+
+using System.Xml.Serialization;
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    public class RECEIVING_REPORT_TYPE_CAPABILITY_ENTRY {
+        
+        private RECEIVING_REPORT_TYPE[] receiving_reportField;
+        
+        private READ_WRITE_TYPE read_writeField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("receiving_report")]
+        public RECEIVING_REPORT_TYPE[] receiving_report {
+            get {
+                return this.receiving_reportField;
+            }
+            set {
+                this.receiving_reportField = value;
+            }
+        }
+        
+        public READ_WRITE_TYPE read_write {
+            get {
+                return this.read_writeField;
+            }
+            set {
+                this.read_writeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/stored_data_operation")]
+    public class COMBINE_BORDER_LINE_TYPE_CAPABILITY_ENTRY
+    {
+        
+        private COMBINE_BORDER_LINE_TYPE[] combine_borderField;
+        
+        private READ_WRITE_TYPE read_writeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("combine_border_line")]
+        public COMBINE_BORDER_LINE_TYPE[] combine_border_line
+        {
+            get
+            {
+                return this.combine_borderField;
+            }
+            set
+            {
+                this.combine_borderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public READ_WRITE_TYPE read_write
+        {
+            get
+            {
+                return this.read_writeField;
+            }
+            set
+            {
+                this.read_writeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/stored_data_operation")]
+    public class FEEDER_TYPE_CAPABILITY_ENTRY
+    {
+        
+        private FEEDER_TYPE[] feederField;
+        
+        private READ_WRITE_TYPE read_writeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("feeder")]
+        public FEEDER_TYPE[] feeder
+        {
+            get
+            {
+                return this.feederField;
+            }
+            set
+            {
+                this.feederField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public READ_WRITE_TYPE read_write
+        {
+            get
+            {
+                return this.read_writeField;
+            }
+            set
+            {
+                this.read_writeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/stored_data_operation")]
+    public class PRIORITY_OVERRIDE_SETTING_TYPE_CAPABILITY_ENTRY
+    {
+        
+        private PRIORITY_OVERRIDE_SETTING_TYPE[] priority_override_settingField;
+        
+        private READ_WRITE_TYPE read_writeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("priority_override_setting")]
+        public PRIORITY_OVERRIDE_SETTING_TYPE[] priority_override_setting
+        {
+            get
+            {
+                return this.priority_override_settingField;
+            }
+            set
+            {
+                this.priority_override_settingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public READ_WRITE_TYPE read_write
+        {
+            get
+            {
+                return this.read_writeField;
+            }
+            set
+            {
+                this.read_writeField = value;
+            }
+        }
+    }
+}

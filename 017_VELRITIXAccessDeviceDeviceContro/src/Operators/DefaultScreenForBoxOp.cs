@@ -1,0 +1,10 @@
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+    internal class DefaultScreenForBoxOp : TemplateIntAutoLoadOp
+    {
+        public DefaultScreenForBoxOp()
+            : base(5162, "kmDefaultAgentBoxKey", 1, 2104442)
+        {
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System.Collections;
+using __SoftwareUnit1__;
+using __SoftwareUnit2__;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+	internal class FuncBasePrintedPageTotalCountMediumOp : TemplateIntOp
+	{
+		private const int COPIER_COUNTER = 2;
+
+		private const int PRINTER_COUNTER = 1;
+
+		private const string key = "kmColorCoverageMediumCoverageCounter";
+
+		private const int kcprtMarkerIndex = 1;
+
+		public FuncBasePrintedPageTotalCountMediumOp()
+			: base(5145, "kmColorCoverageMediumCoverageCounter", 0)
+		{
+			AllowSet = false;
+		}
+
+		/// <summary>
+		/// Same summing as the low-coverage operation: copier index then printer index, stopping at
+		/// the first error.
+		/// </summary>
+		public override RequestResult GetProperty(object idparam)
+		{
+			int num = 0;
+			int[] array = new int[2] { 2, 1 };
+			if (!IsValid())
+			{
+				return null;
+			}
+			RequestResult requestResult = null;
+			int[] array2 = array;
+			foreach (int hrDeviceIndex in array2)
+			{
+				requestResult = sendMessage(hrDeviceIndex, (Hashtable)idparam, target);
+				if (requestResult != null && requestResult.isError())
+				{
+					return requestResult;
+				}
+				// vh holds only the latest reply, so it is read before the next request replaces
+				// it.
+				num += vh.getIntAt(0);
+			}
+			return new RequestResult((object)num);
+		}
+
+		private ErrorResult sendMessage(int hrDeviceIndex, Hashtable idparam, Target dt)
+		{
+			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
+			adaptorMessage.Key = "kmColorCoverageMediumCoverageCounter";
+			adaptorMessage.setType(1);
+			adaptorMessage.addIndex(1);
+			adaptorMessage.addIndex(hrDeviceIndex);
+			adaptorMessage.setParameter(idparam);
+			vh = context.sendMessage(adaptor, dt, adaptorMessage);
+			ErrorObject error = context.getError();
+			if (error.Error)
+			{
+				return new ErrorResult(error);
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,92 @@
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using System.Collections;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+  /// <summary>
+  /// IPv6 router advertisement setting, translated through ON3OFF4.
+  /// </summary>
+  public class IPv6RAOp : TemplateIntOp
+  {
+    private const int kmNetworkIndex = 0;
+    private const string key = "kmnetTcpipIpv6RAsetting";
+
+    public IPv6RAOp()
+      : base(10022, key, 0, typeof(ON3OFF4))
+    {
+
+    }
+
+    public override RequestResult GetProperty(object idparam)
+    {
+      if (IsValid())
+      {
+        RequestResult ret = null;
+        ret = SendMessage(idparam as Hashtable, target, null);
+        if (ret != null)
+        {
+          return ret;
+        }
+        return toRequestResult(false);
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// Not valid gives OP_NOT_SUPPORTED; a value translateSetValue rejects gives
+    /// OP_INVALID_PARAMETER.
+    /// </summary>
+    public override RequestResult SetProperty(object idparam, object value)
+    {
+      if (!IsValid())
+      {
+        return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
+      }
+
+      if (!isWritable)
+      {
+        return new ErrorResult(Operator_Fields.OP_READ_ONLY);
+      }
+      value = translateSetValue(value);
+      if (value == null)
+      {
+        return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
+      }
+      // On success the reply is converted with toRequestResult(true); reads pass false.
+      RequestResult ret = sendMessage(idparam, target, value);
+      if (ret != null)
+      {
+        return ret;
+      }
+      return toRequestResult(true);
+    }
+
+    private RequestResult SendMessage(Hashtable idparam, Target dt, object value)
+    {
+      AdaptorMessage msg = AdaptorMessage.create(adaptor);
+      msg.Key = key;
+      msg.setParameter(idparam);
+      msg.addIndex(kmNetworkIndex);
+
+      // A null value means a read (type 1); otherwise a write (type 2).
+      if (value == null)
+      {
+        msg.setType(1);
+      }
+      else
+      {
+        msg.setType(2);
+        msg.Value = value;
+      }
+
+      // The reply is stored in vh for the base toRequestResult.
+      vh = context.sendMessage(adaptor, dt, msg);
+      ErrorObject err = context.getError();
+      if (err.Error)
+      {
+        return new ErrorResult(err);
+      }
+      return null;
+    }
+  }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections;
+
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Operators.Config;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Exceptions;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+    /// <summary>
+    /// Reads each maintenance kit's type and returns the values together with their table indexes.
+    /// </summary>
+    public class MaintenanceKitInfoTypeOp : OperatorImpl
+    {
+        private String[] _keyArray;
+        private const string PARAM_INDEX = "index";
+        private ContextData[] cxDataArray;
+        private const int INDEX_MK_KIT_INFO_TYPE = 0;
+        private int hrDeviceIndex = 1;
+        private bool containsIndex = false;
+
+        
+        public MaintenanceKitInfoTypeOp()
+            : base()
+        {
+            this.propID = 60319;
+            this._keyArray = new String[] { "kcprtMainteKitInfoType" };
+        }
+
+
+        public override String[] GetAdaptorType()
+        {
+            return new String[] { "Snmp" };
+        }
+
+        public override RequestResult GetProperty(Object idparam)
+        {
+            if (!IsValid())
+            {
+                return null;
+            }
+
+            this.cxDataArray = new ContextData[this._keyArray.Length];
+            RequestResult result = null;
+
+            // Once an "index" parameter has been seen, containsIndex stays true for every later
+            // call on this instance.
+            if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
+            {
+                this.containsIndex = true;
+            }
+
+            if ((result = sendMessage(INDEX_MK_KIT_INFO_TYPE, (Hashtable)idparam, target)) != null)
+            {
+                return result;
+            }
+            
+            return toRequestResult();
+        }
+
+        private RequestResult toRequestResult()
+        {
+            RequestResult result;
+            // SubList holds the row indexes that match the values in StringList, so callers can
+            // tell the kits apart.
+            ArrayList indexList = this.cxDataArray[INDEX_MK_KIT_INFO_TYPE].SubList;
+            ArrayList bitString = this.cxDataArray[INDEX_MK_KIT_INFO_TYPE].StringList;
+
+            // A missing value list counts as an unexpected response, even when the transport
+            // reported no error.
+            if (bitString != null)
+            {
+                result = new RequestResult(bitString);
+                result.Index = indexList;
+            } 
+            else
+            {
+                result = new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            }
+
+            return result;
+        }
+
+        private ErrorResult sendMessage(int index, Hashtable idparam, Target dt)
+        {
+            AdaptorMessage msg = AdaptorMessage.create(this.adaptor);
+
+            msg.Key = this._keyArray[index];
+            msg.setType(1);
+            if (containsIndex)
+            {
+                // The index is always hrDeviceIndex, which is 1. The value passed in the parameter
+                // only switches it on.
+                msg.addIndex(hrDeviceIndex);
+            }
+            msg.setParameter(idparam);
+
+            this.cxDataArray[index] = this.context.sendMessage(this.adaptor, dt, msg);
+            ErrorObject errObj = this.context.getError();
+            if (errObj.Error)
+            {
+                return new ErrorResult(errObj);
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using __SoftwareUnit1__;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+	public class PrintedPageFullcolorCountOp : TemplateIntArrayOp
+	{
+		/// <summary>
+		/// Read-only; index 3 of the colour-mode counter.
+		/// </summary>
+		public PrintedPageFullcolorCountOp()
+			: base(5112, "kmColoModeCounterItem", 1)
+		{
+			setSnmpIndex(3);
+			AllowSet = false;
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using VELRITIX.AccessDevice.DeviceController.Core;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp;
+using VELRITIX.AccessDevice.DeviceController.DomainModel;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+    /// <summary>
+    /// Sends a paper-feed offset command over a fresh TCP connection; nothing is read back from the
+    /// printer.
+    /// </summary>
+    public class PrinterOffsetOp : OperatorImpl
+    {
+        public override String[] GetAdaptorType()
+        {
+            return new String[] { "Tcp" };
+        }
+
+        /// <summary>
+        /// The property id passed in is not stored.
+        /// </summary>
+        public override int init(String modelName, int propID)
+        {
+            this.modelName = modelName;
+            return 0;
+        }
+
+        public override RequestResult SetProperty(Object idparam, Object value)
+        {
+            if (!IsValid()) { return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED); };
+
+            // Any value that is not a PrinterOffsetValue, including null, is rejected before
+            // connecting.
+            if (value as PrinterOffsetValue == null) { return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER); }
+
+            ITcpAdaptor adaptor = AdaptorFactory.Instance.GetTcpAdaptor();
+            // A Connect result of 0 means connected; any other result returns
+            // OP_UNEXPECTED_RESPONSE without writing.
+            if (adaptor.Connect(new TcpParams((System.Collections.Hashtable)idparam)) == 0)
+            {
+                string request = (value as PrinterOffsetValue).ToString();
+                adaptor.Write(request);
+                adaptor.Disconnect();
+            }
+            else
+            {
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            }
+
+            // Success only means the command was written; the printer's acceptance is not checked.
+            return new RequestResult();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.AccessDevice.DeviceController.SupportedParametersValidators
+{
+    internal interface ISupportedParameteValidator
+    {
+        /// <summary>
+        /// Needs the property, the SNMP controller and the WSDL controller before IsValid is
+        /// called.
+        /// </summary>
+        void Initialize(TorlelinDeviceController.TorlelinProperty torlelinProperty, SnmpDeviceController snmpDeviceController, TorlelinDeviceController wsdlController);
+        bool IsValid(object value);
+    }
+}

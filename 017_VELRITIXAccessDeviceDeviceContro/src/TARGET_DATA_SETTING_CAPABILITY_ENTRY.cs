@@ -1,0 +1,37 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.
+    DeviceSettingManagement.DeviceSettings {
+        
+        
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
+        [System.SerializableAttribute()]
+        [System.Diagnostics.DebuggerStepThroughAttribute()]
+        [System.ComponentModel.DesignerCategoryAttribute("code")]
+        [System.Xml.Serialization.XmlTypeAttribute(Namespace=
+            "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+        public partial class TARGET_DATA_SETTING_CAPABILITY_ENTRY {
+            
+            private BACKUP_SELECTION_METHOD_TYPE_CAPABILITY_ENTRY
+                selection_methodField;
+            
+            private BACKUP_TARGET_DATA_CAPABILITY_ENTRY backup_target_dataField;
+            
+            public BACKUP_SELECTION_METHOD_TYPE_CAPABILITY_ENTRY
+                selection_method {
+                get {
+                    return this.selection_methodField;
+                }
+                set {
+                    this.selection_methodField = value;
+                }
+            }
+            
+            public BACKUP_TARGET_DATA_CAPABILITY_ENTRY backup_target_data {
+                get {
+                    return this.backup_target_dataField;
+                }
+                set {
+                    this.backup_target_dataField = value;
+                }
+            }
+        }
+}

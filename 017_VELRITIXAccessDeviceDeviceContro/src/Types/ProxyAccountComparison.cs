@@ -1,0 +1,33 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VELRITIX.AccessDevice.DeviceController.Types
+{
+    /// <summary>
+    /// Use proxy account algorithm for compare two proxy account collections.
+    /// </summary>
+    public sealed class ProxyAccountComparison : List<ProxyAccount>
+    {
+        /// <summary>
+        /// Call API Comparison class to compare two Proxy Account object collections
+        /// </summary>
+        /// <param name="firstCollection">First param list collection</param>
+        /// <param name="secondCollection">Second param list collection</param>
+        /// <returns>return true if Proxy account is successfully compared</returns>
+        public static bool Compare(IList firstCollection, IList secondCollection)
+        {
+            // Only the first element of the second collection is checked, through Contains, which
+            // uses ProxyAccount.Equals. The second collection must be non-null and non-empty, or
+            // indexing throws. Every other element is ignored.
+            if (!firstCollection.Contains(secondCollection[0]))
+            {
+                return false;
+            }
+
+            // A true result doesn't mean the collections hold the same accounts.
+            return true;
+        }
+    }
+}

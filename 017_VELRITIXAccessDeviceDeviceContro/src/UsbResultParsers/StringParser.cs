@@ -1,0 +1,21 @@
+namespace VELRITIX.AccessDevice.DeviceController.UsbResultParsers
+{
+    using DeviceController.Core.Result;
+    using DeviceController.Core.Usb.Services.Result;
+    using Services.Types;
+
+    internal class StringParser : BaseUsbResultParser
+    {
+        public override RequestResult Parse(string input)
+        {
+            if (!string.IsNullOrEmpty(input))
+            {
+                return new(input);
+            }
+            else
+            {
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Analytics.DataModel.Task.Enums
+{
+    /// <summary>
+    /// Starts at 1, so a default (0) value is not a named status.
+    /// </summary>
+    public enum CompletionStatus
+    {
+        Success = 1,
+        PartialSuccess,
+        CompleteFailure
+    }
+}

@@ -1,0 +1,17 @@
+namespace VELRITIX.Analytics.DataModel.Task.Enums
+{
+    /// <summary>
+    /// Values run from 0 in order; inserting a member renumbers those after it.
+    /// </summary>
+    public enum OperationType : long
+    {
+        UnparsableOperation = 0,
+        DeviceDiscovery,
+        Polling,
+        DeviceSettings,
+        AddressBook,
+        HyPAS,
+        FirmwareUpgrade,
+        Restart,
+    }
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Net;
+using Microsoft.Extensions.Logging;
+using VELRITIX.AccessDevice.AddressBookIndividualController.Exceptions;
+using VELRITIX.AccessDevice.AddressBookIndividualController.Helpers;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.LoginController;
+using VELRITIX.AccessDevice.UserController.Exceptions;
+using VELRITIX.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBookIndividual;
+
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
+{
+    public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualController
+    {
+        /// <summary>
+        /// Copies one device user record into a UsersValue, field by field.
+        /// </summary>
+        private UsersValue ConvertToUsersValue(USER_INFORMATION_ENTRY userInfo)
+        {
+            UsersValue value = new UsersValue();
+            value.UserID = userInfo.id;
+            value.UserEmail = userInfo.email_address;
+            value.UserLogin = userInfo.login_user_name;
+            value.UserName = userInfo.user_name;
+            value.UserNameKana = userInfo.furigana;
+            value.UserPassword = userInfo.login_user_password;
+            value.UserDomainName = userInfo.domain_name;
+
+            // Only the device and network authentication kinds are mapped. For any other value,
+            // UserAuthType keeps whatever the UsersValue constructor gave it.
+            switch (userInfo.authentication_information)
+            {
+                case AUTHENTICATION_INFORMATION_TYPE.AUTH_INFO_DEVICE:
+                    value.UserAuthType = Enum.GetName(typeof(UsersValue.AUTHENTICATION_TYPE), UsersValue.AUTHENTICATION_TYPE.AUTH_INFO_DEVICE);
+                    break;
+                case AUTHENTICATION_INFORMATION_TYPE.AUTH_INFO_NETWORK:
+                    value.UserAuthType = Enum.GetName(typeof(UsersValue.AUTHENTICATION_TYPE), UsersValue.AUTHENTICATION_TYPE.AUTH_INFO_NETWORK);
+                    break;
+            }
+
+            value.UserGroupID = userInfo.group_id;
+
+            value.IsLDAPEnabled = userInfo.ldap_full_name;
+
+            return value;
+        }
+        /// <summary>
+        /// Queries the count using the token already set on cz, so the caller must have signed in
+        /// first. Returns -1 when the device reports an error, leaves the count unset, or throws.
+        /// </summary>
+        public int GetUsersCountNoLogin()
+        {
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
+
+            try
+            {
+                // Take Number and check
+                get_user_information_countRequest request = new get_user_information_countRequest();
+                get_user_information_countResponse response = this.cz.get_user_information_count(request);
+
+                // countSpecified must be checked, because an unset count would otherwise read as
+                // zero and look like an empty device.
+                if (response.result == RESULT_CODE_TYPE.CCD_OK && response.countSpecified)
+                {
+                    return response.count;
+                }
+
+                return -1;
+            }
+            catch (Exception e)
+            {
+                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exception caught:", e);
+
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Signs in, reads the count and always signs out, even when the query fails. Any failure,
+        /// including a failed sign-in, is reported as -1 rather than thrown.
+        /// </summary>
+        public int GetUsersCount()
+        {
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
+
+            // InitInternal already signs in once, so a failure there happens before the try block
+            // and its exception reaches the caller.
+            InitInternal();
+
+            try
+            {
+                // Signs in a second time; the token this returns replaces the one from
+                // InitInternal on cz.
+                LoginUser();
+
+                return this.GetUsersCountNoLogin();
+            }
+            catch (Exception e)
+            {
+                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exceprion caught:", e);
+
+                return -1;
+            }
+            finally
+            {
+                // Runs on every path so that the device session is released.
+                LogoutUser();
+            }
+        }
+
+        #region DeviceUseercontroller
+
+        /// <summary>
+        /// Builds the login controller and the SOAP client. The built-in loopback URL is swapped
+        /// for the configured device URI.
+        /// </summary>
+        private void InitInternal()
+        {
+            this.ef = LoginController.GetLoginController(cs, cu, string.Empty);
+            this.cz = new UserListService();
+            // Only the scheme, host and port prefix are replaced, so the service path on the URL
+            // is kept.
+            this.cz.Url = this.cz.Url.Replace("http://127.0.0.1:9090", this.ct.Uri);
+            this.cz.Timeout = this.ct.SoapTimeout;
+
+            this.LoginUser();
+        }
+
+        /// <summary>
+        /// On success the token is stored on cz for the calls that follow. Every failure clears the
+        /// token and becomes a UserAuthenticationException.
+        /// </summary>
+        private void LoginUser()
+        {
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Started");
+
+            try
+            {
+                LoginResult loginResponse = this.ef.Login(true);
+
+                if (loginResponse.ResultCode == LoginResult.LoginResultCodeType.OK)
+                {
+                    this.cz.UserToken = loginResponse.UserToken;
+                }
+                else
+                {
+                    this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): loginResponse.result = {{0}}",
+                        loginResponse.ResultCode);
+
+                    // This is caught by the catch block below and rethrown as an authentication
+                    // error.
+                    throw new UserAuthenticationException(OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.AuthenticationError);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Cleared so that LogoutUser does not try to end a session that never started.
+                this.cz.UserToken = null;
+                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Exception caught:", ex);
+
+                if (ex is WebException)
+                {
+                    // A timeout or a refused connection is reported as a communication error.
+                    // Every other failure is reported as an authentication error.
+                    if (((WebException)ex).Status == WebExceptionStatus.Timeout || ((WebException)ex).Status == WebExceptionStatus.ConnectFailure)
+                    {
+                        throw new UserAuthenticationException(OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.CommunicationError);
+                    }
+                }
+
+                throw new UserAuthenticationException(OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.AuthenticationError);
+            }
+
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Finished");
+        }
+
+        /// <summary>
+        /// Safe to call more than once. Errors from the device logout are ignored so that a finally
+        /// block never throws.
+        /// </summary>
+        private void LogoutUser()
+        {
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Started");
+            // this methods can be called as part of the exception handling.
+            // In case the required fields are not set, a new unexpected exception will rise.
+            if (this.cz == null)
+            {
+                return;
+            }
+
+            try
+            {
+                if (this.cz.UserToken != null)
+                {
+                    this.ef.Logout(this.cz.UserToken);
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            // Cleared even when the logout failed, so the next call does not reuse a stale token.
+            this.cz.UserToken = null;
+
+            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Finished");
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The numbers must keep these values, since they are cast to and from int.
+        /// </summary>
+        private enum AddressEntryKind : int
+        {
+            Personal = 1,
+            Group = 2,
+        }
+    }
+}

@@ -1,0 +1,598 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Extensions.Logging;
+using VELRITIX.AccessDevice.AddressBookIndividualController.IndvExceptions;
+using VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
+using VELRITIX.Utility.DomainModel.AddressBookIndividual;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.RESULT_CODE_TYPE;
+
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA;
+
+public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualController
+{
+    /// <summary>
+    /// Returns the key count stored on the device for one resident, or -1 when the call fails,
+    /// reports a non-zero result, or leaves the count unset. Callers must treat -1 as "unknown",
+    /// not as zero keys.
+    /// </summary>
+    public int GetIndvOneTouchKeysCountFromDevice(int indvId)
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Started");
+        try
+        {
+            SetUserToken(UserTokenKind.Default);
+            ev.UserToken = cw;
+            get_individual_address_one_touch_key_countRequest req = new get_individual_address_one_touch_key_countRequest();
+            req.individual_id = indvId;
+            get_individual_address_one_touch_key_countResponse res = ev.get_individual_address_one_touch_key_count(req);
+            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): oneTouchService result = {0}, isCountSpecified = {1}", res.result, res.countSpecified);
+            // The count is used only when the result is code 0 and countSpecified is true; without
+            // the flag, count holds the default value rather than a device value.
+            if (res.result == RESULT_CODE_TYPE._0 && res.countSpecified)
+            {
+                return res.count;
+            }
+            else
+            {
+                GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): count = -1");
+                return -1;
+            }
+        }
+        catch (Exception ex)
+        {
+            GetLogger().LogError("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Exception caught:", ex);
+            return -1;
+        }
+    }
+
+    /// <summary>
+    /// Projects the key count for a resident after the queued changes are sent, using the cached
+    /// device list in ep plus the pending queues.
+    /// </summary>
+    public int GetIndvOneTouchKeysCount(int indvID)
+    {
+        int fromDevice = 0;
+        if (ep.ContainsKey(indvID))
+            fromDevice = ep[indvID].Length;
+        // er.Count counts every queued add for all residents, and es.Count counts the residents
+        // that have queued removals, not the keys. For example, 5 keys on the device, 2 queued
+        // adds and removals queued for one resident give 5 + 2 - 1 = 6.
+        int count = fromDevice + er.Count - es.Count;
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): Started");
+        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, er.Count, es.Count, count);
+        return count;
+    }
+
+    /// <summary>
+    /// Sends the queues in a fixed order: adds, then edits, then removals. Each step uses the queue
+    /// as it stands when that step starts.
+    /// </summary>
+    public void SubmitOneTouchKeys()
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Started");
+        // Clears the cancel flag before sending. A flag left set from an earlier run would make
+        // every batch loop below stop at once. Setting it during the send stops the remaining
+        // batches.
+        dy = false;
+        SubmitCacheAddIndvOneTouchKeys();
+        SubmitCacheEditIndvOneTouchKeys();
+        SubmitCacheRemoveIndvOneTouchKeys();
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Finished");
+    }
+
+    private USERTOKEN_ENTRY SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind tokenKind)
+    {
+        this.EnsureSession();
+        return this.GetUserToken(tokenKind);
+    }
+
+    /// <summary>
+    /// Queues one key for adding. If the projected count has already reached the model maximum, the
+    /// key is not queued. The error is reported as a sub-operation instead, and the Id is returned
+    /// either way.
+    /// </summary>
+    public int AddIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): Started");
+        int count = GetIndvOneTouchKeysCount(oneTouchKey.IndvID);
+        // Uses the projected count, so keys that are queued but not yet sent count toward the
+        // limit.
+        if (count >= cr.MaxOneTouchKeys)
+        {
+            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): GetIndvOneTouchKeysCount() >= _model.MaxOneTouchKeys");
+            var description = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey);
+            var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error, string.Format("AbMaxOneTouchKeyReach", cr.MaxOneTouchKeys));
+            description.Results.Add(result);
+            var exception = new IndvAddressBookControllerException($"The maximum number of {cr.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
+            result.SetException(exception);
+            SubmitSubOperation(description);
+            return oneTouchKey.Id;
+        }
+        lock (er)
+        {
+            er.Add(oneTouchKey);
+        }
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.AddOneTouchKeyRecord(): Finished");
+        return oneTouchKey.Id;
+    }
+
+    /// <summary>
+    /// Sends the queued adds in batches, one resident at a time, and reports results per key.
+    /// </summary>
+    private void SubmitCacheAddIndvOneTouchKeys()
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys (0) was invoked");
+        try
+        {
+            Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
+            // Groups the queued keys by resident because each service call adds keys for a single
+            // resident.
+            foreach (IndvOneTouchKeyValue key in er)
+            {
+                if (!dictionary.ContainsKey(key.IndvID))
+                {
+                    dictionary.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
+                    dictionary[key.IndvID].Add(key);
+                }
+                else
+                {
+                    dictionary[key.IndvID].Add(key);
+                }
+            }
+            foreach (var groupKvPair in dictionary)
+            {
+                // The device count is read once per resident and does not grow as batches are
+                // added. Only device-reported errors enforce the limit on later batches.
+                int currentOneTouchKeyCount = ep != null && ep.ContainsKey(groupKvPair.Key) ? ep[groupKvPair.Key].Length : 0;
+                // The loop ends only when the resident's list is empty. Each pass has to move
+                // items out of it, through the batch move or the Clear below, or the loop never
+                // finishes.
+                while (groupKvPair.Value.Count > 0)
+                {
+                    var description = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey);
+                    try
+                    {
+                        if (dy)
+                        {
+                            GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Cancelled");
+                            break;
+                        }
+                        // Both the result map and the batch list are pre-sized to ew, the batch
+                        // size used for each service call.
+                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(ew);
+                        if (cr.MaxOneTouchKeys <= currentOneTouchKeyCount)
+                        {
+                            //这个地方没有跳出，而是对所有的操作都执行输出错误操作及清除
+                            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): model.MaxOneTouchKeys = currentOneTouchKeyCount");
+                            foreach (IndvOneTouchKeyValue oneTouchKey in groupKvPair.Value)
+                            {
+                                var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error);
+                                var exception = new IndvAddressBookControllerException($"The maximum number of {cr.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
+                                result.SetException(exception);
+                                description.Results.Add(result);
+                            }
+                            SubmitSubOperation(description);
+                            // Emptying the list rejects every remaining key for this resident and
+                            // ends the while loop.
+                            groupKvPair.Value.Clear();
+                            continue;
+                        }
+                        List<IndvOneTouchKeyValue> ed = new List<IndvOneTouchKeyValue>(ew);
+                        MoveFromListToListItemsWithLock(groupKvPair.Value, ed, ew);
+                        //添加的时候需要一个插槽容器，这是ID等信息
+                        List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
+                        foreach (IndvOneTouchKeyValue oneTouchKey2 in ed)
+                        {
+                            ONE_TOUCH_KEY_ENTRY ONE_TOUCH_KEY_ENTRY;
+                            OperationResultDescription operationResultDescription;
+                            try
+                            {
+                                ONE_TOUCH_KEY_ENTRY = CreateCacheObject(oneTouchKey2);
+                            }
+                            catch (Exception ex3)
+                            {
+                                GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex3);
+                                // A key that cannot be converted is reported under SubmittedId in
+                                // its own sub-operation and is left out of the batch. Successful
+                                // keys are reported under Id.
+                                OperationResultDescription result2 = new OperationResultDescription(oneTouchKey2.SubmittedId, oneTouchKey2.DisplayName, OperationResult.Error, "");
+                                result2.SetException(ex3);
+                                GroupOperationResultDescription description2 = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey, result2);
+                                SubmitSubOperation(description2);
+                                continue;
+                            }
+                            list.Add(ONE_TOUCH_KEY_ENTRY);
+                            // Each result starts as OK. It changes only if the device names the
+                            // key in error_information, or if the whole batch throws.
+                            operationResultDescription = new OperationResultDescription(oneTouchKey2.Id, oneTouchKey2.DisplayName, OperationResult.OK, "");
+                            description.Results.Add(operationResultDescription);
+                            dictionary2.Add(oneTouchKey2.Id, operationResultDescription);
+                        }
+                        // The entries are added to eu before the service call, so they are there
+                        // even if the call fails.
+                        lock (eu)
+                        {
+                            eu.AddRange(list);
+                        }
+                        SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
+                        ev.UserToken = cw;
+                        //调用服务
+                        add_individual_address_one_touch_keyResponse add_individual_address_one_touch_keyResponse = ev.add_individual_address_one_touch_key(list.ToArray(), groupKvPair.Key);
+                        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): res.result = {0}", add_individual_address_one_touch_keyResponse.result);
+                        // A non-zero result with per-key details marks only the keys it names.
+                        // Keys not named, and details whose id has no match in this batch, stay
+                        // OK.
+                        if (add_individual_address_one_touch_keyResponse.result != RESULT_CODE_TYPE._0)
+                        {
+                            string item;
+                            OperationStatusInfo operationStatusInfo;
+                            if (add_individual_address_one_touch_keyResponse.result == RESULT_CODE_TYPE._9)
+                            {
+                                item = "System is busy";
+                                operationStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                            }
+                            else
+                            {
+                                item = "Internal error";
+                                operationStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                            }
+                            Exception ex4 = new IndvAddressBookControllerException(item, operationStatusInfo);
+                            if (add_individual_address_one_touch_keyResponse.error_information != null && add_individual_address_one_touch_keyResponse.error_information.Length != 0)
+                            {
+                                ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY[] error_information = add_individual_address_one_touch_keyResponse.error_information;
+                                foreach (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY in error_information)
+                                {
+                                    // Device error entries are matched by information.id against
+                                    // the key Id used when the result was created.
+                                    if (dictionary2.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var value2))
+                                    {
+                                        string item2;
+                                        OperationStatusInfo operationStatusInfo2;
+                                        switch (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.result)
+                                        {
+                                            case RESULT_CODE_TYPE._10:
+                                                item2 = $"The maximum number of {cr.MaxOneTouchKeys} One Touch Keys has been reached.";
+                                                operationStatusInfo2 = OperationStatusInfo.ERROR_OTK_MAXIMUM_KEYS_REACHED;
+                                                break;
+                                            case RESULT_CODE_TYPE._7:
+                                                item2 = $"Error adding One Touch Key. Number {ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id} already used.";
+                                                operationStatusInfo2 = OperationStatusInfo.ERROR_CODE_ALREADY_USED;
+                                                break;
+                                            case RESULT_CODE_TYPE._9:
+                                                item2 = "System is busy";
+                                                operationStatusInfo2 = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                                                break;
+                                            default:
+                                                item2 = "Internal error";
+                                                operationStatusInfo2 = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                                                break;
+                                        }
+                                        value2.SetException(new IndvAddressBookControllerException(item2, operationStatusInfo2));
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // With no per-key details, the batch-level error is thrown. The
+                                // catch below then puts it on every result of this batch.
+                                throw ex4;
+                            }
+                        }
+                        SubmitSubOperation(description);
+                    }
+                    catch (Exception ex5)
+                    {
+                        GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex5);
+                        Exception exception = CreateException(ex5);
+                        foreach (OperationResultDescription result4 in description.Results)
+                        {
+                            result4.SetException(exception);
+                        }
+                    }
+                }
+
+            }
+            // The add queue is emptied after all residents are processed. This also happens after
+            // a cancel, so keys that were not sent leave the queue too.
+            er.Clear();
+        }
+        catch (Exception ex6)
+        {
+            GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex6);
+            // Errors outside the per-batch handling are wrapped and rethrown to the caller of
+            // SubmitOneTouchKeys, which stops the edit and removal steps.
+            throw CreateException(ex6);
+        }
+    }
+
+    /// <summary>
+    /// Queues an edit. No limit check is needed because the key count does not change.
+    /// </summary>
+    public void EditIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Started");
+        lock (et)
+        {
+            et.Add(oneTouchKey);
+        }
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Finished");
+    }
+
+    /// <summary>
+    /// Sends the queued edits in batches per resident. All results go into one description, which
+    /// is submitted once at the end.
+    /// </summary>
+    private void SubmitCacheEditIndvOneTouchKeys()
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Started");
+        try
+        {
+            Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
+            GroupOperationResultDescription description = new GroupOperationResultDescription(OperationType.EditIndvOneTouchKey);
+            foreach (IndvOneTouchKeyValue key in et)
+            {
+                if (!dictionary.ContainsKey(key.IndvID))
+                {
+                    dictionary.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
+                    dictionary[key.IndvID].Add(key);
+                }
+                else
+                {
+                    dictionary[key.IndvID].Add(key);
+                }
+            }
+
+            foreach (var kvPair in dictionary)
+            {
+                try
+                {
+                    while (kvPair.Value.Count > 0)
+                    {
+                        if (dy)
+                        {
+                            GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Cancelled");
+                            break;
+                        }
+                        // The result map is keyed by ConvertID(resident, key Id), and device error
+                        // entries are looked up with that key.
+                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(ex);
+                        List<IndvOneTouchKeyValue> obj = new List<IndvOneTouchKeyValue>(ex);
+                        MoveFromListToListItemsWithLock(kvPair.Value, obj, ex);
+                        List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
+                        foreach (IndvOneTouchKeyValue oneTouchKey in obj)
+                        {
+                            // There is no try around the conversion here, so one bad key aborts
+                            // the remaining batches for this resident through the catch below.
+                            ONE_TOUCH_KEY_ENTRY ONE_TOUCH_KEY_ENTRY = CreateCacheObject(oneTouchKey);
+                            list.Add(ONE_TOUCH_KEY_ENTRY);
+                            OperationResultDescription operationResultDescription = new OperationResultDescription(oneTouchKey.Id, oneTouchKey.DisplayName, OperationResult.OK, string.Empty);
+                            description.Results.Add(operationResultDescription);
+                            dictionary2.Add(ConvertID(kvPair.Key, oneTouchKey.Id), operationResultDescription);
+                        }
+                        SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
+                        ev.UserToken = cw;
+                        update_individual_address_one_touch_keyResponse update_individual_address_one_touch_keyResponse = ev.update_individual_address_one_touch_key(list.ToArray(), kvPair.Key);
+                        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): res.result = {0}", update_individual_address_one_touch_keyResponse.result);
+                        // Every key named in error_information gets the same batch-level error.
+                        // The device's per-key result codes are not separated out as they are for
+                        // adds.
+                        if (update_individual_address_one_touch_keyResponse.result != 0)
+                        {
+                            string item;
+                            OperationStatusInfo operationStatusInfo;
+                            if (update_individual_address_one_touch_keyResponse.result == RESULT_CODE_TYPE._9)
+                            {
+                                item = "System is busy";
+                                operationStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                            }
+                            else
+                            {
+                                item = "Internal error";
+                                operationStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                            }
+                            Exception ex4 = new IndvAddressBookControllerException(item, operationStatusInfo);
+                            if (update_individual_address_one_touch_keyResponse.error_information != null && update_individual_address_one_touch_keyResponse.error_information.Length != 0)
+                            {
+                                ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY[] error_information = update_individual_address_one_touch_keyResponse.error_information;
+                                foreach (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY in error_information)
+                                {
+                                    if (dictionary2.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var value2))
+                                    {
+                                        value2.SetException(ex4);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                throw ex4;
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex5)
+                {
+                    GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex5);
+                    Exception exception = CreateException(ex5);
+                    foreach (OperationResultDescription result in description.Results)
+                    {
+                        result.SetException(exception);
+                    }
+                }
+            }
+            SubmitSubOperation(description);
+            // The edit queue is cleared even when batches failed or were cancelled.
+            et.Clear();
+        }
+        catch (Exception ex6)
+        {
+            GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex6);
+            throw CreateException(ex6);
+        }
+    }
+
+    /// <summary>
+    /// Queues a removal under the key's resident. The count projection counts each resident in this
+    /// map once, whatever number of keys it holds.
+    /// </summary>
+    public void RemoveIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
+    {
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Started");
+        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): id = {0}", oneTouchKey.Id);
+        lock (es)
+        {
+            int key = oneTouchKey.IndvID;
+            if (!es.ContainsKey(key))
+            {
+                es.Add(key, new List<IndvOneTouchKeyValue>());
+                es[key].Add(oneTouchKey);
+            }
+            else
+            {
+                es[key].Add(oneTouchKey);
+            }
+        }
+        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Finished");
+    }
+
+    /// <summary>
+    /// Personal TOC records are read with indices from 1 to the count inclusive, while the
+    /// per-resident readers below start at index 0.
+    /// </summary>
+    public List<int> GetContactIds()
+    {
+        List<int> resultIds = new List<int>();
+
+        int personalRecordsCount = GetIndvPersonalRecordsCount();
+
+        for (int i = 1; i <= personalRecordsCount; i++)
+        {
+            int id = GetPersonalTOCRecord(i).Id;
+            resultIds.Add(id);
+        }
+        return resultIds;
+    }
+
+    public List<int> GetPropertyIds()
+    {
+        return GetAllProperties().Select(IndvAddressValue => IndvAddressValue.IndvID).ToList();
+    }
+
+    public List<int> GetContactIds(int indvId)
+    {
+        int count = GetIndvPersonalRecordsCountbyID(indvId);
+
+        var personalRecords = new List<IndvPersonalAddressValue>();
+        for (int i = 0; i < count; i++)
+        {
+            personalRecords.Add(GetIndvPersonalRecord(i, indvId));
+        }
+        return personalRecords.Select(personalAddress => personalAddress.Id).ToList();
+    }
+
+    public List<int> GetGroupIds(int indvId)
+    {
+        int recordsCount = GetIndvGroupRecordsCountbyID(indvId);
+
+        var personalRecords = new List<IndvGroupAddressValue>();
+        for (int i = 0; i < recordsCount; i++)
+        {
+            personalRecords.Add(GetIndvGroupRecord(i, indvId));
+        }
+
+        return personalRecords.Select(address => address.Id).ToList();
+    }
+
+    /// <summary>
+    /// The count includes queued adds and removals, so it may differ from the number of keys held
+    /// on the device.
+    /// </summary>
+    public List<int> GetKeyIds(int indvId)
+    {
+        int recordsCount = GetIndvOneTouchKeysCount(indvId);
+
+        var personalRecords = new List<IndvOneTouchKeyValue>();
+        for (int i = 0; i < recordsCount; i++)
+        {
+            personalRecords.Add(GetOneTouchKeyRecordByIndex(i, indvId));
+        }
+
+        return personalRecords.Select(address => address.Id).ToList();
+    }
+
+
+    /// <summary>
+    /// Reads main records with includeFlag false. One device read per index, so the cost grows with
+    /// the number of residents.
+    /// </summary>
+    public List<IndvAddressValue> GetAllProperties()
+    {
+        int mainRecordsCount = GetIndvRecordsCount();
+
+        var mainRecords = new List<IndvAddressValue>();
+        for (int i = 0; i < mainRecordsCount; i++)
+        {
+            var mainRecord = GetIndvMainRecord(i, false);
+            mainRecords.Add(mainRecord);
+        }
+        return mainRecords;
+    }
+
+    /// <summary>
+    /// Builds contacts for every resident by reading records one index at a time. Duplicate IndvID
+    /// values in the main records would make Add throw.
+    /// </summary>
+    public Dictionary<int, List<IndvPersonalAddressValue>> GetAllContacts()
+    {
+        List<IndvAddressValue> propertyIds = GetAllProperties();
+        var result = new Dictionary<int, List<IndvPersonalAddressValue>>();
+
+        foreach (var prop in propertyIds)
+        {
+            var indvId = prop.IndvID;
+
+            int count = GetIndvPersonalRecordsCountbyID(indvId);
+
+            var personalRecords = new List<IndvPersonalAddressValue>();
+            for (int i = 0; i < count; i++)
+            {
+                var personalRecord = GetIndvPersonalRecord(i, indvId);
+                personalRecords.Add(personalRecord);
+            }
+
+            result.Add(indvId, personalRecords);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The same layout as GetAllContacts, applied to group records. The same duplicate-key rule
+    /// applies.
+    /// </summary>
+    public Dictionary<int, List<IndvGroupAddressValue>> GetAllGroups()
+    {
+        var propertyIds = GetAllProperties();
+        var groupRecords = new Dictionary<int, List<IndvGroupAddressValue>>();
+
+        foreach (var prop in propertyIds)
+        {
+            var indvId = prop.IndvID;
+
+            int recordsCount = GetIndvGroupRecordsCountbyID(indvId);
+
+            var groupsfromController = new List<IndvGroupAddressValue>();
+            for (int i = 0; i < recordsCount; i++)
+            {
+                var groupRecord = GetIndvGroupRecord(i, indvId);
+                groupsfromController.Add(groupRecord);
+            }
+
+            groupRecords.Add(indvId, groupsfromController);
+        }
+
+        return groupRecords;
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using VELRITIX.Utility.DomainModel.AddressBookIndividual;
+
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.Helpers.Export;
+
+/// <summary>
+/// Export for groups
+/// </summary>
+public class GroupsExporter : OBROVIK.Utility.Common.ImportExport.Exporter<IndvGroupAddressValue>
+{
+    /// <summary>
+    /// constructor
+    /// </summary>
+    /// <param name="userLanguage">user language</param>
+    public GroupsExporter(string userLanguage) : base(userLanguage)
+    {
+    }
+
+    ///<inheritdoc />
+    public override List<string> NotExportedColumns
+    {
+        get
+        {
+            // Tracking columns are left out of the group export.
+            return ["IdOld", "SubmittedId"];
+        }
+    }
+}

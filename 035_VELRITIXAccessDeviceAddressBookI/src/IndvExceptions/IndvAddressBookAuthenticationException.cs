@@ -1,0 +1,20 @@
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.IndvExceptions
+{
+    public class IndvAddressBookAuthenticationException : IndvAddressBookControllerException
+    {
+        public IndvAddressBookAuthenticationException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// statusInfo is accepted but not passed to the base, so the status is lost.
+        /// </summary>
+        public IndvAddressBookAuthenticationException(string message, OperationStatusInfo statusInfo)
+            : base(message)
+        {
+        }
+    }
+}

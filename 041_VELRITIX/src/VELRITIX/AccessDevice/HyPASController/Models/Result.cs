@@ -1,0 +1,25 @@
+namespace VELRITIX.AccessDevice.HyPASController.Models
+{
+    /// <summary>
+    /// The result of HyPAS control action.
+    /// </summary>
+    public enum Result
+    {
+        /// <summary>
+        /// The result of HyPAS control action is successful.
+        /// </summary>
+        SUCCESS,
+        /// <summary>
+        /// The result of HyPAS control action is failed.
+        /// </summary>
+        FAILED,
+        /// <summary>
+        /// HyPAS control action is cancelled.
+        /// </summary>
+        CANCELLED,
+        /// <summary>
+        /// There is not result of HyPAS control action.
+        /// </summary>
+        NO_RESULT
+    }
+}

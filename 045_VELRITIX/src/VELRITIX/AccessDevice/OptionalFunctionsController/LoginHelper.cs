@@ -1,0 +1,117 @@
+using System;
+using Microsoft.Extensions.Logging;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
+using VELRITIX.AccessDevice.DeviceController.LoginController;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Exceptions;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Soap;
+using System.Net;
+
+namespace VELRITIX.AccessDevice.OptionalFunctionsController
+{
+    /// <summary>
+    /// Ensures the login process for DeviceController stuff.
+    /// Exceptions thrown in this file all mean authentication/login failures.
+    /// </summary>
+    internal sealed class LoginHelper
+    {
+        private readonly ILogger Log;
+        private readonly ILoginController _loginController;
+
+        public LoginHelper(AdaptorParams adaptorParams, AbstractServiceFactory serviceFactory, ILogger Log)
+        {
+            this.Log = Log;
+            // Empty strings are passed as the two credential arguments, so login relies on
+            // whatever the adaptor parameters and the login controller supply.
+            _loginController = LoginController.GetLoginController(adaptorParams, string.Empty, string.Empty);
+        }
+
+        public USERTOKEN_ENTRY Login()
+        {
+            try
+            {
+                // Any exception from the controller, including the OptionalFunctionException
+                // thrown by the switch below, lands in the catch block and is rethrown as one of
+                // the catch's reasons.
+                LoginResult result = _loginController.Login(true);
+                switch (result.ResultCode)
+                {
+                    case LoginResult.LoginResultCodeType.Success:
+                        // succeed
+                        return result.UserToken;
+
+                    // Protocol, transport and device-side failures all map to the generic
+                    // "exc_unexpected" reason.
+                    case LoginResult.LoginResultCodeType.InvalidParameter:
+                    case LoginResult.LoginResultCodeType.CommunicationError:
+                    case LoginResult.LoginResultCodeType.SoapFaultOccured:
+                    case LoginResult.LoginResultCodeType.TooManyUsers:
+                    case LoginResult.LoginResultCodeType.UseIdNotRegistered:
+                    case LoginResult.LoginResultCodeType.NoEffectiveDeviceId:
+                    case LoginResult.LoginResultCodeType.InvalidTimeStamp:
+                    case LoginResult.LoginResultCodeType.InvalidChallenge:
+                    case LoginResult.LoginResultCodeType.RetryAttemptsIsOver:
+                    case LoginResult.LoginResultCodeType.UnexpectedError:
+                        // abnormal
+                        Log.LogError("LoginHelper.Login(): GetAuthenticationStatus is failed with {0} result", result.ResultCode);
+                        throw new OptionalFunctionException("exc_unexpected");
+
+                    // Credential and permission failures map to the auth-error reason so callers
+                    // can tell them apart from transport problems.
+                    case LoginResult.LoginResultCodeType.AccessDenied:
+                    case LoginResult.LoginResultCodeType.PasswordMismatch:
+                    case LoginResult.LoginResultCodeType.UnknownUserName:
+                    case LoginResult.LoginResultCodeType.PasswordNotConfigured:
+                    case LoginResult.LoginResultCodeType.UserUnauthorized:
+                        // normal
+                        Log.LogError("LoginHelper.Login(): GetUserToken is failed with {0} result", result.ResultCode);
+                        throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_AUTH_ERROR");
+
+                    // Result codes not listed above end up here.
+                    default:
+                        throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_UNKNOWN");
+                }
+            }
+            catch (Exception e)
+            {
+                Log.LogError(e, "LoginHelper.Login(): Exception caught:");
+                // SOAP-over-HTTPS and controller failures are reported as a send failure over SSL,
+                // ahead of the timeout check.
+                if (e is HTTPSSoapClientException || e is DeviceControllerException)
+                {
+                    throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_FAIL_TO_SEND_WITH_ENHANCED_WSD_OVER_SSL");
+                }
+
+                var ex = e as WebException;
+                if(ex is not null)
+                {
+                    // Only timeouts and connect failures become "exc_timeout"; other web errors
+                    // fall through to the auth-error reason.
+                    if(ex.Status == WebExceptionStatus.Timeout || ex.Status == WebExceptionStatus.ConnectFailure) throw new OptionalFunctionException("exc_timeout");
+                }
+
+                throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_AUTH_ERROR");
+            }
+        }
+
+        public void Logout(USERTOKEN_ENTRY token)
+        {
+            Log.LogDebug("LoginHelper.Logout(): Started");
+
+            try
+            {
+                // A null token means nothing to log out of, so the call is skipped without error.
+                if(token is not null) _loginController.Logout(token);
+            }
+            catch (Exception e)
+            {
+                Log.LogError("LoginHelper.Logout(): Exception caught:", e);
+                // Logout failures go through ExceptionConverter rather than the login reason
+                // codes.
+                throw ExceptionConverter.ConvertException(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using OBROVIK.DataAccess.DbController.Abstract;
+
+namespace VELRITIX.DataAccess.Data.CloudAccess.Query;
+/// <summary>
+/// Firebird SQL for CloudAccessSettings. Identifiers are double-quoted to keep their lowercase
+/// names.
+/// </summary>
+public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
+{
+    /// <summary>
+    /// Parameter names must match those made in CloudAccessParameters.CreateCloudAccessParameters.
+    /// </summary>
+    public override string InsertCloudAccess => 
+            @"INSERT INTO ""CloudAccessSettings"" (""device_id"",""cloud_setting_id"",""name"",""host_name"",""port_number"",""subname"")
+                VALUES(@deviceId, @cloudId, @name, @hostName,@portNumber,@subName)";
+
+
+    public override string SelectCloudAccess => @"SELECT * FROM ""CloudAccessSettings"" WHERE ""device_id"" = @deviceId";
+
+    public override string DeleteCloudAccess => @"DELETE FROM ""CloudAccessSettings"" WHERE ""device_id"" = @deviceId";
+
+    public override string UpdateCloudAccess => @"UPDATE ""CloudAccessSettings""
+              SET
+                ""name"" = @name,
+                ""host_name"" = @host_name,
+                ""port_number"" = @port_number,
+                ""subname"" = @subname,
+              WHERE ""device_id"" = @device_id;";
+}

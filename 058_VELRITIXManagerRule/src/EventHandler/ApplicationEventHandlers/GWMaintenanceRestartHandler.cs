@@ -1,0 +1,30 @@
+using OBROVIK.Manager.Rule.EventHandler.Abstract;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
+using VELRITIX.Utility.DomainModel.Event.EventArgsModel;
+using OBROVIK.Utility.DomainModel.TaskManager;
+
+namespace VELRITIX.Manager.Rule.EventHandler.ApplicationEventHandlers
+{
+    /// <summary>
+    /// Handlers for event "GW Maintenance Restart"
+    /// </summary>
+    /// <seealso cref="OBROVIK.Manager.Rule.EventHandler.Abstract.ApplicationEventHandler{OBROVIK.Utility.DomainModel.Event.EventArgsModel.ApplicationEventModel, VELRITIX.Utility.DomainModel.Event.EventArgsModel.GWMaintenanceRestartEventModel}" />
+    public class GWMaintenanceRestartHandler : ApplicationEventHandler<ApplicationEventModel, GWMaintenanceRestartEventModel>
+    {
+        /// <summary>
+        /// Gets a value indicating whether this instance is trigger task needed.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is trigger task needed; otherwise, <c>false</c>.
+        /// </value>
+        protected override bool IsTriggerTaskNeeded => false;
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is service notice needed.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is service notice needed; otherwise, <c>false</c>.
+        /// </value>
+        protected override bool IsServiceNoticeNeeded => true;
+    }
+}

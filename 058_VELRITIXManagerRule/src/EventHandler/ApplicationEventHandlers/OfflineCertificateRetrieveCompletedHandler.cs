@@ -1,0 +1,29 @@
+using VELRITIX.Utility.DomainModel.Event.EventArgsModel;
+using OBROVIK.Manager.Rule.EventHandler.Abstract;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
+using OBROVIK.Utility.DomainModel.TaskManager;
+
+namespace VELRITIX.Manager.Rule.EventHandler.ApplicationEventHandlers
+{
+    /// <summary>
+    /// Handlers for event "Offline certificate retrieve completed"
+    /// </summary>
+    class OfflineCertificateRetrieveCompletedHandler : ApplicationEventHandler<ApplicationEventModel, CertificateEventModel>
+    {
+        /// <summary>
+        /// Gets a value indicating whether this instance is trigger task needed.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is trigger task needed; otherwise, <c>false</c>.
+        /// </value>
+        protected override bool IsTriggerTaskNeeded => false;
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is service notice needed.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is service notice needed; otherwise, <c>false</c>.
+        /// </value>
+        protected override bool IsServiceNoticeNeeded => true;
+    }
+}

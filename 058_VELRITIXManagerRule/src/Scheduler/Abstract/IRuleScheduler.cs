@@ -1,0 +1,7 @@
+namespace VELRITIX.Manager.Rule.Scheduler.Abstract
+{
+    public interface IRuleScheduler
+    {
+        string ScheduleRuleJob();
+    }
+}

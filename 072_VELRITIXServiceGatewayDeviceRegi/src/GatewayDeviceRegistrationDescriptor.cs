@@ -1,0 +1,27 @@
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.ServiceRegistry;
+using System.Collections.Generic;
+
+namespace VELRITIX.Service.GatewayDeviceRegistration
+{
+    /// <summary>
+    /// Describes this service to the service registry; the name and UriName must stay in step with
+    /// what the activator registers.
+    /// </summary>
+    public class GatewayDeviceRegistrationDescriptor : ApplicationServiceDescriptor
+    {
+        #region Public Properties
+
+        public override OBROVIK.Utility.DomainModel.Service.ServiceName Name => OBROVIK.Utility.DomainModel.Service.ServiceName.GatewayDeviceRegistrationService;
+        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+
+        /// <summary>
+        /// Same string the activator passes to RegisterService.
+        /// </summary>
+        public override string UriName
+        {
+            get { return "gateway-device-registration-service"; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+using OBROVIK.Utility.DomainModel.ServiceRegistry;
+
+namespace VELRITIX.Service.HyPASManagement
+{
+    /// <summary>
+    /// Registration descriptor; the registry reads the address segment and the catalogue identifier
+    /// from these overrides.
+    /// </summary>
+    public sealed class HyPASManagementDescriptor
+        : ApplicationServiceDescriptor
+    {
+        /// <summary>
+        /// Route segment for this service's address.
+        /// </summary>
+        public override string UriName
+            => "hypas-applications-service";
+
+        public override OBROVIK.Utility.DomainModel.Service.ServiceName Name
+            => OBROVIK.Utility.DomainModel.Service.ServiceName.HyPASApplicationsService;
+    }
+}

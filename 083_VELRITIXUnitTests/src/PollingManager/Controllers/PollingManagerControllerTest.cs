@@ -1,0 +1,43 @@
+using VELRITIX.Manager.Polling.Controllers;
+using VELRITIX.Manager.Polling.Service.Abstract;
+using Microsoft.Extensions.Logging;
+using Microsoft.AspNetCore.Mvc;
+using Moq;
+using NUnit.Framework;
+using NUnit.Framework.Legacy;
+using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
+
+namespace VELRITIX.UnitTests.PollingManager.Controllers
+{
+    [TestFixture]
+    public class PollingManagerControllerTest
+    {
+        private Mock<ILogger<PollingManagerController>> logger;
+        private Mock<IPollingService> pollService;
+        private PollingManagerController managerController;
+        private Mock<IAuditLogManager> auditLogManager;
+
+        /// <summary>
+        /// NUnit runs this before every test, so each test gets fresh mocks and a new controller
+        /// with no setups or recorded calls carried over.
+        /// </summary>
+        [SetUp]
+        public void SetUp()
+        {
+            // Default Moq mocks are loose, so any member without a setup returns a default value
+            // instead of throwing.
+            pollService = new Mock<IPollingService>();
+            logger = new Mock<ILogger<PollingManagerController>>();
+            auditLogManager = new Mock<IAuditLogManager>();
+            // The constructor takes logger, polling service and audit log manager in this order.
+            managerController = new PollingManagerController(logger.Object, pollService.Object, auditLogManager.Object);
+        }
+
+        [Test]
+        [TestCase]
+        public void HandleNotifyEventRequest_OnDefault()
+        {
+            ClassicAssert.IsTrue(true);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
+{
+    public enum SharingType
+    {
+        /// <summary>
+        /// On is 0, so an unset value reads as On.
+        /// </summary>
+        On,
+        Off,
+        SelectUsers
+    }
+}

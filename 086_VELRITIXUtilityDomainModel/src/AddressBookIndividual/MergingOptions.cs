@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
+{
+    /// <summary>
+    /// Same values as the shared book's MergingOptions: None = 0, then 1 to 3.
+    /// </summary>
+    [DataContract(Name = "mergingOptions")]
+    public enum MergingOptions
+    {
+        None = 0,
+
+        FullOverwrite,
+
+        SmartMerge,
+        
+        AutoGenerate
+    }
+}

@@ -1,0 +1,15 @@
+namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
+{
+    /// <summary>
+    /// Same numbering as the shared book's type. 0 is not a member.
+    /// </summary>
+    public enum OneTouchAddressType
+    {
+        SMB = 1,
+        FTP = 2,
+        EMAIL = 3,
+        FAX = 4,
+        IFAX = 5,
+        GROUP = 6
+    } 
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels
+{
+    /// <summary>
+    /// The data contract name is the wire name, so renaming the enum in C# leaves serialized values
+    /// unchanged, but changing this string breaks existing payloads.
+    /// </summary>
+    [DataContract(Name = "scepUnenrollmentType")]
+    public enum ScepUnenrollmentType
+    {
+        [EnumMember] None = 0,
+        [EnumMember] UnenrollCertificates,
+        [EnumMember] CleanCertificates
+    }
+}

@@ -1,0 +1,160 @@
+namespace VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
+
+public enum AlertCode
+{
+    #region General Printer Group
+    /// <summary>
+    /// Other and Unknown are explicit; from CoverOpen on, the values run on implicitly from 3
+    /// through 8 for Jam.
+    /// </summary>
+    Other = 1,
+    Unknown = 2,
+    CoverOpen,
+    CoverClosed,
+    InterlockOpen,
+    InterlockClosed,
+    ConfigurationChange,
+    Jam,
+    #endregion /** General Printer Group */
+
+    #region Subunit Group
+    /// <summary>
+    /// Values restart at 9 here and run implicitly to 38 for SubunitThermistorFailure.
+    /// </summary>
+    SubunitMissing = 9,
+    SubunitLifeAlmostOver,
+    SubunitLifeOver,
+    SubunitAlmostEmpty,
+    SubunitEmpty,
+    SubunitAlmostFull,
+    SubunitFull,
+    SubunitNearLimit,
+    SubunitAtLimit,
+    SubunitOpened,
+    SubunitClosed,
+    SubunitTurnedOn,
+    SubunitTurnedOff,
+    SubunitOffline,
+    SubunitPowerSaver,
+    SubunitWarmingUp,
+    SubunitAdded,
+    SubunitRemoved,
+    SubunitResourceAdded,
+    SubunitResourceRemoved,
+    SubunitRecoverableFailure,
+    SubunitUnrecoverableFailure,
+    SubunitRecoverableStorageError,
+    SubunitUnrecoverableStorageError,
+    SubunitMotorFailure,
+    SubunitMemoryExhausted,
+    SubunitUnderTemperature,
+    SubunitOverTemperature,
+    SubunitTimingFailure,
+    SubunitThermistorFailure,
+    #endregion /** Subunit Group */
+
+    #region Cover Group
+    /// <summary>
+    /// Each group begins at a fixed number, so adding a member inside a group shifts only the later
+    /// values in that group.
+    /// </summary>
+    DoorOpen = 501,
+    DoorClosed,
+    #endregion /** Cover Group */
+
+    #region Location Group
+    /// <summary>
+    /// These values are written out explicitly; DoorClosed is 502, so PowerUp follows it with no
+    /// gap.
+    /// </summary>
+    PowerUp = 503,
+    PowerDown = 504,
+    PrinterNMSReset = 505,
+    PrinterManualReset = 506,
+    PrinterReadyToPrint = 507,
+    #endregion /** Location Group */
+
+    #region Input Group
+    /// <summary>
+    /// The implicit values run from 801 to 813 for InputCannotFeedSizeSelected.
+    /// </summary>
+    InputMediaTrayMissing = 801,
+    InputMediaSizeChange,
+    InputMediaWeightChange,
+    InputMediaTypeChange,
+    InputMediaColorChange,
+    InputMediaFormPartsChange,
+    InputMediaSupplyLow,
+    InputMediaSupplyEmpty,
+    InputMediaChangeRequest,
+    InputManualInputRequest,
+    InputTrayPositionFailure,
+    InputTrayElevationFailure,
+    InputCannotFeedSizeSelected,
+    #endregion /** Input Group */
+
+    #region Output Group
+    OutputMediaTrayMissing = 901,
+    OutputMediaTrayAlmostFull,  // 902
+    OutputMediaTrayFull,        // 903
+    OutputMailboxSelectFailure, // 904
+    #endregion /** Output Group */
+
+    #region Marker Group
+    /// <summary>
+    /// The fuser codes run from 1001 to 1005; the toner codes restart at 1101 below.
+    /// </summary>
+    MarkerFuserUnderTemperature = 1001,
+    MarkerFuserOverTemperature,
+    MarkerFuserTimingFailure,
+    MarkerFuserThermistorFailure,
+    MarkerAdjustingPrintQuality,
+
+    MarkerTonerEmpty = 1101,
+    MarkerInkEmpty,
+    MarkerPrintRibbonEmpty,
+
+    MarkerTonerAlmostEmpty,     // 1104
+    MarkerInkAlmostEmpty,       // 1105
+    MarkerPrintRibbonAlmostEmpty,// 1106
+    MarkerWasteTonerReceptacleAlmostFull,
+    MarkerWasteInkReceptacleAlmostFull,
+    MarkerWasteTonerReceptacleFull,
+    MarkerWasteInkReceptacleFull,// 1110
+    MarkerOpcLifeAlmostOver,
+    MarkerOpcLifeOver,
+
+    MarkerDeveloperAlmostEmpty, // 1113
+    MarkerDeveloperEmpty,
+    /// <summary>
+    /// The explicit 1115 equals the implicit next value after MarkerDeveloperEmpty (1114), so it
+    /// pins the number rather than skipping one.
+    /// </summary>
+    MarkerTonerCartridgeMissing = 1115,
+    #endregion /** Marker Group */
+
+    #region Media Path Group
+    MediaPathMediaTrayMissing = 1301,
+    MediaPathMediaTrayAlmostFull,
+    MediaPathMediaTrayFull,
+    MediaPathCannotDuplexMediaSelected, // 1304
+    #endregion /** Media Path Group */
+
+    #region Interpreter Group
+    InterpreterMemoryIncrease = 1501,
+    InterpreterMemoryDecrease,
+    InterpreterCartridgeAdded,
+    InterpreterCartridgeDeleted,
+    InterpreterResourceAdded,
+    InterpreterResourceDeleted,
+    InterpreterResourceUnavailable,
+    /// <summary>
+    /// The explicit 1509 skips 1508; InterpreterResourceUnavailable is 1507.
+    /// </summary>
+    InterpreterComplexPageEncountered = 1509,
+    #endregion /** Interpreter Group */
+
+    #region Alert Group
+    AlertRemovalOfBinaryChangeEntry = 1801
+    #endregion /** Trap Group */
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.Device;
+
+public enum DeviceHomePageError
+{
+	/// <summary>
+	/// None is the implicit 0 and is the default for an unset value.
+	/// </summary>
+	None,
+	DeviceOffline,
+	DeviceSslOff,
+	NetGwSslOff
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.Device.Enums;
+
+public enum GroupType
+{
+    /// <summary>
+    /// None is 0, the default for an unset value.
+    /// </summary>
+    None = 0,
+    Firmware = 1,
+    DocumentBox = 2,
+    ModelGroupId = 3,
+}

@@ -1,0 +1,11 @@
+namespace VELRITIX.Utility.DomainModel.Device;
+
+public enum OptionUnitType
+{
+    /// <summary>
+    /// Values start at 1, so 0 is not a valid unit type.
+    /// </summary>
+    Input = 1,
+    Output,
+    Scanner,
+}

@@ -1,0 +1,17 @@
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
+{
+    /// <summary>
+    /// PanelAndWebServer equals Panel plus WebServer (1 + 2 = 3), but the enum has no [Flags], so
+    /// the combination is its own member.
+    /// </summary>
+    public enum DeviceToShow
+    {
+        Hide = 0,
+
+        Panel = 1,
+
+        WebServer = 2,
+
+        PanelAndWebServer = 3
+    }
+}

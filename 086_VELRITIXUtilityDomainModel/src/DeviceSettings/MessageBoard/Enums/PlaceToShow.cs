@@ -1,0 +1,15 @@
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
+{
+    /// <summary>
+    /// HomeAndLogin is a separate value, 2, not Home plus Login (0 + 1 = 1). Do not combine the
+    /// members with bitwise OR.
+    /// </summary>
+    public enum PlaceToShow
+    {
+        Home = 0,
+
+        Login = 1,
+
+        HomeAndLogin = 2
+    }
+}

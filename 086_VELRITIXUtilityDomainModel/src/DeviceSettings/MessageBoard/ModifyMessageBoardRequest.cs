@@ -1,0 +1,18 @@
+using OBROVIK.Utility.DomainModel.TaskUi;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard
+{
+    /// <summary>
+    /// Scheduled task request that applies one set of board changes to each listed device.
+    /// </summary>
+    [DataContract(Name = "modifyMessageBoardRequest")]
+    public class ModifyMessageBoardRequest : ScheduleTaskUiRequest
+    {
+        [DataMember(Name = "deviceIds")]
+        public string[] DeviceIds { get; set; }
+
+        [DataMember(Name = "params")]
+        public ModifyMessageBoardParams Params { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants
+{
+    /// <summary>
+    /// There is no zero member, so default(DeviceSettingSetStatus) is 0, which matches none of
+    /// these values.
+    /// </summary>
+    public enum DeviceSettingSetStatus
+    {
+        Succeed = 1,
+        Failed = 2,
+        Skipped = 3
+    }
+}

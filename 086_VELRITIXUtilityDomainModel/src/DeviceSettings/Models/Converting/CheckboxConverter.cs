@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
+using OBROVIK.Utility.Communication.Helpers;
+using Newtonsoft.Json;
+
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
+{
+    public class CheckboxConverter : MapConverter
+    {
+
+        private static readonly string[] faxFirmwareSupportDependentValue = { "Fax", "i-FAX (Via server - On)", "i-FAX (Via server - Off)" };
+        private static readonly string[] faxSupportDependentValue = { "i-FAX (Via server - On)", "i-FAX (Via server - Off)" };
+
+        public CheckboxConverter(IReadOnlyList<MapValue> values, MsteValueType mste = MsteValueType.Ui)
+            :base(values, mste)
+        {
+            Values = values;
+            Mste = mste;
+
+
+            // True when any value has Whens entries, so UI text may vary with the device's spType.
+            _dependsOnSpType = Values.Any(v => v.Whens != null && v.Whens.Count > 0);
+        }
+
+
+        public IReadOnlyList<MapValue> Values { get; private set;}
+
+        public override string UiToApi(string uiValue)
+        {
+            // Returns null when no value matches the UI text.
+            var value = Values.FirstOrDefault(val => val.HasUIValue(uiValue))?.ApiValue;
+            return value;
+        }
+
+        public override string ApiToUi(string apiValue, byte spType)
+        {
+            // Returns null when no value has this API value.
+            var value = Values.FirstOrDefault(val => val.ApiValue == apiValue)?.GetUIValue(spType);
+            return value;
+        }
+
+
+        public override object UiToMste(object value)
+        {
+            // The value must be a JSON string array; a JSON null yields null rather than an empty
+            // list.
+            var array = JsonConvert.DeserializeObject<string[]>(value.ToString());
+            var list = new List<string>();
+
+            if(array == null)
+            {
+                return null;
+            }
+            
+            if(Mste == MsteValueType.Api)
+            {
+                foreach (string uiValue in array)
+                {
+                    // A UI value with no match makes val null and the ApiValue read throws.
+                    var val = Values.FirstOrDefault(v => v.HasUIValue(uiValue));
+                    list.Add(val.ApiValue);
+                }
+                return list;
+            }
+            foreach (string uiValue in array)
+            {
+                list.Add(uiValue);
+            }
+            return list;
+        }
+
+        public override object MsteToUi(object msteValue, byte spType)
+        {
+            var list = new List<string>();
+
+            // Non-enumerable input returns an empty list, not a JSON string.
+            if(msteValue is System.Collections.IEnumerable values)
+            {
+                if (Mste == MsteValueType.Api)
+                {
+                    foreach (string apiValue in values)
+                    {
+                        // spType 0 is passed, so entries depending on spType resolve as for type
+                        // 0.
+                        string ui = ApiToUi(apiValue, 0);
+                        list.Add(ui);
+                    }
+                    // Both branches return a JSON array string, the form UiToMste reads back.
+                    return JsonHelpers.Serialize(list.ToArray());
+                }
+
+                foreach (string uiValue in values)
+                {
+                    list.Add(uiValue);
+                }
+
+                return JsonHelpers.Serialize(list.ToArray());
+            }
+
+            return list;
+        }
+
+        private readonly bool _dependsOnSpType;
+        public override bool DependsOnSpType { get => _dependsOnSpType;  }
+
+        /// <summary>
+        /// Devices without fax firmware lose plain fax and both i-FAX choices; devices with fax
+        /// firmware but no fax support lose only the i-FAX choices. Input order is kept.
+        /// </summary>
+        public IReadOnlyList<string> CustomSupportedParameter(IReadOnlyList<string> supportedParameters, DeviceSettingsDeviceInfo deviceInfo)
+        {
+            var list = new List<string>();
+            foreach (var item in supportedParameters)
+            {
+                if (!deviceInfo.Device.HasFaxFirmware())
+                {
+                    if (!faxFirmwareSupportDependentValue.Contains(item))
+                    {
+                        list.Add(item);
+                    }
+        
+                }
+                else
+                {
+                    if (!deviceInfo.Device.IsFaxSupported)
+                    {
+                        if (faxSupportDependentValue.Contains(item))
+                        {
+                            continue;
+                        }
+                    }
+                    list.Add(item);
+                }
+            }
+            return list.AsReadOnly();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
+{
+    /// <summary>
+    /// The numbers do not follow the source order, and there is no 0 or 2.
+    /// default(DeviceAuthenticationType) is therefore not a defined member.
+    /// </summary>
+    public enum DeviceAuthenticationType
+    {
+        Off = 1,
+
+        Local = 4,
+
+        Network = 3
+    }
+}

@@ -1,0 +1,11 @@
+namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Groups
+{
+    /// <summary>
+    /// User is 0, so an unset level is never Administrator.
+    /// </summary>
+    public enum AccessLevel
+    {
+        User = 0,
+        Administrator = 1
+    }
+}

@@ -1,0 +1,24 @@
+namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
+{
+    /// <summary>
+    /// Default picks MAX or MIN depending on whether the device is GDI, so its result is not fixed
+    /// without knowing the device kind.
+    /// </summary>
+    public enum MergePreference
+    {
+        /// <summary>
+        /// MAX value for non-GDI devices, MIN value for GDI
+        /// </summary>
+        Default = 0,
+
+        /// <summary>
+        /// Full overwrite
+        /// </summary>
+        FullOverwrite = 1,
+
+        /// <summary>
+        /// Smart merge
+        /// </summary>
+        SmartMerge = 2
+    }
+}

@@ -1,0 +1,14 @@
+namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
+{
+    /// <summary>
+    /// The members are numbered implicitly from 0; WIRED is the default.
+    /// </summary>
+    public enum NetworkInterfaceType
+    {
+        WIRED,
+        WIRELESS,
+        OPTION_WIRED,
+        OPTION_WIRELESS,
+        OPTION_WIFI
+    }
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
+{
+    /// <summary>
+    /// The order gives OFF = 0 and ON = 1. Swapping them would invert the meaning of stored
+    /// numbers.
+    /// </summary>
+    public enum OnOffType
+    {
+        OFF,
+        ON
+    }
+}

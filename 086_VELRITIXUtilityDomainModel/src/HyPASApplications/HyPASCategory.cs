@@ -1,0 +1,16 @@
+namespace VELRITIX.Utility.DomainModel.HyPASApplications
+{
+    /// <summary>
+    /// Unknown is 0, so an unset category is Unknown.
+    /// </summary>
+    public enum HyPASCategory
+    {
+        Unknown = 0,
+        Accounting = 1,
+        Capture = 2,
+        Usability = 3,
+        DeviceManagement = 4,
+        Security = 5,
+        MobileApplication = 6
+    }
+}

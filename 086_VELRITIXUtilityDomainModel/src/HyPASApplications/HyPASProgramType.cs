@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.HyPASApplications
+{
+    public enum HyPASProgramType
+    {
+        /// <summary>
+        /// Unknown is 0 and is therefore the default.
+        /// </summary>
+        Unknown,
+        UserInitiated,
+        Resident
+    }
+}

@@ -1,0 +1,15 @@
+namespace VELRITIX.Utility.DomainModel.HyPASApplications
+{
+    /// <summary>
+    /// Possible statuses of a HyPAS application.
+    /// </summary>
+    public enum HyPASStatus
+    {
+        /// <summary>
+        /// NotActivated is 0 and is therefore the default.
+        /// </summary>
+        NotActivated,
+        Activated,
+        TrialMode
+    }
+}

@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
+{
+    /// <summary>
+    /// Each value equals the number in its name, 60 or 80, so it can be used directly as that
+    /// number.
+    /// </summary>
+    public enum WarningLevel
+    {
+        WarningLevel60 = 60,
+        WarningLevel80 = 80
+    }
+}

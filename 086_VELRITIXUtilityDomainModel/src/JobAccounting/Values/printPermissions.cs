@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
+{
+    public enum printPermissions
+    {
+        /// <summary>
+        /// Prohibit is 0, so an unset permission prohibits.
+        /// </summary>
+        Prohibit = 0,
+        Permit = 1,
+        Unknown = -1
+    }
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class PostDeviceCountersResponse : GenericResponseType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication;
+
+public enum PostDeviceMode
+{
+    UpdateOnly = 0,
+    Partial = 1,
+    Full = 2,
+    Delete = 3
+}

@@ -1,0 +1,684 @@
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication;
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum MAINTENANCE_RESTART_TYPE
+{
+    AUTO,
+    FORCE_RESTART,
+    NO_RESTART
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum MEMORY_DEVICE_TYPE
+{
+    RAM,
+    RAM_DISK,
+    HDD,
+    CF,
+    USB,
+    SD,
+    SSD
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum MEMORY_DEVICE_UNIT_TYPE
+{
+    BYTE,
+    K_BYTE,
+    M_BYTE
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum NETWORK_INTERFACE_TYPE
+{
+    WIRED,
+    WIRELESS,
+    OPTION_WIRED,
+    OPTION_WIRELESS,
+    OPTION_WIFI
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum ON_OFF_TYPE
+{
+    OFF,
+    ON
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum OPERATION_TYPE
+{
+    M_MODE_SETTING,
+    FW_UPGRADE,
+    DEVICE_SETTING
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum OPTION_DEVICE_TYPE
+{
+    DOCUMENT_PROCESSOR,
+    DOCUMENT_FINISHER,
+    BOOKLET,
+    FEEDER_500,
+    FEEDER_500_X_2,
+    FEEDER_1500_X_2,
+    FEEDER_2000,
+    FEEDER_3000,
+    SMT
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum OPTION_KIT_STATUS_TYPE
+{
+    NOT_INSTALLED,
+    INSTALLED
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum OPTION_KIT_TYPE
+{
+    SECURITY_KIT,
+    DOCUMENT_GUARD_KIT,
+    IFAX_KIT,
+    IC_CARD_AUTHENTICATION_KIT,
+    THINPRINT_KIT,
+    PRINTER_EMULATION_KIT,
+    SECURITY_KIT_F,
+    SEARCHABLE_PDF_KIT
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum PACKAGE_SUB_TYPE
+{
+    BLACKBERRY,
+    ANDROID,
+    IOS
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum PACKAGE_TYPE
+{
+    DEVICE_FIRMWARE,
+    DEVICE_ENHANCEMENT,
+    DEVICE_OPT_LANGUAGE,
+    MASTER_AGENT,
+    MOBILE_AGENT,
+    USB_AGENT,
+    PC_AGENT,
+    DEVICE_HYPAS
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum POLICY_MANAGER_FUNCTION_TYPE
+{
+    ADVANCED_PULL_PRINTING,
+    SIMPLE_PULL_PRINTING,
+    SEND_TO_ME_SMB,
+    SEND_TO_ME_EMAIL
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum PROGRAM_TYPE
+{
+    USER_INITIATED,
+    RESIDENT
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum REMOTE_MAINTENANCE_FEATURE_TYPE
+{
+    FW_UPGRADE,
+    PANEL_CAPTURE,
+    SNAPSHOT,
+    PANEL_NOTE,
+    DATA_CAPTURE,
+    M_MODE,
+    RESTART,
+    DEVICE_SETTING,
+    SEND_FILE,
+    HYPAS_MANAGEMENT,
+    DEVICE_LOG,
+    ALL_ALERT,
+    DEBUG_LOG_ON_DEMAND
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum REPORT_FORMAT_TYPE
+{
+    TEXT,
+    HTML,
+    ZIP
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum REPORT_TYPE
+{
+    STATUS_PAGE,
+    SERVICE_STATUS_PAGE,
+    NETWORK_STATUS_PAGE,
+    MAINTENANCE_REPORT,
+    APPLICATION_STATUS,
+    EVENT_LOG,
+    JOB_LOG,
+    CONSUMABLE_LOG,
+    DEBUG_LOG,
+    AGENT_LOG,
+    FAX_REPORT,
+    AGENT_AUDIT_LOG,
+    IMAGE,
+    EVENT_LOG_MBA,
+    SNAPSHOT_MBA,
+    SYSTEM_SETTING_LIST,
+    DEBUG_LOG_ON_DEMAND
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum RESULT_CODE_TYPE
+{
+    success,
+
+    [XmlEnum("bad-request")]
+    badrequest,
+
+    [XmlEnum("not-allowed")]
+    notallowed,
+
+    ignored,
+
+    [XmlEnum("not-found")]
+    notfound,
+
+    [XmlEnum("internal-error")]
+    internalerror
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum SETTING_CATEGORY_INFORMATION_TYPE
+{
+    SYSTEM,
+    NETWORK,
+    PRINT,
+    JOB,
+    PANEL
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum SNMP_AUTHENTICATION_TYPE
+{
+    MD5,
+    SHA1
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum SNMP_PRIVACY_TYPE
+{
+    AES,
+    DES
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum SNMP_PROTOCOL_MODE_TYPE
+{
+    SNMPV1V2,
+    SNMPV3
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TASK_DETAIL_STATUS_TYPE
+{
+    NO_RESPONSE,
+    DEVICE_STATUS_ERROR,
+    WAITING_JOB_COMPLETION,
+    WAITING_ERROR_RECOVER
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TASK_RESULT_TYPE
+{
+    SUCCESS,
+    ERROR,
+    CANCELED
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TASK_STATUS_TYPE
+{
+    HOLD,
+    WAITING,
+    PROCESSING,
+    FAILED,
+    COMPLETED
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TASK_TRIGGER_TYPE
+{
+    IMMEDIATELY,
+    SCHEDULED
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TOKEN_GRANT_TYPE
+{
+    password,
+    code,
+    refresh,
+
+    [XmlEnum("new-password")]
+    newpassword
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TOKEN_INFO_CODE
+{
+    [XmlEnum("password-expiring")]
+    passwordexpiring
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TONER_EXIST_TYPE
+{
+    NON_EXISTENCE,
+    EXISTENCE
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TONER_TYPE
+{
+    TONER_CONTAINER_CYAN,
+    TONER_CONTAINER_MAGENTA,
+    TONER_CONTAINER_YELLOW,
+    TOERN_CONTAINER_BLACK,
+    WASTE_TONER_BOX
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum TRIAL_LICENSE_ENABLED_TYPE
+{
+    CANNOT_BE_ENABLED,
+    CAN_BE_ENABLED
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum UPDATED_FEATURE_TYPE
+{
+    MULTI_REPORTING_TIME
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum USB_DEVICE_TYPE
+{
+    IC_CARD_READER,
+    KEYBOARD,
+    USB_MEMORY
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum VALID_ENUM_MEMBTER_TYPE
+{
+    [XmlEnum("1000M")]
+    Item1000M,
+
+    [XmlEnum("10PPS")]
+    Item10PPS,
+
+    [XmlEnum("12X18")]
+    Item12X18,
+
+    [XmlEnum("16K")]
+    Item16K,
+
+    [XmlEnum("2000M")]
+    Item2000M,
+
+    [XmlEnum("20PPS")]
+    Item20PPS,
+
+    [XmlEnum("3000M")]
+    Item3000M,
+
+    [XmlEnum("4000M")]
+    Item4000M,
+
+    [XmlEnum("8K")]
+    Item8K,
+
+    A3,
+    A3_WIDE,
+    A3TOA4,
+    A4,
+    A4TOA498,
+    A5,
+    A6,
+    ALL,
+    ASIA,
+    AUSTRALIA,
+    AUTO,
+    B4,
+    B4TOA4,
+    BUSINESS,
+    BW,
+    C4,
+    CED_PULSE_1100,
+    CED_PULSE_2100,
+    CHINA,
+    CNG_COUNT_ONCE,
+    CNG_COUNT_TWICE,
+    COLOR,
+    COM_TYPE_RECEIVE,
+    COM_TYPE_SEND,
+    COMMERCIAL6,
+    COMMERCIAL9,
+    COMPUTER_FORM,
+    CUSTOM,
+    CUSTOM1,
+    CUSTOM2,
+    CUSTOM3,
+    CUSTOM4,
+    DEFAULT,
+    DIR_E,
+    DIR_R,
+    DIS_COUNT_ONCE,
+    DIS_COUNT_TWICE,
+    DOUBLE_A3,
+    DOUBLE_B4,
+    DOUBLE_FOLIO,
+    DTMF,
+    ECHO_TIME_LONG,
+    ECHO_TIME_SHORT,
+    EJECT,
+    END,
+    ERROR,
+    EUROPE,
+    EXECUTIVE,
+    FEED,
+    FLS,
+    FOLIO,
+    G3_EQUALIZER_0,
+    G3_EQUALIZER_12,
+    G3_EQUALIZER_4,
+    G3_EQUALIZER_8,
+    HAGAKI,
+    INCH,
+    INTERNAL_C5,
+    INTERNAL_DL,
+    ISO_B5,
+    JAPAN,
+    JIS_B5,
+    JIS_B6,
+    KOREA,
+    LEDGER_WIDE,
+    LONG,
+    LONG_ORIGINAL,
+    LSU_OUT_LEFT_CASSETTE_1,
+    LSU_OUT_LEFT_CASSETTE_2,
+    LSU_OUT_LEFT_CASSETTE_3,
+    LSU_OUT_LEFT_CASSETTE_4,
+    LSU_OUT_LEFT_CASSETTE_5,
+    LSU_OUT_LEFT_CASSETTE_6,
+    LSU_OUT_LEFT_CASSETTE_7,
+    LSU_OUT_LEFT_DUPLEX,
+    LSU_OUT_LEFT_MPT,
+    LSU_OUT_LEFT_OFFSET_BASE,
+    LSU_OUT_LEFT_OFFSET_CASSETTE_1,
+    LSU_OUT_LEFT_OFFSET_CASSETTE_2,
+    LSU_OUT_LEFT_OFFSET_CASSETTE_3,
+    LSU_OUT_LEFT_OFFSET_CASSETTE_4,
+    LSU_OUT_LEFT_OFFSET_CASSETTE_5,
+    LSU_OUT_LEFT_OFFSET_DUPLEX,
+    LSU_OUT_LEFT_OFFSET_MPT,
+    LSU_OUT_TOP_3_4_CASSETTE_L,
+    LSU_OUT_TOP_3_4_CASSETTE_S,
+    LSU_OUT_TOP_3_4_DUPLEX_L,
+    LSU_OUT_TOP_3_4_DUPLEX_S,
+    LSU_OUT_TOP_3_4_MPT_L,
+    LSU_OUT_TOP_3_4_MPT_S,
+    LSU_OUT_TOP_BW_CASSETTE_L,
+    LSU_OUT_TOP_BW_CASSETTE_S,
+    LSU_OUT_TOP_BW_DUPLEX_L,
+    LSU_OUT_TOP_BW_DUPLEX_S,
+    LSU_OUT_TOP_BW_MPT_L,
+    LSU_OUT_TOP_BW_MPT_S,
+    LSU_OUT_TOP_CASSETTE_HALF_L,
+    LSU_OUT_TOP_CASSETTE_HALF_S,
+    LSU_OUT_TOP_CASSETTE_L,
+    LSU_OUT_TOP_CASSETTE_S,
+    LSU_OUT_TOP_DUPLEX_HALF_L,
+    LSU_OUT_TOP_DUPLEX_HALF_S,
+    LSU_OUT_TOP_DUPLEX_L,
+    LSU_OUT_TOP_DUPLEX_S,
+    LSU_OUT_TOP_MPT_HALF_L,
+    LSU_OUT_TOP_MPT_HALF_S,
+    LSU_OUT_TOP_MPT_L,
+    LSU_OUT_TOP_MPT_S,
+    LSU_OUT_TOP_OFFSET_BASE,
+    LSU_OUT_TOP_OFFSET_CASSETTE,
+    LSU_OUT_TOP_OFFSET_CASSETTE_HALF,
+    LSU_OUT_TOP_OFFSET_CASSETTE_3_4,
+    LSU_OUT_TOP_OFFSET_DUPLEX,
+    LSU_OUT_TOP_OFFSET_DUPLEX_HALF,
+    LSU_OUT_TOP_OFFSET_DUPLEX_3_4,
+    LSU_OUT_TOP_OFFSET_MPT,
+    LSU_OUT_TOP_OFFSET_MPT_HALF,
+    LSU_OUT_TOP_OFFSET_MPT_3_4,
+    LSU_OUT_TOP_OFFSET_PF,
+    LSU_OUT_TOP_OFFSET_PF_HALF,
+    LSU_OUT_TOP_OFFSET_PF_3_4,
+    MANUAL,
+    MODE_0,
+    MODE_1,
+    MODE_OFF,
+    MODE_ON,
+    MODE0,
+    MODE1,
+    MODE2,
+    MODE3,
+    MODEM_DETECT_LEVEL_33,
+    MODEM_DETECT_LEVEL_38,
+    MODEM_DETECT_LEVEL_43,
+    MODEM_DETECT_LEVEL_48,
+    MODEM_SEND_SPEED_12000_V17,
+    MODEM_SEND_SPEED_14400_V17,
+    MODEM_SEND_SPEED_2400_V27,
+    MODEM_SEND_SPEED_300_V21,
+    MODEM_SEND_SPEED_4800_V27,
+    MODEM_SEND_SPEED_7200_V17,
+    MODEM_SEND_SPEED_7200_V29,
+    MODEM_SEND_SPEED_9600_V17,
+    MODEM_SEND_SPEED_9800_V29,
+    MONARCH,
+    N_AMERICA,
+    NORMAL,
+    OFF,
+    OFICIO_II,
+    OFUKU_HAGAKI,
+    ON,
+    PBX_EXT_CONNECTION_EARTH,
+    PBX_EXT_CONNECTION_FLASH,
+    PBX_EXT_CONNECTION_LOOP,
+    PBX_PSTN_CONNECTION_PBX,
+    PBX_PSTN_CONNECTION_PSTN,
+    PORT_1,
+    PORT_2,
+    PRINT,
+    PRINT_END,
+    REMOTE_MODE_CONTINUE,
+    REMOTE_MODE_ONE_SHOT,
+    RTN_LEVEL_10,
+    RTN_LEVEL_15,
+    RTN_LEVEL_20,
+    RTN_LEVEL_5,
+    RX_SPEED_14400,
+    RX_SPEED_2400,
+    RX_SPEED_4800,
+    RX_SPEED_9600,
+    SHORT,
+    SINGLE_ALL,
+    START,
+    STATEMENT,
+    STKTOA4,
+    STKTOB4,
+    TX_SPEED_14400,
+    TX_SPEED_2400,
+    TX_SPEED_4800,
+    TX_SPEED_9600,
+    US_LEDGER,
+    US_LEGAL,
+    US_LETTER,
+    V34_MODEM_OFF,
+    V34_MODEM_ON,
+    V34_MODEM_RX,
+    V34_MODEM_TX,
+    V34_SPEED_2400,
+    V34_SPEED_2800,
+    V34_SPEED_3000H,
+    V34_SPEED_3000L,
+    V34_SPEED_3200H,
+    V34_SPEED_3200L,
+    V34_SPEED_3429,
+    YOUKEI_2,
+    YOUKEI_4,
+
+    [XmlEnum("1001M_2000M")]
+    Item1001M_2000M,
+
+    [XmlEnum("2001M_3000M")]
+    Item2001M_3000M,
+
+    [XmlEnum("3001M_3500M")]
+    Item3001M_3500M,
+
+    ON_UNLOCK_TIMING_LOW,
+    ON_UNLOCK_TIMING_EMPTY,
+    HDD,
+    SSD,
+    PRINT_STOP,
+    WEAK,
+    STRONG,
+    UPPER_CURL_CORRECTION,
+    LOWER_CURL_CORRECTION,
+    MONO_PRIORITY,
+    COLOR_PRIORITY,
+    STANDARD
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum VERSION_INFORMATION_TYPE
+{
+    MAIN,
+    ENGINE,
+    PANEL,
+    SCANNER,
+    HIGH_VOLT_CPU,
+    MOTER_CPU,
+    SLEEP_CPU,
+    FINISHER_1000,
+    FINISHER_3000_MAIN,
+    FINISHER_3000_INNER_TRAY,
+    FINISHER_3000_BOOKLET,
+    MAIL_BOX,
+    FEEDER_500_X_2,
+    FEEDER_3000,
+    DOCUMENT_PROCESSOR_SIMPLE,
+    DOCUMENT_PROCESSOR_DUPLEX,
+    FAX_FIRMWARE_PORT_1,
+    FAX_FIRMWARE_PORT_2,
+    OPTION_LANGUAGE,
+    DICTIONARY_DATA,
+    BROWSER_DATA,
+    COLOR_TABLE_1,
+    COLOR_TABLE_2,
+    ENGINE_IO,
+    ENGINE_LSU,
+    ENGINE_FUSER,
+    BRIDGE_UNIT,
+    HANGER_FINISHER,
+    COPY_COLOR_TABLE_1,
+    COPY_COLOR_TABLE_2,
+    FEEDER_500_X_2_OUT_SIDE,
+    FEEDER_3000_OUT_SIDE,
+    FEEDER_A3_SIDE_MULTI_TRAY,
+    FINISHER_4000_MAIN,
+    FINISHER_4000_BOOKLET,
+    FINISHER_4000_PUNCH_UNIT,
+    FEEDER_A4_SIDE_DECK,
+    PDF_RESOURCE,
+    A4_OPTION_CASSETTE_2,
+    A4_OPTION_CASSETTE_3,
+    A4_OPTION_CASSETTE_4,
+    A4_OPTION_CASSETTE_5,
+    A4_OPTION_CASSETTE_6,
+    A4_BULK_FEEDER,
+    VIDEO_CPU,
+    FW_PACKAGE,
+    MAIN_PANEL,
+    OCR_DICTIONARY_DATA,
+    OPTION_NIC,
+    OPTION_NIC2,
+    A4_OPTION_CASSETTE,
+    FAX_FIRMWARE,
+    NETWORK_MASTER,
+    ENHANCEMENT_PACKAGE,
+    OTHER,
+    ZZZ_NO_DEFINED,
+    FEEDER_1500_X_2,
+    A3_OPTION_CASSETTE,
+    INNER_FINISHER,
+    INNER_FINISHER_PUNCH_UNIT,
+    ECM,
+    PRODUCT_LINE_PLATFORM,
+    EXTENSION_SERVICE_PLATFORM,
+    COMMON_BASIC_APPLICATION,
+    SYSTEM_SETTING_APPLICATION,
+    MAINTENANCE_APPLICATION,
+    COPY_APPLICATION,
+    PRINT_APPLICATION,
+    SEND_APPLICATION,
+    BOX_APPLICATION,
+    FAX_APPLICATION,
+    WEB_PAGE_APPLICATION,
+    AUTHENTICATION_APPLICATION,
+    PANEL_APPLICATION,
+    SERVICE_COOP_APPLICATION
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum WASTE_TONER_STATUS_TYPE
+{
+    NORMAL,
+    NEAR_FULL,
+    FULL
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum WIRELESS_LAN_CONNECTION_STATUS_TYPE
+{
+    NOT_CONNECTED,
+    CONNECTED,
+    CONNECTING,
+    DISCONNECTING,
+    WPS_CONNECTING
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum WIRELESS_LAN_SECURITY_TYPE
+{
+    OPEN,
+    WEP,
+    MIX_MODE_TKIP_AES,
+    MIX_MODE_AES,
+    WPA2_AES,
+    MIX_MODE_ENTERPRISE,
+    WPA2_ENTERPRISE,
+    MIX_MODE_ENTERPRISE_TKIP_AES
+}
+
+[GeneratedCode("xsd", "4.6.1055.0")]
+public enum WS_AUTHENTICATION_TYPE
+{
+    LOCAL_AUTHENTICATION,
+    DEVICE_AUTHENTICATION
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Restart.Enums
+{
+	/// <summary>
+	/// Restart type
+	/// </summary>
+	[DataContract(Name = "restartType")]
+	public enum RestartType
+	{
+		/// <summary>
+		/// Restart device
+		/// </summary>
+		[EnumMember]
+		RestartDevice,
+
+		/// <summary>
+		/// Restart network
+		/// </summary>
+		[EnumMember]
+		RestartNetwork
+	}
+}

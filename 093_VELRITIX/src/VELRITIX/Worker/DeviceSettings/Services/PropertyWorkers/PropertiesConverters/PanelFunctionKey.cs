@@ -1,0 +1,33 @@
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Models;
+using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConverters.Abstract;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using System.Collections;
+
+namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConverters
+{
+	public class PanelFunctionKey : IPropertiesConverter
+	{
+		public object CreateSetValue(object value)
+		{
+			var result = new string[] { value.ToString(), string.Empty };
+			return result;
+		}
+
+		public string GetProperty(RequestResult result)
+		{
+			var enumerable = result.getValue() as IEnumerable;
+			if (enumerable != null)
+			{
+				var enumerator = enumerable.GetEnumerator();
+
+				if (enumerator.MoveNext() && enumerator.Current != null)
+				{
+					return enumerator.Current.ToString();
+				}
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+
+namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.GridExtractor.Abstract
+{
+	internal interface IGridPropertyExtractor
+	{
+		List<DeviceSettingsValues> Extract();
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace VELRITIX.Worker.MediaCatalog.ImportExportManager.Exception
+{
+    /// <summary>
+    /// Thrown when an import file cannot be used.
+    /// </summary>
+    public class FileInvalidException : System.Exception
+    {
+        public FileInvalidException()
+        {
+        }
+
+        public FileInvalidException(string msg) : base(msg)
+        {
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using FMAudit.Engine;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net;
+using Microsoft.Extensions.Logging;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Common.Security.Logger;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Device;
+using NetGW.Utility.DomainModel.Discovery;
+using OBROVIK.DataAccess.Data.Discovery;
+using OBROVIK.Utility.DomainModel.Discovery;
+using OBROVIK.Utility.DomainModel.Discovery.Configuration;
+using OBROVIK.Utility.DomainModel.Discovery.Configuration.Credentials;
+using OBROVIK.Utility.DomainModel.Discovery.Enums;
+using OBROVIK.Utility.DomainModel.Discovery.Interfaces;
+using VELRITIX.AccessDevice.DeviceController;
+
+namespace NetGW.AccessDevice.Competitor
+{
+    /// <summary>
+    /// Obtains list of available Fma Local Device Agents within specified Ip range
+    /// </summary>
+    internal class FmaLocalAgentDiscoverer : ILocalAgentDiscoverer
+    {
+        public FmaRangedIpAddress _fmaRangedIpAddress { get; }
+        private readonly FMAudit.Engine.EngineParameters _fmaConnParams;
+
+        private readonly Lazy<ILogger<FmaLocalAgentDiscoverer>> lazyLog = IoC
+            .Instance()
+            .GetLazy<ILogger<FmaLocalAgentDiscoverer>>();
+        private ILogger<FmaLocalAgentDiscoverer> log => lazyLog.Value;
+
+        public FmaLocalAgentDiscoverer(DeviceConnectionParams deviceConnectionParams, string fmaRangedIpAddress)
+        {
+            _fmaRangedIpAddress = FmaRangedIpAddress.Parse(fmaRangedIpAddress);
+            _fmaConnParams = FMAHelper.ToEngineParameters(deviceConnectionParams);
+        }
+
+        public IEnumerable<IPAddress> Discover()
+        {
+            var sw = Stopwatch.StartNew();
+            using (var obj = FMAuditPool<FMAuditProxy>.HodlProxy)
+            {
+                log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Acquiring {obj.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
+                log.SecureLogDebug($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: FmaAgentTimeout: {_fmaConnParams.FmaAgentTimeout},",
+                    $" HttpTimeout: {_fmaConnParams.HttpTimeout},",
+                    $" SnmpCommunity: {_fmaConnParams.SnmpCommunity:protect},",
+                    $" SnmpTimeout: {_fmaConnParams.SnmpTimeout},",
+                    $" ThreadsLimit: {_fmaConnParams.ThreadsLimit},",
+                    $" SnmpV3Credentials: {_fmaConnParams.SnmpV3Credentials:protect}");
+                sw.Restart();
+                IEnumerable<IPAddress> lst = new List<IPAddress>();
+                try
+                {
+                    lst = obj.DiscoverLocalAgents(_fmaRangedIpAddress, _fmaConnParams);
+
+                }
+                catch (Exception e)
+                {
+                    sw.Stop();
+                    log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Completed within {sw.ElapsedMilliseconds} ms - {e.Message}");
+                    throw e;
+                }
+                sw.Stop();
+                log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Completed within {sw.ElapsedMilliseconds} ms");
+                log.SecureLogDebug($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: {JsonHelpers.Serialize(lst):secure}");
+
+                return lst;
+            }
+        }
+    }
+}
