@@ -7,7 +7,7 @@ namespace DeviceQueries3
     /// <summary>
     ///  FirebirdDeviceQueries
     /// </summary>
-    internal sealed class FirebirdDeviceQueries : QueryProvider2, IFirebirdQueryProviderType
+    internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQueryProviderType
     {
         #region Overrides of QueryProvider2
         /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace DeviceQueries3
 {
-    internal sealed class FirebirdDeviceQueries : DeviceQueries2.QueryProvider2, OBROVIK.DataAccess.DbController.Abstract.IFirebirdQueryProviderType
+    internal sealed partial class FirebirdDeviceQueries : DeviceQueries2.QueryProvider2, OBROVIK.DataAccess.DbController.Abstract.IFirebirdQueryProviderType
     {
 
 

@@ -9,7 +9,7 @@ namespace DeviceQueries3
     /// needs QUOTED_IDENTIFIER ON, which is the SqlClient default. Each statement names its
     /// parameters, and the caller must bind every one of them by exactly that name.
     /// </summary>
-    internal sealed class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQueryProviderType
+    internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQueryProviderType
     {
         #region "Override Methods"
         internal override string GetUpdateQuery

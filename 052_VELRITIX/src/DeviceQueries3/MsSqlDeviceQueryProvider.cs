@@ -8,7 +8,7 @@ namespace DeviceQueries3;
 /// Each method returns SQL Server text with quoted identifiers and named parameters, and the caller
 /// binds the parameters. Statements joined by semicolons run as a single batch.
 /// </summary>
-internal sealed class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQueryProviderType
+internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQueryProviderType
 {
     internal override string SelectDeviceIdById()
     {

@@ -425,68 +425,6 @@ namespace VELRITIX.Service.Device.Controllers
         }
 
         /// <summary>
-        /// Set device properties
-        /// </summary>
-        [HttpPost]
-        [Versions("v1.7")]
-        [Route("devices/general-properties")]
-        [DeviceStatusFromObject("properties", true, true, true)]
-        [RoleAuthorization(UserRoles.Administrator)]
-        public async Task<IActionResult> SetDeviceProperties([FromBody] SetDevicePropertiesRequest properties)
-        {
-            await hc.SetProperties(properties);
-            var devices = new List<string>();
-            foreach (var device in properties.Properties)
-            {
-                if (properties.PropertyRows == null || device.PropertyRows == null)
-                    continue;
-
-                var haveProperties = properties.PropertyRows
-                    .Select(p => p.Property)
-                    .Intersect(device.PropertyRows.Select(deviceProperty => deviceProperty.Property))
-                    .Any();
-
-                if (haveProperties)
-                    devices.Add(device.DeviceUid);
-            }
-
-            DisguiseDevicesUpdated(true, devices, true);
-            return NoPageOkResult();
-        }
-
-        /// <summary>
-        /// Set device properties for Device in view
-        /// </summary>
-        /// <param name="viewId">Id of the view where displayed devices</param>
-		/// <response code="422">Validation error. See "details" for validation results</response>
-        [HttpPost]
-        [Versions("v0.9")]
-        [Route("devices/{viewId}/general-properties")]
-        [ValidateView("viewId")]
-        [RoleAuthorization(UserRoles.Administrator)]
-        public async Task<IActionResult> SetDevicePropertiesForView([FromRoute] int viewId, [FromBody] SetDevicePropertiesRequest properties)
-        {
-            await hc.SetPropertiesForView(viewId, properties);
-            var devices = new List<string>();
-            foreach (var device in properties.Properties)
-            {
-                if (properties.PropertyRows == null || device.PropertyRows == null)
-                    continue;
-
-                var haveProperties = properties.PropertyRows
-                    .Select(p => p.Property)
-                    .Intersect(device.PropertyRows.Select(deviceProperty => deviceProperty.Property))
-                    .Any();
-
-                if (haveProperties)
-                    devices.Add(device.DeviceUid);
-            }
-
-            DisguiseDevicesUpdated(true, devices, true);
-            return NoPageOkResult();
-        }
-
-        /// <summary>
         /// Check if devices exists in view.
         /// </summary>
         [HttpGet, Route("devices/exists")]
@@ -519,21 +457,6 @@ namespace VELRITIX.Service.Device.Controllers
             logger.LogDebug($"ImportDeviceUserMapFile(): File processed.");
 
             return new ObjectResult(result);
-        }
-
-        /// <summary>
-        /// Update admin authentication password for all devices
-        /// </summary>
-        /// <response code="200">Updated</response>
-        /// <response code="400">Some of parameters are not specified or invalid</response>
-        [HttpPost, Route("devices/import-passwords")]
-        [Produces(typeof(DeviceAuthSettingsUpdated))]
-        [Versions("v3.2")]
-        public async Task<IActionResult> ImportDeviceAdminPasswords( [Required][FromBody] ImportRequest<int> request)
-        {
-            logger.LogDebug($"ImportDeviceAdminPasswords () Importing Admin Auth ...");
-            var result = await hc.ImportDevicesAdminAuth(request);
-            return NoPageResult(result);
         }
         
     }

@@ -5,6 +5,8 @@ using VELRITIX.DataAccess.Data.Device.DataManagers;
 using VELRITIX.DataAccess.Data.Device.DomainModels;
 using VELRITIX.DataAccess.Data.Device.QueryModels;
 using VELRITIX.Service.Device.Filters;
+using VELRITIX.Service.Device.Filters.Attribute;
+using VELRITIX.Service.Device.Filters.Attributes;
 using VELRITIX.Utility.Common.Communications.Exceptions;
 using VELRITIX.Utility.Common.Constants;
 using VELRITIX.Utility.Common.Extensions;
@@ -29,6 +31,7 @@ using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.ConfigurationManagement;
 using OBROVIK.Utility.Common.DispatcherQueue;
 using OBROVIK.Utility.Common.Exceptions;
+using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.FileStorage;
 using OBROVIK.Utility.Common.Ioc;
 using OBROVIK.Utility.Common.Logging;
@@ -43,6 +46,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
@@ -56,7 +60,12 @@ namespace VELRITIX.Service.Device.Controllers
         /// Imports administrator passwords from an earlier upload; any failure is logged and
         /// reported as a 400 with a label key rather than a 500.
         /// </summary>
-        public async Task<IActionResult> ImportDeviceAdminPasswords(ImportRequest<int> importRequest)
+        /// <response code="200">Updated</response>
+        /// <response code="400">Some of parameters are not specified or invalid</response>
+        [HttpPost, Route("devices/import-passwords")]
+        [Produces(typeof(DeviceAuthSettingsUpdated))]
+        [Versions("v3.2")]
+        public async Task<IActionResult> ImportDeviceAdminPasswords([Required][FromBody] ImportRequest<int> importRequest)
         {
 
             // A null request returns a label key, not a message, so the client resolves the text.
@@ -98,6 +107,11 @@ namespace VELRITIX.Service.Device.Controllers
         /// Queues an alert refresh for one device and returns the task id; exceptions from task
         /// creation are not caught here, unlike RefreshCertificates.
         /// </summary>
+        [HttpPost]
+        [Route("devices/{deviceId}/alerts/refresh")]
+        [Produces(typeof(int?))]
+        [Versions("v0.8")]
+        [DeviceStatus("deviceId", true, true, true)]
         public async Task<IActionResult> RefreshAlerts([FromBody] string deviceId)
         {
             var sw = new Stopwatch();
@@ -113,6 +127,12 @@ namespace VELRITIX.Service.Device.Controllers
         /// Create device certificates refresh task.
         /// </summary>
         /// <param name="deviceId">Device Id.</param>
+        [HttpPost]
+        [Route("devices/{deviceId}/certificates/refresh")]
+        [Produces(typeof(int?))]
+        [Versions("v0.8")]
+        [DeviceStatus("deviceId", true)]
+        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
         public async Task<IActionResult> RefreshCertificates([FromBody] string deviceId)
         {
             var sw = new Stopwatch();
@@ -144,6 +164,11 @@ namespace VELRITIX.Service.Device.Controllers
         /// Create device counter polling task.
         /// </summary>
         /// <param name="deviceId">Device Id.</param>
+        [HttpPost]
+        [Route("devices/{deviceId}/counters/refresh")]
+        [Produces(typeof(int?))]
+        [Versions("v0.8")]
+        [DeviceStatus("deviceId", true, true, true)]
         public async Task<IActionResult> RefreshCounters([FromBody] string deviceId)
         {
             var sw = new Stopwatch();
@@ -159,6 +184,11 @@ namespace VELRITIX.Service.Device.Controllers
         /// Create device polling task.
         /// </summary>
         /// <param name="refreshRequest">Refresh request.</param>
+        /// <response code="200">The request is processed successfully</response>
+        [HttpPost]
+        [Route("devices/refresh")]
+        [Produces(typeof(int?))]
+        [Versions("v1.4")]
         public async Task<IActionResult> RefreshDevice([FromBody] RefreshDeviceRequest refreshRequest)
         {
             if (refreshRequest == null)
@@ -180,6 +210,11 @@ namespace VELRITIX.Service.Device.Controllers
         /// Creates set device properties task.
         /// </summary>
         /// <param name="setDevicePropertiesRequest">Request.</param>
+        [HttpPost]
+        [Versions("v1.7")]
+        [Route("devices/general-properties")]
+        [DeviceStatusFromObject("setDevicePropertiesRequest", true, true, true)]
+        [RoleAuthorization(UserRoles.Administrator)]
         public async Task<IActionResult> SetDeviceProperties([FromBody] SetDevicePropertiesRequest setDevicePropertiesRequest)
         {
             logger.LogDebug("SetDeviceProperties started. DeviceIds - {0}", string.Join(",", setDevicePropertiesRequest?.DeviceIds?.Select(t => t) ?? Enumerable.Empty<string>()));

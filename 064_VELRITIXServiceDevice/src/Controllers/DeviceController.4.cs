@@ -21,6 +21,7 @@ using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.CryptographyProvider;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Exceptions;
+using OBROVIK.Utility.Common.Filters;
 
 using OBROVIK.Utility.DomainModel.Users.Enums;
 
@@ -30,6 +31,7 @@ using VELRITIX.AccessDevice.DeviceController.RemoteServices;
 using VELRITIX.AccessDevice.DeviceController.Secure;
 using VELRITIX.AccessDevice.DeviceController.Status;
 using VELRITIX.AccessDevice.DeviceController.Tones;
+using VELRITIX.Service.Device.Filters.Attribute;
 using VELRITIX.Service.Device.Generate3DImage;
 using VELRITIX.Utility.Common.Certificates;
 using VELRITIX.Utility.DomainModel.Device;
@@ -50,9 +52,15 @@ namespace VELRITIX.Service.Device.Controllers
         /// <requestheader> X-Auth-Token: authorization token, has to be alphanumeric (request header)</requestheader>
         /// <requestheader>Content-Type: application/json</requestheader>
         /// <param> Request information containing information for setting properties on the device (body):  {DeviceCreateRequest} </param>
+        /// <param name="viewId">Id of the view where displayed devices</param>
         /// <response code="200">Ok</response>
         /// <response code="400">Bad Request</response>
         [HttpPost("~/api/v3/devices/{deviceId}/setproperties")]
+        [HttpPost]
+        [Versions("v0.9")]
+        [Route("devices/{viewId}/general-properties")]
+        [ValidateView("viewId")]
+        [RoleAuthorization(UserRoles.Administrator)]
         public async Task<IActionResult> SetDevicePropertiesForView(int viewId, [FromBody] SetDevicePropertiesRequest setDevicePropertiesRequest)
         {
             // The route template names deviceId but the action binds viewId, which is not a route
@@ -126,6 +134,12 @@ namespace VELRITIX.Service.Device.Controllers
         /// <response code="400">Bad Request</response>
         /// <response code="500">Internal Server Error</response>
         [HttpPost("~/api/v3/devices/{deviceId}/updateassetnumber")]
+        [HttpPost]
+        [Route("devices/{deviceId}/asset-number")]
+        [Produces(typeof(int?))]
+        [Versions("v1.2")]
+        [DeviceStatus("deviceId", true)]
+        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
         public async Task<IActionResult> UpdateAssetNumber(string deviceId, [FromHeader(Name = "assetNumber")] string assetNumber)
         {
             // The device id is hashed before logging, while the asset number is logged as
@@ -268,6 +282,12 @@ namespace VELRITIX.Service.Device.Controllers
         /// <response code="400">Bad Request</response>
         /// <response code="500">Internal Server Error</response>
         [HttpPost("~/api/v3/devices/{deviceId}/updatelocation")]
+        [HttpPost]
+        [Route("devices/{deviceId}/location")]
+        [Produces(typeof(int?))]
+        [Versions("v0.8")]
+        [DeviceStatus("deviceId", true)]
+        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
         public async Task<IActionResult> UpdateLocation(string deviceId, [FromHeader(Name = "location")] string location)
         {
             // The log template says description but the value logged is the location.

@@ -36,7 +36,7 @@ namespace VELRITIX.Service.Device.Controllers
     [ApplicationRoute(typeof(DeviceServiceDescriptor))]
     [UnhandledExceptionFilter(typeof(DeviceController))]
     [RoleAuthorizationAttribute(UserRoles.Admin)]
-    public class DeviceController: DeviceWorkerController<DeviceController>
+    public partial class DeviceController: DeviceWorkerController<DeviceController>
     {
         /// <summary>
         /// The key name is public so other code can read or clear the same cache entry.
@@ -111,23 +111,6 @@ namespace VELRITIX.Service.Device.Controllers
         }
 
         /// <summary>
-        /// Full refresh of the device asynchronous
-        /// </summary>
-        /// <param name="refreshDevice">Request object parameters</param>
-        /// <response code="200">The request is processed successfully</response>
-        [HttpPost]
-        [Route("devices/refresh")]
-        [Produces(typeof(int?))]
-        [Versions("v1.4")]
-        public async Task<IActionResult> RefreshDevice([FromBody] RefreshDeviceRequest refreshDevice)
-        {
-            var requestId = await workerService.RegisterRDRequest(refreshDevice)
-                          .ConfigureAwait(false);
-
-            return Ok(requestId);
-        }
-
-        /// <summary>
         /// Get device statuses
         /// </summary>
         /// <response code="200">The request is processed successfully</response>
@@ -170,26 +153,6 @@ namespace VELRITIX.Service.Device.Controllers
             return GetResult(() => hc.GetGeneralInfo(deviceId));
         }
 
-        [HttpPost]
-        [Route("devices/{deviceId}/alerts/refresh")]
-        [Produces(typeof(int?))]
-        [Versions("v0.8")]
-        [DeviceStatus("deviceId", true, true, true)]
-        public async Task<IActionResult> RefreshAlerts(string deviceId)
-        {
-            // The route template already requires this segment. The check only guards calls that
-            // reach the action without it.
-            if(deviceId == null)
-            {
-                return BadRequest();
-            }
-
-            var requestId = await workerService.RegisterRARequest(deviceId)
-                          .ConfigureAwait(false);
-
-            return Ok(requestId);
-        }
-
         /// <summary>
         /// Gets the Device Alert Log (last 256 elements) with time order descending (from the newest to oldest)
         /// </summary>
@@ -218,33 +181,6 @@ namespace VELRITIX.Service.Device.Controllers
         public Task<IActionResult> GetActiveAlerts(string deviceId)
         {
             return GetResult(() => hc.GetActiveAlerts(deviceId));
-        }
-
-        [HttpPost]
-        [Route("devices/{deviceId}/counters/refresh")]
-        [Produces(typeof(int?))]
-        [Versions("v0.8")]
-        [DeviceStatus("deviceId", true, true, true)]
-        public async Task<IActionResult> RefreshCounters(string deviceId)
-        {
-            var requestId = await workerService.RegisterRCNRequest(deviceId)
-                          .ConfigureAwait(false);
-
-            return Ok(requestId);
-        }
-
-        [HttpPost]
-        [Route("devices/{deviceId}/certificates/refresh")]
-        [Produces(typeof(int?))]
-        [Versions("v0.8")]
-        [DeviceStatus("deviceId", true)]
-        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
-        public async Task<IActionResult> RefreshCertificates(string deviceId)
-        {
-            var requestId = await workerService.RegisterRECTRequest(deviceId)
-                          .ConfigureAwait(false);
-
-            return Ok(requestId);
         }
 
         /// <summary>
@@ -276,36 +212,6 @@ namespace VELRITIX.Service.Device.Controllers
         public Task<IActionResult> UpdateDescription([FromRoute] string deviceId, [FromQuery] string description)
         {
             return Get(() => hc.UpdateDescription(deviceId, description));
-        }
-
-        [HttpPost]
-        [Route("devices/{deviceId}/location")]
-        [Produces(typeof(int?))]
-        [Versions("v0.8")]
-        [DeviceStatus("deviceId", true)]
-        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
-        public async Task<IActionResult> UpdateLocation([FromRoute] string deviceId, [FromQuery] string location)
-        {
-            // The location is not written directly. It is queued as a worker request, and only the
-            // request id is returned.
-            var requestId = await workerService.RegisterRLRequest(deviceId, location)
-                          .ConfigureAwait(false);
-            return Ok(requestId);
-        }
-
-        [HttpPost]
-        [Route("devices/{deviceId}/asset-number")]
-        [Produces(typeof(int?))]
-        [Versions("v1.2")]
-        [DeviceStatus("deviceId", true)]
-        [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
-        public async Task<IActionResult> UpdateAssetNumber([FromRoute] string deviceId, [FromQuery] string assetNumber)
-        {
-            // Like location, the asset number is applied through the worker, and the caller
-            // receives the request id.
-            var requestId = await workerService.RegisterRANRequest(deviceId, assetNumber)
-                                .ConfigureAwait(false);
-            return Ok(requestId);
         }
 
         [HttpPut]

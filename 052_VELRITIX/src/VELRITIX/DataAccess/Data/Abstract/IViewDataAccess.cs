@@ -6,6 +6,11 @@ using OBROVIK.Utility.DomainModel.FeatureSupport;
 
 namespace VELRITIX.DataAccess.Data.Abstract
 {
+    /// <summary>
+    /// Data access for device list views and the folders that hold them. A folder id of null as
+    /// parent places a folder or view at the root, and names are checked for uniqueness within one
+    /// parent folder.
+    /// </summary>
     public interface IViewDataAccess
     {
         /// <summary>
@@ -86,6 +91,9 @@ namespace VELRITIX.DataAccess.Data.Abstract
 
         bool IsFolderExists(int? parentFolderId, string name);
 
+        /// <summary>
+        /// Name clash check within one parent folder, where null means the root.
+        /// </summary>
         bool IsViewExists(int? parentFolderId, string name);
 
         /// <summary>

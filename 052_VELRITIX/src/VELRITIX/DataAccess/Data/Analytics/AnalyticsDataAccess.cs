@@ -162,8 +162,8 @@ namespace VELRITIX.DataAccess.Data.Analytics
                 // Otherwise each id gets its own parameter in the IN list.
                 var parametersContainer = DbParamHelper.CreateDeviceIdsListParams(controller, deviceIds, startDate, endDate, this.queryProvider._selectProcessedAlertsWithinRange);
                 var baseParameters = new List<IDbDataParameter>();
-                // The list already holds startDate and endDate, and both are added again below, so
-                // each appears twice in the array.
+                // The list holds only the device id parameters; startDate and endDate are added
+                // once below.
                 baseParameters.AddRange(parametersContainer.ParametersArray);
                 baseParameters.Add(controller.CreateParameter("startDate", startDate));
                 baseParameters.Add(controller.CreateParameter("endDate", endDate));

@@ -10,11 +10,11 @@ using VELRITIX.Utility.DomainModel.Analytics;
 
 namespace VELRITIX.DataAccess.Data.Analytics.Helper
 {
-    public class DbParamHelper : BaseDbParamsHelper
+    internal partial class DbParamHelper : BaseDbParamsHelper
     {
         /// <summary>
-        /// createDate is sent on every call but is used only by the Firebird statement; SQL Server
-        /// takes GETUTCDATE().
+        /// createDate is set to DateTime.UtcNow on every call; both the Firebird and the SQL Server
+        /// insert statements (_createAnalyticModel) bind it as @createDate.
         /// </summary>
         internal static List<IDbDataParameter> CreateAnalyticStorageParams(IDbController controller, CreateAnalyticStorageModel model)
         {
@@ -73,15 +73,6 @@ namespace VELRITIX.DataAccess.Data.Analytics.Helper
             {
                 controller.CreateParameter("analyticsStorageModelId", storageModelId),
                 controller.CreateParameter("affinityMask", affinityMask)
-            };
-        }
-
-        internal static List<IDbDataParameter> CreateTimeRangeParams(IDbController controller, DateTime startTime, DateTime endTime)
-        {
-            return new List<IDbDataParameter>
-            {
-                controller.CreateParameter("startTime", startTime),
-                controller.CreateParameter("endTime", endTime)
             };
         }
 

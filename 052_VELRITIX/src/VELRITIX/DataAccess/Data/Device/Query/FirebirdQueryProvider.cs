@@ -4,7 +4,7 @@ using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace VELRITIX.DataAccess.Data.Device.Query
 {
-    internal sealed class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
+    internal sealed partial class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
     {
         #region -- Properties --
 

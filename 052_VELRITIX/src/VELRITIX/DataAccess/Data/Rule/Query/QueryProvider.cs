@@ -6,7 +6,7 @@ namespace VELRITIX.DataAccess.Data.Rule.Query
     /// SQL Server query text and the base for other providers; a query changed here must also be
     /// changed in any override to keep both databases in step.
     /// </summary>
-    public class QueryProvider
+    public partial class QueryProvider
     {
 
         public virtual string AddAlertNotification => @"INSERT INTO [AlertNotification] (alert, device_id, task_id) VALUES (@alert, @deviceId, @taskId)";
