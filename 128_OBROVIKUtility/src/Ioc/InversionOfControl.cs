@@ -1,12 +1,13 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Utility.Ioc.Abstract;
 
 namespace OBROVIK.Utility.Ioc
 {
     /// <summary>
     /// IDependencyInjection over a built Microsoft.Extensions.DependencyInjection service provider.
     /// </summary>
-    public class InversionOfControl : IDependencyInjection, IServiceProvider
+    public class InversionOfControl : IDependencyInjection, IDependencyResolver, IServiceProvider
     {
         private readonly IServiceProvider _serviceProvider;
 
@@ -40,6 +41,11 @@ namespace OBROVIK.Utility.Ioc
         }
 
         public object GetService(Type serviceType)
+        {
+            return _serviceProvider.GetService(serviceType);
+        }
+
+        public object Resolve(Type serviceType)
         {
             return _serviceProvider.GetService(serviceType);
         }

@@ -93,7 +93,12 @@ namespace OBROVIK.Utility.Common.Inject
 
         protected abstract void InitializeInternal(IServiceCollection services);
 
-        protected abstract void ActivateInternal(IDependencyInjection dependencyContainer);
+        /// <summary>
+        /// Does nothing unless overridden: a module that only adds services needs no activation.
+        /// </summary>
+        protected virtual void ActivateInternal(IDependencyInjection dependencyContainer)
+        {
+        }
 
         protected abstract void ShutdownInternal();
 

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using OBROVIK.Utility.Common;
+using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.Communication.Helpers;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;

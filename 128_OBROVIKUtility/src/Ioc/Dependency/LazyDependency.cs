@@ -1,0 +1,17 @@
+using System;
+
+namespace OBROVIK.Utility.Ioc.Dependency
+{
+    /// <summary>
+    /// A service resolved from the process container (IoC.Instance()) on the first read of Value.
+    /// Unlike IoC.Instance().GetLazy, creating it does not need the container to exist yet.
+    /// </summary>
+    public sealed class LazyDependency<T>
+    {
+        private readonly Lazy<T> _value = new Lazy<T>(() => IoC.Instance().Get<T>(), true);
+
+        public T Value => _value.Value;
+
+        public bool IsValueCreated => _value.IsValueCreated;
+    }
+}
