@@ -16,11 +16,11 @@ namespace OBROVIK.Utility.Ioc
         }
 
         /// <summary>
-        /// Throws while no container has been installed.
+        /// The installed container, or null while none has been installed.
         /// </summary>
         public static IDependencyInjection Instance()
         {
-            return _instance ?? throw new InvalidOperationException("The IoC container has not been created yet.");
+            return _instance;
         }
     }
 }
