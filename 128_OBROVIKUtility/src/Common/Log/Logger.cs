@@ -20,18 +20,12 @@ namespace OBROVIK.Utility.Common.Log
             return Factory.CreateLogger<T>();
         }
 
-        public static ILogger Create(string categoryName)
-        {
-            return Factory.CreateLogger(categoryName);
-        }
-
         /// <summary>
         /// Writes the message to the console and logs it as information.
         /// </summary>
         public static void ConsoleLogInformation<T>(string methodName, string message)
         {
-            Console.WriteLine($"{typeof(T).Name}.{methodName}: {message}");
-            Create<T>().LogInformation("{Method}: {Message}", methodName, message);
+            Create<T>().ConsoleLogInformation($"{typeof(T).Name}.{methodName}", message);
         }
 
         /// <summary>
@@ -39,10 +33,7 @@ namespace OBROVIK.Utility.Common.Log
         /// </summary>
         public static void ConsoleLogError<T>(string methodName, string message, Exception exception = null)
         {
-            Console.WriteLine(exception == null
-                ? $"{typeof(T).Name}.{methodName}: {message}"
-                : $"{typeof(T).Name}.{methodName}: {message}{Environment.NewLine}{exception}");
-            Create<T>().LogError(exception, "{Method}: {Message}", methodName, message);
+            Create<T>().ConsoleLogError($"{typeof(T).Name}.{methodName}", message, exception);
         }
     }
 }
