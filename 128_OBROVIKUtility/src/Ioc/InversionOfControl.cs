@@ -1,13 +1,12 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
-using OBROVIK.Utility.Ioc.Abstract;
 
 namespace OBROVIK.Utility.Ioc
 {
     /// <summary>
     /// IDependencyInjection over a built Microsoft.Extensions.DependencyInjection service provider.
     /// </summary>
-    public class InversionOfControl : IDependencyInjection, IDependencyResolver, IServiceProvider
+    public class InversionOfControl : IDependencyInjection
     {
         private readonly IServiceProvider _serviceProvider;
 
@@ -38,16 +37,6 @@ namespace OBROVIK.Utility.Ioc
         public T GetRequiredService<T>()
         {
             return ServiceProviderServiceExtensions.GetRequiredService<T>(_serviceProvider);
-        }
-
-        public object GetService(Type serviceType)
-        {
-            return _serviceProvider.GetService(serviceType);
-        }
-
-        public object Resolve(Type serviceType)
-        {
-            return _serviceProvider.GetService(serviceType);
         }
     }
 }

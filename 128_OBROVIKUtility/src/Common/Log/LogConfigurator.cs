@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Serilog;
-using Serilog.Events;
 
 namespace OBROVIK.Utility.Common.Log
 {
@@ -23,7 +22,7 @@ namespace OBROVIK.Utility.Common.Log
             Serilog.Log.Logger = new LoggerConfiguration()
                 .MinimumLevel.Debug()
                 .Enrich.WithProperty("ProcessId", processId)
-                .WriteTo.Sink(new LogFileSink(path))
+                .WriteTo.File(path)
                 .CreateLogger();
 
             (previous as IDisposable)?.Dispose();

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Extensions.Logging;
+using Serilog.Extensions.Logging;
 
 namespace OBROVIK.Utility.Common.Log
 {
