@@ -1,0 +1,21 @@
+using OBROVIK.Utility.Common.Validation.Enums;
+
+namespace OBROVIK.Utility.Common.Validation
+{
+    /// <summary>
+    /// A user password breaks a rule of the password policy.
+    /// </summary>
+    public class PasswordPolicyNotSatisfiedException : UserPasswordValidationException
+    {
+        public PasswordPolicyNotSatisfiedException(PasswordValidationError error, string message)
+            : base(message)
+        {
+            Error = error;
+        }
+
+        /// <summary>
+        /// The rule broken.
+        /// </summary>
+        public PasswordValidationError Error { get; private set; }
+    }
+}
