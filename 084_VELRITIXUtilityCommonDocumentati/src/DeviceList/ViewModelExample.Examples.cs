@@ -1,3 +1,5 @@
+using VELRITIX.Utility.DomainModel.DeviceList;
+
 namespace VELRITIX.Utility.Common.DocumentationExamples.DeviceList;
 
 /// <summary>
