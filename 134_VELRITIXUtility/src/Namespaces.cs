@@ -28,3 +28,4 @@ namespace VELRITIX.Utility.Param.SpecialSettings { }
 namespace VELRITIX.Utility.RemoteMaintenance.Clients { }
 namespace VELRITIX.Utility.RemoteMaintenance.Exceptions { }
 namespace VELRITIX.Utility.RemoteMaintenance.Extensions { }
+namespace VELRITIX.Utility.Common.BaseUtilities { }
