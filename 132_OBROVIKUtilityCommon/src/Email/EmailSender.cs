@@ -30,7 +30,7 @@ namespace OBROVIK.Utility.Common.Email
         }
 
         /// <inheritdoc/>
-        public void Send(EmailModel email, SmtpServerSettings settings = null)
+        public EmailSendResult Send(EmailModel email, SmtpServerSettings settings = null)
         {
             if (email == null)
             {
@@ -86,7 +86,7 @@ namespace OBROVIK.Utility.Common.Email
                 if (message.To.Count == 0)
                 {
                     logger?.LogWarning("EmailSender.Send(): the e-mail '{0}' has no recipient and is not sent.", message.Subject);
-                    return;
+                    return new EmailSendResult { Reason = Reason.Failed };
                 }
 
                 using (var client = new SmtpClient(settings.Address, settings.Port))
@@ -103,6 +103,8 @@ namespace OBROVIK.Utility.Common.Email
 
                 logger?.LogDebug("EmailSender.Send(): e-mail '{0}' sent to {1} recipient(s).", message.Subject, message.To.Count);
             }
+
+            return new EmailSendResult { Reason = Reason.Success };
         }
 
         /// <summary>

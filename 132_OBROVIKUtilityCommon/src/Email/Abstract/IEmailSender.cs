@@ -1,3 +1,4 @@
+using OBROVIK.Utility.Common.Email;
 using OBROVIK.Utility.DomainModel.Email;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 
@@ -10,8 +11,8 @@ namespace OBROVIK.Utility.Common.Email.Abstract
     {
         /// <summary>
         /// Sends the e-mail with the given SMTP settings, or with the stored ones when
-        /// <paramref name="settings"/> is null.
+        /// <paramref name="settings"/> is null. A failure of the SMTP server is thrown.
         /// </summary>
-        void Send(EmailModel email, SmtpServerSettings settings = null);
+        EmailSendResult Send(EmailModel email, SmtpServerSettings settings = null);
     }
 }
