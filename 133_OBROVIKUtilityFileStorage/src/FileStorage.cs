@@ -74,7 +74,7 @@ namespace OBROVIK.Utility.FileStorage
                 File.WriteAllText(Path.Combine(indexFolder, uniqueFileId), Path.Combine(fileDescriptor.FileType.ToString(), storedName));
             }
 
-            return new StoreFileResult { UniqueFileIdentifier = uniqueFileId };
+            return new StoreFileResult { UniqueFileIdentifier = uniqueFileId, FriendlyFileName = friendlyName };
         }
 
         /// <inheritdoc/>
