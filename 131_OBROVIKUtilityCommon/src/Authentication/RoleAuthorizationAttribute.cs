@@ -1,12 +1,14 @@
 using System.Net;
+using System.Security.Claims;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 
 namespace OBROVIK.Utility.Common.Authentication
 {
     /// <summary>
-    /// Lets the action run only for a signed-in user in the given role (a user role or command
-    /// access level, compared by name). An attribute on the action replaces one on the
+    /// Lets the action run only for a signed-in user holding a role claim
+    /// (<see cref="ClaimTypes.Role"/>) with the given role's name (a user role or command access
+    /// level). An attribute on the action replaces one on the
     /// controller.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = false, Inherited = true)]
@@ -43,7 +45,9 @@ namespace OBROVIK.Utility.Common.Authentication
                 return;
             }
 
-            if (string.IsNullOrEmpty(Role) || !user.IsInRole(Role))
+            var hasRole = !string.IsNullOrEmpty(Role) && user.Claims
+                .Any(claim => claim.Type == ClaimTypes.Role && string.Equals(claim.Value, Role, StringComparison.Ordinal));
+            if (!hasRole)
             {
                 context.Result = new StatusCodeResult((int)HttpStatusCode.Forbidden);
             }
