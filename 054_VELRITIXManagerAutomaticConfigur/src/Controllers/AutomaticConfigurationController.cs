@@ -9,7 +9,7 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.Models;
 using VELRITIX.Utility.DomainModel.Device.OptionalFunctions;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
-using VELRITIX.Utility.FeatureSupport.AccessAttribute;
+using OBROVIK.Utility.FeatureSupport.AccessAttribute;
 using VELRITIX.Utility.FeatureSupport.PropertyAccessor.AutomaticConfiguration;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
