@@ -51,18 +51,18 @@ namespace OBROVIK.Utility.FeatureSupport
         }
 
         /// <summary>
-        /// A capability the configuration does not mention is enabled.
+        /// A capability the configuration does not mention is disabled.
         /// </summary>
         public CapabilityState GetCapabilityState(Capability capability)
         {
-            return _capabilities.TryGetValue(capability, out var state) ? state : CapabilityState.Enabled;
+            return _capabilities.TryGetValue(capability, out var state) ? state : CapabilityState.Disabled;
         }
 
         public bool IsFunctionEnabled(Function function)
         {
             if (!Enum.TryParse(function.ToString(), out Capability capability))
             {
-                return true;
+                return false;
             }
 
             return GetCapabilityState(capability) == CapabilityState.Enabled;
