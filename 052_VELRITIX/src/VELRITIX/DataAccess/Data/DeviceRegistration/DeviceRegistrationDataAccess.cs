@@ -4,7 +4,6 @@ using VELRITIX.DataAccess.Data.DeviceRegistration.Query;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
-using OBROVIK.DataAccess.DbController.DatabaseManager;
 
 using System.Data;
 

@@ -1,5 +1,4 @@
 using FirebirdSql.Data.FirebirdClient;
-using OBROVIK.DataAccess.DbController.Device;
 using OBROVIK.DataAccess.DbController.Models;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.DbController.Abstract;
-using OBROVIK.DataAccess.DbController.Factory;
 using OBROVIK.Utility.Common.Logger.Abstract;
 
 namespace VELRITIX.DataAccess.Data.Device.Query;

@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.DbController.Abstract;
-using OBROVIK.DataAccess.DbController.Enum;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.DeviceFilter;
 using OBROVIK.Utility.DomainModel.Operations;

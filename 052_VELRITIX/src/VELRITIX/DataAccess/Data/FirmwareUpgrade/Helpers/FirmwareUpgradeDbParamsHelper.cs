@@ -1,7 +1,6 @@
 using System.Data;
 using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
 using OBROVIK.DataAccess.DbController.Controller;
-using OBROVIK.DataAccess.DbController.Helpers;
 
 namespace VELRITIX.DataAccess.Data.FirmwareUpgrade.Helpers
 {
