@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.Utility.DomainModel.AddressBook;

@@ -1,4 +1,5 @@
 using OBROVIK.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.DomainModel.LicenseActivation;

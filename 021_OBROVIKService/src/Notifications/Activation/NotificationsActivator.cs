@@ -1,4 +1,5 @@
 using OBROVIK.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Notifications;
 using OBROVIK.Service.Auth.Services;
 using OBROVIK.Service.Auth.Services.Abstract;

@@ -8,6 +8,7 @@ namespace OBROVIK.Service.Notifications.Services
     using Microsoft.Extensions.Logging;
 
     using OBROVIK.DataAccess.Data.Abstract;
+    using VELRITIX.DataAccess.Data.Abstract;
     using OBROVIK.Utility.Communication.Clients.Abstract;
     using OBROVIK.Utility.DomainModel.Notifications;
     using OBROVIK.Utility.DomainModel.Notifications.Service.Device;

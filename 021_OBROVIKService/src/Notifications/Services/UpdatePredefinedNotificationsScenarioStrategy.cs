@@ -4,6 +4,7 @@ namespace OBROVIK.Service.Notifications.Services
 
     using OBROVIK.DataAccess.Data;
     using OBROVIK.DataAccess.Data.Abstract;
+    using VELRITIX.DataAccess.Data.Abstract;
     using OBROVIK.Utility.Common;
     using OBROVIK.Utility.Common.UpdateDBLocalization;
     using OBROVIK.Utility.Common.UpdateDBLocalization.Abstract;
