@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.DomainModel.LicenseActivation;

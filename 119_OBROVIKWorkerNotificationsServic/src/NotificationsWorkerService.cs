@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using System;
 using System.Linq;
 using OBROVIK.Utility.Common.Extentions;

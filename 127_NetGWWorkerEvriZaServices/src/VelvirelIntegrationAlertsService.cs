@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Alerts.VELVIRELAlertDefinition;

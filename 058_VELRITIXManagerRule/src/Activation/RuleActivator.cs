@@ -5,7 +5,6 @@ using VELRITIX.Manager.Rule.Service;
 using VELRITIX.Manager.Rule.Service.Abstract;
 using OBROVIK.Manager.Rule.Rules;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIXDataAccessAbstraction = VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Manager.Rule.Service.Client;
 using Microsoft.Extensions.DependencyInjection;

@@ -36,7 +36,6 @@ using VELRITIX.Service.FirmwareUpgrade.Abstract;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using NetGW.Utility.DomainModel.SiteSystem;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.Resources;

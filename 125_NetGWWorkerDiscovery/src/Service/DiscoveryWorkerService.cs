@@ -8,7 +8,6 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.FunctionalityController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.Common.Security;

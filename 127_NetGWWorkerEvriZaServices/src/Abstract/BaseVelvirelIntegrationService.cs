@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using NetGW.DataAccess.Data.Abstract;
 using NetGW.Service.Gateway.Service.Abstract;
 using NetGW.Utility.Communication;

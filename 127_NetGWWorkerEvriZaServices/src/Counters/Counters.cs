@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Ioc;
 using NetGW.Utility.DomainModel.Counters.VELVIRELHttpInterface;
 using System.Linq;

@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Notifications;
 using OBROVIK.Service.Auth.Services;
 using OBROVIK.Service.Auth.Services.Abstract;

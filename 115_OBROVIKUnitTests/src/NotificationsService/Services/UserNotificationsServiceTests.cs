@@ -1,6 +1,5 @@
 using Moq;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Service.Notifications.Services;
 using OBROVIK.Service.Notifications.Services.Abstract;
 using OBROVIK.Utility.Common.Email.Abstract;

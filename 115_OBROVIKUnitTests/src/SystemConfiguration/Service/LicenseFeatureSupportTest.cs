@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Manager.Rule.Factory.Abstract;
 using OBROVIK.Manager.Task.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Common.Model;
 using OBROVIK.Utility.Common.Security.Logger;
 using OBROVIK.Utility.Ioc;
