@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using OBROVIK.Utility.DomainModel.Statistics.Enums;
-using OBROVIK.DataAccess.Data.AuditLog.Enums;
-using OBROVIK.DataAccess.Data.AuditLog.Exceptions;
 using OBROVIK.DataAccess.Data.AuditLog.Models;
 using System.Collections.Generic;
 using OBROVIK.DataAccess.Data.Abstract;

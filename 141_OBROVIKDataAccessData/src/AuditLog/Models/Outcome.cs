@@ -1,0 +1,12 @@
+namespace OBROVIK.DataAccess.Data.AuditLog.Models
+{
+    /// <summary>
+    /// Outcome of an audit log entry; stored by number. The name is the translation key of the
+    /// outcome.
+    /// </summary>
+    public enum Outcome
+    {
+        SUCCESS,
+        FAILURE
+    }
+}
