@@ -1,7 +1,7 @@
 using VELRITIX.Analytics.DataCollector.Models;
 using VELRITIX.Analytics.DataCollector.Models.Enum;
-using OBROVIK.DataAccess.Data.Polling.Models;
-using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
+using VELRITIX.DataAccess.Data.Polling.Models;
+using VELRITIX.DataAccess.Data.SmartDiscovery.Models;
 using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;

@@ -1,5 +1,5 @@
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.DataAccess.Data.Polling.Models;
+using VELRITIX.DataAccess.Data.Polling.Models;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Polling.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager;

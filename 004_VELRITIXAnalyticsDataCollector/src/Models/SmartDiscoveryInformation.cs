@@ -1,6 +1,6 @@
 using OBROVIK.Analytics.DataModel;
 using System.Collections.Generic;
-using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
+using VELRITIX.DataAccess.Data.SmartDiscovery.Models;
 
 namespace VELRITIX.Analytics.DataCollector.Models
 {

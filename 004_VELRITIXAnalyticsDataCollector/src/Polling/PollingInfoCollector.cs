@@ -3,7 +3,7 @@ using System.Linq;
 using OBROVIK.Analytics.DataModel;
 using VELRITIX.Analytics.DataCollector.Abstract;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.DataAccess.Data.Polling.Models;
+using VELRITIX.DataAccess.Data.Polling.Models;
 using VELRITIX.Analytics.DataCollector.Models;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using System;
 using OBROVIK.Analytics.DataModel;
 using VELRITIX.Analytics.DataCollector.Abstract;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
+using VELRITIX.DataAccess.Data.SmartDiscovery.Models;
 using VELRITIX.Analytics.DataCollector.Models;
 
 namespace VELRITIX.Analytics.DataCollector.SmartDiscovery
