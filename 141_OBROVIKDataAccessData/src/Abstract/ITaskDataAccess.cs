@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskUi;
-using VELRITIX.Analytics.DataCollector.Task;
 
 namespace OBROVIK.DataAccess.Data.Abstract
 {
