@@ -1,7 +1,7 @@
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.PageSettings;
 using VELRITIX.DataAccess.Data.Polling;
-using VELRITIX.DataAccess.Data.System;
+using VELRITIX.DataAccess.Data.SystemConfiguration;
 using VELRITIX.Service.SystemConfiguration.Services;
 using VELRITIX.Service.SystemConfiguration.Services.Abstract;
 using Microsoft.Extensions.DependencyInjection;

@@ -1,5 +1,5 @@
 using VELRITIX.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.System.Helpers;
+using VELRITIX.DataAccess.Data.SystemConfiguration.Helpers;
 using VELRITIX.Service.SystemConfiguration.Services.Abstract;
 using Microsoft.Extensions.Logging;
 using System;

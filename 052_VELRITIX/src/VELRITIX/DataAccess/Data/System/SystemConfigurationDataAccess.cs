@@ -3,7 +3,7 @@ using VELRITIX.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 
-namespace VELRITIX.DataAccess.Data.System;
+namespace VELRITIX.DataAccess.Data.SystemConfiguration;
 
 public class SystemConfigurationDataAccess : OBROVIK.DataAccess.Data.System.SystemConfigurationDataAccess, ISystemConfigurationDataAccess
 {

@@ -4,7 +4,7 @@ using Microsoft.Extensions.Options;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.Ioc;
 
-namespace VELRITIX.DataAccess.Data.System.Helpers;
+namespace VELRITIX.DataAccess.Data.SystemConfiguration.Helpers;
 
 public class DordalixUrlGenerator
 {
