@@ -1,12 +1,10 @@
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.SystemConfiguration;
-using VELRITIX.DataAccess.Serializaiton;
 using VELRITIX.Service.SystemConfiguration.Services.Abstract;
 using VELRITIX.Utility.DomainModel.License;
 using VELRITIX.Utility.DomainModel.SnmpTrap;
 using VELRITIX.Utility.DomainModel.SystemConfiguration;
 using VELRITIX.Utility.DomainModel.SystemConfiguration.Enums;
-using OBROVIK.DataAccess.Data.Users.Abstract;
 using OBROVIK.Main.Bootstrapper.Types;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;

@@ -1,5 +1,4 @@
 using DeviceQueries2;
-using OBROVIK.DataAccess.Data.QueryProvider;
 using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace DeviceQueries3

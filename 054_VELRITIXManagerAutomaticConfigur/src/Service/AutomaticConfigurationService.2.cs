@@ -13,7 +13,6 @@ using VELRITIX.Utility.DomainModel.Task.TaskModels;
 using VELRITIX.Utility.FeatureSupport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
-using OBROVIK.DataAccess.Data.Entity.Dataset;
 using OBROVIK.Service.Auth.Abstract;
 using OBROVIK.Utility.DomainModel.Auth;
 using OBROVIK.Utility.DomainModel.Configuration;

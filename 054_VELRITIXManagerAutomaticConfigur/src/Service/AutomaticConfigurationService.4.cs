@@ -1,4 +1,3 @@
-using VELRITIX.DataAccess.DataModel.Manager.AutomaticConfiguration;
 using VELRITIX.Manager.AutomaticConfiguration.Service.Abstract;
 using VELRITIX.Service.Device.Filters;
 using VELRITIX.Utility.Communication;
@@ -12,7 +11,6 @@ using VELRITIX.Utility.DomainModel.RegisterDevice;
 using VELRITIX.Utility.FeatureSupport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Primitives;
-using OBROVIK.DataAccess.DataModel.Device;
 using OBROVIK.Service.Auth.Middleware;
 using OBROVIK.Utility.Common;
 using OBROVIK.Utility.Common.Http;

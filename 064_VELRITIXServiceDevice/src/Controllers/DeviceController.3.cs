@@ -1,9 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.RemoteServicesSettingsController.Interfaces;
-using VELRITIX.DataAccess.Data.Common.Exceptions;
-using VELRITIX.DataAccess.Data.Device.DataManagers;
-using VELRITIX.DataAccess.Data.Device.DomainModels;
-using VELRITIX.DataAccess.Data.Device.QueryModels;
 using VELRITIX.Service.Device.Filters;
 using VELRITIX.Service.Device.Filters.Attribute;
 using VELRITIX.Service.Device.Filters.Attributes;

@@ -5,7 +5,6 @@ using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using VELRITIX.AccessDevice.OptionalFunctionsController.Data;
 using VELRITIX.AccessDevice.OptionalFunctionsController.Exceptions;
 using VELRITIX.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract.DeviceComponents;
 using VELRITIX.Service.Device.Filters.ExtenstionService;
 using VELRITIX.Service.Device.Filters.ExtenstionService.Abstract;
 using VELRITIX.Utility.DomainModel.Device;

@@ -1,6 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.MaintenanceManagement;
-using VELRITIX.DataAccess.Data.DeviceSecurityDependence;
 using VELRITIX.Service.Device.Filters.ExtenstionService;
 using VELRITIX.Utility.DomainModel.CertificateManagement;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

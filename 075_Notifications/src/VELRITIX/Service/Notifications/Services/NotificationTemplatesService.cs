@@ -1,5 +1,4 @@
 using VELRITIX.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract.Tables;
 using VELRITIX.Service.Notifications.Services.Abstract;
 using VELRITIX.Utility.DomainModel.Notifications;
 using VELRITIX.Utility.DomainModel.Notifications.Device;

@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.DbController.Abstract;
-using VELRITIX.DataAccess.Data.AddressBookIndividual.Query.Abstract;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual;
 using AddressBookSql;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using OBROVIK.DataAccess.Data.Dashboard;
 using OBROVIK.DataAccess.DbController.Abstract;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VELRITIX.DataAccess.Data.Queries.Models.Device;
 using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace VELRITIX.DataAccess.Data.Device.Query

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VELRITIX.DataAccess.Data.QueryGeneration.MsSql;
 using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace VELRITIX.DataAccess.Data.Device.Query

@@ -1,4 +1,3 @@
-using VELRITIX.DataAccess.Data.DeviceInfo.Queries;
 using OBROVIK.DataAccess.DbController.Abstract;
 using OBROVIK.FeatureSupport.DataAccess.Query;
 

@@ -1,5 +1,4 @@
 using AccountQueries;
-using VELRITIX.DataAccess.Data.Common.Query;
 using OBROVIK.DataAccess.DbController.Abstract;
 using System.Collections.Generic;
 
