@@ -2,6 +2,7 @@ using AccountQueries;
 using DeviceQueries2;
 using DeviceQueries3;
 using VELRITIX.DataAccess.Data.Abstract;
+using ISystemConfigurationDataAccess = VELRITIX.DataAccess.Data.Abstract.ISystemConfigurationDataAccess;
 using VELRITIX.DataAccess.Data.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using Microsoft.Extensions.Logging;
