@@ -37,7 +37,7 @@ namespace NetGW.Worker.EvriZa.Services
             IoC.Instance().Get<IDeviceAlertDataAccess>();
 
         private NetGW.DataAccess.Data.Abstract.IDeviceDataAccess _gwDeviceDataAccess = IoC.Instance().Get<NetGW.DataAccess.Data.Abstract.IDeviceDataAccess>();
-        private OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess _obrovikDeviceDataAccess = IoC.Instance().Get<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess>();
+        private VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess _obrovikDeviceDataAccess = IoC.Instance().Get<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess>();
 
         private static readonly ConcurrentBag<AlertStatusIdentifierModel> _alerts =
             AlertStatusIdentifierLoader.Load();

@@ -1636,7 +1636,7 @@ namespace NetGW.Service.Gateway.Service{
         {
             // Device ids are hashed before logging.
             _logger.LogInformation($"BackDoorEntryForAgentDevices(): {string.Join(",", devices.Select(x => LogProtector.Hash(x.DeviceId)))}");
-            var deviceDataAccess = IoC.Instance().Get<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess>();
+            var deviceDataAccess = IoC.Instance().Get<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess>();
             var deviceDataAccessVelvirel = OBROVIK.Utility.Ioc.IoC.Instance().Get<NetGW.DataAccess.Data.Abstract.IDeviceDataAccess>();
             var deviceWorkerDataAccess = IoC.Instance().Get<IDeviceWorkerDataAccess>();
             var insertedGatewayDeviceId = new List<string>();

@@ -36,7 +36,7 @@ namespace NetGW.Worker.Discovery.Service
     {
         #region ############################ Fields and Properties ############################
 
-        private readonly Lazy<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess> lazyDeviceDataAccess = IoC.Instance().GetLazy<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess>();
+        private readonly Lazy<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess> lazyDeviceDataAccess = IoC.Instance().GetLazy<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess>();
         private readonly Lazy<NetGW.Worker.Device.Service.Abstract.IDeviceWorkerService> lazyGwDeviceWorkerService = IoC.Instance().GetLazy<NetGW.Worker.Device.Service.Abstract.IDeviceWorkerService>();
         private readonly NetGW.DataAccess.Data.Abstract.IDeviceDataAccess gwDeviceDataAccess = IoC.Instance().Get<NetGW.DataAccess.Data.Abstract.IDeviceDataAccess>();
         private readonly Lazy<ILogger<DiscoveryWorkerService>> lazyLog = IoC.Instance().GetLazy<ILogger<DiscoveryWorkerService>>();
@@ -46,7 +46,7 @@ namespace NetGW.Worker.Discovery.Service
         private readonly Lazy<IDeviceRegistrationDataAccess> lazyRegistrationDataAccess = IoC.Instance().GetLazy<IDeviceRegistrationDataAccess>();
         private readonly IReadOnlyCollection<IJalrovikDiscoveryEngine> _discoveryEngines;
 
-        private OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess deviceDataAccess => this.lazyDeviceDataAccess.Value;
+        private VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess deviceDataAccess => this.lazyDeviceDataAccess.Value;
 
         private NetGW.Worker.Device.Service.Abstract.IDeviceWorkerService gwWorkerService => this.lazyGwDeviceWorkerService.Value;
 

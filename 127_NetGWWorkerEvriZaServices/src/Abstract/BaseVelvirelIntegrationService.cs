@@ -31,7 +31,7 @@ namespace NetGW.Worker.EvriZa.Services.Abstract
         protected GWProxy _proxy;
         protected IKFSGWClient _clinet;
 
-        protected OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess _obrovikDeviceDataAccess => _obrovikLazyDeviceDataAccess.Value;
+        protected VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess _obrovikDeviceDataAccess => _obrovikLazyDeviceDataAccess.Value;
 
         protected IDeviceDataAccess _deviceDataAccess => _lazyDeviceDataAccess.Value;
 
@@ -41,7 +41,7 @@ namespace NetGW.Worker.EvriZa.Services.Abstract
         protected IGatewayDataAccess _gtwDataAccess => _gtwLazyDataAccess.Value;
         protected IGatewayService _gatewayService = IoC.Instance().Get<IGatewayService>();
 
-        private readonly Lazy<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess> _obrovikLazyDeviceDataAccess = IoC.Instance().GetLazy<OBROVIK.DataAccess.Data.Abstract.IDeviceDataAccess>();
+        private readonly Lazy<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess> _obrovikLazyDeviceDataAccess = IoC.Instance().GetLazy<VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess>();
         private readonly Lazy<NetGW.DataAccess.Data.Abstract.IDeviceDataAccess> _lazyDeviceDataAccess = IoC.Instance().GetLazy<IDeviceDataAccess>();
         private readonly Lazy<IDeviceRegistrationDataAccess> _lazyDeviceRegistrationDataAccess = IoC.Instance().GetLazy<IDeviceRegistrationDataAccess>();
         private readonly Lazy<IVelvirelIntegrationDataAccess> _lazydataAccess = IoC.Instance().GetLazy<IVelvirelIntegrationDataAccess>();
