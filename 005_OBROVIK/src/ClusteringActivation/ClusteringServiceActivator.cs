@@ -1,7 +1,6 @@
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Service.Clustering.Services;
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Clustering;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.FeatureSupport;

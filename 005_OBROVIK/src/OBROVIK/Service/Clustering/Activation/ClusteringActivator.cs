@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Clustering;
 using OBROVIK.Service.Clustering.Services;
 using OBROVIK.Utility.Common.Inject;

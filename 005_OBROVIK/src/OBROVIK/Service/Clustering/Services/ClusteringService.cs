@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Clustering;
 using OBROVIK.Utility.DomainModel.Clustering;
 using OBROVIK.Utility.Communication.Helpers;
