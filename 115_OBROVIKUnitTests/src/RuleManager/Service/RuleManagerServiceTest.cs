@@ -3,7 +3,7 @@ using Moq;
 using OBROVIK.Manager.Rule.Service;
 using OBROVIK.Manager.Rule.Service.Abstract;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.DataAccess.Data.Rule.Model;
+using VELRITIX.DataAccess.Data.Rule.Model;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Ioc;
 using NUnit.Framework;
