@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.DataAccess.Data.Algorithm;
 using OBROVIK.DataAccess.Data.Common;
 using OBROVIK.Utility.AuditLogCore.Factory;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
