@@ -1,4 +1,3 @@
-using VELRITIX.DataAccess.Data.Device.EnumMaps;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.Search;
 using System;
