@@ -17,6 +17,7 @@ using VELRITIX.AccessDevice.DeviceController.ModelProxies;
 using VELRITIX.AccessDevice.RemoteServicesSettingsController;
 using VELRITIX.AccessDevice.DeviceController.SysLocationHandler;
 using VELRITIX.DataAccess.Data.Abstract;
+using INotificationDataAccess = VELRITIX.DataAccess.Data.Abstract.INotificationDataAccess;
 using VELRITIX.Service.Device.Filters;
 using VELRITIX.Service.Device.Generate3DImage;
 using VELRITIX.Service.Device.Services.Abstract;

@@ -2,6 +2,7 @@ using VELRITIX.AccessDevice.CertificateController;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.DataAccess.Data.Abstract;
+using INotificationDataAccess = VELRITIX.DataAccess.Data.Abstract.INotificationDataAccess;
 using ISystemConfigurationDataAccess = VELRITIX.DataAccess.Data.Abstract.ISystemConfigurationDataAccess;
 using VELRITIX.Service.Device.Filters;
 using VELRITIX.Service.Device.Filters.Abstract;
