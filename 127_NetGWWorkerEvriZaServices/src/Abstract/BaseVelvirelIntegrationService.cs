@@ -12,7 +12,6 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.Ioc;
 using System;
 using IDeviceDataAccess = NetGW.DataAccess.Data.Abstract.IDeviceDataAccess;
-using NetGW.DataAccess.Data.Implementation;
 using NetGW.DataAccess.Data;
 
 namespace NetGW.Worker.EvriZa.Services.Abstract
