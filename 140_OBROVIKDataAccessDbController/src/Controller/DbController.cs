@@ -140,8 +140,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
             {
                 try
                 {
-                    var result = command.ExecuteScalar();
-                    return result == DBNull.Value ? null : result;
+                    return command.ExecuteScalar();
                 }
                 finally
                 {
