@@ -1,6 +1,7 @@
 using VELRITIX.Utility.DomainModel.DocumentBox;
 using System;
 using System.Text;
+using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace VELRITIX.DataAccess.Data.DocumentBox.Queries
 {
