@@ -1,7 +1,8 @@
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.DataAccess.Data.Polling.Models;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
@@ -19,7 +20,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.Users;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
+using VELRITIX.DataAccess.Data.SmartDiscovery.Models;
 using VELRITIX.Analytics.DataCollector.Abstract;
 using VELRITIX.Analytics.DataCollector.Models;
 using VELRITIX.Analytics.DataCollector.Models.Enum;
