@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.System.Models;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.FeatureSupport;

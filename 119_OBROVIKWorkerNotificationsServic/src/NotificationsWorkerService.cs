@@ -24,6 +24,7 @@ using OBROVIK.Utility.DomainModel.Notifications.Service.Device;
 using OBROVIK.Utility.DomainModel.Notifications.Service.Device.NewFolder;
 using OBROVIK.Utility.DomainModel.RuleManager.Params.Interaction;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Converters;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;

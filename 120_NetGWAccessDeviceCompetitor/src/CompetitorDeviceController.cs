@@ -6,6 +6,7 @@ namespace NetGW.AccessDevice.Competitor
 	using System.Collections.Generic;
 	using System.Threading.Tasks;
 	using OBROVIK.Utility.DomainModel.Device.Enums;
+	using VELRITIX.Utility.DomainModel.Device.Enums;
 
 	public class CompetitorDeviceController : VELRITIX.AccessDevice.DeviceController.IDeviceController,
 											  VELRITIX.AccessDevice.DeviceController.IFmaDeviceController

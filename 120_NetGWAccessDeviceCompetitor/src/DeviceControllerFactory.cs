@@ -2,6 +2,7 @@ namespace NetGW.AccessDevice.Competitor
 {
 	using VELRITIX.AccessDevice.DeviceController;
 	using OBROVIK.Utility.DomainModel.Device;
+	using VELRITIX.Utility.DomainModel.Device;
 	using NetGW.AccessDevice.Competitor;
 
 	public class DeviceControllerFactory : IDeviceControllerFactory

@@ -12,6 +12,7 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
 using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
 using OBROVIK.Utility.Ioc;

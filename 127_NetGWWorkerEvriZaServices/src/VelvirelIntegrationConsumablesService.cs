@@ -21,6 +21,7 @@ using NetGW.Worker.EvriZa.Services.Abstract;
 using CoveragePeriod = NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.CoveragePeriod;
 using Device = OBROVIK.Utility.DomainModel.Device.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Environment;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security.Logger;

@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using OBROVIK.Utility.DomainModel.Device.WiFi.Enum;

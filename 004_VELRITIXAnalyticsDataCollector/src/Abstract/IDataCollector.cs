@@ -3,7 +3,7 @@ using VELRITIX.Analytics.DataCollector.Models.Enum;
 using OBROVIK.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
 using OBROVIK.DataAccess.Data.System.Models;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.Polling.Enum;

@@ -1,7 +1,7 @@
 using VELRITIX.Analytics.DataCollector.Abstract;
 using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;

@@ -3,7 +3,7 @@ using OBROVIK.Analytics.DataModel;
 using VELRITIX.Analytics.DataCollector.Abstract;
 using OBROVIK.Utility.Ioc;
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using Newtonsoft.Json;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

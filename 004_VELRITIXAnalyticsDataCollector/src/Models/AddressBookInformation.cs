@@ -1,5 +1,5 @@
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using System.Collections.Generic;
 
 namespace VELRITIX.Analytics.DataCollector.Models

@@ -14,6 +14,7 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.RuleManager;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 
 namespace VELRITIX.Manager.Rule.Controllers

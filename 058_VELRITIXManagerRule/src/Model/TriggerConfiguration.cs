@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 
 namespace VELRITIX.Manager.Rule.Model
 {

@@ -16,6 +16,7 @@ using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.Polling;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.Service;
 
 using OBROVIK.Utility.DomainModel.TaskManager;

@@ -1,6 +1,7 @@
 using VELRITIX.Manager.Rule.Model;
 using VELRITIX.Manager.Rule.Service.Abstract;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Manager.Rule.EventHandler;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Polling;

@@ -1,5 +1,6 @@
 using System;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Manager.Rule.Model;
 using VELRITIX.Manager.Rule.Service.Abstract;
 

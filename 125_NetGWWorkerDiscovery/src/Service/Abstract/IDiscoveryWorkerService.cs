@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;

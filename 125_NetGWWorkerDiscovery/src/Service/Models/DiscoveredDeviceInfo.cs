@@ -1,6 +1,7 @@
 using VELRITIX.AccessDevice.DeviceController;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.DeviceRegistration;
 

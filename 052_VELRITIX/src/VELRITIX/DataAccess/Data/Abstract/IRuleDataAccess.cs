@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.DataAccess.Data.Rule.Model;
 
 namespace VELRITIX.DataAccess.Data.Abstract

@@ -6,6 +6,7 @@ using VELRITIX.DataAccess.Data.Rule.Query;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using System;
 using System.Collections.Generic;
 using System.Data;

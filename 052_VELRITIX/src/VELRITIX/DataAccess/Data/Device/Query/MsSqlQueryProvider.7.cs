@@ -1,6 +1,7 @@
 using OBROVIK.DataAccess.DbController.Abstract;
 using OBROVIK.DataAccess.DbController.Enum;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.DeviceFilter;
 using OBROVIK.Utility.DomainModel.Operations;
 using OBROVIK.Utility.FeatureSupport;

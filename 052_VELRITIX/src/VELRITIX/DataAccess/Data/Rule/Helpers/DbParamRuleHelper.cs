@@ -4,6 +4,7 @@ using System.Data;
 
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
 
 namespace VELRITIX.DataAccess.Data.Rule.Helpers

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.AspNetCore.Mvc
+{
+    /// <summary>
+    /// ApplicationRouteAttribute.
+    /// </summary>
+    public class ApplicationRouteAttribute : Microsoft.AspNetCore.Mvc.RouteAttribute
+    {
+    }
+}

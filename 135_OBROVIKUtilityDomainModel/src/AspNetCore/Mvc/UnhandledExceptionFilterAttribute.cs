@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.AspNetCore.Mvc
+{
+    /// <summary>
+    /// UnhandledExceptionFilterAttribute.
+    /// </summary>
+    public class UnhandledExceptionFilterAttribute : Microsoft.AspNetCore.Mvc.Filters.ExceptionFilterAttribute
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Attributes
+{
+    /// <summary>
+    /// LocalizationKeyAttribute.
+    /// </summary>
+    public class LocalizationKeyAttribute : System.Attribute
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.AuditLog
+{
+    /// <summary>
+    /// AuditLogSettings.
+    /// </summary>
+    public class AuditLogSettings
+    {
+    }
+}

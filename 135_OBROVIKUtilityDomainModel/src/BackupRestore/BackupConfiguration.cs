@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.BackupRestore
+{
+    /// <summary>
+    /// BackupConfiguration.
+    /// </summary>
+    public class BackupConfiguration
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Clustering
+{
+    /// <summary>
+    /// DownloadInstanceLogsRequest.
+    /// </summary>
+    public class DownloadInstanceLogsRequest
+    {
+    }
+}

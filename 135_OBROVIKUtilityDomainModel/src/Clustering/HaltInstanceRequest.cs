@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Clustering
+{
+    /// <summary>
+    /// HaltInstanceRequest.
+    /// </summary>
+    public class HaltInstanceRequest
+    {
+    }
+}

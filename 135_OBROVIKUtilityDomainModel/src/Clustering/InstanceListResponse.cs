@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Clustering
+{
+    /// <summary>
+    /// InstanceListResponse.
+    /// </summary>
+    public class InstanceListResponse
+    {
+    }
+}

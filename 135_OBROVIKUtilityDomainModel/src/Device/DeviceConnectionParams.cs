@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Device
+{
+    /// <summary>
+    /// DeviceConnectionParams.
+    /// </summary>
+    public class DeviceConnectionParams
+    {
+    }
+}

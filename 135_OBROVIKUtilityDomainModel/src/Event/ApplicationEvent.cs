@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Event
+{
+    /// <summary>
+    /// ApplicationEvent.
+    /// </summary>
+    public class ApplicationEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Event.EventArgsModel
+{
+    /// <summary>
+    /// ApplicationEventModel.
+    /// </summary>
+    public class ApplicationEventModel
+    {
+    }
+}

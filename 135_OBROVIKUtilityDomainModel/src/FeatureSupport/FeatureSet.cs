@@ -1,0 +1,48 @@
+namespace OBROVIK.Utility.DomainModel.FeatureSupport
+{
+    /// <summary>
+    /// FeatureSet values used across the services and workers.
+    /// </summary>
+    public enum FeatureSet
+    {
+        Universal,
+        Gateway,
+        Standard,
+        NetAgent,
+        All,
+        SNMPOnly,
+        JalrovikDiscoveryAndMonitoring,
+        SdkSupported,
+        Lto,
+        NetDiscover,
+        Backup,
+        AZURE,
+        Generation3,
+        Generation4,
+        AlertActions,
+        LocalDeviceAgent_Usb,
+        Common,
+        G,
+        HmiPlus,
+        Mn,
+        Stub,
+        Core,
+        Marlin,
+        DESIGN_JET,
+        Abe2,
+        VELVIREL,
+        UsbHost,
+        KonicaMono,
+        Premium,
+        VELRITIX,
+        ReadSupport,
+        WriteSupport,
+        RS,
+        AAE,
+        Kcs1_1,
+        Perioperative,
+        ObrovikDevice,
+        Professional,
+        Production,
+    }
+}

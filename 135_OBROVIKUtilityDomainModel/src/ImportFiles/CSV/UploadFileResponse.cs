@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.ImportFiles.CSV
+{
+    /// <summary>
+    /// UploadFileResponse.
+    /// </summary>
+    public class UploadFileResponse
+    {
+    }
+}

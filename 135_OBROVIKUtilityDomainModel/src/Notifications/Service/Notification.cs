@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Notifications.Service
+{
+    /// <summary>
+    /// Notification.
+    /// </summary>
+    public class Notification
+    {
+    }
+}

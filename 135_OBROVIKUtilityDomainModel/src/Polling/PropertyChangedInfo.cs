@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Polling
+{
+    /// <summary>
+    /// PropertyChangedInfo.
+    /// </summary>
+    public class PropertyChangedInfo
+    {
+    }
+}

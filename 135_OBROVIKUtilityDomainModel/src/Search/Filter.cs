@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Search
+{
+    /// <summary>
+    /// Filter.
+    /// </summary>
+    public class Filter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Search
+{
+    /// <summary>
+    /// SearchExpression.
+    /// </summary>
+    public class SearchExpression
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.SystemConfiguration
+{
+    /// <summary>
+    /// DatabaseSettings.
+    /// </summary>
+    public class DatabaseSettings
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// DiscoveryBaseInfo.
+    /// </summary>
+    public class DiscoveryBaseInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// DiscoveryStatus.
+    /// </summary>
+    public class DiscoveryStatus
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
+{
+    /// <summary>
+    /// SubOperationDetailedJSONResult.
+    /// </summary>
+    public class SubOperationDetailedJSONResult
+    {
+    }
+}

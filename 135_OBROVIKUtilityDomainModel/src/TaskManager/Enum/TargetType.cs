@@ -1,0 +1,33 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
+{
+    /// <summary>
+    /// TargetType values used across the services and workers.
+    /// </summary>
+    public enum TargetType
+    {
+        Device,
+        View,
+        SerialNumbers,
+        FixedDevice,
+        System,
+        DeviceGroup,
+        Template,
+        DEVICE,
+        Group,
+        Devices,
+        Ip,
+        Dispatcher,
+        Model,
+        NewAlert,
+        ALL_DEVICES,
+        DeviceApp,
+        Serial,
+        Groups,
+        Dependency,
+        EnterpriseBlock,
+        DeviceView,
+        IpAddr,
+        IP,
+        IP_ADDRESS,
+    }
+}

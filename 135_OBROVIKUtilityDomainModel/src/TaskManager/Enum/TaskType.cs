@@ -1,0 +1,40 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
+{
+    /// <summary>
+    /// TaskType values used across the services and workers.
+    /// </summary>
+    public enum TaskType
+    {
+        Configuration,
+        Operation,
+        RegisterDevices,
+        Device,
+        ReportScheduler,
+        EventTrigger,
+        Expert,
+        Task,
+        ModifyMessageBoardType,
+        OneTimeExecution,
+        Manual,
+        Persistent,
+        MassOperationOnDevices,
+        OperationalServices,
+        Scheduled,
+        Generic,
+        RefreshMessageBoard,
+        PostGWlogs,
+        SingleTask,
+        EditDeviceSettingsTask,
+        DocumentBox,
+        Policy,
+        Restart,
+        BodyDownload,
+        IMPORT_MINEZO,
+        Polling,
+        DataCleanupTask,
+        OneTime,
+        Immediate,
+        NotificationTask,
+        Automatic,
+    }
+}

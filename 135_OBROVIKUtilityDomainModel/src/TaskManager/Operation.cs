@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// Operation.
+    /// </summary>
+    public class Operation
+    {
+    }
+}

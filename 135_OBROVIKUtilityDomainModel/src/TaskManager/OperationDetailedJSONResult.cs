@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// OperationDetailedJSONResult.
+    /// </summary>
+    public class OperationDetailedJSONResult
+    {
+    }
+}

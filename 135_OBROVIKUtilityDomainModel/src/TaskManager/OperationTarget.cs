@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// OperationTarget.
+    /// </summary>
+    public class OperationTarget
+    {
+    }
+}

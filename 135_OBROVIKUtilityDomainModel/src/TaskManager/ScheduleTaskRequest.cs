@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// ScheduleTaskRequest.
+    /// </summary>
+    public class ScheduleTaskRequest
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// TaskDetailsResult.
+    /// </summary>
+    public class TaskDetailsResult
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Users
+{
+    /// <summary>
+    /// User.
+    /// </summary>
+    public class User
+    {
+    }
+}
