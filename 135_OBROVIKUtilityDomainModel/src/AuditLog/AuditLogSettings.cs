@@ -1,9 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
 namespace OBROVIK.Utility.DomainModel.AuditLog
 {
     /// <summary>
-    /// AuditLogSettings.
+    /// Audit log settings.
     /// </summary>
+    [DataContract(Name = "auditLogSettings")]
     public class AuditLogSettings
     {
+        [DataMember(Name = "storagePeriod")]
+        public LogStoragePeriod StoragePeriod { get; set; }
+
+        [DataMember(Name = "exportLogBeforeCleanUp")]
+        public bool ExportLogBeforeCleanUp { get; set; }
     }
 }

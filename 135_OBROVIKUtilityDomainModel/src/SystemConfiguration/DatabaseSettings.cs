@@ -1,9 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+
 namespace OBROVIK.Utility.DomainModel.SystemConfiguration
 {
     /// <summary>
-    /// DatabaseSettings.
+    /// Database settings.
     /// </summary>
+    [DataContract(Name = "databaseSettings")]
     public class DatabaseSettings
     {
+        [DataMember(Name = "databaseType")]
+        public DatabaseType DatabaseType { get; set; }
+
+        [DataMember(Name = "databaseName")]
+        public DatabaseName DatabaseName { get; set; }
+
+        [DataMember(Name = "server")]
+        public string Server { get; set; }
+
+        [DataMember(Name = "portNumber")]
+        public int? PortNumber { get; set; }
+
+        [DataMember(Name = "userID")]
+        public string UserID { get; set; }
+
+        [DataMember(Name = "password")]
+        public string Password { get; set; }
     }
 }

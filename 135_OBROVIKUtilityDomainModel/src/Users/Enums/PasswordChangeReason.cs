@@ -1,0 +1,11 @@
+namespace OBROVIK.Utility.DomainModel.Users.Enums
+{
+    /// <summary>
+    /// Why a user has to change the password at the next login.
+    /// </summary>
+    public enum PasswordChangeReason
+    {
+        NoChanges,
+        PasswordPolicySettingsChanged,
+    }
+}
