@@ -5,7 +5,7 @@ using OBROVIK.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.System.Models;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.Notifications.Service;

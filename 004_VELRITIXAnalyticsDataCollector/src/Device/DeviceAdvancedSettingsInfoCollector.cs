@@ -2,7 +2,7 @@ using VELRITIX.Analytics.DataCollector.Abstract;
 using VELRITIX.Analytics.DataCollector.Models;
 using VELRITIX.Analytics.DataCollector.Models.Enum;
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -9,7 +9,6 @@ using VELRITIX.DataAccess.Data.Abstract;
 using OBROVIK.Service.Auth.Abstract;
 using VELRITIX.Utility.DomainModel;
 using VELRITIX.Utility.DomainModel.AddressBook;
-using OBROVIK.Utility.DomainModel.AddressBook;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.Enums;

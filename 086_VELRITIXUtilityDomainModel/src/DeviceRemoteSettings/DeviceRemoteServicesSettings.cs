@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 
 namespace VELRITIX.Utility.DomainModel.DeviceRemoteSettings
 {

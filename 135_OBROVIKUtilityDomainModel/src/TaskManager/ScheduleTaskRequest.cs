@@ -59,6 +59,18 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
         [DataMember(Name = "retryInterval")]
         public int RetryInterval { get; set; }
 
+        /// <summary>
+        /// Feature configuration of an automatic configuration task.
+        /// </summary>
+        [DataMember(Name = "taskDefinition")]
+        public TaskDefinition TaskDefinition { get; set; }
+
+        /// <summary>
+        /// Device settings of an automatic configuration task.
+        /// </summary>
+        [DataMember(Name = "deviceSettings")]
+        public DeviceSettingsTaskDefinition DeviceSettings { get; set; }
+
         [DataMember(Name = "headers")]
         public Dictionary<string, string> Headers { get; set; } = new Dictionary<string, string>();
     }

@@ -24,7 +24,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
         public string CreatedBy { get; set; }
 
         [DataMember(Name = "statusId")]
-        public int StatusId { get; set; }
+        public int? StatusId { get; set; }
 
         [DataMember(Name = "createTime")]
         public long CreateTime { get; set; }

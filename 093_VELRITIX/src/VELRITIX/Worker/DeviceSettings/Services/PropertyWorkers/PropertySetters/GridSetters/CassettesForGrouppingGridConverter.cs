@@ -1,8 +1,8 @@
-using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.Abstract;
 using System.Collections.Generic;
 using System.Collections;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using System.Linq;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.GridSetters

@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using  VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.Abstract;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.GridSetters
 {

@@ -1,7 +1,7 @@
 using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.Abstract;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using System.Collections.Generic;
 using System.Linq;
 

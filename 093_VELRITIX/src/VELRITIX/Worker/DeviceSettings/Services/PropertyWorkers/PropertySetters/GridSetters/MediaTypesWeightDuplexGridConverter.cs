@@ -1,6 +1,6 @@
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters.Abstract;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,8 +3,8 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.GridExtractor.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.Converters;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.GridExtractor
 {

@@ -5,8 +5,8 @@ using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.GridExtractor.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.Converters;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.GridExtractor
 {

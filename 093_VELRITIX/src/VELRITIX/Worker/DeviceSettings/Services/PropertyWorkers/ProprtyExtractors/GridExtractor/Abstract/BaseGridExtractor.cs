@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController;
 using Microsoft.Extensions.Logging;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.Converters;
 

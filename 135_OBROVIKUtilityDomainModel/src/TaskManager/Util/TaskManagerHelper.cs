@@ -1,0 +1,21 @@
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+
+namespace OBROVIK.Utility.DomainModel.TaskManager.Util
+{
+    /// <summary>
+    /// Helpers for task states.
+    /// </summary>
+    public static class TaskManagerHelper
+    {
+        /// <summary>
+        /// True for the states a task ends in (the ones it can be resubmitted from):
+        /// completed, failed and completed with errors.
+        /// </summary>
+        public static bool IsCompletedStatus(Status status)
+        {
+            return status == Status.Completed
+                || status == Status.Failed
+                || status == Status.CompletedWithErrors;
+        }
+    }
+}
