@@ -1,4 +1,4 @@
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 using OBROVIK.Utility.FeatureSupport;
 
 namespace OBROVIK.Utility.LicensedFeatureSupport

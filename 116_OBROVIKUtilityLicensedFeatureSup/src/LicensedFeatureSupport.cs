@@ -1,7 +1,7 @@
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 using OBROVIK.Utility.DomainModel.Notifications;
 using OBROVIK.Utility.DomainModel.Notifications.Service;
 using OBROVIK.Utility.DomainModel.Notifications.Service.System;

@@ -15,7 +15,7 @@ using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
-using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.DomainModel.Email;
 using OBROVIK.Utility.DomainModel.Identity;
 using OBROVIK.Utility.DomainModel.Notifications;

@@ -11,10 +11,10 @@ using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using NetGW.Utility.DomainModel.Discovery;
 using OBROVIK.DataAccess.Data.Discovery;
-using OBROVIK.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.Discovery.Configuration;
 using OBROVIK.Utility.DomainModel.Discovery.Configuration.Credentials;
-using OBROVIK.Utility.DomainModel.Discovery.Enums;
+using VELRITIX.Utility.DomainModel.Discovery.Enums;
 using OBROVIK.Utility.DomainModel.Discovery.Interfaces;
 using VELRITIX.AccessDevice.DeviceController;
 

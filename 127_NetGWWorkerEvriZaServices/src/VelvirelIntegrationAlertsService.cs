@@ -10,7 +10,7 @@ using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Alerts.VELVIRELAlertDefinition;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
-using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -11,7 +11,7 @@ using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using OBROVIK.Utility.DomainModel.Device.WiFi.Enum;
-using OBROVIK.Utility.DomainModel.HyPASApplications;
+using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 using NetGW.Service.Gateway.Enums;

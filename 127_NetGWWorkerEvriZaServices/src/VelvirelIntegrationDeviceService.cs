@@ -14,7 +14,7 @@ using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.DeviceController.Enum;
-using OBROVIK.Utility.DomainModel.HyPASApplications;
+using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using NetGW.Utility.DomainModel.AccessToken;

@@ -5,7 +5,7 @@ using OBROVIK.DataAccess.Data.SmartDiscovery.Models;
 using OBROVIK.DataAccess.Data.System.Models;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
-using OBROVIK.Utility.DomainModel.HyPASApplications;
+using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.Polling.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.Users;

@@ -1,7 +1,7 @@
 using VELRITIX.Analytics.DataCollector.Abstract;
 using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Submit;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

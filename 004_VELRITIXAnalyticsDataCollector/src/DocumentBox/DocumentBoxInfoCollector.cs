@@ -11,7 +11,7 @@ using OBROVIK.Utility.DomainModel.Service;
 using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using System.Linq;
-using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Submit;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 
 namespace VELRITIX.Analytics.DataCollector.DocumentBox
 {

@@ -1,6 +1,6 @@
 using OBROVIK.Analytics.DataModel;
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Submit;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 
 namespace VELRITIX.Analytics.DataCollector.Models
 {

@@ -1,5 +1,5 @@
 using OBROVIK.Analytics.DataModel;
-using OBROVIK.Utility.DomainModel.Reports.Templates.Enums;
+using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
 using System.Collections.Generic;
 
 namespace VELRITIX.Analytics.DataCollector.Models

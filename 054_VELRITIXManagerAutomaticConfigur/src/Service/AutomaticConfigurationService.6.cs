@@ -18,7 +18,6 @@ using OBROVIK.Utility.Common.DomainModel.UserInterface;
 using OBROVIK.Utility.Communication.DomainModel;
 using OBROVIK.Utility.Communication.Enums;
 using OBROVIK.Utility.Communication.Helpers;
-using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Mail;

@@ -3,7 +3,6 @@ using VELRITIX.Utility.Communication.Routes;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.Common.Abstract;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
-using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.JobAccounting.Params;

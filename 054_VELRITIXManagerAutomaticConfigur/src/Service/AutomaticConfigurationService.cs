@@ -10,7 +10,6 @@ using OBROVIK.Service.Auth.Abstract;
 using VELRITIX.Utility.DomainModel;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
-using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.Enums;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;

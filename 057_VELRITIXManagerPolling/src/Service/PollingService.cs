@@ -22,7 +22,7 @@ using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Maintenance;
 using OBROVIK.Utility.DomainModel.Polling;
-using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.FeatureSupport;

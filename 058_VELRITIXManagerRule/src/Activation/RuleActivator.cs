@@ -22,7 +22,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using OBROVIK.Utility.Communication.Helpers;
-using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
 using VELRITIX.DataAccess.Data.Rule;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.Communication.Routes;

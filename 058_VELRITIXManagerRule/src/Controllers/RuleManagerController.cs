@@ -12,7 +12,7 @@ using OBROVIK.Manager.Rule;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
-using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.Users.Enums;

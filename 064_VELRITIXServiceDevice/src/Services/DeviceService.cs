@@ -43,7 +43,7 @@ using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Importer;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.ImportFiles.CSV;
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;

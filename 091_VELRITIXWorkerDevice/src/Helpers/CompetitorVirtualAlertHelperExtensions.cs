@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController;
-using OBROVIK.Utility.DomainModel.Alerts;
+using VELRITIX.Utility.DomainModel.Alerts;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
-using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using System.Linq;
 
 namespace VELRITIX.Worker.Device.Helpers

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OBROVIK.Utility.DomainModel.Alerts;
+using VELRITIX.Utility.DomainModel.Alerts;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
-using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 
 namespace VELRITIX.Worker.Device.Helpers
 {

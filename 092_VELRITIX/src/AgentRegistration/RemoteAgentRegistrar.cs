@@ -4,7 +4,7 @@ using VELRITIX.AccessDevice.DeviceRegistration.Models.Options;
 using VELRITIX.Utility.RemoteMaintenance.Clients;
 using VELRITIX.Utility.RemoteMaintenance.Exceptions;
 using VELRITIX.Utility.RemoteMaintenance.Extensions;
-using OBROVIK.Utility.DomainModel.RemoteMaintenance.Communication;
+using VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication;
 
 namespace AgentRegistration
 {

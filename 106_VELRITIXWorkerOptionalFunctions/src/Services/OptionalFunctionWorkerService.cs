@@ -21,7 +21,7 @@ using OBROVIK.Utility.Common.License;
 using OBROVIK.Utility.Common.License.Abstract;
 using OBROVIK.Utility.Common.License.Converters;
 using OBROVIK.Utility.Common.Security;
-using OBROVIK.Utility.DomainModel.LicenseServer;
+using VELRITIX.Utility.DomainModel.LicenseServer;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;

@@ -57,7 +57,7 @@ using NetGW.Utility.DomainModel.AccessToken.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum;
 using System.Globalization;
 using NetGW.Utility.DomainModel.Device.Enums;
-using OBROVIK.Utility.DomainModel.Discovery.Enums;
+using VELRITIX.Utility.DomainModel.Discovery.Enums;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Event;

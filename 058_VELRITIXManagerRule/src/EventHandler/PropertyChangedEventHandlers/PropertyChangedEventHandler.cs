@@ -16,11 +16,11 @@ using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
-using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Abstract;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using VELRITIX.Manager.Rule.EventHandler.Abstract;
-using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
 
 
 namespace VELRITIX.Manager.Rule.EventHandler.PropertyChangedEventHandlers

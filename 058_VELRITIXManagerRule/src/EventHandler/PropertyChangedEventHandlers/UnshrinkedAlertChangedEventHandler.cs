@@ -5,7 +5,7 @@ using VELRITIX.Manager.Rule.Model;
 using VELRITIX.Manager.Rule.Service.Abstract;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.Common.Security;
-using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Ioc;

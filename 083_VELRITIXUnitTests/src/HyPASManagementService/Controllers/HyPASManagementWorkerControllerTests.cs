@@ -9,7 +9,7 @@ using Moq;
 using Moq.Language.Flow;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Common.License.Abstract;
-using OBROVIK.Utility.DomainModel.LicenseServer;
+using VELRITIX.Utility.DomainModel.LicenseServer;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using NUnit.Framework;

@@ -16,7 +16,7 @@ using NUnit.Framework;
 using NUnit.Framework.Legacy;
 using System.Threading.Tasks;
 using OBROVIK.Utility.LicensedFeatureSupport;
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 using System.Collections.Generic;
 using System.Security.Claims;
 using OBROVIK.Utility.DomainModel.UserManager;

@@ -3,7 +3,7 @@ using OBROVIK.Manager.Rule.Factory.Abstract;
 using OBROVIK.Manager.Task.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.Common;
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.LicensedFeatureSupport;

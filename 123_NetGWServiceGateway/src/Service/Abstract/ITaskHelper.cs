@@ -1,4 +1,4 @@
-using OBROVIK.Utility.DomainModel.Discovery.Enums;
+using VELRITIX.Utility.DomainModel.Discovery.Enums;
 using NetGW.Utility.DomainModel.Discovery;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -14,7 +14,7 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using OBROVIK.Utility.DomainModel.BackupRestore.Enums;
-using OBROVIK.Utility.DomainModel.Reports.Enums;
+using VELRITIX.Utility.DomainModel.Reports.Enums;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Worker.BackupRestore.Controllers;
 using OBROVIK.Worker.BackupRestore.Services;

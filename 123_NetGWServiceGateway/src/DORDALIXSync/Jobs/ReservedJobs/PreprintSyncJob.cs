@@ -4,7 +4,7 @@ using OBROVIK.Utility.Common.Security.Logger;
 using OBROVIK.Utility.FileStorage;
 using OBROVIK.Utility.FileStorage.Models;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.DomainModel.TcpSendData;
+using VELRITIX.Utility.DomainModel.TcpSendData;
 using NetGW.Service.Gateway.Service.Abstract;
 using NetGW.Service.Gateway.DORDALIXSync.Jobs.ReservedJobs.Helpers;
 using NetGW.Service.Gateway.DORDALIXSync.Jobs.ReservedJobs.Internal;

@@ -18,7 +18,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
-using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
+using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.Users.Enums;

@@ -24,7 +24,7 @@ namespace VELRITIX.Manager.JobAccounting.Services
     using OBROVIK.Utility.DomainModel.Event;
     using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
     using OBROVIK.Utility.DomainModel.Polling;
-    using OBROVIK.Utility.DomainModel.RuleManager;
+    using VELRITIX.Utility.DomainModel.RuleManager;
     using OBROVIK.Utility.DomainModel.Service;
     using OBROVIK.Utility.DomainModel.TaskManager;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using VELRITIX.AccessDevice.DeviceRegistration.Models.Options;
 using VELRITIX.Utility.RemoteMaintenance.Clients;
-using OBROVIK.Utility.DomainModel.RemoteMaintenance.Communication;
+using VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication;
 
 namespace VELRITIX.Worker.DeviceRegistration.Services
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using OBROVIK.Utility.DomainModel.TaskManager;
-using OBROVIK.Utility.DomainModel.Reports.Enums;
+using VELRITIX.Utility.DomainModel.Reports.Enums;
 using OBROVIK.Utility.DomainModel.BackupRestore.Enums;
 
 namespace OBROVIK.Service.BackupRestore.Services
