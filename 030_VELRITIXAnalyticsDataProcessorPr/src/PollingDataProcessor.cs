@@ -1,7 +1,7 @@
 using VELRITIX.Analytics.DataCollector.Models;
 using System;
 using System.Linq;
-using OBROVIK.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Polling.Enum;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Analytics.DataModel.Attributes;

@@ -7,7 +7,7 @@ using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceController;
-using OBROVIK.Utility.DomainModel.DeviceController.Enum;
+using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 
 namespace NetGW.AccessDevice.Competitor
 {

@@ -8,7 +8,7 @@ using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
-using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
+using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using OBROVIK.Utility.DomainModel.Device.WiFi.Enum;
 using VELRITIX.Utility.DomainModel.HyPASApplications;

@@ -6,7 +6,7 @@ using OBROVIK.DataAccess.Data.System.Models;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
-using OBROVIK.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Polling.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.Users;
 using System;

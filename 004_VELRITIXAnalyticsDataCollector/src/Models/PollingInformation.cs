@@ -1,7 +1,7 @@
 using OBROVIK.Analytics.DataModel;
 using OBROVIK.DataAccess.Data.Polling.Models;
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Polling.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager;
 
 namespace VELRITIX.Analytics.DataCollector.Models

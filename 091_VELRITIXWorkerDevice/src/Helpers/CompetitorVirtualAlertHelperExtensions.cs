@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.Utility.DomainModel.Alerts;
 using OBROVIK.Utility.DomainModel.Device;
-using OBROVIK.Utility.DomainModel.Device.Alerts;
+using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using System.Linq;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VELRITIX.Utility.DomainModel.Alerts;
-using OBROVIK.Utility.DomainModel.Device.Alerts;
+using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 
 namespace VELRITIX.Worker.Device.Helpers

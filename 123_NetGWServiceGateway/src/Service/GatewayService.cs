@@ -65,7 +65,7 @@ using OBROVIK.Utility.Communication.Http;
 using System.Net.Http.Headers;
 using NetGW.DataAccess.Data.Gateway;
 using FirebirdSql.Data.FirebirdClient;
-using OBROVIK.Utility.DomainModel.DeviceController.Enum;
+using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 using OBROVIK.Utility.Communication.Clients;
 using NetGW.Service.Gateway.Helpers;
 using NetGW.Utility.DomainModel.Gateway.GroupByDevice;

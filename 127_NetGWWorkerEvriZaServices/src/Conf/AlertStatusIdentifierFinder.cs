@@ -1,4 +1,4 @@
-using OBROVIK.Utility.DomainModel.Device.Alerts;
+using VELRITIX.Utility.DomainModel.Device.Alerts;
 using System.Collections.Concurrent;
 using System.Linq;
 

@@ -3,7 +3,7 @@ namespace OBROVIK.Service.Notifications.Services
     using System.Collections.Generic;
     using System.Threading.Tasks;
 
-    using OBROVIK.Utility.DomainModel.Notifications.Service.Device;
+    using VELRITIX.Utility.DomainModel.Notifications.Device;
 
     /// <summary>
     /// Template operations used by the controller. Create and update also schedule or remove tasks

@@ -10,8 +10,8 @@ namespace OBROVIK.Service.Notifications.Services
     using OBROVIK.DataAccess.Data.Abstract;
     using OBROVIK.Utility.Communication.Clients.Abstract;
     using OBROVIK.Utility.DomainModel.Notifications;
-    using OBROVIK.Utility.DomainModel.Notifications.Service.Device;
-    using OBROVIK.Utility.DomainModel.Notifications.Service.Device.Enum;
+    using VELRITIX.Utility.DomainModel.Notifications.Device;
+    using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
     using OBROVIK.Utility.DomainModel.Service;
     using OBROVIK.Utility.DomainModel.TaskManager;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -7,7 +7,7 @@ namespace OBROVIK.Service.Notifications.Services
     using OBROVIK.Utility.Common;
     using OBROVIK.Utility.Common.UpdateDBLocalization;
     using OBROVIK.Utility.Common.UpdateDBLocalization.Abstract;
-    using OBROVIK.Utility.DomainModel.Notifications.Service.Device;
+    using VELRITIX.Utility.DomainModel.Notifications.Device;
     using OBROVIK.Utility.Ioc;
 
     /// <summary>

@@ -1,7 +1,7 @@
 using VELRITIX.Service.Notifications.Services.Abstract;
 using OBROVIK.Service.Notifications.Services.Abstract;
-using OBROVIK.Utility.DomainModel.VELRITIX.VELRITIX;
-using OBROVIK.Utility.DomainModel.VELRITIX.VELRITIX.Enum;
+using OBROVIK.Utility.DomainModel.Notifications;
+using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 using OBROVIK.Utility.Ioc;

@@ -5,7 +5,7 @@ using VELRITIX.Utility.DomainModel.Notifications;
 using VELRITIX.Utility.DomainModel.Notifications.Device;
 using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
 using OBROVIK.Utility.Communication.Clients.Abstract;
-using OBROVIK.Utility.DomainModel.VELRITIX.VELRITIX;
+using OBROVIK.Utility.DomainModel.Notifications;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -1,9 +1,0 @@
-namespace OBROVIK.Utility.DomainModel.Device
-{
-    /// <summary>
-    /// DeviceConnectionParams.
-    /// </summary>
-    public class DeviceConnectionParams
-    {
-    }
-}
