@@ -1,9 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
 namespace OBROVIK.Utility.DomainModel.Clustering
 {
     /// <summary>
-    /// HaltInstanceRequest.
+    /// Halt instance request.
     /// </summary>
+    [DataContract(Name = "haltInstanceRequest")]
     public class HaltInstanceRequest
     {
+        [DataMember(Name = "instanceIds")]
+        public IEnumerable<string> InstanceIds { get; set; }
     }
 }
