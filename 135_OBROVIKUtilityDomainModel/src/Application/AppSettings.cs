@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+
+namespace OBROVIK.Utility.DomainModel.Application
+{
+    /// <summary>
+    /// Settings of the running application, filled in at start-up and handed to the services as
+    /// options.
+    /// </summary>
+    public class AppSettings
+    {
+        public DatabaseSettings DatabaseSettings { get; set; }
+
+        public string DORDALIXUrlPattern { get; set; }
+
+        /// <summary>
+        /// Address of the UI process (scheme, host and main port).
+        /// </summary>
+        public string UIProcessUrl { get; set; }
+
+        public string HttpPort { get; set; }
+
+        public string HttpsPort { get; set; }
+
+        public FeatureSet FeatureSet { get; set; }
+
+        public string TrustedCertificatesThumbprintsRegistryKey { get; set; }
+
+        public bool DisableWindowsAuthentication { get; set; }
+
+        public IEnumerable<AdLdapSettings> AdLdap { get; set; }
+
+        public AdGroupsSettings AdGroups { get; set; }
+
+        /// <summary>
+        /// When the application was started (UTC).
+        /// </summary>
+        public DateTime ObrovikStartTime { get; set; }
+
+        public bool DisableSmartDiscovery { get; set; }
+    }
+}
