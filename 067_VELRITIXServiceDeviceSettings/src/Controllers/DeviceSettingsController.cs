@@ -36,8 +36,6 @@ using OBROVIK.Utility.Common.Exceptions;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Commands;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Contants;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

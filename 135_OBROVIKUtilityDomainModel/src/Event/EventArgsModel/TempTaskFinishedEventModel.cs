@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using OBROVIK.Utility.DomainModel.Service;
+
+namespace OBROVIK.Utility.DomainModel.Event.EventArgsModel
+{
+    /// <summary>
+    /// Temp task finished event model.
+    /// </summary>
+    [DataContract(Name = "tempTaskFinishedEventModel")]
+    public class TempTaskFinishedEventModel : ApplicationEventModel
+    {
+        [DataMember(Name = "taskId")]
+        public int TaskId { get; set; }
+
+        [DataMember(Name = "operationTypes")]
+        public IEnumerable<OperationType> OperationTypes { get; set; }
+    }
+}
