@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.AuditLog
 {
     /// <summary>
-    /// LogStoragePeriod values used across the services and workers.
+    /// How long audit log entries are kept.
     /// </summary>
     public enum LogStoragePeriod
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Event
 {
     /// <summary>
-    /// ApplicationEventType values used across the services and workers.
+    /// Application events passed between the services.
     /// </summary>
     public enum ApplicationEventType
     {

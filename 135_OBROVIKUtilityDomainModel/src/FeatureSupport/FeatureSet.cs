@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.FeatureSupport
 {
     /// <summary>
-    /// FeatureSet values used across the services and workers.
+    /// Editions of the application; each one enables its own set of features.
     /// </summary>
     public enum FeatureSet
     {

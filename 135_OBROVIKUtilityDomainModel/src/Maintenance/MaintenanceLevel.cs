@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Maintenance
 {
     /// <summary>
-    /// MaintenanceLevel values used across the services and workers.
+    /// How often system maintenance runs.
     /// </summary>
     public enum MaintenanceLevel
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Notifications
 {
     /// <summary>
-    /// NotificationImportance values used across the services and workers.
+    /// How important a notification is.
     /// </summary>
     public enum NotificationImportance
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Notifications
 {
     /// <summary>
-    /// NotificationSystemType values used across the services and workers.
+    /// Kinds of system notification.
     /// </summary>
     public enum NotificationSystemType
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Search
 {
     /// <summary>
-    /// Condition values used across the services and workers.
+    /// Comparison a search filter applies to its column.
     /// </summary>
     public enum Condition
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Search
 {
     /// <summary>
-    /// SearchColumnTypes values used across the services and workers.
+    /// Device list columns that searches and filters can use.
     /// </summary>
     public enum SearchColumnTypes
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Service
 {
     /// <summary>
-    /// OperationType values used across the services and workers.
+    /// Kinds of operation a task can run; each service descriptor lists the ones it handles.
     /// </summary>
     public enum OperationType
     {

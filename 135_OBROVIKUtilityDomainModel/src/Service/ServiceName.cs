@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Service
 {
     /// <summary>
-    /// ServiceName values used across the services and workers.
+    /// Names of the application services, as registered in the service registry.
     /// </summary>
     public enum ServiceName
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Notifications.Service
 {
     /// <summary>
-    /// NotificationCategory values used across the services and workers.
+    /// Categories of notifications.
     /// </summary>
     public enum NotificationCategory
     {

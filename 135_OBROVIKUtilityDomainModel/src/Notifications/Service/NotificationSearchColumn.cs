@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Notifications.Service
 {
     /// <summary>
-    /// NotificationSearchColumn values used across the services and workers.
+    /// Columns notifications can be searched by.
     /// </summary>
     public enum NotificationSearchColumn
     {

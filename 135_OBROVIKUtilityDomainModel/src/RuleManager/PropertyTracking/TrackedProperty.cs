@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking
 {
     /// <summary>
-    /// TrackedProperty values used across the services and workers.
+    /// Device properties that the rule manager tracks for changes.
     /// </summary>
     public enum TrackedProperty
     {

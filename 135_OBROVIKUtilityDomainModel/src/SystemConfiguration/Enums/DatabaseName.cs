@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.SystemConfiguration.Enums
 {
     /// <summary>
-    /// DatabaseName values used across the services and workers.
+    /// The databases the application uses.
     /// </summary>
     public enum DatabaseName
     {

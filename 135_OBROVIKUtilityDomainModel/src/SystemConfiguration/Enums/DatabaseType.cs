@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.SystemConfiguration.Enums
 {
     /// <summary>
-    /// DatabaseType values used across the services and workers.
+    /// Kinds of database the application can run on.
     /// </summary>
     public enum DatabaseType
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// DeviceNotificationConditionType values used across the services and workers.
+    /// Condition that raised a device notification.
     /// </summary>
     public enum DeviceNotificationConditionType
     {

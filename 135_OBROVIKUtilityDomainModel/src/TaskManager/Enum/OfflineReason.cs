@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// OfflineReason values used across the services and workers.
+    /// Why a device is offline.
     /// </summary>
     public enum OfflineReason
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// OperationStatus values used across the services and workers.
+    /// Overall result of an operation or sub operation.
     /// </summary>
     public enum OperationStatus
     {

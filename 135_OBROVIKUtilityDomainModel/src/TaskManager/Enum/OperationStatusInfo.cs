@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// OperationStatusInfo values used across the services and workers.
+    /// Detailed outcome (reason) of an operation or sub operation.
     /// </summary>
     public enum OperationStatusInfo
     {
@@ -12,7 +12,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         OK,
         None,
         Ok,
-        DEVICE_EXCEPTION_NOTE3031,
         ACCOUNT_CONTROLLER_TIMEOUT,
         TimeOut,
         ErrorFrameworkInternal,
@@ -23,7 +22,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Failure,
         GeneralError,
         ACCOUNT_CONTROLLER_UNEXPECTED,
-        DEVICE_EXCEPTION_NOTE3019,
         Failed_Unknown,
         Undefined,
         Exception,
@@ -68,7 +66,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ConnectionFailed,
         CannotDoOperation,
         OperationFailed,
-        DEVICE_EXCEPTION_NOTE3023,
         Internal,
         IndvAddressBook_SystemBusy,
         Fatal,
@@ -149,9 +146,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Worker_LocalAgentUtility_Message_WmiError,
         Worker_LocalAgentUtility_Message_NetworkUtilityError,
         MachineSleeping,
-        DEVICE_EXCEPTION_NOTE3026,
-        DEVICE_EXCEPTION_NOTE3022,
-        DEVICE_EXCEPTION_NOTE3012,
         DeviceIsBusy,
         DeviceHasErrors,
         OutputError,
@@ -263,12 +257,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ACCOUNT_CONTROLLER_ADD_ACCOUNT,
         ACCOUNT_CONTROLLER_TIMEOUT_WITHOUT_MESSAGE,
         MachineCommunicationError,
-        DEVICE_EXCEPTION_NOTE3029,
-        DEVICE_EXCEPTION_NOTE3015,
-        DEVICE_EXCEPTION_NOTE3014,
-        DEVICE_EXCEPTION_NOTE3016,
-        DEVICE_EXCEPTION_NOTE3018,
-        DEVICE_EXCEPTION_NOTE3035,
         Service,
         AddressBookCannotRegisterMorePersonalGroup,
         ERROR_MAXIMUM_KEYS_REACHED,
@@ -641,8 +629,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ESS_OTHER,
         MachineNotReady,
         MachinePrinting,
-        DEVICE_EXCEPTION_NOTE3028,
-        DEVICE_EXCEPTION_NOTE3027,
         TaskManagerOperation_DataCollecting_DataCleaner_PartialSuccess,
         DiscoveredDevicesLimitReached,
         ERR_UNKNOWN,
@@ -755,5 +741,22 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ChangeDocumentNameNoFileExtensionWC3,
         ChangeDocumentNameNotHaveAuthorityWC3,
         ChangeBoxMoveDocNameDuplicatedWC3,
+
+        // Device exception notes keep the note number as their value (casts such as
+        // (OperationStatusInfo)3064 rely on it).
+        DEVICE_EXCEPTION_NOTE3012 = 3012,
+        DEVICE_EXCEPTION_NOTE3014 = 3014,
+        DEVICE_EXCEPTION_NOTE3015 = 3015,
+        DEVICE_EXCEPTION_NOTE3016 = 3016,
+        DEVICE_EXCEPTION_NOTE3018 = 3018,
+        DEVICE_EXCEPTION_NOTE3019 = 3019,
+        DEVICE_EXCEPTION_NOTE3022 = 3022,
+        DEVICE_EXCEPTION_NOTE3023 = 3023,
+        DEVICE_EXCEPTION_NOTE3026 = 3026,
+        DEVICE_EXCEPTION_NOTE3027 = 3027,
+        DEVICE_EXCEPTION_NOTE3028 = 3028,
+        DEVICE_EXCEPTION_NOTE3029 = 3029,
+        DEVICE_EXCEPTION_NOTE3031 = 3031,
+        DEVICE_EXCEPTION_NOTE3035 = 3035,
     }
 }

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// RecurringTaskScheduleType values used across the services and workers.
+    /// How often a recurring task runs.
     /// </summary>
     public enum RecurringTaskScheduleType
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// SubOperationType values used across the services and workers.
+    /// Kinds of step inside an operation, reported in the detailed operation results.
     /// </summary>
     public enum SubOperationType
     {

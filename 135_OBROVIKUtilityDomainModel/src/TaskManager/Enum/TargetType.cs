@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// TargetType values used across the services and workers.
+    /// What the target of a task operation names (a device, a view, a group, ...).
     /// </summary>
     public enum TargetType
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// TaskTrigger values used across the services and workers.
+    /// How a task is started (immediately, on schedule, on an event, ...).
     /// </summary>
     public enum TaskTrigger
     {

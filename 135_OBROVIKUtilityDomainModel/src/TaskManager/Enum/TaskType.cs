@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// TaskType values used across the services and workers.
+    /// Kinds of task the task manager runs.
     /// </summary>
     public enum TaskType
     {

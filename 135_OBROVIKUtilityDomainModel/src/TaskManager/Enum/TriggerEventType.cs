@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// TriggerEventType values used across the services and workers.
+    /// Events that trigger a triggered task or a notification.
     /// </summary>
     public enum TriggerEventType
     {

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// TriggerSettings values used across the services and workers.
+    /// When a trigger fires for its event.
     /// </summary>
     public enum TriggerSettings
     {

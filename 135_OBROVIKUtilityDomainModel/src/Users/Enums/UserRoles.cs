@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Users.Enums
 {
     /// <summary>
-    /// UserRoles values used across the services and workers.
+    /// Roles of application users.
     /// </summary>
     public enum UserRoles
     {
