@@ -6,6 +6,7 @@ namespace OBROVIK.Utility.DomainModel.Connection
     public enum Status
     {
         OK,
+        Connected,
         Success,
         Failed,
         Error,
