@@ -7,10 +7,11 @@ using Newtonsoft.Json;
 using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
-using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
+using VELRITIX.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using OBROVIK.Utility.DomainModel.Device.WiFi.Enum;
-using OBROVIK.Utility.DomainModel.HyPASApplications;
+using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 using NetGW.Service.Gateway.Enums;

@@ -3,7 +3,7 @@ using OBROVIK.Analytics.DataModel;
 using VELRITIX.Analytics.DataCollector.Abstract;
 using OBROVIK.Utility.Ioc;
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook;
 using Newtonsoft.Json;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -11,7 +11,7 @@ using OBROVIK.Utility.DomainModel.Service;
 using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using System.Linq;
-using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Submit;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 
 namespace VELRITIX.Analytics.DataCollector.DocumentBox
 {

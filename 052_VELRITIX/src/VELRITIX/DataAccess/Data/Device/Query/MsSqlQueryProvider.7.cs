@@ -1,5 +1,6 @@
 using OBROVIK.DataAccess.DbController.Abstract;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.DeviceFilter;
 using OBROVIK.Utility.DomainModel.Operations;
 using OBROVIK.Utility.FeatureSupport;

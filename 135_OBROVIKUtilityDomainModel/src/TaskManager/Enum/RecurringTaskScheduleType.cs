@@ -1,0 +1,15 @@
+namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
+{
+    /// <summary>
+    /// How often a recurring task runs.
+    /// </summary>
+    public enum RecurringTaskScheduleType
+    {
+        Monthly,
+        Daily,
+        Weekly,
+        DAILY,
+        WEEKLY,
+        MONTHLY,
+    }
+}
