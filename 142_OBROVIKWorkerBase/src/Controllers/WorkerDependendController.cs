@@ -1,0 +1,92 @@
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+using OBROVIK.Worker.Base.Common.Model;
+using OBROVIK.Worker.Base.Model.Worker;
+using OBROVIK.Worker.Base.Models;
+using OBROVIK.Worker.Base.ReportsDispatcher;
+using OBROVIK.Worker.Base.ReportsDispatcher.Abstract;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using OBROVIK.Worker.Base.Service;
+
+namespace OBROVIK.Worker.Base.Controllers
+{
+    /// <summary>
+    /// Base of the controllers of services that execute task operations. The task manager posts an
+    /// operation to <see cref="WorkerRoutes.ExecuteOperation"/>; it waits in the request container
+    /// until a slot is free, then runs in <see cref="ExecuteRequestedOperation"/> (or its async
+    /// variant) while progress and the result go back to the task manager.
+    /// </summary>
+    /// <typeparam name="T">The concrete controller (for its logger category).</typeparam>
+    public abstract class WorkerDependendController<T> : Controller where T : WorkerDependendController<T>
+    {
+        /// <summary>The controller logger.</summary>
+        protected readonly ILogger<T> logger;
+
+        private readonly IRequestContainer requestContainer;
+        private IReportsDispatcher reportsDispatcher;
+
+        /// <summary>
+        /// Initializes the controller with the container holding the accepted operations.
+        /// </summary>
+        protected WorkerDependendController(IRequestContainer requestContainer, ILogger<T> logger)
+        {
+            this.requestContainer = requestContainer;
+            this.logger = logger;
+        }
+
+        /// <summary>
+        /// Where progress and results are sent; the task manager unless set otherwise.
+        /// </summary>
+        protected IReportsDispatcher ReportsDispatcher
+        {
+            get { return reportsDispatcher ??= new TaskManagerReportsDispatcher(); }
+            set { reportsDispatcher = value; }
+        }
+
+        /// <summary>
+        /// Accepts an operation from the task manager. It runs in the background; 202 means it is
+        /// queued, its progress and result are posted back to the task manager.
+        /// </summary>
+        [HttpPost]
+        [Route(WorkerRoutes.ExecuteOperation)]
+        public IActionResult ExecuteOperation([FromBody] ExecuteOperationRequest request)
+        {
+            if (request?.Operation == null)
+                return BadRequest();
+
+            var operation = request.Operation;
+            var executor = new OperationExecutor(ReportsDispatcher, logger);
+            requestContainer.Add(new WorkerRequest
+            {
+                Operation = operation,
+                Priority = request.Priority,
+                Execute = () => executor.Execute(operation, ExecuteRequestedOperationAsync)
+            });
+            logger?.LogDebug("ExecuteOperation() accepted operation {0} of task {1}: {2}, target {3}",
+                operation.OperationId, operation.TaskId, operation.OperationType, operation.Target);
+            return Accepted();
+        }
+
+        /// <summary>
+        /// Executes one operation. Controllers override this or <see cref="ExecuteRequestedOperationAsync"/>;
+        /// the base reports the operation type as not supported.
+        /// </summary>
+        protected virtual OperationExecutionResult ExecuteRequestedOperation(OperationDetails operationDetails,
+            OperationProgressUpdateCallback operationProgressUpdateCallback)
+        {
+            logger?.LogWarning("ExecuteRequestedOperation(): operation type {0} is not handled by {1}",
+                operationDetails.OperationType, typeof(T).Name);
+            return TaskResultHelper.GetInvalidOperationType();
+        }
+
+        /// <summary>
+        /// Executes one operation asynchronously. The base runs <see cref="ExecuteRequestedOperation"/>.
+        /// </summary>
+        protected virtual Task<OperationExecutionResult> ExecuteRequestedOperationAsync(OperationDetails operationDetails,
+            OperationProgressUpdateAsyncCallback operationProgressUpdateCallback)
+        {
+            return Task.Run(() => ExecuteRequestedOperation(operationDetails,
+                progress => operationProgressUpdateCallback(progress).GetAwaiter().GetResult()));
+        }
+    }
+}

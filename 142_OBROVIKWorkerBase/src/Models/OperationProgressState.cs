@@ -1,0 +1,98 @@
+namespace OBROVIK.Worker.Base.Models
+{
+    /// <summary>
+    /// Progress of an operation a worker executes. The numeric value is the completed percentage,
+    /// so workers may cast a raw percentage to it (after an Enum.IsDefined check).
+    /// </summary>
+    public enum OperationProgressState
+    {
+        NONE = 0,
+        Zero = 0,
+        Percent0 = 0,
+        Initial = 0,
+        Start = 0,
+        Started = 0,
+        Starting = 0,
+        Requested = 0,
+        Requesting = 0,
+        ProcessStarted = 0,
+        OperationStarted = 0,
+        Preparation = 0,
+        OP_CHECK_AVAILABILITY = 0,
+
+        Zone_1 = 10,
+        Checking = 10,
+        Unenroll = 10,
+
+        Progress20 = 20,
+        Percent20 = 20,
+        _20 = 20,
+        _20pct = 20,
+        PROGRESS_20 = 20,
+        TwentyPercent = 20,
+        ConnectionEstablished = 20,
+        IperkTokenNotValidRefreshing = 20,
+        DiscoveringInProgress = 20,
+
+        Progress40 = 40,
+        Percent40 = 40,
+        _40 = 40,
+        _40pct = 40,
+        _40_ProgressPercentage = 40,
+        PROGRESS_40 = 40,
+        FortyPercent = 40,
+        Running40Percents = 40,
+        PollingPhase1Enrolling = 40,
+        PollingPhase1Installing = 40,
+        Execution = 40,
+        Executing = 40,
+        InProgress = 40,
+        Progress = 40,
+        Processing = 40,
+        PROCESSING = 40,
+        DeviceCall = 40,
+        SendingDataToDevice = 40,
+
+        Half = 50,
+        OperationProgress_HalfExplorationCompleted = 50,
+        AfterDiscovering = 50,
+        Blocking = 50,
+
+        Progress60 = 60,
+        Percent60 = 60,
+        _60 = 60,
+        _60_ProgressPercentage = 60,
+        PROGRESS_60 = 60,
+        PollingPhase2Enrolling = 60,
+        PROCESSING_SETTING_SWITCHING = 60,
+        Executed = 60,
+
+        Progress80 = 80,
+        Percent80 = 80,
+        _80 = 80,
+        _80_ProgressPercentage = 80,
+        PROGRESS_80 = 80,
+        Running80Percents = 80,
+        ProcessingDataFinished = 80,
+        CompletingOperation = 80,
+        Ending = 80,
+        Completion = 80,
+
+        Zone_6 = 90,
+
+        Progress100 = 100,
+        Percent100 = 100,
+        _100 = 100,
+        _100pct = 100,
+        _100_ProgressPercentage = 100,
+        Completed_100Pct = 100,
+        Running100Percents = 100,
+        Completed = 100,
+        OperationCompleted = 100,
+        OperationProgress_OperationCompleted = 100,
+        OP_COMPLETED = 100,
+        Finished = 100,
+        FINISHED = 100,
+        FinishedSuccessfully = 100
+    }
+}

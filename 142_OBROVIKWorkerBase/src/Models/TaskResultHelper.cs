@@ -1,0 +1,105 @@
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+
+namespace OBROVIK.Worker.Base.Models
+{
+    /// <summary>
+    /// Builds the usual <see cref="OperationExecutionResult"/>s of a worker operation: one sub
+    /// operation result carrying a status, a reason and an optional value or message.
+    /// </summary>
+    public static class TaskResultHelper
+    {
+        /// <summary>
+        /// A successful result with one successful sub operation of the given type.
+        /// </summary>
+        public static OperationExecutionResult GetOkResult(SubOperationType subOperationType, string value = null)
+        {
+            return CreateResult(OperationExecutionStatus.Success, OperationStatusInfo.Ok,
+                CreateSubOperation(subOperationType, OperationStatus.Success, OperationStatusInfo.Ok, value));
+        }
+
+        /// <summary>
+        /// A failed result with one failed sub operation giving the reason and an optional message.
+        /// </summary>
+        public static OperationExecutionResult GetErrorResult(SubOperationType subOperationType, OperationStatusInfo reason, string message = null)
+        {
+            return CreateResult(OperationExecutionStatus.Failed, reason,
+                CreateSubOperation(subOperationType, OperationStatus.Failed, reason, message));
+        }
+
+        /// <summary>
+        /// A failed result with an unknown error and no sub operation.
+        /// </summary>
+        public static OperationExecutionResult GetUnknownError()
+        {
+            return new OperationExecutionResult
+            {
+                Status = OperationExecutionStatus.Failed,
+                StatusInfo = OperationStatusInfo.UnknownError
+            };
+        }
+
+        /// <summary>
+        /// A failed result with an unknown error reported for the given sub operation; with
+        /// <paramref name="ignoreRetrySettings"/> set, the task manager does not retry it.
+        /// </summary>
+        public static OperationExecutionResult GetUnknownError(SubOperationType subOperationType, string message, bool ignoreRetrySettings)
+        {
+            var result = CreateResult(OperationExecutionStatus.Failed, OperationStatusInfo.UnknownError,
+                CreateSubOperation(subOperationType, OperationStatus.Failed, OperationStatusInfo.UnknownError, message));
+            result.IgnoreRetrySettings = ignoreRetrySettings;
+            return result;
+        }
+
+        /// <summary>
+        /// A failed result for an operation type the worker does not handle; it is not retried.
+        /// </summary>
+        public static OperationExecutionResult GetInvalidOperationType()
+        {
+            return new OperationExecutionResult
+            {
+                Status = OperationExecutionStatus.Failed,
+                StatusInfo = OperationStatusInfo.OperationNotSupported,
+                IgnoreRetrySettings = true
+            };
+        }
+
+        /// <summary>
+        /// A failed result for a device that refused the credentials; it is not retried.
+        /// </summary>
+        public static OperationExecutionResult CreateAuthError(SubOperationType subOperationType)
+        {
+            var result = CreateResult(OperationExecutionStatus.Failed, OperationStatusInfo.AuthenticationError,
+                CreateSubOperation(subOperationType, OperationStatus.Failed, OperationStatusInfo.AuthenticationError, null));
+            result.IgnoreRetrySettings = true;
+            return result;
+        }
+
+        private static OperationExecutionResult CreateResult(OperationExecutionStatus status, OperationStatusInfo statusInfo,
+            SubOperationDetailedJSONResult subOperation)
+        {
+            return new OperationExecutionResult
+            {
+                Status = status,
+                StatusInfo = statusInfo,
+                OperationOutputResult = new OperationDetailedJSONResult
+                {
+                    SubOperation = new List<SubOperationDetailedJSONResult> { subOperation }
+                }
+            };
+        }
+
+        private static SubOperationDetailedJSONResult CreateSubOperation(SubOperationType type, OperationStatus status,
+            OperationStatusInfo reason, string value)
+        {
+            return new SubOperationDetailedJSONResult
+            {
+                Type = type,
+                Name = type.ToString(),
+                Value = value,
+                Result = status,
+                Reason = reason
+            };
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.ServiceRegistry;
+
+namespace OBROVIK.Utility.Communication.Clients.Abstract
+{
+    /// <summary>
+    /// Finds the services of the application through the service registry.
+    /// </summary>
+    public interface IRegistryClient
+    {
+        /// <summary>Base address of the service registry.</summary>
+        string RegistryHostURL { get; }
+
+        /// <summary>The registered definition (among others its endpoint) of a service.</summary>
+        Task<ServiceDefinition> GetService(ServiceName serviceName);
+    }
+}

@@ -1,0 +1,20 @@
+namespace OBROVIK.Utility.Communication.Routes
+{
+    /// <summary>
+    /// Paths of the service registry.
+    /// </summary>
+    public static class ServiceRegistryRoutes
+    {
+        /// <summary>Main route of the service registry.</summary>
+        public const string MainRoute = "service-registry";
+
+        /// <summary>The definition of one service, by name.</summary>
+        public const string Service = "services/{serviceName}";
+
+        /// <summary>Builds the address of the definition of <paramref name="serviceName"/>.</summary>
+        public static string GetServiceRoute(string registryHostUrl, string serviceName)
+        {
+            return $"{registryHostUrl.TrimEnd('/')}/{MainRoute}/{Service.Replace("{serviceName}", Uri.EscapeDataString(serviceName))}";
+        }
+    }
+}
