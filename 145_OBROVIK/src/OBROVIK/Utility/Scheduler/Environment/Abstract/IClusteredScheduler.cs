@@ -1,0 +1,26 @@
+using OBROVIK.Utility.Scheduler.Environment.Models;
+using Quartz;
+
+namespace OBROVIK.Utility.Scheduler.Environment.Abstract
+{
+    /// <summary>
+    /// Schedules jobs in the scheduler each job names.
+    /// </summary>
+    public interface IClusteredScheduler
+    {
+        /// <summary>Schedules a job of type <typeparamref name="T"/>; returns the job id.</summary>
+        string ScheduleJob<T>(JobArguments arguments, JobSchedule schedule) where T : IClusteredJob;
+
+        /// <summary>Removes a scheduled job.</summary>
+        void UnscheduleJob<T>(string jobId) where T : IClusteredJob;
+
+        /// <summary>Removes scheduled jobs.</summary>
+        void UnscheduleJobs<T>(IEnumerable<string> jobIds) where T : IClusteredJob;
+
+        /// <summary>Runs a scheduled job now, besides its schedule.</summary>
+        void RunJob<T>(string jobId) where T : IClusteredJob;
+
+        /// <summary>The triggers of a scheduled job.</summary>
+        Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob<T>(string jobId) where T : IClusteredJob;
+    }
+}
