@@ -18,6 +18,7 @@ namespace OBROVIK.Utility.Communication.Clients
         private const string ResubmitRoute = "tasks/{taskId}/resubmit";
         private const string DeleteTasksRoute = "tasks/delete";
         private const string EnableTasksRoute = "tasks/enable";
+        private const string TriggerRoute = "tasks/{taskId}/trigger";
         private const string TempOperationsRoute = "tasks/{taskId}/temp-operations";
         private const string TempOperationResultRoute = "tasks/{taskId}/temp-operations/result";
         private const string OperationResultRoute = "tasks/{taskId}/operations/result";
@@ -99,6 +100,13 @@ namespace OBROVIK.Utility.Communication.Clients
         {
             using var response = await PostHelper.PostRequest(await Url(EnableTasksRoute), taskIds.ToArray(),
                 new Dictionary<string, string> { { "enable", enable.ToString() } }).ConfigureAwait(false);
+            response.EnsureSuccessStatusCode();
+        }
+
+        /// <inheritdoc />
+        public async Task ExecuteTriggeredTask(int taskId, IEnumerable<OperationTarget> targets)
+        {
+            using var response = await PostHelper.PostRequest(await Url(TriggerRoute, taskId), targets.ToList()).ConfigureAwait(false);
             response.EnsureSuccessStatusCode();
         }
 

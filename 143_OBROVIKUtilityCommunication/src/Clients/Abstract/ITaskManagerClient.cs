@@ -39,6 +39,9 @@ namespace OBROVIK.Utility.Communication.Clients.Abstract
         /// <summary>Enables or disables (recurring) tasks.</summary>
         Task EnableOrDisableTasks(IEnumerable<int> taskIds, bool enable);
 
+        /// <summary>Starts a triggered task on the given targets.</summary>
+        Task ExecuteTriggeredTask(int taskId, IEnumerable<OperationTarget> targets);
+
         /// <summary>The temporary operation results of a task.</summary>
         Task<IEnumerable<TempOperationResult>> GetTempOpDetails(int taskId);
 

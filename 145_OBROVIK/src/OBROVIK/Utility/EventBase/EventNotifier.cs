@@ -14,7 +14,7 @@ namespace OBROVIK.Utility.EventBase
         /// Posts <paramref name="applicationEvent"/> to each endpoint; returns the number of
         /// services that accepted it. A failing service is logged and skipped.
         /// </summary>
-        public static async Task<int> Notify(ApplicationEvent applicationEvent, IEnumerable<Uri> serviceEndpoints, ILogger logger = null)
+        public static async Task<int> Notify(ApplicationEvent applicationEvent, IEnumerable<string> serviceEndpoints, ILogger logger = null)
         {
             var accepted = 0;
             foreach (var endpoint in serviceEndpoints)
@@ -22,7 +22,7 @@ namespace OBROVIK.Utility.EventBase
                 try
                 {
                     using var response = await PostHelper.PostRequest(
-                        EventDependentRoutes.GetNotifyEventHappenedRoute(endpoint.ToString()), applicationEvent).ConfigureAwait(false);
+                        EventDependentRoutes.GetNotifyEventHappenedRoute(endpoint), applicationEvent).ConfigureAwait(false);
                     if (response.IsSuccessStatusCode)
                         accepted++;
                     else
