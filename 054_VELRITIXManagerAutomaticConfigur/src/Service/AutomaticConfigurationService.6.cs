@@ -1,6 +1,7 @@
 using VELRITIX.Manager.AutomaticConfiguration.Service.Abstract;
 using VELRITIX.Utility.Communication.Enums;
 using VELRITIX.Utility.Communication.Routes;
+using OBROVIK.Utility.Communication.Routes;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
