@@ -3,6 +3,8 @@ using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
+using PropertyEvent = VELRITIX.Utility.DomainModel.RuleManager.PropertyEvent;
 using OBROVIK.Utility.DomainModel.Service;
 
 namespace OBROVIK.Utility.Communication.Clients

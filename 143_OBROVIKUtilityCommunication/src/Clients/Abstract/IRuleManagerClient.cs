@@ -1,5 +1,7 @@
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager;
+using PropertyEvent = VELRITIX.Utility.DomainModel.RuleManager.PropertyEvent;
 
 namespace OBROVIK.Utility.Communication.Clients.Abstract
 {
