@@ -7,6 +7,7 @@ using OBROVIK.Worker.Base.ReportsDispatcher;
 using OBROVIK.Worker.Base.ReportsDispatcher.Abstract;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using OBROVIK.Worker.Base.Service;
+using OBROVIK.Worker.Manager;
 
 namespace OBROVIK.Worker.Base.Controllers
 {
@@ -60,7 +61,12 @@ namespace OBROVIK.Worker.Base.Controllers
             {
                 Operation = operation,
                 Priority = request.Priority,
-                Execute = () => executor.Execute(operation, ExecuteRequestedOperationAsync)
+                Execute = async () =>
+                {
+                    // Operations accepted while the process is still starting wait for the engine.
+                    await ServiceRequestWorkerManager.Instance.WaitUntilRunning(CancellationToken.None).ConfigureAwait(false);
+                    await executor.Execute(operation, ExecuteRequestedOperationAsync).ConfigureAwait(false);
+                }
             });
             logger?.LogDebug("ExecuteOperation() accepted operation {0} of task {1}: {2}, target {3}",
                 operation.OperationId, operation.TaskId, operation.OperationType, operation.Target);
