@@ -54,8 +54,12 @@ namespace OBROVIK.Utility.EventBase.Controllers
         }
 
         /// <summary>
-        /// Handles one application event.
+        /// Handles one application event. Controllers that subscribe to events override this; the
+        /// base only logs the event.
         /// </summary>
-        protected abstract void HandleNotifyEventRequest(ApplicationEvent applicationEvent);
+        protected virtual void HandleNotifyEventRequest(ApplicationEvent applicationEvent)
+        {
+            logger?.LogDebug("HandleNotifyEventRequest(): {0} does not handle event {1}.", typeof(T).Name, applicationEvent?.EventType);
+        }
     }
 }
