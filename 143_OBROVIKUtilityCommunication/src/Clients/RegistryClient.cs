@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Routes;
+using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 
@@ -41,6 +42,14 @@ namespace OBROVIK.Utility.Communication.Clients
             if (definition != null)
                 cache[serviceName] = (definition, DateTime.UtcNow.Add(CacheDuration));
             return definition;
+        }
+
+        /// <inheritdoc />
+        public async Task<IEnumerable<ServiceDefinition>> GetServicesAcceptingEvent(ApplicationEventType eventType)
+        {
+            var services = await PostHelper.GetRequest<List<ServiceDefinition>>(
+                ServiceRegistryRoutes.GetServicesAcceptingEventRoute(RegistryHostURL, eventType.ToString())).ConfigureAwait(false);
+            return services ?? new List<ServiceDefinition>();
         }
     }
 }

@@ -1,3 +1,4 @@
+using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 
@@ -13,5 +14,8 @@ namespace OBROVIK.Utility.Communication.Clients.Abstract
 
         /// <summary>The registered definition (among others its endpoint) of a service.</summary>
         Task<ServiceDefinition> GetService(ServiceName serviceName);
+
+        /// <summary>The services registered as accepting application events of <paramref name="eventType"/>.</summary>
+        Task<IEnumerable<ServiceDefinition>> GetServicesAcceptingEvent(ApplicationEventType eventType);
     }
 }
