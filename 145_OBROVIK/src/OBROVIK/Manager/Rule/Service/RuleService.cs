@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.Manager.Rule.EventHandler.Abstract;
 using OBROVIK.Manager.Rule.Service.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Event;
@@ -11,9 +10,9 @@ namespace OBROVIK.Manager.Rule.Service
 {
     /// <summary>
     /// <see cref="IRuleService"/> reading the subscriptions from the service registry and the
-    /// triggers from the rule tables; it also answers the application event handlers.
+    /// triggers from the rule tables.
     /// </summary>
-    public class RuleService : IRuleService, IApplicationEventSubscriptions
+    public class RuleService : IRuleService
     {
         private readonly ILogger<IRuleService> logger;
         private readonly IRuleDataAccess ruleDataAccess;
@@ -42,12 +41,6 @@ namespace OBROVIK.Manager.Rule.Service
         public List<TriggerSettingData> GetTriggerSettingForApplicationEvent(int applicationEventId)
         {
             return ruleDataAccess.GetTriggerSettingForApplicationEvent(applicationEventId) ?? new List<TriggerSettingData>();
-        }
-
-        /// <inheritdoc />
-        public IEnumerable<int> GetTriggeredTaskIds(ApplicationEventType eventType)
-        {
-            return GetTriggerSettingForApplicationEvent((int)eventType).Select(t => t.taskId).Distinct().ToList();
         }
     }
 }

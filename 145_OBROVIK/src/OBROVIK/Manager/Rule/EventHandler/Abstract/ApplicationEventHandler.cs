@@ -37,11 +37,11 @@ namespace OBROVIK.Manager.Rule.EventHandler.Abstract
             if (model == null)
                 throw new ArgumentNullException(nameof(model));
 
-            var subscriptions = IoC.Instance().Get<IApplicationEventSubscriptions>();
+            var ruleManager = IoC.Instance().Get<OBROVIK.Manager.Rule.Service.Abstract.IRuleService>();
             if (IsServiceNoticeNeeded)
-                NotifyServices(model, subscriptions);
+                NotifyServices(model, ruleManager);
             if (IsTriggerTaskNeeded)
-                TriggerTasks(model, subscriptions);
+                TriggerTasks(model, ruleManager);
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace OBROVIK.Manager.Rule.EventHandler.Abstract
             return new List<OperationTarget>();
         }
 
-        private void NotifyServices(TModel model, IApplicationEventSubscriptions subscriptions)
+        private void NotifyServices(TModel model, OBROVIK.Manager.Rule.Service.Abstract.IRuleService ruleManager)
         {
-            var endpoints = subscriptions.GetServices(model.EventType)?.Select(s => s.ServiceEndpoint.ToString()).ToList();
+            var endpoints = ruleManager.GetServices(model.EventType)?.Select(s => s.ServiceEndpoint.ToString()).ToList();
             if (endpoints == null || endpoints.Count == 0)
                 return;
 
@@ -67,9 +67,10 @@ namespace OBROVIK.Manager.Rule.EventHandler.Abstract
             Logger?.LogDebug("HandleEvent(): event {0} sent to {1} of {2} services.", model.EventType, notified, endpoints.Count);
         }
 
-        private void TriggerTasks(TModel model, IApplicationEventSubscriptions subscriptions)
+        private void TriggerTasks(TModel model, OBROVIK.Manager.Rule.Service.Abstract.IRuleService ruleManager)
         {
-            var taskIds = subscriptions.GetTriggeredTaskIds(model.EventType)?.ToList();
+            var taskIds = ruleManager.GetTriggerSettingForApplicationEvent((int)model.EventType)?
+                .Select(t => t.taskId).Distinct().ToList();
             if (taskIds == null || taskIds.Count == 0)
                 return;
 
