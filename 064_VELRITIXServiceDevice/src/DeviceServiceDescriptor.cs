@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 
-using OBROVIK.Utility.Communication.Client;
 using OBROVIK.Utility.DomainModel.Collection;
 using OBROVIK.Utility.DomainModel.CommunicationAddress;
 using OBROVIK.Utility.DomainModel.Person;

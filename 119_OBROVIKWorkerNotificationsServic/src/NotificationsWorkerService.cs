@@ -8,7 +8,6 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using OBROVIK.Utility.Communication.Clients.Abstract;
-using OBROVIK.Utility.Communication.Handler;
 using OBROVIK.Utility.Common.Configurations.Settings;
 using OBROVIK.Utility.Common.Email;
 using OBROVIK.Utility.Common.Email.Abstract;

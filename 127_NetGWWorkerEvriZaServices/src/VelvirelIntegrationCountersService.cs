@@ -10,8 +10,6 @@ namespace NetGW.Worker.EvriZa.Services
     using OBROVIK.Utility.DomainModel.TaskManager.Util;
     using OBROVIK.Utility.Ioc;
     using NetGW.DataAccess.Data.Access.DataAccess.Device.Abstract;
-    using NetGW.Utility.Communication.Commander;
-    using NetGW.Utility.Communication.Settings;
     using NetGW.Utility.DomainModel.Counters.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Settings;
     using NetGW.Utility.DomainModel.VelvirelIntegration;

@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.Utility.AuditLogCore.Core;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;

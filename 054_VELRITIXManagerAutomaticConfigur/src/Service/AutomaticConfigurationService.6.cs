@@ -1,5 +1,4 @@
 using VELRITIX.Manager.AutomaticConfiguration.Service.Abstract;
-using VELRITIX.Utility.Communication.Enums;
 using VELRITIX.Utility.Communication.Routes;
 using OBROVIK.Utility.Communication.Routes;
 using VELRITIX.Utility.DomainModel.AddressBook;
@@ -16,8 +15,6 @@ using VELRITIX.Utility.Logger.DockerLogger;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.SynchronizeMaintenance.Service.Abstract;
 using OBROVIK.Utility.Common.DomainModel.UserInterface;
-using OBROVIK.Utility.Communication.DomainModel;
-using OBROVIK.Utility.Communication.Enums;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;

@@ -31,7 +31,6 @@ using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources.Util;
 using System.Reflection;
 using System.Xml.Serialization;
-using OBROVIK.Utility.AuditLogCore.Pool.Abstract;
 
 namespace VELRITIX.Service.AuditLog.Services
 {

@@ -69,7 +69,6 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.ProtocolHandlers
 using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 using VELRITIX.Utility.DomainModel.DeviceController.Exceptions;
 using VELRITIX.Utility.Common;
-using OBROVIK.Utility.AuditLogCore.Services.EventLog.Abstract;
 using Newtonsoft.Json;
 using Quartz.Util;
 using VELRITIX.Utility.DomainModel.Logger;

@@ -1,5 +1,4 @@
 using VELRITIX.Utility.DomainModel.Event.EventArgsModel;
-using OBROVIK.Manager.Rule.Communication;
 using OBROVIK.Manager.Rule.EventHandler.Abstract;
 using OBROVIK.Utility.Communication;
 using OBROVIK.Utility.DomainModel.Communication;

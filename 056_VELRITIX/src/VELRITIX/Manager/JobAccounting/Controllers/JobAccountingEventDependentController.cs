@@ -17,7 +17,6 @@ using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.EventBase.Controllers;
 using OBROVIK.Utility.EventBase.Queue;
 using Newtonsoft.Json;
-using OBROVIK.Utility.Communication.Http;
 using OBROVIK.Utility.DomainModel.Service.Responses;
 using VELRITIX.Utility.DomainModel.Eceptions;
 using VELRITIX.Utility.DomainModel.JobAccounting;

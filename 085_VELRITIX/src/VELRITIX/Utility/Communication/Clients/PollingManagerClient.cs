@@ -20,7 +20,6 @@ using VELRITIX.Utility.DomainModel.SystemSettings;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
-using OBROVIK.Utility.Communication.Models.System;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.Communications;
 using OBROVIK.Utility.DomainModel.Communications.Responses;
