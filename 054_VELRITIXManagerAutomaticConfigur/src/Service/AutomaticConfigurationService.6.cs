@@ -1,6 +1,6 @@
 using VELRITIX.Manager.AutomaticConfiguration.Service.Abstract;
-using VELRITIX.Utility.Communication.Enums;
 using VELRITIX.Utility.Communication.Routes;
+using OBROVIK.Utility.Communication.Routes;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
@@ -15,8 +15,6 @@ using VELRITIX.Utility.Logger.DockerLogger;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.SynchronizeMaintenance.Service.Abstract;
 using OBROVIK.Utility.Common.DomainModel.UserInterface;
-using OBROVIK.Utility.Communication.DomainModel;
-using OBROVIK.Utility.Communication.Enums;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.Device;
