@@ -22,6 +22,7 @@ using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using VELRITIX.Utility.DomainModel.Gateway;
+using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using VELRITIX.Worker.GatewayDeviceRegistration.Services.Abstract;

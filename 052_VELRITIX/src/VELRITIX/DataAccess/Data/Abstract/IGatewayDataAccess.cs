@@ -5,6 +5,7 @@ using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.Gateway;
+using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 
 namespace VELRITIX.DataAccess.Data.Abstract

@@ -8,6 +8,7 @@ using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using VELRITIX.Utility.DomainModel.Gateway;
+using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;

@@ -6,6 +6,7 @@ using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.Gateway;
+using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.DataAccess.DbController.Extensions;
 using System;

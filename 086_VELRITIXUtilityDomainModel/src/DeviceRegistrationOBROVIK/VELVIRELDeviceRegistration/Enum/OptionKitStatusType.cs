@@ -1,0 +1,11 @@
+namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum
+{
+    /// <summary>
+    /// Whether an option kit is enabled on the device.
+    /// </summary>
+    public enum OptionKitStatusType
+    {
+        Disable,
+        Enable
+    }
+}
