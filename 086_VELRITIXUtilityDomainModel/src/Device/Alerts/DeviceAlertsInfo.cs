@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Device.Alerts
+{
+    [DataContract(Name = "deviceAlertsInfo")]
+    public class DeviceAlertsInfo
+    {
+
+    }
+}

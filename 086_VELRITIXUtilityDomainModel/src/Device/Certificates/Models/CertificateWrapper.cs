@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Device.Certificates.Models
+{
+    [DataContract(Name = "certificateWrapper")]
+    public class CertificateWrapper
+    {
+
+    }
+}

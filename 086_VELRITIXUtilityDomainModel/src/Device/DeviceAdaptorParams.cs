@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Device
+{
+    [DataContract(Name = "deviceAdaptorParams")]
+    public class DeviceAdaptorParams
+    {
+
+    }
+}

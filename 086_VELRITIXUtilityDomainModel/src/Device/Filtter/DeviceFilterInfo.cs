@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Device.Filtter
+{
+    [DataContract(Name = "deviceFilterInfo")]
+    public class DeviceFilterInfo
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values
+{
+    [DataContract(Name = "gridSettingValueInfo")]
+    public class GridSettingValueInfo
+    {
+
+    }
+}
