@@ -5,8 +5,8 @@ using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 namespace VELRITIX.Utility.DomainModel.Device.Alerts
 {
     /// <summary>
-    /// One alert reported by a device, as read from its alert table (severity, training level, group,
-    /// group index, location, code and description).
+    /// One alert reported by a device (severity, training level, group, group index, location, code and
+    /// description), with its decoded form, its active period and the counters at the time it came.
     /// </summary>
     [DataContract(Name = "deviceAlert")]
     public class DeviceAlert
@@ -29,16 +29,49 @@ namespace VELRITIX.Utility.DomainModel.Device.Alerts
         [DataMember(Name = "code")]
         public AlertCode Code { get; set; }
 
+        [DataMember(Name = "decodedCode")]
+        public DecodedAlert? DecodedCode { get; set; }
+
+        /// <summary>
+        /// Value filled into the decoded alert message, if it takes one.
+        /// </summary>
+        [DataMember(Name = "alertMessageParameter")]
+        public string AlertMessageParameter { get; set; }
+
         [DataMember(Name = "description")]
         public string Description { get; set; }
 
-        [DataMember(Name = "decodedCode")]
-        public DecodedAlert? DecodedCode { get; set; }
+        [DataMember(Name = "subSummary")]
+        public SubSummary? SubSummary { get; set; }
+
+        /// <summary>
+        /// True once the alert has ended; EndTime then holds when.
+        /// </summary>
+        [DataMember(Name = "isCompleted")]
+        public bool IsCompleted { get; set; }
+
+        [DataMember(Name = "receiveTime")]
+        public DateTime? ReceiveTime { get; set; }
+
+        [DataMember(Name = "endTime")]
+        public DateTime? EndTime { get; set; }
 
         [DataMember(Name = "totalPageCount")]
         public long? TotalPageCount { get; set; }
 
+        /// <summary>
+        /// Device uptime when the alert was read.
+        /// </summary>
         [DataMember(Name = "sysUpTime")]
         public long? SysUpTime { get; set; }
+
+        [DataMember(Name = "totalTotal")]
+        public long? TotalTotal { get; set; }
+
+        [DataMember(Name = "lifeCountTotal")]
+        public long? LifeCountTotal { get; set; }
+
+        [DataMember(Name = "colorLifeCountTotal")]
+        public long? ColorLifeCountTotal { get; set; }
     }
 }
