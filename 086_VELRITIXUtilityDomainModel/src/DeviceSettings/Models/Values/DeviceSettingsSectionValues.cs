@@ -1,11 +1,11 @@
-using System;
-using System.Runtime.Serialization;
+using System.Collections.Generic;
 
 namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values
 {
-    [DataContract(Name = "deviceSettingsSectionValues")]
-    public class DeviceSettingsSectionValues
+    /// <summary>
+    /// Screen descriptions (constraints) of the settings of one UI section, keyed by setting id.
+    /// </summary>
+    public class DeviceSettingsSectionValues : Dictionary<int, IUISettingEntity>
     {
-
     }
 }
