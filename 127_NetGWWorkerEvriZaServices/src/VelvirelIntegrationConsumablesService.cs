@@ -12,13 +12,13 @@ using OBROVIK.Utility.Ioc;
 using NetGW.DataAccess.Data.Access.DataAccess.Device.Abstract;
 using NetGW.Service.Gateway.Service.Abstract;
 using NetGW.Utility.Communication.Commander;
-using NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface;
-using NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.Enum;
+using VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition;
+using VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum;
 using NetGW.Utility.DomainModel.Settings;
 using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Worker.EvriZa.Client;
 using NetGW.Worker.EvriZa.Services.Abstract;
-using CoveragePeriod = NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.CoveragePeriod;
+using CoveragePeriod = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.CoveragePeriod;
 using Device = OBROVIK.Utility.DomainModel.Device.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Environment;
@@ -133,14 +133,14 @@ namespace NetGW.Worker.EvriZa.Services
             {
                 DeviceId = deviceId,
                 Time = DateTimeUtil.DateTimeToMilliSec(data.DateAdded),
-                TonerInformation = new List<NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation>(),
+                TonerInformation = new List<VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation>(),
                 CoverageInformation = this.GetCoverageInformation(data)
             };
 
             // Black
             if (data.BlackTonerName != null)
             {
-                NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+                VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
                 {
                     TonerType = TonerType.TonerTypeBk,
                     Name = data.BlackTonerName,
@@ -168,7 +168,7 @@ namespace NetGW.Worker.EvriZa.Services
             // Waste
             if (data.WasteTonerName != null)
             {
-                NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+                VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
                 {
                     TonerType = TonerType.TonerTypeWst,
                     Name = data.WasteTonerName,
@@ -216,7 +216,7 @@ namespace NetGW.Worker.EvriZa.Services
                     // Cyan
                     if (data.CyanTonerName != null)
                     {
-                        NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+                        VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
                         {
                             TonerType = TonerType.TonerTypeC,
                             Name = data.CyanTonerName,
@@ -239,7 +239,7 @@ namespace NetGW.Worker.EvriZa.Services
                     // Magenta
                     if (data.MagentaTonerName != null)
                     {
-                        NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+                        VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
                         {
                             TonerType = TonerType.TonerTypeM,
                             Name = data.MagentaTonerName,
@@ -261,7 +261,7 @@ namespace NetGW.Worker.EvriZa.Services
                     // Yellow
                     if (data.YellowTonerName != null)
                     {
-                        NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+                        VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
                         {
                             TonerType = TonerType.TonerTypeY,
                             Name = data.YellowTonerName,
@@ -299,9 +299,9 @@ namespace NetGW.Worker.EvriZa.Services
         /// absent. Only Bk, C, M and Y get a fixed name; any other type, waste included, is left
         /// with no name.
         /// </summary>
-        private NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation GetDummyTonerInformation(NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.Enum.TonerType tonerType)
+        private VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation GetDummyTonerInformation(VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerType tonerType)
         {
-            NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation tonerInformation = new NetGW.Utility.DomainModel.Consumables.VELVIRELHttpInterface.TonerInformation()
+            VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation tonerInformation = new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.TonerInformation()
             {
                 TonerType = tonerType,
                 TonerStatus = new TonerStatus()

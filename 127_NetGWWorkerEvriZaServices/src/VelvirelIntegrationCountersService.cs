@@ -12,7 +12,7 @@ namespace NetGW.Worker.EvriZa.Services
     using NetGW.DataAccess.Data.Access.DataAccess.Device.Abstract;
     using NetGW.Utility.Communication.Commander;
     using NetGW.Utility.Communication.Settings;
-    using NetGW.Utility.DomainModel.Counters.VELVIRELHttpInterface;
+    using VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition;
     using NetGW.Utility.DomainModel.Settings;
     using NetGW.Utility.DomainModel.VelvirelIntegration;
     using NetGW.Utility.DomainModel.VelvirelIntegration.Enum;

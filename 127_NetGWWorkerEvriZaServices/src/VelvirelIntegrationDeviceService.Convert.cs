@@ -14,10 +14,10 @@ using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 using NetGW.Service.Gateway.Enums;
-using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
-using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum;
+using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
+using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
-using Enum = NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum;
+using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 
 namespace NetGW.Worker.EvriZa.Services
 {

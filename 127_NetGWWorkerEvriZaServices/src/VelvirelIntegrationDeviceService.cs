@@ -20,13 +20,13 @@ using OBROVIK.Utility.Ioc;
 using NetGW.Utility.DomainModel.AccessToken;
 using NetGW.Utility.DomainModel.AccessToken.Enum;
 using NetGW.Utility.DomainModel.DeviceRegistration;
-using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum;
 using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Utility.Communication;
 using NetGW.Worker.EvriZa.Services.Abstract;
-using Enum = NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum;
+using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 
 namespace NetGW.Worker.EvriZa.Services
 {

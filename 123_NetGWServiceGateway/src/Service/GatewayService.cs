@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using OBROVIK.Utility.Common;
 using NetGW.Utility.Communication.Routes;
 using NetGW.Utility.DomainModel.Device;
-using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using NetGW.Utility.DomainModel.Discovery;
 using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
@@ -1583,11 +1583,11 @@ namespace NetGW.Service.Gateway.Service{
                     DeviceConnectionParams = new OBROVIK.Utility.DomainModel.Device.DeviceConnectionParams
                     {
                         //client
-                        IsUseSSL = group.Key.WSUseSSL == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.OnOffType.On,
+                        IsUseSSL = group.Key.WSUseSSL == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
 
                         //client
-                        IsUseSnmpv1v2 = group.Key.SNMPProtocolModeType == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp1_2,
-                        IsUseSnmpv3 = group.Key.SNMPProtocolModeType == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp3,
+                        IsUseSnmpv1v2 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPProtocolModeType.Snmp1_2,
+                        IsUseSnmpv3 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPProtocolModeType.Snmp3,
 
 
                         //client
@@ -1598,11 +1598,11 @@ namespace NetGW.Service.Gateway.Service{
 
                         SnmpV3ContextName = group.Key.SNMPContext,
 
-                        SnmpV3Authentycation = group.Key.SNMPAuthentication == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.OnOffType.On,
-                        SnmpV3AuthentycationMethod = group.Key.SNMPAuthenticationType == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.SNMPAuthenticationType.MD5 ? AuthProtocol.MD5 : AuthProtocol.SHA,
+                        SnmpV3Authentycation = group.Key.SNMPAuthentication == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
+                        SnmpV3AuthentycationMethod = group.Key.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPAuthenticationType.MD5 ? AuthProtocol.MD5 : AuthProtocol.SHA,
 
-                        SnmpV3IsEncryption = group.Key.SNMPPrivacy == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.OnOffType.On,
-                        SnmpV3EncryptionType = group.Key.SNMPPrivacyType == NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface.Enum.SNMPPrivacyType.AES ? PrivProtocol.CFB128_AES : PrivProtocol.DES,
+                        SnmpV3IsEncryption = group.Key.SNMPPrivacy == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
+                        SnmpV3EncryptionType = group.Key.SNMPPrivacyType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPPrivacyType.AES ? PrivProtocol.CFB128_AES : PrivProtocol.DES,
 
                         CommandCenterPassword = "",
                         LoginPassword = "",

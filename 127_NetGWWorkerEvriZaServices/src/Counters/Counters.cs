@@ -1,7 +1,7 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Ioc;
-using NetGW.Utility.DomainModel.Counters.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition;
 using System.Linq;
 using OBROVIK.Utility.DomainModel.Device;
 using NetGW.Worker.EvriZa.Services.Abstract;

@@ -5,7 +5,7 @@ using NetGW.Utility.Communication.Abstract;
 using NetGW.Utility.Communication.Proxy;
 using NetGW.Utility.DomainModel.Auth;
 using NetGW.Utility.DomainModel.Device.Enums;
-using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using NetGW.Utility.DomainModel.Discovery;
 using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
