@@ -2,7 +2,8 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
 {
     /// <summary>
     /// Optional function (option kit or licence) of a device, stored as the type column of the optional
-    /// functions table. Invalid stands for a stored number that no member matches.
+    /// functions table. Invalid stands for a stored number that no member matches. The upper-case names
+    /// at the end are the device kit names, aliases of the same values.
     /// </summary>
     public enum OptionalFunctionType
     {
@@ -59,6 +60,24 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
         Wireless = 49,
         WiFiDirect = 50,
         DeviceSpecificOption = 51,
-        FieryController = 52
+        FieryController = 52,
+        /// <summary>Same value as SecurityKit.</summary>
+        SECURITY_KIT = SecurityKit,
+        /// <summary>Same value as SecurityKitF.</summary>
+        SECURITY_KIT_F = SecurityKitF,
+        /// <summary>Same value as DocumentGuardKit.</summary>
+        DOCUMENT_GUARD_KIT = DocumentGuardKit,
+        /// <summary>Same value as InternetFaxKit.</summary>
+        IFAX_KIT = InternetFaxKit,
+        /// <summary>Same value as PrinterEmulationKit.</summary>
+        PRINTER_EMULATION_KIT = PrinterEmulationKit,
+        /// <summary>Same value as SearchablePDFKit.</summary>
+        SEARCHABLE_PDF_KIT = SearchablePDFKit,
+        /// <summary>Same value as FIPS140_2_IPSECKit.</summary>
+        FIPS140_2_IPSEC_KIT = FIPS140_2_IPSECKit,
+        /// <summary>Same value as ICCardAuthenticationKit.</summary>
+        IC_CARD_AUTHENTICATION_KIT = ICCardAuthenticationKit,
+        /// <summary>Same value as ThinprintKit.</summary>
+        THINPRINT_KIT = ThinprintKit
     }
 }

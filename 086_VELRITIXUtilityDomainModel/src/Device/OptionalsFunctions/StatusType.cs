@@ -14,6 +14,10 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
         Disabled = 6,
         Registered = 7,
         Installed = 8,
-        NotInstalled = 9
+        NotInstalled = 9,
+        /// <summary>Same value as Enabled.</summary>
+        Enable = Enabled,
+        /// <summary>Same value as Disabled.</summary>
+        Disable = Disabled
     }
 }

@@ -2,9 +2,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
 {
     /// <summary>
     /// Kind of a default unit entry.
-    /// The code names none of its members.
     /// </summary>
     public enum DefaultUnitType
     {
+        Standard,
+        LegacyScan,
+        Ocr,
+        ImageLogGenerator
     }
 }

@@ -44,6 +44,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         [XmlIgnore]
         TraditionalChinese = Traditional_Chinese,
         [XmlIgnore]
-        CatalonianCatalan = Catalonian_Catalan_
+        CatalonianCatalan = Catalonian_Catalan_,
+        [XmlIgnore]
+        Catalonian = Catalonian_Catalan_
     }
 }

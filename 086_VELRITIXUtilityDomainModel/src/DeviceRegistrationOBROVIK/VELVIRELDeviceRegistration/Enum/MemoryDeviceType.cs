@@ -1,10 +1,16 @@
 namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum
 {
     /// <summary>
-    /// Kind of memory device (storage) fitted in the device.
-    /// The code names none of its members.
+    /// Kind of memory or storage device fitted in the device.
     /// </summary>
     public enum MemoryDeviceType
     {
+        TotalMemory,
+        RamDisk,
+        Hdd,
+        Ssd,
+        MemoryCard,
+        SdCard,
+        Usb
     }
 }

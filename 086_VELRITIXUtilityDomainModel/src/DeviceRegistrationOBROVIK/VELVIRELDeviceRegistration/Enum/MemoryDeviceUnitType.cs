@@ -2,9 +2,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
 {
     /// <summary>
     /// Unit in which a memory device reports its sizes.
-    /// The code names none of its members.
     /// </summary>
     public enum MemoryDeviceUnitType
     {
+        Megabyte
     }
 }

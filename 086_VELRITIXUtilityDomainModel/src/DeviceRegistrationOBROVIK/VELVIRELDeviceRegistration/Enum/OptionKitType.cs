@@ -21,6 +21,14 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         Panel_Language,
         Print_Speed,
         Random,
-        SubMenu
+        SubMenu,
+        ExpandMemory,
+        HardDisk,
+        Fax,
+        WirelessNetworkInterface,
+        WiFiDirect,
+        DataOverwriteSanitizer,
+        FieryController,
+        SecureWatermark
     }
 }
