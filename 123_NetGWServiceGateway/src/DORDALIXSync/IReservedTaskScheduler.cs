@@ -1,4 +1,5 @@
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using Quartz;
 using System;
 using System.Threading.Tasks;

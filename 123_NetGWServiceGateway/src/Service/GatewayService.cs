@@ -34,6 +34,8 @@ using OBROVIK.Utility.Ioc;
 using NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface;
 using VELRITIX.Service.FirmwareUpgrade.Abstract;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
+using GetAgentResponse = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.GetOBROVIKAgentResponse;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.DataAccess.Data.Abstract;
 using NetGW.Utility.DomainModel.SiteSystem;
@@ -55,6 +57,7 @@ using NetGW.Utility.DomainModel.SystemConfiguration;
 using NetGW.Utility.DomainModel.AccessToken;
 using NetGW.Utility.DomainModel.AccessToken.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum;
 using System.Globalization;
 using NetGW.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Discovery.Enums;
@@ -173,7 +176,7 @@ namespace NetGW.Service.Gateway.Service{
             IKFSGWClient dordalixClient = KFSGWClient.Create(request.DeviceRestUrl);
             
             // Auth
-            NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.AgentRegistrationRequest agent = await ConstructAgentModel(request.ConnectionMode, request.Description, request.SourceAgentId);
+            VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest agent = await ConstructAgentModel(request.ConnectionMode, request.Description, request.SourceAgentId);
             // In secure mode, XMPP settings, discovery settings and network information are
             // stripped before anything is sent to the cloud.
             if (IsSecureMode)
@@ -246,7 +249,7 @@ namespace NetGW.Service.Gateway.Service{
                 // callback.
                 dordalixClient.UpdateAccessTokenCallback = new Action<string>(this.UpdateAccessToken);
                 var accessTokenRequest = CreateAccessTokenRequest(gatewaySettingsInfo.AgentId, CLIENT_REF, TokenGrantType.RefreshToken, refreshToken: gatewaySettingsInfo.RefreshToken);
-                NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.AgentRegistrationRequest agent = await ConstructAgentModel(createGatewayRequest.ConnectionMode, createGatewayRequest.Description);
+                VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest agent = await ConstructAgentModel(createGatewayRequest.ConnectionMode, createGatewayRequest.Description);
                 if (IsSecureMode)
                 {
                     CleanSecureData(agent.AgentDetails);
@@ -1149,7 +1152,7 @@ namespace NetGW.Service.Gateway.Service{
             }
         }
 
-        public void SaveDORDALIXDiscoverySettingsToGW(NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.DiscoverySetting[] dordalixDiscoverySettings)
+        public void SaveDORDALIXDiscoverySettingsToGW(VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting[] dordalixDiscoverySettings)
         {
             try
             {
@@ -2011,7 +2014,7 @@ namespace NetGW.Service.Gateway.Service{
             return accessTokenRequest;
         }
 
-        private NetGW.Utility.DomainModel.Discovery.DiscoveryDetails MapDORDALIXDiscoveryToGW(NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.DiscoverySetting disc)
+        private NetGW.Utility.DomainModel.Discovery.DiscoveryDetails MapDORDALIXDiscoveryToGW(VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting disc)
         {
             var discoveryDetails = new NetGW.Utility.DomainModel.Discovery.DiscoveryDetails();
             // Only one scope is filled, chosen by the cloud scope type. An unknown type leaves all
@@ -2063,12 +2066,12 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.SnmpRetries = disc.CommunicationSetting.SNMPRetries;
 
             // An unknown SNMP mode leaves both version flags at their defaults.
-            if (disc.CommunicationSetting.SNMPProtocolModeType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp1_2)
+            if (disc.CommunicationSetting.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp1_2)
             {
                 discoveryDetails.DeviceConnectionParams.IsUseSnmpv1v2 = true;
                 discoveryDetails.DeviceConnectionParams.IsUseSnmpv3 = false;
             }
-            else if (disc.CommunicationSetting.SNMPProtocolModeType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp3)
+            else if (disc.CommunicationSetting.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp3)
             {
                 discoveryDetails.DeviceConnectionParams.IsUseSnmpv1v2 = false;
                 discoveryDetails.DeviceConnectionParams.IsUseSnmpv3 = true;
@@ -2080,20 +2083,20 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.SnmpV3Password = disc.CommunicationSetting.SNMPPassword;
             discoveryDetails.DeviceConnectionParams.SnmpV3ContextName = disc.CommunicationSetting.SNMPContext;
             discoveryDetails.DeviceConnectionParams.SnmpV3Authentycation = (disc.CommunicationSetting.SNMPAuthentication == OnOffType.On ? true : false);
-            if (disc.CommunicationSetting.SNMPAuthenticationType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPAuthenticationType.MD5)
+            if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5)
             {
                 discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5;
             }
-            else if (disc.CommunicationSetting.SNMPAuthenticationType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPAuthenticationType.SHA)
+            else if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA)
             {
                 discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA;
             }
             discoveryDetails.DeviceConnectionParams.SnmpV3IsEncryption = (disc.CommunicationSetting.SNMPPrivacy == OnOffType.On ? true : false);
-            if (disc.CommunicationSetting.SNMPPrivacyType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPPrivacyType.AES)
+            if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES)
             {
                 discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES;
             }
-            else if (disc.CommunicationSetting.SNMPPrivacyType == NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPPrivacyType.DES)
+            else if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES)
             {
                 discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES;
             }
@@ -2123,9 +2126,9 @@ namespace NetGW.Service.Gateway.Service{
             return discoveryDetails;
         }
 
-        private NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.DiscoverySetting MapGWDiscoveryToDORDALIX(NetGW.Utility.DomainModel.Discovery.DiscoveryDetails disc)
+        private VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting MapGWDiscoveryToDORDALIX(NetGW.Utility.DomainModel.Discovery.DiscoveryDetails disc)
         {
-            var discoverySetting = new NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.DiscoverySetting();
+            var discoverySetting = new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting();
             // Scope precedence is addresses, then ranges, then local network. Only the first
             // non-null scope is sent.
             if (disc.ByAddresses != null)
@@ -2136,7 +2139,7 @@ namespace NetGW.Service.Gateway.Service{
             else if (disc.ByRangesAddresses != null)
             {
                 discoverySetting.DiscoveryScopeType = DiscoveryScopeType.RangesAddresses;
-                discoverySetting.IPRange = disc.ByRangesAddresses.RangesAddresses.Select(range => new NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.IPRange()
+                discoverySetting.IPRange = disc.ByRangesAddresses.RangesAddresses.Select(range => new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.IPRange()
                 {
                     EndIP = range.EndIp,
                     StartIP = range.StartIp
@@ -2150,17 +2153,17 @@ namespace NetGW.Service.Gateway.Service{
             }
 
             discoverySetting.Description = disc.Label;
-            discoverySetting.CommunicationSetting = new NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.CommunicationSetting();
+            discoverySetting.CommunicationSetting = new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.CommunicationSetting();
             discoverySetting.CommunicationSetting.PrintPort = disc.DeviceConnectionParams.TcpPort;
             discoverySetting.CommunicationSetting.SNMPRetries = disc.DeviceConnectionParams.SnmpRetries;
             discoverySetting.CommunicationSetting.SNMPTimeout = disc.DeviceConnectionParams.SnmpTimeout;
             if (disc.DeviceConnectionParams.IsUseSnmpv1v2)
             {
-                discoverySetting.CommunicationSetting.SNMPProtocolModeType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp1_2;
+                discoverySetting.CommunicationSetting.SNMPProtocolModeType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp1_2;
             }
             else if (disc.DeviceConnectionParams.IsUseSnmpv3)
             {
-                discoverySetting.CommunicationSetting.SNMPProtocolModeType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPProtocolModeType.Snmp3;
+                discoverySetting.CommunicationSetting.SNMPProtocolModeType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp3;
             }
             discoverySetting.CommunicationSetting.SNMPReadCommunity = disc.DeviceConnectionParams.ReadCommunity;
             discoverySetting.CommunicationSetting.SNMPWriteCommunity = disc.DeviceConnectionParams.WriteCommunity;
@@ -2176,11 +2179,11 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5)
             {
-                discoverySetting.CommunicationSetting.SNMPAuthenticationType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPAuthenticationType.MD5;
+                discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5;
             }
             else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA)
             {
-                discoverySetting.CommunicationSetting.SNMPAuthenticationType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPAuthenticationType.SHA;
+                discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA;
             }
             discoverySetting.CommunicationSetting.SNMPPrivacy = (disc.DeviceConnectionParams.SnmpV3IsEncryption ? OnOffType.On : OnOffType.Off);
             if (discoverySetting.CommunicationSetting.SNMPPrivacy == OnOffType.Off)
@@ -2189,11 +2192,11 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES)
             {
-                discoverySetting.CommunicationSetting.SNMPPrivacyType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPPrivacyType.AES;
+                discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES;
             }
             else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES)
             {
-                discoverySetting.CommunicationSetting.SNMPPrivacyType = NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum.SNMPPrivacyType.DES;
+                discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES;
             }
             if (disc.DeviceConnectionParams.LoginUserName?.Length > 0)
             {
@@ -3040,9 +3043,9 @@ namespace NetGW.Service.Gateway.Service{
             this._gatewayDataAccess.UpdateAccessToken(accessToken);
         }
 
-        private async Task<NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.AgentRegistrationRequest> ConstructAgentModel(NetGW.Utility.DomainModel.Gateway.Enum.ConnectionMode connectionMode, string description, string sourceAgentId = null)
+        private async Task<VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest> ConstructAgentModel(NetGW.Utility.DomainModel.Gateway.Enum.ConnectionMode connectionMode, string description, string sourceAgentId = null)
         {
-            var agent = new NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.AgentRegistrationRequest();
+            var agent = new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest();
 
             agent.AgentDetails = new AgentDetails();
             agent.AgentDetails.AgentProperties = new AgentProperties();

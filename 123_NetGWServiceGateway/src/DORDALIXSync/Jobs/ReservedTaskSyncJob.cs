@@ -6,6 +6,7 @@ using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using NetGW.DataAccess.Data.Abstract;
 using NetGW.Service.Gateway.DORDALIXSync.Jobs.ReservedJobs.Helpers;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using NetGW.Utility.DomainModel.ReservedTasks;
 using Quartz;
 using System;

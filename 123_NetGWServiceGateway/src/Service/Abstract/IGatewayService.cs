@@ -10,6 +10,8 @@ using NetGW.Utility.DomainModel.Discovery;
 using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
+using GetAgentResponse = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.GetOBROVIKAgentResponse;
 using NetGW.Utility.DomainModel.GWSetup;
 using NetGW.Utility.DomainModel.GWSetup.Enum;
 using NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface;

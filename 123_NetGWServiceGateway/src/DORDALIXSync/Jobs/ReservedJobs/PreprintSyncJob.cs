@@ -9,6 +9,7 @@ using NetGW.Service.Gateway.Service.Abstract;
 using NetGW.Service.Gateway.DORDALIXSync.Jobs.ReservedJobs.Helpers;
 using NetGW.Service.Gateway.DORDALIXSync.Jobs.ReservedJobs.Internal;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using NetGW.Utility.DomainModel.ReservedTasks;
 using Quartz;
 using System;
