@@ -8,6 +8,7 @@ using NetGW.Utility.Communication.Routes;
 using NetGW.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
 using Microsoft.Extensions.Logging;
@@ -1176,7 +1177,7 @@ namespace NetGW.Service.Gateway.Service{
             }
         }
 
-        public bool SaveGWDiscoverySettingsToDORDALIX(List<NetGW.Utility.DomainModel.Discovery.DiscoveryDetails> discoveryDetails) {
+        public bool SaveGWDiscoverySettingsToDORDALIX(List<VELRITIX.Utility.DomainModel.Discovery.DiscoveryDetails> discoveryDetails) {
 
             if (IsSecureMode)
             {
@@ -2014,9 +2015,9 @@ namespace NetGW.Service.Gateway.Service{
             return accessTokenRequest;
         }
 
-        private NetGW.Utility.DomainModel.Discovery.DiscoveryDetails MapDORDALIXDiscoveryToGW(VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting disc)
+        private VELRITIX.Utility.DomainModel.Discovery.DiscoveryDetails MapDORDALIXDiscoveryToGW(VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting disc)
         {
-            var discoveryDetails = new NetGW.Utility.DomainModel.Discovery.DiscoveryDetails();
+            var discoveryDetails = new VELRITIX.Utility.DomainModel.Discovery.DiscoveryDetails();
             // Only one scope is filled, chosen by the cloud scope type. An unknown type leaves all
             // three scopes null.
             if (disc.DiscoveryScopeType == DiscoveryScopeType.LocalNetwork)
@@ -2126,7 +2127,7 @@ namespace NetGW.Service.Gateway.Service{
             return discoveryDetails;
         }
 
-        private VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting MapGWDiscoveryToDORDALIX(NetGW.Utility.DomainModel.Discovery.DiscoveryDetails disc)
+        private VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting MapGWDiscoveryToDORDALIX(VELRITIX.Utility.DomainModel.Discovery.DiscoveryDetails disc)
         {
             var discoverySetting = new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.DiscoverySetting();
             // Scope precedence is addresses, then ranges, then local network. Only the first

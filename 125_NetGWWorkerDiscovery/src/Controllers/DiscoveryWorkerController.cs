@@ -12,6 +12,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using NetGW.Utility.DomainModel.DeviceRegistration;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using NetGW.Worker.Discovery.Service;
 using NetGW.Worker.Discovery.Service.Abstract;
 using NetGW.Worker.DeviceRegistration.Services;

@@ -24,6 +24,7 @@ using NetGW.DataAccess.Data.Abstract;
 using NetGW.Utility.DomainModel.Device;
 using NetGW.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using NetGW.Worker.Discovery.Service.Abstract;
 using NetGW.Worker.Discovery.Service.Engines;
 using NetGW.Worker.Discovery.Service.Engines.Jalrovik;

@@ -1,4 +1,5 @@
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using System.Collections.Generic;
 
 namespace NetGW.Service.Gateway.Service.Abstract

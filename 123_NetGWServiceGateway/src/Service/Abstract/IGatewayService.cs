@@ -7,6 +7,7 @@ using NetGW.Utility.DomainModel.Auth;
 using NetGW.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;

@@ -1,5 +1,6 @@
 using OBROVIK.Utility.DomainModel.Discovery.Enums;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

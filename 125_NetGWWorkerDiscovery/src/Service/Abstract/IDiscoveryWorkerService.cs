@@ -7,6 +7,7 @@ using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 
 namespace NetGW.Worker.Discovery.Service.Abstract
 {

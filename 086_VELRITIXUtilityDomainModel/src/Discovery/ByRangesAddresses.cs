@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace VELRITIX.Utility.DomainModel.Discovery
+{
+    /// <summary>
+    /// Discovery over address ranges.
+    /// </summary>
+    [DataContract(Name = "byRangesAddresses")]
+    public class ByRangesAddresses
+    {
+        [DataMember(Name = "rangesAddresses")]
+        public List<DiscoveryRange> RangesAddresses { get; set; }
+    }
+}
