@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NetGW.Utility.DomainModel.Discovery
+{
+    [DataContract(Name = "fmaRangedIpAddress")]
+    public class FmaRangedIpAddress
+    {
+
+    }
+}

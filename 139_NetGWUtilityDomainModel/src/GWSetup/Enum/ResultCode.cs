@@ -1,0 +1,11 @@
+namespace NetGW.Utility.DomainModel.GWSetup.Enum
+{
+    /// <summary>
+    /// Outcome of a gateway setup step.
+    /// </summary>
+    public enum ResultCode
+    {
+        Success,
+        Failure
+    }
+}

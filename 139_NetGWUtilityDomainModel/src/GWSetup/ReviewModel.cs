@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NetGW.Utility.DomainModel.GWSetup
+{
+    [DataContract(Name = "reviewModel")]
+    public class ReviewModel
+    {
+
+    }
+}

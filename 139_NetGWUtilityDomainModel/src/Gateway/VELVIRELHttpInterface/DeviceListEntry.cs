@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface
+{
+    [DataContract(Name = "deviceListEntry")]
+    public class DeviceListEntry
+    {
+
+    }
+}
