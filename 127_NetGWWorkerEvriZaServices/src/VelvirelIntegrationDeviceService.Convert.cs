@@ -17,7 +17,6 @@ using NetGW.Service.Gateway.Enums;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
-using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 
 namespace NetGW.Worker.EvriZa.Services

@@ -12,6 +12,12 @@ namespace VELRITIX.Utility.DomainModel.Discovery
     [DataContract(Name = "discoveryDetails")]
     public class DiscoveryDetails
     {
+        /// <summary>
+        /// Id of the discovery as the cloud knows it.
+        /// </summary>
+        [DataMember(Name = "discoveryId")]
+        public string DiscoveryId { get; set; }
+
         [DataMember(Name = "label")]
         public string Label { get; set; }
 
@@ -53,5 +59,11 @@ namespace VELRITIX.Utility.DomainModel.Discovery
 
         [DataMember(Name = "discoveryOperationMode")]
         public DiscoveryOperationMode DiscoveryOperationMode { get; set; }
+
+        /// <summary>
+        /// When the settings were last refreshed from the cloud, as a numeric time.
+        /// </summary>
+        [DataMember(Name = "lastRefreshTime")]
+        public long LastRefreshTime { get; set; }
     }
 }

@@ -22,6 +22,12 @@ namespace NetGW.Utility.DomainModel.GWSetup
         public string Password { get; set; }
 
         /// <summary>
+        /// True when the password was changed and must be stored; false keeps the stored one.
+        /// </summary>
+        [DataMember(Name = "setNewPassword")]
+        public bool setNewPassword { get; set; }
+
+        /// <summary>
         /// The proxy address as an http URI, with the port when one is set.
         /// </summary>
         [IgnoreDataMember]
