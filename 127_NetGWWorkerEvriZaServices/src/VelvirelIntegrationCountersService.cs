@@ -10,7 +10,7 @@ namespace NetGW.Worker.EvriZa.Services
     using OBROVIK.Utility.DomainModel.TaskManager.Util;
     using OBROVIK.Utility.Ioc;
     using NetGW.DataAccess.Data.Access.DataAccess.Device.Abstract;
-    using NetGW.Utility.DomainModel.Counters.VELVIRELHttpInterface;
+    using VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition;
     using NetGW.Utility.DomainModel.Settings;
     using NetGW.Utility.DomainModel.VelvirelIntegration;
     using NetGW.Utility.DomainModel.VelvirelIntegration.Enum;

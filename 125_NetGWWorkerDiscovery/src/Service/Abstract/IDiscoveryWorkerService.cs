@@ -8,6 +8,7 @@ using VELRITIX.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;
 using NetGW.Utility.DomainModel.Discovery;
+using VELRITIX.Utility.DomainModel.Discovery;
 
 namespace NetGW.Worker.Discovery.Service.Abstract
 {
