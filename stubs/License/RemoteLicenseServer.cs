@@ -1,3 +1,4 @@
+// Stand-in for the remote licence server, which cannot be had here: it refuses every request.
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.License.Abstract;
 using VELRITIX.Utility.DomainModel.LicenseServer;
