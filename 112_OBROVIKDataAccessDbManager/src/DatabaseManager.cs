@@ -164,6 +164,12 @@ namespace OBROVIK.DataAccess.DbManager
 
             internal string GetKey() => _key;
             internal EmbeddedResourceManager GetResourceManager() => _resourceManager;
+
+            /// <summary>
+            /// Every project reads its scripts from its own folder named after its key
+            /// (e.g. "VELRITIX.Scripts.Firebird.Schema"), since the projects share one assembly.
+            /// </summary>
+            internal string GetPath(string path) => _key + "." + path;
         }
         #endregion
 
@@ -211,7 +217,7 @@ namespace OBROVIK.DataAccess.DbManager
             var dbVersion = GetDatabaseVersion();
             foreach (var project in _projects)
             {
-                var projectVersion = GetVersionNumber(MigrationScriptsPath, project.GetResourceManager());
+                var projectVersion = GetVersionNumber(project.GetPath(MigrationScriptsPath), project.GetResourceManager());
                 // A project whose highest embedded script number is lower than its stored version
                 // is rejected, so an older build refuses a database written by a newer one. The
                 // project with no row would make the indexer lookup depend on DbVersion, so
@@ -233,7 +239,7 @@ namespace OBROVIK.DataAccess.DbManager
         private void SetDefaultData(Project project, DbConnection connection)
         {
             _logger.LogInformation($"SetDefaultData(): {project.GetKey()} default data adding ...");
-            Execute(DefaultDataFileName, DefaultDataScriptPath, project.GetResourceManager(), connection);
+            Execute(DefaultDataFileName, project.GetPath(DefaultDataScriptPath), project.GetResourceManager(), connection);
             _logger.LogInformation($"SetDefaultData(): {project.GetKey()} default data is added");
         }
 
@@ -283,7 +289,7 @@ namespace OBROVIK.DataAccess.DbManager
         private void CreateDbTables(Project project, DbConnection connection)
         {
             _logger.LogDebug($"CreateDbTables(): {project.GetKey()} tables creation ...");
-            var script = LoadSql(CreateTablesFileName, CreateTablesScriptPath, project.GetResourceManager());
+            var script = LoadSql(CreateTablesFileName, project.GetPath(CreateTablesScriptPath), project.GetResourceManager());
             // A missing or blank Main.sql only logs a warning; creation continues with defaults
             // and migrations.
             if (!string.IsNullOrWhiteSpace(script))
@@ -359,6 +365,7 @@ namespace OBROVIK.DataAccess.DbManager
 
         private bool MigrateDatabase(string path, Project project, DbConnection connection)
         {
+            path = project.GetPath(path);
             int? dbProjectVersion = GetDatabaseVersion(project, connection);
             // Only called once a version row exists for the project (after CheckDatabase or
             // SetInitialDatabaseVersion), since Value throws when the version is missing.
