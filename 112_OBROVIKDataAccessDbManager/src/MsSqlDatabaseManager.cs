@@ -114,7 +114,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
             }
             catch (Exception ex)
             {
-                Logger.ConsoleLogError<MsSqlDatabaseManager>(nameof(CheckConnection), "Error occurred during checking connection to database", ex);
+                Logger.ConsoleLogError(nameof(CheckConnection), "Error occurred during checking connection to database", ex);
 
                 return new ConnectionTestResult
                 {
@@ -126,7 +126,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
             }
         }
 
-        return new ConnectionTestResult {Status = Status.Successful};
+        return new ConnectionTestResult {Status = Status.Success};
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
     /// </summary>
     public sealed override void StopUsingDb()
     {
-        Logger.ConsoleLogInformation<MsSqlDatabaseManager>(nameof(StopUsingDb), "Stop using the database...");
+        Logger.ConsoleLogInformation(nameof(StopUsingDb), "Stop using the database...");
     }
 
     /// <summary>
@@ -168,7 +168,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
 
             // The creation script is looked up with this manager's own resource manager, so it is
             // shared by every project built on this class.
-            var createSqlScript = LoadSql(CreateDatabaseSqlFile, optionalResourcePath: CreateTablesScriptPath, _commonResourceManager);
+            var createSqlScript = LoadSql(CreateDatabaseSqlFile, CreateTablesScriptPath, _commonResourceManager);
 
             ExecuteDbCreationScript(createSqlScript, connection);
         }
@@ -233,7 +233,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
                     // checks on earlier names just go to the log.
                     if (databaseName.Equals(DatabaseName, StringComparison.OrdinalIgnoreCase))
                     {
-                        Logger.ConsoleLogError<MsSqlDatabaseManager>(nameof(CheckDatabaseExist), $"Error occurred during checking database '{databaseName}'", e);
+                        Logger.ConsoleLogError(nameof(CheckDatabaseExist), $"Error occurred during checking database '{databaseName}'", e);
                     }
                     // A failed check returns false, so callers cannot tell an unreachable server
                     // from a missing database.
@@ -269,7 +269,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
 
                                 command.ExecuteNonQuery();
 
-                                Logger.ConsoleLogInformation<MsSqlDatabaseManager>(nameof(TryUpdateDatabaseName), $"Database name updated: old name = '{prevName}', new name = '{DatabaseName}'");
+                                Logger.ConsoleLogInformation(nameof(TryUpdateDatabaseName), $"Database name updated: old name = '{prevName}', new name = '{DatabaseName}'");
                                 
                                 return true;
                             }
@@ -357,7 +357,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
                     var result = command.ExecuteScalar()?.ToString();
                     if (!string.IsNullOrEmpty(result))
                     {
-                        Logger.ConsoleLogError<MsSqlDatabaseManager>("DropObrovikDatabaseWithBackup", $"'{DatabaseName}' is corrupted. The damaged database is renamed to '{result}'");
+                        Logger.ConsoleLogError("DropObrovikDatabaseWithBackup", $"'{DatabaseName}' is corrupted. The damaged database is renamed to '{result}'");
                         return true;
                     }
                     Logger.LogDebug($"DropObrovikDatabaseWithBackup(): OBROVIK database is not found");
@@ -394,7 +394,7 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
         }
         catch (Exception e)
         {
-            Logger.ConsoleLogError<MsSqlDatabaseManager>(nameof(GetDatabaseVersion), $"Error occurred during obtaining database version", e);
+            Logger.ConsoleLogError(nameof(GetDatabaseVersion), $"Error occurred during obtaining database version", e);
         }
         return null;
     }

@@ -1,1 +1,0 @@
--- OBROVIK default data: none of the OBROVIK tables needs a row before the program writes its own.
