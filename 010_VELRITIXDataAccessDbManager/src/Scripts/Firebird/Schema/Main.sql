@@ -447,7 +447,7 @@ CREATE TABLE "DeviceAuthenticationDomain"
 
 CREATE TABLE "DeviceAuthenticationSetting"
 (
-    "device_id" VARCHAR(128),
+    "device_id" VARCHAR(128) NOT NULL,
     "authentication_type" VARCHAR(255),
     "domain_name" VARCHAR(255),
     "authentication_server_type" VARCHAR(255),
@@ -502,7 +502,8 @@ CREATE TABLE "DeviceAuthenticationSetting"
     "guest_storing_in_memory" VARCHAR(255),
     "guest_copy_print_duplex" VARCHAR(255),
     "guest_copy_print_combine" VARCHAR(255),
-    "guest_copy_print_ecoprint" VARCHAR(255)
+    "guest_copy_print_ecoprint" VARCHAR(255),
+    PRIMARY KEY ("device_id")
 );
 
 CREATE TABLE "DeviceBaseInfo"
@@ -1045,8 +1046,9 @@ CREATE TABLE "DeviceNetworkGroup"
 
 CREATE TABLE "DeviceNetworkGroupSetting"
 (
-    "device_id" VARCHAR(128),
-    "enable_group_authorization" SMALLINT
+    "device_id" VARCHAR(128) NOT NULL,
+    "enable_group_authorization" SMALLINT,
+    PRIMARY KEY ("device_id")
 );
 
 CREATE TABLE "DeviceNetworkInterfaces"
@@ -1626,10 +1628,11 @@ CREATE TABLE "MapView"
 
 CREATE TABLE "MapViewDevices"
 (
-    "map_id" INTEGER,
-    "device_id" VARCHAR(128),
+    "map_id" INTEGER NOT NULL,
+    "device_id" VARCHAR(128) NOT NULL,
     "x_coordinate" DOUBLE PRECISION,
-    "y_coordinate" DOUBLE PRECISION
+    "y_coordinate" DOUBLE PRECISION,
+    PRIMARY KEY ("map_id", "device_id")
 );
 
 CREATE TABLE "MediaGroup"
@@ -1834,11 +1837,12 @@ CREATE TABLE "PollingIntervals"
 
 CREATE TABLE "PollingJobs"
 (
-    "category_priority" INTEGER,
+    "job_id" VARCHAR(1024),
     "polling_category" INTEGER,
     "interval" INTEGER,
-    "job_id" VARCHAR(1024),
-    "job_size" INTEGER
+    "device_ids" BLOB SUB_TYPE TEXT,
+    "job_size" INTEGER,
+    "category_priority" INTEGER
 );
 
 CREATE TABLE "RemoteMaintenanceFeature"
@@ -1937,9 +1941,8 @@ CREATE TABLE "SCEPCertificates"
 
 CREATE TABLE "SCEPCertificatesDevice"
 (
-    "cert_id" INTEGER,
     "device_id" VARCHAR(128),
-    "thumbprint" VARCHAR(1024)
+    "cert_id" VARCHAR(1024)
 );
 
 CREATE TABLE "SCEPChallengePasswords"
