@@ -2,6 +2,7 @@
 """Rewrites the lists of what is not in the build yet (NotInBuild.props beside the program's project
 and beside the test project): builds with nothing left out, leaves out each file that has an error,
 and builds again until the rest compiles. The program's project comes first, then the tests.
+Only the numbered parts' files are left out: an error elsewhere (stubs/, UnitTests/) stops it.
 
 Usage, from inside the checkout: python3 .ci/not-in-build.py
 A file comes in once it compiles; run this again after adding what a part was missing.
@@ -50,7 +51,7 @@ def fixpoint(proj):
         bad, other = set(), set()
         for line in run.stdout.splitlines():
             m = ERROR.match(line.strip())
-            if m and os.path.relpath(m.group(1), TOP) in every:
+            if m and re.match(r'\d{3}_', os.path.relpath(m.group(1), TOP)) and os.path.relpath(m.group(1), TOP) in every:
                 bad.add(os.path.relpath(m.group(1), TOP))
             elif 'error CS1555' in line or 'error CS5001' in line:
                 bad.add(MAIN)

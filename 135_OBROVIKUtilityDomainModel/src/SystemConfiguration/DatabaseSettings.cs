@@ -28,5 +28,8 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration
 
         [DataMember(Name = "password")]
         public string Password { get; set; }
+
+        [DataMember(Name = "domainName")]
+        public string DomainName { get; set; }
     }
 }
