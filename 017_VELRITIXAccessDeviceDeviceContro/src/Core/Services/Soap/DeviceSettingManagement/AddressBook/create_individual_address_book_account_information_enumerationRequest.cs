@@ -1,0 +1,18 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    [Serializable]
+    [GeneratedCode("svcutil", "4.8.3928.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "")]
+    public class create_individual_address_book_account_information_enumerationRequest
+    {
+        private int numberField;
+
+        public int number
+        {
+            get { return this.numberField; }
+            set { this.numberField = value; }
+        }
+    }
+}

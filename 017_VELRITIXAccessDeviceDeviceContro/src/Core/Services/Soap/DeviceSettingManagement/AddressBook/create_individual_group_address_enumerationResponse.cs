@@ -1,0 +1,33 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    [Serializable]
+    [GeneratedCode("svcutil", "4.8.3928.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "")]
+    public class create_individual_group_address_enumerationResponse
+    {
+        private RESULT_CODE_TYPE resultField;
+        private int enumerationField;
+        private bool enumerationFieldSpecified;
+
+        public RESULT_CODE_TYPE result
+        {
+            get { return this.resultField; }
+            set { this.resultField = value; }
+        }
+
+        public int enumeration
+        {
+            get { return this.enumerationField; }
+            set { this.enumerationField = value; }
+        }
+
+        [XmlIgnore]
+        public bool enumerationSpecified
+        {
+            get { return this.enumerationFieldSpecified; }
+            set { this.enumerationFieldSpecified = value; }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    [Serializable]
+    [GeneratedCode("svcutil", "4.8.3928.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "")]
+    public class get_individual_address_book_account_information_countRequest
+    {
+        private int chain_idField;
+        private bool chain_idFieldSpecified;
+
+        public int chain_id
+        {
+            get { return this.chain_idField; }
+            set { this.chain_idField = value; }
+        }
+
+        [XmlIgnore]
+        public bool chain_idSpecified
+        {
+            get { return this.chain_idFieldSpecified; }
+            set { this.chain_idFieldSpecified = value; }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    [Serializable]
+    [GeneratedCode("svcutil", "4.8.3928.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "")]
+    public class get_individual_personal_address_countRequest
+    {
+        private int chain_idField;
+        private bool chain_idFieldSpecified;
+        private int individual_idField;
+
+        public int chain_id
+        {
+            get { return this.chain_idField; }
+            set { this.chain_idField = value; }
+        }
+
+        [XmlIgnore]
+        public bool chain_idSpecified
+        {
+            get { return this.chain_idFieldSpecified; }
+            set { this.chain_idFieldSpecified = value; }
+        }
+
+        public int individual_id
+        {
+            get { return this.individual_idField; }
+            set { this.individual_idField = value; }
+        }
+    }
+}

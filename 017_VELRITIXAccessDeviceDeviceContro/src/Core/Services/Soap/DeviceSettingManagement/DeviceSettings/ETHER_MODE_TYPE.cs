@@ -1,0 +1,15 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    public enum ETHER_MODE_TYPE
+    {
+        AUTO,
+        _10BASE_HALF,
+        _10BASE_FULL,
+        _100BASE_HALF,
+        _100BASE_FULL,
+        _1000BASE,
+    }
+}

@@ -1,0 +1,16 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.JobStatusManagement
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/job/job_management")]
+    public enum SENDING_SIZE_TYPE
+    {
+        A4_LETTER,
+        B4,
+        A3_LEDGER,
+        A4_LETTER_OR_B4,
+        A4_LETTER_OR_A3_LEDGER,
+        A4_LETTER_OR_B4_OR_A3_LEDGER,
+        B4_OR_A3_LEDGER,
+    }
+}
