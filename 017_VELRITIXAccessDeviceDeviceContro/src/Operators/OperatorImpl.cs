@@ -1,0 +1,93 @@
+using System;
+using System.Threading.Tasks;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+    /// <summary>
+    /// Base of all operators. init resolves the model's logic entry for the property: logicType
+    /// is -1 without an entry and 0 when the access is "na"; an operator is valid only with a
+    /// positive logicType, an open adaptor and a target. Writes need AllowSet and an access
+    /// other than "ro".
+    /// </summary>
+    public class OperatorImpl : Operator
+    {
+        protected Adaptor adaptor;
+        protected Target target;
+        protected AdaptorContext context = new AdaptorContext();
+        protected int propID;
+        protected string modelName;
+        protected int logicType = -1;
+        protected bool isWritable;
+
+        /// <summary>
+        /// False for operators that must never write, whatever the model table says.
+        /// </summary>
+        public bool AllowSet { get; set; } = true;
+
+        public virtual void SetTarget(Target target)
+        {
+            this.target = target;
+        }
+
+        public virtual string[] GetAdaptorType()
+        {
+            return new string[] { "Snmp" };
+        }
+
+        public virtual void SetAdaptor(Adaptor adaptor)
+        {
+            this.adaptor = adaptor;
+        }
+
+        public virtual void SetPropertyID(int propID)
+        {
+            this.propID = propID;
+        }
+
+        /// <summary>
+        /// Returns 0 when the model has a usable logic entry for the property, else
+        /// OP_NOT_SUPPORTED.
+        /// </summary>
+        public virtual int init(string modelName, int propID)
+        {
+            this.modelName = modelName;
+            this.propID = propID;
+            ModelHandler handler = ModelHandler.getModelHandler();
+            this.logicType = handler.getLogicType(propID, modelName);
+            string access = handler.getLogicAttribute(propID, modelName);
+            this.isWritable = logicType > 0 && access != null && !access.Equals("ro") && !access.Equals("na");
+            return logicType > 0 ? 0 : Operator_Fields.OP_NOT_SUPPORTED;
+        }
+
+        public virtual Task<int> initAsync(string modelName, int propID)
+        {
+            return Task.FromResult(init(modelName, propID));
+        }
+
+        public virtual Task<RequestResult> GetPropertyAsync(object idparam)
+        {
+            return Task.FromResult(GetProperty(idparam));
+        }
+
+        public virtual RequestResult GetProperty(object idparam)
+        {
+            return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
+        }
+
+        public virtual RequestResult SetProperty(object idparam, object value)
+        {
+            if (!IsValid())
+                return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
+            return new ErrorResult(Operator_Fields.OP_READ_ONLY);
+        }
+
+        /// <summary>
+        /// True when init found a logic entry and an open adaptor and a target are set.
+        /// </summary>
+        public virtual bool IsValid()
+        {
+            return logicType > 0 && adaptor != null && adaptor.IsValid && target != null;
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+
+namespace VELRITIX.AccessDevice.DeviceController.Operators
+{
+    /// <summary>
+    /// Gets and sets an integer MIB object. With a values table (or an enum type) the device
+    /// code is reported as its name, and a name is turned back into the code for a write.
+    /// </summary>
+    public class TemplateIntOp : TemplateOp
+    {
+        protected Dictionary<int, string> valuesTable;
+        protected Type enumType;
+
+        public TemplateIntOp(int propId, string key, int deviceIndex)
+            : base(propId, key, deviceIndex)
+        {
+        }
+
+        /// <summary>The names and values of enumType map device codes to names.</summary>
+        public TemplateIntOp(int propId, string key, int deviceIndex, Type enumType)
+            : base(propId, key, deviceIndex)
+        {
+            this.enumType = enumType;
+        }
+
+        public void setValuesTable(Dictionary<int, string> table)
+        {
+            this.valuesTable = table;
+        }
+
+        /// <summary>
+        /// The name of the code from the values table or enum type; without either the code
+        /// itself. An unknown code gives null.
+        /// </summary>
+        protected virtual object convertGetValue(int val)
+        {
+            if (valuesTable != null)
+            {
+                string name;
+                return valuesTable.TryGetValue(val, out name) ? name : null;
+            }
+            if (enumType != null)
+            {
+                object e = Enum.ToObject(enumType, val);
+                return Enum.IsDefined(enumType, e) ? e.ToString() : null;
+            }
+            return val;
+        }
+
+        /// <summary>Turns a name from the values table or enum type into its code.</summary>
+        protected virtual void parseSetValue(ref object o)
+        {
+            if (o is string name)
+            {
+                if (valuesTable != null)
+                {
+                    foreach (KeyValuePair<int, string> pair in valuesTable)
+                    {
+                        if (pair.Value == name)
+                        {
+                            o = pair.Key;
+                            return;
+                        }
+                    }
+                }
+                else if (enumType != null && Enum.IsDefined(enumType, name))
+                {
+                    o = Convert.ToInt32(Enum.Parse(enumType, name));
+                }
+            }
+            else if (o is Enum)
+            {
+                o = Convert.ToInt32(o);
+            }
+        }
+
+        /// <summary>
+        /// An int, a numeric string or a known name is sent as int; anything else is refused.
+        /// </summary>
+        protected override object translateSetValue(object value)
+        {
+            object o = value;
+            parseSetValue(ref o);
+            if (o is int)
+                return o;
+            int n;
+            if (o is string s && int.TryParse(s, out n))
+            {
+                if (valuesTable != null && !valuesTable.ContainsKey(n))
+                    return null;
+                return n;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The integer at the SNMP index (position 0 after a write) through convertGetValue; a
+        /// null conversion is OP_UNEXPECTED_RESPONSE.
+        /// </summary>
+        protected override RequestResult toRequestResult(bool isSetOperation)
+        {
+            if (vh == null || vh.Count == 0)
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            object value = convertGetValue(vh.getIntegerAt(isSetOperation ? 0 : getSnmpIndex()));
+            if (value == null)
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            RequestResult result = new RequestResult(value);
+            result.Index = vh.SubList;
+            return result;
+        }
+    }
+}
