@@ -1,6 +1,10 @@
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskUi;
+using Newtonsoft.Json;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Helpers;
 using OBROVIK.Worker.Base.Models;
@@ -13,11 +17,11 @@ namespace OBROVIK.Worker.Base.ReportsDispatcher
     /// </summary>
     public class TaskManagerReportsDispatcher : IReportsDispatcher
     {
-        /// <summary>Route of the progress of one operation, below the task manager endpoint.</summary>
-        public const string OperationProgressRoute = "tasks/{taskId}/operations/{operationId}/progress";
+        /// <summary>Route of the progress of an operation, below the task manager endpoint.</summary>
+        public const string OperationProgressRoute = "operations/progress";
 
-        /// <summary>Route of the result of one operation, below the task manager endpoint.</summary>
-        public const string OperationResultRoute = "tasks/{taskId}/operations/{operationId}/result";
+        /// <summary>Route of the result of a finished operation, below the task manager endpoint.</summary>
+        public const string OperationResultRoute = "operations/finished";
 
         private readonly Lazy<IRegistryClient> registryClient;
 
@@ -41,10 +45,10 @@ namespace OBROVIK.Worker.Base.ReportsDispatcher
         public async Task ReportProgress(OperationDetails operation, OperationProgressDetails progress)
         {
             var url = await BuildUrl(OperationProgressRoute, operation).ConfigureAwait(false);
-            await PostHelper.PostRequest(url, new
+            using var response = await PostHelper.PostRequest(url, new OperationProgressUpdate
             {
-                progress = progress.Progress,
-                percentage = OperationProgressHelper.ToPercentage(progress.Progress)
+                OperationId = operation.OperationId,
+                Progress = OperationProgressHelper.IsFinal(progress.Progress) ? OperationProgress.Complete : OperationProgress.InProgress
             }).ConfigureAwait(false);
         }
 
@@ -52,7 +56,30 @@ namespace OBROVIK.Worker.Base.ReportsDispatcher
         public async Task ReportResult(OperationDetails operation, OperationExecutionResult result)
         {
             var url = await BuildUrl(OperationResultRoute, operation).ConfigureAwait(false);
-            await PostHelper.PostRequest(url, result).ConfigureAwait(false);
+            using var response = await PostHelper.PostRequest(url, new OperationStatusUpdate
+            {
+                OperationId = operation.OperationId,
+                Status = ToOperationStatus(result?.Status ?? OperationExecutionStatus.Failed),
+                Result = result?.OperationOutputResult == null ? null : JsonConvert.SerializeObject(result.OperationOutputResult)
+            }).ConfigureAwait(false);
+            response.EnsureSuccessStatusCode();
+        }
+
+        private static OperationStatus ToOperationStatus(OperationExecutionStatus status)
+        {
+            switch (status)
+            {
+                case OperationExecutionStatus.Success:
+                    return OperationStatus.Succeeded;
+                case OperationExecutionStatus.CompletedWithError:
+                    return OperationStatus.Warning;
+                case OperationExecutionStatus.Skipped:
+                    return OperationStatus.Skipped;
+                case OperationExecutionStatus.Pending:
+                    return OperationStatus.PENDING;
+                default:
+                    return OperationStatus.Failed;
+            }
         }
 
         private async Task<string> BuildUrl(string route, OperationDetails operation)

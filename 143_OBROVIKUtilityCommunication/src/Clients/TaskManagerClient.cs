@@ -4,6 +4,7 @@ using OBROVIK.Utility.Communication.Models;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskUi;
 
 namespace OBROVIK.Utility.Communication.Clients
 {
@@ -91,15 +92,14 @@ namespace OBROVIK.Utility.Communication.Clients
         /// <inheritdoc />
         public async Task DeleteTasks(IEnumerable<int> taskIds)
         {
-            using var response = await PostHelper.PostRequest(await Url(DeleteTasksRoute), taskIds.ToArray()).ConfigureAwait(false);
+            using var response = await PostHelper.PostRequest(await Url(DeleteTasksRoute), new DeleteTasksRequest { TaskIds = taskIds.ToArray() }).ConfigureAwait(false);
             response.EnsureSuccessStatusCode();
         }
 
         /// <inheritdoc />
         public async Task EnableOrDisableTasks(IEnumerable<int> taskIds, bool enable)
         {
-            using var response = await PostHelper.PostRequest(await Url(EnableTasksRoute), taskIds.ToArray(),
-                new Dictionary<string, string> { { "enable", enable.ToString() } }).ConfigureAwait(false);
+            using var response = await PostHelper.PostRequest($"{await Url(EnableTasksRoute)}?enable={enable}", taskIds.ToArray()).ConfigureAwait(false);
             response.EnsureSuccessStatusCode();
         }
 

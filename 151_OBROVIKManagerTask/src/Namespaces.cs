@@ -1,0 +1,2 @@
+// Namespaces that files only name in using lines.
+namespace OBROVIK.Manager.Task.Factory.Abstract { }
