@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using OBROVIK.Manager.Task.Scheduler;
+using TaskScheduler = OBROVIK.Manager.Task.Scheduler.TaskScheduler;
 using OBROVIK.Manager.Task.Scheduler.Abstract;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Manager.Task.Service.Abstract;
