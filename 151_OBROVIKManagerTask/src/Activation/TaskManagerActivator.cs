@@ -1,16 +1,24 @@
 using Microsoft.Extensions.DependencyInjection;
-using TaskScheduler = OBROVIK.Manager.Task.Scheduler.TaskScheduler;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 using OBROVIK.Manager.Task.Scheduler.Abstract;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Common.Inject;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.Scheduler.Environment;
+using OBROVIK.Utility.Scheduler.Environment.Abstract;
+using OBROVIK.Worker.Base.RequestProcessing;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using TaskScheduler = OBROVIK.Manager.Task.Scheduler.TaskScheduler;
 
 namespace OBROVIK.Manager.Task.Activation
 {
     /// <summary>
-    /// Registers the task manager; every other service depends on it, so it belongs to the base
-    /// service feature.
+    /// Registers the task manager, the client the services schedule tasks with and the request
+    /// container the worker controllers queue the handed operations in. Every other service
+    /// depends on them, so they belong to the base service feature.
     /// </summary>
     public class TaskManagerActivator : ServiceActivator
     {
@@ -18,9 +26,13 @@ namespace OBROVIK.Manager.Task.Activation
 
         protected override void InitializeInternal(IServiceCollection services)
         {
+            services.TryAddSingleton<IClusteredScheduler, ClusteredScheduler>();
             services.AddSingleton<ITaskScheduler, TaskScheduler>();
             services.AddSingleton<ITaskValuesConverter, TaskValuesConverter>();
             services.AddSingleton<ITaskService, TaskService>();
+            services.TryAddSingleton<ITaskManagerClient, TaskManagerClient>();
+            services.TryAddSingleton<IRequestPrioritySelector, RequestPrioritySelector>();
+            services.TryAddSingleton<IRequestContainer, RequestContainer>();
         }
 
         protected override void ShutdownInternal()
