@@ -29,6 +29,9 @@ using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Resources;
+using IDeviceDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess;
+using IDeviceRegistrationDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
+using IDeviceAlertDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceAlertDataAccess;
 
 namespace OBROVIK.Worker.Notifications.Services
 {

@@ -25,6 +25,7 @@ using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Worker.EvriZa.Services.Abstract;
 using NetGW.Worker.EvriZa.Services.Conf;
 using OBROVIK.Utility.Common.Security.Logger;
+using IDeviceAlertDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceAlertDataAccess;
 
 namespace NetGW.Worker.EvriZa.Services
 {

@@ -32,6 +32,7 @@ using NetGW.Worker.Discovery.Service.Engines;
 using NetGW.Worker.Discovery.Service.Engines.Jalrovik;
 using NetGW.Worker.Discovery.Service.Exceptions;
 using NetGW.Worker.Discovery.Service.Models;
+using IDeviceRegistrationDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
 
 namespace NetGW.Worker.Discovery.Service
 {

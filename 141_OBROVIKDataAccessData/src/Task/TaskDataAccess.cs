@@ -1,0 +1,661 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.Task.Query;
+using OBROVIK.DataAccess.DbController;
+using OBROVIK.DataAccess.DbController.Common;
+using OBROVIK.DataAccess.DbController.Controller;
+using OBROVIK.DataAccess.DbController.Extensions;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskManager.Util;
+using OBROVIK.Utility.DomainModel.TaskUi;
+
+namespace OBROVIK.DataAccess.Data.Task
+{
+    /// <summary>
+    /// Tasks of the task manager with their targets, triggers and operations. Times of the task
+    /// models are milliseconds (see <see cref="DateTimeUtil"/>); the tables hold timestamps.
+    /// </summary>
+    public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
+    {
+        public int CreateTask(CreateTask createTask)
+        {
+            if (createTask == null)
+            {
+                throw new ArgumentNullException(nameof(createTask));
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                controller.BeginTransaction();
+                var query = DatabaseFactory.IsFirebird(Settings) ? TaskQueries.InsertTaskFirebird : TaskQueries.InsertTaskMsSql;
+                var parameters = CreateTaskParams(controller, createTask).ToList();
+                parameters.Add(controller.CreateParameter("createdBy", (object)createTask.createdBy ?? DBNull.Value));
+                parameters.Add(controller.CreateParameter("createTime", DateTime.UtcNow));
+                var taskId = Convert.ToInt32(controller.ExecuteScalar(query, parameters));
+                InsertTaskDetails(controller, taskId, createTask);
+                controller.Commit();
+                return taskId;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the definition, targets and trigger of the task; false when there is no such
+        /// task.
+        /// </summary>
+        public bool EditTask(int taskId, CreateTask createTask)
+        {
+            if (createTask == null)
+            {
+                throw new ArgumentNullException(nameof(createTask));
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                controller.BeginTransaction();
+                var parameters = CreateTaskParams(controller, createTask).ToList();
+                parameters.Add(controller.CreateParameter("taskId", taskId));
+                if (controller.ExecuteNonQuery(TaskQueries.UpdateTask, parameters) == 0)
+                {
+                    controller.Rollback();
+                    return false;
+                }
+
+                var ids = new object[] { taskId };
+                ExecuteForIds(controller, TaskQueries.DeleteTaskDevices, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTaskViews, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTriggerData, ids);
+                InsertTaskDetails(controller, taskId, createTask);
+                controller.Commit();
+                return true;
+            }
+        }
+
+        public bool DeleteTasks(int[] taskIds)
+        {
+            if (taskIds == null || taskIds.Length == 0)
+            {
+                return false;
+            }
+
+            var ids = taskIds.Cast<object>().ToArray();
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                controller.BeginTransaction();
+                ExecuteForIds(controller, TaskQueries.DeleteOperations, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTaskDevices, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTaskViews, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTriggerDevices, ids);
+                ExecuteForIds(controller, TaskQueries.DeleteTriggerData, ids);
+                var deleted = ExecuteForIds(controller, TaskQueries.DeleteTasks, ids);
+                controller.Commit();
+                return deleted > 0;
+            }
+        }
+
+        public int UpdateTaskToCancelling(int[] taskIds)
+        {
+            if (taskIds == null || taskIds.Length == 0)
+            {
+                return 0;
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var first = new[] { controller.CreateParameter("cancelling", (int)Status.Cancelled) }.Concat(FinalStatusParams(controller)).ToArray();
+                var list = BaseDbParamsHelper.CreateListParams(controller, taskIds.Cast<object>().ToArray(), "taskIds", TaskQueries.UpdateTasksToCancelling, first);
+                return controller.ExecuteNonQuery(list.Query, list.ParametersArray);
+            }
+        }
+
+        public int UpdateTaskStatusAfterAllOperationsFinished(int taskId, int status)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(
+                    TaskQueries.UpdateTaskStatusWhenOperationsFinished,
+                    controller.CreateParameter("status", status),
+                    controller.CreateParameter("finishTime", DateTime.UtcNow),
+                    controller.CreateParameter("taskId", taskId),
+                    controller.CreateParameter("complete", (int)OperationProgress.Complete));
+            }
+        }
+
+        public TaskListResult GetTaskByTaskId(int taskId)
+        {
+            return GetTasksByIds(new[] { taskId }).FirstOrDefault();
+        }
+
+        public List<TaskListResult> GetTasksByIds(int[] taskIds)
+        {
+            if (taskIds == null || taskIds.Length == 0)
+            {
+                return new List<TaskListResult>();
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var tasks = SelectForIds(controller, TaskQueries.SelectTasksByIds, taskIds.Cast<object>().ToArray(), ReadTask);
+                AddTargets(controller, tasks);
+                return tasks;
+            }
+        }
+
+        public Dictionary<int, Status> GetTasksStatus(int[] taskIds)
+        {
+            if (taskIds == null || taskIds.Length == 0)
+            {
+                return new Dictionary<int, Status>();
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return SelectForIds(
+                        controller,
+                        TaskQueries.SelectTasksStatus,
+                        taskIds.Cast<object>().ToArray(),
+                        r => new KeyValuePair<int, Status>(Convert.ToInt32(r["task_id"]), (Status)(r.GetIntNullable("status_id") ?? (int)Status.None)))
+                    .ToDictionary(p => p.Key, p => p.Value);
+            }
+        }
+
+        /// <summary>
+        /// The persistent tasks, newest first, whose searched columns contain the search values
+        /// (a value per column, all of them must match).
+        /// </summary>
+        public TaskListUiResponse GetTasksByType(GetTaskListRequest request, string userLogin, string language)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var query = TaskQueries.SelectTaskList;
+                var parameters = new List<IDbDataParameter>();
+                var columns = request?.SearchColumns?.ToList() ?? new List<SearchTaskColumnType>();
+                var values = request?.SearchValues?.ToList() ?? new List<string>();
+                for (var i = 0; i < columns.Count && i < values.Count; i++)
+                {
+                    if (string.IsNullOrEmpty(values[i]))
+                    {
+                        continue;
+                    }
+
+                    query += $@" AND UPPER(COALESCE({SearchColumn(columns[i])}, '')) LIKE @search{i}";
+                    parameters.Add(controller.CreateParameter("search" + i, $"%{values[i].ToUpperInvariant()}%"));
+                }
+
+                query += @" ORDER BY ""task_id"" DESC";
+                var tasks = controller.SelectMultiple(query, parameters, ReadTask);
+                AddTargets(controller, tasks);
+                return new TaskListUiResponse { TaskCount = tasks.Count, Tasks = tasks };
+            }
+        }
+
+        public string GetJsonDefinition(int taskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.Select(
+                    TaskQueries.SelectJsonDefinition,
+                    new[] { controller.CreateParameter("taskId", taskId) },
+                    r => r.Read() ? r.GetStringNullable("taskJsonDefinition") : null);
+            }
+        }
+
+        public List<TaskListResult> GetAllPersistentTasks()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var tasks = controller.SelectMultiple(TaskQueries.SelectPersistentTasks, ReadTask);
+                AddTargets(controller, tasks);
+                return tasks;
+            }
+        }
+
+        public int CreateOperation(CreateOperation createOperation)
+        {
+            if (createOperation == null)
+            {
+                throw new ArgumentNullException(nameof(createOperation));
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var query = DatabaseFactory.IsFirebird(Settings) ? TaskQueries.InsertOperationFirebird : TaskQueries.InsertOperationMsSql;
+                return Convert.ToInt32(controller.ExecuteScalar(
+                    query,
+                    controller.CreateParameter("taskId", createOperation.TaskId),
+                    controller.CreateParameter("operationType", Convert.ToInt32(createOperation.Type)),
+                    controller.CreateParameter("target", (object)createOperation.Target?.Target ?? DBNull.Value),
+                    controller.CreateParameter("targetType", Convert.ToInt32(createOperation.Target?.TargetType ?? TargetType.Device)),
+                    controller.CreateParameter("operationStatus", (int)OperationStatus.PENDING),
+                    controller.CreateParameter("operationProgress", (int)OperationProgress.Default),
+                    controller.CreateParameter("createTime", DateTime.UtcNow)));
+            }
+        }
+
+        public int UpdateOperationProgress(OperationProgressUpdate operationProgress)
+        {
+            if (operationProgress == null)
+            {
+                throw new ArgumentNullException(nameof(operationProgress));
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(
+                    TaskQueries.UpdateOperationProgress,
+                    controller.CreateParameter("operationProgress", Convert.ToInt32(operationProgress.Progress)),
+                    controller.CreateParameter("operationStatus", Convert.ToInt32(operationProgress.Status)),
+                    controller.CreateBlobParameter("resultJson", operationProgress.ResultJson),
+                    controller.CreateParameter("updateTime", DateTime.UtcNow),
+                    controller.CreateParameter("operationId", operationProgress.OperationId));
+            }
+        }
+
+        public List<OperationDetailsDownload> GetOperationDetailsForDownload(int taskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.SelectMultiple(
+                    TaskQueries.SelectOperationsForDownload,
+                    new[] { controller.CreateParameter("taskId", taskId) },
+                    r => new OperationDetailsDownload
+                    {
+                        operation_type = r.GetIntNullable("operation_type") ?? 0,
+                        status = r.GetIntNullable("operation_status_id") is int s ? ((OperationStatus)s).ToString() : null,
+                        target = r.GetStringNullable("target"),
+                        targetType = r.GetIntNullable("target_type") ?? 0,
+                    });
+            }
+        }
+
+        public List<ConflictingTasks> GetConflictingTasksForTaskDetail(int taskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var parameters = new[] { controller.CreateParameter("taskId", taskId) }.Concat(FinalStatusParams(controller)).ToArray();
+                return controller.SelectMultiple(TaskQueries.SelectConflictingTasksForTask, parameters, ReadConflictingTask);
+            }
+        }
+
+        public List<ConflictingTasks> GetActiveConflictingTasksByDeviceIds(List<string> deviceIds, int excludedTaskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var first = new[]
+                {
+                    controller.CreateParameter("excludedTaskId", excludedTaskId),
+                    controller.CreateParameter("inProgress", (int)Status.InProgress),
+                    controller.CreateParameter("pending", (int)Status.Pending),
+                };
+                return SelectForDevices(controller, TaskQueries.SelectActiveConflictingByDevices, deviceIds, first);
+            }
+        }
+
+        public List<ConflictingTasks> GetScheduledConflictingTasksByDeviceIds(List<string> deviceIds, DateTime scheduledTime, int excludedTaskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var first = new[] { controller.CreateParameter("excludedTaskId", excludedTaskId) }
+                    .Concat(FinalStatusParams(controller))
+                    .Concat(new[] { controller.CreateParameter("scheduledTime", scheduledTime) })
+                    .ToArray();
+                return SelectForDevices(controller, TaskQueries.SelectScheduledConflictingByDevices, deviceIds, first);
+            }
+        }
+
+        public List<ConflictingTasks> GetTriggeredConflictingTasksByDeviceIds(List<string> deviceIds, TriggerDefinition triggerDefinition, int excludedTaskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var first = new[] { controller.CreateParameter("excludedTaskId", excludedTaskId) }.Concat(TriggerParams(controller, triggerDefinition)).ToArray();
+                return SelectForDevices(controller, TaskQueries.SelectTriggeredConflictingByDevices, deviceIds, first);
+            }
+        }
+
+        public List<ConflictingTasks> GetScheduledConflictingByView(int viewId, DateTime scheduledTime, int excludedTaskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var parameters = new[] { controller.CreateParameter("excludedTaskId", excludedTaskId) }
+                    .Concat(FinalStatusParams(controller))
+                    .Concat(new[] { controller.CreateParameter("scheduledTime", scheduledTime), controller.CreateParameter("viewId", viewId) })
+                    .ToArray();
+                return controller.SelectMultiple(TaskQueries.SelectScheduledConflictingByView, parameters, ReadConflictingTask);
+            }
+        }
+
+        public List<ConflictingTasks> GetTriggeredConflictingByView(int viewId, TriggerDefinition triggerDefinition, int excludedTaskId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var parameters = new[] { controller.CreateParameter("excludedTaskId", excludedTaskId) }
+                    .Concat(TriggerParams(controller, triggerDefinition))
+                    .Concat(new[] { controller.CreateParameter("viewId", viewId) })
+                    .ToArray();
+                return controller.SelectMultiple(TaskQueries.SelectTriggeredConflictingByView, parameters, ReadConflictingTask);
+            }
+        }
+
+        public List<TaskDeviceCount> GetDeviceCountForTasks()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.SelectMultiple(
+                    TaskQueries.SelectDeviceCountForTasks,
+                    r => new TaskDeviceCount { TaskId = Convert.ToInt32(r["task_id"]), Count = Convert.ToInt64(r["Count"]) });
+            }
+        }
+
+        public List<OperationsCount> GetOperationCountForTasks()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.SelectMultiple(
+                    TaskQueries.SelectOperationCountForTasks,
+                    r => new OperationsCount { TaskId = Convert.ToInt32(r["task_id"]), Count = Convert.ToInt64(r["Count"]) });
+            }
+        }
+
+        public long GetScheduledTasksCount()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return Convert.ToInt64(controller.ExecuteScalar(TaskQueries.CountScheduledTasks, controller.CreateParameter("scheduled", (int)Status.Scheduled)));
+            }
+        }
+
+        public long GetTriggeredTasksCount()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return Convert.ToInt64(controller.ExecuteScalar(TaskQueries.CountTriggeredTasks));
+            }
+        }
+
+        public long GetInstalledApplicationCount(DateTime? createdTime)
+        {
+            return CountOperations(createdTime, OperationType.InstallHypasApplication);
+        }
+
+        public long GetActivatedApplicationCount(DateTime? createdTime)
+        {
+            return CountOperations(createdTime, OperationType.ActivateHypasApplication);
+        }
+
+        public long GetActiavtedAndInstalledCount(DateTime? createdTime)
+        {
+            return CountCreated(
+                TaskQueries.CountActivatedAndInstalled,
+                createdTime,
+                (c, first) => c.ExecuteScalar(
+                    TaskQueries.WithCreatedSince(TaskQueries.CountActivatedAndInstalled, createdTime.HasValue),
+                    first.Concat(new[]
+                    {
+                        c.CreateParameter("install", (int)OperationType.InstallHypasApplication),
+                        c.CreateParameter("succeeded", (int)OperationStatus.Succeeded),
+                        c.CreateParameter("activate", (int)OperationType.ActivateHypasApplication),
+                    }).ToArray()));
+        }
+
+        public long GetDeactivatedCount(DateTime? createdTime)
+        {
+            return CountOperations(createdTime, OperationType.DeactivateHypasApplication);
+        }
+
+        public long GetTotalCreatedTasksCount(DateTime? createdTime)
+        {
+            return CountCreated(TaskQueries.CountCreatedTasks, createdTime, (c, first) => c.ExecuteScalar(TaskQueries.WithCreatedSince(TaskQueries.CountCreatedTasks, createdTime.HasValue), first));
+        }
+
+        public long GetImmediateCreatedTasksTypeCount(DateTime? createdTime)
+        {
+            return CountCreatedOfTrigger(createdTime, TaskTrigger.Now, TaskTrigger.Immediate, TaskTrigger.Immediately, TaskTrigger.TriggerNow, TaskTrigger.Immediatelly, TaskTrigger.immediate);
+        }
+
+        public long GetScheduledCreatedTasksTypeCount(DateTime? createdTime)
+        {
+            return CountCreatedOfTrigger(createdTime, TaskTrigger.Schedule, TaskTrigger.Scheduled, TaskTrigger.ScheduleFixedDate, TaskTrigger.Daily, TaskTrigger.Once, TaskTrigger.Interval);
+        }
+
+        public long GetTriggeredCreatedTaskTypeCount(DateTime? createdTime)
+        {
+            return CountCreated(TaskQueries.CountCreatedTriggeredTasks, createdTime, (c, first) => c.ExecuteScalar(TaskQueries.WithCreatedSince(TaskQueries.CountCreatedTriggeredTasks, createdTime.HasValue), first));
+        }
+
+        public List<TaskGeneralInfoCollector> GetTaskGeneralInfoDataCollector(DateTime? createdTime)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.SelectMultiple(
+                    TaskQueries.WithCreatedSince(TaskQueries.SelectTaskGeneralInfo, createdTime.HasValue),
+                    CreatedTimeParams(controller, createdTime),
+                    r => new TaskGeneralInfoCollector
+                    {
+                        taskId = Convert.ToInt32(r["task_id"]),
+                        deviceCount = Convert.ToInt64(r["device_count"]),
+                        startTime = r.GetDateTimeNullable("start_time"),
+                        finishTime = r.GetDateTimeNullable("finish_time"),
+                    });
+            }
+        }
+
+        public List<PollingRelatedTasks> GetPollingRelatedTasks()
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.SelectMultiple(
+                    TaskQueries.SelectPollingTasks,
+                    new[] { controller.CreateParameter("pollingType", (int)TaskType.Polling) },
+                    r => new PollingRelatedTasks
+                    {
+                        TaskId = Convert.ToInt32(r["task_id"]),
+                        TaskName = r.GetStringNullable("task_name"),
+                        StatusId = r.GetIntNullable("status_id"),
+                        StartTime = r.GetDateTimeNullable("start_time"),
+                        FinishTime = r.GetDateTimeNullable("finish_time"),
+                    });
+            }
+        }
+
+        private static IEnumerable<IDbDataParameter> CreateTaskParams(IDbController controller, CreateTask task)
+        {
+            yield return controller.CreateParameter("taskName", (object)task.taskName ?? DBNull.Value);
+            yield return controller.CreateParameter("taskDescription", (object)task.taskDescription ?? DBNull.Value);
+            yield return controller.CreateParameter("taskType", Convert.ToInt32(task.taskType));
+            yield return controller.CreateParameter("statusId", (int)Status.Scheduled);
+            yield return controller.CreateParameter("scheduledTime", (object)task.scheduledTime ?? DBNull.Value);
+            yield return controller.CreateBlobParameter("jsonDefinition", task.jsonDefinition);
+            yield return controller.CreateParameter("isPersistent", task.isPersistent);
+            yield return controller.CreateParameter("isEnable", task.isEnable);
+            yield return controller.CreateParameter("triggerType", Convert.ToInt32(task.schedule));
+        }
+
+        /// <summary>
+        /// The device and view targets and the trigger of a stored task.
+        /// </summary>
+        private static void InsertTaskDetails(IDbController controller, int taskId, CreateTask task)
+        {
+            foreach (var target in task.targets ?? Enumerable.Empty<OperationTarget>())
+            {
+                if (target?.Target == null)
+                {
+                    continue;
+                }
+
+                if (target.TargetType == TargetType.View && int.TryParse(target.Target, out var viewId))
+                {
+                    controller.ExecuteNonQuery(TaskQueries.InsertTaskView, controller.CreateParameter("taskId", taskId), controller.CreateParameter("viewId", viewId));
+                }
+                else
+                {
+                    controller.ExecuteNonQuery(TaskQueries.InsertTaskDevice, controller.CreateParameter("taskId", taskId), controller.CreateParameter("deviceId", target.Target));
+                }
+            }
+
+            var trigger = task.triggerDefinition;
+            if (trigger != null)
+            {
+                controller.ExecuteNonQuery(
+                    TaskQueries.InsertTriggerData,
+                    controller.CreateParameter("taskId", taskId),
+                    controller.CreateParameter("triggerEvent", (int)trigger.TriggerEvent),
+                    controller.CreateParameter("triggerSetting", (int)trigger.TriggerSetting),
+                    controller.CreateParameter("triggerValue", (object)trigger.TriggerValue ?? DBNull.Value),
+                    controller.CreateParameter("deviceProperty", Convert.ToInt32(trigger.PropertyName)),
+                    controller.CreateParameter("occurences", (object)trigger.TriggerParams?.occurence?.occurrence ?? DBNull.Value),
+                    controller.CreateParameter("unresolvedTime", (object)trigger.TriggerParams?.time?.time ?? DBNull.Value));
+            }
+        }
+
+        private static IEnumerable<IDbDataParameter> FinalStatusParams(IDbController controller)
+        {
+            yield return controller.CreateParameter("completed", (int)Status.Completed);
+            yield return controller.CreateParameter("failed", (int)Status.Failed);
+            yield return controller.CreateParameter("completedWithErrors", (int)Status.CompletedWithErrors);
+            yield return controller.CreateParameter("cancelled", (int)Status.Cancelled);
+        }
+
+        private static IEnumerable<IDbDataParameter> TriggerParams(IDbController controller, TriggerDefinition trigger)
+        {
+            yield return controller.CreateParameter("triggerEvent", (int)(trigger?.TriggerEvent ?? default(TriggerEventType)));
+            yield return controller.CreateParameter("deviceProperty", trigger == null ? 0 : Convert.ToInt32(trigger.PropertyName));
+        }
+
+        private static IDbDataParameter[] CreatedTimeParams(IDbController controller, DateTime? createdTime)
+        {
+            return createdTime.HasValue ? new[] { controller.CreateParameter("createdTime", createdTime.Value) } : new IDbDataParameter[0];
+        }
+
+        private long CountCreated(string query, DateTime? createdTime, Func<IDbController, IDbDataParameter[], object> count)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return Convert.ToInt64(count(controller, CreatedTimeParams(controller, createdTime)));
+            }
+        }
+
+        private long CountOperations(DateTime? createdTime, params OperationType[] types)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var first = CreatedTimeParams(controller, createdTime).Concat(new[] { controller.CreateParameter("succeeded", (int)OperationStatus.Succeeded) }).ToArray();
+                var list = BaseDbParamsHelper.CreateListParams(
+                    controller,
+                    types.Select(t => (object)(int)t).ToArray(),
+                    "operationTypes",
+                    TaskQueries.WithCreatedSince(TaskQueries.CountOperationsOfTypes, createdTime.HasValue),
+                    first);
+                return Convert.ToInt64(controller.ExecuteScalar(list.Query, list.ParametersArray));
+            }
+        }
+
+        private long CountCreatedOfTrigger(DateTime? createdTime, params TaskTrigger[] triggers)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var list = BaseDbParamsHelper.CreateListParams(
+                    controller,
+                    triggers.Select(t => (object)(int)t).ToArray(),
+                    "triggerTypes",
+                    TaskQueries.WithCreatedSince(TaskQueries.CountCreatedTasksOfTrigger, createdTime.HasValue),
+                    CreatedTimeParams(controller, createdTime));
+                return Convert.ToInt64(controller.ExecuteScalar(list.Query, list.ParametersArray));
+            }
+        }
+
+        private static int ExecuteForIds(IDbController controller, string query, object[] ids)
+        {
+            var list = BaseDbParamsHelper.CreateListParams(controller, ids, "taskIds", query);
+            return controller.ExecuteNonQuery(list.Query, list.ParametersArray);
+        }
+
+        private static List<T> SelectForIds<T>(IDbController controller, string query, object[] ids, Func<IDataReader, T> read)
+        {
+            var list = BaseDbParamsHelper.CreateListParams(controller, ids, "taskIds", query);
+            return controller.SelectMultiple(list.Query, list.ParametersArray, read);
+        }
+
+        private static List<ConflictingTasks> SelectForDevices(IDbController controller, string query, List<string> deviceIds, IDbDataParameter[] first)
+        {
+            var list = BaseDbParamsHelper.CreateListParams(controller, (deviceIds ?? new List<string>()).Cast<object>().ToArray(), "deviceIds", query, first);
+            return controller.SelectMultiple(list.Query, list.ParametersArray, ReadConflictingTask);
+        }
+
+        /// <summary>
+        /// Fills Targets and deviceIds of the tasks from their device and view mappings.
+        /// </summary>
+        private static void AddTargets(IDbController controller, List<TaskListResult> tasks)
+        {
+            if (tasks.Count == 0)
+            {
+                return;
+            }
+
+            var targets = SelectForIds(
+                controller,
+                TaskQueries.SelectTaskTargets,
+                tasks.Select(t => (object)t.TaskId).ToArray(),
+                r => new
+                {
+                    TaskId = Convert.ToInt32(r["task_id"]),
+                    Target = r.GetStringNullable("target")?.Trim(),
+                    IsView = Convert.ToInt32(r["kind"]) == 1,
+                });
+            foreach (var task in tasks)
+            {
+                var own = targets.Where(t => t.TaskId == task.TaskId).ToList();
+                task.Targets = own.Select(t => new OperationTarget { Target = t.Target, TargetType = t.IsView ? TargetType.View : TargetType.Device }).ToList();
+                task.deviceIds = own.Where(t => !t.IsView).Select(t => t.Target).ToList();
+            }
+        }
+
+        private static TaskListResult ReadTask(IDataReader reader)
+        {
+            return new TaskListResult
+            {
+                TaskId = Convert.ToInt32(reader["task_id"]),
+                TaskName = reader.GetStringNullable("task_name"),
+                TaskType = (TaskType)(reader.GetIntNullable("task_type") ?? 0),
+                CreatedBy = reader.GetStringNullable("created_by"),
+                StatusId = reader.GetIntNullable("status_id"),
+                CreateTime = ToMilliSec(reader.GetDateTimeNullable("create_time")),
+                ScheduledTime = ToMilliSec(reader.GetDateTimeNullable("scheduled_time")),
+                StartTime = ToMilliSec(reader.GetDateTimeNullable("start_time")),
+                JsonDefinitions = reader.GetStringNullable("taskJsonDefinition"),
+            };
+        }
+
+        private static ConflictingTasks ReadConflictingTask(IDataReader reader)
+        {
+            return new ConflictingTasks
+            {
+                TaskId = Convert.ToInt32(reader["task_id"]),
+                TaskName = reader.GetStringNullable("task_name"),
+                StatusId = reader.GetIntNullable("status_id"),
+                ScheduledTime = ToMilliSec(reader.GetDateTimeNullable("scheduled_time")),
+            };
+        }
+
+        private static long ToMilliSec(DateTime? time)
+        {
+            return time.HasValue ? DateTimeUtil.DateTimeToMilliSec(time.Value) : 0;
+        }
+
+        private static string SearchColumn(SearchTaskColumnType column)
+        {
+            switch (column.ToString())
+            {
+                case "TaskDescription":
+                    return @"""task_description""";
+                case "CreatedBy":
+                    return @"""created_by""";
+                default:
+                    return @"""task_name""";
+            }
+        }
+    }
+}
