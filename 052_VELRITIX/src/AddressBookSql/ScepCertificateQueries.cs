@@ -10,13 +10,13 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// <summary>
     /// Removes only certificates that some device still references, and keeps unassigned ones.
     /// </summary>
-    internal override string DeleteAssignedCertificates =>
+    internal override string DeleteAssignedCertificates() =>
         $"""
             DELETE FROM "SCEPCertificates" 
                             WHERE "thumbprint" IN (SELECT "cert_id" FROM "SCEPCertificatesDevice")
             """;
 
-    internal override string DeleteDeviceAssignments =>
+    internal override string DeleteDeviceAssignments() =>
         $"""
             DELETE FROM "SCEPCertificatesDevice"
                             WHERE "device_id" = @device_id
@@ -26,21 +26,21 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Moves a device from one certificate to its renewal; when the device held no link to the
     /// previous thumbprint, nothing changes.
     /// </summary>
-    internal override string UpdateDeviceCertificateAssignment =>
+    internal override string UpdateDeviceCertificateAssignment() =>
         $"""
             UPDATE "SCEPCertificatesDevice"
                             SET "cert_id" = @currentThumbprint
                         WHERE "device_id" = @device_id and "cert_id" = @previousThumbprint
             """;
 
-    internal override string SelectCertificateByThumbprint =>
+    internal override string SelectCertificateByThumbprint() =>
         $"""
             SELECT *
                         FROM "SCEPCertificates"
                         WHERE "thumbprint" = @thumbprint
             """;
 
-    internal override string DeleteExpiredDeviceAssignments =>
+    internal override string DeleteExpiredDeviceAssignments() =>
         $"""
             DELETE FROM "SCEPCertificatesDevice"
             	           WHERE "device_id" = @device_id 
@@ -57,7 +57,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// it is still assigned; this should run after assignments are refreshed, or certificates whose
     /// links have not been rebuilt yet are deleted as unassigned.
     /// </summary>
-    internal override string DeleteUnassignedOrExpiredCertificates =>
+    internal override string DeleteUnassignedOrExpiredCertificates() =>
         $"""
             DELETE FROM "SCEPCertificates"
             	           WHERE "thumbprint" IN (
@@ -68,13 +68,13 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                                         "sc"."expiration_date" < @datetime_now_utc)
             """;
 
-    internal override string InsertCertificate =>
+    internal override string InsertCertificate() =>
         $"""
             INSERT INTO "SCEPCertificates"("thumbprint", "serial_number", "subject", "expiration_date", "content", "password_hash")
                                 VALUES(@thumbprint, @serial_number, @subject, @expiration_date, @content, @password_hash)
             """;
 
-    internal override string CountCertificateStatuses =>
+    internal override string CountCertificateStatuses() =>
         $"""
               SELECT 
                                 COUNT(DISTINCT(CASE WHEN "expiration_date" > @datetime_now_utc AND "sd"."device_id" IS NOT NULL THEN "s"."thumbprint" END)) AS "Active",
@@ -92,7 +92,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// one counts joined rows, not distinct thumbprints, and compares against the database clock
     /// instead of a caller value.
     /// </summary>
-    internal override string CountCertificateStatusesForDevices =>
+    internal override string CountCertificateStatusesForDevices() =>
         $"""
             SELECT
                             COUNT(IIF("expiration_date" > CURRENT_TIMESTAMP AND "device_id" IS NOT NULL, 1, NULL)) AS "Active",
@@ -105,14 +105,14 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                         WHERE "device_id" IN (@deviceIds)
             """;
 
-    internal override string CountDeviceAssignmentsForDevices =>
+    internal override string CountDeviceAssignmentsForDevices() =>
         $"""
             SELECT COUNT(*)
                           FROM "SCEPCertificatesDevice"
                           WHERE "device_id" IN (@deviceIds);
             """;
 
-    internal override string SelectDeviceCertificates =>
+    internal override string SelectDeviceCertificates() =>
         $"""
             SELECT "device_id"
             		,"subject"
@@ -127,7 +127,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
             	        WHERE "device_id" = @device_id
             """;
 
-    internal override string SelectDeviceCertificateByThumbprint =>
+    internal override string SelectDeviceCertificateByThumbprint() =>
         $"""
             SELECT "device_id"
             		,"subject"
@@ -149,7 +149,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// pair twice. The column list relies on "SCEPCertificatesDevice" having "device_id" then
     /// "cert_id" as its only columns, in that order.
     /// </summary>
-    internal override string InsertMissingDeviceAssignments =>
+    internal override string InsertMissingDeviceAssignments() =>
         $"""
             INSERT INTO "SCEPCertificatesDevice"
             	            SELECT "device_id", "s"."thumbprint"
@@ -162,7 +162,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
             						and "cd"."cert_id" = "dc"."thumbprint")
             """;
 
-    internal override string InsertMissingDeviceAssignmentsForDevices =>
+    internal override string InsertMissingDeviceAssignmentsForDevices() =>
         $"""
             INSERT INTO "SCEPCertificatesDevice"
             	            SELECT "device_id", "s"."thumbprint"
@@ -180,7 +180,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// The second branch has no filter, so the result is devices reporting this thumbprint plus
     /// every device holding any assignment; UNION removes duplicate ids.
     /// </summary>
-    internal override string SelectDeviceIdsForThumbprint =>
+    internal override string SelectDeviceIdsForThumbprint() =>
         $"""
              SELECT "device_id"
                             FROM "DeviceCertificates"
@@ -196,7 +196,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// only by device, not by thumbprint. UNION drops duplicates only when every column matches, so
     /// one certificate can appear in both forms.
     /// </summary>
-    internal override string SelectDeviceCertificateDetails =>
+    internal override string SelectDeviceCertificateDetails() =>
         $"""
                SELECT "certificate_number"
             		            ,"assigned_protocols"
@@ -221,7 +221,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                            WHERE "dc"."device_id" = @device_id
             """;
 
-    internal override string SelectDeviceThumbprintPairs =>
+    internal override string SelectDeviceThumbprintPairs() =>
         $"""
             SELECT "device_id"
             		            ,"thumbprint"
@@ -238,7 +238,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
             				    ON "s"."thumbprint" = "cd"."cert_id"
             """;
 
-    internal override string InsertChallengePassword =>
+    internal override string InsertChallengePassword() =>
         $"""
             INSERT INTO "SCEPChallengePasswords"("collection_id","encr_password")
                             VALUES(@collection_id,@encr_password)
@@ -249,7 +249,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// back its encrypted value, so each challenge password can be used once; with none left for
     /// the collection no row is returned.
     /// </summary>
-    internal override string DequeueChallengePassword =>
+    internal override string DequeueChallengePassword() =>
         $"""
             DELETE FROM "SCEPChallengePasswords"
                       WHERE "collection_id"=@collection_id 
@@ -261,13 +261,13 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Reads without consuming, so unlike the dequeue query a password seen here can still be used
     /// later, and several rows come back when a collection holds more than one.
     /// </summary>
-    internal override string SelectChallengePassword =>
+    internal override string SelectChallengePassword() =>
         $"""
             SELECT "encr_password" FROM "SCEPChallengePasswords"
                       WHERE "collection_id"=@collection_id
             """;
 
-    internal override string SelectDeviceNetworkInfo =>
+    internal override string SelectDeviceNetworkInfo() =>
         $"""
             SELECT "host_name"
                                 ,"dni"."ip_address"
@@ -281,19 +281,19 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                         WHERE "d"."device_id" = @device_id
             """;
 
-    internal override string CountAssignedDevices =>
+    internal override string CountAssignedDevices() =>
         $"""
             SELECT COUNT(DISTINCT "device_id") as "count"
                             FROM "SCEPCertificatesDevice"
             """;
 
-    internal override string DeleteScepConfiguration =>
+    internal override string DeleteScepConfiguration() =>
         $"""
             DELETE FROM "Configuration" 
                             WHERE "key" IN (@scepKeys)
             """;
 
-    internal override string SelectDeviceCertificateNumbers =>
+    internal override string SelectDeviceCertificateNumbers() =>
         $"""
             SELECT "dc"."certificate_number"
                             FROM "DeviceCertificates" AS "dc"
@@ -307,7 +307,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Inventory rows for stored certificates that have no matching assignment, meaning the
     /// candidates the rebuild inserts would add.
     /// </summary>
-    internal override string SelectUnmatchedDeviceCertificates =>
+    internal override string SelectUnmatchedDeviceCertificates() =>
         $"""
             SELECT "dc"."device_id"
             	                ,"dc"."certificate_number"
@@ -320,7 +320,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                             WHERE "scd"."device_id" IS NULL
             """;
 
-    internal override string CountCertificates =>
+    internal override string CountCertificates() =>
         $"""
             SELECT COUNT(*) AS "count" FROM "SCEPCertificates"
             """;
@@ -329,7 +329,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// The IS NOT NULL test makes the LEFT JOIN behave as an inner join; one certificate assigned
     /// to two devices counts twice.
     /// </summary>
-    internal override string CountAssignedActiveCertificates =>
+    internal override string CountAssignedActiveCertificates() =>
         $"""
             SELECT COUNT(*) AS "count" FROM "SCEPCertificates" "sc"
                           LEFT JOIN "SCEPCertificatesDevice" "scd" ON 
@@ -338,7 +338,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                           "sc"."expiration_date" > CURRENT_TIMESTAMP
             """;
 
-    internal override string SelectUnassignedDeviceCertificatesForDevices =>
+    internal override string SelectUnassignedDeviceCertificatesForDevices() =>
         $"""
             SELECT "dc"."device_id"
             	                ,"dc"."certificate_number"
@@ -356,7 +356,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Counts valid stored certificates that some device reports but is not yet linked to; a
     /// certificate unlinked on several devices counts once.
     /// </summary>
-    internal override string CountUnassignedValidCertificates =>
+    internal override string CountUnassignedValidCertificates() =>
         $"""
             SELECT COUNT(DISTINCT "cd"."thumbprint") AS "count"
                             FROM (SELECT "device_id", "s"."thumbprint"
@@ -374,7 +374,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Unlike the global count, there is no expiry filter here, so expired certificates are
     /// included.
     /// </summary>
-    internal override string CountUnassignedCertificatesForDevices =>
+    internal override string CountUnassignedCertificatesForDevices() =>
         $"""
             SELECT COUNT (DISTINCT "cd"."thumbprint") AS "count"
                             FROM ( SELECT "device_id", "s"."thumbprint"
@@ -393,7 +393,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// is returned whatever its expiry or assignment; DISTINCT folds rows repeated by multiple
     /// assignments.
     /// </summary>
-    internal override string SelectDistinctValidCertificates =>
+    internal override string SelectDistinctValidCertificates() =>
         $"""
             SELECT DISTINCT "sc"."content","sc"."password_hash","sc"."thumbprint","sc"."subject" FROM "SCEPCertificates" "sc"
                           LEFT JOIN "SCEPCertificatesDevice" "scd" ON 
@@ -401,7 +401,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
                           AND "sc"."expiration_date" > @datetime_now_utc
             """;
 
-    internal override string SelectPollingJobs =>
+    internal override string SelectPollingJobs() =>
         $"""
             SELECT "spj"."job_id", "spj"."interval" FROM "ScepPollingJobs" "spj"
             """;
@@ -410,7 +410,7 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// Clears every job with no filter; saving settings presumably means running this and then
     /// inserting each job again.
     /// </summary>
-    internal override string ClearPollingJobs =>
+    internal override string ClearPollingJobs() =>
         $"""
             DELETE FROM "ScepPollingJobs"
             """;
@@ -419,12 +419,12 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
     /// The VALUES list without column names relies on the table's column order being job id then
     /// interval.
     /// </summary>
-    internal override string InsertPollingJob =>
+    internal override string InsertPollingJob() =>
         $"""
             INSERT INTO "ScepPollingJobs" VALUES (@jobId, @interval)
             """;
 
-    internal override string SelectAssignedDeviceIds =>
+    internal override string SelectAssignedDeviceIds() =>
         $"""
             SELECT DISTINCT "device_id"
                                 FROM "SCEPCertificatesDevice"

@@ -10,21 +10,21 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// The address list is matched against both ip_address and host_name, so a caller may pass either
   /// form.
   /// </summary>
-  internal override string FindDeviceIdsByAddresses => @"SELECT ""device_id""
+  internal override string FindDeviceIdsByAddresses() => @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
               WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
   /// <summary>
   /// Same filter as FindDeviceIdsByAddresses.
   /// </summary>
-  internal override string FindDeviceIdsByAddressesOrHost => @"SELECT ""device_id""
+  internal override string FindDeviceIdsByAddressesOrHost() => @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
               WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
-  internal override string SelectBaseInfoByDeviceIds => @"SELECT
+  internal override string SelectBaseInfoByDeviceIds() => @"SELECT
                 ""device_id""
                ,""serial_number""
               FROM ""DeviceBaseInfo""
               WHERE ""device_id"" IN (@deviceIds)";
-  internal override string SelectBaseInfoBySerialNumbers => @"SELECT
+  internal override string SelectBaseInfoBySerialNumbers() => @"SELECT
                 ""device_id""
                ,""serial_number""
               FROM ""DeviceBaseInfo""
@@ -34,7 +34,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// device's current address are attached. If that address has no parameter row, the "dcp" columns
   /// come back NULL.
   /// </summary>
-  internal override string SelectDeviceWithConnectionParams => @"SELECT *
+  internal override string SelectDeviceWithConnectionParams() => @"SELECT *
               FROM ""Device"" AS ""d""
               LEFT JOIN ""DeviceConnectionParams"" AS ""dcp"" ON ""d"".""device_id"" = ""dcp"".""device_id"" AND ""d"".""ip_address"" = ""dcp"".""ip_address""
               WHERE ""d"".""device_id"" = @device_id";
@@ -43,7 +43,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// the device's current address and 0 for every other row. It is cast to SMALLINT so each row
   /// gets the same numeric column type.
   /// </summary>
-  internal override string SelectConnectionParamsWithNetworkInterface => @"SELECT
+  internal override string SelectConnectionParamsWithNetworkInterface() => @"SELECT
                 ""dcp"".*, 
                 ""dni"".""mac_address"",
                 CASE WHEN ""d"".""ip_address"" = ""dcp"".""ip_address""
@@ -60,7 +60,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Sets the current address together with the NIC-change flag, so the selected interface and its
   /// policy are written in one statement.
   /// </summary>
-  internal override string UpdateDeviceAddressAndNicPolicy => @"UPDATE ""Device""
+  internal override string UpdateDeviceAddressAndNicPolicy() => @"UPDATE ""Device""
               SET
                 ""ip_address"" = @ip_address,
                 ""prohibit_auto_nic_change"" = @prohibit_auto_nic_change
@@ -70,7 +70,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// table returns no row. Interface and connection data are limited to the current address and may
   /// be NULL.
   /// </summary>
-  internal override string SelectFullDeviceDetails => @"SELECT
+  internal override string SelectFullDeviceDetails() => @"SELECT
                 ""DeviceConnectionParams"".*
                ,""DeviceFirmware"".*
                ,""DeviceNetworkInterfaces"".""ip_address""
@@ -94,7 +94,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Same joins as the full detail query, with device_id and prohibit_auto_nic_change also
   /// selected.
   /// </summary>
-  internal override string SelectDeviceDetailsWithNicPolicy => @"SELECT
+  internal override string SelectDeviceDetailsWithNicPolicy() => @"SELECT
                 ""Device"".""device_id""
                ,""DeviceConnectionParams"".*
                ,""DeviceFirmware"".*
@@ -120,7 +120,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Looks a device up by address. The address is matched against the interface row joined on the
   /// device's current address, so an interface address that is not current finds nothing.
   /// </summary>
-  internal override string SelectDeviceDetailsByIpAddress => @"SELECT
+  internal override string SelectDeviceDetailsByIpAddress() => @"SELECT
                 ""DeviceConnectionParams"".*
                ,""DeviceFirmware"".*
                ,""DeviceNetworkInterfaces"".""ip_address""
@@ -143,7 +143,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// The match key is (device_id, ip_address), so one device may keep a row for each address.
   /// Calling this again with the same pair overwrites that row rather than adding another.
   /// </summary>
-  internal override string UpsertNetworkInterface => @"UPDATE OR INSERT INTO ""DeviceNetworkInterfaces""
+  internal override string UpsertNetworkInterface() => @"UPDATE OR INSERT INTO ""DeviceNetworkInterfaces""
                 (""device_id""
                 ,""mac_address""
                 ,""ip_address""
@@ -166,7 +166,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Uses the same (device_id, ip_address) key as the interface table, which lets the device joins
   /// pair each address with its own credentials.
   /// </summary>
-  internal override string UpsertConnectionParams => @"UPDATE OR INSERT INTO ""DeviceConnectionParams""
+  internal override string UpsertConnectionParams() => @"UPDATE OR INSERT INTO ""DeviceConnectionParams""
                 (""device_id""
                 ,""ip_address""
                 ,""tcp_ip_port""
@@ -213,7 +213,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                 ,@command_center_password
                 ,@v3_context_name)
               MATCHING (""device_id"", ""ip_address"")";
-  internal override string UpdateConnectionParams => @"UPDATE ""DeviceConnectionParams""
+  internal override string UpdateConnectionParams() => @"UPDATE ""DeviceConnectionParams""
               SET
                 ""tcp_ip_port"" = @tcp_ip_port
                ,""snmp_timeout"" = @snmp_timeout
@@ -241,21 +241,21 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Changes only the login pair for the given device and address, leaving SNMP settings as they
   /// are.
   /// </summary>
-  internal override string UpdateConnectionCredentials => @"UPDATE ""DeviceConnectionParams""
+  internal override string UpdateConnectionCredentials() => @"UPDATE ""DeviceConnectionParams""
             SET
               ""username"" = @username,
               ""password"" = @password
             WHERE ""device_id"" = @device_id AND ""ip_address"" = @ip_address;";
-  internal override string UpdateNetworkInterfaceLocation => @"UPDATE ""DeviceNetworkInterfaces""
+  internal override string UpdateNetworkInterfaceLocation() => @"UPDATE ""DeviceNetworkInterfaces""
               SET ""sys_location"" = @sys_location
               WHERE ""device_id"" = @device_id AND ""ip_address"" = @ip_address";
-  internal override string UpdateAssetNumber => @"UPDATE ""Device""
+  internal override string UpdateAssetNumber() => @"UPDATE ""Device""
               SET ""asset_number"" = @asset_number
               WHERE ""device_id"" = @device_id";
-  internal override string UpdateWasteTonerBoxStatus => @"UPDATE ""Device""
+  internal override string UpdateWasteTonerBoxStatus() => @"UPDATE ""Device""
               SET ""waste_toner_box_status"" = @waste_toner_box_status
               WHERE ""device_id"" = @device_id";
-  internal override string UpdateTonerContainerNames => @"UPDATE ""Device""
+  internal override string UpdateTonerContainerNames() => @"UPDATE ""Device""
               SET
                 ""toner_container_name_black"" = @toner_container_name_black
                ,""toner_container_name_cyan"" = @toner_container_name_cyan
@@ -279,7 +279,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// The set clause is handed to DeviceSql.BuildDeviceUpdate, which builds the statement text.
   /// </summary>
   internal override string FormatIdList(List<string> setClause) => DeviceSql.BuildDeviceUpdate(setClause);
-  internal override string UpdateDeviceSettings => @"UPDATE ""Device""
+  internal override string UpdateDeviceSettings() => @"UPDATE ""Device""
               SET ""print_speed"" = @print_speed
                  ,""asset_number"" = @asset_number
                  ,""authenticate_mode"" = @authenticate_mode
@@ -297,14 +297,14 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// in "Device". If the device has no current address, the subquery yields NULL and no row is
   /// updated.
   /// </summary>
-  internal override string UpdateSystemDescription => @"UPDATE ""DeviceNetworkInterfaces""
+  internal override string UpdateSystemDescription() => @"UPDATE ""DeviceNetworkInterfaces""
               SET ""sys_description"" = @sys_description
               WHERE ""device_id"" = @device_id AND ""ip_address"" = (SELECT ""ip_address"" FROM ""Device"" WHERE ""Device"".""device_id"" = @device_id)";
   /// <summary>
   /// Wide SELECT * across several joined tables, which share a device_id column name. Column order
   /// follows the join order.
   /// </summary>
-  internal override string SelectDeviceFullStatus => @"SELECT *
+  internal override string SelectDeviceFullStatus() => @"SELECT *
               FROM ""Device"" AS ""d""
               INNER JOIN ""DeviceBaseInfo"" AS ""dbi"" ON ""d"".""device_id"" = ""dbi"".""device_id""
               LEFT JOIN ""DeviceCapability"" AS ""dc"" ON ""d"".""device_id"" = ""dc"".""device_id""
@@ -317,7 +317,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Returns only the newest toner reading, ordered by added_time descending. The inner join means
   /// a device with no toner rows gives an empty result rather than a row of NULLs.
   /// </summary>
-  internal override string SelectLatestTonerLevels => @"SELECT FIRST (1)
+  internal override string SelectLatestTonerLevels() => @"SELECT FIRST (1)
                 ""t"".""toner_level_black""
                ,""t"".""toner_level_cyan""
                ,""t"".""toner_level_magenta""
@@ -341,20 +341,20 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
               INNER JOIN ""DeviceToners"" AS ""t"" ON ""d"".""device_id"" = ""t"".""device_id""
               WHERE ""d"".""device_id"" = @device_id
               ORDER BY ""t"".""added_time"" DESC";
-  internal override string SelectDeviceTags => @"SELECT ""tag""
+  internal override string SelectDeviceTags() => @"SELECT ""tag""
               FROM ""DeviceTag""
               WHERE ""device_id"" = @device_id";
   /// <summary>
   /// Tags are replaced by deleting all rows for the device and then inserting new ones, so a run
   /// that deletes and fails before inserting leaves the device with no tags.
   /// </summary>
-  internal override string DeleteDeviceTags => @"DELETE
+  internal override string DeleteDeviceTags() => @"DELETE
               FROM ""DeviceTag""
               WHERE ""device_id"" = @device_id;";
   /// <summary>
   /// No column list is given, so the values bind by table column order: device_id first, then tag.
   /// </summary>
-  internal override string InsertDeviceTag => @"INSERT INTO ""DeviceTag""
+  internal override string InsertDeviceTag() => @"INSERT INTO ""DeviceTag""
               VALUES (@device_id,@tag)";
   /// <summary>
   /// Merges new tags into the stored tag text instead of replacing it. The stored value and the
@@ -364,7 +364,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// and the parameter is inserted unchanged as the first tag row. Both parts run inside one
   /// EXECUTE BLOCK, so a caller sends a single statement.
   /// </summary>
-  internal override string MergeDeviceTag => @"EXECUTE BLOCK
+  internal override string MergeDeviceTag() => @"EXECUTE BLOCK
             (deviceId VARCHAR(64) = @device_id,
             tag Blob sub_type 1 = @tag)
             AS
@@ -377,7 +377,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
             (""device_id"",""tag"") 
             VALUES (:deviceId,:tag); 
             END;";
-  internal override string SelectOptionUnits => @"SELECT
+  internal override string SelectOptionUnits() => @"SELECT
                 ""unit_category""
                ,""unit_name""
               FROM ""DeviceOptionUnit""
@@ -386,10 +386,10 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Option units, panel messages, applications, media inputs and maintenance kits all use the same
   /// delete-then-insert replacement per device.
   /// </summary>
-  internal override string DeleteOptionUnits => @"DELETE
+  internal override string DeleteOptionUnits() => @"DELETE
               FROM ""DeviceOptionUnit""
               WHERE ""device_id"" = @device_id";
-  internal override string InsertOptionUnit => @"INSERT INTO ""DeviceOptionUnit""
+  internal override string InsertOptionUnit() => @"INSERT INTO ""DeviceOptionUnit""
                 (""device_id""
                 ,""unit_category""
                 ,""unit_name""
@@ -401,19 +401,19 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                 ,@unit_name
                 ,@type
                 ,@max_capacity)";
-  internal override string SelectPanelMessage => @"SELECT ""panel_message""
+  internal override string SelectPanelMessage() => @"SELECT ""panel_message""
               FROM ""DevicePanelMessage""
               WHERE ""device_id"" = @device_id";
-  internal override string DeletePanelMessage => @"DELETE
+  internal override string DeletePanelMessage() => @"DELETE
               FROM ""DevicePanelMessage""
               WHERE ""device_id"" = @device_id";
-  internal override string InsertPanelMessage => @"INSERT INTO ""DevicePanelMessage""
+  internal override string InsertPanelMessage() => @"INSERT INTO ""DevicePanelMessage""
                   (""device_id""
                   ,""panel_message"")
               VALUES
                   (@device_id
                   ,@panel_message)";
-  internal override string SelectHyPASApplications => @"SELECT
+  internal override string SelectHyPASApplications() => @"SELECT
                 ""device_id""
                ,""application_id""
                ,""name""
@@ -431,7 +431,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// <summary>
   /// Batch form of the application select, for several devices at once.
   /// </summary>
-  internal override string SelectHyPASApplicationsByDeviceIds => @"SELECT
+  internal override string SelectHyPASApplicationsByDeviceIds() => @"SELECT
                 ""device_id""
                ,""application_id""
                ,""name""
@@ -449,7 +449,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// <summary>
   /// Returns the applications of every device, without a filter.
   /// </summary>
-  internal override string SelectAllHyPASApplications => @"SELECT
+  internal override string SelectAllHyPASApplications() => @"SELECT
                 ""device_id""
                ,""application_id""
                ,""name""
@@ -463,10 +463,10 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                ,""expiration_date_of_trial""
                ,""application_state""
               FROM ""HyPAS""";
-  internal override string DeleteHyPASApplications => @"DELETE
+  internal override string DeleteHyPASApplications() => @"DELETE
               FROM ""HyPAS""
               WHERE ""device_id"" = @device_id";
-  internal override string InsertHyPASApplication => @"INSERT INTO ""HyPAS""
+  internal override string InsertHyPASApplication() => @"INSERT INTO ""HyPAS""
                 (""device_id""
                 ,""application_id""
                 ,""name""
@@ -496,7 +496,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// Keeps one cached activation per device and application pair. A repeat call overwrites the key
   /// and the license-type flag.
   /// </summary>
-  internal override string UpsertHyPASActivationCache => @"UPDATE OR INSERT INTO ""HyPASActivationCache""
+  internal override string UpsertHyPASActivationCache() => @"UPDATE OR INSERT INTO ""HyPASActivationCache""
                 (""device_id""
                 ,""application_id""
                 ,""activation_key""
@@ -510,19 +510,19 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   /// <summary>
   /// Returns the whole cache, without a filter.
   /// </summary>
-  internal override string SelectAllHyPASActivationCache => @"SELECT *
+  internal override string SelectAllHyPASActivationCache() => @"SELECT *
               FROM ""HyPASActivationCache""";
-  internal override string SelectMediaInputs => @"SELECT ""media_name""
+  internal override string SelectMediaInputs() => @"SELECT ""media_name""
                   ,""media_size""
                   ,""media_type""
                   ,""media_capacity""
                   ,""media_level""
               FROM ""DeviceMediaInput""
               WHERE ""device_id"" = @device_id";
-  internal override string DeleteMediaInputs => @"DELETE
+  internal override string DeleteMediaInputs() => @"DELETE
               FROM ""DeviceMediaInput""
               WHERE ""device_id"" = @device_id";
-  internal override string InsertMediaInput => @"INSERT INTO ""DeviceMediaInput""
+  internal override string InsertMediaInput() => @"INSERT INTO ""DeviceMediaInput""
                   (""device_id""
                   ,""media_name""
                   ,""media_size""
@@ -536,17 +536,17 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                   ,@media_Type
                   ,@media_capacity
                   ,@media_level)";
-  internal override string SelectMaintenanceKits => @"SELECT ""maintenance_kit_name""
+  internal override string SelectMaintenanceKits() => @"SELECT ""maintenance_kit_name""
                   ,""maintenance_kit_type""
                   ,""maintenance_kit_utilization""
                   ,""maintenance_kit_current_counter""
                   ,""maintenance_kit_preset_counter""
               FROM ""DeviceMaintenanceKit""
               WHERE ""device_id"" = @device_id";
-  internal override string DeleteMaintenanceKits => @"DELETE
+  internal override string DeleteMaintenanceKits() => @"DELETE
               FROM ""DeviceMaintenanceKit""
               WHERE ""device_id"" = @device_id";
-  internal override string InsertMaintenanceKit => @"INSERT INTO ""DeviceMaintenanceKit""
+  internal override string InsertMaintenanceKit() => @"INSERT INTO ""DeviceMaintenanceKit""
                   (""device_id""
                   ,""maintenance_kit_name""
                   ,""maintenance_kit_type""

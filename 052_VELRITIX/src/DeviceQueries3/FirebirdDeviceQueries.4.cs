@@ -7,7 +7,7 @@ namespace DeviceQueries3;
 internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQueryProviderType
 {
     /// <inheritdoc/>
-    internal override string DeviceDetailsSql =>
+    internal override string DeviceDetailsSql() =>
         @"FROM ""Device"" AS ""d""
               INNER JOIN ""DeviceBaseInfo"" as ""dbi"" ON ""d"".""device_id"" = ""dbi"".""device_id""
               LEFT JOIN ""DeviceCapability"" AS ""dc"" ON ""d"".""device_id"" = ""dc"".""device_id""
@@ -185,7 +185,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
 ";
 
     /// <inheritdoc />
-    internal override string SelectRecentAlertsSql =>
+    internal override string SelectRecentAlertsSql() =>
         @"SELECT FIRST (@maximum_completed_alerts) *
               FROM (
                   SELECT *
@@ -203,14 +203,14 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
               ORDER BY ""receive_time"" DESC";
 
     /// <inheritdoc/>
-    internal override string CompleteActiveAlertsSql =>
+    internal override string CompleteActiveAlertsSql() =>
         @"UPDATE ""DeviceAlerts""
               SET ""is_completed"" = 1,
                   ""end_time"" = @end_time
               WHERE ""device_id"" = @device_id AND ""is_completed"" = 0";
 
     /// <inheritdoc/>
-    internal override string CompleteMatchingAlertSql =>
+    internal override string CompleteMatchingAlertSql() =>
         @"UPDATE ""DeviceAlerts""
               SET ""is_completed"" = 1,
                   ""end_time"" = @end_time
@@ -224,7 +224,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                   AND ""is_completed"" = 0";
 
     /// <inheritdoc/>
-    internal override string InsertAlertSql =>
+    internal override string InsertAlertSql() =>
         @"INSERT INTO ""DeviceAlerts""
                   (""device_id""
                   ,""is_completed""
@@ -261,7 +261,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                   ,@sub_summary)";
 
     /// <inheritdoc/>
-    internal override string SelectAlertFieldsSql =>
+    internal override string SelectAlertFieldsSql() =>
         @"SELECT ""severity_level""
                   ,""training_level""
                   ,""group""
@@ -278,7 +278,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
               WHERE ""device_id"" = @device_id AND ""is_completed"" = 0";
 
     /// <inheritdoc/>
-    internal override string SelectActiveAlertsSql =>
+    internal override string SelectActiveAlertsSql() =>
         @"SELECT *
               FROM ""DeviceAlerts""
               WHERE ""device_id"" = @device_id AND ""is_completed"" = 0";
@@ -286,34 +286,34 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
     #region Internal implementation
 
     /// <inheritdoc/>
-    internal override string SelectDeviceTonersSql =>
+    internal override string SelectDeviceTonersSql() =>
         @"SELECT *
               FROM ""DeviceToners""
               WHERE ""device_id"" = @device_id";
 
     /// <inheritdoc/>
-    internal override string SelectTonersByDayShiftSql =>
+    internal override string SelectTonersByDayShiftSql() =>
         @"SELECT *
               FROM ""DeviceToners""
               WHERE ""device_id"" = @device_id AND CAST(DATEADD(day, @days_shift, ""added_time"") AS DATE) >= CAST(CURRENT_TIMESTAMP AS DATE)
             ORDER BY ""added_time"" ASC";
 
     /// <inheritdoc/>
-    internal override string SelectLatestTonerSql =>
+    internal override string SelectLatestTonerSql() =>
         @"SELECT FIRST (1) *
               FROM ""DeviceToners""
               WHERE ""device_id"" = @device_id
               ORDER BY ""id"" DESC";
 
     /// <inheritdoc/>
-    internal override string SelectTonerForDaySql =>
+    internal override string SelectTonerForDaySql() =>
         @"SELECT FIRST (1) *
               FROM ""DeviceToners""
               WHERE ""device_id"" = @device_id AND CAST(""added_time"" AS DATE) = CAST(@for_day AS DATE)
               ORDER BY ""id"" DESC";
 
     /// <inheritdoc/>
-    internal override string InsertTonerSql =>
+    internal override string InsertTonerSql() =>
         @"INSERT INTO ""DeviceToners""
                   (""device_id""
                   ,""added_time""
@@ -340,7 +340,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                   ,@toner_level_waste)";
 
     /// <inheritdoc/>
-    internal override string UpdateTonerSql =>
+    internal override string UpdateTonerSql() =>
         @"UPDATE ""DeviceToners""
               SET 
                 ""toner_level_black"" = @toner_level_black,
@@ -361,7 +361,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
     #endregion
 
     /// <inheritdoc/>
-    internal override string InsertTonerUsageSql => 
+    internal override string InsertTonerUsageSql() => 
         @"INSERT INTO ""DeviceToners""
                (""device_id""
                ,""added_time""
@@ -490,7 +490,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
                ,@max_capacity_magenta)";
     
     /// <inheritdoc/>
-    internal override string UpdateTonerUsageSql =>
+    internal override string UpdateTonerUsageSql() =>
         @"UPDATE ""DeviceToners""
               SET 
                 ""toner_level_black"" = @toner_level_black,

@@ -12,9 +12,7 @@ namespace DeviceQueries3
         /// <summary>
         /// デバイスカウンタを更新する。
         /// </summary>
-        internal override string UpdateDeviceCounterSql
-        {
-            get
+        internal override string UpdateDeviceCounterSql()
             {
                 // Overwrites every counter column of one existing DeviceCounter row, chosen by its
                 // id. Every parameter must be supplied. A counter that is not passed cannot be
@@ -220,14 +218,11 @@ namespace DeviceQueries3
                   ,""other_black_white"" = @other_black_white
               WHERE ""id"" = @id";
             }
-        }
 
         /// <summary>
         /// 複数台のデバイスカウンタ情報を登録する。
         /// </summary>
-        internal override string InsertDeviceCounterSql
-        {
-            get
+        internal override string InsertDeviceCounterSql()
             {
                 // Sets only the main totals and a few per-function counters. Every other counter
                 // column takes its column default.
@@ -268,14 +263,11 @@ namespace DeviceQueries3
                   ,@copier_black_and_white
                   ,@printer_black_and_white)";
             }
-        }
 
         /// <summary>
         /// 証明書を取得する。
         /// </summary>
-        internal override string SelectDeviceCertificatesSql
-        {
-            get
+        internal override string SelectDeviceCertificatesSql()
             {
                 // Rows come back in certificate_number order, so the caller receives them in a
                 // fixed order.
@@ -284,14 +276,11 @@ namespace DeviceQueries3
               WHERE ""device_id"" = @device_id
               ORDER BY ""certificate_number""";
             }
-        }
 
         /// <summary>
         /// 証明書を削除する。
         /// </summary>
-        internal override string DeleteDeviceCertificatesSql
-        {
-            get
+        internal override string DeleteDeviceCertificatesSql()
             {
                 // Removes every certificate for the device, so a save is expected to delete and
                 // then insert the full set again.
@@ -299,7 +288,6 @@ namespace DeviceQueries3
               FROM ""DeviceCertificates""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
         /// <summary>
         /// Removes a device's SCEP certificate links unless their cert_id still matches a
@@ -309,7 +297,7 @@ namespace DeviceQueries3
         /// DeleteDeviceCertificatesSql leaves the subquery empty, so every link for the device
         /// goes.
         /// </summary>
-        internal override string DeleteScepCertificatesForDeviceSql { get => @"DELETE
+        internal override string DeleteScepCertificatesForDeviceSql() { get => @"DELETE
               FROM ""SCEPCertificatesDevice""
               WHERE ""device_id"" = @device_id
                 AND ""cert_id"" NOT IN (SELECT ""thumbprint"" FROM ""DeviceCertificates"" WHERE ""device_id"" = @device_id AND ""thumbprint"" IS NOT NULL)"; }
@@ -317,9 +305,7 @@ namespace DeviceQueries3
         /// <summary>
         /// 証明書を登録する。
         /// </summary>
-        internal override string InsertDeviceCertificatesSql
-        {
-            get
+        internal override string InsertDeviceCertificatesSql()
             {
                 return @"INSERT INTO ""DeviceCertificates""
                   (""device_id""
@@ -342,27 +328,21 @@ namespace DeviceQueries3
                   ,@expiration_date
                   ,@content)";
             }
-        }
 
         /// <summary>
         /// オプション機能の情報を取得する。
         /// </summary>
-        internal override string SelectOptionalFunctionsSql
-        {
-            get
+        internal override string SelectOptionalFunctionsSql()
             {
                 return @"SELECT *
               FROM ""OptionalFunctions""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
         /// <summary>
         /// オプション機能の情報を取得する。(DeviceCategoryテーブルを使用しない処理)
         /// </summary>
-        internal override string SelectOptionalFunctionsByDeviceIdsSql
-        {
-            get
+        internal override string SelectOptionalFunctionsByDeviceIdsSql()
             {
                 // A single @deviceIds placeholder inside IN matches one value, unless the caller
                 // rewrites it into one parameter per id before running the statement.
@@ -370,28 +350,22 @@ namespace DeviceQueries3
               FROM ""OptionalFunctions""
               WHERE ""device_id"" IN (@deviceIds)";
             }
-        }
 
         /// <summary>
         /// オプション機能の情報を取得を指定された型で取得する。
         /// </summary>
-        internal override string SelectOptionalFunctionsByTypeSql
-        {
-            get
+        internal override string SelectOptionalFunctionsByTypeSql()
             {
                 // Same IN (@deviceIds) form as above, narrowed to a single option type.
                 return @"SELECT *
               FROM ""OptionalFunctions""
               WHERE ""type"" = @type AND ""device_id"" IN (@deviceIds)";
             }
-        }
 
         /// <summary>
         ///  オプション機能の情報を登録する。
         /// </summary>
-        internal override string InsertOptionalFunctionsSql
-        {
-            get
+        internal override string InsertOptionalFunctionsSql()
             {
                 return @"INSERT INTO ""OptionalFunctions""
                   (""device_id""
@@ -412,14 +386,11 @@ namespace DeviceQueries3
                   ,@is_key_required
                   ,@is_trial_activation_supported)";
             }
-        }
 
         /// <summary>
         /// オプション機能の情報を削除する。
         /// </summary>
-        internal override string DeleteOptionalFunctionsSql
-        {
-            get
+        internal override string DeleteOptionalFunctionsSql()
             {
                 // Removes every option row for the device ahead of inserting the current list,
                 // which avoids duplicate rows for the same type.
@@ -427,28 +398,22 @@ namespace DeviceQueries3
               FROM ""OptionalFunctions""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
         /// <summary>
         /// 試用版のオプション情報取得SQL文
         /// </summary>
-        internal override string SelectActivationInfoSql
-        {
-            get
+        internal override string SelectActivationInfoSql()
             {
                 // The table name is used as it stands and must match the upsert below. Returns
                 // activation data for every device.
                 return @"SELECT *
               FROM ""OptionalFunctinActivationInfo""";
             }
-        }
 
         /// <summary>
         /// 試用版のオプション情報登録SQL文
         /// </summary>
-        internal override string UpsertActivationInfoSql
-        {
-            get
+        internal override string UpsertActivationInfoSql()
             {
                 // Firebird's UPDATE OR INSERT changes the existing row when one matches on
                 // device_id plus type, and inserts otherwise. So each device holds at most one
@@ -464,11 +429,8 @@ namespace DeviceQueries3
                 ,@activation_key)
             MATCHING (""device_id"", ""type"");";
             }
-        }
 
-        internal override string SelectLatestTonerPredictionSql
-        {
-            get
+        internal override string SelectLatestTonerPredictionSql()
             {
                 // The inner select takes the highest id for each toner_color of one device, which
                 // is its newest prediction row per color. Joining those ids back returns the full
@@ -483,11 +445,8 @@ namespace DeviceQueries3
               AS ""tp2""
               ON(""tp1"".""id"" = ""tp2"".""id"")";
             }
-        }
 
-        internal override string InsertTonerPredictionSql
-        {
-            get
+        internal override string InsertTonerPredictionSql()
             {
                 return @"INSERT INTO ""TonerPredictionInfo""
                   (""device_id""
@@ -506,11 +465,8 @@ namespace DeviceQueries3
                   ,@pagesToEmpty
                   ,@addedTime)";
             }
-        }
 
-        internal override string UpdateTonerPredictionTimeSql
-        {
-            get
+        internal override string UpdateTonerPredictionTimeSql()
             {
                 // Stamps a new added_time on the given prediction rows without writing new rows.
                 // @ids is an IN list, so the caller must expand it to match how many ids it has.
@@ -518,15 +474,12 @@ namespace DeviceQueries3
               SET ""added_time"" = @updateTime
               WHERE ""id"" in (@ids)";
             }
-        }
 
         #region Overwrited in Module method
         /// <summary>
         /// IPアドレス/ホスト名で登録日時(discovered_on)を取得する処理。
         /// </summary>
-        internal override string SelectDiscoveredOnByIpSql
-        {
-            get
+        internal override string SelectDiscoveredOnByIpSql()
             {
                 // @ipAddresses is matched against both the interface IP address and the host name,
                 // so one list can mix both forms. The join also requires the interface address to
@@ -537,11 +490,8 @@ namespace DeviceQueries3
               LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
               WHERE (""DeviceNetworkInterfaces"".""ip_address"" IN (@ipAddresses) OR ""DeviceNetworkInterfaces"".""host_name"" IN (@ipAddresses))";
             }
-        }
 
-        internal override string SelectDiscoveredDevicesSql
-        {
-            get
+        internal override string SelectDiscoveredDevicesSql()
             {
                 // Keeps only those of the given devices discovered strictly after @discoveredOn. A
                 // device discovered exactly at that time is left out.
@@ -549,7 +499,6 @@ namespace DeviceQueries3
               FROM ""Device""              
               WHERE ""Device"".""device_id"" IN (@deviceIds) AND ""Device"".""discovered_on"" > @discoveredOn";
             }
-        }
 
         /// <summary>
         /// デバイス一覧のクエリを作成する。
@@ -653,33 +602,25 @@ namespace DeviceQueries3
         /// デバイスリストのレコード数を取得するクエリを作成する。
         /// </summary>
         /// <returns> TSQL文 </returns>
-        internal override string SelectDeviceExistsSql
-        {
-            get
+        internal override string SelectDeviceExistsSql()
             {
                 // Returns one row when Device has any rows, and no rows when it is empty, so the
                 // caller tests for existence rather than reading a count.
                 return @"SELECT FIRST 1 1
               FROM ""Device""";
             }
-        }
 
-        internal override string SelectDiscoveredOnSql
-        {
-            get
+        internal override string SelectDiscoveredOnSql()
             {
                 // Has no WHERE clause, so it returns discovered_on for every device.
                 return @"SELECT ""discovered_on""
               FROM ""Device""";
             }
-        }
 
         /// <summary>
         /// 前回交換日を取得する
         /// </summary>
-        internal override string SelectTonerExchangePeriodSql
-        {
-            get
+        internal override string SelectTonerExchangePeriodSql()
             {
                 return @"SELECT 
                   ""toner_exch_perd_black"",
@@ -693,11 +634,8 @@ namespace DeviceQueries3
               FROM ""Device""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
-        internal override string SelectOperationsSql
-        {
-            get
+        internal override string SelectOperationsSql()
             {
                 // @operationTypes is an IN list and must be expanded by the caller.
                 return @"SELECT ""operation_id""
@@ -706,7 +644,6 @@ namespace DeviceQueries3
                 AND ""operation_type"" IN (@operationTypes) 
                 AND ""operation_status_id"" = @operationStatus";
             }
-        }
 
         internal override string ClearConnectionStatusSql
         {
@@ -720,9 +657,7 @@ namespace DeviceQueries3
         /// <summary>
         /// 未マージのアラート情報を登録するクエリ
         /// </summary>
-        internal override string InsertUnmergedAlertSql
-        {
-            get
+        internal override string InsertUnmergedAlertSql()
             {
                 return @"INSERT INTO ""UnmergedDeviceAlerts""
                   (""device_id""
@@ -757,34 +692,19 @@ namespace DeviceQueries3
                   ,@device_status
                   ,@sub_summary)";
             }
-        }
 
-        internal override string GetSharedFragmentOne
-        {
-            get => DeviceSql.LocalAgentDeviceIdsQuery;
-        }
+        internal override string GetSharedFragmentOne() => DeviceSql.LocalAgentDeviceIdsQuery;
 
-        internal override string GetSharedFragmentTwo
-        {
-            get => DeviceSql.ImportedDeviceIdsQuery;
-        }
+        internal override string GetSharedFragmentTwo() => DeviceSql.ImportedDeviceIdsQuery;
 
-        internal override string GetSharedFragmentThree
-        {
-            get => DeviceSql.IsJalrovikDeviceQuery;
-        }
+        internal override string GetSharedFragmentThree() => DeviceSql.IsJalrovikDeviceQuery;
 
-        internal override string GetSharedFragmentFour
-        {
-            get => DeviceSql.CounterTotalsQuery;
-        }
+        internal override string GetSharedFragmentFour() => DeviceSql.CounterTotalsQuery;
 
         /// <summary>
         /// アラートの取得クエリ
         /// </summary>
-        internal override string SelectAlertHistorySql
-        {
-            get
+        internal override string SelectAlertHistorySql()
             {
                 // Returns only alerts whose is_completed is 0.
                 return @"SELECT ""severity_level""
@@ -806,9 +726,8 @@ namespace DeviceQueries3
               FROM ""DeviceAlerts""
               WHERE ""device_id"" = @device_id AND ""is_completed"" = 0";
             }
-        }
 
-        internal override string GetSharedFragmentFive => DeviceSql.InsertAlertQuery;
+        internal override string GetSharedFragmentFive() => DeviceSql.InsertAlertQuery;
         #endregion
     }
 }

@@ -12,9 +12,7 @@ namespace DeviceQueries3
         /// Full upsert of the firmware row for one device, with every version column written on
         /// each call.
         /// </summary>
-        internal override string UpsertDeviceFirmwareSql
-        {
-            get
+        internal override string UpsertDeviceFirmwareSql()
             {
                 // Runs as update-then-insert keyed on device_id: the INSERT runs only when
                 // @@ROWCOUNT shows the UPDATE matched nothing. The SET list and the INSERT column
@@ -207,7 +205,6 @@ namespace DeviceQueries3
                       ,@firmware_fromtable
                       ,@firmware_details_fromtable);";
             }
-        }
 
         internal override string BuildFirmwareStatement(List<string> sel)
         {
@@ -215,9 +212,7 @@ namespace DeviceQueries3
             return DeviceUpdateSql.BuildFirmwareUpdate(sel);
         }
 
-        internal override string UpdateNicFirmwareSql
-        {
-            get
+        internal override string UpdateNicFirmwareSql()
             {
                 // Matches on both device_id and ip_address, so it changes nothing when the passed
                 // address is not the one stored for the interface.
@@ -225,11 +220,8 @@ namespace DeviceQueries3
               SET ""nic_firmware"" = @nic_firmware
               WHERE ""device_id"" = @device_id AND ""ip_address"" = @ip_address;";
             }
-        }
 
-        internal override string SelectFirmwareWithNicSql
-        {
-            get
+        internal override string SelectFirmwareWithNicSql()
             {
                 // Returns every DeviceFirmware column plus nic_firmware from the interface at the
                 // device's current IP address. The inner join to Device means no row is returned
@@ -243,12 +235,9 @@ namespace DeviceQueries3
               LEFT JOIN ""DeviceNetworkInterfaces"" ""dni"" ON ""dni"".""device_id"" = ""d"".""device_id"" AND ""dni"".""ip_address"" = ""d"".""ip_address""
               WHERE ""DeviceFirmware"".""device_id"" = @device_id";
             }
-        }
         #endregion
 
-        internal override string SelectCapabilitySql
-        {
-            get
+        internal override string SelectCapabilitySql()
             {
                 // Reads the stored capability flags for one device and returns no row when none
                 // have been saved yet. is_wifi_connected is not part of this list.
@@ -284,14 +273,11 @@ namespace DeviceQueries3
             FROM ""DeviceCapability""
             WHERE ""device_id"" = @device_id";
             }
-        }
 
         /// <summary>
         /// Full upsert of the capability flags for one device.
         /// </summary>
-        internal override string UpsertDeviceCapabilitySql
-        {
-            get
+        internal override string UpsertDeviceCapabilitySql()
             {
                 // Runs as update-then-insert: the INSERT runs only when the UPDATE matched no row
                 // for @device_id. support_finisher, support_fiery, sleep_level,
@@ -374,7 +360,6 @@ namespace DeviceQueries3
                       ,@is_wifi_connected
                       ,@support_maintenance_kit);";
             }
-        }
 
         internal override string BuildCapabilityStatement(List<string> sel)
         {
@@ -385,9 +370,7 @@ namespace DeviceQueries3
         /// <summary>
         /// Upsert that changes only a subset of the capability flags when the row already exists.
         /// </summary>
-        internal override string UpsertDeviceCapabilityPartialSql
-        {
-            get
+        internal override string UpsertDeviceCapabilityPartialSql()
             {
                 // The UPDATE changes only ten columns, while the INSERT fallback writes more,
                 // including color_mono, support_scanner, the address book, document box, user list
@@ -450,11 +433,8 @@ namespace DeviceQueries3
                       ,@is_wifi_connected
                       ,@is_mfp);";
             }
-        }
 
-        internal override string SelectCustomFolderViewIdSql
-        {
-            get
+        internal override string SelectCustomFolderViewIdSql()
             {
                 // Returns the view_id only when its folder is marked as custom. An empty result
                 // means the view does not exist or belongs to a folder that is not custom.
@@ -463,11 +443,8 @@ namespace DeviceQueries3
               INNER JOIN ""DeviceListView"" ON ""DeviceListFolder"".""folder_id"" = ""DeviceListView"".""folder_id""
               WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = @viewId";
             }
-        }
 
-        internal override string DeviceDetailsSql
-        {
-            get
+        internal override string DeviceDetailsSql()
             {
                 return @"FROM ""Device"" AS ""d""
               INNER JOIN ""DeviceBaseInfo"" as ""dbi"" ON ""d"".""device_id"" = ""dbi"".""device_id""
@@ -635,14 +612,11 @@ namespace DeviceQueries3
 
 ";
             }
-        }
 
         /// <summary>
         /// Open alerts for one device, followed by its most recent completed ones.
         /// </summary>
-        internal override string SelectRecentAlertsSql
-        {
-            get
+        internal override string SelectRecentAlertsSql()
             {
                 // The first half returns open alerts in no stated order. The second half returns
                 // the most recent completed alerts by receive_time. The same
@@ -661,6 +635,5 @@ namespace DeviceQueries3
                   WHERE ""device_id"" = @device_id AND ""is_completed"" = 1
                   ORDER BY ""receive_time"" DESC) as alert";
             }
-        }
     }
 }

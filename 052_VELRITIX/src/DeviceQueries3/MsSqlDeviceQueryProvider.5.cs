@@ -10,7 +10,7 @@ internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQ
 {
     #region Internal Properties
 
-    internal override string InsertDeviceCounterQuery => """
+    internal override string InsertDeviceCounterQuery() => """
 INSERT INTO "DeviceCounter"
                   ("device_id"
                   ,"added_time"
@@ -279,7 +279,7 @@ INSERT INTO "DeviceCounter"
                   ,@other2_total)
 """;
 
-    internal override string GetInsertQuery => """
+    internal override string GetInsertQuery() => """
 INSERT INTO "DeviceCounter"
                   ("device_id"
                   ,"added_time"

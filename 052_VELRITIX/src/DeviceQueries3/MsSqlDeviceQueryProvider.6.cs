@@ -12,9 +12,7 @@ namespace DeviceQueries3
     internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQueryProviderType
     {
         #region "Override Methods"
-        internal override string GetUpdateQuery
-        {
-            get
+        internal override string GetUpdateQuery()
             {
                 // Overwrites the full set of per-function and per-paper-size counters of one
                 // DeviceCounter row, chosen by @id. Every column is assigned, so a counter the
@@ -155,7 +153,6 @@ namespace DeviceQueries3
                   ,""added_time"" = @added_time
               WHERE ""id"" = @id";
             }
-        }
 
         /// <summary>
         /// Produces the update text from a caller-supplied list of field names instead of the fixed
@@ -167,9 +164,7 @@ namespace DeviceQueries3
             return DeviceSql.BuildCounterUpdate(fieldNames);
         }
 
-        internal override string UpdateDeviceCounterSql
-        {
-            get
+        internal override string UpdateDeviceCounterSql()
             {
                 // Superset of GetUpdateQuery. The first block of assignments repeats that
                 // statement's column list in the same order, and after added_time it adds the
@@ -378,11 +373,8 @@ namespace DeviceQueries3
                   ,""other_black_white"" = @other_black_white
               WHERE ""id"" = @id";
             }
-        }
 
-        internal override string InsertDeviceCounterSql
-        {
-            get
+        internal override string InsertDeviceCounterSql()
             {
                 // Writes only the summary counters and the first copier and printer
                 // black-and-white counts. Every other column takes its table default. The per-size
@@ -426,11 +418,8 @@ namespace DeviceQueries3
                   ,@printer_black_and_white)";
             }
 
-        }
 
-        internal override string SelectDeviceCertificatesSql
-        {
-            get
+        internal override string SelectDeviceCertificatesSql()
             {
                 // Ordered by certificate_number so that callers get the certificates of one device
                 // in a stable, numbered sequence.
@@ -439,11 +428,8 @@ namespace DeviceQueries3
               WHERE ""device_id"" = @device_id
               ORDER BY ""certificate_number""";
             }
-        }
 
-        internal override string DeleteDeviceCertificatesSql
-        {
-            get
+        internal override string DeleteDeviceCertificatesSql()
             {
                 // Removes every certificate of the device. Together with
                 // InsertDeviceCertificatesSql, this supports replacing the whole set rather than
@@ -452,11 +438,8 @@ namespace DeviceQueries3
               FROM ""DeviceCertificates""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
-        internal override string DeleteScepCertificatesForDeviceSql
-        {
-            get
+        internal override string DeleteScepCertificatesForDeviceSql()
             {
                 // Keeps only the SCEP rows whose cert_id still matches a thumbprint in
                 // DeviceCertificates for the same device. The IS NOT NULL filter matters because
@@ -470,11 +453,8 @@ namespace DeviceQueries3
               WHERE ""device_id"" = @device_id
                 AND ""cert_id"" NOT IN (SELECT ""thumbprint"" FROM ""DeviceCertificates"" WHERE ""device_id"" = @device_id AND ""thumbprint"" IS NOT NULL)";
             }
-        }
 
-        internal override string InsertDeviceCertificatesSql
-        {
-            get
+        internal override string InsertDeviceCertificatesSql()
             {
                 // Inserts one certificate row per call. The thumbprint bound here is what
                 // DeleteScepCertificatesForDeviceSql compares against cert_id when it decides
@@ -500,22 +480,16 @@ namespace DeviceQueries3
                   ,@expiration_date
                   ,@content)";
             }
-        }
 
-        internal override string SelectOptionalFunctionsSql
-        {
-            get
+        internal override string SelectOptionalFunctionsSql()
             {
                 // Returns all optional functions of a single device, in no guaranteed order.
                 return @"SELECT *
               FROM ""OptionalFunctions""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
-        internal override string SelectOptionalFunctionsByDeviceIdsSql
-        {
-            get
+        internal override string SelectOptionalFunctionsByDeviceIdsSql()
             {
                 // @deviceIds is a single parameter. Bound as one value, it matches only the one
                 // device_id equal to that value. To match several ids, the placeholder has to be
@@ -524,10 +498,7 @@ namespace DeviceQueries3
               FROM ""OptionalFunctions""
               WHERE ""device_id"" IN (@deviceIds)";
             }
-        }
-        internal override string SelectOptionalFunctionsByTypeSql
-        {
-            get
+        internal override string SelectOptionalFunctionsByTypeSql()
             {
                 // Both conditions must hold: the type must match, and so must a device_id from
                 // @deviceIds. The same single-parameter rule for IN applies as in the query above.
@@ -535,11 +506,8 @@ namespace DeviceQueries3
               FROM ""OptionalFunctions""
               WHERE ""type"" = @type AND ""device_id"" IN (@deviceIds)";
             }
-        }
 
-        internal override string InsertOptionalFunctionsSql
-        {
-            get
+        internal override string InsertOptionalFunctionsSql()
             {
                 // Inserts one function row per call. The key requirement and trial support are
                 // stored as given, with no check against existing rows, so the delete statement
@@ -563,11 +531,8 @@ namespace DeviceQueries3
                   ,@is_key_required
                   ,@is_trial_activation_supported)";
             }
-        }
 
-        internal override string DeleteOptionalFunctionsSql
-        {
-            get
+        internal override string DeleteOptionalFunctionsSql()
             {
                 // Clears every optional function of the device before the current list is inserted
                 // again.
@@ -575,22 +540,16 @@ namespace DeviceQueries3
               FROM ""OptionalFunctions""
               WHERE ""device_id"" = @device_id";
             }
-        }
 
-        internal override string SelectActivationInfoSql
-        {
-            get
+        internal override string SelectActivationInfoSql()
             {
                 // Reads the whole activation table across all devices and types, with no filter.
                 // Any narrowing has to happen in the caller.
                 return @"SELECT *
               FROM ""OptionalFunctinActivationInfo""";
             }
-        }
 
-        internal override string UpsertActivationInfoSql
-        {
-            get
+        internal override string UpsertActivationInfoSql()
             {
                 // The UPDATE must stay first and the IF must follow it directly. @@ROWCOUNT
                 // reports only the most recent statement, so anything placed between them would
@@ -612,11 +571,8 @@ namespace DeviceQueries3
                       ,@type
                       ,@activation_key);";
             }
-        }
 
-        internal override string SelectLatestTonerPredictionSql
-        {
-            get
+        internal override string SelectLatestTonerPredictionSql()
             {
                 // Returns one row per toner color for the device, namely the row with the highest
                 // id in that color. This treats a larger id as a newer prediction. For example,
@@ -629,11 +585,8 @@ namespace DeviceQueries3
                     WHERE ""tp1"".""device_id"" = @device_id
                     GROUP BY ""tp1"".""device_id"", ""tp1"".""toner_color"")";
             }
-        }
 
-        internal override string InsertTonerPredictionSql
-        {
-            get
+        internal override string InsertTonerPredictionSql()
             {
                 // Inserts one prediction per color per call, and never updates an earlier one.
                 // SelectLatestTonerPredictionSql relies on the newest row for a color having the
@@ -655,11 +608,8 @@ namespace DeviceQueries3
                   ,@pagesToEmpty
                   ,@addedTime)";
             }
-        }
 
-        internal override string UpdateTonerPredictionTimeSql
-        {
-            get
+        internal override string UpdateTonerPredictionTimeSql()
             {
                 // Changes only added_time and leaves the prediction values untouched. @ids follows
                 // the same single-parameter rule for IN, so one bound value touches at most the
@@ -668,11 +618,8 @@ namespace DeviceQueries3
               SET ""added_time"" = @updateTime
               WHERE ""id"" in (@ids)";
             }
-        }
 
-        internal override string SelectDiscoveredOnByIpSql
-        {
-            get
+        internal override string SelectDiscoveredOnByIpSql()
             {
                 // The WHERE clause tests columns of DeviceNetworkInterfaces, so any device without
                 // a matching interface row is dropped, even though the join is a LEFT JOIN. The
@@ -684,11 +631,8 @@ namespace DeviceQueries3
               LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
               WHERE (""DeviceNetworkInterfaces"".""ip_address"" IN (@ipAddresses) OR ""DeviceNetworkInterfaces"".""host_name"" IN (@ipAddresses))";
             }
-        }
 
-        internal override string SelectDiscoveredDevicesSql
-        {
-            get
+        internal override string SelectDiscoveredDevicesSql()
             {
                 // The comparison is strict, so a device whose discovered_on equals @discoveredOn
                 // is excluded. A NULL discovered_on never passes. @deviceIds follows the same
@@ -697,7 +641,6 @@ namespace DeviceQueries3
               FROM ""Device""              
               WHERE ""Device"".""device_id"" IN (@deviceIds) AND ""Device"".""discovered_on"" > @discoveredOn";
             }
-        }
         #endregion
     }
 }

@@ -3,6 +3,8 @@ using VELRITIX.Utility.DomainModel.AddressBook;
 
 namespace VELRITIX.DataAccess.Data.Abstract
 {
+    using AddressBook = VELRITIX.Utility.DomainModel.AddressBook.AddressBook;
+
     /// <summary>
     /// Storage contract for device address books, their fax encryption keys and contact passwords,
     /// keyed by device id.

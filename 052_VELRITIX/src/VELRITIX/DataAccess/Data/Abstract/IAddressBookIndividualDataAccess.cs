@@ -3,6 +3,8 @@ using VELRITIX.Utility.DomainModel.AddressBookIndividual;
 
 namespace VELRITIX.DataAccess.Data.Abstract
 {
+    using AddressBookIndividual = VELRITIX.Utility.DomainModel.AddressBookIndividual.AddressBookIndividual;
+
     /// <summary>
     /// Storage contract for per-user individual address books on a device, kept apart from the
     /// shared address book.

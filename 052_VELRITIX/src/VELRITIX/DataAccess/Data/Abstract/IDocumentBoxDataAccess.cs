@@ -6,6 +6,8 @@ using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
 
 namespace VELRITIX.DataAccess.Data.Abstract
 {
+    using DocumentBox = VELRITIX.Utility.DomainModel.DocumentBox.DocumentBox;
+
     /// <summary>
     /// Represents a set of methods to work with Document Box's tables
     /// </summary>

@@ -3,6 +3,8 @@ using VELRITIX.Utility.DomainModel.SystemConfiguration.Enums;
 
 namespace VELRITIX.DataAccess.Data.Abstract
 {
+    using PageSettings = VELRITIX.Utility.DomainModel.SystemConfiguration.PageSettings;
+
     /// <summary>
     /// Represents a set of methods to work with feature page size settings in <see cref="ItemsPerPageFeatureType"/>
     /// </summary>

@@ -10,6 +10,7 @@ using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Groups;
 using System.Collections.Generic;
 using System.Data;
+using QueryProviderBase = DeviceQueries2.QueryProviderBase;
 
 namespace VELRITIX.DataAccess.Data.DeviceUserManagement
 {

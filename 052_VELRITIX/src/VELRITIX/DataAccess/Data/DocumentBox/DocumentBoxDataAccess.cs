@@ -8,6 +8,7 @@ using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
+using QueryProvider = DeviceQueries3.DocumentBoxQueryProvider;
 
 namespace VELRITIX.DataAccess.Data.DocumentBox;
 
