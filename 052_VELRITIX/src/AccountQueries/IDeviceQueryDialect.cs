@@ -7,6 +7,6 @@ namespace AccountQueries
     /// </summary>
     internal interface IDeviceQueryDialect : IQueryProviderType
     {
-        string DialectName { get; }
+        string DialectName();
     }
 }

@@ -645,11 +645,11 @@ namespace DeviceQueries3
                 AND ""operation_status_id"" = @operationStatus";
             }
 
-        internal override string ClearConnectionStatusSql
+        internal override string ClearConnectionStatusSql()
         {
             // Resets the device's connection_status to 0. The trailing semicolon is part of the
             // command text.
-            get => @"UPDATE ""DeviceBaseInfo""
+            return @"UPDATE ""DeviceBaseInfo""
               SET ""connection_status"" = 0
               WHERE ""device_id"" = @device_id;";
         }

@@ -11,7 +11,7 @@ namespace DeviceQueries3
         /// the other tables for that id are never looked at, so the whole set of inserts is skipped
         /// only when "Device" holds the id.
         /// </summary>
-        public string DialectName => @"EXECUTE BLOCK
+        public string DialectName() => @"EXECUTE BLOCK
             (
                 -- [Device]
                 device_id                   VARCHAR(64)     = @device_id,

@@ -69,7 +69,7 @@ namespace VELRITIX.DataAccess.Data.Abstract
         /// </summary>
         /// <param name="minimumResults">Minimum results of jobs to return</param>
         /// <returns>IEnumerable with pairs - Pairs are task name (Guid) and priority (int)</returns>
-        IEnumerable<(string, int)> GetOldJobIds(int minimumResults = 4);
+        IEnumerable<(string pollJobId, int taskType)> GetOldJobIds(int minimumResults = 4);
 
 
         /// <summary>

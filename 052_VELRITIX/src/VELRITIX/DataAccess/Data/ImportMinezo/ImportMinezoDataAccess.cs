@@ -24,6 +24,7 @@ using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Utility.DomainModel.ImportMinezo;
+using FirebirdDeviceInsertQuery = DeviceQueries3.FirebirdDeviceInsertProvider;
 
 namespace VELRITIX.DataAccess.Data.ImportMinezo
 {

@@ -1,4 +1,5 @@
 using VELRITIX.Utility.DomainModel.DeviceList;
+using VELRITIX.DataAccess.Data.Device.QueryBuilders;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.Utility.DomainModel.Search;
 using System;

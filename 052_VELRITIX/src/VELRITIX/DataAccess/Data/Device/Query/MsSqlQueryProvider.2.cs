@@ -969,5 +969,46 @@ namespace VELRITIX.DataAccess.Data.Device.Query
             }
         }
         #endregion
+
+        /// <summary>
+        /// The same column set as the Firebird provider reads; quoted names serve both dialects.
+        /// </summary>
+        internal override string SelectDeviceLifeCounters => Queries.SelectDeviceLifeCounters;
+
+        /// <summary>
+        /// Open alerts of the device ("is_completed" = 0) with the counters stored with them.
+        /// </summary>
+        internal override string SelectAllCurrentDeviceAlertsWithCounters =>
+            @"SELECT [severity_level]
+                  ,[training_level]
+                  ,[group]
+                  ,[group_index]
+                  ,[location]
+                  ,[code]
+                  ,[description]
+                  ,[receive_time]
+                  ,[end_time]
+                  ,[total_pages]
+                  ,[sys_up_time]
+                  ,[life_count_total]
+                  ,[color_life_count_total]
+                  ,[total_total]
+                  ,[code_decoded]
+                  ,[sub_summary]
+              FROM [DeviceAlerts]
+              WHERE [device_id] = @device_id AND [is_completed] = 0";
+
+        /// <summary>
+        /// One "KslpDeviceInfo" row per device: update, else insert.
+        /// </summary>
+        internal override string InsertOrUpdateKslpDevice =>
+            @"UPDATE [KslpDeviceInfo]
+              SET [is_authenticated] = @is_authenticated
+                 ,[is_of_supported] = @is_of_supported
+                 ,[is_hy_pas_supported] = @is_hy_pas_supported
+              WHERE [device_id] = @device_id
+              IF @@ROWCOUNT = 0
+                INSERT INTO [KslpDeviceInfo] ([device_id], [is_authenticated], [is_of_supported], [is_hy_pas_supported])
+                VALUES (@device_id, @is_authenticated, @is_of_supported, @is_hy_pas_supported)";
     }
 }
