@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using DeviceQueries2;
 using OBROVIK.DataAccess.DbController.Abstract;
 
 namespace DeviceQueries3
