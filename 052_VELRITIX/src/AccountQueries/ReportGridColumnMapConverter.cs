@@ -1,5 +1,6 @@
 using VELRITIX.Utility.DomainModel.Reports.Enums;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 
 namespace AccountQueries;
 

@@ -2,6 +2,7 @@ using System;
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OperationStatusMapping;
 using OperationExecutionStatus = OBROVIK.Worker.Base.Models.OperationExecutionStatus;

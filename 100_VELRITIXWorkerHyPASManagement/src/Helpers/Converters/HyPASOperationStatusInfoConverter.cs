@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.HyPASController.Models;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 namespace VELRITIX.Worker.HyPASManagement.Helpers.Converters

@@ -1,6 +1,7 @@
 using VELRITIX.AccessDevice.HyPASController.Models;
 
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using OBROVIK.Worker.Base.Models;
 
 namespace VELRITIX.Worker.HyPASManagement.Helpers.Converters

@@ -118,17 +118,33 @@ namespace OBROVIK.Utility.Common.UpdateDBLocalization.Abstract
             method.Invoke(owner, new object[] { new Dictionary<int, T>(models) });
         }
 
+        /// <summary>
+        /// The strategies keep their data access in a property or field of an interface type, or
+        /// in a Lazy of one; the first such member whose interface has a matching method is used.
+        /// </summary>
         private (object Owner, MethodInfo Method) FindDataAccessMethod(Func<MethodInfo, bool> matches)
         {
-            const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != null && type != typeof(UpdateLocalizationScenarioStrategy<T>); type = type.BaseType)
             {
-                foreach (var property in type.GetProperties(Flags | BindingFlags.DeclaredOnly).Where(p => p.GetIndexParameters().Length == 0 && p.PropertyType.IsInterface))
+                var members = type.GetProperties(Flags)
+                    .Where(p => p.GetIndexParameters().Length == 0)
+                    .Select(p => (Type: p.PropertyType, Value: (Func<object>)(() => p.GetValue(this))))
+                    .Concat(type.GetFields(Flags).Select(f => (Type: f.FieldType, Value: (Func<object>)(() => f.GetValue(this)))));
+                foreach (var member in members)
                 {
-                    var method = AllMethods(property.PropertyType).FirstOrDefault(matches);
+                    var isLazy = member.Type.IsGenericType && member.Type.GetGenericTypeDefinition() == typeof(Lazy<>);
+                    var interfaceType = isLazy ? member.Type.GetGenericArguments()[0] : member.Type;
+                    if (!interfaceType.IsInterface)
+                    {
+                        continue;
+                    }
+
+                    var method = AllMethods(interfaceType).FirstOrDefault(matches);
                     if (method != null)
                     {
-                        return (property.GetValue(this), method);
+                        var owner = member.Value();
+                        return (isLazy ? owner?.GetType().GetProperty(nameof(Lazy<object>.Value))?.GetValue(owner) : owner, method);
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 
 namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters
 {

@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.HyPASController.Models;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 
 namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters
 {

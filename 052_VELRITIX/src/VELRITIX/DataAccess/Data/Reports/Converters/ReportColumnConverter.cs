@@ -1,6 +1,7 @@
 using VELRITIX.DataAccess.Data.Reports.Helpers;
 using VELRITIX.Utility.DomainModel.Reports.Enums;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 
 namespace VELRITIX.DataAccess.Data.Reports.Converters
 {

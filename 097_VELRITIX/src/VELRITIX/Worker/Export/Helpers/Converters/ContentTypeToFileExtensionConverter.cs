@@ -1,4 +1,5 @@
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 
 namespace VELRITIX.Worker.Export.Helpers.Converters;
 

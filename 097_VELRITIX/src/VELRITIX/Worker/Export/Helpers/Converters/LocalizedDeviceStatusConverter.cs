@@ -1,6 +1,7 @@
 using System;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.Common.Common;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using OBROVIK.Utility.Resources;
 
 namespace VELRITIX.Worker.Export.Helpers.Converters;
