@@ -16,7 +16,6 @@ namespace OBROVIK.Utility.Common.DispatcherQueue { }
 namespace OBROVIK.Utility.Common.DomainModel.UserInterface { }
 namespace OBROVIK.Utility.Common.Email.Concrete { }
 namespace OBROVIK.Utility.Common.Exceptions { }
-namespace OBROVIK.Utility.Common.Extensions { }
 namespace OBROVIK.Utility.Common.ExtensionsHelpers.Dates { }
 namespace OBROVIK.Utility.Common.Extentions { }
 namespace OBROVIK.Utility.Common.FileStorage { }

@@ -46,7 +46,7 @@ public class DiscoveryDetailsExample : OBROVIK.Utility.Common.DocumentationExamp
                 {
                     Mode = RecurrenceMode.Weekly,
                     MonthDay = 0,
-                    Weekday = Weekdays.monday,
+                    Weekday = Weekdays.Monday,
                     Time = "10:00"
                 }
             }

@@ -71,7 +71,7 @@ namespace VELRITIX.Utility.Common.DocumentationExamples.Discovery
                     {
                         Mode = RecurrenceMode.Weekly,
                         MonthDay = 0,
-                        Weekday = Weekdays.monday,
+                        Weekday = Weekdays.Monday,
                         Time = "10:00"
                     }
                 },

@@ -77,5 +77,55 @@ namespace OBROVIK.Utility.Common.Common
 
             return true;
         }
+
+        /// <summary>
+        /// Number of an IPv4 address stored in its sortable form (see
+        /// <see cref="GetConvertedIpAddress(string)"/>, "192.168.001.010") or in plain dotted form,
+        /// for ordering and ranges; -1 for anything else (IPv6 and invalid text).
+        /// </summary>
+        public static long GetSortableIp(string sortableIp)
+        {
+            var parts = sortableIp?.Trim().Split('.');
+            if (parts == null || parts.Length != 4)
+            {
+                return -1;
+            }
+
+            long value = 0;
+            foreach (var part in parts)
+            {
+                if (!byte.TryParse(part, out var octet))
+                {
+                    return -1;
+                }
+
+                value = (value << 8) | octet;
+            }
+
+            return value;
+        }
+
+        /// <summary>
+        /// Every IPv4 address from the start address to the end address, both included, in order.
+        /// Empty when either is not an IPv4 address or the start lies after the end.
+        /// </summary>
+        public static IEnumerable<string> GetIPRange(string startIp, string endIp)
+        {
+            if (!IPAddress.TryParse(startIp?.Trim() ?? string.Empty, out var start) || start.AddressFamily != AddressFamily.InterNetwork
+                || !IPAddress.TryParse(endIp?.Trim() ?? string.Empty, out var end) || end.AddressFamily != AddressFamily.InterNetwork)
+            {
+                return Enumerable.Empty<string>();
+            }
+
+            var first = GetSortableIp(start.ToString());
+            var last = GetSortableIp(end.ToString());
+            var range = new List<string>();
+            for (var value = first; value <= last; value++)
+            {
+                range.Add(new IPAddress(new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value }).ToString());
+            }
+
+            return range;
+        }
     }
 }

@@ -21,5 +21,17 @@ namespace OBROVIK.Utility.Common.DistinguishableLogging
                     [Category: DORDALIX communication issue]{statusLine}
                     [Description: {message}]");
         }
+
+        /// <summary>
+        /// DORDALIX problems with a hint for troubleshooting.
+        /// </summary>
+        public static void DistinguishableDordalixLogging(this ILogger logger, string message, string troubleshooting)
+        {
+            logger.LogError($@"
+                    [Possible important error]
+                    [Category: DORDALIX communication issue]
+                    [Description: {message}]
+                    [Troubleshooting: {troubleshooting}]");
+        }
     }
 }
