@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.LicenseActivation;
+using VELRITIX.Utility.DomainModel.LicenseActivation;
 
 namespace OBROVIK.DataAccess.Data.Abstract
 {
