@@ -1,0 +1,53 @@
+using System;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.Service.SystemConfiguration.Models;
+using OBROVIK.Service.SystemConfiguration.Services.Abstract;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.Ioc;
+
+namespace OBROVIK.Service.SystemConfiguration.Services
+{
+    /// <summary>
+    /// <see cref="ISystemService"/> keeping the settings in the system configuration store.
+    /// </summary>
+    public class SystemService : ISystemService
+    {
+        private const string FunctionSettingsKey = "FunctionSettings";
+
+        private readonly Lazy<ISystemConfigurationDataAccess> _dataAccess = IoC.Instance().GetLazy<ISystemConfigurationDataAccess>();
+        private readonly Lazy<IOptions<AppSettings>> _appSettings = IoC.Instance().GetLazy<IOptions<AppSettings>>();
+        private readonly Lazy<ILogger<SystemService>> _logger = IoC.Instance().GetLazy<ILogger<SystemService>>();
+
+        /// <summary>
+        /// The stored settings; before any are stored, smart discovery is on unless the program's
+        /// configuration disables it.
+        /// </summary>
+        public FunctionSettings GetFunctionSettings()
+        {
+            var stored = _dataAccess.Value.GetValue<FunctionSettings>(FunctionSettingsKey);
+
+            if (stored != null)
+            {
+                return stored;
+            }
+
+            return new FunctionSettings
+            {
+                EnableSmartDiscovery = !(_appSettings.Value?.Value?.DisableSmartDiscovery ?? false)
+            };
+        }
+
+        public void SetFunctionSettings(FunctionSettings functionSettings)
+        {
+            if (functionSettings == null)
+            {
+                throw new ArgumentNullException(nameof(functionSettings));
+            }
+
+            _dataAccess.Value.SetValue(FunctionSettingsKey, functionSettings);
+            _logger.Value?.LogInformation($"SetFunctionSettings(): smart discovery enabled: {functionSettings.EnableSmartDiscovery}");
+        }
+    }
+}
