@@ -3,4 +3,3 @@ namespace OBROVIK.Service.Auth { }
 namespace OBROVIK.Service.Auth.Abstract { }
 namespace OBROVIK.Service.Auth.Middleware { }
 namespace OBROVIK.Service.Auth.Controllers { }
-namespace OBROVIK.Service.SystemConfiguration.Controllers { }

@@ -15,6 +15,7 @@ namespace OBROVIK.Service.SystemConfiguration.Services
     public class SystemService : ISystemService
     {
         private const string FunctionSettingsKey = "FunctionSettings";
+        private const string EulaKey = "Eula";
 
         private readonly Lazy<ISystemConfigurationDataAccess> _dataAccess = IoC.Instance().GetLazy<ISystemConfigurationDataAccess>();
         private readonly Lazy<IOptions<AppSettings>> _appSettings = IoC.Instance().GetLazy<IOptions<AppSettings>>();
@@ -48,6 +49,26 @@ namespace OBROVIK.Service.SystemConfiguration.Services
 
             _dataAccess.Value.SetValue(FunctionSettingsKey, functionSettings);
             _logger.Value?.LogInformation($"SetFunctionSettings(): smart discovery enabled: {functionSettings.EnableSmartDiscovery}");
+        }
+
+        public bool IsEulaAccepted()
+        {
+            return _dataAccess.Value.GetValue<EulaAcceptance>(EulaKey)?.Accepted ?? false;
+        }
+
+        public bool SetEula(bool accepted, string userLogin)
+        {
+            try
+            {
+                _dataAccess.Value.SetValue(EulaKey, new EulaAcceptance { Accepted = accepted, UserLogin = userLogin, Date = DateTime.UtcNow });
+                _logger.Value?.LogInformation($"SetEula(): accepted: {accepted}, user: {userLogin}");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _logger.Value?.LogError($"SetEula(): {ex.Message}");
+                return false;
+            }
         }
     }
 }

@@ -10,5 +10,16 @@ namespace OBROVIK.Service.SystemConfiguration.Services.Abstract
         FunctionSettings GetFunctionSettings();
 
         void SetFunctionSettings(FunctionSettings functionSettings);
+
+        /// <summary>
+        /// Whether the end user licence agreement has been accepted.
+        /// </summary>
+        bool IsEulaAccepted();
+
+        /// <summary>
+        /// Stores whether the user accepted the end user licence agreement; returns whether it
+        /// was stored.
+        /// </summary>
+        bool SetEula(bool accepted, string userLogin);
     }
 }

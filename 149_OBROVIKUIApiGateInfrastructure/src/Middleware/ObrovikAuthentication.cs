@@ -1,0 +1,72 @@
+using System.Net;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authentication.Cookies;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Utility.Common.Authentication;
+
+namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
+{
+    /// <summary>
+    /// The program's own sign-in: a cookie of the OBROVIK scheme, answered with 401 or 403
+    /// instead of a redirect to a sign-in page, since the clients are scripts.
+    /// </summary>
+    public static class ObrovikAuthentication
+    {
+        /// <summary>
+        /// The name of the authentication scheme.
+        /// </summary>
+        public static readonly string Scheme = nameof(AuthenticationType.OBROVIK);
+
+        public static void AddObrovikAuthentication(IServiceCollection services)
+        {
+            services
+                .AddAuthentication(Scheme)
+                .AddCookie(Scheme, options =>
+                {
+                    options.Cookie.Name = AuthenticationSettings.ProjectCookieNamePrefix + ".Auth";
+                    options.Cookie.HttpOnly = true;
+                    options.Cookie.SameSite = SameSiteMode.Strict;
+                    options.Cookie.SecurePolicy = CookieSecurePolicy.SameAsRequest;
+                    options.SlidingExpiration = true;
+                    options.Events = new CookieAuthenticationEvents
+                    {
+                        OnRedirectToLogin = context => SetStatus(context.Response, HttpStatusCode.Unauthorized),
+                        OnRedirectToAccessDenied = context => SetStatus(context.Response, HttpStatusCode.Forbidden)
+                    };
+                });
+
+            services.AddAuthorization();
+        }
+
+        /// <summary>
+        /// Adds the identity of the program's cookie to a request that an earlier step (such as
+        /// Windows authentication) already gave another identity.
+        /// </summary>
+        public static IApplicationBuilder UseObrovikAuthentication(this IApplicationBuilder app)
+        {
+            return app.Use(async (context, next) =>
+            {
+                if (context.User?.Identity?.IsAuthenticated == true && context.User.Identity.AuthenticationType != Scheme)
+                {
+                    var result = await context.AuthenticateAsync(Scheme);
+
+                    if (result.Succeeded && result.Principal?.Identity is System.Security.Claims.ClaimsIdentity identity)
+                    {
+                        context.User.AddIdentity(identity);
+                    }
+                }
+
+                await next();
+            });
+        }
+
+        private static Task SetStatus(HttpResponse response, HttpStatusCode statusCode)
+        {
+            response.StatusCode = (int)statusCode;
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,2 @@
+// Namespaces that files name in using lines only.
+namespace OBROVIK.UI.ApiGate.Infrastructure.Extension { }
