@@ -45,6 +45,7 @@ using OBROVIK.DataAccess.DbManager;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using System.IO.Compression;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using Status = OBROVIK.Utility.DomainModel.Connection.Status;
 
 namespace VELRITIX.Main.Launcher
 {
@@ -435,7 +436,7 @@ namespace VELRITIX.Main.Launcher
             IServiceCollection serviceCollection = null;
             var restarter = new HostRestarter();
 
-            IWebHost host_1 = new WebHostBuilder()
+            IWebHostBuilder webHostBuilder = new WebHostBuilder()
                 .UseHttpSys(options =>
                 {
                     options.AllowSynchronousIO = true;
@@ -449,7 +450,23 @@ namespace VELRITIX.Main.Launcher
 
                     options.MaxConnections = null;
                     options.MaxRequestBodySize = null;
-                })
+                });
+
+            // HTTP.sys exists on Windows only; elsewhere Kestrel, registered last, takes its place
+            // with the same limits and certificate.
+            if (!OperatingSystem.IsWindows())
+            {
+                webHostBuilder.UseKestrel(options =>
+                {
+                    options.AllowSynchronousIO = true;
+                    options.AddServerHeader = false;
+                    options.Limits.MaxConcurrentConnections = null;
+                    options.Limits.MaxRequestBodySize = null;
+                    options.ConfigureHttpsDefaults(https => https.ServerCertificate = certificate);
+                });
+            }
+
+            IWebHost host_1 = webHostBuilder
                 .UseContentRoot(contentRoot)
                 .UseWebRoot(webRoot)
                 .UseUrls(urls)
@@ -638,6 +655,12 @@ namespace VELRITIX.Main.Launcher
 
         private static void ApplyMinSslProtocol(OBROVIK.Utility.DomainModel.SystemConfiguration.Enums.SslProtocol minProtocol)
         {
+            // The SCHANNEL settings are Windows registry settings.
+            if (!OperatingSystem.IsWindows())
+            {
+                return;
+            }
+
             void setValueIfNotEqual(RegistryKey regKey, string name, int value)
             {
                 int? currentValue = (int?)regKey.GetValue(name);
@@ -678,6 +701,13 @@ namespace VELRITIX.Main.Launcher
 
         private static void DisableServerHeader()
         {
+            // HTTP.sys and its registry settings are Windows only; Kestrel's header is turned off
+            // where the host is built.
+            if (!OperatingSystem.IsWindows())
+            {
+                return;
+            }
+
             bool needRestartHttp = false;
             try
             {

@@ -26,7 +26,7 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
                 .AddAuthentication(Scheme)
                 .AddCookie(Scheme, options =>
                 {
-                    options.Cookie.Name = AuthenticationSettings.ProjectCookieNamePrefix + ".Auth";
+                    options.Cookie.Name = OBROVIK.Utility.Common.Authentication.AuthenticationSettings.ProjectCookieNamePrefix + ".Auth";
                     options.Cookie.HttpOnly = true;
                     options.Cookie.SameSite = SameSiteMode.Strict;
                     options.Cookie.SecurePolicy = CookieSecurePolicy.SameAsRequest;
