@@ -436,8 +436,13 @@ namespace VELRITIX.Main.Launcher
             IServiceCollection serviceCollection = null;
             var restarter = new HostRestarter();
 
-            IWebHostBuilder webHostBuilder = new WebHostBuilder()
-                .UseHttpSys(options =>
+            IWebHostBuilder webHostBuilder = new WebHostBuilder();
+
+            // HTTP.sys exists on Windows only; elsewhere Kestrel takes its place with the same
+            // limits and certificate.
+            if (OperatingSystem.IsWindows())
+            {
+                webHostBuilder.UseHttpSys(options =>
                 {
                     options.AllowSynchronousIO = true;
 
@@ -451,10 +456,8 @@ namespace VELRITIX.Main.Launcher
                     options.MaxConnections = null;
                     options.MaxRequestBodySize = null;
                 });
-
-            // HTTP.sys exists on Windows only; elsewhere Kestrel, registered last, takes its place
-            // with the same limits and certificate.
-            if (!OperatingSystem.IsWindows())
+            }
+            else
             {
                 webHostBuilder.UseKestrel(options =>
                 {
