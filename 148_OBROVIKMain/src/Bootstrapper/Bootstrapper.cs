@@ -28,6 +28,8 @@ using OBROVIK.Utility.LicensedFeatureSupport;
 using OBROVIK.Utility.Resources;
 using OBROVIK.Utility.Scheduler.Environment;
 using OBROVIK.Utility.Scheduler.Environment.Abstract;
+using VELRITIX.Analytics.DataCollector;
+using VELRITIX.Analytics.DataCollector.Abstract;
 using VELRITIX.Utility.Communication.Clients;
 using VELRITIX.Utility.Communication.Clients.Abstract;
 
@@ -415,6 +417,7 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<IAuditLogManager, AuditLogManager>();
             services.TryAddSingleton<ISystemDataAccess, SystemDataAccess>();
             services.TryAddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
+            services.TryAddSingleton<IDataCollector, DataCollector>();
             services.TryAddSingleton<IClusteredScheduler>(provider => new ClusteredScheduler(
                 provider.GetService<ILogger<ClusteredScheduler>>(),
                 _ => quartzSettings.Count == 0 ? null : new System.Collections.Specialized.NameValueCollection(quartzSettings)));
