@@ -55,6 +55,7 @@ namespace OBROVIK.Main.Bootstrapper
         private readonly object _sync = new object();
 
         private IDatabaseManager _databaseManager;
+        private string _announcedSelfHostUrl;
         private FeatureManager _featureManager;
         private ProcessController.ProcessController _processController;
         private IClusteredScheduler _scheduler;
@@ -132,10 +133,45 @@ namespace OBROVIK.Main.Bootstrapper
             RegistryHostUrl = registryHostUrl;
         }
 
+        /// <summary>
+        /// Sets the address of this process. When the process listens on one host only, its
+        /// services are reached at that host, whatever address the URL names.
+        /// </summary>
         public void SetSelfHostURL(string selfHostUrl)
         {
-            SelfHostUrl = selfHostUrl;
-            Registry.SelfHostUrl = selfHostUrl;
+            _announcedSelfHostUrl = selfHostUrl;
+            SelfHostUrl = ToListenedHost(selfHostUrl);
+            Registry.SelfHostUrl = SelfHostUrl;
+        }
+
+        /// <summary>
+        /// Whether this process is the service registry: no other registry was named, or the one
+        /// named is this process's own address.
+        /// </summary>
+        public bool IsRegistryHost =>
+            string.IsNullOrWhiteSpace(RegistryHostUrl)
+            || string.Equals(RegistryHostUrl.TrimEnd('/'), _announcedSelfHostUrl?.TrimEnd('/'), StringComparison.OrdinalIgnoreCase)
+            || string.Equals(RegistryHostUrl.TrimEnd('/'), SelfHostUrl?.TrimEnd('/'), StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The registry address handed to the sub-processes.
+        /// </summary>
+        private string GetRegistryHostUrlForSubProcesses()
+        {
+            return IsRegistryHost ? SelfHostUrl : RegistryHostUrl;
+        }
+
+        private string ToListenedHost(string url)
+        {
+            var host = _configuration.GetHost(_procId);
+
+            if (string.IsNullOrWhiteSpace(host) || host == "*" || host == "+" || host == "0.0.0.0" || host == "[::]"
+                || !Uri.TryCreate(url, UriKind.Absolute, out var uri))
+            {
+                return url;
+            }
+
+            return new UriBuilder(uri) { Host = host }.Uri.ToString().TrimEnd('/');
         }
 
         /// <summary>
@@ -205,7 +241,7 @@ namespace OBROVIK.Main.Bootstrapper
             var process = _configuration.GetProcess(procId);
             _featureManager = new FeatureManager(_product, GetFeatureSet(), GetBranding(), _configuration.GetCapabilities().Parse());
             _processController = new ProcessController.ProcessController(
-                id => id == MasterProcess ? null : RegistryHostUrl,
+                id => id == MasterProcess ? null : GetRegistryHostUrlForSubProcesses(),
                 Logger.Create<ProcessController.ProcessController>());
 
             RegisterPlatformServices(services);
@@ -410,7 +446,9 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<IFeatureStateProvider>(_featureManager);
             services.TryAddSingleton(_featureManager);
             services.TryAddSingleton<IProcessController>(_processController);
-            services.TryAddSingleton<IRegistryClient>(_ => new RegistryClient(RegistryHostUrl ?? SelfHostUrl ?? string.Empty));
+            services.TryAddSingleton<IRegistryClient>(_ => IsRegistryHost
+                ? new LocalRegistryClient(Registry)
+                : new RegistryClient(RegistryHostUrl));
             services.TryAddSingleton<IRuleManagerClient, RuleManagerClient>();
             services.TryAddSingleton<IPollingManagerClient, PollingManagerClient>();
             services.TryAddSingleton<IResourceManager, StringResourceManager>();
