@@ -1,0 +1,25 @@
+using OBROVIK.Service.SystemConfiguration.Models;
+
+namespace OBROVIK.Service.SystemConfiguration.Services.Abstract
+{
+    /// <summary>
+    /// Settings of the program as a whole.
+    /// </summary>
+    public interface ISystemService
+    {
+        FunctionSettings GetFunctionSettings();
+
+        void SetFunctionSettings(FunctionSettings functionSettings);
+
+        /// <summary>
+        /// Whether the end user licence agreement has been accepted.
+        /// </summary>
+        bool IsEulaAccepted();
+
+        /// <summary>
+        /// Stores whether the user accepted the end user licence agreement; returns whether it
+        /// was stored.
+        /// </summary>
+        bool SetEula(bool accepted, string userLogin);
+    }
+}
