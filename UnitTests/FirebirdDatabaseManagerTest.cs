@@ -23,6 +23,7 @@ namespace VELRITIX.UnitTests
             var manager = new VelritixDatabaseManagerFactory().CreateManager(Settings);
             if (manager.IsDatabaseExist)
             {
+                FbConnection.ClearAllPools();
                 FbConnection.DropDatabase(manager.GetConnectionString());
             }
 
