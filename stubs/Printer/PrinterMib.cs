@@ -1,0 +1,141 @@
+// Stand-in printer: the objects it serves, loaded from printer.json and kept in memory (sets change only the memory copy).
+#if SNMP_PRINTER_STUB
+using System.Globalization;
+using System.Net;
+using System.Text.Json;
+using Lextm.SharpSnmpLib;
+
+namespace Stubs.Printer
+{
+    /// <summary>
+    /// The printer's MIB view: OID to typed value, in OID order. Types in the file: OctetString (text),
+    /// Hex (octets in hex), Integer, Counter32, Gauge32, TimeTicks, Counter64, ObjectIdentifier, IpAddress.
+    /// Objects marked "readOnly" refuse sets.
+    /// </summary>
+    internal sealed class PrinterMib
+    {
+        private readonly SortedDictionary<ObjectIdentifier, ISnmpData> _objects = new SortedDictionary<ObjectIdentifier, ISnmpData>();
+        private readonly HashSet<ObjectIdentifier> _readOnly = new HashSet<ObjectIdentifier>();
+        private readonly object _lock = new object();
+
+        public string ReadCommunity { get; private set; } = "public";
+
+        public string WriteCommunity { get; private set; } = "public";
+
+        public int Count => _objects.Count;
+
+        public static PrinterMib Load(string file)
+        {
+            using var document = JsonDocument.Parse(File.ReadAllText(file));
+            var root = document.RootElement;
+            var mib = new PrinterMib();
+            if (root.TryGetProperty("readCommunity", out var read))
+            {
+                mib.ReadCommunity = read.GetString();
+            }
+
+            if (root.TryGetProperty("writeCommunity", out var write))
+            {
+                mib.WriteCommunity = write.GetString();
+            }
+
+            foreach (var item in root.GetProperty("objects").EnumerateArray())
+            {
+                var oid = new ObjectIdentifier(item.GetProperty("oid").GetString());
+                mib._objects[oid] = Parse(item.GetProperty("type").GetString(), item.GetProperty("value").ToString());
+                if (item.TryGetProperty("readOnly", out var readOnly) && readOnly.GetBoolean())
+                {
+                    mib._readOnly.Add(oid);
+                }
+            }
+
+            return mib;
+        }
+
+        private static ISnmpData Parse(string type, string value)
+        {
+            var n = CultureInfo.InvariantCulture;
+            return type switch
+            {
+                "OctetString" => new OctetString(value),
+                "Hex" => new OctetString(Convert.FromHexString(value)),
+                "Integer" => new Integer32(int.Parse(value, n)),
+                "Counter32" => new Counter32(uint.Parse(value, n)),
+                "Gauge32" => new Gauge32(uint.Parse(value, n)),
+                "TimeTicks" => new TimeTicks(uint.Parse(value, n)),
+                "Counter64" => new Counter64(ulong.Parse(value, n)),
+                "ObjectIdentifier" => new ObjectIdentifier(value),
+                "IpAddress" => new IP(IPAddress.Parse(value).GetAddressBytes()),
+                _ => throw new InvalidDataException($"unknown type {type} in the printer data file"),
+            };
+        }
+
+        public ISnmpData Get(ObjectIdentifier oid)
+        {
+            lock (_lock)
+            {
+                return _objects.TryGetValue(oid, out var value) ? value : null;
+            }
+        }
+
+        /// <summary>Whether any object lies below the OID (then a missing instance is noSuchInstance).</summary>
+        public bool HasObject(ObjectIdentifier oid)
+        {
+            lock (_lock)
+            {
+                var arcs = oid.ToNumerical();
+                if (arcs.Length < 3)
+                {
+                    return false;
+                }
+
+                var parent = new ObjectIdentifier(arcs.Take(arcs.Length - 1).ToArray());
+                return _objects.Keys.Any(k => k.StartsWith(parent));
+            }
+        }
+
+        /// <summary>The first object after the OID in OID order, or null at the end of the view.</summary>
+        public Variable Next(ObjectIdentifier oid)
+        {
+            lock (_lock)
+            {
+                foreach (var pair in _objects)
+                {
+                    if (pair.Key.CompareTo(oid) > 0)
+                    {
+                        return new Variable(pair.Key, pair.Value);
+                    }
+                }
+
+                return null;
+            }
+        }
+
+        public ErrorCode CheckSet(Variable variable)
+        {
+            lock (_lock)
+            {
+                if (!_objects.TryGetValue(variable.Id, out var current))
+                {
+                    return ErrorCode.NoCreation;
+                }
+
+                if (_readOnly.Contains(variable.Id))
+                {
+                    return ErrorCode.NotWritable;
+                }
+
+                return current.TypeCode == variable.Data.TypeCode ? ErrorCode.NoError : ErrorCode.WrongType;
+            }
+        }
+
+        public void Set(Variable variable)
+        {
+            lock (_lock)
+            {
+                _objects[variable.Id] = variable.Data;
+            }
+        }
+    }
+}
+#endif
