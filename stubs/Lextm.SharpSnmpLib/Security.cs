@@ -383,7 +383,7 @@ namespace Lextm.SharpSnmpLib.Security
             WriteInt32(salt, 4, value);
             privacyParameters = salt;
             using var aes = CreateAes(engineId);
-            return aes.EncryptCfb(scopedPdu, Iv(engineBoots, engineTime, salt), PaddingMode.None, 128);
+            return Cfb(scopedPdu, data => aes.EncryptCfb(data, Iv(engineBoots, engineTime, salt), PaddingMode.None, 128));
         }
 
         public override byte[] Decrypt(byte[] encrypted, OctetString engineId, int engineBoots, int engineTime, byte[] privacyParameters)
@@ -394,7 +394,20 @@ namespace Lextm.SharpSnmpLib.Security
             }
 
             using var aes = CreateAes(engineId);
-            return aes.DecryptCfb(encrypted, Iv(engineBoots, engineTime, privacyParameters), PaddingMode.None, 128);
+            return Cfb(encrypted, data => aes.DecryptCfb(data, Iv(engineBoots, engineTime, privacyParameters), PaddingMode.None, 128));
+        }
+
+        /// <summary>
+        /// CFB is a stream mode: the data is zero-filled to whole blocks for the cipher call and the
+        /// result cut back to the data's length, so no padding goes on the wire (RFC 3826 3.1.3).
+        /// </summary>
+        private static byte[] Cfb(byte[] data, Func<byte[], byte[]> transform)
+        {
+            var whole = new byte[(data.Length + 15) / 16 * 16];
+            Buffer.BlockCopy(data, 0, whole, 0, data.Length);
+            var result = transform(whole);
+            Array.Resize(ref result, data.Length);
+            return result;
         }
 
         private Aes CreateAes(OctetString engineId)
