@@ -20,7 +20,7 @@ namespace Lextm.SharpSnmpLib
     /// <summary>
     /// Base of the simple (primitive) SNMP values: a tag and the content octets.
     /// </summary>
-    public abstract class SnmpData : ISnmpData
+    public abstract class PrimitiveData : ISnmpData
     {
         public abstract SnmpType TypeCode { get; }
 
@@ -38,7 +38,7 @@ namespace Lextm.SharpSnmpLib
 
         public override bool Equals(object obj)
         {
-            return obj is SnmpData other && other.TypeCode == TypeCode && other.Content().SequenceEqual(Content());
+            return obj is PrimitiveData other && other.TypeCode == TypeCode && other.Content().SequenceEqual(Content());
         }
 
         public override int GetHashCode()
@@ -54,7 +54,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>OCTET STRING; text is read and written as UTF-8.</summary>
-    public sealed class OctetString : SnmpData
+    public sealed class OctetString : PrimitiveData
     {
         private readonly byte[] _raw;
 
@@ -83,7 +83,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>INTEGER (Integer32).</summary>
-    public sealed class Integer32 : SnmpData
+    public sealed class Integer32 : PrimitiveData
     {
         private readonly int _value;
 
@@ -104,7 +104,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>Counter32 ([APPLICATION 1]).</summary>
-    public sealed class Counter32 : SnmpData
+    public sealed class Counter32 : PrimitiveData
     {
         private readonly uint _value;
 
@@ -123,7 +123,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>Gauge32 ([APPLICATION 2]).</summary>
-    public sealed class Gauge32 : SnmpData
+    public sealed class Gauge32 : PrimitiveData
     {
         private readonly uint _value;
 
@@ -142,7 +142,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>TimeTicks ([APPLICATION 3]), hundredths of a second.</summary>
-    public sealed class TimeTicks : SnmpData
+    public sealed class TimeTicks : PrimitiveData
     {
         private readonly uint _value;
 
@@ -163,7 +163,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>Counter64 ([APPLICATION 6]).</summary>
-    public sealed class Counter64 : SnmpData
+    public sealed class Counter64 : PrimitiveData
     {
         private readonly ulong _value;
 
@@ -182,7 +182,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>IpAddress ([APPLICATION 0]): four octets.</summary>
-    public sealed class IP : SnmpData
+    public sealed class IP : PrimitiveData
     {
         private readonly byte[] _raw;
 
@@ -212,7 +212,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>Opaque ([APPLICATION 4]).</summary>
-    public sealed class Opaque : SnmpData
+    public sealed class Opaque : PrimitiveData
     {
         private readonly byte[] _raw;
 
@@ -231,7 +231,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>NULL: the value of a variable in a request.</summary>
-    public sealed class Null : SnmpData
+    public sealed class Null : PrimitiveData
     {
         public override SnmpType TypeCode => SnmpType.Null;
 
@@ -241,7 +241,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>noSuchObject exception value (RFC 3416).</summary>
-    public sealed class NoSuchObject : SnmpData
+    public sealed class NoSuchObject : PrimitiveData
     {
         public override SnmpType TypeCode => SnmpType.NoSuchObject;
 
@@ -251,7 +251,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>noSuchInstance exception value (RFC 3416).</summary>
-    public sealed class NoSuchInstance : SnmpData
+    public sealed class NoSuchInstance : PrimitiveData
     {
         public override SnmpType TypeCode => SnmpType.NoSuchInstance;
 
@@ -261,7 +261,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>endOfMibView exception value (RFC 3416).</summary>
-    public sealed class EndOfMibView : SnmpData
+    public sealed class EndOfMibView : PrimitiveData
     {
         public override SnmpType TypeCode => SnmpType.EndOfMibView;
 
