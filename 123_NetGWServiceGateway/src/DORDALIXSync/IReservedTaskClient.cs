@@ -1,5 +1,6 @@
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
+using NetGW.Utility.DomainModel.ReservedTasks;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
