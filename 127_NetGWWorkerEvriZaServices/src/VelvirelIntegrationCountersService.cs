@@ -20,6 +20,7 @@ namespace NetGW.Worker.EvriZa.Services
     using OBROVIK.Utility.Common.DistinguishableLogging;
     using OBROVIK.Utility.Common.Security.Logger;
     using OBROVIK.Utility.Common.Security;
+    using NetGW.Utility.Communication.Helpers;
 
     /// <summary>
     /// Service for connection with Velvirel api after intent sent.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Newtonsoft.Json;
+using Microsoft.Extensions.Logging;
 
 using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
