@@ -78,6 +78,7 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using NetGW.Worker.GatewayLogs.Services.Abstract;
 using NetGW.Service.Gateway.Service.Mapper;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
+using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
 
 
 namespace NetGW.Service.Gateway.Service{

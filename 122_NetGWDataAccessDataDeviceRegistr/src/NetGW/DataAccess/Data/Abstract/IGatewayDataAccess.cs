@@ -6,6 +6,7 @@ using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Gateway.Enum;
 using NetGW.Utility.DomainModel.GWSetup;
 using OBROVIK.Utility.DomainModel.Service;
+using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
 
 namespace NetGW.DataAccess.Data.Abstract
 {

@@ -17,6 +17,7 @@ using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
+using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
 
 namespace NetGW.DataAccess.Data.Gateway
 {
