@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
 using OBROVIK.Utility.Ioc;
@@ -67,7 +68,7 @@ namespace NetGW.Worker.EvriZa.Services
                 // The device ID goes through LogProtector.Hash before it reaches the log, here and
                 // in every later message, so the plain ID is never written.
                 _logger.LogDebug("Post consumables(" + OBROVIK.Utility.Common.Security.LogProtector.Hash(deviceId) + ")");
-                OBROVIK.Utility.DomainModel.Device.TonersGateway tonersGateway = _obrovikDeviceDataAccess.GetLatestTonersGateway(deviceId);
+                VELRITIX.Utility.DomainModel.Device.TonersGateway tonersGateway = _obrovikDeviceDataAccess.GetLatestTonersGateway(deviceId);
                 // A device with no stored toner snapshot reports ConsumablesCannotFind and sends
                 // nothing to the service.
                 if (tonersGateway == null)
@@ -79,7 +80,7 @@ namespace NetGW.Worker.EvriZa.Services
                 }
                 else if (gatewaySettings.ZeroTonerLevelUsb == OnOffType.On &&
                     _deviceRegistrationDataAccess.GetDataToRegisterDevice(deviceId).BaseInfo
-                                                .GwConnectionType == OBROVIK.Utility.DomainModel.Device.Enums.ConnectionType.DeviceDiscoveryApaWs &&
+                                                .GwConnectionType == VELRITIX.Utility.DomainModel.Device.Enums.ConnectionType.DeviceDiscoveryApaWs &&
                     (tonersGateway.Black == 0 || (tonersGateway.IsColor == true && 
                                                  (tonersGateway.Yellow == 0 || tonersGateway.Magenta == 0 || tonersGateway.Cyan == 0))))
                 {

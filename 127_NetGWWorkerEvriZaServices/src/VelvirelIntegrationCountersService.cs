@@ -6,6 +6,7 @@ namespace NetGW.Worker.EvriZa.Services
     using OBROVIK.DataAccess.Data.Access.DataAccess.Abstract;
     using OBROVIK.Utility.Communication.Helpers;
     using OBROVIK.Utility.DomainModel.Device;
+    using VELRITIX.Utility.DomainModel.Device;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
     using OBROVIK.Utility.DomainModel.TaskManager.Util;
     using OBROVIK.Utility.Ioc;

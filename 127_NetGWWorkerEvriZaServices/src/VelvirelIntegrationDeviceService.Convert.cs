@@ -7,6 +7,8 @@ using Microsoft.Extensions.Logging;
 
 using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
+using DeviceRegistrationData = VELRITIX.Utility.DomainModel.Device.DeviceRegistrationData;
+using LicenseType = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.LicenseType;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;

@@ -1578,12 +1578,12 @@ namespace NetGW.Service.Gateway.Service{
 
                 var newDiscovery = new DiscoveryDetails
                 {
-                    ByAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByAddresses { Addresses = finalIpAddresses },
+                    ByAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByAddresses { Addresses = finalIpAddresses },
                     // Enabling the discovery of usb devices after the registration.
                     // For the case when TrueTop + Agent will restart, but the first discovery does not find USB
                     DiscoverUSBDevice = true,
 
-                    DeviceConnectionParams = new OBROVIK.Utility.DomainModel.Device.DeviceConnectionParams
+                    DeviceConnectionParams = new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams
                     {
                         //client
                         IsUseSSL = group.Key.WSUseSSL == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
@@ -1617,7 +1617,7 @@ namespace NetGW.Service.Gateway.Service{
                         SnmpTimeout = deviceConnectionParams.SnmpTimeout,
                         TcpPort = deviceConnectionParams.TcpPort,
                         IsLocalDeviceAgent = deviceConnectionParams.IsLocalDeviceAgent,
-                        IsNewPasswordSet = new OBROVIK.Utility.DomainModel.Device.NewPasswordSet
+                        IsNewPasswordSet = new VELRITIX.Utility.DomainModel.Device.NewPasswordSet
                         {
                             IsNewCCRXPasswordSet = true,
                             IsNewLoginPasswordSet = true,
@@ -1665,7 +1665,7 @@ namespace NetGW.Service.Gateway.Service{
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} UpdateGeneralDeviceProperties completed");
 
                     RegistrationType registrationType = Helpers.DeviceModelConverter.ConvertToRegistrationType(device.DeviceProperties.DeviceType);
-                    OBROVIK.Utility.DomainModel.Device.Enums.ConnectionType connectionType = Helpers.DeviceModelConverter.ConvertToConnectionType(device.DeviceProperties.GatewayInformation.GatewayConnectionType);
+                    VELRITIX.Utility.DomainModel.Device.Enums.ConnectionType connectionType = Helpers.DeviceModelConverter.ConvertToConnectionType(device.DeviceProperties.GatewayInformation.GatewayConnectionType);
 
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} Registration type: {registrationType}. Connection type {connectionType}");
                     deviceDataAccessVelvirel.UpdateDeviceInfo(deviceModel.DeviceId, registrationType, connectionType);
@@ -2021,7 +2021,7 @@ namespace NetGW.Service.Gateway.Service{
             // three scopes null.
             if (disc.DiscoveryScopeType == DiscoveryScopeType.LocalNetwork)
             {
-                discoveryDetails.ByLocalNetwork = new OBROVIK.Utility.DomainModel.Discovery.ByLocalNetwork();
+                discoveryDetails.ByLocalNetwork = new VELRITIX.Utility.DomainModel.Discovery.ByLocalNetwork();
 
                 if (disc.UseIPV4 == OnOffType.On)
                 {
@@ -2043,10 +2043,10 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DiscoveryScopeType == DiscoveryScopeType.RangesAddresses)
             {
-                discoveryDetails.ByRangesAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByRangesAddresses();
+                discoveryDetails.ByRangesAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByRangesAddresses();
                 discoveryDetails.ByRangesAddresses.RangesAddresses =
                                 disc.IPRange.Select(x => new
-                                    OBROVIK.Utility.DomainModel.Discovery.DiscoveryRange()
+                                    VELRITIX.Utility.DomainModel.Discovery.DiscoveryRange()
                                 {
                                     EndIp = x.EndIP,
                                     StartIp = x.StartIP
@@ -2054,13 +2054,13 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DiscoveryScopeType == DiscoveryScopeType.List)
             {
-                discoveryDetails.ByAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByAddresses();
+                discoveryDetails.ByAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByAddresses();
                 discoveryDetails.ByAddresses.Addresses = disc.IP;
             }
 
             discoveryDetails.Label = disc.Description;
 
-            discoveryDetails.DeviceConnectionParams = new OBROVIK.Utility.DomainModel.Device.DeviceConnectionParams();
+            discoveryDetails.DeviceConnectionParams = new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams();
             discoveryDetails.DeviceConnectionParams.TcpPort = disc.CommunicationSetting.PrintPort;
             discoveryDetails.DeviceConnectionParams.SnmpTimeout = disc.CommunicationSetting.SNMPTimeout;
             discoveryDetails.DeviceConnectionParams.SnmpRetries = disc.CommunicationSetting.SNMPRetries;
@@ -2085,20 +2085,20 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.SnmpV3Authentycation = (disc.CommunicationSetting.SNMPAuthentication == OnOffType.On ? true : false);
             if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5;
+                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5;
             }
             else if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA;
+                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA;
             }
             discoveryDetails.DeviceConnectionParams.SnmpV3IsEncryption = (disc.CommunicationSetting.SNMPPrivacy == OnOffType.On ? true : false);
             if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES;
+                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES;
             }
             else if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES;
+                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES;
             }
 
             // An empty or missing web-service user or password falls back to "Admin". The reverse
@@ -2107,7 +2107,7 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.LoginPassword = disc.CommunicationSetting.WSPassword?.Length > 0 ? disc.CommunicationSetting.WSPassword : "Admin";
 
             discoveryDetails.DeviceConnectionParams.IsUseSSL = (disc.CommunicationSetting.WSUseSSL == OnOffType.On ? true : false);
-            discoveryDetails.DeviceConnectionParams.IsNewPasswordSet = new OBROVIK.Utility.DomainModel.Device.NewPasswordSet()
+            discoveryDetails.DeviceConnectionParams.IsNewPasswordSet = new VELRITIX.Utility.DomainModel.Device.NewPasswordSet()
             {
                 IsNewCCRXPasswordSet = true,
                 IsNewLoginPasswordSet = true,
@@ -2177,11 +2177,11 @@ namespace NetGW.Service.Gateway.Service{
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = null;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5)
+            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5)
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA)
+            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA)
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA;
             }
@@ -2190,11 +2190,11 @@ namespace NetGW.Service.Gateway.Service{
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = null;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES)
+            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES)
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES)
+            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES)
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES;
             }
