@@ -79,6 +79,9 @@ using NetGW.Worker.GatewayLogs.Services.Abstract;
 using NetGW.Service.Gateway.Service.Mapper;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
 using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
+using IRestartService = VELRITIX.Service.Restart.Service.Abstract.IRestartService;
+using IDeviceWorkerDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceWorkerDataAccess;
+using GWResetEventModel = VELRITIX.Utility.DomainModel.Event.EventArgsModel.GWResetEventModel;
 
 
 namespace NetGW.Service.Gateway.Service{
@@ -1158,7 +1161,7 @@ namespace NetGW.Service.Gateway.Service{
             {
                 // Each setting is posted to the discovery service as a scheduled task. An error
                 // stops the loop and is only logged, so some settings may already be saved.
-                var resBaseUrl = NetGW.Utility.Communication.Routes.Discovery.AddScheduledDiscoveryTasks(OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString());
+                var resBaseUrl = VELRITIX.Utility.Communication.Routes.Discovery.AddScheduledDiscoveryTasks(OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString());
 
                 foreach (var dordalixSetting in dordalixDiscoverySettings)
                 {
@@ -1244,13 +1247,13 @@ namespace NetGW.Service.Gateway.Service{
             {
                 var serviceDef = OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result;
                 var serviceUrl  = serviceDef.ServiceEndpoint;
-                var discoveryTasks = PostHelper.GetRequest<IEnumerable<DiscoveryInfo>>(NetGW.Utility.Communication.Routes.Discovery.GetDiscoveryTasks(serviceUrl.ToString())).Result;
+                var discoveryTasks = PostHelper.GetRequest<IEnumerable<DiscoveryInfo>>(VELRITIX.Utility.Communication.Routes.Discovery.GetDiscoveryTasks(serviceUrl.ToString())).Result;
                 // Existing tasks are deleted in one request, identified by job names passed as
                 // repeated "jobNames" query parameters.
                 if (discoveryTasks != null && discoveryTasks.Count() > 0)
                 {
                     Tuple<string, string>[] queryParameters = discoveryTasks.Select(x => new Tuple<string, string>("jobNames", x.JobName)).ToArray();
-                    PostHelper.DeleteRequestParams(NetGW.Utility.Communication.Routes.Discovery.DeleteDiscoveryTasks(serviceUrl.ToString()), queryParameters).Wait();
+                    PostHelper.DeleteRequestParams(VELRITIX.Utility.Communication.Routes.Discovery.DeleteDiscoveryTasks(serviceUrl.ToString()), queryParameters).Wait();
                 }
 
             }
@@ -1360,7 +1363,7 @@ namespace NetGW.Service.Gateway.Service{
         {
             var baseUrl = IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString();
             // A partial discovery is started. The response body is read as the new task id.
-            var resContent = PostHelper.PostRequest(NetGW.Utility.Communication.Routes.Discovery.DiscoveryTask(baseUrl), request, new Dictionary<string, string>() { { "discoveryType", DiscoveryType.Partial.ToString() } }).Result.Content.ReadAsStringAsync().Result;
+            var resContent = PostHelper.PostRequest(VELRITIX.Utility.Communication.Routes.Discovery.DiscoveryTask(baseUrl), request, new Dictionary<string, string>() { { "discoveryType", DiscoveryType.Partial.ToString() } }).Result.Content.ReadAsStringAsync().Result;
             return Convert.ToInt32(resContent);
         }
 
