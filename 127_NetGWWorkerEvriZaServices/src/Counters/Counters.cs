@@ -6,6 +6,7 @@ using System.Linq;
 using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using NetGW.Worker.EvriZa.Services.Abstract;
+using IDeviceDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess;
 
 namespace NetGW.Worker.EvriZa.Services.Counters
 {

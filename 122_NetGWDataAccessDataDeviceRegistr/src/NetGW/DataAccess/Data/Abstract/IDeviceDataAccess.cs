@@ -2,6 +2,7 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
+using DeviceBaseInfoLight = VELRITIX.Utility.DomainModel.Device.DeviceBaseInfoLight;
 
 namespace NetGW.DataAccess.Data.Abstract
 {
