@@ -33,6 +33,8 @@ using NetGW.Worker.Discovery.Service.Engines.Jalrovik;
 using NetGW.Worker.Discovery.Service.Exceptions;
 using NetGW.Worker.Discovery.Service.Models;
 using IDeviceRegistrationDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
+using IPollingDataAccess = VELRITIX.DataAccess.Data.Abstract.IPollingDataAccess;
+using DiscoveryJobResult = OBROVIK.Utility.DomainModel.Discovery.DiscoveryJobResult;
 
 namespace NetGW.Worker.Discovery.Service
 {

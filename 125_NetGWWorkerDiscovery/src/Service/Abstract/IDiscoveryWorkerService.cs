@@ -9,6 +9,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;
 using NetGW.Utility.DomainModel.Discovery;
 using VELRITIX.Utility.DomainModel.Discovery;
+using DiscoveryJobResult = OBROVIK.Utility.DomainModel.Discovery.DiscoveryJobResult;
 
 namespace NetGW.Worker.Discovery.Service.Abstract
 {

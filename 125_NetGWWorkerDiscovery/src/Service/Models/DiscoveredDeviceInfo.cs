@@ -4,6 +4,7 @@ using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.DeviceRegistration;
+using DeviceModel = VELRITIX.Utility.DomainModel.Device.DeviceModel;
 
 namespace NetGW.Worker.Discovery.Service.Models
 {
