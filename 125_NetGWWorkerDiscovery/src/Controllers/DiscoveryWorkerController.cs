@@ -310,8 +310,8 @@ namespace NetGW.Worker.Discovery.Controllers
             {
                 var processingResult = await service.DiscoverByAddressAsync(targetCheckResult, discoveryDetails, (progress) => operationProgressUpdateCallback(progress));
                 OperationStatusInfo operationStatus = processingResult.operationStatus;
-                DiscoveryJobResult resultDetails = processingResult.resultDetails;
-                List<string> assetNumbers = processingResult.assetNumbers;
+                DiscoveryJobResult resultDetails = processingResult.discoveryJobResult;
+                List<string> assetNumbers = processingResult.discoveredDevicesIds;
                 discoveredDevicesIds = assetNumbers;
                 return (CreateDiscoveryOperationExecutionResult(operationStatus, resultDetails), discoveredDevicesIds);
             }

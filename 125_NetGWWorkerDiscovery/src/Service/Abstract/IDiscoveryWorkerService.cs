@@ -22,7 +22,7 @@ namespace NetGW.Worker.Discovery.Service.Abstract
         /// <summary>
         /// Discovers device by IP address.
         /// </summary>
-        Task<(OperationStatusInfo operationStatusInfo, DiscoveryJobResult discoveryResult, List<string> relatedUiServer)> DiscoverByAddressAsync(IPAddress ipAddress, DiscoveryDetails discoveryDetails, Func<OperationProgressDetails, Task> operationProgressUpdateCallback = null);
+        Task<(OperationStatusInfo operationStatus, DiscoveryJobResult discoveryJobResult, List<string> discoveredDevicesIds)> DiscoverByAddressAsync(IPAddress ipAddress, DiscoveryDetails discoveryDetails, Func<OperationProgressDetails, Task> operationProgressUpdateCallback = null);
 
         /// <summary>
         /// ENsure IP address from string.

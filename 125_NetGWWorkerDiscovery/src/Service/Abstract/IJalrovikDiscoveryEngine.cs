@@ -16,7 +16,7 @@ namespace NetGW.Worker.Discovery.Service.Abstract
         /// Device ids in deletedDeviceIds are passed in so the engine can take already deleted
         /// devices into account.
         /// </summary>
-        Task<(List<DiscoveredDeviceInfo>, DiscoveryTarget, string)> GetInitialDeviceDataAsync(IPAddress ipAddress, DeviceConnectionParams connectionParams, IReadOnlyCollection<string> deletedDeviceIds);
+        Task<(List<DiscoveredDeviceInfo> devices, DiscoveryTarget target, string fmaEngine)> GetInitialDeviceDataAsync(IPAddress ipAddress, DeviceConnectionParams connectionParams, IReadOnlyCollection<string> deletedDeviceIds);
 
         /// <summary>
         /// Returns whether the device at the address answers SNMP with the given connection
