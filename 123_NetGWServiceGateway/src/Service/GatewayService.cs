@@ -78,6 +78,10 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using NetGW.Worker.GatewayLogs.Services.Abstract;
 using NetGW.Service.Gateway.Service.Mapper;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
+using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
+using IRestartService = VELRITIX.Service.Restart.Service.Abstract.IRestartService;
+using IDeviceWorkerDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceWorkerDataAccess;
+using GWResetEventModel = VELRITIX.Utility.DomainModel.Event.EventArgsModel.GWResetEventModel;
 
 
 namespace NetGW.Service.Gateway.Service{
@@ -1157,7 +1161,7 @@ namespace NetGW.Service.Gateway.Service{
             {
                 // Each setting is posted to the discovery service as a scheduled task. An error
                 // stops the loop and is only logged, so some settings may already be saved.
-                var resBaseUrl = NetGW.Utility.Communication.Routes.Discovery.AddScheduledDiscoveryTasks(OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString());
+                var resBaseUrl = VELRITIX.Utility.Communication.Routes.Discovery.AddScheduledDiscoveryTasks(OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString());
 
                 foreach (var dordalixSetting in dordalixDiscoverySettings)
                 {
@@ -1243,13 +1247,13 @@ namespace NetGW.Service.Gateway.Service{
             {
                 var serviceDef = OBROVIK.Utility.Ioc.IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result;
                 var serviceUrl  = serviceDef.ServiceEndpoint;
-                var discoveryTasks = PostHelper.GetRequest<IEnumerable<DiscoveryInfo>>(NetGW.Utility.Communication.Routes.Discovery.GetDiscoveryTasks(serviceUrl.ToString())).Result;
+                var discoveryTasks = PostHelper.GetRequest<IEnumerable<DiscoveryInfo>>(VELRITIX.Utility.Communication.Routes.Discovery.GetDiscoveryTasks(serviceUrl.ToString())).Result;
                 // Existing tasks are deleted in one request, identified by job names passed as
                 // repeated "jobNames" query parameters.
                 if (discoveryTasks != null && discoveryTasks.Count() > 0)
                 {
                     Tuple<string, string>[] queryParameters = discoveryTasks.Select(x => new Tuple<string, string>("jobNames", x.JobName)).ToArray();
-                    PostHelper.DeleteRequestParams(NetGW.Utility.Communication.Routes.Discovery.DeleteDiscoveryTasks(serviceUrl.ToString()), queryParameters).Wait();
+                    PostHelper.DeleteRequestParams(VELRITIX.Utility.Communication.Routes.Discovery.DeleteDiscoveryTasks(serviceUrl.ToString()), queryParameters).Wait();
                 }
 
             }
@@ -1359,7 +1363,7 @@ namespace NetGW.Service.Gateway.Service{
         {
             var baseUrl = IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Discovery).Result.ServiceEndpoint.ToString();
             // A partial discovery is started. The response body is read as the new task id.
-            var resContent = PostHelper.PostRequest(NetGW.Utility.Communication.Routes.Discovery.DiscoveryTask(baseUrl), request, new Dictionary<string, string>() { { "discoveryType", DiscoveryType.Partial.ToString() } }).Result.Content.ReadAsStringAsync().Result;
+            var resContent = PostHelper.PostRequest(VELRITIX.Utility.Communication.Routes.Discovery.DiscoveryTask(baseUrl), request, new Dictionary<string, string>() { { "discoveryType", DiscoveryType.Partial.ToString() } }).Result.Content.ReadAsStringAsync().Result;
             return Convert.ToInt32(resContent);
         }
 
@@ -1577,12 +1581,12 @@ namespace NetGW.Service.Gateway.Service{
 
                 var newDiscovery = new DiscoveryDetails
                 {
-                    ByAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByAddresses { Addresses = finalIpAddresses },
+                    ByAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByAddresses { Addresses = finalIpAddresses },
                     // Enabling the discovery of usb devices after the registration.
                     // For the case when TrueTop + Agent will restart, but the first discovery does not find USB
                     DiscoverUSBDevice = true,
 
-                    DeviceConnectionParams = new OBROVIK.Utility.DomainModel.Device.DeviceConnectionParams
+                    DeviceConnectionParams = new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams
                     {
                         //client
                         IsUseSSL = group.Key.WSUseSSL == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
@@ -1616,7 +1620,7 @@ namespace NetGW.Service.Gateway.Service{
                         SnmpTimeout = deviceConnectionParams.SnmpTimeout,
                         TcpPort = deviceConnectionParams.TcpPort,
                         IsLocalDeviceAgent = deviceConnectionParams.IsLocalDeviceAgent,
-                        IsNewPasswordSet = new OBROVIK.Utility.DomainModel.Device.NewPasswordSet
+                        IsNewPasswordSet = new VELRITIX.Utility.DomainModel.Device.NewPasswordSet
                         {
                             IsNewCCRXPasswordSet = true,
                             IsNewLoginPasswordSet = true,
@@ -1664,7 +1668,7 @@ namespace NetGW.Service.Gateway.Service{
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} UpdateGeneralDeviceProperties completed");
 
                     RegistrationType registrationType = Helpers.DeviceModelConverter.ConvertToRegistrationType(device.DeviceProperties.DeviceType);
-                    OBROVIK.Utility.DomainModel.Device.Enums.ConnectionType connectionType = Helpers.DeviceModelConverter.ConvertToConnectionType(device.DeviceProperties.GatewayInformation.GatewayConnectionType);
+                    VELRITIX.Utility.DomainModel.Device.Enums.ConnectionType connectionType = Helpers.DeviceModelConverter.ConvertToConnectionType(device.DeviceProperties.GatewayInformation.GatewayConnectionType);
 
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} Registration type: {registrationType}. Connection type {connectionType}");
                     deviceDataAccessVelvirel.UpdateDeviceInfo(deviceModel.DeviceId, registrationType, connectionType);
@@ -2020,7 +2024,7 @@ namespace NetGW.Service.Gateway.Service{
             // three scopes null.
             if (disc.DiscoveryScopeType == DiscoveryScopeType.LocalNetwork)
             {
-                discoveryDetails.ByLocalNetwork = new OBROVIK.Utility.DomainModel.Discovery.ByLocalNetwork();
+                discoveryDetails.ByLocalNetwork = new VELRITIX.Utility.DomainModel.Discovery.ByLocalNetwork();
 
                 if (disc.UseIPV4 == OnOffType.On)
                 {
@@ -2042,10 +2046,10 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DiscoveryScopeType == DiscoveryScopeType.RangesAddresses)
             {
-                discoveryDetails.ByRangesAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByRangesAddresses();
+                discoveryDetails.ByRangesAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByRangesAddresses();
                 discoveryDetails.ByRangesAddresses.RangesAddresses =
                                 disc.IPRange.Select(x => new
-                                    OBROVIK.Utility.DomainModel.Discovery.DiscoveryRange()
+                                    VELRITIX.Utility.DomainModel.Discovery.DiscoveryRange()
                                 {
                                     EndIp = x.EndIP,
                                     StartIp = x.StartIP
@@ -2053,13 +2057,13 @@ namespace NetGW.Service.Gateway.Service{
             }
             else if (disc.DiscoveryScopeType == DiscoveryScopeType.List)
             {
-                discoveryDetails.ByAddresses = new OBROVIK.Utility.DomainModel.Discovery.ByAddresses();
+                discoveryDetails.ByAddresses = new VELRITIX.Utility.DomainModel.Discovery.ByAddresses();
                 discoveryDetails.ByAddresses.Addresses = disc.IP;
             }
 
             discoveryDetails.Label = disc.Description;
 
-            discoveryDetails.DeviceConnectionParams = new OBROVIK.Utility.DomainModel.Device.DeviceConnectionParams();
+            discoveryDetails.DeviceConnectionParams = new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams();
             discoveryDetails.DeviceConnectionParams.TcpPort = disc.CommunicationSetting.PrintPort;
             discoveryDetails.DeviceConnectionParams.SnmpTimeout = disc.CommunicationSetting.SNMPTimeout;
             discoveryDetails.DeviceConnectionParams.SnmpRetries = disc.CommunicationSetting.SNMPRetries;
@@ -2084,20 +2088,20 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.SnmpV3Authentycation = (disc.CommunicationSetting.SNMPAuthentication == OnOffType.On ? true : false);
             if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5;
+                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5;
             }
             else if (disc.CommunicationSetting.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA;
+                discoveryDetails.DeviceConnectionParams.SnmpV3AuthentycationMethod = VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA;
             }
             discoveryDetails.DeviceConnectionParams.SnmpV3IsEncryption = (disc.CommunicationSetting.SNMPPrivacy == OnOffType.On ? true : false);
             if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES;
+                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES;
             }
             else if (disc.CommunicationSetting.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES)
             {
-                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES;
+                discoveryDetails.DeviceConnectionParams.SnmpV3EncryptionType = VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES;
             }
 
             // An empty or missing web-service user or password falls back to "Admin". The reverse
@@ -2106,7 +2110,7 @@ namespace NetGW.Service.Gateway.Service{
             discoveryDetails.DeviceConnectionParams.LoginPassword = disc.CommunicationSetting.WSPassword?.Length > 0 ? disc.CommunicationSetting.WSPassword : "Admin";
 
             discoveryDetails.DeviceConnectionParams.IsUseSSL = (disc.CommunicationSetting.WSUseSSL == OnOffType.On ? true : false);
-            discoveryDetails.DeviceConnectionParams.IsNewPasswordSet = new OBROVIK.Utility.DomainModel.Device.NewPasswordSet()
+            discoveryDetails.DeviceConnectionParams.IsNewPasswordSet = new VELRITIX.Utility.DomainModel.Device.NewPasswordSet()
             {
                 IsNewCCRXPasswordSet = true,
                 IsNewLoginPasswordSet = true,
@@ -2176,11 +2180,11 @@ namespace NetGW.Service.Gateway.Service{
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = null;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5)
+            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.MD5)
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA)
+            else if (disc.DeviceConnectionParams.SnmpV3AuthentycationMethod == VELRITIX.Utility.DomainModel.DeviceController.Enum.AuthProtocol.SHA)
             {
                 discoverySetting.CommunicationSetting.SNMPAuthenticationType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.SHA;
             }
@@ -2189,11 +2193,11 @@ namespace NetGW.Service.Gateway.Service{
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = null;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES)
+            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.CFB128_AES)
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES;
             }
-            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES)
+            else if (disc.DeviceConnectionParams.SnmpV3EncryptionType == VELRITIX.Utility.DomainModel.DeviceController.Enum.PrivProtocol.DES)
             {
                 discoverySetting.CommunicationSetting.SNMPPrivacyType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.DES;
             }

@@ -4,7 +4,9 @@ using OBROVIK.Utility.Ioc;
 using VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition;
 using System.Linq;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using NetGW.Worker.EvriZa.Services.Abstract;
+using IDeviceDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceDataAccess;
 
 namespace NetGW.Worker.EvriZa.Services.Counters
 {

@@ -9,6 +9,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;
 using NetGW.Utility.DomainModel.Discovery;
 using VELRITIX.Utility.DomainModel.Discovery;
+using DiscoveryJobResult = OBROVIK.Utility.DomainModel.Discovery.DiscoveryJobResult;
 
 namespace NetGW.Worker.Discovery.Service.Abstract
 {
@@ -21,7 +22,7 @@ namespace NetGW.Worker.Discovery.Service.Abstract
         /// <summary>
         /// Discovers device by IP address.
         /// </summary>
-        Task<(OperationStatusInfo operationStatusInfo, DiscoveryJobResult discoveryResult, List<string> relatedUiServer)> DiscoverByAddressAsync(IPAddress ipAddress, DiscoveryDetails discoveryDetails, Func<OperationProgressDetails, Task> operationProgressUpdateCallback = null);
+        Task<(OperationStatusInfo operationStatus, DiscoveryJobResult discoveryJobResult, List<string> discoveredDevicesIds)> DiscoverByAddressAsync(IPAddress ipAddress, DiscoveryDetails discoveryDetails, Func<OperationProgressDetails, Task> operationProgressUpdateCallback = null);
 
         /// <summary>
         /// ENsure IP address from string.
