@@ -1,0 +1,17 @@
+// Namespaces that files of other parts name in `using` lines but take nothing from.
+namespace NetGW.Utility.DomainModel.Alerts.VELVIRELHttpInterface { }
+namespace NetGW.Utility.DomainModel.Auth { }
+namespace NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface { }
+namespace NetGW.Utility.DomainModel.DeviceRegistration.Enums { }
+namespace NetGW.Utility.DomainModel.Gateway.GroupByDevice { }
+namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface { }
+namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum { }
+namespace NetGW.Utility.DomainModel.LocalAgentManagement.Authentication { }
+namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList { }
+namespace NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface { }
+namespace NetGW.Utility.DomainModel.ReservedTasks { }
+namespace NetGW.Utility.DomainModel.Settings { }
+namespace NetGW.Utility.DomainModel.SiteSystem { }
+namespace NetGW.Utility.DomainModel.Stone { }
+namespace NetGW.Utility.DomainModel.SystemConfiguration { }
+namespace NetGW.Utility.DomainModel.VelvirelIntegration.Enum { }
