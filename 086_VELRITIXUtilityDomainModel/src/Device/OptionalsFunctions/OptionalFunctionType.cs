@@ -3,7 +3,8 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
     /// <summary>
     /// Optional function (option kit or licence) of a device, stored as the type column of the optional
     /// functions table. Invalid stands for a stored number that no member matches. The upper-case names
-    /// at the end are the device kit names, aliases of the same values.
+    /// at the end are the device (SOAP) kit names. They have values of their own: Enum.GetValues is
+    /// iterated (one entry per kit), which aliases would list twice.
     /// </summary>
     public enum OptionalFunctionType
     {
@@ -61,23 +62,14 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
         WiFiDirect = 50,
         DeviceSpecificOption = 51,
         FieryController = 52,
-        /// <summary>Same value as SecurityKit.</summary>
-        SECURITY_KIT = SecurityKit,
-        /// <summary>Same value as SecurityKitF.</summary>
-        SECURITY_KIT_F = SecurityKitF,
-        /// <summary>Same value as DocumentGuardKit.</summary>
-        DOCUMENT_GUARD_KIT = DocumentGuardKit,
-        /// <summary>Same value as InternetFaxKit.</summary>
-        IFAX_KIT = InternetFaxKit,
-        /// <summary>Same value as PrinterEmulationKit.</summary>
-        PRINTER_EMULATION_KIT = PrinterEmulationKit,
-        /// <summary>Same value as SearchablePDFKit.</summary>
-        SEARCHABLE_PDF_KIT = SearchablePDFKit,
-        /// <summary>Same value as FIPS140_2_IPSECKit.</summary>
-        FIPS140_2_IPSEC_KIT = FIPS140_2_IPSECKit,
-        /// <summary>Same value as ICCardAuthenticationKit.</summary>
-        IC_CARD_AUTHENTICATION_KIT = ICCardAuthenticationKit,
-        /// <summary>Same value as ThinprintKit.</summary>
-        THINPRINT_KIT = ThinprintKit
+        SECURITY_KIT = 53,
+        SECURITY_KIT_F = 54,
+        DOCUMENT_GUARD_KIT = 55,
+        IFAX_KIT = 56,
+        PRINTER_EMULATION_KIT = 57,
+        SEARCHABLE_PDF_KIT = 58,
+        FIPS140_2_IPSEC_KIT = 59,
+        IC_CARD_AUTHENTICATION_KIT = 60,
+        THINPRINT_KIT = 61
     }
 }
