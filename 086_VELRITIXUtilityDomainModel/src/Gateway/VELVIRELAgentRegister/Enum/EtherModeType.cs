@@ -22,6 +22,15 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
 
         ETH_40GBASE,
 
-        ETH_100GBASE
+        ETH_100GBASE,
+
+        /// <summary>Link mode left to auto-negotiation; a value of its own.</summary>
+        Automatic,
+
+        /// <summary>Same value as ETH_100BASE_FULL (100BASE-TX runs full duplex).</summary>
+        Mode100BASETX = ETH_100BASE_FULL,
+
+        /// <summary>Same value as ETH_1000BASE.</summary>
+        Mode1000BASET = ETH_1000BASE
     }
 }

@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     public enum OnOffType
     {
         OFF,
-        ON
+        ON,
+        /// <summary>Same value as OFF; the name the gateway callers use.</summary>
+        Off = OFF,
+        /// <summary>Same value as ON; the name the gateway callers use.</summary>
+        On = ON
     }
 }
