@@ -1,4 +1,5 @@
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.Common.DocumentationExamples;
 
 namespace VELRITIX.Utility.Common.DocumentationExamples.Device;

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 
 namespace VELRITIX.Utility.DomainModel.HyPASApplications
 {

@@ -24,6 +24,7 @@ using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegis
 using VELRITIX.Utility.DomainModel.Gateway;
 using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using VELRITIX.Worker.GatewayDeviceRegistration.Services.Abstract;
 using Microsoft.Extensions.Logging;

@@ -15,6 +15,7 @@ using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using VELRITIX.Utility.DomainModel.ImportMinezo;
 using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.Utility.Common.Security;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.AccessDevice.HyPASController.Types;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 
 namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters
 {

@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.Common.Common;
 
 namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters

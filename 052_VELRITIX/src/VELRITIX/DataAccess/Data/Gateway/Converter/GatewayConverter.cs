@@ -8,6 +8,7 @@ using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.Gateway;
 using DeviceConsumables = VELRITIX.Utility.DomainModel.Device.DeviceConsumables;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.DataAccess.DbController.Extensions;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-namespace VELRITIX.Utility.DomainModel.HyPASApplications
+namespace OBROVIK.Utility.DomainModel.HyPASApplications
 {
     /// <summary>
     /// Unknown is 0, so an unset category is Unknown.

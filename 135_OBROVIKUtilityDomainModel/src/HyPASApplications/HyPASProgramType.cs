@@ -1,4 +1,4 @@
-namespace VELRITIX.Utility.DomainModel.HyPASApplications
+namespace OBROVIK.Utility.DomainModel.HyPASApplications
 {
     public enum HyPASProgramType
     {

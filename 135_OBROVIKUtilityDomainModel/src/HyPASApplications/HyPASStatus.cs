@@ -1,4 +1,4 @@
-namespace VELRITIX.Utility.DomainModel.HyPASApplications
+namespace OBROVIK.Utility.DomainModel.HyPASApplications
 {
     /// <summary>
     /// Possible statuses of a HyPAS application.
