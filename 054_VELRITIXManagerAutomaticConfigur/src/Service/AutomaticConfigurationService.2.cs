@@ -8,8 +8,6 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.Common;
 using VELRITIX.Utility.DomainModel.Device.Filtter;
 using VELRITIX.Utility.DomainModel.Restart.Enums;
-using VELRITIX.Utility.DomainModel.Task.Enums;
-using VELRITIX.Utility.DomainModel.Task.TaskModels;
 using VELRITIX.Utility.FeatureSupport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;

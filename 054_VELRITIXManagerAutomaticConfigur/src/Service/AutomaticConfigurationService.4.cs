@@ -5,7 +5,6 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
 using VELRITIX.Utility.DomainModel.EventNotification;
-using VELRITIX.Utility.DomainModel.Group;
 using VELRITIX.Utility.DomainModel.JobAccounting.Params;
 using VELRITIX.Utility.DomainModel.RegisterDevice;
 using VELRITIX.Utility.FeatureSupport;

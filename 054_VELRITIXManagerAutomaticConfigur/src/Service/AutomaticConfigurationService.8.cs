@@ -8,7 +8,6 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.DeviceFeatureStatusUpdates;
 using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
-using VELRITIX.Utility.DomainModel.DeviceStatus;
 using VELRITIX.Utility.DomainModel.DeviceStatusSnapshot;
 using VELRITIX.Utility.DomainModel.MediaCatalog.ImportExport;
 using VELRITIX.Utility.DomainModel.Notification;

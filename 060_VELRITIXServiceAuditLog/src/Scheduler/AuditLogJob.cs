@@ -13,7 +13,6 @@ using OBROVIK.Utility.Resources;
 using OBROVIK.Utility.Scheduler.Environment;
 using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using Quartz;
-using static OBROVIK.Utility.DomainModel.Utils.LogHelper;
 using StringKey = OBROVIK.Utility.Resources.StringKey;
 
 namespace VELRITIX.Service.AuditLog.Scheduler

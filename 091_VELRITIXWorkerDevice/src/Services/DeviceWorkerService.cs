@@ -71,7 +71,6 @@ using VELRITIX.Utility.DomainModel.DeviceController.Exceptions;
 using VELRITIX.Utility.Common;
 using Newtonsoft.Json;
 using Quartz.Util;
-using VELRITIX.Utility.DomainModel.Logger;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Dictionaries;
 using BaseUtilities = VELRITIX.Utility.Common.BaseUtilities;
 using OBROVIK.Utility.Ioc;

@@ -3,7 +3,6 @@ using OBROVIK.Manager.Rule.EventHandler.Abstract;
 using OBROVIK.Utility.DomainModel.Communication;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
-using static VELRITIX.Utility.DomainModel.Cloud.CloudPlatformEnum;
 
 namespace VELRITIX.Manager.Rule.EventHandler.ApplicationEventHandlers;
 

@@ -5,7 +5,6 @@ using OBROVIK.Utility.DomainModel.Communication;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using System;
-using static VELRITIX.Utility.DomainModel.Cloud.CloudPlatformEnum;
 
 namespace VELRITIX.Manager.Rule.EventHandler.ApplicationEventHandlers;
 
