@@ -35,7 +35,6 @@ using OBROVIK.Utility.DomainModel.TaskManager.DataModels;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.NotifyLogger;
-using Buffer = OBROVIK.Utility.DomainModel.Firmware.DataModels.Buffer;
 using ExceptionDispatchInfo = System.Runtime.ExceptionServices.ExceptionDispatchInfo;
 
 namespace VELRITIX.Manager.AutomaticConfiguration.Service

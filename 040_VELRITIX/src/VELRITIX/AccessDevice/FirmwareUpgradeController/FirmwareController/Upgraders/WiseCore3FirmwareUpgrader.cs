@@ -13,7 +13,6 @@ using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
-using TaskStatus = OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskStatus;
 using Convert = System.Convert;
 using System.Text;
 using OBROVIK.Utility.DomainModel;
