@@ -69,7 +69,6 @@ namespace VELRITIX.Utility.DomainModel.Eceptions { }
 namespace VELRITIX.Utility.DomainModel.Email.Enum { }
 namespace VELRITIX.Utility.DomainModel.Enums { }
 namespace VELRITIX.Utility.DomainModel.EventNotification { }
-namespace VELRITIX.Utility.DomainModel.Exception { }
 namespace VELRITIX.Utility.DomainModel.Exceptions { }
 namespace VELRITIX.Utility.DomainModel.Field { }
 namespace VELRITIX.Utility.DomainModel.FileStorage { }
@@ -106,7 +105,6 @@ namespace VELRITIX.Utility.DomainModel.MessageBoard { }
 namespace VELRITIX.Utility.DomainModel.Mfp.Enums { }
 namespace VELRITIX.Utility.DomainModel.Model { }
 namespace VELRITIX.Utility.DomainModel.NameValue { }
-namespace VELRITIX.Utility.DomainModel.Notification { }
 namespace VELRITIX.Utility.DomainModel.Notifications.Service { }
 namespace VELRITIX.Utility.DomainModel.OSServices { }
 namespace VELRITIX.Utility.DomainModel.OptionalFunctions { }

@@ -57,8 +57,6 @@ namespace OBROVIK.Utility.DomainModel.ManageDevices.Models { }
 namespace OBROVIK.Utility.DomainModel.MessageBroker { }
 namespace OBROVIK.Utility.DomainModel.Messages { }
 namespace OBROVIK.Utility.DomainModel.Messages.Enum { }
-namespace OBROVIK.Utility.DomainModel.Notification { }
-namespace OBROVIK.Utility.DomainModel.Notification.Enum { }
 namespace OBROVIK.Utility.DomainModel.Object { }
 namespace OBROVIK.Utility.DomainModel.Operations { }
 namespace OBROVIK.Utility.DomainModel.Person { }

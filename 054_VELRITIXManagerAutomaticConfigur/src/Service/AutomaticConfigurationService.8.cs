@@ -10,7 +10,6 @@ using VELRITIX.Utility.DomainModel.DeviceFeatureStatusUpdates;
 using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
 using VELRITIX.Utility.DomainModel.DeviceStatusSnapshot;
 using VELRITIX.Utility.DomainModel.MediaCatalog.ImportExport;
-using VELRITIX.Utility.DomainModel.Notification;
 using VELRITIX.Utility.DomainModel.RegisterDevice;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Service;

@@ -20,7 +20,6 @@ using VELRITIX.Utility.DomainModel.Device.Filtter;
 using VELRITIX.Utility.DomainModel.Device.Products;
 using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
-using VELRITIX.Utility.DomainModel.Exception;
 using VELRITIX.Utility.DomainModel.JobAccounting.Params;
 using VELRITIX.Utility.DomainModel.Logging;
 using VELRITIX.Utility.DomainModel.LogSetting.Settings;

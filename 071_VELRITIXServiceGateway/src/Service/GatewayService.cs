@@ -13,8 +13,6 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.Task;
 using VELRITIX.Utility.DomainModel.Gateway.Enum;
-using OBROVIK.Utility.DomainModel.Notification;
-using OBROVIK.Utility.DomainModel.Notification.Enum;
 using VELRITIX.Service.Gateway.Models;
 using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum;
 using OBROVIK.Utility.Communication.Proxy;
