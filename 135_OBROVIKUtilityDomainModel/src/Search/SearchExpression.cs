@@ -18,5 +18,41 @@ namespace OBROVIK.Utility.DomainModel.Search
 
         [DataMember(Name = "subExpressions")]
         public List<SearchExpression<T>> SubExpressions { get; set; } = new List<SearchExpression<T>>();
+
+        /// <summary>
+        /// Checks the shape of the expression: a defined join, lists present, each criterion naming
+        /// a defined column and condition, and every sub expression valid the same way. Whether a
+        /// criterion's value suits its column is checked by the callers.
+        /// </summary>
+        public bool IsValid()
+        {
+            if (!System.Enum.IsDefined(typeof(ExpressionType), ExpressionType) || Criterias == null || SubExpressions == null)
+            {
+                return false;
+            }
+
+            foreach (var criterion in Criterias)
+            {
+                if (criterion == null || !System.Enum.IsDefined(typeof(Condition), criterion.Condition))
+                {
+                    return false;
+                }
+
+                if (typeof(T).IsEnum && !System.Enum.IsDefined(typeof(T), criterion.Property))
+                {
+                    return false;
+                }
+            }
+
+            foreach (var subExpression in SubExpressions)
+            {
+                if (subExpression == null || !subExpression.IsValid())
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
     }
 }
