@@ -144,6 +144,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Constants
         SYSTEM_SECURE_BOOT = 331,
         SYSTEM_ADDRESS_BOOK_SETTINGS = 332,
         SYSTEM_CO2_EMISSION_CHART_SETTINGS = 333,
-        SYSTEM_BACKUP_RESTORE_SETTINGS = 334
+        SYSTEM_BACKUP_RESTORE_SETTINGS = 334,
+        /// <summary>
+        /// The fixed section of the advanced property map entries; a 4xx block of its own.
+        /// </summary>
+        ADVANCED_MODES = 401
     }
 }
