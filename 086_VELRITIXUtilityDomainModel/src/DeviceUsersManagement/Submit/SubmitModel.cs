@@ -81,7 +81,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
 
             {
 
-                result = NetworkGroupValidator.IsValid(SubmitNetworkGroupModel);
+                result = NetworkGroupValidator.Check(SubmitNetworkGroupModel);
 
                 if (!string.IsNullOrEmpty(result))
 
@@ -99,7 +99,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
 
                 // Capabilities are passed through so the settings can be checked against what the
                 // devices support.
-                result = SubmitAuthenticationSettingsValidator.IsValid(SubmitAuthenticationSettings, capabilities);
+                result = SubmitAuthenticationSettingsValidator.Check(SubmitAuthenticationSettings, capabilities);
 
                 return result;
 

@@ -6,6 +6,10 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
     /// </summary>
     public enum WarningLevel
     {
+        /// <summary>
+        /// No level known; 0, below both levels. IsValid rejects it.
+        /// </summary>
+        Unknown = 0,
         WarningLevel60 = 60,
         WarningLevel80 = 80
     }
