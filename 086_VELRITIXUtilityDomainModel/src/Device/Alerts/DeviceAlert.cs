@@ -30,7 +30,7 @@ namespace VELRITIX.Utility.DomainModel.Device.Alerts
         public AlertCode Code { get; set; }
 
         [DataMember(Name = "decodedCode")]
-        public DecodedAlert? DecodedCode { get; set; }
+        public DecodedAlert DecodedCode { get; set; }
 
         /// <summary>
         /// Value filled into the decoded alert message, if it takes one.
