@@ -4,12 +4,10 @@ namespace NetGW.Utility.DomainModel.Auth { }
 namespace NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.DeviceRegistration.Enums { }
 namespace NetGW.Utility.DomainModel.Gateway.GroupByDevice { }
-namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum { }
 namespace NetGW.Utility.DomainModel.LocalAgentManagement.Authentication { }
 namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList { }
 namespace NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface { }
-namespace NetGW.Utility.DomainModel.ReservedTasks { }
 namespace NetGW.Utility.DomainModel.Settings { }
 namespace NetGW.Utility.DomainModel.SiteSystem { }
 namespace NetGW.Utility.DomainModel.Stone { }

@@ -1,4 +1,5 @@
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
+using NetGW.Utility.DomainModel.ReservedTasks;
 using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using Quartz;
 using System;
