@@ -17,7 +17,6 @@ using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Worker.EvriZa.Client;
 using NetGW.Worker.EvriZa.Services.Abstract;
 using CoveragePeriod = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.CoveragePeriod;
-using Device = OBROVIK.Utility.DomainModel.Device.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Environment;

@@ -26,6 +26,7 @@ namespace OBROVIK.Utility.DomainModel.ControlInfo.Event { }
 namespace OBROVIK.Utility.DomainModel.Core.Extensions { }
 namespace OBROVIK.Utility.DomainModel.DataConvertion { }
 namespace OBROVIK.Utility.DomainModel.Device.DeviceFilter { }
+namespace OBROVIK.Utility.DomainModel.Device.Certificates { }
 namespace OBROVIK.Utility.DomainModel.Device.InterpreterLanguage { }
 namespace OBROVIK.Utility.DomainModel.Device.WiFi.Enum { }
 namespace OBROVIK.Utility.DomainModel.Device.v2 { }

@@ -9,6 +9,10 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
         WIRELESS,
         OPTION_WIRED,
         OPTION_WIRELESS,
-        OPTION_WIFI
+        OPTION_WIFI,
+        /// <summary>Same value as WIRED; the name the gateway callers use.</summary>
+        Wire = WIRED,
+        /// <summary>Same value as WIRELESS; the name the gateway callers use.</summary>
+        Wireless = WIRELESS
     }
 }
