@@ -24,7 +24,12 @@ namespace VELRITIX.Utility.DomainModel.AddressBook
 
         FaxNumber = 32,
 
-        InternetFaxAddress = 64
+        InternetFaxAddress = 64,
+        // Members the callers use.
+        Fax = 128,
+        ID = 256,
+        InetFax = 512,
+        Mail = 1024
     }
 
 }

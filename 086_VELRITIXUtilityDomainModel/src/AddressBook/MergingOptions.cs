@@ -14,6 +14,14 @@ namespace VELRITIX.Utility.DomainModel.AddressBook
 
         SmartMerge,
         
-        AutoGenerate
+        AutoGenerate,
+        // Members the callers use.
+        Append = 4,
+        Autogenerate = AutoGenerate,
+        ChangeCurrentSettings = 5,
+        OnlyAddTelephoneNumbers = 6,
+        Overwrite = 7,
+        Replace = 8,
+        Smart = 9
     }
 }

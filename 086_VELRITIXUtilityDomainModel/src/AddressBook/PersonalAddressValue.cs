@@ -401,14 +401,21 @@ public class PersonalAddressValue : IAddressBookItem
     public enum FaxOnOff
     {
         [LocalizationKey( "LBL_ON-OFF-SWITCH-COMPONENT_ON" )] On = 0x3,
-        [LocalizationKey( "LBL_ON-OFF-SWITCH-COMPONENT_OFF" )] Off = 0x4
+        [LocalizationKey( "LBL_ON-OFF-SWITCH-COMPONENT_OFF" )] Off = 0x4,
+        // Members the callers use.
+        OFF = Off,
+        ON = On
     }
 
     public enum FaxStartSpeed
     {
         BPS_33600 = 0x0,
         BPS_14400,
-        BPS_9600
+        BPS_9600,
+        // Members the callers use.
+        Speed14400 = 3,
+        Speed33600 = 4,
+        Speed9600 = 5
     }
 
     public enum IFaxFileFormat
@@ -417,7 +424,13 @@ public class PersonalAddressValue : IAddressBookItem
         TIFF_MMR = 0x1,
         TIFF_MR,
         TIFF_MH,
-        TIFF_JBIG
+        TIFF_JBIG,
+        // Members the callers use.
+        Jbig = 5,
+        Mh = 6,
+        Mmr = 7,
+        Mr = 8,
+        TIFF_S = 9
     }
 
     public enum IFaxMode
@@ -426,7 +439,9 @@ public class PersonalAddressValue : IAddressBookItem
         [LocalizationKey( "LBL_WIZARD_MULTISET-STEP_OVERLAY_IFAX_MODE_SIMPLE_LABEL" )]
         Simple = 0x1,
         [LocalizationKey( "LBL_WIZARD_MULTISET-STEP_OVERLAY_IFAX_MODE_FULL_LABEL" )]
-        Full
+        Full,
+        // Members the callers use.
+        UNKNOWN = Unknown
     }
 
 
@@ -440,7 +455,14 @@ public class PersonalAddressValue : IAddressBookItem
         A3_11x17 = 0x4,
 
         [LocalizationKey("LBL_WIZARD_DEV-SETTINGS-STEP_GROUPS_DEFAULT")]
-        Default = A4_LTR
+        Default = A4_LTR,
+        // Members the callers use.
+        A3 = 8,
+        A4 = 16,
+        Folio = 32,
+        Ledger = 64,
+        Legal = 128,
+        Letter = 256
     }
 
     [Flags]
@@ -455,12 +477,21 @@ public class PersonalAddressValue : IAddressBookItem
         Res_600x600 = 0x10,
         [LocalizationKey("LBL_WIZARD_DEV-SETTINGS-STEP_GROUPS_DEFAULT")]
         Default = Res_200x100 | Res_200x200,
+        // Members the callers use.
+        Res200x100 = Res_200x100,
+        Res200x200 = Res_200x200,
+        Res200x400 = Res_200x400,
+        Res400x400 = Res_400x400,
+        Res600x600 = Res_600x600
     }
 
     public enum SENDINGMODETYPE
     {
         IFAX = 0,
-        DIRECT_SMTP = 1
+        DIRECT_SMTP = 1,
+        // Members the callers use.
+        Direct = 2,
+        ViaServer = 3
     }
 
     #endregion

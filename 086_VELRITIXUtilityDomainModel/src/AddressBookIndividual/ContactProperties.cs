@@ -24,7 +24,13 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
 
         FaxNumber = 32,
 
-        InternetFaxAddress = 64
+        InternetFaxAddress = 64,
+        // Members the callers use.
+        Fax = 128,
+        ID = 256,
+        InternetFax = 512,
+        SearchStrings = 1024,
+        SMB = Smb
     }
 
 }

@@ -501,6 +501,9 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             
             [LocalizationKey("LBL_ON-OFF-SWITCH-COMPONENT_OFF")]
             Off = 4,
+            // Members the callers use.
+            OFF = Off,
+            ON = On
         }
 
         public enum FaxStartSpeed
@@ -508,6 +511,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             BPS_33600 = 0,
             BPS_14400 = 1,
             BPS_9600 = 2,
+            // Members the callers use.
+            V33_14400 = 3,
+            V33_9600 = 4,
+            V34_33600 = 5
         }
 
         public enum IFaxFileFormat
@@ -517,6 +524,11 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             TIFF_MR = 2,
             TIFF_MH = 3,
             TIFF_JBIG = 4,
+            // Members the callers use.
+            DOCX = 5,
+            GPDF = 6,
+            JPEG = 7,
+            TIFF = 8
         }
 
         public enum IFaxMode
@@ -526,13 +538,19 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             Simple = 1,
 
             [LocalizationKey("LBL_WIZARD_MULTISET-STEP_OVERLAY_IFAX_MODE_FULL_LABEL")]
-            Full = 2
+            Full = 2,
+            // Members the callers use.
+            RX = 3,
+            TX = 4
         }
 
         public enum SENDINGMODETYPE
         {
             IFAX = 0,
-            DIRECT_SMTP = 1 // SMTP
+            DIRECT_SMTP = 1,
+            // Members the callers use.
+            AUTO = 2,
+            SEND = 3 // SMTP
         }
 
         /// <summary>
@@ -548,7 +566,16 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             B4 = 2,
             A3_11x17 = 4,
             [LocalizationKey("LBL_WIZARD_DEV-SETTINGS-STEP_GROUPS_DEFAULT")]
-            Default = A4_LTR
+            Default = A4_LTR,
+            // Members the callers use.
+            A3 = 8,
+            A4 = 16,
+            A5 = 32,
+            B5 = 64,
+            Ledger = 128,
+            Legal = 256,
+            Letter = 512,
+            None = Empty
         }
 
         [Flags]
@@ -562,7 +589,14 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             Res_400x400 = 8,
             Res_600x600 = 16,
             [LocalizationKey("LBL_WIZARD_DEV-SETTINGS-STEP_GROUPS_DEFAULT")]
-            Default = Res_200x100 | Res_200x200
+            Default = Res_200x100 | Res_200x200,
+            // Members the callers use.
+            Best = 32,
+            None = Res_Empty,
+            R200x200 = 64,
+            R200x400 = 128,
+            R400x400 = 256,
+            R600x600 = 512
         }
     }
 }

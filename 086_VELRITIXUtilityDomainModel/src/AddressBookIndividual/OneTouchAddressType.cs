@@ -10,6 +10,19 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         EMAIL = 3,
         FAX = 4,
         IFAX = 5,
-        GROUP = 6
+        GROUP = 6,
+        // Members the callers use.
+        Email = EMAIL,
+        Fax = FAX,
+        FaxAddress = 7,
+        Ftp = FTP,
+        FtpAddress = 8,
+        GroupAddress = 9,
+        IFax = IFAX,
+        IFaxAddress = 10,
+        MailAddress = 11,
+        None = 12,
+        Smb = SMB,
+        SmbAddress = 13
     } 
 }

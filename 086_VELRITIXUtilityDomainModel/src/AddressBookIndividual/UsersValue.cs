@@ -19,7 +19,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
 
         public enum AUTHENTICATION_TYPE
         {
-            Local, Network
+            Local, Network,
+            // Members the callers use.
+            AUTH_INFO_DEVICE,
+            AUTH_INFO_NETWORK
         }
 
         #endregion

@@ -8,5 +8,9 @@ public enum DeviceHomePageError
 	None,
 	DeviceOffline,
 	DeviceSslOff,
-	NetGwSslOff
+	NetGwSslOff,
+	// Members the callers use.
+	NotAccessible,
+	SslRequired,
+	SslUnsupported
 }

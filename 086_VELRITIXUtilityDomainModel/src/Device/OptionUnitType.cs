@@ -8,4 +8,8 @@ public enum OptionUnitType
     Input = 1,
     Output,
     Scanner,
+    // Members the callers use.
+    FinisherUnit = 4,
+    FixedUnit = 5,
+    OutputSubunit = 6
 }

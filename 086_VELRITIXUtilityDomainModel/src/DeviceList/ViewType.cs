@@ -19,6 +19,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceList
         StaticView = Static,
         DynamicView = Dynamic,
         Deleted = DeletedDevices,
-        Recycle = DeletedDevices
+        Recycle = DeletedDevices,
+        // Members the callers use.
+        FreePlacement = 6
     }
 }

@@ -25,6 +25,20 @@ namespace VELRITIX.Utility.DomainModel.FirmwareUpgrade
 
         NotAttached = 5,
 
-        AuthenticationFailed = 6
+        AuthenticationFailed = 6,
+        // Members the callers use.
+        AuthorizationFailed = 7,
+        Equal = 8,
+        Error = 9,
+        Exception = 10,
+        Greater = 11,
+        Lower = 12,
+        NewerFirmware = 13,
+        NotInstalled = 14,
+        NotReleaseVersion = 15,
+        NotUpgradeable = 16,
+        OkLatest = 17,
+        Unknown = 18,
+        Upgradeable = 19
     }
 }

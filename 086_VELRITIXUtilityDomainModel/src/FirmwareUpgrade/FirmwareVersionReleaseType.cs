@@ -9,6 +9,12 @@ namespace VELRITIX.Utility.DomainModel.FirmwareUpgrade
         Official = 1,
         CustomLongTermTest = 2,
         CustomShortTermTest = 3,
-        CustomEvaluation = 4
+        CustomEvaluation = 4,
+        // Members the callers use.
+        Etc = 5,
+        NotReleaseTypeFirmware = 6,
+        Release = 7,
+        Test = 8,
+        XChip = 9
     }
 }

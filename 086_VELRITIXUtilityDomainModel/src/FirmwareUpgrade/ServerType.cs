@@ -10,6 +10,8 @@ namespace VELRITIX.Utility.DomainModel.FirmwareUpgrade
     {
         None = 0,
         Http = 1,
-        Ftp = 2
+        Ftp = 2,
+        // Members the callers use.
+        Tftp = 3
     }
 }

@@ -7,7 +7,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway
     /// </summary>
     public enum ConnectionMode
     {
-        Monitor
+        Monitor,
+        // Members the callers use.
+        Online
     }
 
     /// <summary>
@@ -16,7 +18,10 @@ namespace VELRITIX.Utility.DomainModel.Gateway
     public enum GatewayRegsitrationStatus
     {
         REGISTERED,
-        NOT_REGISTERED
+        NOT_REGISTERED,
+        // Members the callers use.
+        NotRegistered = NOT_REGISTERED,
+        Registered = REGISTERED
     }
 
     /// <summary>
@@ -26,7 +31,11 @@ namespace VELRITIX.Utility.DomainModel.Gateway
     {
         NONE,
         ONLINE,
-        OFFLINE
+        OFFLINE,
+        // Members the callers use.
+        Connected,
+        NotConnected,
+        NotReachable
     }
 
     /// <summary>
@@ -35,7 +44,11 @@ namespace VELRITIX.Utility.DomainModel.Gateway
     public enum DeviceRegistrationMode
     {
         FULL,
-        PARTIAL
+        PARTIAL,
+        // Members the callers use.
+        Full = FULL,
+        HYBRID,
+        TETHERED
     }
 
     /// <summary>
@@ -54,6 +67,8 @@ namespace VELRITIX.Utility.DomainModel.Gateway
     {
         password,
         code,
-        refresh
+        refresh,
+        // Members the callers use.
+        refresh_token
     }
 }

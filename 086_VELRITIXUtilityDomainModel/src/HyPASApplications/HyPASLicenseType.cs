@@ -12,6 +12,12 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
         NotUsed,
         Trial,
         Official,
-        Unknown
+        Unknown,
+        // Members the callers use.
+        COMPLETE,
+        TrialNotActivated,
+        UnOfficial,
+        Unsupported,
+        Valid
     }
 }

@@ -6,6 +6,10 @@ namespace VELRITIX.Utility.DomainModel.ImportMinezo
     public enum Status
     {
         Refreshed = 0,
-        Imported = 1
+        Imported = 1,
+        // Members the callers use.
+        FINISHED = 2,
+        None = 3,
+        Waiting = 4
     }
 }

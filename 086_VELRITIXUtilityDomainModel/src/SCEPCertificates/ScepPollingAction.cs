@@ -10,5 +10,8 @@ namespace VELRITIX.Utility.DomainModel.SCEPCertificates
 		/// </summary>
 		START = 1,
 		STOP = 2,
+		// Members the callers use.
+		Remove = 3,
+		Start = START
 	}
 }

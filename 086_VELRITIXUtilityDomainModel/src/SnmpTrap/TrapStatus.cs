@@ -10,5 +10,8 @@ namespace VELRITIX.Utility.DomainModel.SnmpTrap
 		/// </summary>
 		Stopped = 0,
 		Running = 1,
+		// Members the callers use.
+		Run = 2,
+		Stop = 3
 	}
 }

@@ -10,5 +10,7 @@ namespace OBROVIK.Utility.DomainModel.Connection
         Success,
         Failed,
         Error,
+        // Members the callers use.
+        Successful
     }
 }

@@ -11,6 +11,15 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         Usability = 3,
         DeviceManagement = 4,
         Security = 5,
-        MobileApplication = 6
+        MobileApplication = 6,
+        // Members the callers use.
+        Authentication = 7,
+        BusinessTool = 8,
+        Ecosys = 9,
+        Management = 10,
+        MobileApp = 11,
+        Operation = 12,
+        Scan = 13,
+        User = 14
     }
 }

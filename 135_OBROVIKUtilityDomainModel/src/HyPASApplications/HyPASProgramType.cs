@@ -7,6 +7,10 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         /// </summary>
         Unknown,
         UserInitiated,
-        Resident
+        Resident,
+        // Members the callers use.
+        Flash,
+        Javascript,
+        None
     }
 }

@@ -10,6 +10,11 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         /// </summary>
         NotActivated,
         Activated,
-        TrialMode
+        TrialMode,
+        // Members the callers use.
+        Disabled,
+        Enable,
+        Enabled,
+        Uninstalled
     }
 }

@@ -456,5 +456,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         SendStatusUpdate,
         DiscoveryDeviceManager,
         DeviceDiscovery,
+        // Members the callers use.
+        ActivateHyPAS,
+        DeactivateHyPAS,
+        HyPASInstall = HyPasInstall,
+        HyPASUpgrade = HyPasUpgrade,
+        UninstallHyPAS
     }
 }

@@ -10,6 +10,13 @@ namespace VELRITIX.Utility.DomainModel.AddressBook.Enums
         EMAIL = 3,
         FAX = 4,
         IFAX = 5,
-        GROUP = 6
+        GROUP = 6,
+        // Members the callers use.
+        Email = EMAIL,
+        Fax = FAX,
+        Ftp = FTP,
+        Group = GROUP,
+        IFax = IFAX,
+        Smb = SMB
     } 
 }

@@ -37,6 +37,8 @@ namespace VELRITIX.Utility.DomainModel.AddressBook.Enums
         IFaxSendModeType,
         InetFAXDataSize,
         InetFAXResolutionEnum,
-        InetFAXPaperSizeEnum
+        InetFAXPaperSizeEnum,
+        // Members the callers use.
+        InetFAXSendMode = 33
     }
 }

@@ -8,6 +8,12 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         DepartmentID = 1,
         Id,
         DisplayName,
-        AddressId = 38,AddressType
+        AddressId = 38,AddressType,
+        // Members the callers use.
+        ADR_ID = 40,
+        ADR_TYPE = 41,
+        ID = Id,
+        IND_ID = 42,
+        PRIVATE_NAME = 43
     }
 }

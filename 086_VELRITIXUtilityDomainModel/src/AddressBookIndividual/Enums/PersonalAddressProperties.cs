@@ -38,6 +38,18 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         IFaxSendModeType,
         InetFAXDataSize,
         InetFAXResolutionEnum,
-        InetFAXPaperSizeEnum
+        InetFAXPaperSizeEnum,
+        // Members the callers use.
+        EMailAddress = 34,
+        FaxEcm = FaxECM,
+        FaxEncryptBoxId = FaxEncryptBoxID,
+        GroupId = 35,
+        InetFaxAddress = 36,
+        InetFaxDataSize = InetFAXDataSize,
+        InetFaxFileType = InetFAXFileType,
+        InetFaxMode = InetFAXMode,
+        InetFaxPaperSizeEnum = InetFAXPaperSizeEnum,
+        InetFaxResolution = InetFAXResolution,
+        InetFaxResolutionEnum = InetFAXResolutionEnum
     }
 }

@@ -10,6 +10,13 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         DisplayNameKana,
         Sharing,
         AccountList,
-        UserList
+        UserList,
+        // Members the callers use.
+        ACCOUNT_NAME = 7,
+        AUTH_USER = 8,
+        IND_ID = 9,
+        KANA = 10,
+        NAME = 11,
+        SHARING = Sharing
     }
 }

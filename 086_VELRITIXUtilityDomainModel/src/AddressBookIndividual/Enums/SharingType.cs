@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         /// </summary>
         On,
         Off,
-        SelectUsers
+        SelectUsers,
+        // Members the callers use.
+        Private,
+        SharedForAdmin,
+        SharedForUsers
     }
 }

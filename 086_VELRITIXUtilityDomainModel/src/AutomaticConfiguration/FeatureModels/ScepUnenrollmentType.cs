@@ -11,6 +11,9 @@ namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels
     {
         [EnumMember] None = 0,
         [EnumMember] UnenrollCertificates,
-        [EnumMember] CleanCertificates
+        [EnumMember] CleanCertificates,
+        // Members the callers use.
+        UnEnrollEsf = 3,
+        UnEnrollMfp = 4
     }
 }

@@ -6,5 +6,12 @@ namespace VELRITIX.Utility.DomainModel.CertificateManagement.Enum;
 public enum CertificateType
 {
     Device = 1,
-    Root
+    Root,
+    // Members the callers use.
+    Cer = 3,
+    PEM = 4,
+    Pfx = 5,
+    ROOT = Root,
+    SYSTEM_ROOT = 6,
+    Untrusted = 7
 }

@@ -9,5 +9,11 @@ public enum UploadCertificateErrorType
     CertificateFileNotFound,
     InvalidCertificateFileType,
     FailedToUploadCertificate,
-    PasswordIsAbsent
+    PasswordIsAbsent,
+    // Members the callers use.
+    CannotUploadCertificate = 6,
+    FileFormat = 7,
+    MissingFileName = 8,
+    MissingPassword = 9,
+    SerialNumberDoesNotMatch = 10
 }

@@ -10,5 +10,11 @@ public enum AuthenticateModeValues
     /// there), so a plain cast between the two enums gives the wrong mode.
     /// </summary>
     [EnumMember] LocalAuthentication = 0,      // Corresponds to HSDK AuthenticateMode::Local (Value = 1)
-    [EnumMember] DeviceSetting = 1,        // Corresponds to HSDK AuthenticateMode::Off (Value = 0)
+    [EnumMember] DeviceSetting = 1,
+    // Members the callers use.
+    Basic = 2,
+    CommandCenter = 3,
+    Default = 4,
+    DevicePolicy = 5,
+    User = 6        // Corresponds to HSDK AuthenticateMode::Off (Value = 0)
 }   

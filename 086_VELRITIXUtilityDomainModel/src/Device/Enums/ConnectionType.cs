@@ -18,5 +18,10 @@ public enum ConnectionType
     Fiery = 2,
 
     [LocalizationKey("DEVICE_LIST-DEVICE_CONNECTION_TYPE-USB")]
-    USB = 3
+    USB = 3,
+    // Members the callers use.
+    EMail = 4,
+    MachineIp = 5,
+    UsbFma = 6,
+    WSDiscovery = 7
 }

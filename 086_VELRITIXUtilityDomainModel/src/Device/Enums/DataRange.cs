@@ -15,5 +15,18 @@ public enum DataRange
 
     Past30Days,
 
-    Past7Days
+    Past7Days,
+    // Members the callers use.
+    HalfYear = 7,
+    Last30Days = 8,
+    LastYear = 9,
+    Month = 10,
+    OneWeek = 11,
+    Quarter = 12,
+    SingleMonth = 13,
+    SixMonths = 14,
+    ThreeMonths = 15,
+    Today = 16,
+    Week = 17,
+    Year = 18
 }

@@ -24,5 +24,10 @@ public enum DefaultUnitType
 
     INTERMEDIATE_TRANSFER,
 
-    FUSER
+    FUSER,
+    // Members the callers use.
+    ImageLogGenerator = 10,
+    LegacyScan = 11,
+    Ocr = 12,
+    Standard = 13
 }

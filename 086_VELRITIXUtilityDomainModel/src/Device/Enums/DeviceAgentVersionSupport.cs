@@ -8,5 +8,11 @@ public enum DeviceAgentVersionSupport
     Legacy = 0,
     Version1_0_or_1_1,
     Version1_2_or_1_3,
-    Version1_4_or_newer
+    Version1_4_or_newer,
+    // Members the callers use.
+    DocumentRelay = 4,
+    DocumentWarehouse = 5,
+    NotSupported = 6,
+    Tdrs = 7,
+    VersionNoSupport = 8
 }

@@ -56,5 +56,9 @@ public enum DevicePropertiesEnum
 
     SysDescription,
 
-    SnmpV3PrivacyPassword
+    SnmpV3PrivacyPassword,
+    // Members the callers use.
+    LoginPassword = 25,
+    LoginUserName = 26,
+    Vendor = 27
 }

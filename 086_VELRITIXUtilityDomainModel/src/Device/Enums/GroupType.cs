@@ -9,4 +9,9 @@ public enum GroupType
     Firmware = 1,
     DocumentBox = 2,
     ModelGroupId = 3,
+    // Members the callers use.
+    ClusterName = 4,
+    DeviceConnectionType = 5,
+    ModelDrumUntCase = 6,
+    ModelTonerCase = 7
 }

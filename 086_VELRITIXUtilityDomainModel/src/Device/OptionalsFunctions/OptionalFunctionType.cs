@@ -70,6 +70,8 @@ namespace VELRITIX.Utility.DomainModel.Device.OptionalsFunctions
         SEARCHABLE_PDF_KIT = 58,
         FIPS140_2_IPSEC_KIT = 59,
         IC_CARD_AUTHENTICATION_KIT = 60,
-        THINPRINT_KIT = 61
+        THINPRINT_KIT = 61,
+        // Members the callers use.
+        Swm = 62
     }
 }

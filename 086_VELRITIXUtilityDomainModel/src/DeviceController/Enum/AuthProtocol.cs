@@ -24,6 +24,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceController.Enum
         /// <summary>Same value as SHA2_384.</summary>
         SHA384 = SHA2_384,
         /// <summary>Same value as SHA2_512.</summary>
-        SHA512 = SHA2_512
+        SHA512 = SHA2_512,
+        // Members the callers use.
+        Md5 = MD5
     }
 }

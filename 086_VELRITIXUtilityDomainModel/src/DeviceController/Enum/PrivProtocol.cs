@@ -16,6 +16,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceController.Enum
         /// <summary>Same value as AES.</summary>
         AES128 = AES,
         /// <summary>Same value as AES.</summary>
-        Aes128 = AES
+        Aes128 = AES,
+        // Members the callers use.
+        CFB128_AES = 3
     }
 }

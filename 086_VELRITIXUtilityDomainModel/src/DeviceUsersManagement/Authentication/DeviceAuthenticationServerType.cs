@@ -13,6 +13,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         /// <summary>
         /// Applies only to <see cref="VELRITIX.Utility.DomainModel.DeviceSettings.MfpDeviceType.Generic"/>
         /// </summary>
-        AccountAgency = 7
+        AccountAgency = 7,
+        // Members the callers use.
+        ActiveDirectory = 8,
+        Domain = 9,
+        LDAP = 10
     }
 }

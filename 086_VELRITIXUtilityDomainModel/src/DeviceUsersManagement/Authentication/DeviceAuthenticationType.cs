@@ -10,6 +10,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
 
         Local = 4,
 
-        Network = 3
+        Network = 3,
+        // Members the callers use.
+        DEVICE_LOCAL = 5,
+        NETWORK_LDAP = 6,
+        NETWORK_WINDOWS = 7
     }
 }

@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
 
         Sasl = 1,
 
-        SaslWithSign = 2
+        SaslWithSign = 2,
+        // Members the callers use.
+        Anonymous = 3,
+        GssapiNegotiate = 4
     }
 }

@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
 
         LDAPv3TLS = 1,
 
-        LDAPoverSSL = 2
+        LDAPoverSSL = 2,
+        // Members the callers use.
+        Ssl = 3,
+        Tls = 4
     }
 }

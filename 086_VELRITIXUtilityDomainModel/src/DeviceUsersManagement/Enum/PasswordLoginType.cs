@@ -19,6 +19,15 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum
         UsePassword = 2,
 
         [EnumMember]
-        UsePIN = 3
+        UsePIN = 3,
+        // Members the callers use.
+        EncryptionKey = 4,
+        FixedPhrase = 5,
+        IntegratedCircuitCard = 6,
+        MachinePassword = 7,
+        OFF = Off,
+        ON = On,
+        USE_PASSWORD = UsePassword,
+        USE_PIN = UsePIN
     }
 }

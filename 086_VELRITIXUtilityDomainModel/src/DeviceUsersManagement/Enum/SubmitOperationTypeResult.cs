@@ -32,6 +32,15 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum
         /// <summary>
         /// Equivalent of <see cref="VELRITIX.Utility.DomainModel.DeviceSettings.SubmitOperationType.AuthenticationSettings"/>
         /// </summary>
-        AuthenticationSettings   = 8 // 1000
+        AuthenticationSettings   = 8,
+        // Members the callers use.
+        Authentication = 16,
+        Error = 32,
+        Fail = 64,
+        Group = 128,
+        SimpleLoginKeys = 256,
+        SubmitStarted = 512,
+        SubmitSucceeded = 1024,
+        Success = 2048 // 1000
     }
 }

@@ -18,6 +18,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums
         /// <summary>
         /// 4-in-one only
         /// </summary>
-        Permit4InOneOnly = 2
+        Permit4InOneOnly = 2,
+        // Members the callers use.
+        Custom = 3,
+        None = 4,
+        Permit2in1and4in1only = 5,
+        Permit4in1only = 6,
+        Role = 7
     }
 }

@@ -6,6 +6,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums
     public enum DuplexRestriction
     {
         Off = 0,
-        Permit2SidedOnly = 1
+        Permit2SidedOnly = 1,
+        // Members the callers use.
+        PERMITTED = 2,
+        PROHIBITED = 3
     }
 }

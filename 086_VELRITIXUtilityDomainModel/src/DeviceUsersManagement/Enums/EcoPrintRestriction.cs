@@ -13,6 +13,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums
         /// <summary>
         /// EcoPrint Only
         /// </summary>
-        PermitEcoPrintOnly = 1
+        PermitEcoPrintOnly = 1,
+        // Members the callers use.
+        PERMITTED = 2,
+        PROHIBITED = 3
     }
 }

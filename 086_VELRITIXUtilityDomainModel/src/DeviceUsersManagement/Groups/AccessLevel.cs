@@ -6,6 +6,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Groups
     public enum AccessLevel
     {
         User = 0,
-        Administrator = 1
+        Administrator = 1,
+        // Members the callers use.
+        Detailed = 2,
+        Open = 3,
+        Restrict = 4,
+        Simplified = 5
     }
 }

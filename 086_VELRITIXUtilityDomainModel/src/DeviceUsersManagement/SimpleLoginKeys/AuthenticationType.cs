@@ -13,6 +13,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys
         /// <summary>
         /// Network authentication
         /// </summary>
-        Network = 1
+        Network = 1,
+        // Members the callers use.
+        DeviceUser = 2
     }
 }

@@ -19,6 +19,15 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
         /// <summary>
         /// Smart merge
         /// </summary>
-        SmartMerge = 2
+        SmartMerge = 2,
+        // Members the callers use.
+        AppendToCurrent = 3,
+        DefaultMerge = 4,
+        FullOverwriteMerge = 5,
+        FullyReplace = 6,
+        Merge = 7,
+        Overwrite = 8,
+        ReplacementDefaultMerge = 9,
+        TemplateOnly = 10
     }
 }

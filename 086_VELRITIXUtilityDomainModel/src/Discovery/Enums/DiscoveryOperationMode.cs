@@ -12,6 +12,9 @@ namespace VELRITIX.Utility.DomainModel.Discovery.Enums
         Default = 0,
 
         [EnumMember]
-        Smart = 1
+        Smart = 1,
+        // Members the callers use.
+        DiscoverWithoutOptionalNic = 2,
+        Offline = 3
     }
 }

@@ -12,6 +12,9 @@ namespace VELRITIX.Utility.DomainModel.Discovery.Enums
         Success = 0,
 
         [EnumMember]
-        Failed = 1
+        Failed = 1,
+        // Members the callers use.
+        Failure = 2,
+        Succeeded = 3
     }
 }

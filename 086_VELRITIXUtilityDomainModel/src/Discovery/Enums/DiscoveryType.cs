@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.Discovery.Enums
         InitialSetup = 1,
         ManualDiscovery = 2,
         PeriodicDiscovery = 3,
-        DeviceListSync = 4
+        DeviceListSync = 4,
+        // Members the callers use.
+        DordalixSync = 5,
+        Partial = 6
     }
 }

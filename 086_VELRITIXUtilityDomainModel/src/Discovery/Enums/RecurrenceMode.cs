@@ -15,6 +15,9 @@ namespace VELRITIX.Utility.DomainModel.Discovery.Enums
         Weekly = 1,
 
         [EnumMember]
-        Monthly = 2
+        Monthly = 2,
+        // Members the callers use.
+        Hourly = 3,
+        Once = 4
     }
 }

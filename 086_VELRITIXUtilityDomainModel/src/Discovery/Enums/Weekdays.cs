@@ -28,6 +28,8 @@ namespace VELRITIX.Utility.DomainModel.Discovery.Enums
         Friday = 5,
 
         [EnumMember]
-        Saturday = 6
+        Saturday = 6,
+        // Members the callers use.
+        monday = Monday
     }
 }

@@ -13,6 +13,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Constants
         /// <summary>
         /// Device Type that doesn't need to count number and not to do Accounting flow
         /// </summary>
-        DONT_MANAGE = 2
+        DONT_MANAGE = 2,
+        // Members the callers use.
+        Manage = MANAGE
     }
 }

@@ -35,6 +35,10 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         /// <summary>
         /// CounterLimit is 24, the last shared column.
         /// </summary>
-        CounterLimit        = 24
+        CounterLimit        = 24,
+        // Members the callers use.
+        AccountAccountStatusId = 25,
+        CounterAll = 26,
+        Undefined = 27
     }
 }

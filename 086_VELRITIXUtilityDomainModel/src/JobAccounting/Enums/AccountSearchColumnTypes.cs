@@ -33,6 +33,9 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         ScanOther           = 21,
         FaxTransmissionPages = 22,
         FaxTransmissionTime   = 23,
-        CounterLimit        = 24
+        CounterLimit        = 24,
+        // Members the callers use.
+        All = 25,
+        RetentionTime = 26
     }
 }

@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
     {
         Default = 1,
         Static = 2,
-        Dynamic = 3
+        Dynamic = 3,
+        // Members the callers use.
+        DefaultView = 4,
+        Predefined = 5,
+        Transactions = 6
     }
 }

@@ -15,6 +15,18 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         USAGE_RESTRICTION_BY_PRINT = 7,
         USAGE_RESTRICTION_BY_COPY = 8,
         USAGE_RESTRICTION_BY_SCAN = 9,
-        USAGE_RESTRICTION_BY_FAX = 10
+        USAGE_RESTRICTION_BY_FAX = 10,
+        // Members the callers use.
+        CopyLimitations = 11,
+        Fax = 12,
+        FaxLimitations = 13,
+        FaxPortConfiguration = 14,
+        Limitations = 15,
+        Name = 16,
+        Print = 17,
+        Printer = 18,
+        ScanLimitations = 19,
+        Scanner = 20,
+        TotalSinceCreation = 21
     }
 }

@@ -9,6 +9,12 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         JOB_ACCOUNTING = 1,
         MEDIA_TYPE = 2,
         ERROR_HANDLING = 3,
-        ADDITIONAL = 4
+        ADDITIONAL = 4,
+        // Members the callers use.
+        Error = 5,
+        External = 6,
+        General = GENERAL,
+        Media = 7,
+        Other = 8
     }
 }

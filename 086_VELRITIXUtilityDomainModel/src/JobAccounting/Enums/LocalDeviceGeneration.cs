@@ -14,6 +14,25 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         WC3_MFP = 6,
         GDI3 = 7,
         WC4_Printer = 8,
-        WC4_MFP = 9
+        WC4_MFP = 9,
+        // Members the callers use.
+        A3 = 10,
+        BW_Basic = 11,
+        BW_Plus = 12,
+        BW = 13,
+        FC_Basic = 14,
+        FC_Plus = 15,
+        FC = 16,
+        FifthGenerationLP = 17,
+        FifthGenerationMFP = 18,
+        FirstGenerationLP = 19,
+        FirstGenerationMFP = 20,
+        FourthGenerationLP = 21,
+        FourthGenerationMFP = 22,
+        HP = 23,
+        Kodak = 24,
+        SecondGeneration = 25,
+        SixthGenerationLP = 26,
+        ThirdGeneration = 27
     }
 }

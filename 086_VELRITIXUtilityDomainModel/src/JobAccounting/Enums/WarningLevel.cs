@@ -11,6 +11,9 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         /// </summary>
         Unknown = 0,
         WarningLevel60 = 60,
-        WarningLevel80 = 80
+        WarningLevel80 = 80,
+        // Members the callers use.
+        Eighty = 81,
+        Sixty = 82
     }
 }

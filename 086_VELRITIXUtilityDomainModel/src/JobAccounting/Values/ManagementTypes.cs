@@ -16,6 +16,9 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         /// <summary>
         /// The our private definition
         /// </summary>
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        Complete = 2,
+        SimpleManagement = 3
     }
 }

@@ -25,6 +25,12 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         /// <summary>
         /// Unknown is -1, outside the 0 to 15 bit range.
         /// </summary>
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        Invalid = 16,
+        NotRestricted = 17,
+        Off = OFF,
+        Other = 18,
+        Restricted = 19
     }
 }

@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
     {
         OFF = 0,
         ON = 1,
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        NotRestricted = 2,
+        Other = 3,
+        Restricted = 4
     }
 }

@@ -23,6 +23,24 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         /// <summary>
         /// Unknown is -1, outside the 0 to 5 range.
         /// </summary>
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        All = 6,
+        CancelAccount = 7,
+        CancelAccountWarning = 8,
+        CancelCancel = 9,
+        CancelCancelWarning = 10,
+        CancelImmediately = 11,
+        CancelImmediatelyWarning = 12,
+        Copy = 13,
+        CopyOrPrint = 14,
+        Invalid = 15,
+        LimitSizePrint = 16,
+        MagnificationRate = 17,
+        NotCancel = 18,
+        OFF = 19,
+        Other = 20,
+        Specific = 21,
+        SpecificOrAll = 22
     }
 }

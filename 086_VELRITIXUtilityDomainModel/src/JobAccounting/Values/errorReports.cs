@@ -15,6 +15,13 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         Illegal_ON_Exceed_OFF = 1,
         Illegal_OFF_Exceed_ON = 2,
         Illegal_ON_Exceed_ON = 3,
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        BothReport = 4,
+        Error = 5,
+        Invalid = 6,
+        PrintingJob = 7,
+        PrintingToPrinters = 8,
+        Update = 9
     }
 }

@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         /// </summary>
         Prohibit = 0,
         Permit = 1,
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        NotPermit = 2,
+        Other = 3,
+        PermitPrint = 4
     }
 }

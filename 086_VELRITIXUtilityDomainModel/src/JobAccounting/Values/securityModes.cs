@@ -7,6 +7,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         /// </summary>
         Normal = 0, // Not confirmed if it's the exact value to pass to TWAIN
         Strong = 1, // Important to have such value
-        Unknown = -1
+        Unknown = -1,
+        // Members the callers use.
+        ON = 2
     }
 }

@@ -22,6 +22,8 @@ namespace VELRITIX.Utility.DomainModel.Jobs.Enum
         /// UNKNOWN is 6, the last member. Adding members after it keeps the existing keys aligned.
         /// </summary>
         [OBROVIK.Utility.DomainModel.Attributes.LocalizationKey("str_lbl_job_address_type_6")]
-        UNKNOWN
+        UNKNOWN,
+        // Members the callers use.
+        Unknown = UNKNOWN
     }
 }

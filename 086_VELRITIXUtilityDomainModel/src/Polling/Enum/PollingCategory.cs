@@ -41,6 +41,8 @@ namespace VELRITIX.Utility.DomainModel.Polling.Enum
         /// <summary>Same value as UsbDeviceInfo.</summary>
         UsbDeviceInformation = UsbDeviceInfo,
         /// <summary>Same value as AccountCounters.</summary>
-        AccountingCounters = AccountCounters
+        AccountingCounters = AccountCounters,
+        // Members the callers use.
+        Information = 19
     }
 }

@@ -6,5 +6,8 @@ namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication;
 public enum PostAgentMode
 {
     UpdateOnly = 0,
-    Delete = 1
+    Delete = 1,
+    // Members the callers use.
+    BackOff = 2,
+    Unregist = 3
 }

@@ -268,7 +268,12 @@ public enum TOKEN_GRANT_TYPE
     refresh,
 
     [XmlEnum("new-password")]
-    newpassword
+    newpassword,
+    // Members the callers use.
+    ClientCredentials,
+    DOMAIN_OWNER_AGENT,
+    Password = password,
+    USER
 }
 
 [GeneratedCode("xsd", "4.6.1055.0")]

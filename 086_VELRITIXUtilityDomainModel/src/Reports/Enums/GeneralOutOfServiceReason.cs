@@ -14,5 +14,18 @@ public enum GeneralOutOfServiceReason
     SystemError = 6,
     NotConnected = 7,
     Other = 888888,
-    Unknown = 999999
+    Unknown = 999999,
+    // Members the callers use.
+    AuxiliaryStopped = 1000000,
+    Communication = 1000001,
+    InvalidData = 1000002,
+    MaintenanceStop = 1000003,
+    Malfunction = 1000004,
+    NoAlerts = 1000005,
+    NotMonitored = 1000006,
+    OpticalFailure = 1000007,
+    Post = 1000008,
+    Power = 1000009,
+    UnderService = 1000010,
+    WaterInFilter = 1000011
 }

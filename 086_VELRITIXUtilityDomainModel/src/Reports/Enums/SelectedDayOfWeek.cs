@@ -13,5 +13,7 @@ public enum SelectedDayOfWeek
     Thursday = 8,
     Friday = 16,
     Saturday = 32,
-    Sunday = 64
+    Sunday = 64,
+    // Members the callers use.
+    AllDays = 128
 }

@@ -6,5 +6,9 @@ namespace VELRITIX.Utility.DomainModel.Reports.OutOfOperation;
 public enum OutOfOperationSubtype
 {
     DurationByDevice = 1,
-    TotalDuration = 2
+    TotalDuration = 2,
+    // Members the callers use.
+    Details = 3,
+    ErrorSummary = 4,
+    Summary = 5
 }

@@ -18,6 +18,13 @@ namespace VELRITIX.Utility.DomainModel.Restart.Enums
 		/// Restart network
 		/// </summary>
 		[EnumMember]
-		RestartNetwork
+		RestartNetwork,
+		// Members the callers use.
+		DEVICE,
+		Network,
+		PowerCycle,
+		RESTART_AS_FIRST,
+		RESTART_AS_LAST,
+		SERVICE
 	}
 }

@@ -31,5 +31,25 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking
 		Upgrading = 0x40000,
 		Configuring = 0x80000,
 		AnyError = 0x100000,
+		// Members the callers use.
+		DeviceStatusAlertAutoCleared = 2097152,
+		DeviceStatusAlertIntervening = 4194304,
+		DeviceStatusAlertsOnDisplay = 8388608,
+		DeviceStatusCopying = 16777216,
+		DeviceStatusDeleting = 33554432,
+		DeviceStatusFaxing = 67108864,
+		DeviceStatusIdle = 134217728,
+		DeviceStatusMaintenance = 268435456,
+		DeviceStatusOff = 536870912,
+		DeviceStatusPrintAndScanning = 1073741824,
+		DeviceStatusPrinting = 2147483648,
+		DeviceStatusReceiving = 4294967296,
+		DeviceStatusScanning = 8589934592,
+		DeviceStatusSending = 17179869184,
+		DeviceStatusSleeping = 34359738368,
+		DeviceStatusUnknown = 68719476736,
+		PageCounterThresholdReached = 137438953472,
+		Undefined = None,
+		Unknown = None
 	}
 }

@@ -39,7 +39,13 @@ namespace VELRITIX.Utility.DomainModel.SCEPCertificates.Client
 		/// FQDN
 		/// </summary>
 		[EnumMember]
-		FQDN = 4
+		FQDN = 4,
+		// Members the callers use.
+		DEVICE_FULLY_QUALIFIED_DOMAIN_NAME = 5,
+		DEVICE_HOST_NAME = 6,
+		DEVICE_IP_ADDRESS = 7,
+		DEVICE_MAC_ADDRESS = 8,
+		NONE = None
 
 
 	}

@@ -20,6 +20,8 @@ namespace VELRITIX.Utility.DomainModel.SystemConfiguration.Enums
 		/// <summary>
 		/// item per page = 100;
 		/// </summary>
-		ItemsPerPage_100 = 100 
+		ItemsPerPage_100 = 100,
+		// Members the callers use.
+		All = 101 
 	}
 }

@@ -22,6 +22,9 @@ namespace VELRITIX.Utility.DomainModel.SystemConfiguration.Enums
 		/// The medium selection.
 		/// </summary>
 		[EnumMember]
-		Medium = 3
+		Medium = 3,
+		// Members the callers use.
+		ALL_CERTS = 4,
+		DEVICE_CERT_ONLY = 5
 	}
 }

@@ -104,6 +104,8 @@ namespace VELRITIX.Utility.DomainModel.SystemConfiguration.Enums
 		/// <summary>
 		/// The Device address book tab - OneTouch Keys screen.
 		/// </summary>
-		Device_AddressBookIndividual_OneTouchKeys = 25
+		Device_AddressBookIndividual_OneTouchKeys = 25,
+		// Members the callers use.
+		UserManagementRoleMembers = 26
 	}
 }

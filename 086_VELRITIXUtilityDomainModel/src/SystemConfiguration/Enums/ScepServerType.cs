@@ -17,6 +17,10 @@ namespace VELRITIX.Utility.DomainModel.SystemConfiguration.Enums
 		/// The Microsoft NDES selection.
 		/// </summary>
 		[EnumMember]
-		MicrosoftNDES = 2
+		MicrosoftNDES = 2,
+		// Members the callers use.
+		NDES = 3,
+		OtherNdes = 4,
+		Windows = 5
 	}
 }

@@ -11,6 +11,10 @@ namespace VELRITIX.Utility.DomainModel.TcpSendData.Enum
 		/// </summary>
 		Default,
 		SpecifiedPort,
-		IPPS
+		IPPS,
+		// Members the callers use.
+		Ipp,
+		Lpr,
+		Port
 	}
 }

@@ -44,5 +44,15 @@ namespace VELRITIX.Utility.DomainModel.TonerReplacementPrediction.Enum
 		/// The magenta 2.
 		/// </summary>
 		Magenta2 = 7,
+		// Members the callers use.
+		BLACK = Black,
+		BLACK2 = Black2,
+		Blue = 8,
+		CYAN = Cyan,
+		CYAN2 = Cyan2,
+		MAGENTA = Magenta,
+		MAGENTA2 = Magenta2,
+		YELLOW = Yellow,
+		YELLOW2 = Yellow2
 	}
 }

@@ -20,7 +20,10 @@ namespace VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.Enum
         /// <summary>
         ///     Normal alert such as device on, device off, low power mode, job cancel, etc.
         /// </summary>
-        NORMAL = 0
+        NORMAL = 0,
+        // Members the callers use.
+        AlertCritical = 3,
+        AlertNoError = 4
 
         #endregion
     }

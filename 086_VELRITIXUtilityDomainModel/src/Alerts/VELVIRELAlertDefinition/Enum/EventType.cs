@@ -23,7 +23,12 @@ namespace VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.Enum
         MAINTENANCE_KIT_REPLACED_B,
         MAINTENANCE_KIT_REPLACED_C,
         MAINTENANCE_KIT_REPLACED_D,
-        MAINTENANCE_KIT_REPLACED_E
+        MAINTENANCE_KIT_REPLACED_E,
+        // Members the callers use.
+        ErrorBlackTonerToEmpty,
+        ErrorCyanTonerToEmpty,
+        ErrorMagentaTonerToEmpty,
+        ErrorYellowTonerToEmpty
 
         #endregion
     }

@@ -6,5 +6,10 @@ public enum TonerExistType
     /// 0 is the default, so an uninitialized value reads as no toner present.
     /// </summary>
     NON_EXISTENCE = 0,
-    EXISTENCE
+    EXISTENCE,
+    // Members the callers use.
+    Exist = 2,
+    ExistTypeExist = 3,
+    ExistTypeNone = 4,
+    None = 5
 }

@@ -7,5 +7,9 @@ public enum WasteTonerStatusType
 	/// </summary>
 	NORMAL = 0,
 	NEAR_FULL,
-	FULL
+	FULL,
+	// Members the callers use.
+	WasteTonerStatusTypeNormal = 3,
+	WasteTonerStatusTypeOver = 4,
+	WasteTonerStatusTypeUnknown = 5
 }

@@ -77,6 +77,18 @@ public enum AlertGroup
     #endregion Media-Input MIB Value
     #region Attribute Value
     FinAttribute,
+    // Members the callers use.
+    AlertTrainingMode = 34,
+    DeviceHw = 35,
+    MarkingEngineA = 36,
+    Punch = 37,
+    Section11 = 38,
+    Section5 = 39,
+    Section6 = 40,
+    Section8 = 41,
+    Section9 = 42,
+    TonerStatus = 43,
+    TrayCassette = 44
     #endregion Attribute Value
     #endregion RICOH_INTERNAL_MIB_2
 }

@@ -13,5 +13,17 @@ public enum AlertSeverityLevel
 
     WarningBinaryChangeEvent = 5,
 
-    Unspecified = 100
+    Unspecified = 100,
+    // Members the callers use.
+    ActionRequired = 101,
+    CriticalError = 102,
+    CriticalFailure = 103,
+    Emergency = 104,
+    Error = 105,
+    Info = 106,
+    None = 107,
+    Notice = 108,
+    Unknown = 109,
+    Urgent = 110,
+    WarningToIAI = 111
 }

@@ -17,5 +17,12 @@ public enum AlertTrainingLevel
 
     Management = 6,
 
-    NoInterventionRequired = 7
+    NoInterventionRequired = 7,
+    // Members the callers use.
+    AdvanceTrainingAlert = 8,
+    DispenserCompletelyFull = 9,
+    Intermediate = 10,
+    LargeFeederFinisherTrainingAlert = 11,
+    NotTrainable = 12,
+    TonerDispenserEmpty = 13
 }

@@ -100,5 +100,23 @@ public enum SubSummary
     ZFoldFrontCover,
 
     ZFoldIntermediateTray,
-    ZFoldTopTray
+    ZFoldTopTray,
+    // Members the callers use.
+    BinEject = 87,
+    BinFold = 88,
+    BinLift = 89,
+    DeliveryBin = 90,
+    PunchHoleType = 91,
+    PunchHPTClean = 92,
+    PunchHPTNum = 93,
+    PunchHPTUpTime = 94,
+    PunchJOT1DecurlBrush1 = 95,
+    PunchJOT2DecurlBrush2 = 96,
+    PunchLevel = 97,
+    PunchMECCClean = 98,
+    PunchMECCPageNum = 99,
+    PunchMECCUpTime = 100,
+    PunchWasteFull = 101,
+    TrayBin1 = 102,
+    TrayBinBelt = 103
 }

@@ -39,5 +39,22 @@ public enum AssignmentProtocolType
     RFB_SSL                     = 1048576,
     ENHANCED_RFB_SSL            = 2097152,
     SYSLOG                      = 4194304,
-    S_MIME                      = 8388608
+    S_MIME                      = 8388608,
+    // Members the callers use; the names newer callers give to existing protocols are aliases, so
+    // Enum.GetValues lists those bits twice.
+    CertificateArea = 16777216,
+    Dsm = DSM,
+    EnhancedVncOverSsl = ENHANCED_RFB_SSL,
+    Escl = ESCL,
+    HTTPSServer = 33554432,
+    IPSec = 67108864,
+    PaperJamRecovery = 134217728,
+    RestOverSsl = REST,
+    SMime = S_MIME,
+    SSL = 268435456,
+    Syslog = SYSLOG,
+    Thinprint = ThinPrint,
+    THINPRINT = ThinPrint,
+    VncOverSsl = RFB_SSL,
+    Wifi = WI_FI
 }

@@ -7,5 +7,8 @@ public enum CertificateExpirationType
     /// </summary>
     None = 0,
     DeviceCertificateExpires = 1,
-    RootCertificateExpires = 2
+    RootCertificateExpires = 2,
+    // Members the callers use.
+    ROOT = 3,
+    WILL_EXPIRE = 4
 }

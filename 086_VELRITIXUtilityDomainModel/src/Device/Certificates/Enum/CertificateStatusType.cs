@@ -8,5 +8,10 @@ public enum CertificateStatusType
     /// </summary>
     Inactive = 0,
     Active = 1,
-    InactiveCreatedCsr = 2
+    InactiveCreatedCsr = 2,
+    // Members the callers use.
+    DISABLED = 3,
+    INACTIVE = Inactive,
+    InService = 4,
+    NOT_AVAILABLE = 5
 }

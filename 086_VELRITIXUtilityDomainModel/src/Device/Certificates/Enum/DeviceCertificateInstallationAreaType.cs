@@ -9,5 +9,7 @@ public enum DeviceCertificateInstallationAreaType
     DEVICE_2,
     DEVICE_3,
     DEVICE_4,
-    DEVICE_5
+    DEVICE_5,
+    // Members the callers use.
+    IEEE8021x = 5
 }

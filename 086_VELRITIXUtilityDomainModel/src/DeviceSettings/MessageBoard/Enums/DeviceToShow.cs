@@ -12,6 +12,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
 
         WebServer = 2,
 
-        PanelAndWebServer = 3
+        PanelAndWebServer = 3,
+        // Members the callers use.
+        AllOptions = 4,
+        CopyAndScanAndStandardFax = 5,
+        OperationPanel = 6,
+        PanelWebServer = 7
     }
 }

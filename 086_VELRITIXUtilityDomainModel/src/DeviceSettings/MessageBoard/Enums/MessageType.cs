@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
 
         Alert = 1,
 
-        Prohibition = 2
+        Prohibition = 2,
+        // Members the callers use.
+        General = 3,
+        PermanentSuper = 4
     }
 }

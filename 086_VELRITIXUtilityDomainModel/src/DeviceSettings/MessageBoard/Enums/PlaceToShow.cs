@@ -10,6 +10,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
 
         Login = 1,
 
-        HomeAndLogin = 2
+        HomeAndLogin = 2,
+        // Members the callers use.
+        AnalyzeManage = 3,
+        Both = 4,
+        HomeScreen = 5,
+        LoginScreen = 6,
+        LoginScreenAndHomeScreen = 7
     }
 }

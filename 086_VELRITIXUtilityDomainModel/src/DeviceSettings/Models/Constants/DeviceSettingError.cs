@@ -34,6 +34,28 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants
         OtherNotFound = 25,
         InvalidGroupGridCount = 26,
         LessThanMinLength = 27,
-        SettingMustBeDouble = 28
+        SettingMustBeDouble = 28,
+        // Members the callers use.
+        InvalidDecimal = 29,
+        InvalidIpAddress = 30,
+        InvalidNumber = 31,
+        InvalidServerName = 32,
+        InvalidSubnetMask = 33,
+        InvalidTime = 34,
+        InvalidValue = 35,
+        InvisibleValue = 36,
+        MultipleValuesNotAllowed = 37,
+        NoError = 38,
+        NotSelectableValue = 39,
+        NotSupported = 40,
+        ReadOnly = 41,
+        ReadOnlyDueConstraints = 42,
+        TooManyValues = 43,
+        ValueCannotBeNull = 44,
+        ValueGreaterThanMaximumAllowed = 45,
+        ValueIsNotMultipleOfStep = 46,
+        ValueLengthGreaterThanMaximumAllowed = 47,
+        ValueLengthLessThanMinimumAllowed = 48,
+        ValueLessThanMinimumAllowed = 49
     }
 }

@@ -8,6 +8,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants
     {
         Succeed = 1,
         Failed = 2,
-        Skipped = 3
+        Skipped = 3,
+        // Members the callers use.
+        Error = 4,
+        FormattingCompleted = 5,
+        Notsupported = 6,
+        Success = 7
     }
 }

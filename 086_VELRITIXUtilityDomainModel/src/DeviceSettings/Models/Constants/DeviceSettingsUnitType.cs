@@ -7,6 +7,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants
     {
         None = 0,
         Seconds = 1,
-        Minutes = 2
+        Minutes = 2,
+        // Members the callers use.
+        NONE = None
     }
 }

@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
         MASTER_AGENT,
         PC_AGENT,
         MOBILE_AGENT,
-        EXTERNAL_SERVICE
+        EXTERNAL_SERVICE,
+        // Members the callers use.
+        Gateway,
+        MFP
     }
 }

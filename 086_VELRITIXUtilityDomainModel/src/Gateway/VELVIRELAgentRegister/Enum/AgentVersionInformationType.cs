@@ -16,6 +16,12 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
         GW_LINUX_KERNEL,
         GW_LINUX_APT,
         GW_JAVA_VM,
-        GW_UPDATER
+        GW_UPDATER,
+        // Members the callers use.
+        AgentVersion,
+        OSArchitecture,
+        OSVersion,
+        VELVIRELRevision,
+        VELVIRELVersion
     }
 }

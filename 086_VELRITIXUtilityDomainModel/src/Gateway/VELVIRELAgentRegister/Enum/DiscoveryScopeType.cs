@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     {
         LOCAL_NETWORK,
         BY_IP,
-        BY_IP_RANGE
+        BY_IP_RANGE,
+        // Members the callers use.
+        List,
+        LocalNetwork = LOCAL_NETWORK,
+        RangesAddresses
     }
 }

@@ -6,6 +6,8 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     public enum SNMPAuthenticationType
     {
         MD5,
-        SHA1
+        SHA1,
+        // Members the callers use.
+        SHA
     }
 }

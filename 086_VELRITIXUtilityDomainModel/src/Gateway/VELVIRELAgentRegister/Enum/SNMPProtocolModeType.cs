@@ -6,6 +6,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     public enum SNMPProtocolModeType
     {
         SNMPV1V2,
-        SNMPV3
+        SNMPV3,
+        // Members the callers use.
+        Snmp1_2,
+        Snmp3
     }
 }

@@ -5,6 +5,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     /// </summary>
     public enum XMPPConnectionType
     {
-        NOT_CONNECT
+        NOT_CONNECT,
+        // Members the callers use.
+        Dynamic,
+        Online
     }
 }

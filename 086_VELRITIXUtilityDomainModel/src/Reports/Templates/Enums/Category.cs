@@ -10,5 +10,13 @@ public enum Category
     Consumables = 2,
     Counters = 3,
     AccountCounters = 4,
-    AccountsList = 5
+    AccountsList = 5,
+    // Members the callers use.
+    Base = 6,
+    CommonReport = 7,
+    Counter = 8,
+    CounterReport = 9,
+    Toner = 10,
+    TonersReport = 11,
+    Unknown = 12
 }

@@ -14,5 +14,7 @@ public enum GenerationStatus
     Successful = 2,
 
     [LocalizationKey("LBL_REPORTS_FAILED")]
-    Failed = 3
+    Failed = 3,
+    // Members the callers use.
+    Queued = 4
 }

@@ -27,6 +27,12 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// The Xml
 		/// </summary>
 		[LocalizationKey("LBL_REPORTS_FILE_FORMAT_XML")]
-		XML = 3
+		XML = 3,
+		// Members the callers use.
+		Csv = CSV,
+		Html = HTML,
+		Pdf = PDF,
+		XLSX = 5,
+		Xml = XML
 	}
 }

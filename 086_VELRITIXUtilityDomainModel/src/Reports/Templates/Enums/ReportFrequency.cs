@@ -20,6 +20,11 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		[LocalizationKey("LBL_REPORTS_ONSCHEDULEDINTERVALSMONTHLY")]
 		OnScheduledIntervalsMonthly = 4,
 		[LocalizationKey("LBL_REPORTS_ONSCHEDULEDTIME")]
-		OnScheduledTime = 5
+		OnScheduledTime = 5,
+		// Members the callers use.
+		Daily = 6,
+		Manually = 7,
+		Monthly = 8,
+		Weekly = 9
 	}
 }

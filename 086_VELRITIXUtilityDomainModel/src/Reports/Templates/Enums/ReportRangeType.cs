@@ -28,6 +28,11 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// <summary>
 		/// The Date Range
 		/// </summary>
-		DateRange = 5
+		DateRange = 5,
+		// Members the callers use.
+		Custom = 6,
+		FromDays = 7,
+		LastMonth = 8,
+		NoRange = 9
 	}
 }

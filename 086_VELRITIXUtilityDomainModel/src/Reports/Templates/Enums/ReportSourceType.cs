@@ -18,6 +18,11 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		[LocalizationKey("LBL_REPORTS_ACCOUNT")]
 		Account = 3,
 		[LocalizationKey("LBL_REPORTS_ACCOUNT_VIEW")]
-		AccountView = 4
+		AccountView = 4,
+		// Members the callers use.
+		Accounts = 5,
+		Devices = 6,
+		Group = 7,
+		SpecialGroup = 8
 	}
 }

@@ -39,6 +39,23 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// <summary>
 		/// The Custom Template
 		/// </summary>
-		CustomTemplate = 8
+		CustomTemplate = 8,
+		// Members the callers use.
+		Ad_settings = 9,
+		Counters = 10,
+		Custom = 11,
+		CustomReport = 12,
+		Errors = 13,
+		JobUsage = 14,
+		MarketingCustomReport = 15,
+		Meter = 16,
+		Optional = 17,
+		OutOfService = 18,
+		PartsLife = 19,
+		ProductUsage = 20,
+		Properties = 21,
+		Toner = 22,
+		Toners = 23,
+		UnsentHelpDeskTickets = 24
 	}
 }

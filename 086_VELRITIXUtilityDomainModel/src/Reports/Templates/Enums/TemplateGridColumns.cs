@@ -36,6 +36,24 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// <summary>
 		/// Identifies the isEnabled column.
 		/// </summary>
-		IsEnabled = 7
+		IsEnabled = 7,
+		// Members the callers use.
+		CreatedBy = 8,
+		Default = 9,
+		Empty = 10,
+		Enabled = 11,
+		LastReport = 12,
+		LastReportDate = 13,
+		LastStatus = 14,
+		LatestStatus = 15,
+		Name = 16,
+		NextReportDate = 17,
+		ReportFrequency = 18,
+		ReportTemplateId = 19,
+		Source = 20,
+		SourceType = 21,
+		Status = 22,
+		Str_NoColumn = 23,
+		Type = 24
 	}
 }

@@ -6,6 +6,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste.Enum
     public enum MsteFileType
     {
         Zip = 0,
-        Xml = 1
+        Xml = 1,
+        // Members the callers use.
+        Local = 2
     }
 }
