@@ -17,11 +17,11 @@ namespace VELRITIX.Utility.DomainModel.AddressBook
         AutoGenerate,
         // Members the callers use.
         Append = 4,
-        Autogenerate = AutoGenerate,
         ChangeCurrentSettings = 5,
         OnlyAddTelephoneNumbers = 6,
         Overwrite = 7,
         Replace = 8,
-        Smart = 9
+        Smart = 9,
+        Autogenerate = AutoGenerate
     }
 }

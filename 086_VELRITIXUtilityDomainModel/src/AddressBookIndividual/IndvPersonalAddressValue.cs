@@ -592,11 +592,11 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             Default = Res_200x100 | Res_200x200,
             // Members the callers use.
             Best = 32,
-            None = Res_Empty,
             R200x200 = 64,
             R200x400 = 128,
             R400x400 = 256,
-            R600x600 = 512
+            R600x600 = 512,
+            None = Res_Empty
         }
     }
 }

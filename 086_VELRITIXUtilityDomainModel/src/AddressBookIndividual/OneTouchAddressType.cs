@@ -12,17 +12,17 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         IFAX = 5,
         GROUP = 6,
         // Members the callers use.
-        Email = EMAIL,
-        Fax = FAX,
         FaxAddress = 7,
-        Ftp = FTP,
         FtpAddress = 8,
         GroupAddress = 9,
-        IFax = IFAX,
         IFaxAddress = 10,
         MailAddress = 11,
         None = 12,
-        Smb = SMB,
-        SmbAddress = 13
+        SmbAddress = 13,
+        Email = EMAIL,
+        Fax = FAX,
+        Ftp = FTP,
+        IFax = IFAX,
+        Smb = SMB
     } 
 }

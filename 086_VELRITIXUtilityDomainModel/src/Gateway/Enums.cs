@@ -46,9 +46,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway
         FULL,
         PARTIAL,
         // Members the callers use.
-        Full = FULL,
         HYBRID,
-        TETHERED
+        TETHERED,
+        Full = FULL
     }
 
     /// <summary>

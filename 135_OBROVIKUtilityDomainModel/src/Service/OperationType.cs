@@ -459,8 +459,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         // Members the callers use.
         ActivateHyPAS,
         DeactivateHyPAS,
+        UninstallHyPAS,
         HyPASInstall = HyPasInstall,
-        HyPASUpgrade = HyPasUpgrade,
-        UninstallHyPAS
+        HyPASUpgrade = HyPasUpgrade
     }
 }

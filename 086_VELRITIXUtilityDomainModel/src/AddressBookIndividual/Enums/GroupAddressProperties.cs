@@ -14,12 +14,12 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         // Members the callers use.
         FAX_ID = 38,
         FTP_ID = 39,
-        ID = Id,
         IFAX_ID = 40,
         IND_ID = 41,
         MAIL_ID = 42,
         PRIVATE_NAME_KANA = 43,
         PRIVATE_NAME = 44,
-        SMB_ID = 45
+        SMB_ID = 45,
+        ID = Id
     }
 }

@@ -12,8 +12,8 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         // Members the callers use.
         ADR_ID = 40,
         ADR_TYPE = 41,
-        ID = Id,
         IND_ID = 42,
-        PRIVATE_NAME = 43
+        PRIVATE_NAME = 43,
+        ID = Id
     }
 }

@@ -41,10 +41,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         InetFAXPaperSizeEnum,
         // Members the callers use.
         EMailAddress = 34,
-        FaxEcm = FaxECM,
-        FaxEncryptBoxId = FaxEncryptBoxID,
         GroupId = 35,
         InetFaxAddress = 36,
+        FaxEcm = FaxECM,
+        FaxEncryptBoxId = FaxEncryptBoxID,
         InetFaxDataSize = InetFAXDataSize,
         InetFaxFileType = InetFAXFileType,
         InetFaxMode = InetFAXMode,

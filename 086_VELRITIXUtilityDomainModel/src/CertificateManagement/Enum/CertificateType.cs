@@ -11,7 +11,7 @@ public enum CertificateType
     Cer = 3,
     PEM = 4,
     Pfx = 5,
-    ROOT = Root,
     SYSTEM_ROOT = 6,
-    Untrusted = 7
+    Untrusted = 7,
+    ROOT = Root
 }

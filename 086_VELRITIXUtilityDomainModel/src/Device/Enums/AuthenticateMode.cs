@@ -11,14 +11,14 @@ public enum AuthenticateMode
     // Members the callers use.
     adminAuth = 3,
     externalServerAuth = 4,
-    LOCAL = Local,
     LocalAuth = 5,
     LocalAuthentication = 6,
-    NETWORK = Network,
     NetworkAuth = 7,
     NetworkAuthentication = 8,
     NoAuthencation = 9,
     None = 10,
     NOT_APPLICABLE = 11,
-    userAuth = 12 // 2
+    userAuth = 12,
+    LOCAL = Local,
+    NETWORK = Network // 2
 }

@@ -37,8 +37,6 @@ public enum DeviceGeneration
     All = SF | WC1 | WC2Falcon3 | WC2Stratos | WC3Cassiopeia | WC3Saturn | GDI2 | GDI3,
     // Members the callers use.
     Gdi1 = 512,
-    Gdi2 = GDI2,
-    Gdi3 = GDI3,
     Gdi4 = 1024,
     Gdi5 = 2048,
     Gen6 = 4096,
@@ -48,10 +46,12 @@ public enum DeviceGeneration
     K3 = 65536,
     K5 = 131072,
     KX = 262144,
-    None = Unknown,
     Pr2 = 524288,
     Pr3 = 1048576,
     Pre5 = 2097152,
-    Unsupported = 4194304
+    Unsupported = 4194304,
+    Gdi2 = GDI2,
+    Gdi3 = GDI3,
+    None = Unknown
 
 }

@@ -91,7 +91,6 @@ public enum DeviceStatus
     Missing = 50,
     NoConnection = 51,
     Normal = 52,
-    NOT_CONNECTED = NotConnected,
     NotConfigured = 53,
     NotRegistered = 54,
     Off = 55,
@@ -110,5 +109,6 @@ public enum DeviceStatus
     Unknown = 68,
     Unreachable = 69,
     Updating = 70,
-    Warning = 71
+    Warning = 71,
+    NOT_CONNECTED = NotConnected
 }

@@ -16,7 +16,6 @@ namespace VELRITIX.Utility.DomainModel.DocumentBox.Enums
         Confidential = 8,
         confirmation_box = 9,
         Custom = 10,
-        fax_box = FaxBox,
         fax_subaddress_box = 11,
         Fax = 12,
         FaxRxBox = 13,
@@ -36,12 +35,13 @@ namespace VELRITIX.Utility.DomainModel.DocumentBox.Enums
         RamBox = 27,
         SavingBox = 28,
         SendReceive = 29,
-        stamp_box = StampBox,
         Stamp = 30,
         SubAddressBox = 31,
         TemporaryBox = 32,
         user_box = 33,
         User = 34,
-        UserBox = 35
+        UserBox = 35,
+        fax_box = FaxBox,
+        stamp_box = StampBox
     }
 }

@@ -13,8 +13,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         // Members the callers use.
         Error = 5,
         External = 6,
-        General = GENERAL,
         Media = 7,
-        Other = 8
+        Other = 8,
+        General = GENERAL
     }
 }

@@ -29,8 +29,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         // Members the callers use.
         Invalid = 16,
         NotRestricted = 17,
-        Off = OFF,
         Other = 18,
-        Restricted = 19
+        Restricted = 19,
+        Off = OFF
     }
 }

@@ -272,8 +272,8 @@ public enum TOKEN_GRANT_TYPE
     // Members the callers use.
     ClientCredentials,
     DOMAIN_OWNER_AGENT,
-    Password = password,
-    USER
+    USER,
+    Password = password
 }
 
 [GeneratedCode("xsd", "4.6.1055.0")]

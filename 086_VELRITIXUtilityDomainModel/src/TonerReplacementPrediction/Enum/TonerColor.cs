@@ -45,9 +45,9 @@ namespace VELRITIX.Utility.DomainModel.TonerReplacementPrediction.Enum
 		/// </summary>
 		Magenta2 = 7,
 		// Members the callers use.
+		Blue = 8,
 		BLACK = Black,
 		BLACK2 = Black2,
-		Blue = 8,
 		CYAN = Cyan,
 		CYAN2 = Cyan2,
 		MAGENTA = Magenta,

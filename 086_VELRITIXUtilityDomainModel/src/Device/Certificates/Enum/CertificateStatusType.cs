@@ -11,7 +11,7 @@ public enum CertificateStatusType
     InactiveCreatedCsr = 2,
     // Members the callers use.
     DISABLED = 3,
-    INACTIVE = Inactive,
     InService = 4,
-    NOT_AVAILABLE = 5
+    NOT_AVAILABLE = 5,
+    INACTIVE = Inactive
 }

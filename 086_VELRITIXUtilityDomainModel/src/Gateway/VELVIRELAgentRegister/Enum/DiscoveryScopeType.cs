@@ -10,7 +10,7 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
         BY_IP_RANGE,
         // Members the callers use.
         List,
-        LocalNetwork = LOCAL_NETWORK,
-        RangesAddresses
+        RangesAddresses,
+        LocalNetwork = LOCAL_NETWORK
     }
 }

@@ -29,10 +29,10 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		[LocalizationKey("LBL_REPORTS_FILE_FORMAT_XML")]
 		XML = 3,
 		// Members the callers use.
+		XLSX = 5,
 		Csv = CSV,
 		Html = HTML,
 		Pdf = PDF,
-		XLSX = 5,
 		Xml = XML
 	}
 }
