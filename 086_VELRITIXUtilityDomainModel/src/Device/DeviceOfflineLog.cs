@@ -1,3 +1,4 @@
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using System;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 
