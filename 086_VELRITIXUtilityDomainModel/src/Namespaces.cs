@@ -111,7 +111,6 @@ namespace VELRITIX.Utility.DomainModel.OptionalFunctions { }
 namespace VELRITIX.Utility.DomainModel.PortManagement.HyPAS { }
 namespace VELRITIX.Utility.DomainModel.Processor { }
 namespace VELRITIX.Utility.DomainModel.ReBoot { }
-namespace VELRITIX.Utility.DomainModel.RegisterDevice.Enum { }
 namespace VELRITIX.Utility.DomainModel.Reports.Templates.PdfTemplate { }
 namespace VELRITIX.Utility.DomainModel.Reports.ViewModels { }
 namespace VELRITIX.Utility.DomainModel.Scep { }
