@@ -6,6 +6,8 @@ using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 
 namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Extractors
 {
+    using FeatureSupport = OBROVIK.Utility.DomainModel.FeatureSupport;
+
     /// <summary>
     /// Chooses the tracked property that the alert list is reported under, depending on the
     /// device's feature set.
