@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Caching;
 using System.Threading.Tasks;
-using DevStatus = OBROVIK.Utility.DomainModel.Device.Enums.DeviceStatus;
+using DevStatus = VELRITIX.Utility.DomainModel.Device.Enums.DeviceStatus;
 using System.Net;
 using Microsoft.Extensions.Logging;
 using System.Diagnostics;
