@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Discovery;
+using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.Models;
 using NetGW.Utility.DomainModel.Discovery;

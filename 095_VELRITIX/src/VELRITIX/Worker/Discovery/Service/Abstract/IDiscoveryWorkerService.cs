@@ -1,5 +1,6 @@
 using System.Net;
 using VELRITIX.Utility.DomainModel.Discovery;
+using OBROVIK.Utility.DomainModel.Discovery;
 
 namespace VELRITIX.Worker.Discovery.Service.Abstract
 {
