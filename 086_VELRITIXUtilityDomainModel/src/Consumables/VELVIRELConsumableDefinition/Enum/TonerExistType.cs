@@ -7,9 +7,9 @@ public enum TonerExistType
     /// </summary>
     NON_EXISTENCE = 0,
     EXISTENCE,
-    // Members the callers use.
-    Exist = 2,
-    ExistTypeExist = 3,
-    ExistTypeNone = 4,
-    None = 5
+    // Names the callers use for the same two values.
+    None = NON_EXISTENCE,
+    ExistTypeNone = NON_EXISTENCE,
+    Exist = EXISTENCE,
+    ExistTypeExist = EXISTENCE
 }

@@ -8,8 +8,9 @@ public enum WasteTonerStatusType
 	NORMAL = 0,
 	NEAR_FULL,
 	FULL,
-	// Members the callers use.
-	WasteTonerStatusTypeNormal = 3,
-	WasteTonerStatusTypeOver = 4,
-	WasteTonerStatusTypeUnknown = 5
+	// Members the callers use: Unknown is a value of its own; Normal and Over (full) are the
+	// callers' names for NORMAL and FULL.
+	WasteTonerStatusTypeUnknown = 3,
+	WasteTonerStatusTypeNormal = NORMAL,
+	WasteTonerStatusTypeOver = FULL
 }
