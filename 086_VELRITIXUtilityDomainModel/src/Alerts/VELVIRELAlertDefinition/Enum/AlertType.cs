@@ -21,9 +21,9 @@ namespace VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.Enum
         ///     Normal alert such as device on, device off, low power mode, job cancel, etc.
         /// </summary>
         NORMAL = 0,
-        // Members the callers use.
-        AlertCritical = 3,
-        AlertNoError = 4
+        // The callers' names: a critical alert is an error alert, no error is a normal one.
+        AlertCritical = ERROR,
+        AlertNoError = NORMAL
 
         #endregion
     }
