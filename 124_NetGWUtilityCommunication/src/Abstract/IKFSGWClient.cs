@@ -11,6 +11,13 @@ namespace NetGW.Utility.Communication.Abstract
     using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.VelvirelIntegration;
+    using PostAlertRequest = VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.PostAlertRequest;
+    using PostCountersRequest = VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition.PostCountersRequest;
+    using PostConsumablesRequest = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.PostConsumablesRequest;
+    using DeviceRegistrationRequest = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceRegistrationRequest;
+    using AccessTokenResponse = VELRITIX.Utility.DomainModel.Gateway.AccessTokenResponse;
+    using GetAgentResponse = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.GetOBROVIKAgentResponse;
+    using AgentRegistrationRequest = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
     /// <summary>
