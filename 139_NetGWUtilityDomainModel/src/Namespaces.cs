@@ -1,10 +1,8 @@
 // Namespaces that files of other parts name in `using` lines but take nothing from.
 namespace NetGW.Utility.DomainModel.Alerts.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.Auth { }
-namespace NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.DeviceRegistration.Enums { }
 namespace NetGW.Utility.DomainModel.Gateway.GroupByDevice { }
-namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum { }
 namespace NetGW.Utility.DomainModel.LocalAgentManagement.Authentication { }
 namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList { }
 namespace NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface { }

@@ -6,6 +6,7 @@ using NetGW.Utility.Communication;
 using NetGW.Utility.Communication.Abstract;
 using NetGW.Utility.Communication.Proxy;
 using NetGW.Utility.DomainModel.Gateway;
+using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Device;

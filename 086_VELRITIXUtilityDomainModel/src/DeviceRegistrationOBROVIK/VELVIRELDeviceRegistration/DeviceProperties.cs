@@ -57,6 +57,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         public DeviceCapability DeviceCapability { get; set; }
 
         /// <summary>
+        /// How the gateway reaches the device; sent with every registration.
+        /// </summary>
+        [XmlElement("gateway_information")]
+        public GatewayInformation GatewayInformation { get; set; }
+
+        /// <summary>
         /// Time zone of the device in minutes.
         /// </summary>
         [XmlElement("time_zone")]
