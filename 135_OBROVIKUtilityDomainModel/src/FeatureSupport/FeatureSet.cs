@@ -44,5 +44,7 @@ namespace OBROVIK.Utility.DomainModel.FeatureSupport
         ObrovikDevice,
         Professional,
         Production,
+        // Members the callers use.
+        ErrorNotificationEnhancementMK2
     }
 }
