@@ -2,7 +2,6 @@ using FMAudit.Engine;
 using FMAudit.Engine.Data;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Enum;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;

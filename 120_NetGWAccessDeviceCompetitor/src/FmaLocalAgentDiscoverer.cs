@@ -7,7 +7,6 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Common.Security.Logger;
 using OBROVIK.Utility.Communication.Helpers;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using NetGW.Utility.DomainModel.Discovery;
 using OBROVIK.DataAccess.Data.Discovery;

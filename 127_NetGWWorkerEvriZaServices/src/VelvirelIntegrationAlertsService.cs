@@ -8,7 +8,7 @@ using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Alerts.VELVIRELAlertDefinition;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.DomainModel.Device.Enums;

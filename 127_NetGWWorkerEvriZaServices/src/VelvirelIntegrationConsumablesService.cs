@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
 using OBROVIK.Utility.Ioc;

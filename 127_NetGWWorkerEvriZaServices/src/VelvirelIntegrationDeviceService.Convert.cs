@@ -5,7 +5,7 @@ using System.Linq;
 using Newtonsoft.Json;
 
 using OBROVIK.Utility.Common.Extensions;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
@@ -20,6 +20,7 @@ using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegis
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using LicenseType = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.LicenseType;
+using DeviceCapability = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceCapability;
 
 namespace NetGW.Worker.EvriZa.Services
 {

@@ -9,7 +9,7 @@ using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Logger;
 using OBROVIK.Utility.DomainModel.Application;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.InterpreterLanguage;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;

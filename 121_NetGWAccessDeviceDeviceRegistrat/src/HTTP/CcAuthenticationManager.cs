@@ -1,4 +1,4 @@
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using NetGW.AccessDevice.DeviceRegistration.Exceptions;
 using NetGW.AccessDevice.DeviceRegistration.Helpers;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Security.Logger;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.Ioc;
 using NetGW.AccessDevice.DeviceRegistration.Exceptions;
 using NetGW.AccessDevice.DeviceRegistration.Helpers;

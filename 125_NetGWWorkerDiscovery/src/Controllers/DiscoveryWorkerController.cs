@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
 using OBROVIK.Utility.Common.Security.Logger;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;

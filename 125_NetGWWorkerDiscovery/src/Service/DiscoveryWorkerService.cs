@@ -12,7 +12,6 @@ using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Logger;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;

@@ -9,7 +9,7 @@ using NetGW.Utility.DomainModel.Gateway;
 using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.Ioc;
 using System;
 using IDeviceDataAccess = NetGW.DataAccess.Data.Abstract.IDeviceDataAccess;

@@ -3,7 +3,7 @@ using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition;
 using System.Linq;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using NetGW.Worker.EvriZa.Services.Abstract;
 
 namespace NetGW.Worker.EvriZa.Services.Counters

@@ -1,5 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using System;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;

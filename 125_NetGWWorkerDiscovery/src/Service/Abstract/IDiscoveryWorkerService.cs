@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.Discovery;

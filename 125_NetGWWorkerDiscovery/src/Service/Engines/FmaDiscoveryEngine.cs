@@ -3,7 +3,6 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Security.Logger;
-using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;

@@ -1,5 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Device.Enums;
