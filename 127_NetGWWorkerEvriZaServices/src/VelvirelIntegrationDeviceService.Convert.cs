@@ -9,6 +9,7 @@ using OBROVIK.Utility.Common.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
 using DeviceRegistrationData = VELRITIX.Utility.DomainModel.Device.DeviceRegistrationData;
 using LicenseType = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.LicenseType;
+using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
@@ -22,6 +23,8 @@ using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegis
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
+using LicenseType = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.LicenseType;
+using DeviceCapability = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceCapability;
 
 namespace NetGW.Worker.EvriZa.Services
 {

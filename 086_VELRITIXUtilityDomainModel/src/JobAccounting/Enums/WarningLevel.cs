@@ -6,7 +6,14 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
     /// </summary>
     public enum WarningLevel
     {
+        /// <summary>
+        /// No level known; 0, below both levels. IsValid rejects it.
+        /// </summary>
+        Unknown = 0,
         WarningLevel60 = 60,
-        WarningLevel80 = 80
+        WarningLevel80 = 80,
+        // Members the callers use.
+        Eighty = 81,
+        Sixty = 82
     }
 }

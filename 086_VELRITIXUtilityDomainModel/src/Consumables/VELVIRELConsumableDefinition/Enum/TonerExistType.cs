@@ -6,5 +6,10 @@ public enum TonerExistType
     /// 0 is the default, so an uninitialized value reads as no toner present.
     /// </summary>
     NON_EXISTENCE = 0,
-    EXISTENCE
+    EXISTENCE,
+    // Names the callers use for the same two values.
+    None = NON_EXISTENCE,
+    ExistTypeNone = NON_EXISTENCE,
+    Exist = EXISTENCE,
+    ExistTypeExist = EXISTENCE
 }

@@ -7,5 +7,10 @@ public enum WasteTonerStatusType
 	/// </summary>
 	NORMAL = 0,
 	NEAR_FULL,
-	FULL
+	FULL,
+	// Members the callers use: Unknown is a value of its own; Normal and Over (full) are the
+	// callers' names for NORMAL and FULL.
+	WasteTonerStatusTypeUnknown = 3,
+	WasteTonerStatusTypeNormal = NORMAL,
+	WasteTonerStatusTypeOver = FULL
 }

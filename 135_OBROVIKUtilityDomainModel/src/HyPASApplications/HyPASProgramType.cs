@@ -1,4 +1,4 @@
-namespace VELRITIX.Utility.DomainModel.HyPASApplications
+namespace OBROVIK.Utility.DomainModel.HyPASApplications
 {
     public enum HyPASProgramType
     {
@@ -7,6 +7,10 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
         /// </summary>
         Unknown,
         UserInitiated,
-        Resident
+        Resident,
+        // Members the callers use.
+        Flash,
+        Javascript,
+        None
     }
 }

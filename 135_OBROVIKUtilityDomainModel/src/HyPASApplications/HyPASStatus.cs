@@ -1,4 +1,4 @@
-namespace VELRITIX.Utility.DomainModel.HyPASApplications
+namespace OBROVIK.Utility.DomainModel.HyPASApplications
 {
     /// <summary>
     /// Possible statuses of a HyPAS application.
@@ -10,6 +10,11 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
         /// </summary>
         NotActivated,
         Activated,
-        TrialMode
+        TrialMode,
+        // Members the callers use.
+        Disabled,
+        Enable,
+        Enabled,
+        Uninstalled
     }
 }
