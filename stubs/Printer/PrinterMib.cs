@@ -1,5 +1,4 @@
 // Stand-in printer: the objects it serves, loaded from printer.json and kept in memory (sets change only the memory copy).
-#if SNMP_PRINTER_STUB
 using System.Globalization;
 using System.Net;
 using System.Text.Json;
@@ -138,4 +137,3 @@ namespace Stubs.Printer
         }
     }
 }
-#endif

@@ -1,5 +1,4 @@
 // Stand-in printer: a plain SNMP v1/v2c agent on 127.0.0.1 answering get, get-next and set from printer.json, keeping what is set in memory.
-#if SNMP_PRINTER_STUB
 using System.Net;
 using System.Net.Sockets;
 using Lextm.SharpSnmpLib;
@@ -163,4 +162,3 @@ namespace Stubs.Printer
         };
     }
 }
-#endif
