@@ -1,4 +1,4 @@
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;

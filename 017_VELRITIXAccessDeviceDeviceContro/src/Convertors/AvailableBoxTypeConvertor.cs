@@ -1,5 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Collections.Generic;
 using System.Xml;
 

@@ -1,5 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 using System;

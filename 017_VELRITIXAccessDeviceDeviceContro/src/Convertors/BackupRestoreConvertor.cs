@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private static readonly ILogger<BackupRestoreConvertor> _logger = Logger.Create<BackupRestoreConvertor>();
 
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty;
 
         private readonly Dictionary<string, string>
             _convertorVoritualValueToUiValueDictionary = new Dictionary<string, string>();
@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private readonly Dictionary<string, string>
             _convertorUiValueToVoritualValueDictionary = new Dictionary<string, string>();
 
-        public void Initialize(List<XmlNode> node, TorlelinDeviceController.TorlelinProperty p)
+        public void Initialize(List<XmlNode> node, KmwsDeviceController.KmwsProperty p)
         {
             _torlelinProperty = p;
         }

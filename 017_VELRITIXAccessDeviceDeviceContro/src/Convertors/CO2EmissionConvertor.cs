@@ -10,9 +10,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     internal class CO2EmissionConvertor : IPropertyConvertor
     {
-        private TorlelinDeviceController.TorlelinProperty _property;
+        private KmwsDeviceController.KmwsProperty _property;
 
-        public void Initialize(List<XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
         {
             this._property = property;
         }

@@ -16,14 +16,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         private readonly Assembly _deviceControllerAssembly = typeof(CapitalizeEnumConvertor).GetTypeInfo().Assembly;
 
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty;
 
         /// <summary>
         ///     Initialization method. Stores the property this convertor is assigned to.
         /// </summary>
         /// <param name="node">The XML node of the reference name value pair.</param>
         /// <param name="p">Property to which this convertor is being assigned to.</param>
-        public void Initialize(List<XmlNode> node, TorlelinDeviceController.TorlelinProperty p)
+        public void Initialize(List<XmlNode> node, KmwsDeviceController.KmwsProperty p)
         {
             _torlelinProperty = p;
         }

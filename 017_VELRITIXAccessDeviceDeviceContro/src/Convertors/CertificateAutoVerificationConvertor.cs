@@ -31,7 +31,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             "Revocation"
         };
 
-        public void Initialize(List<XmlNode> node, TorlelinDeviceController.TorlelinProperty p)
+        public void Initialize(List<XmlNode> node, KmwsDeviceController.KmwsProperty p)
         {
         }
 

@@ -21,7 +21,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Nothing is kept from the nodes or property; the conversion is the same for every
         /// property.
         /// </summary>
-        public void Initialize(List<XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
         {
         }
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Convertors;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
 using deviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.Utility.Common.Log;
@@ -24,7 +24,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Nothing to set up: the label-to-slot mapping is fixed in code and does not read the
         /// conversion table.
         /// </summary>
-        public void Initialize(List<XmlNode> conversionTable, TorlelinProperty property)
+        public void Initialize(List<XmlNode> conversionTable, KmwsProperty property)
         {
         }
 

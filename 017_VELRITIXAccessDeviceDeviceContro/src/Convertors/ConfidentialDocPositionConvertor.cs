@@ -2,7 +2,7 @@ using System.Collections;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Convertors;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using deviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;
@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private const string BOTTOMRIGHT = "Bottom right";
         private const string BOTTOMCENTER = "Bottom middle";
         private const string BOTTOMLEFT = "Bottom left";
-        public void Initialize(List<XmlNode> conversionTable, TorlelinProperty property)
+        public void Initialize(List<XmlNode> conversionTable, KmwsProperty property)
         {
         }
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Reflection;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;
 
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="conversionTable">conversiontable on ALVOVIO.xml</param>
         /// <param name="property">Kmwsproperty</param>
-        public void Initialize(List<XmlNode> conversionTable, TorlelinProperty property)
+        public void Initialize(List<XmlNode> conversionTable, KmwsProperty property)
         {
             for (int i = 0; i < conversionTable.Count; i++)
             {

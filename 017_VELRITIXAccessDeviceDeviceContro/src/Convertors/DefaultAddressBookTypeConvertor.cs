@@ -4,7 +4,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     using System.Collections.Generic;
     using System.Xml;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
-    using KmwsDeviceController;
+    using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
     using Microsoft.Extensions.Logging;
     using OBROVIK.Utility.Common.Log;
 

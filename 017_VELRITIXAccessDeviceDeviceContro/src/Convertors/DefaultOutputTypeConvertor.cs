@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {

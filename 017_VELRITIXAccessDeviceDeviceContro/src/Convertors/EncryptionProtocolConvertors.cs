@@ -42,7 +42,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// プロパティ情報
         /// </summary>
-        private DeviceController.TorlelinDeviceController.TorlelinProperty
+        private KmwsDeviceController.KmwsProperty
             _targetTorlelinProperty;
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="defsettingData">初期データ</param>
         /// <param name="torlelinProperty">関連プロパティ</param>
-        public void Initialize(List<XmlNode> defsettingData, DeviceController.TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> defsettingData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             _targetTorlelinProperty = torlelinProperty;
         }

@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="defsettingData">初期データ</param>
         /// <param name="torlelinProperty">関連プロパティ</param>
-        public void Initialize(List<XmlNode> defsettingData, DeviceController.TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> defsettingData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

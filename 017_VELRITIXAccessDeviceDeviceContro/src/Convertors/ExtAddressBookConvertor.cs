@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// プロパティ情報
         /// </summary>
-        private DeviceController.TorlelinDeviceController.TorlelinProperty
+        private KmwsDeviceController.KmwsProperty
             _targetTorlelinProperty;
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="defsettingData">初期データ</param>
         /// <param name="torlelinProperty">関連プロパティ</param>
-        public void Initialize(List<XmlNode> defsettingData, DeviceController.TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> defsettingData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             // The maps are rebuilt on each call, so calling Initialize again resets them and does
             // not add duplicates.

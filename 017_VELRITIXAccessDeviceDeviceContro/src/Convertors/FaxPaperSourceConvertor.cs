@@ -23,7 +23,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     private const string NoCassette = "None";
     private static readonly ILogger<ArrayConvertor> Log = Logger.Create<ArrayConvertor>();
 
-    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
     {
     }
 

@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private readonly System.Collections.Generic.Dictionary<string, string> voByUi = new System.Collections.Generic.Dictionary<string, string>();
         private readonly System.Collections.Generic.Dictionary<string, string> uiByVo = new System.Collections.Generic.Dictionary<string, string>();
 
-        public void Initialize(List<XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
         {
             for (int index = 0; index < nodes.Count; ++index)
             {

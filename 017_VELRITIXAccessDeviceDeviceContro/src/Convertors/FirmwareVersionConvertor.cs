@@ -14,9 +14,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
   internal class FirmwareVersionConvertor : IPropertyConvertor
   {
     private static readonly ILogger<ArrayConvertor> Log = Logger.Create<ArrayConvertor>();
-    private TorlelinDeviceController.TorlelinProperty property;
+    private KmwsDeviceController.KmwsProperty property;
 
-    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
     {
       this.property = property;
     }

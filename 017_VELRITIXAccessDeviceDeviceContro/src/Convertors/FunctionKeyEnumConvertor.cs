@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private readonly System.Collections.Generic.Dictionary<string, string> voByUi = new System.Collections.Generic.Dictionary<string, string>();
         private readonly System.Collections.Generic.Dictionary<string, string> uiByVo = new System.Collections.Generic.Dictionary<string, string>();
-        private TorlelinDeviceController.TorlelinProperty property;
+        private KmwsDeviceController.KmwsProperty property;
         private static readonly ILogger<FunctionKeyEnumConvertor> Log = Logger.Create<FunctionKeyEnumConvertor>();
         /// <summary>
         /// Static, so it is shared by every instance and thread. It holds whatever value came last,
@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         private static PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY lastEntry = new PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY();
 
-        public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
         {
             for (int index = 0; index < nodes.Count; ++index)
             {

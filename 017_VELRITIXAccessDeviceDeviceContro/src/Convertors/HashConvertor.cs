@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
   {
     private static readonly ILogger<HashConvertor> Log = Logger.Create<HashConvertor>();
 
-    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, TorlelinDeviceController.TorlelinProperty property)
+    public void Initialize(System.Collections.Generic.List<System.Xml.XmlNode> nodes, KmwsDeviceController.KmwsProperty property)
     {
     }
 

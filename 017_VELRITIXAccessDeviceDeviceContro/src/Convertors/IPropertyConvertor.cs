@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// Called with the converter's XML configuration before any conversion.
         /// </summary>
-        void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty);
+        void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty);
         /// <summary>
         /// Converts between the stored value form and the UI form; Ui2Vo converts the other way.
         /// </summary>

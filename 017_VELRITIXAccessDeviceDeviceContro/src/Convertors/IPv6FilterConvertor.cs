@@ -37,7 +37,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="xmlNodes">The Xml nodes.</param>
         /// <param name="torlelinProperty">The TORLELIN property.</param>
-        public void Initialize(List<XmlNode> xmlNodes, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> xmlNodes, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -16,7 +16,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     internal class InputMediaTypeConvertor : IPropertyConvertor
     {
-        private TorlelinDeviceController.TorlelinProperty m_value;
+        private KmwsDeviceController.KmwsProperty m_value;
 
         private static readonly ILogger<InputMediaTypeConvertor> m_log = Logger.Create<InputMediaTypeConvertor>();
 
@@ -27,7 +27,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private List<string> m_cassetteArray = new List<string> 
         { "MP Tray", "Cassette 1", "Cassette 2", "Cassette 3", "Cassette 4", "Cassette 5", "Cassette 6", "Cassette 7" };
 
-        public void Initialize(List<XmlNode> XmlNodeList, TorlelinDeviceController.TorlelinProperty prop)
+        public void Initialize(List<XmlNode> XmlNodeList, KmwsDeviceController.KmwsProperty prop)
         {
             m_value = prop;
         }

@@ -17,14 +17,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private readonly Dictionary<string, string> paperInSizeMapping = new Dictionary<string, string>();
         private readonly Dictionary<string, string> paperDimMapping = new Dictionary<string, string>();
-        private TorlelinDeviceController.TorlelinProperty m_value;
+        private KmwsDeviceController.KmwsProperty m_value;
 
         /// <summary>
         /// The logger is typed with ArrayConvertor, so its entries are categorised under that type.
         /// </summary>
         private static readonly ILogger<ArrayConvertor> m_log = Logger.Create<ArrayConvertor>();
 
-        public void Initialize(List<XmlNode> XmlNodeList, TorlelinDeviceController.TorlelinProperty prop)
+        public void Initialize(List<XmlNode> XmlNodeList, KmwsDeviceController.KmwsProperty prop)
         {
             m_value = prop;
         }

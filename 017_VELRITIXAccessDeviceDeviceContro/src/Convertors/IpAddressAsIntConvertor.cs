@@ -1,4 +1,4 @@
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         #region IPropertyConvertor Members
 
-        public void Initialize(List<XmlNode> xmlNodes, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> xmlNodes, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -18,7 +18,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Takes no mapping table, so nothing is stored here and the conversions depend only on the
         /// static mappers.
         /// </summary>
-        public void Initialize(List<XmlNode> rNodeList, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> rNodeList, KmwsDeviceController.KmwsProperty property)
         {
         }
 

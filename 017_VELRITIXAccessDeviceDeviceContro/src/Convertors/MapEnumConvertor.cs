@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Reflection;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
@@ -14,14 +14,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     internal class MapEnumConvertor : IPropertyConvertor
     {
-        private TorlelinProperty propertyNode = null;
+        private KmwsProperty propertyNode = null;
 
         private static readonly ILogger<MapEnumConvertor> _logger = Logger.Create<MapEnumConvertor>();
 
         private readonly Dictionary<string, string> VoUi = new Dictionary<string, string>();
         private readonly Dictionary<string, string> UiVo = new Dictionary<string, string>();
 
-        public void Initialize(List<XmlNode> rNodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> rNodeList, KmwsProperty property)
         {
             for (int i = 0; i < rNodeList.Count; i++)
             {
@@ -109,7 +109,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         private static readonly ILogger<MapStringConvertor> _logger = Logger.Create<MapStringConvertor>();
 
-        public void Initialize(List<XmlNode> rNodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> rNodeList, KmwsProperty property)
         {
             for (int i = 0; i < rNodeList.Count; i++)
             {

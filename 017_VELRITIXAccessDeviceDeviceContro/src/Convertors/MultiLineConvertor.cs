@@ -20,7 +20,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         #region Methods
         
         // Initialize from xml node
-        public void Initialize(List<XmlNode> convertorDataNodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> convertorDataNodes, KmwsDeviceController.KmwsProperty property)
         {
         }
 

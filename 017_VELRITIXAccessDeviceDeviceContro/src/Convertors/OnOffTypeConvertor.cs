@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         #region IPropertyConvertor Interface
         
-        public void Initialize(List<XmlNode> convertorDataNodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> convertorDataNodes, KmwsDeviceController.KmwsProperty property)
         {
         }
 

@@ -21,7 +21,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         #region IPropertyConvertor Members
 
-        public void Initialize(List<XmlNode> convertorDataNodes, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<XmlNode> convertorDataNodes, KmwsDeviceController.KmwsProperty property)
         {
             // Each node either names a nested convertor or adds a type to the option list; a
             // failing node is logged and skipped so the rest still load.

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap;
@@ -16,9 +16,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     internal class PaperConfirmationConvertor : IPropertyConvertor
     {
 
-        private TorlelinProperty _aed = null;
+        private KmwsProperty _aed = null;
 
-        public void Initialize(List<XmlNode> c, TorlelinProperty d)
+        public void Initialize(List<XmlNode> c, KmwsProperty d)
         {
             _aed = d;
         }

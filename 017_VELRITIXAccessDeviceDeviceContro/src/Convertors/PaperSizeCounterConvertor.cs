@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Xml;
 
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using System.Collections.Generic;
 
@@ -12,7 +12,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
 
 
-        public void Initialize(List<XmlNode> c, TorlelinProperty d)
+        public void Initialize(List<XmlNode> c, KmwsProperty d)
         {
         }
 

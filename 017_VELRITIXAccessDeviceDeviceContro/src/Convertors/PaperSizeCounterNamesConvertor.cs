@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Xml;
 
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using System.Collections.Generic;
 
@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private const string Banner1 = "Banner1";
         private const string Banner2 = "Banner2";
 
-        public void Initialize(List<XmlNode> c, TorlelinProperty d)
+        public void Initialize(List<XmlNode> c, KmwsProperty d)
         {
         }
 

@@ -1,5 +1,5 @@
 using System;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Collections.Generic;
 using System.Xml;
 
@@ -18,13 +18,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         private static readonly ILogger<PaperSizeEnumConvertor> _log = OBROVIK.Utility.Common.Log.Logger.Create<PaperSizeEnumConvertor>();
 
-        private TorlelinProperty _aed = null;
+        private KmwsProperty _aed = null;
 
         /// <summary>
         /// Each child node supplies a "vo"/"ui" pair; later duplicates overwrite earlier ones, and
         /// a node missing either attribute throws, is logged, and skipped.
         /// </summary>
-        public void Initialize(List<XmlNode> c, TorlelinProperty d)
+        public void Initialize(List<XmlNode> c, KmwsProperty d)
         {
 
             for (int i = 0; i < c.Count; i++)

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
 
 
-        public void Initialize(List<XmlNode> c, TorlelinProperty d)
+        public void Initialize(List<XmlNode> c, KmwsProperty d)
         {
         }
 

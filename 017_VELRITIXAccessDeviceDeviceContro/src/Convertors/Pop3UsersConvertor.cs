@@ -24,7 +24,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         {
         }
 
-        public void Initialize(List<System.Xml.XmlNode> settings, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<System.Xml.XmlNode> settings, KmwsDeviceController.KmwsProperty property)
         {
         }
 

@@ -15,8 +15,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private static readonly ILogger<PrimaryOCRLanguageConverter> Logger = OBROVIK.Utility.Common.Log.Logger.Create<PrimaryOCRLanguageConverter>();
         Dictionary<string, string> _uiVoMap = new Dictionary<string, string> ();
-        TorlelinDeviceController.TorlelinProperty _kmProperty;
-        public void Initialize(List<System.Xml.XmlNode> settings, TorlelinDeviceController.TorlelinProperty property)
+        KmwsDeviceController.KmwsProperty _kmProperty;
+        public void Initialize(List<System.Xml.XmlNode> settings, KmwsDeviceController.KmwsProperty property)
         {
 
             for (int i=0; i < settings.Count; i++)

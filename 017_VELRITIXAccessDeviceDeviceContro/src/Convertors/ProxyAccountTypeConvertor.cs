@@ -23,7 +23,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         #region IPropertyConvertor Members
 
-        public void Initialize(System.Collections.Generic.List<XmlNode> lstNodes, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(System.Collections.Generic.List<XmlNode> lstNodes, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             // Every node overwrites serviceType, so with several nodes the last readable one wins.
             // With an empty list the field stays null and Vo2Ui then filters out every entry.

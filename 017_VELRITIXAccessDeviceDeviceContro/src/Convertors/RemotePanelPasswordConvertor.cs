@@ -26,8 +26,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Initializes this instance
         /// </summary>
         /// <param name="lstNodes">List of nodes</param>
-        /// <param name="torlelinProperty">TorlelinProperty</param>
-        public void Initialize(System.Collections.Generic.List<XmlNode> lstNodes, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        /// <param name="torlelinProperty">KmwsProperty</param>
+        public void Initialize(System.Collections.Generic.List<XmlNode> lstNodes, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 
@@ -35,8 +35,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// This is used for initializing property with ChildNodes
         /// </summary>
         /// <param name="childNodes">child XmlNodeList</param>
-        /// <param name="torlelinProperty">TorlelinProperty to which child nodes to be added</param>
-        public void InitializeChildNodes(XmlNodeList childNodes, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        /// <param name="torlelinProperty">KmwsProperty to which child nodes to be added</param>
+        public void InitializeChildNodes(XmlNodeList childNodes, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -1,6 +1,6 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Types;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors;
 internal class ReportEmailSettingConverter : IPropertyConvertor
 {
     /// <inheritdoc/>
-    public void Initialize(List<XmlNode> resultAdf, TorlelinProperty torlelinProperty)
+    public void Initialize(List<XmlNode> resultAdf, KmwsProperty torlelinProperty)
     {
     }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 
@@ -20,7 +20,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
     /// <summary>
     /// このオプションのプロパティ情報
     /// </summary>
-    private TorlelinProperty torlelinProperty;
+    private KmwsProperty torlelinProperty;
 
     /// <summary>
     /// These fields are static, so every instance shares them. They hold the year, month and day
@@ -38,7 +38,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
     /// </summary>
     /// <param name="resultAdf">resultAdf</param>
     /// <param name="torlelinProperty">torlelinProperty</param>
-    public void Initialize(List<XmlNode> resultAdf, TorlelinProperty torlelinProperty)
+    public void Initialize(List<XmlNode> resultAdf, KmwsProperty torlelinProperty)
     {
         // The property id kept here decides which part of the date Vo2Ui and Ui2Vo handle.
         this.torlelinProperty = torlelinProperty;

@@ -4,7 +4,7 @@ using OBROVIK.Utility.Common.Log;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Types;
 
@@ -19,7 +19,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         public SearchSettingsConvertor()
         { }
 
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         { }
 
         private static readonly ILogger<ExtAddressBookConvertor> SLogger = Logger.Create<ExtAddressBookConvertor>();

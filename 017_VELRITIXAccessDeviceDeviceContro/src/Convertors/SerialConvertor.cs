@@ -6,7 +6,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     using System.Xml;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
-    using TorlelinDeviceController;
+    using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 
     /// <summary>
@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     internal class SerialConvertor : IPropertyConvertor
     {
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         {
             return;
         }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Types;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {
@@ -12,7 +12,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     class StatelessIpAddressesConvertor : IPropertyConvertor
     {
-        public void Initialize(List<System.Xml.XmlNode> nodeList, TorlelinProperty property) { }
+        public void Initialize(List<System.Xml.XmlNode> nodeList, KmwsProperty property) { }
 
         /// <summary>
         /// Ui: IPv6StatelessAddress

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 
@@ -28,7 +28,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="nodeList"></param>
         /// <param name="property"></param>
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         {
             // One bad node is logged and skipped, so the others still register.
             for (int i = 0; i < nodeList.Count; i++)

@@ -1,4 +1,4 @@
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Collections.Generic;
 using System.Xml;
 using Microsoft.Extensions.Logging;
@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private const string SpecifiedPropSuffix = "Specified";
         private List<string> _propertiesToSum = new List<string>();
 
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         {
             for (int i = 0; i < nodeList.Count; i++)
             {

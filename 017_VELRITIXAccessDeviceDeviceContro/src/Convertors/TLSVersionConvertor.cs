@@ -4,7 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Types;
 
@@ -18,7 +18,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private static readonly ILogger<TLSVersionConvertor> SLogger = Logger.Create<TLSVersionConvertor>();
 
-        public void Initialize(List<System.Xml.XmlNode> nodeList, TorlelinDeviceController.TorlelinProperty property)
+        public void Initialize(List<System.Xml.XmlNode> nodeList, KmwsDeviceController.KmwsProperty property)
         { }
 
         private ArrayList Vo2UiConversion(SECURE_PROTOCOLS_TLS_VERSION_TYPE[] vo)

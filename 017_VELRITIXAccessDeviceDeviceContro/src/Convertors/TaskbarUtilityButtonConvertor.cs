@@ -6,7 +6,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 
-using KmwsDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {
@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     /// </summary>
     class ToIntConvertor : IPropertyConvertor
     {
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         { }
 
         public object Vo2Ui(object vo)

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {
@@ -17,9 +17,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private const string Specified = "ValueSpecified";
         private const string Value = "Value";
         private static readonly ILogger<ToValueConvertor> SLogger = Logger.Create<ToValueConvertor>();
-        private TorlelinProperty _property;
+        private KmwsProperty _property;
 
-        public void Initialize(List<XmlNode> nodeList, TorlelinProperty property)
+        public void Initialize(List<XmlNode> nodeList, KmwsProperty property)
         {
             this._property = property;
         }

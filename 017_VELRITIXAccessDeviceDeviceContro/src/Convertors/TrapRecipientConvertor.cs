@@ -18,7 +18,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertors"></param>
         /// <param name="kmProperty"></param>
-        public void Initialize(List<XmlNode> convertors, TorlelinDeviceController.TorlelinProperty kmProperty) 
+        public void Initialize(List<XmlNode> convertors, KmwsDeviceController.KmwsProperty kmProperty) 
         {
         }
 

@@ -6,7 +6,7 @@ using System.Xml;
 using OBROVIK.Utility.Common.Log;
 
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using TorlelinDeviceController;
+using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {
@@ -27,7 +27,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertors"></param>
         /// <param name="kmProperty"></param>
-        public void Initialize(List<XmlNode> convertors, TorlelinProperty kmProperty)
+        public void Initialize(List<XmlNode> convertors, KmwsProperty kmProperty)
         {
             // Each node must carry both "vo" and "ui" attributes. A node missing either throws
             // inside the try and is logged and skipped, so later nodes still load. A repeated key

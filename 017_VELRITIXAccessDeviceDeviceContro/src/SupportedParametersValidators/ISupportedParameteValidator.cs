@@ -6,7 +6,7 @@ namespace VELRITIX.AccessDevice.DeviceController.SupportedParametersValidators
         /// Needs the property, the SNMP controller and the WSDL controller before IsValid is
         /// called.
         /// </summary>
-        void Initialize(TorlelinDeviceController.TorlelinProperty torlelinProperty, SnmpDeviceController snmpDeviceController, TorlelinDeviceController wsdlController);
+        void Initialize(KmwsDeviceController.KmwsProperty torlelinProperty, SnmpDeviceController snmpDeviceController, KmwsDeviceController wsdlController);
         bool IsValid(object value);
     }
 }

@@ -7,21 +7,21 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
 
     public class CustomPaperOriginalSetting : BaseDeviceControllerType
     {
-        public List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE> enabledList
+        public List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE> enabledList
         {
             get => this._enabledList;
             set => this._enabledList = value;
         }
 
-        public List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY> sizeList
+        public List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY> sizeList
         {
             get => this._sizeList;
             set => this._sizeList = value;
         }
         
-        private List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE> _enabledList;
+        private List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE> _enabledList;
 
-        private List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY> _sizeList;
+        private List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY> _sizeList;
 
         protected override void Init()
         {

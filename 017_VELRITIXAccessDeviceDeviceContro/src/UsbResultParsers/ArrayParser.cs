@@ -1,8 +1,8 @@
 namespace VELRITIX.AccessDevice.DeviceController.UsbResultParsers
 {
     using System.Collections;
-    using DeviceController.Core.Result;
-    using DeviceController.Core.Usb.Services.Result;
+    using Core.Result;
+    using Core.Usb.Services.Result;
     using Services.Types;
 
     internal class ArrayParser : BaseUsbResultParser

@@ -1,7 +1,7 @@
 namespace VELRITIX.AccessDevice.DeviceController.UsbResultParsers
 {
-    using DeviceController.Core.Result;
-    using DeviceController.Core.Usb.Services.Result;
+    using Core.Result;
+    using Core.Usb.Services.Result;
     using Services.Types;
 
     internal abstract class BaseUsbResultParser : IUsbResultParser

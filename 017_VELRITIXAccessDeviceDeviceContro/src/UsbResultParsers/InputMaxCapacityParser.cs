@@ -1,6 +1,6 @@
 namespace VELRITIX.AccessDevice.DeviceController.UsbResultParsers
 {
-    using DeviceController.Core.Result;
+    using Core.Result;
 
     internal class InputMaxCapacityParser : ArrayParser
     {

@@ -8,6 +8,7 @@ using VELRITIX.AccessDevice.DeviceController.Convertors;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController.Core.Entities;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE;
 using VELRITIX.AccessDevice.DeviceController.SOAP.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.SoapServices.SoapWrappers;
 using VELRITIX.AccessDevice.DeviceController.SOAP.SoapAdapters;

@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using VELRITIX.AccessDevice.DeviceController.SOAP.DeviceSettings;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE;
 using VELRITIX.AccessDevice.DeviceController.Types;
 
 namespace VELRITIX.AccessDevice.DeviceController.SOAP.SoapAdapters;
