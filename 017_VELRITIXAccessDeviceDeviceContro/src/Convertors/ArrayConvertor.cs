@@ -185,7 +185,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
                 // The created object's type comes from the configured property; its parameterless
                 // constructor must exist or the catch returns null.
-                object returnValue = Activator.CreateInstance(Type.GetType(this._kmwsProperty.Type()));
+                object returnValue = Activator.CreateInstance(Type.GetType(this._kmwsProperty.Type));
                 int i = 0;
                 // Items are matched to _properties by position; an input longer than the property
                 // list runs past the end, throws, and the whole conversion returns null.

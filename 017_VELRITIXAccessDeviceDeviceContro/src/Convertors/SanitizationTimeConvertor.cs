@@ -56,7 +56,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
         var obj = (DateTime)voValue;
 
         // Each id shows a single date part. Any other id gets the whole DateTime.
-        switch (torlelinProperty.Id())
+        switch (torlelinProperty.Id)
         {
             case 60046:
                 return obj.Year;
@@ -84,7 +84,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
     {
         var obj = (DateTime)uiValue;
 
-        switch (torlelinProperty.Id())
+        switch (torlelinProperty.Id)
         {
             case 60046:
                 if (uiValue != null)
