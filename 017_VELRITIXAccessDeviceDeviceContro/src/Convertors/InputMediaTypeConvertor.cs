@@ -6,6 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using OBROVIK.Utility.Common.Log;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors

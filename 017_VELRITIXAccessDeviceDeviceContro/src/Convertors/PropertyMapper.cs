@@ -1,5 +1,6 @@
 using System;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Types;
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors;
 

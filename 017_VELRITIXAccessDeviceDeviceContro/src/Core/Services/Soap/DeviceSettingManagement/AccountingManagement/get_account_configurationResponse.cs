@@ -1,0 +1,59 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AccountingManagement
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/account_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_account_configurationResponse
+    {
+        private RESULT_CODE_TYPE resultField;
+
+        private ACCOUNT_INFORMATION_ENTRY account_informationField;
+
+        private COUNTER_TYPE counterField;
+
+        /// <remarks/>
+        public RESULT_CODE_TYPE result
+        {
+            get
+            {
+                return this.resultField;
+            }
+            set
+            {
+                this.resultField = value;
+            }
+        }
+
+        /// <remarks/>
+        public ACCOUNT_INFORMATION_ENTRY account_information
+        {
+            get
+            {
+                return this.account_informationField;
+            }
+            set
+            {
+                this.account_informationField = value;
+            }
+        }
+
+        /// <remarks/>
+        public COUNTER_TYPE counter
+        {
+            get
+            {
+                return this.counterField;
+            }
+            set
+            {
+                this.counterField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting", IsNullable=false)]
+    public partial class create_forward_address_enumerationRequest
+    {
+        private int numberField;
+
+        private int requirement_numberField;
+
+        /// <remarks/>
+        public int number
+        {
+            get
+            {
+                return this.numberField;
+            }
+            set
+            {
+                this.numberField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int requirement_number
+        {
+            get
+            {
+                return this.requirement_numberField;
+            }
+            set
+            {
+                this.requirement_numberField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting", IsNullable=false)]
+    public partial class update_forward_addressRequest
+    {
+        private FORWARD_ADDRESS_ENTRY forward_addressField;
+
+        private int requirement_numberField;
+
+        /// <remarks/>
+        public FORWARD_ADDRESS_ENTRY forward_address
+        {
+            get
+            {
+                return this.forward_addressField;
+            }
+            set
+            {
+                this.forward_addressField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int requirement_number
+        {
+            get
+            {
+                return this.requirement_numberField;
+            }
+            set
+            {
+                this.requirement_numberField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting", IsNullable=false)]
+    public partial class update_forward_informationRequest
+    {
+        private FORWARD_INFORMATION_ENTRY forward_informationField;
+
+        private int requirement_numberField;
+
+        /// <remarks/>
+        public FORWARD_INFORMATION_ENTRY forward_information
+        {
+            get
+            {
+                return this.forward_informationField;
+            }
+            set
+            {
+                this.forward_informationField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int requirement_number
+        {
+            get
+            {
+                return this.requirement_numberField;
+            }
+            set
+            {
+                this.requirement_numberField = value;
+            }
+        }
+    }
+}

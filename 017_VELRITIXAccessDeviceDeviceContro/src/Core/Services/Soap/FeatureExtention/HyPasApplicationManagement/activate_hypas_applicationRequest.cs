@@ -1,0 +1,29 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class activate_hypas_applicationRequest
+    {
+        private int application_numberField;
+
+        /// <remarks/>
+        public int application_number
+        {
+            get
+            {
+                return this.application_numberField;
+            }
+            set
+            {
+                this.application_numberField = value;
+            }
+        }
+    }
+}

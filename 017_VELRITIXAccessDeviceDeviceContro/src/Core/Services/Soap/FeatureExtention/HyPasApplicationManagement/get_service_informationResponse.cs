@@ -1,0 +1,89 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_service_informationResponse
+    {
+        private int countField;
+
+        private int enumerationField;
+
+        private int resultField;
+
+        private string informationField;
+
+        private int chain_idField;
+
+        /// <remarks/>
+        public int count
+        {
+            get
+            {
+                return this.countField;
+            }
+            set
+            {
+                this.countField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int enumeration
+        {
+            get
+            {
+                return this.enumerationField;
+            }
+            set
+            {
+                this.enumerationField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int result
+        {
+            get
+            {
+                return this.resultField;
+            }
+            set
+            {
+                this.resultField = value;
+            }
+        }
+
+        /// <remarks/>
+        public string information
+        {
+            get
+            {
+                return this.informationField;
+            }
+            set
+            {
+                this.informationField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int chain_id
+        {
+            get
+            {
+                return this.chain_idField;
+            }
+            set
+            {
+                this.chain_idField = value;
+            }
+        }
+    }
+}

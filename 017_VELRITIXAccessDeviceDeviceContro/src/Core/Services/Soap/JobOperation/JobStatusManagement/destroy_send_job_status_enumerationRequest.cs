@@ -1,0 +1,29 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.JobStatusManagement
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/job/job_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/job_management", IsNullable=false)]
+    public partial class destroy_send_job_status_enumerationRequest
+    {
+        private int enumerationField;
+
+        /// <remarks/>
+        public int enumeration
+        {
+            get
+            {
+                return this.enumerationField;
+            }
+            set
+            {
+                this.enumerationField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+#pragma warning disable CS1591
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.LogInformation
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/log/log_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_store_job_log_listResponse
+    {
+        private RESULT_CODE_TYPE resultField;
+
+        private STORE_JOB_LOG_ENTRY[] job_logField;
+
+        /// <remarks/>
+        public RESULT_CODE_TYPE result
+        {
+            get
+            {
+                return this.resultField;
+            }
+            set
+            {
+                this.resultField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("job_log")]
+        public STORE_JOB_LOG_ENTRY[] job_log
+        {
+            get
+            {
+                return this.job_logField;
+            }
+            set
+            {
+                this.job_logField = value;
+            }
+        }
+    }
+}
