@@ -54,3 +54,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Resources.Strings { }
 namespace VELRITIX.AccessDevice.DeviceController.Service { }
 namespace VELRITIX.AccessDevice.DeviceController.Services.Types { }
 namespace VELRITIX.AccessDevice.DeviceController.TorlelinServices { }
+namespace VELRITIX.AccessDevice.DeviceController.Core.Result { }
+namespace VELRITIX.AccessDevice.DeviceController.Core.Usb.Services.Result { }

@@ -1,3 +1,4 @@
+using VELRITIX.AccessDevice.DeviceController.Operators;
 using VELRITIX.AccessDevice.DeviceController;
 using System.Collections;
 

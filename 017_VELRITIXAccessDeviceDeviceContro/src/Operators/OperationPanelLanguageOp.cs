@@ -4,7 +4,7 @@ using VELRITIX.AccessDevice.DeviceController.OperatorFieldEnums;
 using System;
 using System.Collections;
 using Microsoft.Extensions.Logging;
-using Op = VELRITIX.AccessDevice.DeviceController.OperatorImpl;
+using Op = VELRITIX.AccessDevice.DeviceController.Operators.OperatorImpl;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

@@ -2,7 +2,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.OperatorFieldEnums;
 using System;
 using System.Collections;
-using Op = VELRITIX.AccessDevice.DeviceController.OperatorImpl;
+using Op = VELRITIX.AccessDevice.DeviceController.Operators.OperatorImpl;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

@@ -11,7 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     /// <summary>
     /// TCPReadDataOp
     /// </summary>
-    public class TCPReadDataOp : OBROVIK.Utility.DomainModel.OperatorImpl
+    public class TCPReadDataOp : OperatorImpl
     {
         /// <summary>
         /// Get the communication method
