@@ -37,7 +37,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         }
 
         /// <summary>
-        /// The size of the matching device, or -1 when no such device is present.
+        /// The size of the matching device, or GetNoDeviceResponse() when no such device is present.
         /// </summary>
         public override RequestResult GetProperty(object idparam)
         {
@@ -71,7 +71,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             if (mLocation == -1)
             {
-                return new RequestResult(-1);
+                return new RequestResult(GetNoDeviceResponse());
             }
 
             err = SendMessage(INDEX_SIZE, (Hashtable)idparam, new int[] { hrDeviceIndex, mLocation });
@@ -80,6 +80,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return err;
             }
             return new RequestResult(cxDataArray[INDEX_SIZE].getIntegerAt(0));
+        }
+
+        /// <summary>
+        /// The value reported when no matching device is present: -1.
+        /// </summary>
+        protected virtual object GetNoDeviceResponse()
+        {
+            return -1;
         }
 
         public override RequestResult SetProperty(object idparam, object valueToSet)

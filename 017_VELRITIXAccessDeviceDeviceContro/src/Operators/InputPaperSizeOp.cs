@@ -1,3 +1,4 @@
+using IRelatedImportOp = VELRITIX.AccessDevice.DeviceController.Operators.IRelatedPropOp;
 using System;
 using System.Collections;
 using System.Collections.Generic;

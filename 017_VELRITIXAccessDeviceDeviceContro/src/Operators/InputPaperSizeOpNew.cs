@@ -1,3 +1,4 @@
+using IRelatedProps = VELRITIX.AccessDevice.DeviceController.Operators.IRelatedPropOp;
 using System;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Persistence;

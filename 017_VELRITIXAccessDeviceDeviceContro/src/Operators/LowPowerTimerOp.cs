@@ -1,3 +1,4 @@
+using IOperatorForCalculation = VELRITIX.AccessDevice.DeviceController.Operators.IRelatedPropOp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.OperatorFieldEnums;
 using System.Collections;

@@ -1,3 +1,4 @@
+using IPropertyRelatedOp = VELRITIX.AccessDevice.DeviceController.Operators.IRelatedPropOp;
 using VELRITIX.AccessDevice.DeviceController.Core;
 using VELRITIX.AccessDevice.DeviceController.Core.DomainModels;
 using VELRITIX.AccessDevice.DeviceController.Core.Interfaces;

@@ -1,3 +1,4 @@
+using IComplexProperty = VELRITIX.AccessDevice.DeviceController.Operators.IRelatedPropOp;
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 
