@@ -10,7 +10,7 @@ using System.Reflection;
 
 namespace VELRITIX.AccessDevice.DeviceController
 {
-    public class ModelHandler
+    public partial class ModelHandler
     {
 
         #region Constructor
