@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 

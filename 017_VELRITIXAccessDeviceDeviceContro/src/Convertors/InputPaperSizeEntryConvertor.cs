@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Xml;
 using OBROVIK.Utility.Common.Log;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
