@@ -11,5 +11,34 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", IsNullable=false)]
     public partial class activate_option_kitRequest
     {
+        private OPTION_KIT_TYPE typeField;
+
+        /// <remarks/>
+        public OPTION_KIT_TYPE type
+        {
+            get
+            {
+                return this.typeField;
+            }
+            set
+            {
+                this.typeField = value;
+            }
+        }
+
+        private string activate_informationField;
+
+        /// <remarks/>
+        public string activate_information
+        {
+            get
+            {
+                return this.activate_informationField;
+            }
+            set
+            {
+                this.activate_informationField = value;
+            }
+        }
     }
 }

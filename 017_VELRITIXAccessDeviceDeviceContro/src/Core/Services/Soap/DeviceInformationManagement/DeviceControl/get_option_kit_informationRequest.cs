@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", IsNullable=false)]
     public partial class get_option_kit_informationRequest
     {
+        private OPTION_KIT_TYPE typeField;
+
+        /// <remarks/>
+        public OPTION_KIT_TYPE type
+        {
+            get
+            {
+                return this.typeField;
+            }
+            set
+            {
+                this.typeField = value;
+            }
+        }
     }
 }

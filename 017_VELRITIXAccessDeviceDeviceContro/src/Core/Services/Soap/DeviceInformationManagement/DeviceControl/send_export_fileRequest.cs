@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", IsNullable=false)]
     public partial class send_export_fileRequest
     {
+        private IMPORT_EXPORT_DATA_CATEGORY_TYPE categoryField;
+
+        /// <remarks/>
+        public IMPORT_EXPORT_DATA_CATEGORY_TYPE category
+        {
+            get
+            {
+                return this.categoryField;
+            }
+            set
+            {
+                this.categoryField = value;
+            }
+        }
     }
 }

@@ -25,5 +25,35 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.identification_informationField = value;
             }
         }
+
+        private string source_document_nameField;
+
+        /// <remarks/>
+        public string source_document_name
+        {
+            get
+            {
+                return this.source_document_nameField;
+            }
+            set
+            {
+                this.source_document_nameField = value;
+            }
+        }
+
+        private string target_document_nameField;
+
+        /// <remarks/>
+        public string target_document_name
+        {
+            get
+            {
+                return this.target_document_nameField;
+            }
+            set
+            {
+                this.target_document_nameField = value;
+            }
+        }
     }
 }

@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class create_pollingbox_document_enumerationRequest
     {
+        private int rangeField;
+
+        /// <remarks/>
+        public int range
+        {
+            get
+            {
+                return this.rangeField;
+            }
+            set
+            {
+                this.rangeField = value;
+            }
+        }
     }
 }

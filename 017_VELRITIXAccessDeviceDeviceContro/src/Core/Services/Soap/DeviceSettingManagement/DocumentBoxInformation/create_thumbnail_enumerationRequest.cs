@@ -25,5 +25,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.identification_informationField = value;
             }
         }
+
+        private int rangeField;
+
+        /// <remarks/>
+        public int range
+        {
+            get
+            {
+                return this.rangeField;
+            }
+            set
+            {
+                this.rangeField = value;
+            }
+        }
     }
 }

@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting", IsNullable=false)]
     public partial class search_workflow_information_by_idRequest
     {
+        private int workflow_idField;
+
+        /// <remarks/>
+        public int workflow_id
+        {
+            get
+            {
+                return this.workflow_idField;
+            }
+            set
+            {
+                this.workflow_idField = value;
+            }
+        }
     }
 }

@@ -25,5 +25,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
                 this.application_numberField = value;
             }
         }
+
+        private string activation_keyField;
+
+        /// <remarks/>
+        public string activation_key
+        {
+            get
+            {
+                return this.activation_keyField;
+            }
+            set
+            {
+                this.activation_keyField = value;
+            }
+        }
     }
 }

@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class install_hypas_applicationRequest
     {
+        private BINARY_DATA_TYPE application_dataField;
+
+        /// <remarks/>
+        public BINARY_DATA_TYPE application_data
+        {
+            get
+            {
+                return this.application_dataField;
+            }
+            set
+            {
+                this.application_dataField = value;
+            }
+        }
     }
 }
