@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 
@@ -17,7 +18,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
         private static readonly ILogger<BackupRestoreConvertor> _logger = Logger.Create<BackupRestoreConvertor>();
 
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty;
 
         private readonly Dictionary<string, string>
             _convertorVoritualValueToUiValueDictionary = new Dictionary<string, string>();
@@ -25,7 +26,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         private readonly Dictionary<string, string>
             _convertorUiValueToVoritualValueDictionary = new Dictionary<string, string>();
 
-        public void Initialize(List<XmlNode> node, TorlelinDeviceController.TorlelinProperty p)
+        public void Initialize(List<XmlNode> node, KmwsDeviceController.KmwsProperty p)
         {
             _torlelinProperty = p;
         }
