@@ -1,8 +1,8 @@
 using OBROVIK.Utility.DomainModel.Device;
-using NetGW.AccessDevice.DeviceRegistration.Exceptions;
+using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using NetGW.AccessDevice.DeviceRegistration.Helpers;
 using System.Collections.Generic;
-using NetGW.AccessDevice.DeviceRegistration.Models;
+using VELRITIX.AccessDevice.DeviceRegistration.Models;
 
 namespace NetGW.AccessDevice.DeviceRegistration.HTTP
 {

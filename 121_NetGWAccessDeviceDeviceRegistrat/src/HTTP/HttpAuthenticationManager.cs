@@ -2,12 +2,12 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Security.Logger;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.Ioc;
-using NetGW.AccessDevice.DeviceRegistration.Exceptions;
+using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using NetGW.AccessDevice.DeviceRegistration.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Net;
-using NetGW.AccessDevice.DeviceRegistration.Models;
+using VELRITIX.AccessDevice.DeviceRegistration.Models;
 
 namespace NetGW.AccessDevice.DeviceRegistration.HTTP
 {
