@@ -37,6 +37,7 @@ using AbResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.D
 using PanelResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.RESULT_CODE_TYPE;
 using AbAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook.ADDRESS_TYPE;
 using PanelAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ADDRESS_TYPE;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE;
 
 namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
 {

@@ -23,6 +23,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
+    using SENDING_SIZE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.SENDING_SIZE_TYPE;
 
     /// <summary>
     /// Individual Address Book Controller class with logic specific to BRAVALIA based devices

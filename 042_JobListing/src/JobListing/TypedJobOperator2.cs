@@ -14,6 +14,7 @@ namespace JobListing
     using VELRITIX.AccessDevice.JobController.ValueObjects;
     using Microsoft.Extensions.Logging;
     using OBROVIK.Utility.Ioc;
+    using DATE_TIME_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.JobStatusManagement.DATE_TIME_ENTRY;
 
     /// <summary>
     /// Base for the per-list job operators: owns the SOAP job service, the cached job list and the

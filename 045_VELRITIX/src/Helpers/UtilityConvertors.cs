@@ -7,6 +7,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformatio
 using VELRITIX.AccessDevice.OptionalFunctionsController.Data;
 using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 
 #endregion
 

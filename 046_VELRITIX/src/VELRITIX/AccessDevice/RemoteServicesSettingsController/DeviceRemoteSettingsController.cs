@@ -16,6 +16,8 @@ using VELRITIX.AccessDevice.RemoteServicesSettingsController.Exceptions;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 using RemoteServicesModelCatalog;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE;
 
 namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
 {

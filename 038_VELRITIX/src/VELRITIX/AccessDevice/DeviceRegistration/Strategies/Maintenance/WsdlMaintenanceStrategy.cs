@@ -7,6 +7,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.AccessDevice.DeviceRegistration.Abstract;
 using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
+using get_service_informationResponse = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.get_service_informationResponse;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
 {
