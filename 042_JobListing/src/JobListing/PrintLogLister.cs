@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.LogInformation;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
-using VELRITIX.AccessDevice.JobController.JobController;
+using static VELRITIX.AccessDevice.JobController.JobController;
 using VELRITIX.AccessDevice.JobController.Exceptions;
 using VELRITIX.AccessDevice.JobController.ValueObjects;
 using JOB_RESULT_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.LogInformation.JOB_RESULT_TYPE;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VELRITIX.AccessDevice.JobController.JobController;
+using static VELRITIX.AccessDevice.JobController.JobController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.JobController.ValueObjects;
 using VELRITIX.AccessDevice.JobController.Exceptions;
