@@ -9,6 +9,6 @@ namespace JobListing
     /// </summary>
     internal interface ICancelJobs
     {
-        bool CancelJob(JobController.JobListTypes jobType, List<int> cancelIDJobs);
+        bool CancelJobs(JobController.JobListTypes jobType, List<int> cancelIDJobs);
     }
 }

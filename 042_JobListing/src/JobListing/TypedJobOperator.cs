@@ -36,6 +36,10 @@ internal abstract class TypedJobOperator : JobOperator, ITypedJobOperator
 
     public abstract JobValue GetJobByIndex(int devIndex);
 
+    JobValue ITypedJobOperator.GetJobLog(int index) => GetJobByIndex(index);
+
+    bool ITypedJobOperator.UnlockTable() => CanPrintJobs();
+
     public string GetJobType(int key)
     {
         Logger.LogInformation("TypedJobOperator.GetJobType(): Key = {0}", key);

@@ -142,6 +142,10 @@ internal abstract class TypedJobOperator3 : ITypedJobOperator
         throw new JobOperatorException("Cannot get job list.");
     }
 
+    JobValue ITypedJobOperator.GetJobLog(int number) => GetJob(number);
+
+    bool ITypedJobOperator.UnlockTable() => EndSession();
+
     #region Hide Operation Buttons when operator performs any operations.
 	/// <summary>
 	/// The method for setting any operations has began.

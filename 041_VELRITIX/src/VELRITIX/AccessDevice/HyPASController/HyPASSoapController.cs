@@ -11,7 +11,7 @@ using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.AccessDevice.DeviceController.LoginController;
 using VELRITIX.AccessDevice.HyPASController.Exceptions;
 using VELRITIX.AccessDevice.HyPASController.Helpers;
-using VELRITIX.AccessDevice.HyPASController.Helpers.Converters.ConverterUtil;
+using static VELRITIX.AccessDevice.HyPASController.Helpers.Converters.ConverterUtil;
 using VELRITIX.AccessDevice.HyPASController.Helpers.Extensions;
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.AccessDevice.HyPASController.Types;

@@ -255,7 +255,7 @@ namespace VELRITIX.AccessDevice.JobController
         /// <returns>true : success to unlock, false : fail to unlock</returns>
         public bool UnlockTable(JobController.JobListTypes jobType)
         {
-            return (_JobList[jobType]).Unlock();
+            return (_JobList[jobType]).UnlockTable();
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace VELRITIX.AccessDevice.JobController
             // locked and present.
             if ((jobType == JobListTypes.PrintLog) || (jobType == JobListTypes.SendLog) || (jobType == JobListTypes.StorageLog))
             {
-                jobValue = _JobList[jobType].GetJobByIndex(index);
+                jobValue = _JobList[jobType].GetJobLog(index);
             }
             else
             {

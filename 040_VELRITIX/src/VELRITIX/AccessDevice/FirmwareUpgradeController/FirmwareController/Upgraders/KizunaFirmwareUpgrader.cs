@@ -9,10 +9,10 @@ using System.Text;
 
 using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
 
-using FirmwareController;
-using FirmwareController.DeviceCommunicator;
-using FirmwareController.HttpServer;
-using FirmwareController.ModelHandling;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
