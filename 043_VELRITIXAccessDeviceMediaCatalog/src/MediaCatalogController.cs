@@ -1,5 +1,5 @@
 using System;
-using DocumentController = VELRITIX.AccessDevice.MediaCatalog.Inout.DocumentController;
+using DocumentController = VELRITIX.AccessDevice.MediaCatalog.DocumentController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 using VELRITIX.AccessDevice.DeviceController.LoginController;

@@ -1,0 +1,5 @@
+// Namespaces that files of this part name in using lines only.
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.IndvValueConverter { }
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.UtilityClass { }
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.KmModel { }
+namespace VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.Management { }
