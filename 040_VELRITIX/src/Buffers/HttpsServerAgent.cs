@@ -13,6 +13,8 @@ using Microsoft.Extensions.Logging;
 
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Common;
+using HttpsServerBindingParams = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer.HttpServerBindingParams;
+using HttpsServerHost = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpsServer.HttpsServer;
 
 namespace Buffers
 {

@@ -7,6 +7,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using System.IO;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
+using HttpsServerBindingParams = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer.HttpServerBindingParams;
 
 namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpsServer
 {

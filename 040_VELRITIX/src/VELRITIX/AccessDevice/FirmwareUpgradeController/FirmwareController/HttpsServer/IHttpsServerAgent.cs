@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
 using System.Net;
+using HttpsServerBindingParams = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer.HttpServerBindingParams;
 
 namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpsServer
 {

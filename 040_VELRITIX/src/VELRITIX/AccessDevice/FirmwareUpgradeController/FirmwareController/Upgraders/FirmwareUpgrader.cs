@@ -104,7 +104,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			}
 		}
 
-		public event ProgressEventHandler ProgressReport;
+		public event FirmwareController.ProgressEventHandler ProgressReport;
 
 		public ILogger<FirmwareUpgrader> log => lazyLogger.Value;
 
