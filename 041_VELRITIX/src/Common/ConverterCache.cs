@@ -1,5 +1,10 @@
 using System;
 using VELRITIX.AccessDevice.HyPASController.Helpers.Converters;
+using ApplicationCategoryConverter = VELRITIX.AccessDevice.HyPASController.Helpers.Converters.SoapCategoryConverter;
+using ApplicationTypeConverter = VELRITIX.AccessDevice.HyPASController.Helpers.Converters.SoapProgramTypeConverter;
+using ApplicationStateConverter = VELRITIX.AccessDevice.HyPASController.Helpers.Converters.ApplicationStateTypeConverter;
+using ActivationKeyRequiredConverter = VELRITIX.AccessDevice.HyPASController.Helpers.Converters.ActivationKeyRequiredTypeConverter;
+using TrialLicenseEnabledConverter = VELRITIX.AccessDevice.HyPASController.Helpers.Converters.TrialLicenseCanBeEnabledConverter;
 
 namespace Common
 {

@@ -39,7 +39,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
 
             if (entry.application_stateSpecified)
             {
-                applicationValue.StateType = ConverterCache.StateTypeConverter.Value.ToStateType(entry.application_state);
+                applicationValue.StateType = ConverterCache.StateTypeConverter.Value.Convert(entry.application_state);
             }
 
             if (entry.expiration_date_of_trial != null)
@@ -60,14 +60,14 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
                 applicationValue.Category.Clear();
                 foreach (APPLICATION_CATEGORY_TYPE item in entry.application_category)
                 {
-                    Category category = ConverterCache.CategoryConverter.Value.ToCategory(item);
+                    Category category = ConverterCache.CategoryConverter.Value.Convert(item);
                     applicationValue.Category.Add(category);
                 }
             }
 
             if (entry.program_typeSpecified)
             {
-                applicationValue.Type = ConverterCache.ProgramTypeConverter.Value.ToApplicationType(entry.program_type);
+                applicationValue.Type = ConverterCache.ProgramTypeConverter.Value.Convert(entry.program_type);
             }
 
             if (entry.licensed_date != null)
@@ -83,12 +83,12 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
 
             if (entry.activation_key_requiredSpecified)
             {
-                applicationValue.IsActivationKeyRequired = ConverterCache.ActivationKeyConverter.Value.ToBoolean(entry.activation_key_required);
+                applicationValue.IsActivationKeyRequired = ConverterCache.ActivationKeyConverter.Value.Convert(entry.activation_key_required);
             }
 
             if (entry.trial_license_can_be_enabledSpecified)
             {
-                applicationValue.TrialLicenseCanBeEnabled = ConverterCache.TrialLicenseConverter.Value.ToBoolean(entry.trial_license_can_be_enabled);
+                applicationValue.TrialLicenseCanBeEnabled = ConverterCache.TrialLicenseConverter.Value.Convert(entry.trial_license_can_be_enabled);
             }
 
             return applicationValue!;
@@ -129,7 +129,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
                     // than the model's list.
                     if (category != Category.EAPPLICATION_CATEGORY_UNKNOWN)
                     {
-                        APPLICATION_CATEGORY_TYPE type = ConverterCache.CategoryConverter.Value.FromCategory(category);
+                        APPLICATION_CATEGORY_TYPE type = ConverterCache.CategoryConverter.Value.Convert(category);
                         soapCategoryList.Add(type);
                     }
                 }
@@ -141,7 +141,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
             // message.
             if (value.Type != EApplicationType.eUnknown)
             {
-                hypasAppEntry.program_type = ConverterCache.ProgramTypeConverter.Value.FromApplicationType(value.Type);
+                hypasAppEntry.program_type = ConverterCache.ProgramTypeConverter.Value.Convert(value.Type);
                 hypasAppEntry.program_typeSpecified = true;
             }
             if (value.LicenseDate != null)
