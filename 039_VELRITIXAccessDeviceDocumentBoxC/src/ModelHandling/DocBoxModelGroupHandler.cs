@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ModelHandling
         /// <summary>
         /// Caches every lookup, including Unknown results for models that are not found.
         /// </summary>
-        private Dictionary<string, VELRITIX.AccessDevice.DocumentBoxController.DeviceGenerations> models;
+        private Dictionary<string, DocumentBoxController.DeviceGenerations> models;
 
         private const string MODEL = "model";
         private const string NAME = "name";
@@ -18,7 +18,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ModelHandling
 
         public DocBoxModelGroupHandler()
         {
-            models = new Dictionary<string, VELRITIX.AccessDevice.DocumentBoxController.DeviceGenerations>();
+            models = new Dictionary<string, DocumentBoxController.DeviceGenerations>();
             HANDLER_FILENAME = $"DocBoxModelGroup.xml";
         }
 

@@ -8,6 +8,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using System.Text;
 using VELRITIX.AccessDevice.JobController.ValueObjects;
 using VELRITIX.AccessDevice.JobController.Exceptions;
+using static VELRITIX.AccessDevice.JobController.JobController;
 
 namespace VELRITIX.AccessDevice.JobController.Operators
 {
