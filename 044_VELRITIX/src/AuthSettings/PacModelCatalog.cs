@@ -71,7 +71,7 @@ namespace AuthSettings
         {
             _models = new Dictionary<string, PACModel>();
 
-            _printerGroupSettingsFilePath = _printerGroupSettingsFileName;
+            ConfigFilePath = _printerGroupSettingsFileName;
         }
 
 
@@ -81,9 +81,9 @@ namespace AuthSettings
         /// </summary>
         public bool ModelExists(string modelName)
         {
-            if (_configurationSettings == null) { Init(this); }
+            if (ConfigData == null) { Load(); }
 
-            return (_configurationSettings.SelectSingleNode(string.Format(_printerNodeXPath, modelName)) != null);
+            return (ConfigData.SelectSingleNode(string.Format(_printerNodeXPath, modelName)) != null);
         }
 
         /// <summary>
@@ -105,9 +105,9 @@ namespace AuthSettings
             PACModel printerData = null;
 
             // Loads the configuration lazily, as ModelExists does.
-            if (_configurationSettings == null) { Init(this); }
+            if (ConfigData == null) { Load(); }
 
-            XmlNode typeNode = _configurationSettings.SelectSingleNode(string.Format(_printerNodeXPath, modelName));
+            XmlNode typeNode = ConfigData.SelectSingleNode(string.Format(_printerNodeXPath, modelName));
 
             if (typeNode != null)
             {
