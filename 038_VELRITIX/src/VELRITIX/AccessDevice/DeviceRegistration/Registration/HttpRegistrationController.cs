@@ -148,7 +148,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Registration
                 var commandCenterName = $"command center{(Device.IsCcrx ? " RX" : string.Empty)}";
                 _logger.LogWarning($"ExecuteOperationUsingCcOrCcrx(): Using another command center. " +
                     $"Operation using {commandCenterName} is failed due to exception {e}");
-                var strategy = HttpRegistrationStrategy.Create(options, Device, _ssl, !Device.IsCcrx);
+                var strategy = HttpRegistrationStrategy.Create(options, Device, _ssl, !Device.IsCcrx, false);
                 operation(strategy);
             }
         }

@@ -7,6 +7,7 @@ using OBROVIK.Utility.Ioc;
 using VELRITIX.AccessDevice.DeviceRegistration.Abstract;
 using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
+using NetGW.AccessDevice.DeviceRegistration.HTTP;
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Authentication
 {
     /// <summary>

@@ -5,6 +5,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.AccessDevice.DeviceRegistration.Abstract;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
+using NetGW.AccessDevice.DeviceRegistration.HTTP;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
 {

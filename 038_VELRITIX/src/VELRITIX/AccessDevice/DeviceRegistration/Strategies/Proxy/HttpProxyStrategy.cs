@@ -10,6 +10,7 @@ using System.Collections.Generic;
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Proxy
 {
     using AccessDevice.DeviceRegistration.Strategies.Registration;
+    using NetGW.AccessDevice.DeviceRegistration.HTTP;
 
     /// <summary>
     /// Sets the device's HTTP proxy by posting to each known network settings form until one

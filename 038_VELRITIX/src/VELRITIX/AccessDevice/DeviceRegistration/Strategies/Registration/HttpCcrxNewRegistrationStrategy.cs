@@ -3,6 +3,7 @@ using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
 using VELRITIX.AccessDevice.DeviceRegistration.Models.Options;
 using System.Collections.Generic;
+using NetGW.AccessDevice.DeviceRegistration.HTTP;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Registration
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using NetGW.AccessDevice.DeviceRegistration.HTTP;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Registration
 {
