@@ -35,6 +35,7 @@ namespace VELRITIX.AccessDevice.CertificateController
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
     using ResultType = DeviceController.Core.Services.Soap.ResultType;
     using VALID_VALUE = DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.VALID_VALUE;
+    using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.RESULT_CODE_TYPE;
 
     public partial class CertificateController : ICertificateController
     {

@@ -13,6 +13,7 @@ using VELRITIX.AccessDevice.DeviceController.LoginController;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using Microsoft.Extensions.Logging;
+using ModelHandler = VELRITIX.AccessDevice.CloudAccessController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.CloudAccessController {
     /// <summary>

@@ -16,6 +16,7 @@ using System.Collections;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController;
+using ModelHandler = VELRITIX.AccessDevice.MediaCatalog.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.MediaCatalog
 {

@@ -38,6 +38,7 @@ using PanelResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soa
 using AbAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook.ADDRESS_TYPE;
 using PanelAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ADDRESS_TYPE;
 using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE;
+using ModelHandler = VELRITIX.AccessDevice.AddressBookController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
 {

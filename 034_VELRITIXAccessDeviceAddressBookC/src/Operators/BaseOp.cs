@@ -6,6 +6,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using ISnmpAdaptor = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces.ISnmpAdaptor;
 using System.Text;
 using System;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace VELRITIX.AccessDevice.AddressBookController.Operators
 {

@@ -13,6 +13,7 @@ using VELRITIX.Utility.DomainModel.AddressBookIndividual;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using Message = OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.RESULT_CODE_TYPE;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {

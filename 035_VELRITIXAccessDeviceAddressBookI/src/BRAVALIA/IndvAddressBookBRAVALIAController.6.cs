@@ -10,6 +10,7 @@ using System.Threading;
 using OBROVIK.Utility.Common.Tracing;
 using System.Collections.Generic;
 using VELRITIX.Utility.DomainModel;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.RESULT_CODE_TYPE;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {

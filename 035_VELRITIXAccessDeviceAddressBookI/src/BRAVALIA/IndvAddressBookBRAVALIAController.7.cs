@@ -19,6 +19,7 @@ using VELRITIX.Utility.DomainModel.UserAccess;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.RESULT_CODE_TYPE;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {

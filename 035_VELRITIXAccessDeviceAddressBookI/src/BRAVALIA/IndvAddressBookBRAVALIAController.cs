@@ -24,6 +24,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     using System.Collections.Generic;
     using System.Linq;
     using SENDING_SIZE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.SENDING_SIZE_TYPE;
+    using ModelHandler = VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.ModelHandler;
 
     /// <summary>
     /// Individual Address Book Controller class with logic specific to BRAVALIA based devices

@@ -10,6 +10,7 @@ using System.Threading;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;
 using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace Buffers
 {

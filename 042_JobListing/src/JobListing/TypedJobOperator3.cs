@@ -14,6 +14,7 @@ using VELRITIX.AccessDevice.JobController.ModelHandling;
 using VELRITIX.AccessDevice.JobController.ValueObjects;
 using OBROVIK.Utility.Ioc;
 using DATE_TIME_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.LogInformation.DATE_TIME_ENTRY;
+using ModelHandler = VELRITIX.AccessDevice.JobController.ModelHandling.ModelHandler;
 
 namespace JobListing;
 

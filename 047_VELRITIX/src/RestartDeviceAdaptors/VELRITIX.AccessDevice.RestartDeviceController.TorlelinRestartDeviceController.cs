@@ -9,6 +9,7 @@ using VELRITIX.AccessDevice.DeviceController.LoginController;
 using VELRITIX.AccessDevice.RestartDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 
 namespace RestartDeviceAdaptors;
 

@@ -14,6 +14,9 @@ using OBROVIK.Worker.Base.Models;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Utility.DomainModel.Device.Filtter;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using GroupInformation = VELRITIX.Utility.DomainModel.MediaCatalog.GroupInformation;
+using MediaAttribute = VELRITIX.Utility.DomainModel.MediaCatalog.MediaAttribute;
+using EngineAttribute = VELRITIX.Utility.DomainModel.MediaCatalog.EngineAttribute;
 
 namespace DeviceMediaCatalog;
 

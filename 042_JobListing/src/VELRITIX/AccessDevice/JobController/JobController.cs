@@ -16,6 +16,7 @@ using VELRITIX.AccessDevice.DeviceController.Operators;
 using VELRITIX.AccessDevice.JobController.ModelHandling;
 using OBROVIK.Utility.Ioc;
 using JobListing;
+using ModelHandler = VELRITIX.AccessDevice.JobController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.JobController
 {

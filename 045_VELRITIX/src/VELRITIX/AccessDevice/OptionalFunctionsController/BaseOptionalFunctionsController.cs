@@ -10,6 +10,7 @@ using VELRITIX.AccessDevice.OptionalFunctionsController.Soap;
 using VELRITIX.AccessDevice.DeviceController.LoginController;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using SoapServiceFactory = VELRITIX.AccessDevice.OptionalFunctionsController.Soap.SoapServiceFactory;
 
 namespace VELRITIX.AccessDevice.OptionalFunctionsController
 {

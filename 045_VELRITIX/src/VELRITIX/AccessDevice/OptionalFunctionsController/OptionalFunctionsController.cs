@@ -16,6 +16,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformatio
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
 using DeviceControlResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 using DeviceInformationResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.RESULT_CODE_TYPE;
+using SoapServiceFactory = VELRITIX.AccessDevice.OptionalFunctionsController.Soap.SoapServiceFactory;
 
 #endregion
 

@@ -21,6 +21,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UserControllerInternal;
+using ModelHandler = VELRITIX.AccessDevice.UserController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.UserController
 {

@@ -8,6 +8,9 @@ using VELRITIX.AccessDevice.DeviceRegistration.Abstract;
 using VELRITIX.AccessDevice.DeviceRegistration.Exceptions;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
 using get_service_informationResponse = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.get_service_informationResponse;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE;
+using get_service_informationRequest = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.get_service_informationRequest;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
 {

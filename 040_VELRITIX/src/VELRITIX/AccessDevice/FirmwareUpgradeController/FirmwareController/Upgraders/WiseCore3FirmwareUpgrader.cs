@@ -18,6 +18,7 @@ using Convert = System.Convert;
 using System.Text;
 using OBROVIK.Utility.DomainModel;
 using OBROVIK.Utility.DomainModel.Log;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgraders
 {

@@ -7,6 +7,7 @@ using VELRITIX.AccessDevice.UserController.Exceptions;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
 {
