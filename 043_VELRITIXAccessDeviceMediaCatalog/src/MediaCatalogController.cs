@@ -1,5 +1,5 @@
 using System;
-using DocumentController = VELRITIX.AccessDevice.MediaCatalog.Inout.DocumentController;
+using DocumentController = VELRITIX.AccessDevice.MediaCatalog.DocumentController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 using VELRITIX.AccessDevice.DeviceController.LoginController;
@@ -16,6 +16,7 @@ using System.Collections;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController;
+using ModelHandler = VELRITIX.AccessDevice.MediaCatalog.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.MediaCatalog
 {

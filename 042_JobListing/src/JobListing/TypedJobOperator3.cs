@@ -13,6 +13,8 @@ using VELRITIX.AccessDevice.JobController.Exceptions;
 using VELRITIX.AccessDevice.JobController.ModelHandling;
 using VELRITIX.AccessDevice.JobController.ValueObjects;
 using OBROVIK.Utility.Ioc;
+using DATE_TIME_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.LogInformation.DATE_TIME_ENTRY;
+using ModelHandler = VELRITIX.AccessDevice.JobController.ModelHandling.ModelHandler;
 
 namespace JobListing;
 
@@ -140,6 +142,10 @@ internal abstract class TypedJobOperator3 : ITypedJobOperator
 
         throw new JobOperatorException("Cannot get job list.");
     }
+
+    JobValue ITypedJobOperator.GetJobLog(int number) => GetJob(number);
+
+    bool ITypedJobOperator.UnlockTable() => EndSession();
 
     #region Hide Operation Buttons when operator performs any operations.
 	/// <summary>

@@ -16,6 +16,7 @@ using VELRITIX.AccessDevice.DeviceController.Operators;
 using VELRITIX.AccessDevice.JobController.ModelHandling;
 using OBROVIK.Utility.Ioc;
 using JobListing;
+using ModelHandler = VELRITIX.AccessDevice.JobController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.AccessDevice.JobController
 {
@@ -255,7 +256,7 @@ namespace VELRITIX.AccessDevice.JobController
         /// <returns>true : success to unlock, false : fail to unlock</returns>
         public bool UnlockTable(JobController.JobListTypes jobType)
         {
-            return (_JobList[jobType]).Unlock();
+            return (_JobList[jobType]).UnlockTable();
         }
 
         /// <summary>
@@ -399,7 +400,7 @@ namespace VELRITIX.AccessDevice.JobController
             // locked and present.
             if ((jobType == JobListTypes.PrintLog) || (jobType == JobListTypes.SendLog) || (jobType == JobListTypes.StorageLog))
             {
-                jobValue = _JobList[jobType].GetJobByIndex(index);
+                jobValue = _JobList[jobType].GetJobLog(index);
             }
             else
             {
