@@ -3,6 +3,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.RestartDeviceController;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Service.Device.Filters.Services;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;

@@ -2,6 +2,7 @@ using VELRITIX.Service.TonerReplacementPrediction.Components;
 using VELRITIX.Service.TonerReplacementPrediction.Helpers;
 using VELRITIX.Utility.DomainModel.TonerReplacementPrediction;
 using MathNet.Numerics.Statistics;
+using Statistics = VELRITIX.Utility.DomainModel.TonerReplacementPrediction.Statistics;
 using System;
 using System.Collections.Generic;
 using System.Linq;

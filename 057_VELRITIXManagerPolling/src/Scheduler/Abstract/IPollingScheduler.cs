@@ -25,6 +25,6 @@ namespace VELRITIX.Manager.Polling.Scheduler.Abstract
         /// Takes pairs of execution id and estimated percent completed; percentage defaults to 90
         /// when not given.
         /// </summary>
-        void RunAlmostRunningJob(IEnumerable<(string execId, int estPercentCompleted)> pollingJobs, int percentage = 90);
+        void RunAlmostRunningJob(IEnumerable<(string id, int minutes)> pollingJobs, int percentage = 90);
     }
 }

@@ -1,5 +1,6 @@
 namespace VELRITIX.Service.Device.Filters.ExtenstionService.Abstract
 {
+    using OBROVIK.Utility.DomainModel.TaskManager.Enum;
     using VELRITIX.Utility.DomainModel.Device;
     using VELRITIX.Utility.DomainModel.Device.Enums;
     using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
@@ -38,7 +39,7 @@ namespace VELRITIX.Service.Device.Filters.ExtenstionService.Abstract
         /// <param name="newStatus">The status, which is set.</param>
         /// <param name="oldStatus">The status, which was before updating.</param>
         /// <param name="reason">The reason.</param>
-        void UpdateDeviceStatus(string deviceId, DeviceStatus status, out DeviceStatus newStatus, out DeviceStatus oldStatus, OfflineReason reason = OfflineReason.NoFault);
+        void UpdateDeviceStatus(string deviceId, DeviceStatus status, out DeviceStatus newStatus, out DeviceStatus oldStatus, OfflineReason reason = OfflineReason.None);
 
         /// <summary>
         /// Restart device.
