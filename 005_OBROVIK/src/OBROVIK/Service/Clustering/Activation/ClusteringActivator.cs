@@ -32,6 +32,7 @@ namespace OBROVIK.Service.Clustering.Activation
             services.AddSingleton<IClusteringService, ClusteringService>();
             services.AddSingleton<IClusteringDataAccess, ClusteringDataAccess>();
             services.AddSingleton<ILogRetriever, LogRetriever>();
+            services.AddSingleton<OBROVIK.Utility.Clustering.IInstanceManager, OBROVIK.Utility.Clustering.InstanceManager>();
         }
 
         /// <summary>
