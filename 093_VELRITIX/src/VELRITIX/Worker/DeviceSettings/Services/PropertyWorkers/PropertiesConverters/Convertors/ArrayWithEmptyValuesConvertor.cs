@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using VELRITIX.Worker.DeviceSettings.Services.Converters;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Communication.Helpers;
-using static VELRITIX.Worker.DeviceSettings.Constants.DeviceSettingsErrorCodes;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConverters.Convertors
 {
