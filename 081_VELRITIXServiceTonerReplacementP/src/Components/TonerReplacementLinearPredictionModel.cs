@@ -217,7 +217,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
                     DateTime actualDate = tonerReplacementIntervals[tonerIndex].Item1;
 
                     bool dummy;
-                    List<Tuple<DateTime, ushort?, double?, double?>> simulatedLevelChanges = GetSimulatedLevelChanges(_tonerHistory.Keys.First(), actualDate);
+                    IList<Tuple<DateTime, double>> simulatedLevelChanges = GetSimulatedLevelChanges(_tonerHistory.Keys.First(), actualDate);
                     Tuple<DateTime, int, int> prediction = GetLinearReplacementDatePrediction(simulatedLevelChanges, -1, out dummy);
 
                     int linearLevelChangeOffset = GetLinearLevelChangeOffset(actualDate);
@@ -273,7 +273,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
         /// </summary>
         protected override Tuple<DateTime, int, int> GetReplacementDatePrediction()
         {
-            List<Tuple<DateTime, ushort?, double?, double?>> simulatedLevelChanges = GetSimulatedLevelChanges(AdjustedTonerHistory.Keys.First(), AdjustedTonerHistory.Keys.Last());
+            IList<Tuple<DateTime, double>> simulatedLevelChanges = GetSimulatedLevelChanges(AdjustedTonerHistory.Keys.First(), AdjustedTonerHistory.Keys.Last());
 
             bool sufficientLevelDecreases;
 

@@ -137,7 +137,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
 
                 // Column 0 holds the date. A row without a valid date is kept verbatim in
                 // invalidRows.
-                if (!InputHelper.TryParse(cols[0], out var date))
+                if (!InputHelper.TryParse(cols[0], out DateTime date))
                 {
                     invalidRows.Add(row);
                     continue;
@@ -145,7 +145,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
 
                 // Column 2 holds the toner level, which must fit a ushort. A bad level rejects the
                 // whole row, even when its counter is valid.
-                if (!InputHelper.TryParse(cols[2], out var tonerLevel))
+                if (!InputHelper.TryParse(cols[2], out ushort tonerLevel))
                 {
                     invalidRows.Add(row);
                     continue;
@@ -157,7 +157,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
 
                 // Column 5 holds the page counter. An unparsable counter is dropped silently, and
                 // the row is not marked invalid.
-                if (InputHelper.TryParse(cols[5], out var counter))
+                if (InputHelper.TryParse(cols[5], out uint counter))
                 {
                     counterHistory.Add(new Tuple<DateTime, uint>(date, counter));
                 }
