@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 
@@ -17,5 +18,10 @@ namespace OBROVIK.Service.Users
         /// The service name used in logging.
         /// </summary>
         public override ServiceName Name { get { return ServiceName.Users; } }
+
+        /// <summary>
+        /// The service handles no operations of its own.
+        /// </summary>
+        public override IEnumerable<OperationType> Operations => new List<OperationType>();
     }
 }

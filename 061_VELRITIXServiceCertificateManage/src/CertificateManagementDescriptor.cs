@@ -1,4 +1,5 @@
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
+using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Service;
 
 namespace VELRITIX.Service.CertificateManagement
@@ -17,5 +18,10 @@ namespace VELRITIX.Service.CertificateManagement
         /// Service name identifier for the Certificate Management implementation.
         /// </summary>
         public override ServiceName Name => ServiceName.CertificateManagement;
+
+        /// <summary>
+        /// The service handles no operations of its own.
+        /// </summary>
+        public override IEnumerable<OperationType> Operations => new List<OperationType>();
     }
 }
