@@ -17,5 +17,11 @@ namespace VELRITIX.Service.HyPASManagement
 
         public override OBROVIK.Utility.DomainModel.Service.ServiceName Name
             => OBROVIK.Utility.DomainModel.Service.ServiceName.HyPASApplicationsService;
+
+        /// <summary>
+        /// The service handles no operations of its own.
+        /// </summary>
+        public override System.Collections.Generic.IEnumerable<OBROVIK.Utility.DomainModel.Service.OperationType> Operations
+            => new System.Collections.Generic.List<OBROVIK.Utility.DomainModel.Service.OperationType>();
     }
 }

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum;
+using NetworkInterfaceType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.NetworkInterfaceType;
 using VELRITIX.Service.Gateway.Models;
 using VELRITIX.Service.Gateway.Service.Abstract;
 namespace VELRITIX.Service.Gateway.Service

@@ -10,6 +10,8 @@ using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
 using VELRITIX.Utility.DomainModel.Notifications.Service;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Converters;
+using OBROVIK.Utility.DomainModel.Notifications;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Utility.DomainModel.Service;
 using VELRITIX.Utility.DomainModel.SystemConfiguration;
 using VELRITIX.Utility.DomainModel.TaskManager.Enum;

@@ -5,6 +5,7 @@ using VELRITIX.Service.Device.Filters.ExtenstionService.Abstract;
 using VELRITIX.Service.Device.Filters.Services;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 namespace VELRITIX.Worker.DeviceRegistration.Services.Abstract
 {
