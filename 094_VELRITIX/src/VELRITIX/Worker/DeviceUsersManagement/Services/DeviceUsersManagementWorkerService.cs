@@ -17,6 +17,7 @@ using VELRITIX.AccessDevice.UserController;
 using VELRITIX.AccessDevice.UserController.Exceptions;
 using VELRITIX.AccessDevice.UserController.ModelHandling;
 using VELRITIX.AccessDevice.UserController.ValueObjects;
+using SecurityValue = VELRITIX.AccessDevice.NetworkGroupsController.Models.SecurityValue;
 using VELRITIX.DataAccess.Data.DeviceUserManagement.Abstract;
 using VELRITIX.Service.Device.Filters.ExtenstionService;
 using VELRITIX.Utility.DomainModel.Device;

@@ -5,6 +5,8 @@ using OBROVIK.Utility.Common.Security;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConverters.Convertors;
 
+using MessageBoard = VELRITIX.AccessDevice.DeviceController.Types.MessageBoard;
+
 internal class MessageBoardConvertor : SimpleArrayObjectConvertor<MessageBoard>
 {
     protected override MessageBoard CreateModelFrom(XmlDocument doc)
