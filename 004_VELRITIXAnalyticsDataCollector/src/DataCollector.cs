@@ -31,6 +31,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Analytics.DataCollector.Task;
 
 namespace VELRITIX.Analytics.DataCollector
 {

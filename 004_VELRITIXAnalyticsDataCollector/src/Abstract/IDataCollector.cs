@@ -11,6 +11,8 @@ using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.Users;
 using System;
 using System.Collections.Generic;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Analytics.DataCollector.Task;
 
 namespace VELRITIX.Analytics.DataCollector.Abstract
 {

@@ -1,6 +1,7 @@
 using OBROVIK.Analytics.DataModel;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 
 namespace VELRITIX.Analytics.DataCollector.Models
 {

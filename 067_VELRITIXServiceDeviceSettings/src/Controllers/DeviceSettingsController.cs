@@ -49,6 +49,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 
 namespace VELRITIX.Service.DeviceSettings.Controllers
 {

@@ -5,6 +5,7 @@ using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using System.Linq;
+using VELRITIX.Utility.DomainModel.Device;
 
 namespace VELRITIX.Worker.Device.Helpers
 {

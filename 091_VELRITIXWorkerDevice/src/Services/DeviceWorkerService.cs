@@ -75,6 +75,7 @@ using VELRITIX.Utility.DomainModel.Logger;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Dictionaries;
 using BaseUtilities = VELRITIX.Utility.Common.BaseUtilities;
 using OBROVIK.Utility.Ioc;
+using VELRITIX.Utility.DomainModel.Device.Certificates;
 
 namespace VELRITIX.Worker.Device.Services
 {

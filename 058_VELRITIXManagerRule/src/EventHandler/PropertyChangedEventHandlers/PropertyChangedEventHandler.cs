@@ -21,6 +21,7 @@ using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Abstr
 using OBROVIK.Utility.DomainModel.TaskManager;
 using VELRITIX.Manager.Rule.EventHandler.Abstract;
 using VELRITIX.Utility.DomainModel.RuleManager;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Abstract;
 
 
 namespace VELRITIX.Manager.Rule.EventHandler.PropertyChangedEventHandlers

@@ -4,6 +4,7 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Worker.Base.Service;
 using System;
 using System.Threading.Tasks;
+using VELRITIX.Utility.DomainModel.Device;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors
 {
