@@ -74,6 +74,7 @@ using Quartz.Util;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Dictionaries;
 using BaseUtilities = VELRITIX.Utility.Common.BaseUtilities;
 using OBROVIK.Utility.Ioc;
+using VELRITIX.Utility.DomainModel.Device.Certificates;
 
 namespace VELRITIX.Worker.Device.Services
 {
