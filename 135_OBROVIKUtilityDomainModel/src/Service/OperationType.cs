@@ -95,7 +95,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         ImportMediaGroup,
         DeviceSubmitUserValidation,
         SubmitDeviceUserManagementConfiguration,
-        DeviceRestart,
         GetNestedOperations,
         PollForAlerts,
         PollForCounters,
@@ -344,7 +343,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportDevicesAddressBookCSV,
         ExportDevicesAddressBookPDF,
         ExportDevicesAddressBookHTML,
-        restartDevice,
         Export,
         Backup,
         Import,
@@ -461,6 +459,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         DeactivateHyPAS,
         UninstallHyPAS,
         HyPASInstall = HyPasInstall,
-        HyPASUpgrade = HyPasUpgrade
+        HyPASUpgrade = HyPasUpgrade,
+        DeviceRestart = TaskRestart,
+        restartDevice = TaskRestart,
     }
 }

@@ -1,28 +1,29 @@
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// How a task is started (immediately, on schedule, on an event, ...).
+    /// How a task is started (immediately, on schedule, on an event, ...). The spellings of "now"
+    /// that the parts use are one trigger.
     /// </summary>
     public enum TaskTrigger
     {
         Now,
-        Immediate,
-        Immediately,
         Daily,
         Manual,
         Once,
-        TriggerNow,
         OnEvent,
-        Immediatelly,
         Schedule,
         OnceInValidPingStatus,
         Interval,
         InstantTrigger,
         EntityDeviceId,
-        immediate,
         Scheduled,
         ScheduleFixedDate,
         Trigger,
         OnStart,
+        Immediate = Now,
+        Immediately = Now,
+        TriggerNow = Now,
+        Immediatelly = Now,
+        immediate = Now,
     }
 }
