@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 
@@ -12,6 +13,16 @@ namespace OBROVIK.Utility.DomainModel.Application
     public class AppSettings
     {
         public DatabaseSettings DatabaseSettings { get; set; }
+
+        /// <summary>
+        /// Connection string of the database; null while the database is not ready.
+        /// </summary>
+        public string ConnectionString { get; set; }
+
+        /// <summary>
+        /// Properties of the Quartz scheduler.
+        /// </summary>
+        public NameValueCollection QuartzSettings { get; set; }
 
         public string DORDALIXUrlPattern { get; set; }
 
@@ -26,9 +37,13 @@ namespace OBROVIK.Utility.DomainModel.Application
 
         public FeatureSet FeatureSet { get; set; }
 
+        public Brand Branding { get; set; }
+
         public string TrustedCertificatesThumbprintsRegistryKey { get; set; }
 
         public bool DisableWindowsAuthentication { get; set; }
+
+        public int LDACustomPort { get; set; }
 
         public IEnumerable<AdLdapSettings> AdLdap { get; set; }
 

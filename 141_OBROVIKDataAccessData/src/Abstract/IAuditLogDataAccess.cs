@@ -16,6 +16,11 @@ namespace OBROVIK.DataAccess.Data.Abstract
         bool UpdateAuditLogSettings(AuditLogSettings settings);
 
         /// <summary>
+        /// Stores one entry; true when it was written.
+        /// </summary>
+        bool AddAuditLog(AuditLogInfo auditLog);
+
+        /// <summary>
         /// Entries older than <paramref name="beforeDate"/> (UTC), oldest first.
         /// </summary>
         List<AuditLogInfo> GetAuditLogs(DateTime beforeDate);

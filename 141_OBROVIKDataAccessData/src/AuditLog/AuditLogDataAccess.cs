@@ -42,6 +42,20 @@ namespace OBROVIK.DataAccess.Data.AuditLog
             return true;
         }
 
+        public bool AddAuditLog(AuditLogInfo auditLog)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(
+                    AuditLogQueries.Insert,
+                    controller.CreateParameter("timestamp", auditLog.timeStamp),
+                    controller.CreateParameter("eventType", (int)auditLog.eventType),
+                    controller.CreateParameter("outcome", (int)auditLog.outcome),
+                    controller.CreateParameter("userName", (object)auditLog.userName ?? DBNull.Value),
+                    controller.CreateParameter("description", (object)auditLog.description ?? DBNull.Value)) == 1;
+            }
+        }
+
         public List<AuditLogInfo> GetAuditLogs(DateTime beforeDate)
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))

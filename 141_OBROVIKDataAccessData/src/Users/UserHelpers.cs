@@ -47,7 +47,7 @@ namespace OBROVIK.DataAccess.Data.Users
         /// </summary>
         public static IDbDataParameter[] CreateUpdateUserDbParams(IDbController controller, User user)
         {
-            var parameters = new System.Collections.Generic.List<IDbDataParameter>(CreateUserDbParams(controller, user));
+            var parameters = new List<IDbDataParameter>(CreateUserDbParams(controller, user));
             parameters.RemoveAll(p => p.ParameterName.TrimStart('@') == "password");
             parameters.Add(controller.CreateParameter("userId", user.UserId));
             return parameters.ToArray();

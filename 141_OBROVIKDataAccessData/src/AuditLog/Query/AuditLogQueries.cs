@@ -14,6 +14,10 @@ namespace OBROVIK.DataAccess.Data.AuditLog.Query
         internal const string SelectBetween =
             SelectColumns + @"WHERE ""timestamp"" >= @startTime AND ""timestamp"" < @endTime ORDER BY ""timestamp""";
 
+        internal const string Insert =
+            @"INSERT INTO ""AuditLog"" (""timestamp"", ""event_type"", ""outcome"", ""user_name"", ""description"") " +
+            @"VALUES (@timestamp, @eventType, @outcome, @userName, @description)";
+
         internal const string DeleteBefore =
             @"DELETE FROM ""AuditLog"" WHERE ""timestamp"" < @beforeDate";
     }

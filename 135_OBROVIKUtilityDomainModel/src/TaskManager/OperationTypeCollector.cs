@@ -1,0 +1,12 @@
+using OBROVIK.Utility.DomainModel.Service;
+
+namespace OBROVIK.Utility.DomainModel.TaskManager
+{
+    /// <summary>
+    /// The type of one operation of a task, as collected for analytics.
+    /// </summary>
+    public class OperationTypeCollector
+    {
+        public OperationType Type { get; set; }
+    }
+}
