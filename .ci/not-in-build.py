@@ -51,8 +51,9 @@ def fixpoint(proj):
         bad, other = set(), set()
         for line in run.stdout.splitlines():
             m = ERROR.match(line.strip())
-            if m and re.match(r'\d{3}_|stubs/', os.path.relpath(m.group(1), TOP)) and os.path.relpath(m.group(1), TOP) in every:
-                bad.add(os.path.relpath(m.group(1), TOP))
+            path = m and os.path.relpath(m.group(1), TOP)
+            if path and re.match(r'\d{3}_|stubs/', path) and path in every:
+                bad.add(path)
             elif 'error CS1555' in line or 'error CS5001' in line:
                 bad.add(MAIN)
             elif ': error ' in line:
