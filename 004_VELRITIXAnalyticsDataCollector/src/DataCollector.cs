@@ -33,6 +33,8 @@ using System.Threading;
 using System.Xml.Linq;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Analytics.DataCollector.Task;
+using INotificationDataAccess = VELRITIX.DataAccess.Data.Abstract.INotificationDataAccess;
+using TaskGeneralInfoCollector = OBROVIK.DataAccess.Data.Task.Models.TaskGeneralInfoCollector;
 
 namespace VELRITIX.Analytics.DataCollector
 {

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Analytics.DataCollector.Task;
+using TaskGeneralInfoCollector = OBROVIK.DataAccess.Data.Task.Models.TaskGeneralInfoCollector;
 
 namespace VELRITIX.Analytics.DataCollector.Abstract
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskUi;
@@ -55,6 +56,14 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// Stores the reported progress; returns the number of operations changed.
         /// </summary>
         int UpdateOperationProgress(OperationProgressUpdate operationProgress);
+
+        int UpdateOperationStatus(OperationStatusUpdate operationStatus);
+
+        List<DeviceOperationsDetails> GetDeviceOperations(int taskId, string deviceId, bool includeResult);
+
+        int UpdateTaskStatus(int taskId, Status status);
+
+        bool EnableTasks(int[] taskIds, bool enable);
 
         List<OperationDetailsDownload> GetOperationDetailsForDownload(int taskId);
 

@@ -8,6 +8,7 @@ using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.DataAccess.DbController.Extensions;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -226,12 +227,13 @@ namespace OBROVIK.DataAccess.Data.Task
                 var query = DatabaseFactory.IsFirebird(Settings) ? TaskQueries.InsertOperationFirebird : TaskQueries.InsertOperationMsSql;
                 return Convert.ToInt32(controller.ExecuteScalar(
                     query,
-                    controller.CreateParameter("taskId", createOperation.TaskId),
-                    controller.CreateParameter("operationType", Convert.ToInt32(createOperation.Type)),
-                    controller.CreateParameter("target", (object)createOperation.Target?.Target ?? DBNull.Value),
-                    controller.CreateParameter("targetType", Convert.ToInt32(createOperation.Target?.TargetType ?? TargetType.Device)),
+                    controller.CreateParameter("taskId", createOperation.taskId),
+                    controller.CreateParameter("operationType", Convert.ToInt32(createOperation.operationType)),
+                    controller.CreateParameter("target", (object)createOperation.target ?? DBNull.Value),
+                    controller.CreateParameter("targetType", (int)TargetType.Device),
                     controller.CreateParameter("operationStatus", (int)OperationStatus.PENDING),
-                    controller.CreateParameter("operationProgress", (int)OperationProgress.Default),
+                    controller.CreateParameter("operationProgress", createOperation.progress),
+                    controller.CreateParameter("retriesAttempted", createOperation.retryAttempts),
                     controller.CreateParameter("createTime", DateTime.UtcNow)));
             }
         }
@@ -252,6 +254,93 @@ namespace OBROVIK.DataAccess.Data.Task
                     controller.CreateBlobParameter("resultJson", operationProgress.ResultJson),
                     controller.CreateParameter("updateTime", DateTime.UtcNow),
                     controller.CreateParameter("operationId", operationProgress.OperationId));
+            }
+        }
+
+        /// <summary>
+        /// Marks the operation finished (progress complete) with its final status and result.
+        /// </summary>
+        public int UpdateOperationStatus(OperationStatusUpdate operationStatus)
+        {
+            if (operationStatus == null)
+            {
+                throw new ArgumentNullException(nameof(operationStatus));
+            }
+
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(
+                    TaskQueries.UpdateOperationStatus,
+                    controller.CreateParameter("operationStatus", Convert.ToInt32(operationStatus.Status)),
+                    controller.CreateParameter("complete", (int)OperationProgress.Complete),
+                    controller.CreateBlobParameter("resultJson", operationStatus.Result),
+                    controller.CreateParameter("updateTime", DateTime.UtcNow),
+                    controller.CreateParameter("operationId", operationStatus.OperationId));
+            }
+        }
+
+        /// <summary>
+        /// The operations of the task grouped by device, of one device when deviceId is given;
+        /// results only when includeResult is set.
+        /// </summary>
+        public List<DeviceOperationsDetails> GetDeviceOperations(int taskId, string deviceId, bool includeResult)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var parameters = new List<IDbDataParameter> { controller.CreateParameter("taskId", taskId) };
+                var query = TaskQueries.SelectDeviceOperations;
+                if (deviceId != null)
+                {
+                    query += @" AND ""target"" = @deviceId";
+                    parameters.Add(controller.CreateParameter("deviceId", deviceId));
+                }
+
+                var operations = controller.SelectMultiple(
+                    query + @" ORDER BY ""operation_id""",
+                    parameters,
+                    r => new
+                    {
+                        Target = r.GetStringNullable("target"),
+                        Result = new OperationResult
+                        {
+                            OperationId = Convert.ToInt32(r["operation_id"]),
+                            OperationType = (OperationType)(r.GetIntNullable("operation_type") ?? 0),
+                            Status = (OperationStatus)(r.GetIntNullable("operation_status_id") ?? 0),
+                            Progress = (OperationProgress)(r.GetIntNullable("operation_progress") ?? 0),
+                            RetriesAttempted = r.GetIntNullable("retries_attempted") ?? 0,
+                            ResultJson = includeResult ? r.GetStringNullable("result_json") : null,
+                        },
+                    });
+                return operations
+                    .GroupBy(o => o.Target)
+                    .Select(g => new DeviceOperationsDetails { DeviceId = g.Key, OperationDetails = g.Select(o => o.Result).ToList() })
+                    .ToList();
+            }
+        }
+
+        public int UpdateTaskStatus(int taskId, Status status)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(
+                    TaskQueries.UpdateTaskStatus,
+                    controller.CreateParameter("status", (int)status),
+                    controller.CreateParameter("startTime", DateTime.UtcNow),
+                    controller.CreateParameter("taskId", taskId));
+            }
+        }
+
+        public bool EnableTasks(int[] taskIds, bool enable)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                var list = BaseDbParamsHelper.CreateListParams(
+                    controller,
+                    (taskIds ?? new int[0]).Cast<object>().ToArray(),
+                    "taskIds",
+                    TaskQueries.UpdateTasksEnable,
+                    new[] { controller.CreateParameter("isEnable", enable) });
+                return controller.ExecuteNonQuery(list.Query, list.ParametersArray) > 0;
             }
         }
 
@@ -470,7 +559,7 @@ namespace OBROVIK.DataAccess.Data.Task
             yield return controller.CreateParameter("scheduledTime", (object)task.scheduledTime ?? DBNull.Value);
             yield return controller.CreateBlobParameter("jsonDefinition", task.jsonDefinition);
             yield return controller.CreateParameter("isPersistent", task.isPersistent);
-            yield return controller.CreateParameter("isEnable", task.isEnable);
+            yield return controller.CreateParameter("isEnable", task.isEnabled);
             yield return controller.CreateParameter("triggerType", Convert.ToInt32(task.schedule));
         }
 

@@ -12,6 +12,7 @@ using OBROVIK.Manager.Task.Constants;
 using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Filters;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
@@ -368,6 +369,8 @@ namespace OBROVIK.Manager.Task.Controllers
                 isPersistent = request.Persistent,
                 isEnabled = request.IsEnabled,
                 createdBy = request.CreatedBy,
+                targets = request.Targets,
+                triggerDefinition = request.TriggerDefinition,
                 jsonDefinition = JsonConvert.SerializeObject(request)
             };
         }

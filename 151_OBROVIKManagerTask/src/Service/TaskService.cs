@@ -10,6 +10,7 @@ using OBROVIK.Manager.Task.Scheduler.Abstract;
 using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

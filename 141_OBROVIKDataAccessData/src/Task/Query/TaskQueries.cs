@@ -86,19 +86,31 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         internal const string SelectTaskList = "SELECT " + TaskColumns + @" FROM ""Tasks"" WHERE ""isPersistent"" = 1";
 
         internal const string InsertOperationFirebird = @"INSERT INTO ""Operations""
-                (""task_id"", ""operation_type"", ""target"", ""target_type"", ""operation_status_id"", ""operation_progress"", ""create_time"")
-                VALUES (@taskId, @operationType, @target, @targetType, @operationStatus, @operationProgress, @createTime)
+                (""task_id"", ""operation_type"", ""target"", ""target_type"", ""operation_status_id"", ""operation_progress"", ""retries_attempted"", ""create_time"")
+                VALUES (@taskId, @operationType, @target, @targetType, @operationStatus, @operationProgress, @retriesAttempted, @createTime)
                 RETURNING ""operation_id""";
 
         internal const string InsertOperationMsSql = @"INSERT INTO ""Operations""
-                (""task_id"", ""operation_type"", ""target"", ""target_type"", ""operation_status_id"", ""operation_progress"", ""create_time"")
+                (""task_id"", ""operation_type"", ""target"", ""target_type"", ""operation_status_id"", ""operation_progress"", ""retries_attempted"", ""create_time"")
                 OUTPUT INSERTED.""operation_id""
-                VALUES (@taskId, @operationType, @target, @targetType, @operationStatus, @operationProgress, @createTime)";
+                VALUES (@taskId, @operationType, @target, @targetType, @operationStatus, @operationProgress, @retriesAttempted, @createTime)";
 
         internal const string UpdateOperationProgress = @"UPDATE ""Operations"" SET
                 ""operation_progress"" = @operationProgress, ""operation_status_id"" = @operationStatus,
                 ""result_json"" = COALESCE(@resultJson, ""result_json""), ""update_time"" = @updateTime
                 WHERE ""operation_id"" = @operationId";
+
+        internal const string UpdateOperationStatus = @"UPDATE ""Operations"" SET
+                ""operation_status_id"" = @operationStatus, ""operation_progress"" = @complete,
+                ""result_json"" = COALESCE(@resultJson, ""result_json""), ""update_time"" = @updateTime
+                WHERE ""operation_id"" = @operationId";
+
+        internal const string SelectDeviceOperations = @"SELECT ""operation_id"", ""operation_type"", ""operation_status_id"", ""operation_progress"",
+                ""retries_attempted"", ""target"", ""result_json"" FROM ""Operations"" WHERE ""task_id"" = @taskId";
+
+        internal const string UpdateTaskStatus = @"UPDATE ""Tasks"" SET ""status_id"" = @status, ""start_time"" = @startTime WHERE ""task_id"" = @taskId";
+
+        internal const string UpdateTasksEnable = @"UPDATE ""Tasks"" SET ""isEnable"" = @isEnable WHERE ""task_id"" IN (@taskIds)";
 
         internal const string SelectOperationsForDownload = @"SELECT ""operation_type"", ""operation_status_id"", ""target"", ""target_type""
                 FROM ""Operations"" WHERE ""task_id"" = @taskId ORDER BY ""operation_id""";

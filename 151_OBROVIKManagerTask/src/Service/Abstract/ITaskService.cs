@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;

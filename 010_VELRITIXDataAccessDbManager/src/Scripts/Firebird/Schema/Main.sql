@@ -1981,7 +1981,8 @@ CREATE TABLE "SmartDiscoveryHistory"
 
 CREATE TABLE "TaskDeviceMapping"
 (
-    "task_id" INTEGER
+    "task_id" INTEGER,
+    "device_id" VARCHAR(128)
 );
 
 CREATE TABLE "TaskViewMapping"
