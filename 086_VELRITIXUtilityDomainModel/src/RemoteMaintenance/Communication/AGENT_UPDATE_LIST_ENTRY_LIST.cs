@@ -1,0 +1,12 @@
+namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication
+{
+    /// <summary>
+    /// Schema element; no caller reads or writes a member of it, so none is declared here.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class AGENT_UPDATE_LIST_ENTRY_LIST
+    {
+    }
+}
