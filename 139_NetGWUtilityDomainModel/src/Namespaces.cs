@@ -3,9 +3,6 @@ namespace NetGW.Utility.DomainModel.Alerts.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.Auth { }
 namespace NetGW.Utility.DomainModel.DeviceRegistration.Enums { }
 namespace NetGW.Utility.DomainModel.Gateway.GroupByDevice { }
-namespace NetGW.Utility.DomainModel.LocalAgentManagement.Authentication { }
-namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList { }
-namespace NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface { }
 namespace NetGW.Utility.DomainModel.Settings { }
 namespace NetGW.Utility.DomainModel.SiteSystem { }
 namespace NetGW.Utility.DomainModel.Stone { }
