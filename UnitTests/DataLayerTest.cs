@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Extensions.DependencyInjection;
+using NUnit.Framework;
+using OBROVIK.DataAccess.Data.AuditLog;
+using OBROVIK.DataAccess.Data.AuditLog.Models;
+using OBROVIK.DataAccess.Data.Notifications;
+using OBROVIK.DataAccess.Data.System;
+using OBROVIK.DataAccess.DbController;
+using OBROVIK.DataAccess.DbController.Common;
+using OBROVIK.DataAccess.DbController.Controller;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Notifications;
+using OBROVIK.Utility.DomainModel.Notifications.Service;
+using OBROVIK.Utility.DomainModel.Notifications.Service.System;
+using OBROVIK.Utility.DomainModel.Notifications.Service.User;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.DbManager;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The data layer's rules (parameters, paging and filtering, list parameters, transactions)
+    /// against the Firebird server on this machine, in a database of this fixture's own that the
+    /// program's database manager creates. The data-access classes find the database the way the
+    /// program lets them: through IOptions&lt;AppSettings&gt; in the container.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DataLayerTest
+    {
+        private static readonly DatabaseSettings Settings = new DatabaseSettings
+        {
+            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
+        };
+
+        private static string connectionString;
+
+        /// <summary>
+        /// The program's VELRITIX Firebird manager with a database name of this fixture.
+        /// </summary>
+        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
+        {
+            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
+            {
+            }
+
+            protected override string DatabaseName => "ndmdb_ts";
+
+            protected override List<string> PreviousDatabaseNames => null;
+        }
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            var manager = new OwnDatabaseManager(Settings);
+            if (manager.IsDatabaseExist)
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(manager.GetConnectionString());
+            }
+
+            manager.PrepareDatabase();
+            connectionString = manager.GetConnectionString();
+        }
+
+        [SetUp]
+        public void InstallContainer()
+        {
+            // As Program.Main does: AppSettings configured in the service collection, then the
+            // built provider installed as the process container (other fixtures replace it).
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = Settings;
+                settings.ConnectionString = connectionString;
+            });
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+            Execute("DELETE FROM \"Configuration\"", "DELETE FROM \"AuditLog\"", "DELETE FROM \"InboxNotifications\"", "DELETE FROM \"Notifications\"",
+                "DELETE FROM \"SystemNotifications\"", "DELETE FROM \"UserNotifications\"", "DELETE FROM \"User\"");
+        }
+
+        [Test]
+        public void StoredValuesTravelAsParametersAndAreUpdatedInPlace()
+        {
+            var configuration = new SystemConfigurationDataAccess();
+            const string key = "it's a \"key\"";
+            const string value = "'); DELETE FROM \"Configuration\"; --";
+
+            configuration.SetValue(key, "first");
+            configuration.SetValue(key, value);
+            configuration.SetValue("other", (string)null);
+
+            Assert.That(configuration.GetValue(key), Is.EqualTo(value));
+            Assert.That(configuration.GetValue("other"), Is.Null);
+            Assert.That(configuration.GetValue("missing"), Is.Null);
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"Configuration\""), Is.EqualTo(2));
+        }
+
+        [Test]
+        public void ParameterValuesKeepTheirTypes()
+        {
+            using var controller = DatabaseFactory.CreateController(Settings, connectionString);
+            var moment = new DateTime(2026, 3, 4, 5, 6, 7, 890);
+
+            Assert.That(controller.ExecuteScalar("SELECT CAST(@v AS INTEGER) FROM RDB$DATABASE", controller.CreateParameter("v", DayOfWeek.Friday)), Is.EqualTo(5));
+            Assert.That(controller.ExecuteScalar("SELECT COALESCE(CAST(@v AS VARCHAR(10)), 'was null') FROM RDB$DATABASE", controller.CreateParameter("v", null)), Is.EqualTo("was null"));
+            Assert.That(controller.ExecuteScalar("SELECT CAST(@v AS TIMESTAMP) FROM RDB$DATABASE", controller.CreateParameter("v", moment)), Is.EqualTo(moment));
+        }
+
+        [Test]
+        public void AuditLogsAreFilteredByTheirTimeWindow()
+        {
+            var auditLog = new AuditLogDataAccess();
+            var start = new DateTime(2026, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            auditLog.AddAuditLog(new AuditLogInfo { timeStamp = start.AddSeconds(-1), eventType = EventType.LOGIN_REQUEST, outcome = Outcome.SUCCESS, userName = "before" });
+            auditLog.AddAuditLog(new AuditLogInfo { timeStamp = start, eventType = EventType.LOGIN_ATTEMPT, outcome = Outcome.FAILURE, userName = null, description = "at start" });
+            auditLog.AddAuditLog(new AuditLogInfo { timeStamp = start.AddHours(1), eventType = EventType.LOGIN_REQUEST, outcome = Outcome.SUCCESS, userName = "at end" });
+
+            var window = auditLog.GetAuditLogs(start, start.AddHours(1));
+
+            Assert.That(window.Select(l => l.description), Is.EqualTo(new[] { "at start" }));
+            Assert.That(window[0].eventType, Is.EqualTo(EventType.LOGIN_ATTEMPT));
+            Assert.That(window[0].outcome, Is.EqualTo(Outcome.FAILURE));
+            Assert.That(window[0].userName, Is.Null);
+            Assert.That(window[0].timeStamp, Is.EqualTo(start));
+            Assert.That(auditLog.DeleteAuditLogs(start), Is.EqualTo(1));
+            Assert.That(auditLog.GetAuditLogs(start.AddDays(1)).Select(l => l.description ?? l.userName), Is.EqualTo(new[] { "at start", "at end" }));
+        }
+
+        [Test]
+        public void NotificationsArePagedSortedAndSearchedPerUserAndCategory()
+        {
+            Execute("INSERT INTO \"User\" (\"user_id\", \"login\") VALUES (1, 'admin')", "INSERT INTO \"User\" (\"user_id\", \"login\") VALUES (2, 'operator')");
+            var notifications = new NotificationDataAccess();
+            var start = new DateTime(2026, 2, 1, 0, 0, 0, DateTimeKind.Utc);
+            foreach (var i in new[] { 3, 1, 5, 2, 4 })
+            {
+                notifications.AddNotification(new SystemNotification { Title = "system " + i, Importance = NotificationImportance.Info, Timestamp = start.AddMinutes(i) });
+            }
+
+            notifications.AddNotification(new UserNotification { Title = "system 6 by a user", CreatedByUserId = 2, Timestamp = start.AddMinutes(6) });
+
+            var byTitle = new NotificationFilter { Sort = new NotificationSortFilter { Column = "title" }, Page = new NotificationPageFilter { Number = 2, Items = 2 } };
+            var newestFirst = new NotificationFilter { Page = new NotificationPageFilter { Number = 1, Items = 2 } };
+            var search = new NotificationFilter { Search = new NotificationSearchFilter { Column = NotificationSearchColumn.Name, Text = "5" } };
+            var byLogin = new NotificationFilter { Search = new NotificationSearchFilter { Column = NotificationSearchColumn.Username, Text = "oper" } };
+
+            Assert.That(notifications.GetSystemNotifications(1, byTitle).Select(n => n.Title), Is.EqualTo(new[] { "system 3", "system 4" }));
+            Assert.That(notifications.GetSystemNotifications(2, newestFirst).Select(n => n.Title), Is.EqualTo(new[] { "system 5", "system 4" }));
+            Assert.That(notifications.GetSystemNotifications(1, search).Select(n => n.Title), Is.EqualTo(new[] { "system 5" }));
+            Assert.That(notifications.GetUserNotifications(1, byLogin).Select(n => n.CreatedByUserLogin), Is.EqualTo(new[] { "operator" }));
+            Assert.That(notifications.GetSystemNotifications(3, null), Is.Empty);
+            Assert.That(notifications.GetUnreadNotificationsCount(1), Is.EqualTo(6));
+        }
+
+        [Test]
+        public void ListParametersExpandIntoOneParameterPerValue()
+        {
+            foreach (var key in new[] { "a", "b", "c" })
+            {
+                Execute($"INSERT INTO \"Configuration\" (\"key\", \"value\") VALUES ('{key}', 'v')");
+            }
+
+            using var controller = DatabaseFactory.CreateController(Settings, connectionString);
+            const string query = "SELECT \"key\" FROM \"Configuration\" WHERE \"value\" = @value AND \"key\" IN (@keys) ORDER BY \"key\"";
+            var first = new[] { controller.CreateParameter("value", "v") };
+
+            var two = BaseDbParamsHelper.CreateListParams(controller, new object[] { "c", "a" }, "@keys", query, first);
+            var none = BaseDbParamsHelper.CreateListParams(controller, new object[0], "@keys", query, first);
+
+            Assert.That(controller.SelectMultiple(two.Query, two.ParametersArray, r => r.GetString(0)), Is.EqualTo(new[] { "a", "c" }));
+            Assert.That(controller.SelectMultiple(none.Query, none.ParametersArray, r => r.GetString(0)), Is.Empty);
+        }
+
+        [Test]
+        public void WorkIsKeptOnlyWhenCommitted()
+        {
+            const string insert = "INSERT INTO \"Configuration\" (\"key\", \"value\") VALUES (@key, 'v')";
+            using (var controller = DatabaseFactory.CreateController(Settings, connectionString))
+            {
+                controller.BeginTransaction();
+                controller.ExecuteNonQuery(insert, controller.CreateParameter("key", "rolled back"));
+                controller.Rollback();
+                controller.BeginTransaction();
+                controller.ExecuteNonQuery(insert, controller.CreateParameter("key", "committed"));
+                controller.Commit();
+                controller.BeginTransaction();
+                controller.ExecuteNonQuery(insert, controller.CreateParameter("key", "left open"));
+                Assert.That(() => controller.BeginTransaction(), Throws.InvalidOperationException);
+            }
+
+            Assert.That(Column("SELECT \"key\" FROM \"Configuration\""), Is.EqualTo(new[] { "committed" }));
+        }
+
+        [Test]
+        public void AFailedStatementUndoesTheWholeNotification()
+        {
+            Execute("INSERT INTO \"User\" (\"user_id\", \"login\") VALUES (1, 'admin')");
+            FbConnection.ClearAllPools();
+            Execute("ALTER TABLE \"UserNotifications\" ADD CONSTRAINT \"TS_NOT_99\" CHECK (\"created_by_user_id\" <> 99)");
+            try
+            {
+                var rejected = new UserNotification { Title = "t", CreatedByUserId = 99 };
+                Assert.That(() => new NotificationDataAccess().AddNotification(rejected), Throws.InstanceOf<FbException>());
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                Execute("ALTER TABLE \"UserNotifications\" DROP CONSTRAINT \"TS_NOT_99\"");
+            }
+
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"Notifications\""), Is.EqualTo(0));
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"InboxNotifications\""), Is.EqualTo(0));
+        }
+
+        private static void Execute(params string[] statements)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            foreach (var sql in statements)
+            {
+                using var command = new FbCommand(sql, connection);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static object Scalar(string sql)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand(sql, connection);
+            return Convert.ToInt32(command.ExecuteScalar());
+        }
+
+        private static List<string> Column(string sql)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand(sql, connection);
+            using var reader = command.ExecuteReader();
+            var values = new List<string>();
+            while (reader.Read())
+            {
+                values.Add(reader.GetString(0));
+            }
+
+            return values;
+        }
+    }
+}
