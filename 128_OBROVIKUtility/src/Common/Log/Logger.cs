@@ -1,5 +1,8 @@
 using System;
 using Microsoft.Extensions.Logging;
+using Serilog;
+using Serilog.Core;
+using Serilog.Events;
 using Serilog.Extensions.Logging;
 
 namespace OBROVIK.Utility.Common.Log
@@ -13,7 +16,9 @@ namespace OBROVIK.Utility.Common.Log
         private static readonly ILoggerFactory Factory = LoggerFactory.Create(builder =>
         {
             builder.SetMinimumLevel(LogLevel.Trace);
-            builder.AddProvider(new SerilogLoggerProvider());
+            // A provider without a logger binds each logger to the Serilog logger of the moment it
+            // is created; this one hands every event to the one installed when it is written.
+            builder.AddProvider(new SerilogLoggerProvider(new LoggerConfiguration().MinimumLevel.Verbose().WriteTo.Sink(new CurrentLoggerSink()).CreateLogger()));
         });
 
         public static ILogger<T> Create<T>()
@@ -35,6 +40,14 @@ namespace OBROVIK.Utility.Common.Log
         public static void ConsoleLogError<T>(string methodName, string message, Exception exception = null)
         {
             Create<T>().ConsoleLogError($"{typeof(T).Name}.{methodName}", message, exception);
+        }
+
+        private sealed class CurrentLoggerSink : ILogEventSink
+        {
+            public void Emit(LogEvent logEvent)
+            {
+                Serilog.Log.Logger.Write(logEvent);
+            }
         }
     }
 }
