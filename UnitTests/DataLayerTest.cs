@@ -7,8 +7,10 @@ using Microsoft.Extensions.DependencyInjection;
 using NUnit.Framework;
 using OBROVIK.DataAccess.Data.AuditLog;
 using OBROVIK.DataAccess.Data.AuditLog.Models;
+using OBROVIK.DataAccess.Data.Clustering;
 using OBROVIK.DataAccess.Data.Notifications;
 using OBROVIK.DataAccess.Data.System;
+using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
@@ -19,6 +21,8 @@ using OBROVIK.Utility.DomainModel.Notifications.Service.System;
 using OBROVIK.Utility.DomainModel.Notifications.Service.User;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.DomainModel.Users;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.DataAccess.DbManager;
 
@@ -157,6 +161,53 @@ namespace VELRITIX.UnitTests
             Assert.That(notifications.GetUserNotifications(1, byLogin).Select(n => n.CreatedByUserLogin), Is.EqualTo(new[] { "operator" }));
             Assert.That(notifications.GetSystemNotifications(3, null), Is.Empty);
             Assert.That(notifications.GetUnreadNotificationsCount(1), Is.EqualTo(6));
+        }
+
+        [Test]
+        public void ANotificationOutsideTheUsersInboxIsNotFound()
+        {
+            Execute("INSERT INTO \"User\" (\"user_id\", \"login\") VALUES (1, 'admin')");
+            var notifications = new NotificationDataAccess();
+            var id = notifications.AddNotification(new SystemNotification { Title = "only for user 1" });
+
+            Assert.That(notifications.GetNotification(id, 1).Title, Is.EqualTo("only for user 1"));
+            Assert.That(() => notifications.GetNotification(id, 2), Throws.InstanceOf<NotificationNotFoundException>());
+        }
+
+        [Test]
+        public void AUserIsStoredFoundByLoginAndKeepsThePasswordWhenEditedWithoutOne()
+        {
+            var users = new UsersDataAccess();
+            var id = users.Create(new User { Login = "o'brien", Pass = "hash", Role = UserRoles.Admin, IsUserLocked = true, FirstName = null });
+
+            var stored = users.Get("o'brien");
+            stored.Pass = null;
+            stored.FirstName = "Pat";
+
+            Assert.That(stored.UserId, Is.EqualTo(id).And.GreaterThan(0));
+            Assert.That(stored.Role, Is.EqualTo(UserRoles.Admin));
+            Assert.That(stored.IsUserLocked, Is.True);
+            Assert.That(stored.PasswordExpiration, Is.Null);
+            Assert.That(users.Edit(stored), Is.EqualTo(1));
+            Assert.That(users.Get(id).Pass, Is.EqualTo("hash"));
+            Assert.That(users.Get(id).FirstName, Is.EqualTo("Pat"));
+        }
+
+        [Test]
+        public void ClusterInstancesAreHaltedAndReadByTheirIdList()
+        {
+            Execute("DELETE FROM \"ClusterInstances\"");
+            foreach (var id in new[] { "one", "two", "three" })
+            {
+                Execute($"INSERT INTO \"ClusterInstances\" (\"instance_id\", \"protocol\", \"ip_address\", \"master_port\", \"replica_port\", \"is_halted\") VALUES ('{id}', 'https', '127.0.0.1', 9191, 9193, 0)");
+            }
+
+            var clustering = new ClusteringDataAccess();
+
+            Assert.That(clustering.HaltInstance(new[] { "one", "three" }, false), Is.True);
+            Assert.That(clustering.GetInstanceList().Select(i => i.InstanceId), Is.EqualTo(new[] { "two" }));
+            Assert.That(clustering.GetInstanceInfo(new[] { "three", "one" }).Select(i => i.InstanceId), Is.EquivalentTo(new[] { "one", "three" }));
+            Assert.That(clustering.HaltInstance(new string[0], true), Is.False);
         }
 
         [Test]
