@@ -15,9 +15,11 @@ using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources;
+using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using VELRITIX.Service.Restart.Activation;
 using VELRITIX.Service.Restart.Service.Abstract;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums;
+using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 
 namespace VELRITIX.UnitTests
 {
@@ -167,6 +169,19 @@ namespace VELRITIX.UnitTests
             Assert.That(enumeration.GetEnumerationValue<AddressBookIndividualEntryType>("contact"), Is.EqualTo(AddressBookIndividualEntryType.Contact));
             Assert.That(enumeration.GetEnumerationValue<AddressBookIndividualEntryType>("2"), Is.EqualTo(AddressBookIndividualEntryType.Group));
             Assert.That(enumeration.GetEnumerationValue<AddressBookIndividualEntryType>("7"), Is.EqualTo(AddressBookIndividualEntryType.Property));
+        }
+
+        [Test]
+        public void OptionalFunctionNamesAreLookedUpInTheRegisteredResources()
+        {
+            // As the bootstrapper registers it; without an embedded string table a text is its key.
+            var services = new ServiceCollection();
+            services.TryAddSingleton<IResourceManager, StringResourceManager>();
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+            var names = new FunctionNameToLocalizeStringConverter();
+
+            Assert.That(names.GetValue(OptionalFunctionType.InternetFaxKit), Is.EqualTo(nameof(StringKey.FunctionName_InternetFax)));
         }
 
         private T InFolder<T>(Func<T> action)
