@@ -90,6 +90,17 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void DataAccessRefusesToRunBeforeTheDatabaseIsReady()
+        {
+            // Program.Main leaves the connection string null while the database is not ready.
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings => settings.DatabaseSettings = Settings);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+            Assert.That(() => new SystemConfigurationDataAccess().GetValue("key"), Throws.InvalidOperationException);
+        }
+
+        [Test]
         public void StoredValuesTravelAsParametersAndAreUpdatedInPlace()
         {
             var configuration = new SystemConfigurationDataAccess();
