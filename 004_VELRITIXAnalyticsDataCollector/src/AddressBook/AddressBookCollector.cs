@@ -3,6 +3,7 @@ using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Analytics.DataModel;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
+using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -10,6 +10,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.Service;
 using VELRITIX.Analytics.DataCollector.Models;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
+using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using System.Linq;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 

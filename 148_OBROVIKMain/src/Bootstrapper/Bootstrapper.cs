@@ -13,6 +13,8 @@ using OBROVIK.Main.Bootstrapper.Types;
 using OBROVIK.Main.ProcessController;
 using OBROVIK.Utility.AuditLogCore.Factory;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.Communication.Clients;
@@ -452,6 +454,7 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<IRuleManagerClient, RuleManagerClient>();
             services.TryAddSingleton<IPollingManagerClient, PollingManagerClient>();
             services.TryAddSingleton<IResourceManager, StringResourceManager>();
+            services.TryAddSingleton<ILocalizer>(_ => new Localizer());
             services.TryAddSingleton<IAuditLogManager, AuditLogManager>();
             services.TryAddSingleton<ISystemDataAccess, SystemDataAccess>();
             services.TryAddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
