@@ -25,13 +25,6 @@ namespace NetGW.Utility.Communication
     using GetAgentResponse = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.GetOBROVIKAgentResponse;
     using AgentRegistrationRequest = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
-    using AccessTokenResponse = VELRITIX.Utility.DomainModel.Gateway.AccessTokenResponse;
-    using AgentRegistrationRequest = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.OBROVIKAgentRegistrationRequest;
-    using GetAgentResponse = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.GetOBROVIKAgentResponse;
-    using DeviceRegistrationRequest = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceRegistrationRequest;
-    using PostAlertRequest = VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.PostAlertRequest;
-    using PostConsumablesRequest = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.PostConsumablesRequest;
-    using PostCountersRequest = VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition.PostCountersRequest;
 
     /// <summary>
     /// <see cref="IKFSGWClient"/> on the XML interface of the cloud fleet server. One instance
