@@ -2,3 +2,4 @@
 namespace NetGW.Service.Gateway.Mapper { }
 namespace NetGW.Service.Gateway.Service.Mapper { }
 namespace NetGW.Service.Gateway.Enums { }
+namespace VELRITIX.Service.FirmwareUpgrade.Abstract { }

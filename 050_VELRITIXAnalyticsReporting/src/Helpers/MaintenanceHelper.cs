@@ -1,6 +1,7 @@
 using VELRITIX.Analytics.Reporting.Models;
 using VELRITIX.Utility.DomainModel.Analytics;
 using VELRITIX.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 
 namespace VELRITIX.Analytics.Reporting.Helpers;
 
@@ -191,7 +192,7 @@ public static class MaintenanceHelper
     }
 
     // 7777777 - imaginary code for empty alerts
-    private static bool IsHackUsed(UnmergedAlertModel x) => x.CodeDecoded == (DeviceAlert)7777777;
+    private static bool IsHackUsed(UnmergedAlertModel x) => x.CodeDecoded == (DecodedAlert)7777777;
 
     private class CompareAlertCodeDecoded : IEqualityComparer<UnmergedAlertModel>
     {

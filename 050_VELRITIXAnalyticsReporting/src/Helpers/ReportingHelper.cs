@@ -103,8 +103,8 @@ namespace VELRITIX.Analytics.Reporting.Helpers
 				// Details is lazy and is evaluated each time it is enumerated.
 				yield return new OutOfServiceDeviceInfo
 				{
-					Id = device.Key,
-					Details = device.Where(IsReportable).Select(ToReportErrorInfo)
+					DeviceId = device.Key,
+					ErrorList = device.Where(IsReportable).Select(ToReportErrorInfo)
 				};
 			}
 		}

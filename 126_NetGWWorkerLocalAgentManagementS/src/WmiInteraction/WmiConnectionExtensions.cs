@@ -51,12 +51,12 @@ namespace NetGW.Worker.LocalAgentManagement.Service.WmiInteraction
         }
 
         /// <summary>
-        /// Uninstalls the agent; returns the Windows Installer result code (0 on success, also
-        /// when no agent was installed) and the agent version found afterwards (null when gone).
+        /// Uninstalls the agent; returns the Windows Installer result code (0 on success), null
+        /// when no agent was installed, and the agent version found afterwards (null when gone).
         /// </summary>
-        public static int UninstallLocalAgent(this WmiConnection connection, out string agentVersion)
+        public static int? UninstallLocalAgent(this WmiConnection connection, out string agentVersion)
         {
-            int result = 0;
+            int? result = null;
             var product = FindAgentProduct(connection) as ManagementObject;
             if (product != null)
             {
