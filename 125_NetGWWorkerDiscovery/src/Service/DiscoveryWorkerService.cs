@@ -33,7 +33,7 @@ using NetGW.Worker.Discovery.Service.Engines;
 using NetGW.Worker.Discovery.Service.Engines.Jalrovik;
 using NetGW.Worker.Discovery.Service.Exceptions;
 using NetGW.Worker.Discovery.Service.Models;
-using IDeviceRegistrationDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
+using IDeviceRegistrationDataAccess = NetGW.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
 using IPollingDataAccess = VELRITIX.DataAccess.Data.Abstract.IPollingDataAccess;
 using DiscoveryJobResult = OBROVIK.Utility.DomainModel.Discovery.DiscoveryJobResult;
 

@@ -14,7 +14,7 @@ using OBROVIK.Utility.Ioc;
 using System;
 using IDeviceDataAccess = NetGW.DataAccess.Data.Abstract.IDeviceDataAccess;
 using NetGW.DataAccess.Data;
-using IDeviceRegistrationDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
+using IDeviceRegistrationDataAccess = NetGW.DataAccess.Data.Abstract.IDeviceRegistrationDataAccess;
 
 namespace NetGW.Worker.EvriZa.Services.Abstract
 {
