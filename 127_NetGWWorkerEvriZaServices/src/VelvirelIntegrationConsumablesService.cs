@@ -20,6 +20,7 @@ using NetGW.Worker.EvriZa.Services.Abstract;
 using CoveragePeriod = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.CoveragePeriod;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
+using OnOffType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.OnOffType;
 using OBROVIK.Utility.DomainModel.Environment;
 using OBROVIK.Utility.Common.DistinguishableLogging;
 using OBROVIK.Utility.Common.Security.Logger;

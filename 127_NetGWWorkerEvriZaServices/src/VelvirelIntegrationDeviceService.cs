@@ -27,6 +27,7 @@ using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Utility.Communication;
 using NetGW.Worker.EvriZa.Services.Abstract;
 using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
+using AuthenticateModeValues = VELRITIX.Utility.DomainModel.Device.Enums.AuthenticateModeValues;
 
 namespace NetGW.Worker.EvriZa.Services
 {

@@ -10,6 +10,7 @@ public enum AuthenticateModeValues
     /// there), so a plain cast between the two enums gives the wrong mode.
     /// </summary>
     [EnumMember] LocalAuthentication = 0,      // Corresponds to HSDK AuthenticateMode::Local (Value = 1)
+    Local = LocalAuthentication,
     [EnumMember] DeviceSetting = 1,
     // Members the callers use.
     Basic = 2,
