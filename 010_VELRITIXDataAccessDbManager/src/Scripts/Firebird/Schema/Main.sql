@@ -1981,8 +1981,7 @@ CREATE TABLE "SmartDiscoveryHistory"
 
 CREATE TABLE "TaskDeviceMapping"
 (
-    "task_id" INTEGER,
-    "device_id" VARCHAR(128)
+    "task_id" INTEGER
 );
 
 CREATE TABLE "TaskViewMapping"

@@ -16,8 +16,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController.Convertors
         }
 
         /// <summary>
-        /// Every enum value is converted, so each OptionalFunctionType must have an entry in
-        /// FunctionNameToStringKeyConverter or construction throws ArgumentException.
+        /// Every OptionalFunctionType that FunctionNameToStringKeyConverter names gets its text.
         /// </summary>
         protected override void Init()
         {
@@ -27,6 +26,11 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController.Convertors
 
             foreach (OptionalFunctionType optionalFunctionType in System.Enum.GetValues(typeof(OptionalFunctionType)))
             {
+                if (!typeConverter.ContainsKey(optionalFunctionType))
+                {
+                    continue;
+                }
+
                 StringKey stringKeyOfFunctionName = typeConverter.GetValue(optionalFunctionType);
                 // Names are resolved once at construction, so a later change of culture is not
                 // reflected in this map.

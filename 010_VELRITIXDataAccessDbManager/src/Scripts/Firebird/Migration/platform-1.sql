@@ -1,0 +1,1 @@
+ALTER TABLE "TaskDeviceMapping" ADD "device_id" VARCHAR(128);
