@@ -1,6 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
-using OBROVIK.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device;
 
 namespace NetGW.AccessDevice.DeviceRegistration.Helpers
 {

@@ -1,4 +1,4 @@
-using Microsoft.DotNet.PlatformAbstractions;
+using System;
 
 namespace NetGW.AccessDevice.DeviceRegistration.WSDL.Authentication.Models
 {
@@ -57,12 +57,12 @@ namespace NetGW.AccessDevice.DeviceRegistration.WSDL.Authentication.Models
 
         public override int GetHashCode()
         {
-            var hashCodeCombiner = new HashCodeCombiner();
+            var hashCodeCombiner = new HashCode();
 
             hashCodeCombiner.Add(this.Login);
             hashCodeCombiner.Add(this.Password);
 
-            return hashCodeCombiner.CombinedHash;
+            return hashCodeCombiner.ToHashCode();
         }
     }
 }
