@@ -67,7 +67,9 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             /// <summary>type WC3</summary>
             typeWC3,
             /// <summary>Unknown Device</summary>
-            typeUnknown
+            typeUnknown,
+            DFAL3100,
+            IS,
         }
 
         private DLStatus dlStatus = DLStatus.None;

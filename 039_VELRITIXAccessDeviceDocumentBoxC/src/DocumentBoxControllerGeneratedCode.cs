@@ -228,6 +228,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         cancel,
 
         error,
+        copying,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]

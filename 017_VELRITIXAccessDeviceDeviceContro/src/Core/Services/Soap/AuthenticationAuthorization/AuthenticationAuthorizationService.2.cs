@@ -39,6 +39,18 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authenticati
 
         /// <remarks/>
         OFF,
+        AUTHENTICATION_STATUS_CONFIGURED_FOR_EXTERNAL_AUTHENTCATION_SERVER,
+        AUTHENTICATION_STATUS_CONFIGURED_FOR_INTERNAL_DATABASE,
+        AUTHENTICATION_STATUS_NOT_CONFIGURED,
+        disable_mode,
+        LOGIN_PROTECT,
+        LOGIN,
+        LOGOUT,
+        md5_mode,
+        NO_AUTHENTICATION_REQUIRED,
+        SERVICE_PROTECT,
+        USER_PROTECT,
+        xor_mode,
     }
 
     /// <remarks/>
@@ -56,6 +68,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authenticati
 
         /// <remarks/>
         SERVICE_AUTHENTICATION,
+        AUTHENTICATION_TYPE_EXTERNAL_AUTHENTICATION_SERVER,
+        AUTHENTICATION_TYPE_INTERNAL_DATABASE,
+        DEVICE_AT,
+        EP_USER,
+        md5_type,
+        None,
+        SERVICE_MANAGEMENT_SERVICE,
+        USER_MANAGEMENT_SERVICE,
+        User,
+        WEB_AUTHENTICATION,
+        xor_type,
     }
 
     /// <remarks/>
@@ -210,5 +233,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authenticati
 
         /// <remarks/>
         PASSWORD_EXPIRED_ERROR,
+        DEVICE_IN_DEEP_SLEEP,
+        INVALID_AUTHENTICATION_TYPE,
+        INVALID_CREDENTIALS,
+        INVALID_DOMAIN,
+        INVALID_LOGIN,
+        INVALID_PASSWORD,
+        INVALID_TOKEN,
+        Item0,
+        KERBEROS_SKEW,
+        LOGIN_OUT_OF_SESSION,
+        NOT_SUPPORTED,
+        OK,
+        PASSWORD_EXPIRED,
+        PASSWORD_POLICY_FAIL,
+        USER_LOCKED,
     }
 }

@@ -76,7 +76,8 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         /// <summary>
         /// Mobile application feature
         /// </summary>
-        MobileApplication = 6
+        MobileApplication = 6,
+        EAPPLICATION_CATEGORY_UNKNOWN = 7,
 #pragma warning restore CA1069
     }
 

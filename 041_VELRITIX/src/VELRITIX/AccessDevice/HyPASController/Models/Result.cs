@@ -20,6 +20,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         /// <summary>
         /// There is not result of HyPAS control action.
         /// </summary>
-        NO_RESULT
+        NO_RESULT,
+        SUCCEED,
     }
 }

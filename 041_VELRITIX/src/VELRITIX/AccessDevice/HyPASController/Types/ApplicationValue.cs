@@ -13,7 +13,11 @@ namespace VELRITIX.AccessDevice.HyPASController.Types
 		{
 			eNotActivated,
 			eActivated,
-			eTrialMode
+			eTrialMode,
+			Activated,
+			eInactive,
+			eNone,
+			Suspended,
 		}
 
 		private string strApplicationID = string.Empty;

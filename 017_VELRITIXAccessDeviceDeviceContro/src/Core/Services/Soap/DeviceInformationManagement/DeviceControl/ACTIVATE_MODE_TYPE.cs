@@ -15,5 +15,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
 
         /// <remarks/>
         TRIAL,
+        ACTIVATE_MODE_TYPE_RELEASE,
+        ACTIVATE_MODE_TYPE_TRIAL,
+        Permanent,
+        SMFP_ACTIVATE_MODE_NORMAL,
+        SMFP_ACTIVATE_MODE_TRIAL,
+        Trial,
     }
 }

@@ -784,6 +784,10 @@ public enum OPTION_KIT_STATUS_TYPE {
     
     /// <remarks/>
     INSTALLED,
+    Disable,
+    Enable,
+    KIT_IS_UNUSABLE,
+    KIT_IS_USABLE,
 }
 
 /// <remarks/>
@@ -818,6 +822,17 @@ public enum OPTION_KIT_TYPE {
     
     /// <remarks/>
     FIPS140_2_IPSEC_KIT,
+    CARD_READER,
+    DocumentGuard,
+    Fips1402Ipsec,
+    IC_CARD_AUTHENTICATOIN_KIT,
+    IcCardAuthentication,
+    Ifax,
+    PrinterEmulation,
+    SearchablePdf,
+    Security,
+    SecurityF,
+    ThinPrint,
 }
 
 /// <remarks/>
@@ -837,6 +852,7 @@ public enum PROFILE_STATE_TYPE {
     
     /// <remarks/>
     DELETE,
+    USER,
 }
 
 /// <remarks/>
@@ -895,6 +911,29 @@ public enum RESULT_CODE_TYPE {
     
     /// <remarks/>
     INFORMATION_NOT_FOUND_ERROR,
+    NO_ERROR,
+    NORMAL,
+    RESULT_ALREADY_ACTIVATED,
+    RESULT_AUTHENTICATION_ERROR,
+    RESULT_EQUIPPED,
+    RESULT_INTERNAL_ERROR,
+    RESULT_INVALID_PARAMETER,
+    RESULT_NOT_IMPLEMENT,
+    RESULT_NOT_SUPPORTED,
+    RESULT_SUCCESS,
+    RESULT_TRIAL_NOT_SUPPORTED,
+    SMFP_SMFP_RESULT_ALREADY_ACTIVATED,
+    SMFP_SMFP_RESULT_APPLICATION_UPDATED_ERROR,
+    SMFP_SMFP_RESULT_BUSY_ANOTHER_SCAN_JOB,
+    SMFP_SMFP_RESULT_INVALID_ACTIVATE_MODE,
+    SMFP_SMFP_RESULT_OPTIONAL_SERVICE_ID_NOT_SUPPORTED,
+    SMFP_SMFP_RESULT_POWER_ON_WARM_UP,
+    SMFP_SMFP_RESULT_SUCCESS,
+    SMFP_SMFP_RESULT_TRIAL_MODE_NOT_SUPPORTED,
+    SMFP_SMFP_RESULT_UNKNOWN_ERROR,
+    SUCCESS_LAST_RECORD,
+    SUCCESS_NO_RECORDS,
+    UNKNOWN,
 }
 
 /// <remarks/>

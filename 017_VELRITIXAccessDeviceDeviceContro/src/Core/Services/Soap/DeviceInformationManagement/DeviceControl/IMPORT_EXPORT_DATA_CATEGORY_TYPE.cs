@@ -18,5 +18,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
 
         /// <remarks/>
         SYSTEM,
+        BOX_INFORMATION,
+        cht,
+        DOCUMENT_BOX,
     }
 }

@@ -44,5 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+        SMFP_SMFP_RESULT_SUCCESS,
     }
 }

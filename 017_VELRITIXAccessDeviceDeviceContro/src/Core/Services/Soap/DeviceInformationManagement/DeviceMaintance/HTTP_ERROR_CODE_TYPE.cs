@@ -5,5 +5,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/maintenance")]
     public enum HTTP_ERROR_CODE_TYPE
     {
+        ADMIN_PRIVILEGES_REQUIRED,
+        INVALID_ACCESS_CODE,
+        INVALID_USERNAME_OR_PASSWORD,
+        USER_LOCKED,
     }
 }

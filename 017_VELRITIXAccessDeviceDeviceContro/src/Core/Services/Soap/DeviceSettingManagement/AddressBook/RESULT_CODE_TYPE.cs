@@ -44,5 +44,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+        ALREADY_EXIST,
+        DEVICE_BUSY,
+        END_OF_LIST,
+        INVALID_PARAMETER,
+        OK,
+        OVER_MAX_NUMBER,
+        SYSTEM_BUSY,
     }
 }

@@ -25,6 +25,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         RESOLUTION_600X600,
+        BEST,
+        R200x200,
+        R200x400,
+        R400x400,
+        R600x600,
     }
     
     /// <remarks/>
@@ -38,6 +43,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         DIRECT_SMTP,
+        Auto,
+        Send,
     }
     
     /// <remarks/>
@@ -66,6 +73,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         B4_OR_A3_LEDGER,
+        Send11x17,
+        Send11x8_point_5,
+        Send11x8_point_5R,
+        SendA3,
+        SendA4,
+        SendA5,
+        SendB5,
     }
     
     /// <remarks/>
@@ -82,5 +96,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         USAGE_AUTHORITY_NOT_SHARE,
+        Admin,
+        Public,
+        User,
     }
 }

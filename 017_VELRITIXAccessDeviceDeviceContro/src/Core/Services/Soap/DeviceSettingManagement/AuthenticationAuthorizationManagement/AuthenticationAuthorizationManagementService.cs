@@ -78,6 +78,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         EXTENSION_AUTHENTICATION,
+        External,
+        Local,
+        local,
+        Network,
+        network,
+        Off,
     }
     
     /// <remarks/>
@@ -91,6 +97,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         KEEP_LOGIN,
+        Keep_Login,
+        Logout,
     }
 
     /// <remarks/>
@@ -120,6 +128,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         ONLY_USE_4_IN_1,
+        Off,
+        Permit_2_1_and_4_1_only,
+        Permit_4_1_only,
     }
 
     /// <remarks/>
@@ -133,6 +144,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         ONLY_USE_DUPLEX,
+        No_Limitation,
+        Only_Use_Duplex,
     }
 
     /// <remarks/>
@@ -146,6 +159,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         ONLY_USE_ECOPRINT,
+        No_Limitation,
+        Only_Use_EcoPrint,
     }
 
     /// <remarks/>
@@ -290,6 +305,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         IC_CARD_AND_PIN,
+        Off,
+        Use_Password,
+        Use_Pin,
     }
     
     /// <remarks/>
@@ -306,6 +324,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         SASL_WITH_SIGN,
+        SASL_With_Sign,
+        Simple_Authentication,
     }
 
     /// <remarks/>
@@ -322,6 +342,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         LDAP_V3_TLS,
+        LDAPover_SSL,
+        LDAPv3_TLS,
+        Off,
     }
     
     /// <remarks/>
@@ -339,6 +362,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         ACCOUNT_AGENCY,
+        Active_Directory,
+        Net_Kerveros,
+        Net_NTLM,
     }
 
     /// <remarks/>
@@ -352,6 +378,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         ON,
+        Off,
+        off,
+        On,
+        on,
     }
 
     /// <remarks/>
@@ -378,6 +408,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         PROHIBIT,
+        Permit,
+        Prohibit,
     }
 
     /// <remarks/>
@@ -436,6 +468,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         OVERLAPED_USER_INFO_ERROR,
+        END,
+        ERROR_INVALID_ICON_SELECTED,
+        LOCAL_USER_ID_IS_INVALID,
+        NO_INFORMATION,
+        OK_BUT_FUNCTION_LIMITED,
+        OK,
+        SIMPLE_LOGIN_KEY_NUMBER_OVERFLOW,
     }
 
     /// <remarks/>

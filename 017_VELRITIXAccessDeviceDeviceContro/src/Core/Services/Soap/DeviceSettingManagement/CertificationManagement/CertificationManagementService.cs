@@ -86,6 +86,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         XJMF_TLS,
+        DSM_SCAN,
+        ESCL_OVER_SSL,
+        THIN_PRINT,
+        WIFI,
     }
     
     /// <remarks/>
@@ -102,6 +106,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         INACTIVE_CREATED_CSR,
+        ENABLED,
+        free,
+        installed,
     }
     
     /// <remarks/>
@@ -152,6 +159,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         DEVICE_5,
+        NETWORK_CREDENTIALS,
+        TLS,
     }
 
     /// <remarks/>
@@ -197,6 +206,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         DEEP_SLEEP_NOW_ERROR,
+        CERT_EXPIRED,
+        CERT_XML_INFO_NUM_EXCEEDS_MAX,
+        container_is_not_empty,
+        invalid_format,
+        not_allow_registration,
+        OK,
+        password_do_not_match,
+        success,
+        UNABLE_TO_REGISTER_INVALID_CERT,
     }
     
     /// <remarks/>
@@ -219,6 +237,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         /// <remarks/>
         ROOT_5,
+        TLS,
     }
     
     /// <remarks/>

@@ -7,5 +7,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         OFF,
         ON,
+        off,
+        on,
     }
 }

@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SYSTEM_SETTING_ENTRY_TYPE
     {
+        ai_diagnostic_service_setting,
+        remote_maintenance_internet_setting,
+        remote_maintenance_setting,
+        REMOTE_MAINTENANCE,
+        USER_SETTING,
     }
 }

@@ -5,5 +5,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
     public enum BOX_TYPE
     {
+        FAX_BOX,
+        fax_box,
+        STAMP_BOX,
+        stamp_box,
+        USER_BOX,
+        user_box,
     }
 }

@@ -35,6 +35,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 		EMAIL,
 		FAX,
 		IFAX,
+		ADDRESS_EMAIL,
+		ADDRESS_FAX,
+		ADDRESS_FTP,
+		ADDRESS_IFAX,
+		ADDRESS_SMB,
 	}
 	
 	[Serializable()]

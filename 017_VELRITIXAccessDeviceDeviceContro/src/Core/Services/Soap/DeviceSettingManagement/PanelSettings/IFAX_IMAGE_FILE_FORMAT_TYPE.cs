@@ -5,5 +5,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum IFAX_IMAGE_FILE_FORMAT_TYPE
     {
+        TIFF_JBIG,
+        TIFF_MH,
+        TIFF_MMR,
+        TIFF_MR,
     }
 }

@@ -7,5 +7,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         IFAX,
         DIRECT_SMTP,
+        DIRECT,
+        VIA_SERVER,
     }
 }

@@ -12,5 +12,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         A4_LETTER_OR_A3_LEDGER,
         A4_LETTER_OR_B4_OR_A3_LEDGER,
         B4_OR_A3_LEDGER,
+        A3,
+        A4,
+        FOLIO,
+        LEDGER,
+        LEGAL,
+        LETTER,
     }
 }

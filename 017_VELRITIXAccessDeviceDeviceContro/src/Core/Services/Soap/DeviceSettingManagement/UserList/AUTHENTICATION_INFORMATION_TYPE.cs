@@ -5,5 +5,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum AUTHENTICATION_INFORMATION_TYPE
     {
+        AUTH_INFO_DEVICE,
+        AUTH_INFO_NETWORK,
+        device,
+        network,
     }
 }

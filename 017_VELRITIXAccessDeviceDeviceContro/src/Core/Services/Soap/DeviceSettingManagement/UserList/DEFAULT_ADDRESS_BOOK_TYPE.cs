@@ -5,5 +5,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_ADDRESS_BOOK_TYPE
     {
+        Departmental_address_book,
+        External_address_book,
+        Machine_address_book,
     }
 }

@@ -5,5 +5,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE
     {
+        External_address_book_1,
+        External_address_book_2,
+        External_address_book_3,
+        External_address_book_4,
     }
 }

@@ -5,5 +5,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum SEND_DEFAULT_SCREEN_TYPE
     {
+        Address_Book,
+        Destination,
+        Ext_Address_Book,
+        One_Touch_Key,
     }
 }

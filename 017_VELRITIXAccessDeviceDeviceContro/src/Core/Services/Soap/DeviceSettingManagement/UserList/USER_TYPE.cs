@@ -5,5 +5,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum USER_TYPE
     {
+        administrator,
+        client_setting,
+        plugin,
     }
 }

@@ -44,5 +44,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+        AuthenticationError,
+        CODE_0,
+        CODE_3,
+        CODE_4,
+        Disappear,
+        final_part,
+        Success,
+        successful,
+        wait,
     }
 }

@@ -5,5 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum BOX_TYPE
     {
+        FAX_BOX,
+        USER_BOX,
     }
 }

@@ -8,5 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         OFF,
         EACH_PAGE,
         ON,
+        ALL_TOGETHER,
+        BY_PAGE,
     }
 }

@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum FILE_TYPE
     {
+        docx,
+        jpeg,
+        open_xps,
+        pdf,
+        pptx,
+        tiff,
+        xlsx,
+        xps,
     }
 }

@@ -44,5 +44,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+        BUSY_STATE,
+        DATA_DOES_NOT_EXIST,
+        NOT_READY,
     }
 }

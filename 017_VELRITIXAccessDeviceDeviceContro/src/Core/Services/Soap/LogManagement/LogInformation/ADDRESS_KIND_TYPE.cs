@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum ADDRESS_KIND_TYPE
     {
+        EMAIL,
+        FAX,
+        FILE_SERVER1,
+        FILE_SERVER2,
+        FOLDER_CAPTURE,
+        INTERNET_FAX,
+        Mail,
+        UNKNOWN,
     }
 }

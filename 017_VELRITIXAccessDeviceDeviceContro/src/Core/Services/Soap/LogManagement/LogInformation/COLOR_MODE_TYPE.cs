@@ -5,5 +5,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum COLOR_MODE_TYPE
     {
+        AUTO_COLOR_MONO,
+        AUTO_GRAY,
+        AUTO,
+        FULL,
+        GRAY,
+        MIXED,
+        MONO,
+        SINGLE,
+        TWO,
     }
 }

@@ -5,5 +5,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum JOB_RESULT_TYPE
     {
+        Cancel,
+        cancelled,
+        deleted,
+        error_stopped,
+        Error,
+        Finish,
     }
 }

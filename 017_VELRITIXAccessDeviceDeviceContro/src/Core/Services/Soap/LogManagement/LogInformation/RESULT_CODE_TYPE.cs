@@ -25,5 +25,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
         NOT_SUPPORTED_ERROR,
         
         DEEP_SLEEP_NOW_ERROR,
+        AuthenticationError,
+        Disappear,
+        final_part,
+        not_supported,
+        Success,
+        successful,
+        Unsupport,
+        wait,
     }
 }
