@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.ON_OFF_TYPE;
+using OWNER_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.OWNER_TYPE;
 using VELRITIX.AccessDevice.DocumentBoxController.ValueObjects;
 
 #pragma warning disable 1591

@@ -4,6 +4,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
     using System.Collections.Generic;
 
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+    using DocumentBoxInformation = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 
     /// <summary>
     /// The document list value.

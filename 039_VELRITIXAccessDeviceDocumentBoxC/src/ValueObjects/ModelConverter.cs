@@ -6,6 +6,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
 
     using VELRITIX.AccessDevice.DocumentBoxController.Enumeration;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+    using DocumentBoxInformation = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
     using VELRITIX.Utility.DomainModel.Device.Enums;
     using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
 

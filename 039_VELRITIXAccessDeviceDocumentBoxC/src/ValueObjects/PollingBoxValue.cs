@@ -1,6 +1,7 @@
 namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
 {
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+    using DocumentBoxInformation = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 
     /// <summary>
     /// The polling box value.
