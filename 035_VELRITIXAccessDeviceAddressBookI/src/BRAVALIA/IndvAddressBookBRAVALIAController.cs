@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
-    using VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
+    using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
     using VELRITIX.AccessDevice.DeviceController.LoginController;
     using VELRITIX.Utility.DomainModel.AddressBookIndividual;
     using VELRITIX.Utility.DomainModel.TaskManager.Enum;
