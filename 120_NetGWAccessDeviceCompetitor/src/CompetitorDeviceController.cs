@@ -77,7 +77,7 @@ namespace NetGW.AccessDevice.Competitor
 			return await this.fmaController.GetDeviceStatusAsync();
 		}
 
-		FmaDeviceStatus? IDeviceController.GetFmaDeviceStatus()
+		public FmaDeviceStatus? GetFmaDeviceStatus()
 		{
 			// Routes through the IFmaDeviceController implementation below, so this nullable
 			// variant never yields null itself.
@@ -91,6 +91,26 @@ namespace NetGW.AccessDevice.Competitor
 			return fmaController.GetFmaDeviceStatus();
 		}
 
+		#region IDeviceController (synchronous)
+
+		public object GetProperty(int propID) => this.GetPropertyAsync(propID).GetAwaiter().GetResult();
+
+		public object GetProperty(int propID, Hashtable additionalParams) => this.GetPropertyAsync(propID, additionalParams).GetAwaiter().GetResult();
+
+		public object SetProperty(int propID, object val) => this.SetPropertyAsync(propID, val).GetAwaiter().GetResult();
+
+		public object SetProperty(int propID, object val, Hashtable additionalParams) => this.SetPropertyAsync(propID, val, additionalParams).GetAwaiter().GetResult();
+
+		public List<object> SetProperties(Dictionary<int, object> props) => this.SetPropertiesAsync(props).GetAwaiter().GetResult();
+
+		public List<object> SetProperties(Dictionary<int, object> props, Dictionary<int, Hashtable> additionalParams) => this.SetPropertiesAsync(props, additionalParams).GetAwaiter().GetResult();
+
+		public void WakeUp() => this.WakeUpAsync().GetAwaiter().GetResult();
+
+		public DeviceStatus GetDeviceStatus() => this.GetDeviceStatusAsync().GetAwaiter().GetResult();
+
+		#endregion
+
 		#region Implementations
 
 		private async Task<object> GetPropertyImplAsync(int propID, Hashtable additionalParams)
@@ -101,7 +121,7 @@ namespace NetGW.AccessDevice.Competitor
 			{
 				// The SNMP result is cast to Task<object>; any other task type throws
 				// InvalidCastException here.
-				return await (Task<object>)this.snmpDeviceController.GetPropertyAsync(propID, additionalParams);
+				return this.snmpDeviceController.GetProperty(propID, additionalParams);
 			}
 			return await this.fmaController.GetPropertyAsync(propID, additionalParams);
 		}

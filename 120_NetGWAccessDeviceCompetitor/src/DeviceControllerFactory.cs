@@ -7,6 +7,30 @@ namespace NetGW.AccessDevice.Competitor
 
 	public class DeviceControllerFactory : IDeviceControllerFactory
 	{
+		#region IDeviceControllerFactory Members (without a context)
+
+		public IDeviceController GetController(VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams adaptorParams)
+		{
+			return GetController(DeviceControllerFactoryContext.Empty, adaptorParams);
+		}
+
+		public IFmaUsbController GetUsbController(VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams adaptorParams)
+		{
+			return GetUsbController(DeviceControllerFactoryContext.Empty, adaptorParams);
+		}
+
+		public IDeviceController GetUsbController(VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams adaptorParams, string serial, string macAddress)
+		{
+			return GetUsbController(DeviceControllerFactoryContext.Empty, adaptorParams, serial, macAddress);
+		}
+
+		public ILocalAgentDiscoverer GetDiscoverer(DeviceConnectionParams deviceConnectionParams, string fmaRangedIpAddress)
+		{
+			return GetDiscoverer(DeviceControllerFactoryContext.Empty, deviceConnectionParams, fmaRangedIpAddress);
+		}
+
+		#endregion
+
 		#region IDeviceControllerFactory Members
 
 		public IDeviceController GetController(DeviceControllerFactoryContext context, VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams adaptorParams)

@@ -1,7 +1,6 @@
 using FMAudit.Engine;
 using FMAudit.Engine.Data;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
-using VELRITIX.AccessDevice.DeviceController.Enum;
 using VELRITIX.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;

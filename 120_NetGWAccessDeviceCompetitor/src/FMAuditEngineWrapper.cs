@@ -35,11 +35,6 @@ namespace NetGW.AccessDevice.Competitor
             return null; // infinite lifetime
         }
 
-        ~FMAuditEngineWrapper()
-        {
-            System.Runtime.Remoting.RemotingServices.Disconnect(this);
-        }
-
         /// <summary>
         /// Discover only one device (for a usbdevice)
         /// </summary>

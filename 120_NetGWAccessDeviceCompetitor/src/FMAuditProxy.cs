@@ -49,29 +49,17 @@ namespace NetGW.AccessDevice.Competitor
         /// <param name="pool">A reference to FMAuditPool that creates this instance.</param>
         public FMAuditProxy(FMAuditPool<FMAuditProxy> pool)
         {
-            // A pool is required because Dispose returns the instance to it. The new domain copies
-            // the base directory and configuration file from the current domain, so assemblies and
-            // binding redirects resolve the same way there.
+            // A pool is required because Dispose returns the instance to it.
             _pool = pool ?? throw new ArgumentNullException(nameof(pool));
-
-            // we must have an own app domain
-            var setup = new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                DisallowBindingRedirects = false,
-                DisallowCodeDownload = true,
-                ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile,
-            };
 
             // Each instance gets its own numbered domain, so that all the methods exposed
             // by FMAuditEngineWrapper can use their individual domain to run the request.
             DomainName = $"FMADomain_[{DomainCounter++}]";
 
-            // Create a new app domain.
-            _fmaDomain = AppDomain.CreateDomain(DomainName, null, setup);
-
-            // Create an instance of the FmaAuditEngineWrapper that will receive all the request of FMAAudit Engine.
-            _engine = (FMAuditEngineWrapper)_fmaDomain.CreateInstanceAndUnwrap(GetType().Assembly.FullName, typeof(FMAuditEngineWrapper).FullName);
+            // .NET has one app domain per process: the engine wrapper runs in the current one and
+            // the name only tells the proxies apart in the logs.
+            _fmaDomain = AppDomain.CurrentDomain;
+            _engine = new FMAuditEngineWrapper();
         }
         #endregion Constructor
 
@@ -167,7 +155,6 @@ namespace NetGW.AccessDevice.Competitor
             if (_pool == null || _pool.IsDisposed)
             {
                 _engine = null;
-                AppDomain.Unload(_fmaDomain);
                 _fmaDomain = null;
                 return;
             }

@@ -274,12 +274,36 @@ namespace NetGW.AccessDevice.Competitor
             return status;
         }
 
+        #region IDeviceController and IFmaUsbController (synchronous)
+
+        public object GetProperty(string serial, int devProperty) => GetPropertyAsync(serial, devProperty).GetAwaiter().GetResult();
+
+        public object GetDeviceStatus(string serial) => GetDeviceStatusAsync(serial).GetAwaiter().GetResult();
+
+        public object GetProperty(int propID) => GetPropertyAsync(propID).GetAwaiter().GetResult();
+
+        public object GetProperty(int propID, Hashtable additionalParams) => GetPropertyAsync(propID, additionalParams).GetAwaiter().GetResult();
+
+        public object SetProperty(int propID, object val) => SetPropertyAsync(propID, val).GetAwaiter().GetResult();
+
+        public object SetProperty(int propID, object val, Hashtable additionalParams) => SetPropertyAsync(propID, val, additionalParams).GetAwaiter().GetResult();
+
+        public List<object> SetProperties(Dictionary<int, object> props) => SetPropertiesAsync(props).GetAwaiter().GetResult();
+
+        public List<object> SetProperties(Dictionary<int, object> props, Dictionary<int, Hashtable> additionalParams) => SetPropertiesAsync(props, additionalParams).GetAwaiter().GetResult();
+
+        public void WakeUp() => WakeUpAsync().GetAwaiter().GetResult();
+
+        public DevStatus GetDeviceStatus() => GetDeviceStatusAsync().GetAwaiter().GetResult();
+
+        #endregion
+
         OBROVIK.Utility.DomainModel.Device.Enums.FmaDeviceStatus IFmaDeviceController.GetFmaDeviceStatus()
         {
             return ((IFmaDeviceController)_controller).GetFmaDeviceStatus();
         }
 
-        OBROVIK.Utility.DomainModel.Device.Enums.FmaDeviceStatus? IDeviceController.GetFmaDeviceStatus()
+        public OBROVIK.Utility.DomainModel.Device.Enums.FmaDeviceStatus? GetFmaDeviceStatus()
         {
             return ((IFmaDeviceController)this).GetFmaDeviceStatus();
         }

@@ -55,5 +55,7 @@ namespace OBROVIK.Utility.DomainModel.Application
         public DateTime ObrovikStartTime { get; set; }
 
         public bool DisableSmartDiscovery { get; set; }
+
+        public bool IsSecureMode { get; set; }
     }
 }
