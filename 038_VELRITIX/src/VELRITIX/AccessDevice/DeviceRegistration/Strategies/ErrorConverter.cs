@@ -3,6 +3,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformatio
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
 using AuthorizationResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE;
 using MaintenanceResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
+using SettingsResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE;
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies
 {
@@ -15,6 +16,8 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies
         public static DeviceRegistrationError Convert(AuthorizationResultCode code) => DeviceErrorMapper.MapAuthorizationResult(code);
 
         public static DeviceRegistrationError Convert(MaintenanceResultCode code) => DeviceErrorMapper.MapAuthorizationResult(code);
+
+        public static DeviceRegistrationError Convert(SettingsResultCode code) => DeviceErrorMapper.MapAuthorizationResult(code);
 
         public static DeviceRegistrationError Convert(MaintenanceResultCode code, DETAIL_ERROR_INFORMATION_ENTRY detail) => DeviceErrorMapper.MapMaintenanceDetailResult(code, detail);
     }

@@ -14,6 +14,8 @@ using get_service_informationRequest = VELRITIX.AccessDevice.DeviceController.Co
 
 namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
 {
+    using Common = OBROVIK.Utility.Common.Common;
+
     /// <summary>
     /// Switches on remote maintenance over SOAP and then polls the device until it reports the mode
     /// as on.
