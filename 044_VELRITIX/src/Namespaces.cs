@@ -1,3 +1,4 @@
 // Namespaces that files of this part name in using lines only; nothing is declared in them.
 namespace VELRITIX.AccessDevice.DeviceController.ApplicationProtocols { }
 namespace VELRITIX.AccessDevice.DeviceController.Snmp { }
+namespace VELRITIX.AccessDevice.DeviceController.ApplicationProtocols.SnmpEx { }

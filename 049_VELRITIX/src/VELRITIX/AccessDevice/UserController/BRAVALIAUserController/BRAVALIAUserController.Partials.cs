@@ -16,6 +16,10 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AccountingManagement;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
+using ACCESS_LEVEL_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.ACCESS_LEVEL_TYPE;
+using COMBINE_PERMIT_PROHIBIT_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.COMBINE_PERMIT_PROHIBIT_TYPE;
+using DUPLEX_PERMIT_PROHIBIT_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.DUPLEX_PERMIT_PROHIBIT_TYPE;
+using ECOPRINT_PERMIT_PROHIBIT_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.ECOPRINT_PERMIT_PROHIBIT_TYPE;
 using UserEntry = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.USER_INFORMATION_ENTRY;
 using SimpleLoginEntry = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.SIMPLE_LOGIN_INFORMATION_ENTRY;
 using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.RESULT_CODE_TYPE;

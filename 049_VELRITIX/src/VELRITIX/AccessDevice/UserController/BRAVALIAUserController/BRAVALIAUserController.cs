@@ -16,6 +16,9 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAu
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
 using LoginResultCodeType = VELRITIX.AccessDevice.DeviceController.LoginController.LoginResult.LoginResultCodeType;
+using ACCESS_LEVEL_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.ACCESS_LEVEL_TYPE;
+using JOB_AUTHORIZATION_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.JOB_AUTHORIZATION_ENTRY;
+using POWER_USER_AUTHORITY_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.POWER_USER_AUTHORITY_ENTRY;
 using UserEntry = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.USER_INFORMATION_ENTRY;
 using SimpleLoginEntry = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.SIMPLE_LOGIN_INFORMATION_ENTRY;
 using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.RESULT_CODE_TYPE;

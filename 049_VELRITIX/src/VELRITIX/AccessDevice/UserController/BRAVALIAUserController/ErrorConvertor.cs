@@ -1,6 +1,7 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.RESULT_CODE_TYPE;
+using UserList = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
 
 namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
 {
