@@ -17,6 +17,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController;
 using ModelHandler = VELRITIX.AccessDevice.MediaCatalog.ModelHandling.ModelHandler;
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 
 namespace VELRITIX.AccessDevice.MediaCatalog
 {

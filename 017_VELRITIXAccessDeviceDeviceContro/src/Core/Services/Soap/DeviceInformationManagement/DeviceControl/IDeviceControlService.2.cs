@@ -934,6 +934,11 @@ public enum RESULT_CODE_TYPE {
     SUCCESS_LAST_RECORD,
     SUCCESS_NO_RECORDS,
     UNKNOWN,
+    invalid_parameter,
+    no_valid_profile,
+    success_sequence_end,
+    success,
+    value_overflow_partial,
 }
 
 /// <remarks/>

@@ -7,5 +7,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         ADMINISTRATOR,
         USER,
+        administrator,
+        general,
+        machine_administrator,
     }
 }

@@ -8,5 +8,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         NO_LIMITATION,
         ONLY_USE_2_IN_1_AND_4_IN_1,
         ONLY_USE_4_IN_1,
+        Off,
+        Permit_2_in_1_and_4_in_1_only,
+        Permit_4_in_1_only,
     }
 }

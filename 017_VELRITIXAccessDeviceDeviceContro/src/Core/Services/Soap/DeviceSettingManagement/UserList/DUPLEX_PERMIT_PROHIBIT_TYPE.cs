@@ -7,5 +7,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         NO_LIMITATION,
         ONLY_USE_DUPLEX,
+        Off,
+        Permit_2_sided_only,
     }
 }

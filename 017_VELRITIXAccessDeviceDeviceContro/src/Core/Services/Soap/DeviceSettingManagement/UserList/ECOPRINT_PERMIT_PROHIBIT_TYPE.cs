@@ -7,5 +7,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         NO_LIMITATION,
         ONLY_USE_ECOPRINT,
+        Off,
+        Permit_EcoPrint_only,
     }
 }
