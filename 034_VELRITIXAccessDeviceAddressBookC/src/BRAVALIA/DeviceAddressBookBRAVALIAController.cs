@@ -39,6 +39,7 @@ using AbAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.
 using PanelAddressType = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ADDRESS_TYPE;
 using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE;
 using ModelHandler = VELRITIX.AccessDevice.AddressBookController.ModelHandling.ModelHandler;
+using get_service_informationRequest = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.get_service_informationRequest;
 
 namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
 {
