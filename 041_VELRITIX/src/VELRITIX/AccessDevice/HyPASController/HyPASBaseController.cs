@@ -80,8 +80,8 @@ namespace VELRITIX.AccessDevice.HyPASController
                 PollingTimeout =  pollingTimeout > 0 ? pollingTimeout : DEFAULT_POLING_TIMEOUT;
                 Logger = logger;
 
-                MibDictionaryFactory instance = MibDictionaryFactory.Instance();
-                _mibDictionary = instance.GetMibDictionary();
+                MibDictionaryFactory instance = MibDictionaryFactory.GetInstance();
+                _mibDictionary = instance.OidMap();
 
                 // The status operator needs its SNMP target before any status query, so
                 // InitOperator2 must run after AdaptorParams is assigned, because it reads
