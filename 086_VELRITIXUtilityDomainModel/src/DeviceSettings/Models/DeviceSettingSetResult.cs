@@ -8,6 +8,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models
     [DataContract(Name = "deviceSettingSetResult")]
     public class DeviceSettingSetResult<TId, TResult>
     {
+        public DeviceSettingSetResult() { }
+
+        public DeviceSettingSetResult(TId id, object value, TResult result) { Id = id; Value = value?.ToString(); Result = result; }
+
         /// <summary>
         /// The setting that was written.
         /// </summary>
