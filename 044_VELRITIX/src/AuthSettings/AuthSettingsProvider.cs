@@ -457,6 +457,11 @@ namespace AuthSettings
         #region Methods
 
         /// <summary>
+        /// Loads the catalog file now instead of on first use.
+        /// </summary>
+        public void Init() => Load();
+
+        /// <summary>
         /// Check to see if we have configuration for a model
         /// </summary>
         /// <param name="modelName">Model name</param>

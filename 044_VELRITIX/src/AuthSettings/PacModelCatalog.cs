@@ -76,6 +76,11 @@ namespace AuthSettings
 
 
         /// <summary>
+        /// Loads the catalog file now instead of on first use.
+        /// </summary>
+        public void Init() => Load();
+
+        /// <summary>
         /// Loads the file on first use if it has not been loaded, so this can be called before
         /// Init.
         /// </summary>

@@ -35,7 +35,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
         public SnmpAuthenticationSettingsController(Hashtable parameters, string realModelName, string[] credentials, bool isBravaliaVersion11, AdaptorParams adaptorParams)
         {
             _logger.LogDebug($"SNMPAuthSettingsController(parameters, {realModelName}, credentials, {isBravaliaVersion11}, adaptorParams) started");
-            CurrentModel = ModelRegistry.GetInstance().GetSettingsCatalog().GetSettingsModel(realModelName);
+            CurrentModel = ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName);
             if (CurrentModel == null)
             {
                 _logger.LogError($"SNMPAuthSettingsController(): Cannot find {realModelName} model in configuration file.", (object)realModelName, (object)realModelName);
@@ -124,7 +124,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
             // The protocol of the catalog model picks the implementation. This model is not
             // checked for null here, whereas the SNMP constructor reports a missing model as not
             // supported.
-            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetSettingsModel(realModelName).ProtocolType == AdaptorFactory.ADAPTOR_TYPES.SNMP)
+            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName).ProtocolType == AdaptorFactory.ADAPTOR_TYPES.SNMP)
             {
                 settingsController = new SnmpAuthenticationSettingsController(parameters, realModelName, credentials, isBravaLiaVersion11, adaptorParamss);
             }
@@ -166,14 +166,14 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
                 return false;
             }
 
-            return instance.GetSettingsCatalog().AllowModel(modelName);
+            return instance.GetSettingsCatalog().HasModel(modelName);
         }
 
         public static SecurityModel GetSecurityModel(string modelName)
         {
             // This returns null when the model is not in the catalog. No clone is made, so callers
             // share the catalog instance.
-            return ModelRegistry.GetInstance().GetSettingsCatalog().GetSettingsModel(modelName);
+            return ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(modelName);
         }
 
         private void IsUsersAlreadyUsingByOtherUser()

@@ -37,7 +37,7 @@ public class SnmpPACController : IPACController
 		var models = ModelRegistry.GetInstance();
 		// A null result means the model has no PAC support, which is a hard failure for this
 		// controller.
-		_pacModel = models.GetModelCatalog().a(realModelName);
+		_pacModel = models.GetModelCatalog().GetModel(realModelName);
 
 		if (_pacModel == null)
 		{
@@ -165,13 +165,13 @@ public class SnmpPACController : IPACController
         }
 
         // Returns false when no registry instance exists instead of throwing.
-        return registry.GetModelCatalog().A(modelName);
+        return registry.GetModelCatalog().ModelExists(modelName);
     }
 
     public static PACModel GetPACModel(string modelName)
     {
         _logger.LogDebug("GetPACModel(" + modelName + ") started");
-        return ModelRegistry.GetInstance().GetModelCatalog().a(modelName);
+        return ModelRegistry.GetInstance().GetModelCatalog().GetModel(modelName);
     }
 
     private bool IsSecurityUnlocked()
