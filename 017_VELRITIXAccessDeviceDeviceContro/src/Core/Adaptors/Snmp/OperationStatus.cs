@@ -27,5 +27,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 
         // Protocol-specific error types
         BadProtocol,
+
+        // Names the AccessDevice controllers (parts 034-049) read the same outcomes under: a
+        // device that does not answer (timeout) is reported as ConnectionProblem.
+        Successfull = Success,
+        Timeout = ConnectionProblem,
+        TimeOut = ConnectionProblem,
+        TIMEOUT = ConnectionProblem,
+        MODEL_TIMEOUT = ConnectionProblem,
+        SnmpNoresponse = ConnectionProblem,
+        SnmpopError = ConnectionProblem,
+        Exception = Error,
     }
 }
