@@ -16,6 +16,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
   public class SnmpData
   {
     private static readonly Microsoft.Extensions.Logging.ILogger<SnmpData> logger = Logger.Create<SnmpData>();
+    /// <summary>SNMP error-status noError (0), under the two names callers compare ErrorStatus with.</summary>
+    public const int ERROR_STATUS_NOERROR = 0;
+    public const int NO_ERROR = ERROR_STATUS_NOERROR;
     private OperationStatus opStatus;
     private int error;
     private int errorIndex;

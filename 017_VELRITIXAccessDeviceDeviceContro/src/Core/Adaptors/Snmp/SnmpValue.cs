@@ -88,6 +88,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
     /// </summary>
     public const int UINTEGER32 = 0x47;
 
+    /// <summary>The OCTET STRING and INTEGER tags under the names some callers use.</summary>
+    public const int SNMP_TYPE_OCTETSTRING = OCTET_STRING;
+    public const int SNMP_TYPE_INTEGER = INTEGER;
+
     /// <summary>
     /// ASN.1 object type.
     /// </summary>
