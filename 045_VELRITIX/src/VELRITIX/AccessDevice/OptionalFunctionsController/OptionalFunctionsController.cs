@@ -42,7 +42,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
         readonly AbstractServiceFactory serviceFactory;
         private IDeviceControlService _deviceControlService;
         private IDeviceInformationService _deviceInformationService;
-        readonly LoginHelper identityHandler;
+        readonly global::Helpers.LoginHelper identityHandler;
         /// <summary>
         /// Null while signed out; Login and Logout keep it in step with the UserToken of both SOAP
         /// services.
@@ -68,7 +68,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             // This constructor always builds its own SoapServiceFactory, so a caller that needs
             // another factory has to use the ServiceParams overload.
             serviceFactory = new SoapServiceFactory();
-            identityHandler = new LoginHelper(adaptorParams, serviceFactory, Log);
+            identityHandler = new global::Helpers.LoginHelper(adaptorParams, serviceFactory, Log);
             _log = Log;
 
             // Must run after serviceFactory is set, because CreateSoapServices calls it and reads
@@ -88,7 +88,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             // The factory is stored before CreateSoapServices runs; passing null here makes that
             // call throw.
             this.serviceFactory = serviceFactory;
-            identityHandler = new LoginHelper(serviceParams.AdaptorParams, serviceFactory, Log);
+            identityHandler = new global::Helpers.LoginHelper(serviceParams.AdaptorParams, serviceFactory, Log);
             _log = Log;
 
             CreateSoapServices();
