@@ -43,8 +43,8 @@ namespace VELRITIX.AccessDevice.HyPASController
                 _securityOperator = new UserSecurityOp(adminValue, MibDictionary);
                 _applicationOperator = new ApplicationOp(MibDictionary, adaptorParams, modelName, maxAppCount, logger);
 
-                InitOperator(_securityOperator);
-                InitOperator(_applicationOperator);
+                InitOperator2(_securityOperator);
+                InitOperator2(_applicationOperator);
             }
             catch (Exception e)
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BaseOperator = VELRITIX.AccessDevice.OptionalFunctionsController.Snmp.BaseOperator;
 
 namespace VELRITIX.AccessDevice.HyPASController.Operators
 {

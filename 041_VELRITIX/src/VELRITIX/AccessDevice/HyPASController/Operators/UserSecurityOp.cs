@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using VELRITIX.AccessDevice.HyPASController.Types;
+using BaseOperator = VELRITIX.AccessDevice.OptionalFunctionsController.Snmp.BaseOperator;
 
 namespace VELRITIX.AccessDevice.HyPASController.Operators
 {

@@ -40,12 +40,12 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController.Snmp
         protected Target target;
 
         /// <summary> /// </summary>
-        protected Dictionary<String, String> mibDictionary;
+        protected IDictionary<String, String> mibDictionary;
 
         /// <summary>
         /// </summary>
         /// <param name="mibDictionary"></param>
-        protected BaseOperator(Dictionary<String, String> mibDictionary)
+        protected BaseOperator(IDictionary<String, String> mibDictionary)
         {
             // The dictionary is held as given, not copied, so later changes by the caller are seen
             // by every send.
