@@ -403,7 +403,7 @@ namespace VELRITIX.AccessDevice.HyPASController
         /// The optional condition is evaluated only when there is at least one subscriber, so a
         /// costly or side-effecting check is skipped when nobody listens.
         /// </summary>
-        protected void OnProgressChanged(uint progress, Func<bool> condition = null)
+        protected void OnProgressChanged(uint completed, Func<bool> condition = null)
         {
             // The field is copied to a local first so a concurrent unsubscribe between the null
             // check and the call cannot leave a null delegate to invoke.
@@ -412,7 +412,7 @@ namespace VELRITIX.AccessDevice.HyPASController
             {
                 if (condition == null || condition())
                 {
-                    handler(progress);
+                    handler(completed);
                 }
             }
         }
