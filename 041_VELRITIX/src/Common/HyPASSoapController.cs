@@ -163,7 +163,7 @@ namespace Common
 			catch (Exception loginEx)
 			{
 				this.Logger.LogError($"InstallOrUpgrade() has failed. Authentication error. Exception: {loginEx}");
-				result = ExceptionExtension.ToResult(loginEx);
+				result = ExceptionMapper.ToHyPasResult(loginEx);
 				return result;
 			}
 
@@ -202,7 +202,7 @@ namespace Common
 			{
 				this.Logger.LogError($"InstallOrUpgrade() operation has failed. Exception: {e}");
 
-				result = ExceptionExtension.ToResult(e);
+				result = ExceptionMapper.ToHyPasResult(e);
 			}
 			finally
 			{
@@ -262,7 +262,7 @@ namespace Common
 			catch (Exception loginEx)
 			{
 				this.Logger.LogError($"Activate() operation has failed. Authentication error. Exception: {loginEx}");
-				result = ExceptionExtension.ToResult(loginEx);
+				result = ExceptionMapper.ToHyPasResult(loginEx);
 				return result;
 			}
 
@@ -354,7 +354,7 @@ namespace Common
 			{
 				this.Logger.LogError($"Activate() operation has failed. Exception: {e}");
 
-				result = ExceptionExtension.ToResult(e);
+				result = ExceptionMapper.ToHyPasResult(e);
 			}
 			finally
 			{
@@ -407,7 +407,7 @@ namespace Common
 			catch (Exception loginEx)
 			{
 				this.Logger.LogError($"Deactivate() operation has failed. Exception: {loginEx}");
-				result = ExceptionExtension.ToResult(loginEx);
+				result = ExceptionMapper.ToHyPasResult(loginEx);
 				return result;
 			}
 
@@ -456,7 +456,7 @@ namespace Common
 			{
 				this.Logger.LogError($"Deactivate(): operation has failed. Exception: {e}");
 
-				result = ExceptionExtension.ToResult(e);
+				result = ExceptionMapper.ToHyPasResult(e);
 			}
 			finally
 			{
@@ -535,7 +535,7 @@ namespace Common
 				string[] keys = results.Keys.ToArray();
 				for (int i = 0; i < keys.Length; i++)
 				{
-					results[keys[i]] = ExceptionExtension.ToResult(e);
+					results[keys[i]] = ExceptionMapper.ToHyPasResult(e);
 				}
 
 				return results;
@@ -613,7 +613,7 @@ namespace Common
 				catch (Exception e)
 				{
 					this.Logger.LogError($"Uninstall(): operation has failed. Exception: {e}");
-					results[appId] = ExceptionExtension.ToResult(e);
+					results[appId] = ExceptionMapper.ToHyPasResult(e);
 				}
 
 			}
@@ -672,7 +672,7 @@ namespace Common
 				catch (Exception loginEx)
 				{
 					this.Logger.LogError($"Uninstall() has failed. Exception: {loginEx}");
-					result = ExceptionExtension.ToResult(loginEx);
+					result = ExceptionMapper.ToHyPasResult(loginEx);
 					return result;
 				}
 
@@ -711,7 +711,7 @@ namespace Common
 			catch (Exception e)
 			{
 				this.Logger.LogError($"Uninstall() has failed. Exception: {e}");
-				result = ExceptionExtension.ToResult(e);
+				result = ExceptionMapper.ToHyPasResult(e);
 			}
 			finally
 			{
@@ -755,7 +755,7 @@ namespace Common
 			}
 			catch (Exception exc)
 			{
-				throw ExceptionExtension.ToHyPASControllerException(exc);
+				throw ExceptionMapper.ToHyPasException(exc);
 			}
 			finally
 			{
@@ -1176,7 +1176,7 @@ namespace Common
 			catch (Exception exc_servicenotavailable)
 			{
 				this.Logger.LogError($"Logout() has failed. Exception: {exc_servicenotavailable}");
-				throw ExceptionExtension.ToHyPASControllerException(exc_servicenotavailable);
+				throw ExceptionMapper.ToHyPasException(exc_servicenotavailable);
 			}
 			finally
 			{
@@ -1255,7 +1255,7 @@ namespace Common
 			catch (Exception e)
 			{
 				this.Logger.LogError($"Uninstall() has failed. Exception: {e}");
-				result = ExceptionExtension.ToResult(e);
+				result = ExceptionMapper.ToHyPasResult(e);
 			}
 
 			return result;
