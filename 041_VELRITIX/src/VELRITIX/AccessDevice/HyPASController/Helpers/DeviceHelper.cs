@@ -3,7 +3,7 @@ using System.Net;
 using System.IO;
 using System.Net.Sockets;
 using Common;
-using VELRITIX.AccessDevice.HyPASController.SendData;
+using VELRITIX.Worker.TcpSendData.Controller;
 using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.AccessDevice.HyPASController.Helpers;
 using Microsoft.Extensions.Logging;
