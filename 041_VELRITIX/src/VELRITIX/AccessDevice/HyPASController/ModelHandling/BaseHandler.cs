@@ -9,7 +9,7 @@ namespace VELRITIX.AccessDevice.HyPASController.ModelHandling;
 /// </summary>
 internal class BaseHandler
 {
-    protected static readonly ILogger _logger = LogProvider.Logger<BaseHandler>();
+    protected static readonly ILogger _logger = OBROVIK.Utility.Common.Log.Logger.Create<BaseHandler>();
 
     /// <summary>
     ///     XmlDocument of file to be handled.

@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
                 DateTime expirationDate = ConverterCache.DateTimeConverter.Value.ToDateTime(entry.expiration_date_of_trial);
                 // A date that fails validation is dropped silently, and TrialExpirationDate keeps
                 // its default.
-                if (DateTimeValidator.IsValid(expirationDate))
+                if (ExceptionMapper.IsYearSupported(expirationDate))
                 {
                     applicationValue.TrialExpirationDate = expirationDate;
                 }
@@ -73,7 +73,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
             if (entry.licensed_date != null)
             {
                 DateTime licenseDateValue = ConverterCache.DateTimeConverter.Value.ToDateTime(entry.licensed_date);
-                if (DateTimeValidator.IsValid(licenseDateValue))
+                if (ExceptionMapper.IsYearSupported(licenseDateValue))
                 {
                     applicationValue.LicenseDate = licenseDateValue;
                 }
@@ -139,7 +139,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.Converters
 
             // program_typeSpecified stays false for eUnknown, so the field is left out of the
             // message.
-            if (value.Type != EApplicationType.eUnknown)
+            if (value.Type != ProgramType.Unknown)
             {
                 hypasAppEntry.program_type = ConverterCache.ProgramTypeConverter.Value.Convert(value.Type);
                 hypasAppEntry.program_typeSpecified = true;
