@@ -50,7 +50,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void SubmitCacheRemoveIndvOneTouchKeys()
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Started");
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Started");
             try
             {
                 var result = new GroupOperationResultDescription(OperationType.DeleteIndvOneTouchKey);
@@ -65,7 +65,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // check breaks again.
                             if (CancelCurrentOperation)
                             {
-                                Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Cancelled");
+                                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Cancelled");
                                 break;
                             }
 
@@ -92,7 +92,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             ServiceClient.UserToken = CheckAndGetToken(TokenAccess.WriteAccess);
                             ServiceClient.UserToken = _authenticationInfo;
                             var deleteResponse = ServiceClient.delete_individual_address_one_touch_key(ids.ToArray(), pair.Key);
-                            Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
+                            Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                                "res.result = {0}", deleteResponse.result);
 
                             // A failed batch does not stop the loop; the remaining cached keys for
@@ -139,7 +139,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     catch (Exception e)
                     {
-                        Log.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
+                        Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                         $"Exception caught:");
                         Exception exception = ConvertException(e);
                         // This marks every result collected so far in the group, including keys of
@@ -160,7 +160,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                Log.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Exception caught:");
+                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -172,7 +172,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void ReadAllIndvOneTouchKeysFromDevice(OperationResultDelegate callback, int indvID)
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Started");
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Started");
             // Resetting the flag here means a cancel requested before this call has no effect on
             // this read.
             CancelCurrentOperation = false;
@@ -187,7 +187,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 enumerationRequest.number = _wsdlSettings.MaxOneTouchKeys;
                 enumerationRequest.individual_id = indvID;
                 var enumerationResponse = ServiceClient.create_individual_address_one_touch_key_enumeration(enumerationRequest);
-                Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"enumerationResponse.result = {enumerationResponse.result}");
 
                 if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
@@ -206,14 +206,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     var getListRequest = new get_individual_address_one_touch_key_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;
                     var getListResponse = ServiceClient.get_individual_address_one_touch_key_list(getListRequest);
-                    Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                    Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                        $"getListResponse.result = {getListResponse.result}");
 
                     // A locked file is retried after a pause with no retry limit, so a file that
                     // stays locked keeps this loop waiting.
                     if (getListResponse.result == RESULT_CODE_TYPE.ERR_FILE_LOCKED)
                     {
-                        Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Go to sleep for a while");
+                        Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Go to sleep for a while");
                         Thread.Sleep(waitForAWhileConst);
                         continue;
                     }
@@ -263,19 +263,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 var destroyEnumerationRequest = new destroy_individual_address_one_touch_key_enumerationRequest();
                 destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
                 var destroyEnumerationResponse = ServiceClient.destroy_individual_address_one_touch_key_enumeration(destroyEnumerationRequest);
-                Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"destroyEnumerationResponse.result = {destroyEnumerationResponse.result}");
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.Internal);
                 }
 
-                Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"GetIndvOneTouchKeysCount = {collectedEntriesResult.Count}");
             }
             catch (Exception e)
             {
-                Log.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Exception caught:");
+                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -287,8 +287,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns>Retrieved record</returns>
         public IndvOneTouchKeyValue GetOneTouchKeyRecordByIndex(int index, int indvID)
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Started");
-            Log.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): " + "index = {0}", index);
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Started");
+            Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): " + "index = {0}", index);
             try
             {
                 // An index out of range or an individual that has not been read yields null rather
@@ -302,7 +302,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                Log.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Exception caught:");
+                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -313,7 +313,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private ONE_TOUCH_KEY_ENTRY GetOneTouchKeyEntryFromValue(IndvOneTouchKeyValue oneTouchKey)
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): Started");
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): Started");
             var result = new ONE_TOUCH_KEY_ENTRY();
             result.address = new ONE_TOUCH_KEY_ADDRESS_ENTRY();
             int indvId = oneTouchKey.IndvID;
@@ -321,20 +321,20 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             if (oneTouchKey.AddressId <= 0)
             {
-                Log.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"Incorrect address id (oneTouchKey.AddressId <= 0)");
                 throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.Internal);
             }
 
             if (!isFaxSupported && oneTouchKey.AddressType == OneTouchAddressType.Fax)
             {
-                Log.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"destination device does not support Fax");
                 throw new IndvAddressBookControllerException("faxNotSupported", OperationStatusInfo.FaxNotSupported);
             }
             if (!isIFaxSupported && oneTouchKey.AddressType == OneTouchAddressType.IFax)
             {
-                Log.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"destination device does not support IFax");
                 throw new IndvAddressBookControllerException("iFaxNotSupported", OperationStatusInfo.IFaxNotSupported);
             }
@@ -358,7 +358,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         private IndvOneTouchKeyValue GetOneTouchKeyRecordFromEntry(ONE_TOUCH_KEY_ENTRY entry, int indvID)
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyValueFromEntry(): Started");
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyValueFromEntry(): Started");
             var result = new IndvOneTouchKeyValue();
             result.IndvID = indvID;
             result.Id = entry.id;
@@ -469,7 +469,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public UsersListValue GetUserList()
         {
-            Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Started");
+            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Started");
             var tempResultList = new List<USER_INFORMATION_ENTRY>();
             bool canceled = false;
 
@@ -486,18 +486,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     return null;
                 }
 
-                Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get enumerationRequest");
+                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get enumerationRequest");
                 var enumerationRequest = new create_user_information_enumerationRequest();
                 enumerationRequest.number = _wsdlSettings.MaxSpecifiedUsers;
                 var enumerationResponse = _userListService.create_user_information_enumeration(enumerationRequest);
                 if (enumerationResponse.result != UserListResultCode.OK)
                 {
-                    Log.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): "+
+                    Log().LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): "+
                                  $"enumerationResponse.result = {enumerationResponse.result}");
                     throw new UserOperatorException(OperationStatusInfo.NoConnectionInternal);
                 }
 
-                Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get getListResponse");
+                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get getListResponse");
                 while (true)
                 {
                     if (canceled)
@@ -515,7 +515,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     if (getListResponse.result != UserListResultCode.OK && getListResponse.result != UserListResultCode.ERR_NO_DATA)
                     {
-                        Log.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): " +
+                        Log().LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): " +
                                      $"getListResponse.result = {getListResponse.result}");
                         throw new UserOperatorException(OperationStatusInfo.NoConnectionInternal);
                     }
@@ -545,7 +545,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): List was gotten. Try to destroy enumeration");
+                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): List was gotten. Try to destroy enumeration");
                 // A failure to destroy the enumeration is only logged, so a list already read is
                 // still returned.
                 try
@@ -556,14 +556,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
                 catch (Exception ex)
                 {
-                    Log.LogError(ex, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exceprion caught:");
+                    Log().LogError(ex, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exceprion caught:");
                 }
-                Log.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Finished");
+                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Finished");
                 return result;
             }
             catch (Exception e)
             {
-                Log.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exception caught:");
+                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exception caught:");
                 // Controller exceptions pass through unchanged; every other failure becomes
                 // NoConnectionInternal.
                 if (e is UserControllerException)

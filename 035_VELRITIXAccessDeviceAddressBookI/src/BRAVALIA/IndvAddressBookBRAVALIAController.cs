@@ -125,7 +125,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <summary>
         /// The logger is static and lazily created, so every instance shares one logger.
         /// </summary>
-        private static readonly Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger;
+        private static Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger => cv;
 
         /// <summary>
         /// User list service
