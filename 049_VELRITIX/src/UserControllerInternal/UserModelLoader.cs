@@ -109,6 +109,11 @@ namespace UserControllerInternal
         #region Methods
 
         /// <summary>
+        /// Loads the catalogue now instead of on first use.
+        /// </summary>
+        public void LoadDocument() => DataInitialize(this);
+
+        /// <summary>
         /// Initializes the catalogue data on first use, just as GetUserModel does, so either method
         /// can be called first.
         /// </summary>

@@ -56,7 +56,7 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
             _modelName = modelName;
             // This lookup uses the model name as it is given, which GetController takes from
             // BaseModelName when that is present.
-            _remoteServicesModel = ModelCatalogProvider.GetInstance().GetCatalog().GetRemoteServicesModel(modelName);
+            _remoteServicesModel = ModelCatalogProvider.GetInstance().GetCatalog().GetModel(modelName);
             _soapParams = adapterParams.AdaptorSoapParams;
             _loginController = VELRITIX.AccessDevice.DeviceController.LoginController.LoginController.GetLoginController(adapterParams, modelName, string.Empty);
             _deviceSettingService = new DeviceSettingService();
@@ -1338,7 +1338,7 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
             Logger.LogDebug("CheckSupportedModel(): modelName = " + modelName);
             var getter = ModelCatalogProvider.GetInstance();
             // Returns false instead of throwing when no catalog provider instance is available.
-            return getter != null && getter.GetCatalog().IsSupportedModel(modelName);
+            return getter != null && getter.GetCatalog().HasModel(modelName);
         }
 
         /// <summary>
@@ -1371,7 +1371,7 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
         private RemoteServicesModel GetRemoteServicesModel(string modelName)
         {
             Logger.LogDebug("GetRemoteServicesModel(): modelName = " + modelName);
-            return ModelCatalogProvider.GetInstance().GetCatalog().GetRemoteServicesModel(modelName);
+            return ModelCatalogProvider.GetInstance().GetCatalog().GetModel(modelName);
         }
 
         /// <summary>

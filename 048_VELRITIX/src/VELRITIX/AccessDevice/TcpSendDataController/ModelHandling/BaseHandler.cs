@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.TcpSendDataController.ModelHandling
     internal class BaseHandler
     {
         #region Constants & Statics
-        protected static readonly ILogger _logger = OBROVIK.Utility.Loggers.CommonLogger.Instance.GetLoggerFactory().CreateLogger<BaseHandler>();
+        protected static readonly ILogger _logger = OBROVIK.Utility.Common.Log.Logger.Create<BaseHandler>();
         #endregion
 
         #region Member variables
