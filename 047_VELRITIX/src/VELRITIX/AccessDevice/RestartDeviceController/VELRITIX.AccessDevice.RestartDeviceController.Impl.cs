@@ -1,3 +1,4 @@
+using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp;
@@ -102,7 +103,7 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
             // the SOAP controller.
             if (adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.TORLELIN5))
             {
-                return TorlelinRestartDeviceController.Create(modelName, adaptorParams);
+                return RestartDeviceAdaptors.TorlelinRestartDeviceController.Create(modelName, adaptorParams);
             }
             if (deviceGeneration == DeviceGeneration.GenPT2X ||
                 deviceGeneration == DeviceGeneration.GenPS2)
@@ -124,7 +125,7 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
         {
             // The cast works because the created object implements both interfaces; the device
             // type is not checked here.
-            return (IWifiDirectPassController)TorlelinRestartDeviceController.Create(modelName, adaptorParams);
+            return (IWifiDirectPassController)RestartDeviceAdaptors.TorlelinRestartDeviceController.Create(modelName, adaptorParams);
         }
 
         /// <summary>
