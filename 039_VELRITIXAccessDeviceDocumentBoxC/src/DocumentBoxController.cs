@@ -7,6 +7,10 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Messaging;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.ON_OFF_TYPE;
+using OWNER_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.OWNER_TYPE;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
+using USER_INFORMATION_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.USER_INFORMATION_ENTRY;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
 using VELRITIX.AccessDevice.DeviceController.LoginController;
 using VELRITIX.AccessDevice.DocumentBoxController.Exceptions;
@@ -67,7 +71,9 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             /// <summary>type WC3</summary>
             typeWC3,
             /// <summary>Unknown Device</summary>
-            typeUnknown
+            typeUnknown,
+            DFAL3100,
+            IS,
         }
 
         private DLStatus dlStatus = DLStatus.None;

@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
-    using VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
+    using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
     using VELRITIX.AccessDevice.DeviceController.LoginController;
     using VELRITIX.Utility.DomainModel.AddressBookIndividual;
     using VELRITIX.Utility.DomainModel.TaskManager.Enum;
@@ -125,7 +125,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <summary>
         /// The logger is static and lazily created, so every instance shares one logger.
         /// </summary>
-        private static readonly Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger;
+        private static Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger => cv;
 
         /// <summary>
         /// User list service

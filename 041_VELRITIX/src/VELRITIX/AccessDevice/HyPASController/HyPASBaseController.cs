@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using BaseOperator = VELRITIX.AccessDevice.OptionalFunctionsController.Snmp.BaseOperator;
 
 namespace VELRITIX.AccessDevice.HyPASController
 {
@@ -80,8 +81,8 @@ namespace VELRITIX.AccessDevice.HyPASController
                 PollingTimeout =  pollingTimeout > 0 ? pollingTimeout : DEFAULT_POLING_TIMEOUT;
                 Logger = logger;
 
-                MibDictionaryFactory instance = MibDictionaryFactory.Instance();
-                _mibDictionary = instance.GetMibDictionary();
+                MibDictionaryFactory instance = MibDictionaryFactory.GetInstance();
+                _mibDictionary = instance.OidMap();
 
                 // The status operator needs its SNMP target before any status query, so
                 // InitOperator2 must run after AdaptorParams is assigned, because it reads
@@ -402,7 +403,7 @@ namespace VELRITIX.AccessDevice.HyPASController
         /// The optional condition is evaluated only when there is at least one subscriber, so a
         /// costly or side-effecting check is skipped when nobody listens.
         /// </summary>
-        protected void OnProgressChanged(uint progress, Func<bool> condition = null)
+        protected void OnProgressChanged(uint completed, Func<bool> condition = null)
         {
             // The field is copied to a local first so a concurrent unsubscribe between the null
             // check and the call cannot leave a null delegate to invoke.
@@ -411,7 +412,7 @@ namespace VELRITIX.AccessDevice.HyPASController
             {
                 if (condition == null || condition())
                 {
-                    handler(progress);
+                    handler(completed);
                 }
             }
         }
