@@ -38,6 +38,8 @@ public class DeviceUserFileProxy : BaseZipFileProxy<DeviceUsersConfigurationInfo
 		return JsonConvert.DeserializeObject<DeviceUsersConfigurationInfo>(result.Content.ReadAsStringAsync().Result);
 	}
 
+	public override List<Tuple<string, Stream>> GetFile(DeviceUsersConfigurationInfo model) => GetFile(model, Array.Empty<string>(), null, null);
+
 	/// <summary>
 	/// The device ids go in the request body; the replicate device id and task id travel as extra
 	/// request parameters.

@@ -54,6 +54,8 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
     );
   }
 
+  public Task<int> LoadAddressBookFromDevice(string deviceId) => GetAddressBookId(deviceId);
+
   public async Task<int> GetAddressBookId(string deviceId)
   {
     string address = (await _serviceRegistry.GetService(ServiceName.AddressBook)).ServiceEndpoint.ToString();

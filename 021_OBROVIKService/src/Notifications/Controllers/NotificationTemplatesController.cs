@@ -14,8 +14,10 @@ namespace OBROVIK.Service.Notifications.Controllers
     using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
     using OBROVIK.Utility.DomainModel.Notifications;
     using OBROVIK.Worker.Base.RequestProcessing.Abstract;
-    using OBROVIK.Worker.Notifications.Controllers;
-    using OBROVIK.Worker.Notifications.Services;
+    using VELRITIX.Service.Notifications;
+    using VELRITIX.Utility.DomainModel.Notifications;
+    using VELRITIX.Worker.Notifications.Controllers;
+    using VELRITIX.Worker.Notifications.Services;
 
     using Newtonsoft.Json;
 

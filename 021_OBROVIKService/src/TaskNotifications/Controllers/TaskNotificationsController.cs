@@ -2,8 +2,8 @@ namespace OBROVIK.Service.TaskNotifications.Controllers
 {
     using Microsoft.Extensions.Logging;
 
-    using OBROVIK.Service.Notifications;
-    using OBROVIK.Service.TaskNotifications.Services.Abstract;
+    using VELRITIX.Service.Notifications;
+    using VELRITIX.Service.TaskNotifications.Services.Abstract;
     using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
     using OBROVIK.Utility.DomainModel.Event;
     using OBROVIK.Utility.DomainModel.Event.EventArgsModel;

@@ -17,6 +17,10 @@ namespace VELRITIX.Manager.AutomaticConfiguration.FileParser.Abstract
 
         public abstract DeviceSettingsConfigurationInfo GetFeatureModel(MemoryStream file, string[] deviceIds);
 
+        public override DeviceSettingsConfigurationInfo GetFeatureModel(MemoryStream file) => GetFeatureModel(file, Array.Empty<string>());
+
+        public override List<System.Tuple<string, Stream>> GetFile(DeviceSettingsConfigurationInfo model) => GetFile(model, null, null);
+
         public List<System.Tuple<string, Stream>> GetFile(DeviceSettingsConfigurationInfo model, string replicateDeviceId, int? taskId)
         {
             // Blocks on the registry lookup to build the save URL from the device-setting service

@@ -1,0 +1,3 @@
+// Namespaces that files of this part name in using lines only; nothing is declared in them.
+namespace OBROVIK.Utility.Debugging.Logs { }
+namespace OBROVIK.Utility.Configuration { }
