@@ -21,6 +21,7 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
 using Microsoft.Extensions.Logging;
+using OBROVIK.Utility.DomainModel.Notifications;
 
 namespace VELRITIX.Service.SystemConfiguration.Services
 {

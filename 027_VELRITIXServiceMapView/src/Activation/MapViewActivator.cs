@@ -9,6 +9,7 @@ using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.DomainModel.Service;
 
 namespace VELRITIX.Service.MapView.Activation;
 

@@ -9,6 +9,7 @@ using VELRITIX.Manager.Polling.Scheduler;
 using VELRITIX.Manager.Polling.Scheduler.Abstract;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.Polling.Models;
+using PollingJob = VELRITIX.DataAccess.Data.Polling.Models.PollingJob;
 using VELRITIX.Manager.Polling.Service.Abstract;
 using VELRITIX.Utility.DomainModel.Event.EventArgsModel;
 using VELRITIX.Utility.DomainModel.Polling;

@@ -25,6 +25,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using Newtonsoft.Json;
 using DeviceAlerts = VELRITIX.DataAccess.Data.Rule.Model.DeviceAlerts;
+using VELRITIX.Utility.DomainModel.DeviceList;
 
 namespace VELRITIX.Manager.Rule.Service
 {

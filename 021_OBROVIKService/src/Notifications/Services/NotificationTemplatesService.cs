@@ -18,6 +18,7 @@ namespace OBROVIK.Service.Notifications.Services
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
     using Newtonsoft.Json;
+    using VELRITIX.Utility.DomainModel.Notifications;
 
     /// <summary>
     /// Keeps the template records in the data store consistent with their scheduled tasks in the

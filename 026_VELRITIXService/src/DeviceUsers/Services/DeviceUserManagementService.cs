@@ -51,6 +51,7 @@ using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Roles;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys;
 using VELRITIX.Utility.DomainModel.DeviceUsers.Users;
 using VELRITIX.Utility.DomainModel.DeviceUsers.AddressBook;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 
 namespace VELRITIX.Service.DeviceUsers.Services
 {

@@ -22,6 +22,8 @@ using OBROVIK.Utility.DomainModel.TaskManager;
 using VELRITIX.Manager.Rule.EventHandler.Abstract;
 using VELRITIX.Utility.DomainModel.RuleManager;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Abstract;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.RuleChecker;
+using VELRITIX.Utility.Communication.Routes;
 
 
 namespace VELRITIX.Manager.Rule.EventHandler.PropertyChangedEventHandlers

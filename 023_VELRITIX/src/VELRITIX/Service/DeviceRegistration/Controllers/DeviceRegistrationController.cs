@@ -25,6 +25,7 @@ using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.FeatureSupport.AccessAttribute;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Service.View.Services;
+using ProxySettings = VELRITIX.Utility.DomainModel.RegisterDevice.Proxy;
 
 namespace VELRITIX.Service.DeviceRegistration.Controllers
 {
