@@ -148,7 +148,7 @@ namespace VELRITIX.Service.AuditLog.Controllers
                     // example, an assembly in C:\app\bin gives C:\app\conf\AuditLog.
                     var logFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetFullPath(System.IO.Path.Combine(AssemblyDirectory.ToString(), @"..\")), "conf")) + @"\AuditLog";
                     var logFileName = logFilePath + @"\audit_log_error.json";
-                    File.WriteAllText(logFileName, JsonConvert.SerializeObject(newSettings));
+                    System.IO.File.WriteAllText(logFileName, JsonConvert.SerializeObject(newSettings));
                     // Only a shorter storage period triggers immediate deletion. A longer one
                     // keeps the existing records and leaves them to the scheduled job.
                     if (newSettings.StoragePeriod < existingSettings.StoragePeriod)

@@ -15,5 +15,8 @@ namespace OBROVIK.Utility.DomainModel.AuditLog
 
         [DataMember(Name = "exportLogBeforeCleanUp")]
         public bool ExportLogBeforeCleanUp { get; set; }
+
+        [DataMember(Name = "reportNotification")]
+        public bool ReportNotification { get; set; }
     }
 }

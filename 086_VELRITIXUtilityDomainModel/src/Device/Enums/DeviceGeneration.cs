@@ -52,6 +52,7 @@ public enum DeviceGeneration
     Unsupported = 4194304,
     Gdi2 = GDI2,
     Gdi3 = GDI3,
+    Generation256 = GDI3,
     None = Unknown
 
 }

@@ -20,7 +20,8 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
             WC2 = 3,
             WC3 = 4,
             GDI3 = 8,
-            WC4 = 7
+            WC4 = 7,
+            Nx_Generation = 9
         }
 
         public enum ControllerTypes
