@@ -75,6 +75,10 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
         /// Reference to the task manager client.
         /// </summary>
         private readonly ITaskManagerClient taskManagerClient;
+        // The other parts of this class name the same clients so.
+        private IRegistryClient _serviceRegistry => serviceRegistry;
+        private IRegistryClient m_registryService => serviceRegistry;
+        private ITaskManagerClient _taskManagerService => taskManagerClient;
 
         #endregion
 
