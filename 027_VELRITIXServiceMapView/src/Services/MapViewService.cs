@@ -169,7 +169,7 @@ namespace VELRITIX.Service.MapView.Services
 
         public void AddDevice(int mapId, DeviceCoordinates request)
         {
-            _dataAccess.AddDevice(mapId: mapId, request: request);
+            _dataAccess.AddDevice(mapId: mapId, device: request);
         }
 
         public void EditDevicePosition(int mapId, DeviceCoordinates request)
