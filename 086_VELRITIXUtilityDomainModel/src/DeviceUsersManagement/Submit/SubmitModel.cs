@@ -45,6 +45,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
 
         public SubmitAuthenticationSettings SubmitAuthenticationSettings { get; set; }
 
+        [DataMember(Name = "replicateDeviceId")]
+        public string ReplicateDeviceId { get; set; }
+
 
 
         /// <summary>

@@ -15,5 +15,8 @@ namespace OBROVIK.Utility.DomainModel.ImportFiles.CSV
 
         [DataMember(Name = "map")]
         public IDictionary<int, T> Map { get; set; }
+
+        [DataMember(Name = "fileId")]
+        public string FileId { get; set; }
     }
 }
