@@ -30,7 +30,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
         {
             Snmp = 0,
             Tcp = 1,
-            Ftp = 2
+            Ftp = 2,
+            TCPSendData = 3
         }
 
         private readonly static EmbeddedResources resources = new EmbeddedResources (Assembly.GetExecutingAssembly ());
