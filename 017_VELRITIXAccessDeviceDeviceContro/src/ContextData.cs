@@ -128,7 +128,7 @@ namespace VELRITIX.AccessDevice.DeviceController
                 // Each byte is turned into one char through the ConvertingExtensions helpers, with
                 // no text encoding applied. Multi-byte UTF-8 therefore does not round-trip here,
                 // which the encoding overload of getStringAt provides for.
-                return new string(OBROVIK.Utility.Common.Common.ConvertingExtensions.ToCharArray(OBROVIK.Utility.Common.Common.ConvertingExtensions.ToByteArray(d)));
+                return new string(d.Select(b => (char)(byte)b).ToArray());
             }
 
             /// <summary>

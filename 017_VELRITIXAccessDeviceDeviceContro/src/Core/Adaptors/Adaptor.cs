@@ -2,6 +2,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
 {
     public abstract class Adaptor
     {
+        /// <summary>
+        /// What Connect and the send calls of an adaptor return on success.
+        /// </summary>
+        public const int ADAPTOR_OK = 0;
+
         private bool isValid = true;
         private bool allowClose = true;
         private string adaptorName;

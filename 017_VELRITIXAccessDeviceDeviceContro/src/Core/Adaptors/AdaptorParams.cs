@@ -167,7 +167,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
                 CommandCenterPassword = deviceAdaptor.CommandCenterPassword,
                 UserAccessLogin = deviceAdaptor.LoginUserName,
                 UserAccessPassword = deviceAdaptor.LoginPassword,
-                AuthenticationMode = deviceAdaptor.AuthenticationType == Utility.DomainModel.Device.Enums.AuthenticateModeValues.DeviceSetting ? "DeviceSetting" : "LocalAuthentication",
+                AuthenticationMode = deviceAdaptor.AuthenticationType == global::VELRITIX.Utility.DomainModel.Device.Enums.AuthenticateModeValues.DeviceSetting ? "DeviceSetting" : "LocalAuthentication",
                 UserAccessLoginForAccounting = string.Empty,
                 UserAccessPasswordForAccounting = string.Empty,
                 IsUseDeviceUserInformation = true,
@@ -182,7 +182,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
             var snmpTimeout = deviceAdaptor.SnmpTimeout < 100 ? deviceAdaptor.SnmpTimeout * 1000 : deviceAdaptor.SnmpTimeout;
             // With authentication off the level is NoAuthNoPriv, whatever the encryption flag
             // says. With it on, encryption gives AuthPriv, otherwise AuthNoPriv.
-            var securityLvl = deviceAdaptor.SnmpV3Authentycation ? deviceAdaptor.SnmpV3IsEncryption ? Utility.DomainModel.DeviceController.Enum.SecLevel.AuthPriv : Utility.DomainModel.DeviceController.Enum.SecLevel.AuthNoPriv : Utility.DomainModel.DeviceController.Enum.SecLevel.NoAuthNoPriv;
+            var securityLvl = deviceAdaptor.SnmpV3Authentycation ? deviceAdaptor.SnmpV3IsEncryption ? global::VELRITIX.Utility.DomainModel.DeviceController.Enum.SecLevel.AuthPriv : global::VELRITIX.Utility.DomainModel.DeviceController.Enum.SecLevel.AuthNoPriv : global::VELRITIX.Utility.DomainModel.DeviceController.Enum.SecLevel.NoAuthNoPriv;
 
             return new SnmpParams(deviceAdaptor.IpAddress)
             {
@@ -195,7 +195,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
                 PrivacyPassword = deviceAdaptor.SnmpV3PrivacyPassword,
                 Hash = deviceAdaptor.SnmpV3AuthentycationMethod,
                 Encryption = deviceAdaptor.SnmpV3EncryptionType,
-                Protocol = deviceAdaptor.IsUseSnmpv1v2 ? Utility.DomainModel.DeviceController.Enum.ProtocolVersion.V1 : Utility.DomainModel.DeviceController.Enum.ProtocolVersion.V3,
+                Protocol = deviceAdaptor.IsUseSnmpv1v2 ? global::VELRITIX.Utility.DomainModel.DeviceController.Enum.ProtocolVersion.V1 : global::VELRITIX.Utility.DomainModel.DeviceController.Enum.ProtocolVersion.V3,
                 Level = securityLvl,
                 ContextName = deviceAdaptor.SnmpV3ContextName
             };

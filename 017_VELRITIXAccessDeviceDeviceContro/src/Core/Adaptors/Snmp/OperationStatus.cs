@@ -27,5 +27,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 
         // Protocol-specific error types
         BadProtocol,
+
+        /// <summary>
+        /// The agent answered with an SNMP error status.
+        /// </summary>
+        SnmpError,
+
+        /// <summary>
+        /// No usable answer came back (no reply, or nothing but missing instances).
+        /// </summary>
+        ConnectionError,
     }
 }

@@ -139,7 +139,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 						type = SnmpType.SetRequestPdu;
 						break;
 				}
-				Discovery discovery;
+				Lextm.SharpSnmpLib.Messaging.Discovery discovery;
 				ReportMessage response = default;
 
 				try

@@ -112,6 +112,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
             };
         }
 
+        /// <summary>Writes the same settings into the table given (a null table gets a new one).</summary>
+        public Hashtable ToHashtable(Hashtable otherParams)
+        {
+            otherParams ??= new Hashtable();
+            foreach (DictionaryEntry entry in ToHashtable())
+            {
+                otherParams[entry.Key] = entry.Value;
+            }
+            return otherParams;
+        }
+
         public SnmpParams Clone()
         {
             return (SnmpParams)MemberwiseClone();

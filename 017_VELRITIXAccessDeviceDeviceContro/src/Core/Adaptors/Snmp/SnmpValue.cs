@@ -88,6 +88,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
     /// </summary>
     public const int UINTEGER32 = 0x47;
 
+    // The names the messages use: text goes out as an octet string, text with 0x00/0xFF as the
+    // type the adaptor sends as raw octets (3).
+    public const int SNMP_NULL = NULL;
+    public const int SNMP_INTEGER = INTEGER;
+    public const int SNMP_HEX = BIT_STRING;
+    public const int SNMP_STRING = OCTET_STRING;
+    public const int SNMP_IP_ADDRESS = IPADDRESS;
+
     /// <summary>
     /// ASN.1 object type.
     /// </summary>
@@ -325,7 +333,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
         case OCTET_STRING:
         case OPAQUE:
         case BIT_STRING:
-          octets = value.ToByteArray();
+          octets = value.Select(c => (byte)c).ToArray();
           break;
         case IPADDRESS:
           SetIPAddress(value);
@@ -415,7 +423,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
     {
       if (((type == OCTET_STRING) || (type == BIT_STRING)) && (octets != null))
       {
-        return new string(octets.ToCharArray());
+        return new string(octets.Select(b => (char)b).ToArray());
       }
       if ((type == INTEGER) || (type == SEQUENCE) ||
           (type == COUNTER32) || (type == GAUGE32) || (type == TIMETICKS))

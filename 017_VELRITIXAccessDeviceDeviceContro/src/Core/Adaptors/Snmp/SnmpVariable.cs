@@ -190,6 +190,21 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp {
             return _octetString.GetRaw();
         }
 
+        // The names SnmpData reads the value by.
+        public VariableType TypeCode() => _type;
+
+        public int ToInt() => GetInteger();
+
+        public uint ToCounter() => GetCounter32();
+
+        public byte[] ToBuffer() => GetRawBytes();
+
+        public string ToOid() => GetObjectID();
+
+        public string ToIP() => GetIPAddress();
+
+        public uint ToTicks() => GetTimeticks();
+
         /// <summary>
         /// Converts back to a SharpSnmpLib binding. A type with no case leaves data null, and null
         /// is also passed when a typed constructor was given a non-matching type.

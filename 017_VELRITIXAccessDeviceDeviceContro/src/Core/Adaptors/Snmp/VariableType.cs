@@ -33,5 +33,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
         /// </summary>
         NoSuchInstance,
         EndOfMibView,
+
+        /// <summary>NSAP address (0x45), the one application tag the auto-increment above skips.</summary>
+        NsapAddress = 0x45,
+
+        // Other names the adaptor uses for the same tags.
+        OctetString = OctetStr,
+        String = OctetStr,
+        IpAddress = IPAddress,
+        Gauge32 = Gauge,
     }
 }

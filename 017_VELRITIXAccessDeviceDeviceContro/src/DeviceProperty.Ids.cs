@@ -1,0 +1,10 @@
+namespace VELRITIX.AccessDevice.DeviceController
+{
+    public partial class DeviceProperty
+    {
+        /// <summary>
+        /// Model name of the device (DeviceValue.ModelName).
+        /// </summary>
+        public const int Model = 5003;
+    }
+}
