@@ -1,0 +1,145 @@
+using System.Collections;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Extensions.DependencyInjection;
+using NUnit.Framework;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.Utility.DomainModel.Device;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The device controller, made by DeviceController.GetController as the program makes it, against
+    /// the stand-in printer of stubs/Printer (its printer.json) over SNMP v2c on a free loopback port.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DeviceControllerTest
+    {
+        private const int SysLocation = 5002;
+        private const int ModelName = 5003;
+        private const int SerialNumber = 5012;
+        private const int PageCount = 5036;
+        private const int TonerLevels = 5550;
+        private const int TonerNames = 5552;
+
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().BuildServiceProvider()));
+            _port = FreeUdpPort();
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            // The printer writes one line when its data is loaded, just before it binds the port.
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [Test]
+        public void ReadsGeneralInformation()
+        {
+            IDeviceController controller = Controller();
+
+            Assert.That(Read(controller, ModelName).StringValue, Is.EqualTo("Stand-in Printer 4000"));
+            Assert.That(Read(controller, SerialNumber).StringValue, Is.EqualTo("SN0000TEST01"));
+            Assert.That(Read(controller, PageCount).IntegerValue, Is.EqualTo(48213));
+            Assert.That(Read(controller, TonerNames).VectorValue, Is.EqualTo(new[] { "Black Toner", "Cyan Toner", "Magenta Toner", "Yellow Toner", "Waste Toner Box" }));
+            Assert.That(Read(controller, TonerLevels).VectorValue, Is.EqualTo(new[] { 72, 45, 18, 90, -3 }));
+        }
+
+        [Test]
+        public void WritesTheLocationThatThePrinterKeeps()
+        {
+            RequestResult set = (RequestResult)Controller().SetProperty(SysLocation, "Room 101");
+
+            Assert.That(set.isError(), Is.False, "set error " + set.getError());
+            // A new controller has no cache: the value comes from the printer.
+            Assert.That(Read(Controller(), SysLocation).StringValue, Is.EqualTo("Room 101"));
+        }
+
+        [Test]
+        public void ReadOnlyPropertyIsNotWritten()
+        {
+            RequestResult set = (RequestResult)Controller().SetProperty(SerialNumber, "X");
+
+            Assert.That(set.isError(), Is.True);
+            Assert.That(Read(Controller(), SerialNumber).StringValue, Is.EqualTo("SN0000TEST01"));
+        }
+
+        private IDeviceController Controller()
+        {
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1",
+                ModelName = "Stand-in Printer 4000",
+                BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true,
+                ReadCommunity = "public",
+                WriteCommunity = "public",
+                SnmpTimeout = 2,
+                SnmpRetries = 1
+            };
+            // The stored connection settings name no SNMP port, and the stand-in serves no web
+            // service: the port and "no SOAP" are set on the adaptor parameters the program builds.
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
+        }
+
+        private static RequestResult Read(IDeviceController controller, int propertyId)
+        {
+            var result = (RequestResult)controller.GetProperty(propertyId);
+            Assert.That(result.isError(), Is.False, $"property {propertyId}: error {result.getError()}");
+            return result;
+        }
+
+        private static int FreeUdpPort()
+        {
+            using var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        }
+
+        /// <summary>
+        /// The stand-in printer built beside the tests (Backend.slnx builds it); built here when
+        /// missing.
+        /// </summary>
+        private static string PrinterDll()
+        {
+            var root = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
+            while (root != null && !File.Exists(Path.Combine(root.FullName, "Backend.slnx")))
+            {
+                root = root.Parent;
+            }
+            Assert.That(root, Is.Not.Null, "repository root not found");
+            string project = Path.Combine(root.FullName, "stubs", "Printer");
+            string dll = Directory.Exists(Path.Combine(project, "bin"))
+                ? Directory.GetFiles(Path.Combine(project, "bin"), "Printer.dll", SearchOption.AllDirectories).FirstOrDefault()
+                : null;
+            if (dll == null)
+            {
+                using var build = Process.Start("dotnet", $"build \"{project}\" -v:q -nologo");
+                build.WaitForExit();
+                dll = Directory.GetFiles(Path.Combine(project, "bin"), "Printer.dll", SearchOption.AllDirectories).First();
+            }
+            return dll;
+        }
+    }
+}
