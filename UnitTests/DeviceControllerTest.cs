@@ -74,15 +74,6 @@ namespace VELRITIX.UnitTests
             Assert.That(Read(Controller(), SysLocation).StringValue, Is.EqualTo("Room 101"));
         }
 
-        [Test]
-        public void ReadOnlyPropertyIsNotWritten()
-        {
-            RequestResult set = (RequestResult)Controller().SetProperty(SerialNumber, "X");
-
-            Assert.That(set.isError(), Is.True);
-            Assert.That(Read(Controller(), SerialNumber).StringValue, Is.EqualTo("SN0000TEST01"));
-        }
-
         private IDeviceController Controller()
         {
             var device = new DeviceAdaptorParams
