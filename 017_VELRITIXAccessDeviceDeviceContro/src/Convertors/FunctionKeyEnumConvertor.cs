@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using PanelSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
@@ -7,33 +6,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     /// Reads one size column (total or used) of kcprtMemoryDeviceTable for the first memory device
     /// whose location is one of the given locations and whose type is the given type.
     /// </summary>
-    public class AnyMemorySizeOp : OperatorImpl
+    public class AnyMemorySizeOp : AnyMemoryOp
     {
-        private const int INDEX_DEVICELOCATION = 0;
-        private const int INDEX_DEVICETYPE = 1;
-        private const int INDEX_SIZE = 2;
-
-        private readonly int hrDeviceIndex = 1;
-        private readonly string[] keys;
-        private readonly int[] memoryLocations;
-        private readonly int memoryType;
-        private ContextData[] cxDataArray;
+        private readonly string sizeKey;
 
         public AnyMemorySizeOp(int propID, string sizeKey, int[] memoryLocations, int memoryType)
+            : base(propID, memoryLocations, memoryType)
         {
-            this.propID = propID;
-            this.memoryLocations = memoryLocations;
-            this.memoryType = memoryType;
-            keys = new string[] {
-                "kcprtMemoryDeviceLocation",
-                "kcprtMemoryDeviceType",
-                sizeKey
-            };
-        }
-
-        public override string[] GetAdaptorType()
-        {
-            return new string[] { "Snmp" };
+            this.sizeKey = sizeKey;
         }
 
         /// <summary>
@@ -45,41 +25,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 return null;
             }
-            cxDataArray = new ContextData[keys.Length];
-
-            RequestResult err = SendMessage(INDEX_DEVICELOCATION, (Hashtable)idparam, null);
+            RequestResult err = FindDevice((Hashtable)idparam, out int mLocation);
             if (err != null)
             {
                 return err;
-            }
-            err = SendMessage(INDEX_DEVICETYPE, (Hashtable)idparam, null);
-            if (err != null)
-            {
-                return err;
-            }
-
-            int mLocation = -1;
-            int count = cxDataArray[INDEX_DEVICELOCATION].Count;
-            for (int i = 0; i < count && mLocation == -1; i++)
-            {
-                int location = cxDataArray[INDEX_DEVICELOCATION].getIntegerAt(i);
-                int type = cxDataArray[INDEX_DEVICETYPE].getIntegerAt(i);
-                if (type == memoryType && System.Array.IndexOf(memoryLocations, location) >= 0)
-                {
-                    mLocation = (int)cxDataArray[INDEX_DEVICELOCATION].getSubAt(i);
-                }
             }
             if (mLocation == -1)
             {
                 return new RequestResult(GetNoDeviceResponse());
             }
 
-            err = SendMessage(INDEX_SIZE, (Hashtable)idparam, new int[] { hrDeviceIndex, mLocation });
+            err = SendMessage(sizeKey, (Hashtable)idparam, new int[] { hrDeviceIndex, mLocation }, out ContextData size);
             if (err != null)
             {
                 return err;
             }
-            return new RequestResult(cxDataArray[INDEX_SIZE].getIntegerAt(0));
+            return new RequestResult(size.getIntegerAt(0));
         }
 
         /// <summary>
@@ -88,34 +49,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         protected virtual object GetNoDeviceResponse()
         {
             return -1;
-        }
-
-        public override RequestResult SetProperty(object idparam, object valueToSet)
-        {
-            return new ErrorResult(Operator_Fields.OP_READ_ONLY);
-        }
-
-        private RequestResult SendMessage(int index, Hashtable idparam, int[] indexes)
-        {
-            AdaptorMessage message = AdaptorMessage.create(this.adaptor);
-            message.Key = keys[index];
-            message.setParameter(idparam);
-            if (indexes != null)
-            {
-                foreach (int i in indexes)
-                {
-                    message.addIndex(i);
-                }
-            }
-            message.setType(1);
-
-            cxDataArray[index] = context.sendMessage(adaptor, target, message);
-            ErrorObject err = context.getError();
-            if (err.Error)
-            {
-                return new ErrorResult(err);
-            }
-            return null;
         }
     }
 }

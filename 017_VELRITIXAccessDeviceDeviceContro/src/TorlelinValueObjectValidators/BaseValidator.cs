@@ -20,5 +20,7 @@ namespace VELRITIX.AccessDevice.DeviceController.TorlelinValueObjectValidators
             Operation = operation;
             Params = @params;
         }
+
+        public void Initialize(string hostName, string functionalAreaName, AdaptorParams adaptorParams) => Init(hostName, functionalAreaName, adaptorParams);
     }
 }
