@@ -14,6 +14,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// <summary>System firmware (DeviceValue.SystemFirmware).</summary>
         PROP_ID_DEVICE_FIRMWARE = 5014,
 
+        /// <summary>Device name (DeviceValue.SysName).</summary>
+        PROP_ID_DEVICE_NAME = 5050,
+
         /// <summary>Brand name (DeviceValue.BrandName).</summary>
         PROP_ID_BRAND_NAME = 5041,
 
