@@ -125,7 +125,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
             public virtual string convert(sbyte[] d)
             {
-                // Each byte is turned into one char through the ConvertingExtensions helpers, with
+                // Each byte is turned into one char (its code, 0 to 255), with
                 // no text encoding applied. Multi-byte UTF-8 therefore does not round-trip here,
                 // which the encoding overload of getStringAt provides for.
                 return new string(d.Select(b => (char)(byte)b).ToArray());
