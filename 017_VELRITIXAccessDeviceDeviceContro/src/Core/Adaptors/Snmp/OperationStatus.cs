@@ -28,6 +28,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
         // Protocol-specific error types
         BadProtocol,
 
+        /// <summary>
+        /// The agent answered with an SNMP error status.
+        /// </summary>
+        SnmpError,
+
+        /// <summary>
+        /// No usable answer came back (no reply, or nothing but missing instances).
+        /// </summary>
+        ConnectionError,
+
         // Names the AccessDevice controllers (parts 034-049) read the same outcomes under: a
         // device that does not answer (timeout) is reported as ConnectionProblem.
         Successfull = Success,
