@@ -40,7 +40,7 @@ namespace OBROVIK.Utility.Common.Email
         /// Replaces each placeholder {{KEY}} of the template with the text the function gives for
         /// KEY; a null text leaves an empty place.
         /// </summary>
-        public static string TemplateReplace(string template, Func<string, string> replace)
+        public static string TemplateReplace(this string template, Func<string, string> replace)
         {
             if (string.IsNullOrEmpty(template) || replace == null)
             {

@@ -23,6 +23,9 @@ namespace OBROVIK.Utility.EventBase.Controllers
         /// <summary>The controller logger.</summary>
         protected readonly ILogger<T> logger;
 
+        /// <summary>The controller logger, under the name the service controllers read it.</summary>
+        protected ILogger<T> _logger => logger;
+
         /// <summary>
         /// Initializes the controller.
         /// </summary>
