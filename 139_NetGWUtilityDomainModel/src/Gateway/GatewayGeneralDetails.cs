@@ -21,7 +21,7 @@ namespace NetGW.Utility.DomainModel.Gateway
         public string MacAddress { get; set; }
 
         [DataMember(Name = "version")]
-        public string Version { get; set; }
+        public GatewayPackageVersions Version { get; set; }
 
         [DataMember(Name = "groupName")]
         public string GroupName { get; set; }

@@ -23,4 +23,7 @@ public class ConsumableDetails
 
     [XmlElement("coverage_information")]
     public CoverageInformation CoverageInformation { get; set; }
+
+    [XmlElement("general_consumable_information")]
+    public List<GeneralConsumable> GeneralConsumableInformation { get; set; }
 }
