@@ -9,7 +9,6 @@ namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.Enums { }
 namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.Models { }
 namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.TaskManager { }
 namespace VELRITIX.Utility.DomainModel.Certificates { }
-namespace VELRITIX.Utility.DomainModel.CloudAccessRequest { }
 namespace VELRITIX.Utility.DomainModel.Common { }
 namespace VELRITIX.Utility.DomainModel.Common.Filters { }
 namespace VELRITIX.Utility.DomainModel.Common.Request { }

@@ -3,7 +3,6 @@ namespace OBROVIK.Utility.DomainModel.AccessDevice.Enum { }
 namespace OBROVIK.Utility.DomainModel.AddressBook.Enums { }
 namespace OBROVIK.Utility.DomainModel.Alerts.VELVIRELAlertDefinition { }
 namespace OBROVIK.Utility.DomainModel.Algorithm { }
-namespace OBROVIK.Utility.DomainModel.Analytics { }
 namespace OBROVIK.Utility.DomainModel.ApplicationInformation { }
 namespace OBROVIK.Utility.DomainModel.AspNetCore.Filter { }
 namespace OBROVIK.Utility.DomainModel.AspNetCore.Http { }

@@ -13,6 +13,7 @@ namespace OBROVIK.Service.Notifications.Controllers
     using OBROVIK.Utility.Common.Validation;
     using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
     using OBROVIK.Utility.DomainModel.Notifications;
+    using VELRITIX.Utility.DomainModel.Notifications;
     using OBROVIK.Worker.Base.RequestProcessing.Abstract;
     using OBROVIK.Worker.Notifications.Controllers;
     using OBROVIK.Worker.Notifications.Services;
