@@ -99,7 +99,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Converting
                 {
                     se = inner!.ToObject<UIPropertyInfo>()!;
                 }
-                else if (Enum.IsDefined(typeof(DeviceSettingsGridId), key))
+                else if (System.Enum.IsDefined(typeof(DeviceSettingsGridId), key))
                 {
                     se = inner!.ToObject<UIGridInfo>()!;
                 }
