@@ -165,5 +165,11 @@ namespace VELRITIX.Utility.DomainModel.Device
 
         [DataMember(Name = "faxYellowUsage")]
         public long? FaxYellowUsage { get; set; }
+
+        /// <summary>
+        /// Whether the device is a color device (the color_mono column); null when not known.
+        /// </summary>
+        [DataMember(Name = "isColor")]
+        public bool? IsColor { get; set; }
     }
 }

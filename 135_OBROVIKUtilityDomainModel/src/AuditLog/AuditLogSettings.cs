@@ -15,5 +15,11 @@ namespace OBROVIK.Utility.DomainModel.AuditLog
 
         [DataMember(Name = "exportLogBeforeCleanUp")]
         public bool ExportLogBeforeCleanUp { get; set; }
+
+        /// <summary>
+        /// Whether the daily audit log report is mailed.
+        /// </summary>
+        [DataMember(Name = "reportNotification")]
+        public bool ReportNotification { get; set; }
     }
 }

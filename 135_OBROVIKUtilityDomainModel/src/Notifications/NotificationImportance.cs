@@ -11,5 +11,8 @@ namespace OBROVIK.Utility.DomainModel.Notifications
         HIGH,
         System,
         Medium,
+        // Members the callers use.
+        Critical,
+        Unknown,
     }
 }

@@ -31,5 +31,11 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration
 
         [DataMember(Name = "domainName")]
         public string DomainName { get; set; }
+
+        /// <summary>
+        /// Command timeout in seconds for long queries; 0 keeps the provider's default.
+        /// </summary>
+        [DataMember(Name = "commandTimeout")]
+        public int CommandTimeout { get; set; }
     }
 }

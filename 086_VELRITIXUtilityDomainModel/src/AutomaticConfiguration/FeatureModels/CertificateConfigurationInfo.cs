@@ -38,5 +38,11 @@ namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels
         /// </summary>
         [DataMember(Name = "scepUnenrollment")]
         public ScepUnenrollmentType ScepUnenrollment { get; set; }
+
+        /// <summary>
+        /// Gets or sets the uid of the operation the certificate operations depend on.
+        /// </summary>
+        [DataMember(Name = "uid")]
+        public string Uid { get; set; }
     }
 }

@@ -14,5 +14,20 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard
 
         [DataMember(Name = "params")]
         public ModifyMessageBoardParams Params { get; set; }
+
+        /// <summary>
+        /// Device whose board settings are copied, when they are replicated.
+        /// </summary>
+        [DataMember(Name = "replicateDeviceId")]
+        public string ReplicateDeviceId { get; set; }
+
+        /// <summary>
+        /// Identifies the task to change when ModifyTask is true.
+        /// </summary>
+        [DataMember(Name = "taskId")]
+        public int TaskId { get; set; }
+
+        [DataMember(Name = "modifyTask")]
+        public bool ModifyTask { get; set; }
     }
 }

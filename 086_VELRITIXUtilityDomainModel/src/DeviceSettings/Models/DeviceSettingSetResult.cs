@@ -8,6 +8,17 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models
     [DataContract(Name = "deviceSettingSetResult")]
     public class DeviceSettingSetResult<TId, TResult>
     {
+        public DeviceSettingSetResult()
+        {
+        }
+
+        public DeviceSettingSetResult(TId id, string value, TResult result)
+        {
+            Id = id;
+            Value = value;
+            Result = result;
+        }
+
         /// <summary>
         /// The setting that was written.
         /// </summary>

@@ -23,5 +23,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users
         [DataMember(Name = "userNewLogin")]
         [FromForm(Name = "userNewLogin")]
         public string UserNewLogin { get; set; }
+
+        /// <summary>
+        /// 1 for an administrator, 0 for a plain user; null when not given.
+        /// </summary>
+        [DataMember(Name = "userAuthority")]
+        [FromForm(Name = "userAuthority")]
+        public int? UserAuthority { get; set; }
     }
 }

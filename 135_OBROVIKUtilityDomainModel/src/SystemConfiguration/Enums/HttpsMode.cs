@@ -9,6 +9,10 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration.Enums
         Disable,
         Https,
         RedirectHttp,
-        LocalOnlyHttps
+        LocalOnlyHttps,
+        /// <summary>Same value as Disable; the name the import callers use.</summary>
+        Disabled = Disable,
+        /// <summary>Same value as Https; the name the import callers use.</summary>
+        Enabled = Https
     }
 }

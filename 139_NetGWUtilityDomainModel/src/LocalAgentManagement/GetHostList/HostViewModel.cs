@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList
 {
     /// <summary>
-    /// A host that runs the local agent: its address and the agent version installed on it.
+    /// A host that runs the local agent: its name, address and the agent version installed on it.
     /// </summary>
     [DataContract(Name = "hostViewModel")]
     public class HostViewModel
@@ -13,5 +13,8 @@ namespace NetGW.Utility.DomainModel.LocalAgentManagement.GetHostList
 
         [DataMember(Name = "agentVersion")]
         public string AgentVersion { get; set; }
+
+        [DataMember(Name = "hostName")]
+        public string HostName { get; set; }
     }
 }
