@@ -9,6 +9,7 @@ using VELRITIX.Utility.DomainModel.DeviceList.ViewModels;
 using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.Utility.Communication.Helpers;
+using Constraint = VELRITIX.Utility.DomainModel.DeviceList.Constraint;
 
 namespace DeviceQueries2
 {

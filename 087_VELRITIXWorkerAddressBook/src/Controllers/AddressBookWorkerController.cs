@@ -22,6 +22,7 @@ using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using OperationType = OBROVIK.Utility.DomainModel.Service.OperationType;
 
 namespace VELRITIX.Worker.AddressBook.Controllers
 {

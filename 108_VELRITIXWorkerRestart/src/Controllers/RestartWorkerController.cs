@@ -18,6 +18,7 @@ using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Controllers;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using OperationStatus = OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatus;
 
 namespace VELRITIX.Worker.Restart.Controllers;
 

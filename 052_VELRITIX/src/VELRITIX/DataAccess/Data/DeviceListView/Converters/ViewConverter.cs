@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Constraint = VELRITIX.Utility.DomainModel.DeviceList.Constraint;
 
 namespace VELRITIX.DataAccess.Data.DeviceListView.Converters
 {

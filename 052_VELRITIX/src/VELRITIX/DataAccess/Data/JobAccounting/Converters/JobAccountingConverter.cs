@@ -10,6 +10,7 @@ using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels;
 using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels.Node;
 using OBROVIK.Utility.Common;
 using OBROVIK.Utility.Communication.Helpers;
+using Constraint = VELRITIX.Utility.DomainModel.JobAccounting.Constraint;
 
 namespace VELRITIX.DataAccess.Data.JobAccounting.Converters;
 
