@@ -10,6 +10,6 @@ namespace VELRITIX.Utility.DomainModel.Discovery
     public class ByRangesAddresses
     {
         [DataMember(Name = "rangesAddresses")]
-        public List<DiscoveryRange> RangesAddresses { get; set; }
+        public IEnumerable<DiscoveryRange> RangesAddresses { get; set; }
     }
 }

@@ -51,5 +51,7 @@ namespace OBROVIK.Utility.DomainModel.Search
         EQUAL,
         HIGHER,
         LOWER_OR_EQUAL,
+        /// <summary>Same value as Equal; the name the query build rules use.</summary>
+        Equals = Equal,
     }
 }
