@@ -15,6 +15,7 @@ using VELRITIX.AccessDevice.DeviceController.LoginController.SnmpGetSetCommandLo
 using VELRITIX.AccessDevice.DeviceController.LoginController.HttpLogin;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using Microsoft.Extensions.Logging;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace VELRITIX.AccessDevice.DeviceController
 {
