@@ -13,6 +13,7 @@ namespace OBROVIK.Service.Notifications.Controllers
     using OBROVIK.Utility.Common.Validation;
     using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
     using OBROVIK.Utility.DomainModel.Notifications;
+    using VELRITIX.Utility.DomainModel.Notifications;
     using OBROVIK.Worker.Base.RequestProcessing.Abstract;
     using VELRITIX.Service.Notifications;
     using VELRITIX.Utility.DomainModel.Notifications;
