@@ -2,3 +2,4 @@
 namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Extensions { }
 namespace VELRITIX.Service.DeviceSettingsCore.Exceptions { }
 namespace VELRITIX.Service.DeviceSettingsCore.Interfaces { }
+namespace VELRITIX.AccessDevice.FunctionalityController.OptionalFunctionsController { }

@@ -31,12 +31,17 @@ namespace VELRITIX.Service.Device.Filters.Attribute
             get { return deviceFilterServiceLazy.Value; }
         }
 
-        public DeviceStatusAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false)
+        /// <summary>
+        /// readyRequired and statusCodeMustBeOnline ask for the operation check; checkConstraints false
+        /// lifts the non-Jalrovik and USB constraints.
+        /// </summary>
+        public DeviceStatusAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false,
+            bool readyRequired = false, bool checkConstraints = true, bool statusCodeMustBeOnline = false)
         {
             this.paramName = paramName;
-            this.isOperation = isOperation;
-            this.allowNotJalrovik = allowNotJalrovik;
-            this.allowUSBDevices = allowUSBDevices;
+            this.isOperation = isOperation || readyRequired || statusCodeMustBeOnline;
+            this.allowNotJalrovik = allowNotJalrovik || !checkConstraints;
+            this.allowUSBDevices = allowUSBDevices || !checkConstraints;
         }
 
         public override void OnActionExecuting(ActionExecutingContext context)

@@ -34,10 +34,11 @@ namespace VELRITIX.Service.Device.Filters.Attributes
             get { return deviceFilterServiceLazy.Value; }
         }
 
-        public DeviceStatusFromObjectAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false)
+        public DeviceStatusFromObjectAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false,
+            bool statusCodeMustBeOnline = false)
         {
             this.paramName = paramName;
-            this.isOperation = isOperation;
+            this.isOperation = isOperation || statusCodeMustBeOnline;
             this.allowNotJalrovik = allowNotJalrovik;
             this.allowUSBDevices = allowUSBDevices;
         }

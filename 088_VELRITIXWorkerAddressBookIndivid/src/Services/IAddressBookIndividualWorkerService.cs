@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.AddressBookIndividualController;
-using VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.AddressBookIndividualModel;
+using static VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.AddressBookIndividualModel;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.TaskManager;
