@@ -549,6 +549,14 @@ namespace VELRITIX.Service.View.Services
         }
 
         /// <summary>
+        /// The folder tree the dashboard offers: the same folders and views as GetFolders.
+        /// </summary>
+        public IEnumerable<Node> GetFoldersForDashboard()
+        {
+            return _viewDataAccess.GetFolders();
+        }
+
+        /// <summary>
         /// Rename the folder
         /// </summary>
         /// <param name="folderId">Folder id</param>
