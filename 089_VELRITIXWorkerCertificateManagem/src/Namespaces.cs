@@ -1,0 +1,2 @@
+// Namespaces that files of this part name in using lines only; nothing is declared in them.
+namespace VELRITIX.Worker.CertificateManagement.Services.ExtenstionServices.Abstract { }
