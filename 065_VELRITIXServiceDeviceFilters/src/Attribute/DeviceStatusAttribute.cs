@@ -32,14 +32,17 @@ namespace VELRITIX.Service.Device.Filters.Attribute
         }
 
         /// <summary>
-        /// readyRequired and statusCodeMustBeOnline ask for the operation check; checkConstraints false
-        /// lifts the non-Jalrovik and USB constraints.
+        /// readyRequired, statusCodeMustBeOnline and strictlyLocal ask for the operation check (which
+        /// also refuses devices behind a local device agent unless allowUSBDevices); checkConstraints
+        /// false lifts the non-Jalrovik and USB constraints. The filter does not look at backup,
+        /// restore or running operations, so the blockOn* values change nothing.
         /// </summary>
         public DeviceStatusAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false,
-            bool readyRequired = false, bool checkConstraints = true, bool statusCodeMustBeOnline = false)
+            bool readyRequired = false, bool checkConstraints = true, bool statusCodeMustBeOnline = false, bool strictlyLocal = false,
+            bool blockOnBackup = false, bool blockOnOperation = false, bool blockOnRestore = false)
         {
             this.paramName = paramName;
-            this.isOperation = isOperation || readyRequired || statusCodeMustBeOnline;
+            this.isOperation = isOperation || readyRequired || statusCodeMustBeOnline || strictlyLocal;
             this.allowNotJalrovik = allowNotJalrovik || !checkConstraints;
             this.allowUSBDevices = allowUSBDevices || !checkConstraints;
         }

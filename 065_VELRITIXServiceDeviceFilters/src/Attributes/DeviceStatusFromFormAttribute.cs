@@ -33,10 +33,14 @@ namespace VELRITIX.Service.Device.Filters.Attributes
             get { return deviceFilterServiceLazy.Value; }
         }
 
-        public DeviceStatusFromFormAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false)
+        /// <summary>
+        /// strictlyLocal asks for the operation check, as on DeviceStatusAttribute.
+        /// </summary>
+        public DeviceStatusFromFormAttribute(string paramName, bool isOperation = false, bool allowNotJalrovik = false, bool allowUSBDevices = false,
+            bool strictlyLocal = false)
         {
             this.paramName = paramName;
-            this.isOperation = isOperation;
+            this.isOperation = isOperation || strictlyLocal;
             this.allowNotJalrovik = allowNotJalrovik;
             this.allowUSBDevices = allowUSBDevices;
         }
