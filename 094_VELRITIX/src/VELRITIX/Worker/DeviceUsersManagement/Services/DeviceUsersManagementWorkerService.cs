@@ -37,6 +37,7 @@ using VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.FileRea
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.FileStorage;
@@ -922,6 +923,32 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services
             }
 
             return TaskResultHelper.GetOkResult(SubOperationType.DataExport, storedFileResult.UniqueFileIdentifier);
+        }
+
+        /// <summary>
+        /// Refresh operations report the error on their own sub operation, with result as its text;
+        /// other operations get a failed result without one. retryAllowed false stops the task
+        /// manager from retrying.
+        /// </summary>
+        public OperationExecutionResult GetOperationTypeDependentErrorResult(OperationType operationType, OperationStatusInfo info, string result = null, bool retryAllowed = true)
+        {
+            OperationExecutionResult errorResult;
+            switch (operationType)
+            {
+                case OperationType.RefreshUserList:
+                    errorResult = TaskResultHelper.GetErrorResult(SubOperationType.RefreshUserList, info, result);
+                    break;
+                case OperationType.GetNetworkGroups:
+                case OperationType.RefreshNetworkGroups:
+                    errorResult = TaskResultHelper.GetErrorResult(SubOperationType.RefreshNetworkGroups, info, result);
+                    break;
+                default:
+                    errorResult = new OperationExecutionResult { Status = OperationExecutionStatus.Failed, StatusInfo = info };
+                    break;
+            }
+
+            errorResult.IgnoreRetrySettings = !retryAllowed;
+            return errorResult;
         }
 
         /// <summary>
