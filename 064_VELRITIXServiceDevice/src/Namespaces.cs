@@ -8,7 +8,6 @@ namespace OBROVIK.Utility.LicensedFeatureSupport.Abstract { }
 namespace OBROVIK.Utility.LicensedFeatureSupport.AspNetCore.Mvc { }
 namespace VELRITIX.AccessDevice.RemoteServicesSettingsController.Interfaces { }
 namespace VELRITIX.AccessDevice.DeviceController.Device { }
-namespace VELRITIX.AccessDevice.DeviceController.Info { }
 namespace VELRITIX.AccessDevice.DeviceController.RemoteServices { }
 namespace VELRITIX.AccessDevice.DeviceController.Secure { }
 namespace VELRITIX.AccessDevice.DeviceController.Status { }

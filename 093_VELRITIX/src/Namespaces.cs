@@ -4,5 +4,4 @@ namespace VELRITIX.Worker.DeviceSettings.Exceptions { }
 namespace VELRITIX.Worker.DeviceSettings.Services.COPSettings { }
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors.Interface { }
 namespace VELRITIX.AccessDevice.DeviceController.Utils { }
-namespace VELRITIX.AccessDevice.DeviceController.Enum { }
 namespace VELRITIX.AccessDevice.DeviceController.Models { }

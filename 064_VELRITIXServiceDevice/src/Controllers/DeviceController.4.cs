@@ -26,7 +26,6 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 
 using VELRITIX.AccessDevice.DeviceController.Device;
-using VELRITIX.AccessDevice.DeviceController.Info;
 using VELRITIX.AccessDevice.DeviceController.RemoteServices;
 using VELRITIX.AccessDevice.DeviceController.Secure;
 using VELRITIX.AccessDevice.DeviceController.Status;

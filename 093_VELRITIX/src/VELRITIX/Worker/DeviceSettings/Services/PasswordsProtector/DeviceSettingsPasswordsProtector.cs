@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VELRITIX.AccessDevice.DeviceController.Enum;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
