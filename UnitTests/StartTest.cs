@@ -1,0 +1,377 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json.Linq;
+using NUnit.Framework;
+using OBROVIK.DataAccess.Data.System;
+using OBROVIK.Main.Bootstrapper;
+using OBROVIK.Service.SystemConfiguration.Models;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.ServiceRegistry;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using VELRITIX.DataAccess.DbManager;
+using VELRITIX.Main.Launcher;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The start (issue 7): the built program run as a child process with no argument (proc_main),
+    /// in a folder of its own whose settings file names free loopback ports, against the Firebird
+    /// server on this machine; and the start's own rules (arguments, settings, middleware order).
+    /// On Linux the database manager always uses /var/lib/firebird/2.5/data/ndmdb.fdb (the
+    /// settings name no file), so this fixture drops and recreates that database.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class StartTest
+    {
+        private static readonly DatabaseSettings DbSettings = new DatabaseSettings
+        {
+            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
+        };
+
+        private static readonly string ProgramPath = typeof(Program).Assembly.Location;
+
+        private string folder;
+        private int mainHttps;
+        private int replicaHttps;
+        private Process main;
+        private readonly StringBuilder output = new StringBuilder();
+        private HttpClient client;
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int kill(int pid, int sig);
+
+        [OneTimeSetUp]
+        public void StartMainProcess()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "st-start-" + Guid.NewGuid().ToString("N"));
+            // A "lib" folder marks the program's folder; without it the no-argument start moves
+            // to the parent folder.
+            Directory.CreateDirectory(Path.Combine(folder, "lib"));
+
+            var ports = FreePorts(4);
+            mainHttps = ports[1];
+            replicaHttps = ports[3];
+            var settings = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(ProgramPath), Configuration.FileName)));
+            settings["processes"]["proc_main"]["port"] = ports[0];
+            settings["processes"]["proc_main"]["portHttps"] = ports[1];
+            settings["processes"]["proc_replica"]["port"] = ports[2];
+            settings["processes"]["proc_replica"]["portHttps"] = ports[3];
+            File.WriteAllText(Path.Combine(folder, Configuration.FileName), settings.ToString());
+
+            var manager = new VelritixDatabaseManagerFactory().CreateManager(DbSettings);
+            if (manager.IsDatabaseExist)
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(manager.GetConnectionString());
+            }
+
+            client = new HttpClient(new HttpClientHandler
+            {
+                AllowAutoRedirect = false,
+                // The program's own self-signed local certificate.
+                ServerCertificateCustomValidationCallback = (_, _, _, _) => true
+            }) { Timeout = TimeSpan.FromSeconds(30) };
+
+            main = Run(output);
+            WaitUntilAnswering(mainHttps, main);
+        }
+
+        [OneTimeTearDown]
+        public void StopMainProcess()
+        {
+            if (main != null)
+            {
+                // SIGTERM: the host stops and the bootstrapper stops the sub-processes it started.
+                kill(main.Id, 15);
+                if (!main.WaitForExit(30000))
+                {
+                    main.Kill(true);
+                }
+
+                main.Dispose();
+            }
+
+            client?.Dispose();
+            try
+            {
+                Directory.Delete(folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        [Test, Order(1)]
+        public void StartsTheMainProcessWithItsDatabaseServicesSwaggerAndReplica()
+        {
+            var manager = new VelritixDatabaseManagerFactory().CreateManager(DbSettings);
+            Assert.That(manager.IsDatabaseExist, Is.True, "the database is created");
+            Assert.That(manager.GetDatabaseVersion(), Is.Not.Null);
+
+            var descriptors = typeof(Program).Assembly.GetTypes()
+                .Where(t => t.IsSubclassOf(typeof(ApplicationServiceDescriptor)) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
+                .Select(t => (ApplicationServiceDescriptor)Activator.CreateInstance(t))
+                .ToList();
+            Assert.That(descriptors, Is.Not.Empty);
+            var notRegistered = descriptors
+                .Where(d => !Get(mainHttps, "/service-registry/services/" + d.UriName).Contains($"\"uriName\":\"{d.UriName}\"", StringComparison.OrdinalIgnoreCase))
+                .Select(d => d.GetType().Name)
+                .ToList();
+            Assert.That(notRegistered, Is.Empty, "descriptors missing from the service registry");
+
+            SetEulaAccepted(true);
+            using (var response = Send(mainHttps, HttpMethod.Get, "/clustering/download-logs-instance?lastNLogs=1"))
+            {
+                Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK), Body(response));
+                Assert.That(response.Content.Headers.ContentType?.MediaType, Is.EqualTo("application/zip"));
+                Assert.That(response.Content.ReadAsByteArrayAsync().Result.Take(2), Is.EqualTo(new[] { (byte)'P', (byte)'K' }));
+            }
+
+            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x")))
+            {
+                Assert.That(swagger.StatusCode, Is.EqualTo(HttpStatusCode.OK));
+                Assert.That(Body(swagger), Does.Contain("Swagger UI"));
+            }
+
+            WaitUntilAnswering(replicaHttps, main);
+        }
+
+        [Test, Order(2)]
+        public void MiddlewareRunsInTheOrderStartupRequires()
+        {
+            // Security headers first: on every answer, errors, redirects and the Swagger page included.
+            SetEulaAccepted(false);
+            using (var eula = Send(mainHttps, HttpMethod.Get, "/clustering/download-logs-instance?lastNLogs=1"))
+            using (var unknown = Send(mainHttps, HttpMethod.Get, "/no-such-route"))
+            using (var swaggerWithoutSignIn = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html"))
+            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x")))
+            {
+                // The EULA check comes before the service's controllers.
+                Assert.That(eula.StatusCode, Is.EqualTo(HttpStatusCode.Forbidden));
+                Assert.That(Body(eula), Is.EqualTo("EulaNotAccepted"));
+                Assert.That(unknown.StatusCode, Is.EqualTo(HttpStatusCode.NotFound));
+                Assert.That(swaggerWithoutSignIn.StatusCode, Is.EqualTo(HttpStatusCode.TemporaryRedirect));
+                Assert.That(swaggerWithoutSignIn.Headers.Location?.OriginalString, Is.EqualTo("/#/signIn"));
+                foreach (var response in new[] { eula, unknown, swaggerWithoutSignIn, swagger })
+                {
+                    Assert.That(response.Headers.Contains("Content-Security-Policy"), Is.True, response.RequestMessage.RequestUri.ToString());
+                    Assert.That(response.Headers.GetValues("X-Frame-Options").Single(), Is.EqualTo("deny"));
+                }
+            }
+
+            SetEulaAccepted(true);
+
+            // CORS after routing and before authorization: a preflight of an allowed origin is
+            // answered without credentials; an origin outside the policy gets no CORS header.
+            var allowed = $"https://localhost:{replicaHttps}";
+            using (var preflight = Send(mainHttps, HttpMethod.Options, "/clustering/instances", ("Origin", allowed), ("Access-Control-Request-Method", "GET")))
+            using (var other = Send(mainHttps, HttpMethod.Options, "/clustering/instances", ("Origin", "https://localhost:1"), ("Access-Control-Request-Method", "GET")))
+            {
+                Assert.That(preflight.StatusCode, Is.EqualTo(HttpStatusCode.NoContent));
+                Assert.That(preflight.Headers.GetValues("Access-Control-Allow-Origin").Single(), Is.EqualTo(allowed));
+                Assert.That(other.Headers.Contains("Access-Control-Allow-Origin"), Is.False);
+            }
+
+            // Authentication before authorization: an anonymous call of a signed-in action is
+            // refused with 401 by the program's own scheme.
+            using (var anonymous = Send(mainHttps, HttpMethod.Get, "/clustering/instances"))
+            {
+                Assert.That(anonymous.StatusCode, Is.EqualTo(HttpStatusCode.Unauthorized));
+            }
+        }
+
+        [Test]
+        public void StartupArgumentsGiveTheProcessIdRegistryAndServiceFlag()
+        {
+            var none = StartupArgs();
+            Assert.That(none.ProcessId, Is.EqualTo(Program.MASTER_PROCESS));
+            Assert.That(none.RegistryHostUrl, Is.Null);
+            Assert.That(none.IsStartedViaNativeWarpper, Is.True);
+            Assert.That(none.IsStartedByService, Is.False);
+
+            var replica = StartupArgs(Program.REPLICA_PROCESS);
+            Assert.That(replica.ProcessId, Is.EqualTo(Program.REPLICA_PROCESS));
+            Assert.That(replica.RegistryHostUrl, Is.Null);
+            Assert.That(replica.IsStartedViaNativeWarpper, Is.False);
+
+            var byService = StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/service");
+            Assert.That(byService.RegistryHostUrl, Is.EqualTo("https://localhost:1"));
+            Assert.That(byService.IsStartedByService, Is.True);
+            Assert.That(StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/SERVICE").IsStartedByService, Is.False);
+        }
+
+        [Test]
+        public void AnUnknownProcessIdStopsTheStartWithoutWaitingForAKeyWhenStartedByTheService()
+        {
+            var log = new StringBuilder();
+            using var process = Run(log, "proc_nope", "https://localhost:1", "/service");
+            Assert.That(process.WaitForExit(120000), Is.True);
+            process.WaitForExit();
+            Assert.That(log.ToString(), Does.Contain("Starting FAILED - Invalid process ID: proc_nope"));
+            Assert.That(process.ExitCode, Is.EqualTo(0));
+        }
+
+        [Test]
+        public void ConfigurationIsReadFromTheSettingsFile()
+        {
+            var path = Path.Combine(folder, "read.settings.json");
+            File.WriteAllText(path, @"{ ""featureSet"": ""NoSuchSet"", ""extra"": 5,
+                ""processes"": { ""proc_main"": { ""description"": ""Main"", ""host"": ""localhost"", ""port"": 1, ""portHttps"": 2 },
+                                 ""proc_x"": { } },
+                ""database"": { ""databaseType"": ""Internal"", ""server"": ""127.0.0.1"", ""portNumber"": 3050 } }");
+
+            var configuration = new Configuration(path);
+            Assert.That((configuration.GetPort("proc_main"), configuration.GetPortHttps("proc_main"), configuration.GetHost("proc_main")), Is.EqualTo((1, 2, "localhost")));
+            Assert.That(configuration.GetWwwRoot("proc_main"), Is.EqualTo("wwwroot"));
+            Assert.That(configuration.GetDescription("proc_x"), Is.EqualTo("proc_x"));
+            Assert.That(configuration.GetProcess("PROC_MAIN"), Is.Null, "process ids are case-sensitive");
+            Assert.That(configuration.GetFeatureSet(), Is.EqualTo(FeatureSet.Standard));
+
+            var database = configuration.GetDatabaseConfig();
+            database.Server = "localhost";
+            Assert.That(configuration.GetDatabaseConfig().Server, Is.EqualTo("127.0.0.1"), "a copy until it is stored");
+            configuration.UpdateDatabaseConfig(database);
+            var reread = new Configuration(path);
+            Assert.That(reread.GetDatabaseConfig().Server, Is.EqualTo("localhost"));
+            Assert.That(reread.GetDatabaseConfig().DatabaseType, Is.EqualTo(DatabaseType.Internal));
+            Assert.That(reread.GetPort("proc_main"), Is.EqualTo(1));
+            Assert.That((int)JObject.Parse(File.ReadAllText(path))["extra"], Is.EqualTo(5));
+
+            // The bootstrapper reads the settings of the current folder: a process the file does
+            // not name, or names without a port, is not started.
+            var current = Directory.CreateDirectory(Path.Combine(folder, "cwd")).FullName;
+            File.Copy(path, Path.Combine(current, Configuration.FileName), true);
+            var previous = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(current);
+                var bootstrapper = new Bootstrapper("OBROVIK", "proc_main", new VelritixDatabaseManagerFactory());
+                Assert.That(bootstrapper.CheckConfiguration("proc_main")?.PortHttps, Is.EqualTo(2));
+                Assert.That(bootstrapper.CheckConfiguration("proc_x"), Is.Null);
+                Assert.That(bootstrapper.CheckConfiguration("proc_nope"), Is.Null);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+        }
+
+        private Process Run(StringBuilder log, params string[] args)
+        {
+            var startInfo = new ProcessStartInfo("dotnet")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            startInfo.ArgumentList.Add(ProgramPath);
+            foreach (var arg in args)
+            {
+                startInfo.ArgumentList.Add(arg);
+            }
+
+            var process = Process.Start(startInfo);
+            process.OutputDataReceived += (_, e) => { lock (log) log.AppendLine(e.Data); };
+            process.ErrorDataReceived += (_, e) => { lock (log) log.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        private void WaitUntilAnswering(int port, Process process)
+        {
+            var until = DateTime.UtcNow.AddSeconds(150);
+            while (DateTime.UtcNow < until && !process.HasExited)
+            {
+                try
+                {
+                    using var response = Send(port, HttpMethod.Get, "/service-registry/services/clustering");
+                    if (response.StatusCode == HttpStatusCode.OK)
+                    {
+                        return;
+                    }
+                }
+                catch (HttpRequestException)
+                {
+                }
+                catch (TaskCanceledException)
+                {
+                }
+
+                Thread.Sleep(500);
+            }
+
+            string text;
+            lock (output) text = output.ToString();
+            Assert.Fail($"nothing answered on port {port}; program output:{Environment.NewLine}{text[Math.Max(0, text.Length - 4000)..]}");
+        }
+
+        private HttpResponseMessage Send(int port, HttpMethod method, string path, params (string Name, string Value)[] headers)
+        {
+            var request = new HttpRequestMessage(method, $"https://localhost:{port}{path}");
+            foreach (var (name, value) in headers)
+            {
+                request.Headers.TryAddWithoutValidation(name, value);
+            }
+
+            return client.SendAsync(request).Result;
+        }
+
+        private string Get(int port, string path)
+        {
+            using var response = Send(port, HttpMethod.Get, path);
+            return Body(response);
+        }
+
+        private static string Body(HttpResponseMessage response)
+        {
+            return response.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>
+        /// Accepts (or withdraws) the EULA where the program keeps it, as its system service does.
+        /// </summary>
+        private static void SetEulaAccepted(bool accepted)
+        {
+            var connectionString = new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString();
+            new SystemConfigurationDataAccess(DbSettings, connectionString)
+                .SetValue("Eula", new EulaAcceptance { Accepted = accepted, UserLogin = "start-test", Date = DateTime.UtcNow });
+        }
+
+        private sealed record Args(string ProcessId, string RegistryHostUrl, bool IsStartedByService, bool IsStartedViaNativeWarpper);
+
+        /// <summary>
+        /// The program's (internal) ObrovikStartupArgs of these arguments.
+        /// </summary>
+        private static Args StartupArgs(params string[] args)
+        {
+            var type = typeof(Program).Assembly.GetType("VELRITIX.Main.Launcher.ObrovikStartupArgs", true);
+            var instance = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { args }, null);
+            object Read(string name) => type.GetProperty(name).GetValue(instance);
+            return new Args((string)Read("ProcessId"), (string)Read("RegistryHostUrl"), (bool)Read("IsStartedByService"), (bool)Read("IsStartedViaNativeWarpper"));
+        }
+
+        private static int[] FreePorts(int count)
+        {
+            var listeners = Enumerable.Range(0, count).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
+            listeners.ForEach(l => l.Start());
+            var ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
+            listeners.ForEach(l => l.Stop());
+            return ports;
+        }
+    }
+}
