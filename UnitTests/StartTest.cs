@@ -193,26 +193,6 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
-        public void StartupArgumentsGiveTheProcessIdRegistryAndServiceFlag()
-        {
-            var none = StartupArgs();
-            Assert.That(none.ProcessId, Is.EqualTo(Program.MASTER_PROCESS));
-            Assert.That(none.RegistryHostUrl, Is.Null);
-            Assert.That(none.IsStartedViaNativeWarpper, Is.True);
-            Assert.That(none.IsStartedByService, Is.False);
-
-            var replica = StartupArgs(Program.REPLICA_PROCESS);
-            Assert.That(replica.ProcessId, Is.EqualTo(Program.REPLICA_PROCESS));
-            Assert.That(replica.RegistryHostUrl, Is.Null);
-            Assert.That(replica.IsStartedViaNativeWarpper, Is.False);
-
-            var byService = StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/service");
-            Assert.That(byService.RegistryHostUrl, Is.EqualTo("https://localhost:1"));
-            Assert.That(byService.IsStartedByService, Is.True);
-            Assert.That(StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/SERVICE").IsStartedByService, Is.False);
-        }
-
-        [Test]
         public void AnUnknownProcessIdStopsTheStartWithoutWaitingForAKeyWhenStartedByTheService()
         {
             var log = new StringBuilder();
@@ -221,51 +201,6 @@ namespace VELRITIX.UnitTests
             process.WaitForExit();
             Assert.That(log.ToString(), Does.Contain("Starting FAILED - Invalid process ID: proc_nope"));
             Assert.That(process.ExitCode, Is.EqualTo(0));
-        }
-
-        [Test]
-        public void ConfigurationIsReadFromTheSettingsFile()
-        {
-            var path = Path.Combine(folder, "read.settings.json");
-            File.WriteAllText(path, @"{ ""featureSet"": ""NoSuchSet"", ""extra"": 5,
-                ""processes"": { ""proc_main"": { ""description"": ""Main"", ""host"": ""localhost"", ""port"": 1, ""portHttps"": 2 },
-                                 ""proc_x"": { } },
-                ""database"": { ""databaseType"": ""Internal"", ""server"": ""127.0.0.1"", ""portNumber"": 3050 } }");
-
-            var configuration = new Configuration(path);
-            Assert.That((configuration.GetPort("proc_main"), configuration.GetPortHttps("proc_main"), configuration.GetHost("proc_main")), Is.EqualTo((1, 2, "localhost")));
-            Assert.That(configuration.GetWwwRoot("proc_main"), Is.EqualTo("wwwroot"));
-            Assert.That(configuration.GetDescription("proc_x"), Is.EqualTo("proc_x"));
-            Assert.That(configuration.GetProcess("PROC_MAIN"), Is.Null, "process ids are case-sensitive");
-            Assert.That(configuration.GetFeatureSet(), Is.EqualTo(FeatureSet.Standard));
-
-            var database = configuration.GetDatabaseConfig();
-            database.Server = "localhost";
-            Assert.That(configuration.GetDatabaseConfig().Server, Is.EqualTo("127.0.0.1"), "a copy until it is stored");
-            configuration.UpdateDatabaseConfig(database);
-            var reread = new Configuration(path);
-            Assert.That(reread.GetDatabaseConfig().Server, Is.EqualTo("localhost"));
-            Assert.That(reread.GetDatabaseConfig().DatabaseType, Is.EqualTo(DatabaseType.Internal));
-            Assert.That(reread.GetPort("proc_main"), Is.EqualTo(1));
-            Assert.That((int)JObject.Parse(File.ReadAllText(path))["extra"], Is.EqualTo(5));
-
-            // The bootstrapper reads the settings of the current folder: a process the file does
-            // not name, or names without a port, is not started.
-            var current = Directory.CreateDirectory(Path.Combine(folder, "cwd")).FullName;
-            File.Copy(path, Path.Combine(current, Configuration.FileName), true);
-            var previous = Directory.GetCurrentDirectory();
-            try
-            {
-                Directory.SetCurrentDirectory(current);
-                var bootstrapper = new Bootstrapper("OBROVIK", "proc_main", new VelritixDatabaseManagerFactory());
-                Assert.That(bootstrapper.CheckConfiguration("proc_main")?.PortHttps, Is.EqualTo(2));
-                Assert.That(bootstrapper.CheckConfiguration("proc_x"), Is.Null);
-                Assert.That(bootstrapper.CheckConfiguration("proc_nope"), Is.Null);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-            }
         }
 
         private Process Run(StringBuilder log, params string[] args)
@@ -328,7 +263,7 @@ namespace VELRITIX.UnitTests
                 request.Headers.TryAddWithoutValidation(name, value);
             }
 
-            return client.SendAsync(request).Result;
+            return client.SendAsync(request).GetAwaiter().GetResult();
         }
 
         private string Get(int port, string path)
@@ -352,6 +287,102 @@ namespace VELRITIX.UnitTests
                 .SetValue("Eula", new EulaAcceptance { Accepted = accepted, UserLogin = "start-test", Date = DateTime.UtcNow });
         }
 
+        private static int[] FreePorts(int count)
+        {
+            var listeners = Enumerable.Range(0, count).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
+            listeners.ForEach(l => l.Start());
+            var ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
+            listeners.ForEach(l => l.Stop());
+            return ports;
+        }
+    }
+
+    /// <summary>
+    /// The start's own rules that need no running program: the startup arguments and the settings
+    /// file as the bootstrapper reads it.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class StartRulesTest
+    {
+        private string folder;
+
+        [SetUp]
+        public void CreateFolder()
+        {
+            folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "st-rules-" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        [TearDown]
+        public void DeleteFolder()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Test]
+        public void StartupArgumentsGiveTheProcessIdRegistryAndServiceFlag()
+        {
+            var none = StartupArgs();
+            Assert.That(none.ProcessId, Is.EqualTo(Program.MASTER_PROCESS));
+            Assert.That(none.RegistryHostUrl, Is.Null);
+            Assert.That(none.IsStartedViaNativeWarpper, Is.True);
+            Assert.That(none.IsStartedByService, Is.False);
+
+            var replica = StartupArgs(Program.REPLICA_PROCESS);
+            Assert.That(replica.ProcessId, Is.EqualTo(Program.REPLICA_PROCESS));
+            Assert.That(replica.RegistryHostUrl, Is.Null);
+            Assert.That(replica.IsStartedViaNativeWarpper, Is.False);
+
+            var byService = StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/service");
+            Assert.That(byService.RegistryHostUrl, Is.EqualTo("https://localhost:1"));
+            Assert.That(byService.IsStartedByService, Is.True);
+            Assert.That(StartupArgs(Program.REPLICA_PROCESS, "https://localhost:1", "/SERVICE").IsStartedByService, Is.False);
+        }
+
+        [Test]
+        public void ConfigurationIsReadFromTheSettingsFile()
+        {
+            var path = Path.Combine(folder, "read.settings.json");
+            File.WriteAllText(path, @"{ ""featureSet"": ""NoSuchSet"", ""extra"": 5,
+                ""processes"": { ""proc_main"": { ""description"": ""Main"", ""host"": ""localhost"", ""port"": 1, ""portHttps"": 2 },
+                                 ""proc_x"": { } },
+                ""database"": { ""databaseType"": ""Internal"", ""server"": ""127.0.0.1"", ""portNumber"": 3050 } }");
+
+            var configuration = new Configuration(path);
+            Assert.That((configuration.GetPort("proc_main"), configuration.GetPortHttps("proc_main"), configuration.GetHost("proc_main")), Is.EqualTo((1, 2, "localhost")));
+            Assert.That(configuration.GetWwwRoot("proc_main"), Is.EqualTo("wwwroot"));
+            Assert.That(configuration.GetDescription("proc_x"), Is.EqualTo("proc_x"));
+            Assert.That(configuration.GetProcess("PROC_MAIN"), Is.Null, "process ids are case-sensitive");
+            Assert.That(configuration.GetFeatureSet(), Is.EqualTo(FeatureSet.Standard));
+
+            var database = configuration.GetDatabaseConfig();
+            database.Server = "localhost";
+            Assert.That(configuration.GetDatabaseConfig().Server, Is.EqualTo("127.0.0.1"), "a copy until it is stored");
+            configuration.UpdateDatabaseConfig(database);
+            var reread = new Configuration(path);
+            Assert.That(reread.GetDatabaseConfig().Server, Is.EqualTo("localhost"));
+            Assert.That(reread.GetDatabaseConfig().DatabaseType, Is.EqualTo(DatabaseType.Internal));
+            Assert.That(reread.GetPort("proc_main"), Is.EqualTo(1));
+            Assert.That((int)JObject.Parse(File.ReadAllText(path))["extra"], Is.EqualTo(5));
+
+            // The bootstrapper reads the settings of the current folder: a process the file does
+            // not name, or names without a port, is not started.
+            var current = Directory.CreateDirectory(Path.Combine(folder, "cwd")).FullName;
+            File.Copy(path, Path.Combine(current, Configuration.FileName), true);
+            var previous = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(current);
+                var bootstrapper = new Bootstrapper("OBROVIK", "proc_main", new VelritixDatabaseManagerFactory());
+                Assert.That(bootstrapper.CheckConfiguration("proc_main")?.PortHttps, Is.EqualTo(2));
+                Assert.That(bootstrapper.CheckConfiguration("proc_x"), Is.Null);
+                Assert.That(bootstrapper.CheckConfiguration("proc_nope"), Is.Null);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+        }
+
         private sealed record Args(string ProcessId, string RegistryHostUrl, bool IsStartedByService, bool IsStartedViaNativeWarpper);
 
         /// <summary>
@@ -363,15 +394,6 @@ namespace VELRITIX.UnitTests
             var instance = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { args }, null);
             object Read(string name) => type.GetProperty(name).GetValue(instance);
             return new Args((string)Read("ProcessId"), (string)Read("RegistryHostUrl"), (bool)Read("IsStartedByService"), (bool)Read("IsStartedViaNativeWarpper"));
-        }
-
-        private static int[] FreePorts(int count)
-        {
-            var listeners = Enumerable.Range(0, count).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
-            listeners.ForEach(l => l.Start());
-            var ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
-            listeners.ForEach(l => l.Stop());
-            return ports;
         }
     }
 }
