@@ -43,7 +43,9 @@ namespace VELRITIX.UnitTests
         private static readonly string ProgramPath = typeof(Program).Assembly.Location;
 
         private string folder;
+        private int mainHttp;
         private int mainHttps;
+        private int replicaHttp;
         private int replicaHttps;
         private Process main;
         private readonly StringBuilder output = new StringBuilder();
@@ -61,8 +63,7 @@ namespace VELRITIX.UnitTests
             Directory.CreateDirectory(Path.Combine(folder, "lib"));
 
             var ports = FreePorts(4);
-            mainHttps = ports[1];
-            replicaHttps = ports[3];
+            (mainHttp, mainHttps, replicaHttp, replicaHttps) = (ports[0], ports[1], ports[2], ports[3]);
             var settings = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(ProgramPath), Configuration.FileName)));
             settings["processes"]["proc_main"]["port"] = ports[0];
             settings["processes"]["proc_main"]["portHttps"] = ports[1];
@@ -145,7 +146,18 @@ namespace VELRITIX.UnitTests
                 Assert.That(Body(swagger), Does.Contain("Swagger UI"));
             }
 
+            // The document the page loads.
+            Assert.That(JObject.Parse(Get(mainHttps, "/apidocs/all/ndmapi.json", ("csrf-token", "x")))["paths"]?.HasValues, Is.True);
+
+            // The sub-process, started with the registry address, listens on both of its ports;
+            // the main process, started without one, on its HTTPS port only.
             WaitUntilAnswering(replicaHttps, main);
+            using (var plain = client.GetAsync($"http://localhost:{replicaHttp}/service-registry/services/clustering").GetAwaiter().GetResult())
+            {
+                Assert.That(plain.StatusCode, Is.EqualTo(HttpStatusCode.OK));
+            }
+
+            Assert.That(() => new TcpClient().Connect(IPAddress.Loopback, mainHttp), Throws.InstanceOf<SocketException>());
         }
 
         [Test, Order(2)]
@@ -190,6 +202,20 @@ namespace VELRITIX.UnitTests
             {
                 Assert.That(anonymous.StatusCode, Is.EqualTo(HttpStatusCode.Unauthorized));
             }
+        }
+
+        [Test, Order(3)]
+        public void EveryServiceModuleOfTheMainProcessIsActivated()
+        {
+            // The bootstrapper logs a module whose registration or activation fails and goes on;
+            // its services are then missing from the registry.
+            var log = Path.Combine(folder, "logs", "proc_main.log");
+            Assert.That(File.Exists(log), Is.True, log);
+            using var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            var failures = new StreamReader(stream).ReadToEnd().Split('\n')
+                .Where(line => line.Contains("[ERR] InitProcessAndLoadModules()") || line.Contains("[ERR] ActivateServices()"))
+                .ToList();
+            Assert.That(failures, Is.Empty);
         }
 
         [Test]
@@ -266,9 +292,9 @@ namespace VELRITIX.UnitTests
             return client.SendAsync(request).GetAwaiter().GetResult();
         }
 
-        private string Get(int port, string path)
+        private string Get(int port, string path, params (string Name, string Value)[] headers)
         {
-            using var response = Send(port, HttpMethod.Get, path);
+            using var response = Send(port, HttpMethod.Get, path, headers);
             return Body(response);
         }
 
