@@ -8,6 +8,7 @@ using VELRITIX.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Main.Bootstrapper.Types;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
+using OBROVIK.Utility.DomainModel.Notifications;
 using OBROVIK.Utility.DomainModel.Notifications.Service;
 using OBROVIK.Utility.DomainModel.Notifications.Service.System;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
