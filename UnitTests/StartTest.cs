@@ -196,6 +196,18 @@ namespace VELRITIX.UnitTests
                 Assert.That(other.Headers.Contains("Access-Control-Allow-Origin"), Is.False);
             }
 
+            // Compression before the other middleware: the Swagger document, written last in the
+            // pipeline, comes compressed (over plain HTTP, the replica's second port; the
+            // compression is not enabled for HTTPS).
+            using (var request = new HttpRequestMessage(HttpMethod.Get, $"http://localhost:{replicaHttp}/apidocs/all/ndmapi.json"))
+            {
+                request.Headers.TryAddWithoutValidation("csrf-token", "x");
+                request.Headers.TryAddWithoutValidation("Accept-Encoding", "gzip");
+                using var compressed = client.SendAsync(request).GetAwaiter().GetResult();
+                Assert.That(compressed.StatusCode, Is.EqualTo(HttpStatusCode.OK));
+                Assert.That(compressed.Content.Headers.ContentEncoding, Is.EqualTo(new[] { "gzip" }));
+            }
+
             // Authentication before authorization: an anonymous call of a signed-in action is
             // refused with 401 by the program's own scheme.
             using (var anonymous = Send(mainHttps, HttpMethod.Get, "/clustering/instances"))
