@@ -94,8 +94,11 @@ namespace VELRITIX.UnitTests
         {
             if (main != null)
             {
-                // SIGTERM: the host stops and the bootstrapper stops the sub-processes it started.
-                kill(main.Id, 15);
+                if (!main.HasExited)
+                {
+                    kill(main.Id, 15);
+                }
+
                 if (!main.WaitForExit(30000))
                 {
                     main.Kill(true);
@@ -157,7 +160,7 @@ namespace VELRITIX.UnitTests
                 Assert.That(plain.StatusCode, Is.EqualTo(HttpStatusCode.OK));
             }
 
-            Assert.That(() => new TcpClient().Connect(IPAddress.Loopback, mainHttp), Throws.InstanceOf<SocketException>());
+            Assert.That(IsListening(mainHttp), Is.False);
         }
 
         [Test, Order(2)]
@@ -199,6 +202,7 @@ namespace VELRITIX.UnitTests
             // Compression before the other middleware: the Swagger document, written last in the
             // pipeline, comes compressed (over plain HTTP, the replica's second port; the
             // compression is not enabled for HTTPS).
+            WaitUntilAnswering(replicaHttps, main);
             using (var request = new HttpRequestMessage(HttpMethod.Get, $"http://localhost:{replicaHttp}/apidocs/all/ndmapi.json"))
             {
                 request.Headers.TryAddWithoutValidation("csrf-token", "x");
@@ -228,6 +232,23 @@ namespace VELRITIX.UnitTests
                 .Where(line => line.Contains("[ERR] InitProcessAndLoadModules()") || line.Contains("[ERR] ActivateServices()"))
                 .ToList();
             Assert.That(failures, Is.Empty);
+        }
+
+        [Test, Order(4)]
+        public void StoppingTheMainProcessStopsItsSubProcesses()
+        {
+            // SIGTERM, as a service manager stops the program: the host stops, and the
+            // bootstrapper's shutdown stops the replica it started.
+            kill(main.Id, 15);
+            Assert.That(main.WaitForExit(60000), Is.True);
+            Assert.That(main.ExitCode, Is.EqualTo(0));
+            var until = DateTime.UtcNow.AddSeconds(10);
+            while (IsListening(replicaHttps) && DateTime.UtcNow < until)
+            {
+                Thread.Sleep(200);
+            }
+
+            Assert.That(IsListening(replicaHttps), Is.False, "the replica still listens");
         }
 
         [Test]
@@ -323,6 +344,20 @@ namespace VELRITIX.UnitTests
             var connectionString = new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString();
             new SystemConfigurationDataAccess(DbSettings, connectionString)
                 .SetValue("Eula", new EulaAcceptance { Accepted = accepted, UserLogin = "start-test", Date = DateTime.UtcNow });
+        }
+
+        private static bool IsListening(int port)
+        {
+            try
+            {
+                using var connection = new TcpClient();
+                connection.Connect(IPAddress.Loopback, port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         private static int[] FreePorts(int count)
