@@ -75,7 +75,14 @@ namespace VELRITIX.UnitTests
             if (manager.IsDatabaseExist)
             {
                 FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
+                try
+                {
+                    FbConnection.DropDatabase(manager.GetConnectionString());
+                }
+                catch (FbException ex)
+                {
+                    Assert.Fail($"ndmdb.fdb is in use by another program or test run: {ex.Message}");
+                }
             }
 
             client = new HttpClient(new HttpClientHandler
@@ -257,6 +264,7 @@ namespace VELRITIX.UnitTests
             var log = new StringBuilder();
             using var process = Run(log, "proc_nope", "https://localhost:1", "/service");
             Assert.That(process.WaitForExit(120000), Is.True);
+            // Waits for the redirected output to be read to its end.
             process.WaitForExit();
             Assert.That(log.ToString(), Does.Contain("Starting FAILED - Invalid process ID: proc_nope"));
             Assert.That(process.ExitCode, Is.EqualTo(0));
