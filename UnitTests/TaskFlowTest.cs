@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Claims;
+using System.Text;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.ApplicationParts;
+using Microsoft.AspNetCore.Mvc.Controllers;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Moq;
+using Newtonsoft.Json;
+using NUnit.Framework;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.AuditLog;
+using OBROVIK.Main.Bootstrapper;
+using OBROVIK.Manager.Task.Activation;
+using OBROVIK.Manager.Task.Controllers;
+using OBROVIK.Manager.Task.Service;
+using OBROVIK.Utility.AuditLogCore.Abstract;
+using OBROVIK.Utility.AuditLogCore.Factory;
+using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Clients.Abstract;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.ServiceRegistry;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Resources;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using OBROVIK.Worker.Manager;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.DbManager;
+using VELRITIX.Utility.DomainModel.DeviceList;
+using VELRITIX.Utility.DomainModel.SCEPCertificates;
+using VELRITIX.Worker.DeviceList.Controllers;
+using VELRITIX.Worker.DeviceList.Services;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The device list worker's DeleteDevices, from the HTTP call that schedules it at the task
+    /// manager, through the task manager (Quartz job, dispatch through the service registry) and the
+    /// worker controller, back through the worker's HTTP reports to the rows stored in Firebird.
+    /// Everything runs in one in-process web host on a loopback port, joined as the program joins it:
+    /// TaskManagerActivator registers the task manager, the registry is the Bootstrapper's, the
+    /// clients are those of 143. Stand-ins only where the parts hold nothing that is in the build:
+    /// the device list service itself (a concrete controller and descriptor, which no part holds),
+    /// the device and SCEP data access of 052 (not in the build) and the audit mail sender.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class TaskFlowTest
+    {
+        private static readonly DatabaseSettings Settings = new DatabaseSettings
+        {
+            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
+        };
+
+        private static readonly HashSet<string> DeletedDevices = new HashSet<string>();
+        private static bool deleteSucceeds;
+
+        private string connectionString;
+        private WebApplication host;
+        private HttpClient client;
+
+        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
+        {
+            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
+            {
+            }
+
+            protected override string DatabaseName => "ndmdb_fl";
+
+            protected override List<string> PreviousDatabaseNames => null;
+        }
+
+        /// <summary>The device list service no part holds: its descriptor names the operation.</summary>
+        public sealed class DeviceListTestDescriptor : ApplicationServiceDescriptor
+        {
+            public override ServiceName Name => ServiceName.DeviceRepositoryManager;
+
+            public override IEnumerable<OperationType> Operations => new[] { OperationType.DeleteDevices, OperationType.IncludeDevices };
+
+            public override string UriName => "device-list-service";
+        }
+
+        /// <summary>The concrete controller of that service, as the other services derive theirs.</summary>
+        [ApplicationRoute(typeof(DeviceListTestDescriptor))]
+        public sealed class DeviceListController : DeviceListWorkerController<DeviceListController>
+        {
+            public DeviceListController(IRequestContainer requestContainer, IDeviceListWorkerService service,
+                ILogger<DeviceListController> logger, IAuditLogManager auditLogManager)
+                : base(requestContainer, service, logger, auditLogManager)
+            {
+            }
+        }
+
+        private sealed class OnlyControllers : ControllerFeatureProvider
+        {
+            private static readonly Type[] Served = { typeof(TaskManagerController), typeof(DeviceListController) };
+
+            protected override bool IsController(TypeInfo typeInfo) => Served.Contains(typeInfo.AsType());
+        }
+
+        [OneTimeSetUp]
+        public void StartHost()
+        {
+            var manager = new OwnDatabaseManager(Settings);
+            if (manager.IsDatabaseExist)
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(manager.GetConnectionString());
+            }
+            manager.PrepareDatabase();
+            connectionString = manager.GetConnectionString();
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var url = $"http://127.0.0.1:{port}";
+
+            var builder = WebApplication.CreateBuilder();
+            builder.WebHost.UseUrls(url);
+            var services = builder.Services;
+            services.Configure<AppSettings>(s =>
+            {
+                s.DatabaseSettings = Settings;
+                s.ConnectionString = connectionString;
+            });
+
+            // As Bootstrapper.RegisterPlatformServices and the task manager's module register them.
+            services.AddSingleton<IRegistryClient>(new LocalRegistryClient(Bootstrapper.Registry));
+            services.AddSingleton<IRuleManagerClient, RuleManagerClient>();
+            services.AddSingleton<IResourceManager, StringResourceManager>();
+            services.AddSingleton<IAuditLogManager, AuditLogManager>();
+            services.AddSingleton<IAuditLogDataAccess, AuditLogDataAccess>();
+            new TaskManagerActivator().Initialize(services);
+
+            // The device list service (its module is not in the parts) and its stand-ins.
+            services.AddSingleton<IDeviceListWorkerService, DeviceListWorkerService>();
+            services.AddSingleton(Mock.Of<IAuditEmailSender>());
+            var devices = new Mock<IDeviceDataAccess>();
+            devices.Setup(d => d.IsDeviceDeleted(It.IsAny<string>())).Returns<string>(id => DeletedDevices.Contains(id));
+            devices.Setup(d => d.DeleteDevicesById(It.IsAny<IEnumerable<string>>())).Returns<IEnumerable<string>>(ids =>
+            {
+                if (deleteSucceeds)
+                    DeletedDevices.UnionWith(ids);
+                return deleteSucceeds;
+            });
+            services.AddSingleton(devices.Object);
+            var scep = new Mock<IScepDataAccess>();
+            scep.Setup(s => s.GetCertificateCounters(It.IsAny<string[]>())).Returns(new SCEPCounters());
+            services.AddSingleton(scep.Object);
+
+            services.AddMemoryCache();
+            services.AddAuthentication();
+            services.AddAuthorization();
+            services.AddControllers()
+                .AddApplicationPart(typeof(TaskManagerController).Assembly)
+                .ConfigureApplicationPartManager(m =>
+                {
+                    foreach (var provider in m.FeatureProviders.OfType<ControllerFeatureProvider>().ToList())
+                        m.FeatureProviders.Remove(provider);
+                    m.FeatureProviders.Add(new OnlyControllers());
+                });
+
+            host = builder.Build();
+            // The program gives its own processes the System role; here every caller is the system.
+            host.Use((context, next) =>
+            {
+                context.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Role, "System") }, "system"));
+                return next();
+            });
+            host.UseAuthorization();
+            host.MapControllers();
+            host.StartAsync().GetAwaiter().GetResult();
+
+            IoC.CreateIoC(InversionOfControl.Instance(host.Services));
+            Bootstrapper.Registry.SelfHostUrl = url;
+            Bootstrapper.Registry.Register(new OBROVIK.Manager.Task.TaskManagerServiceDescriptor());
+            Bootstrapper.Registry.Register(new DeviceListTestDescriptor());
+            ServiceRequestWorkerManager.Instance.StartWorkerEngine(null);
+            client = new HttpClient { BaseAddress = new Uri(url + "/") };
+        }
+
+        [OneTimeTearDown]
+        public void StopHost()
+        {
+            client?.Dispose();
+            host?.StopAsync().GetAwaiter().GetResult();
+        }
+
+        [SetUp]
+        public void Reset()
+        {
+            // Other fixtures install their own container.
+            IoC.CreateIoC(InversionOfControl.Instance(host.Services));
+            DeletedDevices.Clear();
+            deleteSucceeds = true;
+        }
+
+        private int Schedule(OperationType type, string parameters, TaskTrigger trigger = TaskTrigger.Now, int retries = 0)
+        {
+            var request = new ScheduleTaskRequest
+            {
+                TaskName = "flow " + type,
+                Schedule = trigger,
+                Retries = retries,
+                CreatedBy = "admin",
+                Operations = { new Operation { Type = type, Parameters = parameters } },
+                Targets = { new OperationTarget { Target = "system", TargetType = TargetType.System } }
+            };
+            var response = client.PostAsync("task-manager/tasks",
+                new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
+            Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK), response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+            return int.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+        }
+
+        private static string DeleteParams(params string[] ids) => JsonConvert.SerializeObject(new DeleteDeviceParams(ids, "admin"));
+
+        /// <summary>Waits until the task leaves the running states; returns its stored status.</summary>
+        private Status? WaitForEnd(int taskId)
+        {
+            var until = DateTime.UtcNow.AddSeconds(30);
+            int? status;
+            do
+            {
+                System.Threading.Thread.Sleep(200);
+                status = Scalar<int?>("SELECT \"status_id\" FROM \"Tasks\" WHERE \"task_id\" = @id", taskId);
+            }
+            while ((status == null || status == (int)Status.InProgress || status == (int)Status.Pending) && DateTime.UtcNow < until);
+            return (Status?)status;
+        }
+
+        private T Scalar<T>(string sql, int id)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand(sql, connection);
+            command.Parameters.AddWithValue("id", id);
+            var value = command.ExecuteScalar();
+            return value == null || value is DBNull ? default : (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
+        }
+
+        private int OperationStatusOf(int taskId) =>
+            Scalar<int>("SELECT \"operation_status_id\" FROM \"Operations\" WHERE \"task_id\" = @id", taskId);
+
+        [Test]
+        public void DeleteDevicesRunsFromTheHttpCallToTheStoredResult()
+        {
+            int audited = Scalar<int>("SELECT COUNT(*) FROM \"AuditLog\" WHERE \"user_name\" = 'admin' AND 0 < @id", 1);
+            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-1", "dev-2"));
+
+            Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Completed));
+            Assert.That(DeletedDevices, Is.EquivalentTo(new[] { "dev-1", "dev-2" }));
+            Assert.That(OperationStatusOf(taskId), Is.EqualTo((int)OperationStatus.Succeeded));
+            Assert.That(Scalar<int>("SELECT \"operation_progress\" FROM \"Operations\" WHERE \"task_id\" = @id", taskId), Is.EqualTo((int)OperationProgress.Complete));
+            Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"AuditLog\" WHERE \"user_name\" = 'admin' AND 0 < @id", 1), Is.EqualTo(audited + 2));
+
+            var details = client.GetStringAsync($"task-manager/tasks/{taskId}/details").GetAwaiter().GetResult();
+            Assert.That(details, Does.Contain("DeleteDevices").Or.Contain(((int)OperationType.DeleteDevices).ToString()));
+        }
+
+        [Test]
+        public void AFailedDeletionFailsTheOperationAndTheTask()
+        {
+            deleteSucceeds = false;
+            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-3"), retries: 1);
+
+            Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Failed));
+            Assert.That(OperationStatusOf(taskId), Is.EqualTo((int)OperationStatus.Failed));
+            // One retry: the failed operation is handed out again, as a second row.
+            Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"Operations\" WHERE \"task_id\" = @id", taskId), Is.EqualTo(2));
+        }
+
+        [Test]
+        public void DevicesAlreadyDeletedEndWithAWarningNotAFailure()
+        {
+            DeletedDevices.Add("dev-4");
+            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-4"));
+
+            Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.CompletedWithErrors));
+            Assert.That(OperationStatusOf(taskId), Is.EqualTo((int)OperationStatus.Warning));
+        }
+
+        [Test]
+        public void CancellingARunningTaskDropsItsWaitingOperations()
+        {
+            // An operation type no service descriptor names waits for a worker to ask for it.
+            const OperationType unserved = OperationType.A_DDT_DataCleanupAlert;
+            Assume.That(OperationServiceLocator.GetService(unserved), Is.Null);
+            int taskId = Schedule(unserved, null);
+            var until = DateTime.UtcNow.AddSeconds(20);
+            while (Scalar<int?>("SELECT \"status_id\" FROM \"Tasks\" WHERE \"task_id\" = @id", taskId) != (int)Status.InProgress && DateTime.UtcNow < until)
+                System.Threading.Thread.Sleep(200);
+
+            var response = client.PostAsync("task-manager/tasks/cancel",
+                new StringContent("{\"TaskIds\":[" + taskId + "]}", Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
+
+            Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK));
+            Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Cancelled));
+            var assign = client.GetStringAsync($"task-manager/operations/assign/{unserved}").GetAwaiter().GetResult();
+            Assert.That(assign, Does.Not.Contain("\"system\""));
+        }
+    }
+}
