@@ -169,6 +169,7 @@ namespace VELRITIX.UnitTests
             services.AddAuthorization();
             services.AddControllers()
                 .AddApplicationPart(typeof(TaskManagerController).Assembly)
+                .AddApplicationPart(typeof(TaskFlowTest).Assembly)
                 .ConfigureApplicationPartManager(m =>
                 {
                     foreach (var provider in m.FeatureProviders.OfType<ControllerFeatureProvider>().ToList())

@@ -1,5 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.Task;
 using OBROVIK.Manager.Task.Scheduler.Abstract;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Manager.Task.Service.Abstract;
@@ -30,6 +32,7 @@ namespace OBROVIK.Manager.Task.Activation
             services.AddSingleton<ITaskScheduler, TaskScheduler>();
             services.AddSingleton<ITaskValuesConverter, TaskValuesConverter>();
             services.AddSingleton<ITaskService, TaskService>();
+            services.TryAddSingleton<ITaskDataAccess, TaskDataAccess>();
             services.TryAddSingleton<ITaskManagerClient, TaskManagerClient>();
             services.TryAddSingleton<IRequestPrioritySelector, RequestPrioritySelector>();
             services.TryAddSingleton<IRequestContainer, RequestContainer>();
