@@ -580,7 +580,7 @@ namespace OBROVIK.Manager.Task.Service
                 if (succeeded || warning)
                 {
                     if (warning)
-                        runningTask.Failed++;
+                        runningTask.Warned++;
                     else
                         runningTask.Succeeded++;
 
@@ -609,8 +609,8 @@ namespace OBROVIK.Manager.Task.Service
                 {
                     runningTasks.Remove(runningTask.TaskId);
                     finalStatus = runningTask.Cancelled ? Status.Cancelled
-                        : runningTask.Failed == 0 ? Status.Completed
-                        : runningTask.Succeeded == 0 ? Status.Failed
+                        : runningTask.Failed == 0 && runningTask.Warned == 0 ? Status.Completed
+                        : runningTask.Succeeded == 0 && runningTask.Warned == 0 ? Status.Failed
                         : Status.CompletedWithErrors;
                 }
             }
@@ -677,6 +677,7 @@ namespace OBROVIK.Manager.Task.Service
             public int Outstanding { get; set; }
             public int Succeeded { get; set; }
             public int Failed { get; set; }
+            public int Warned { get; set; }
             public bool Cancelled { get; set; }
         }
 
