@@ -212,21 +212,19 @@ namespace VELRITIX.UnitTests
             deleteSucceeds = true;
         }
 
-        private int Schedule(OperationType type, string parameters, TaskTrigger trigger = TaskTrigger.Now, int retries = 0)
+        private static int Schedule(OperationType type, string parameters, int retries = 0)
         {
             var request = new ScheduleTaskRequest
             {
                 TaskName = "flow " + type,
-                Schedule = trigger,
+                Schedule = TaskTrigger.Now,
                 Retries = retries,
                 CreatedBy = "admin",
                 Operations = { new Operation { Type = type, Parameters = parameters } },
                 Targets = { new OperationTarget { Target = "system", TargetType = TargetType.System } }
             };
-            var response = client.PostAsync("task-manager/tasks",
-                new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
-            Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK), response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
-            return int.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+            // As the services schedule their tasks: through the task manager client of 143.
+            return IoC.Instance().Get<ITaskManagerClient>().ScheduleTask(request).GetAwaiter().GetResult();
         }
 
         private static string DeleteParams(params string[] ids) => JsonConvert.SerializeObject(new DeleteDeviceParams(ids, "admin"));
@@ -270,8 +268,9 @@ namespace VELRITIX.UnitTests
             Assert.That(Scalar<int>("SELECT \"operation_progress\" FROM \"Operations\" WHERE \"task_id\" = @id", taskId), Is.EqualTo((int)OperationProgress.Complete));
             Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"AuditLog\" WHERE \"user_name\" = 'admin' AND 0 < @id", 1), Is.EqualTo(audited + 2));
 
-            var details = client.GetStringAsync($"task-manager/tasks/{taskId}/details").GetAwaiter().GetResult();
-            Assert.That(details, Does.Contain("DeleteDevices").Or.Contain(((int)OperationType.DeleteDevices).ToString()));
+            var details = IoC.Instance().Get<ITaskManagerClient>().GetTaskDetails(taskId).GetAwaiter().GetResult();
+            var operation = details.DeviceOperations.Single().OperationDetails.Single();
+            Assert.That((operation.OperationType, operation.Status), Is.EqualTo((OperationType.DeleteDevices, OperationStatus.Succeeded)));
         }
 
         [Test]
