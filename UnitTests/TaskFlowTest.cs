@@ -212,15 +212,17 @@ namespace VELRITIX.UnitTests
             deleteSucceeds = true;
         }
 
-        private static int Schedule(OperationType type, string parameters, int retries = 0)
+        private static int Schedule(OperationType type, string parameters) => Schedule(0, new Operation { Type = type, Parameters = parameters });
+
+        private static int Schedule(int retries, params Operation[] operations)
         {
             var request = new ScheduleTaskRequest
             {
-                TaskName = "flow " + type,
+                TaskName = "flow",
                 Schedule = TaskTrigger.Now,
                 Retries = retries,
                 CreatedBy = "admin",
-                Operations = { new Operation { Type = type, Parameters = parameters } },
+                Operations = operations.ToList(),
                 Targets = { new OperationTarget { Target = "system", TargetType = TargetType.System } }
             };
             // As the services schedule their tasks: through the task manager client of 143.
@@ -274,15 +276,18 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
-        public void AFailedDeletionFailsTheOperationAndTheTask()
+        public void AFailedDeletionIsRetriedThenFailsTheTaskAndStopsItsChain()
         {
             deleteSucceeds = false;
-            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-3"), retries: 1);
+            int taskId = Schedule(1, new Operation { Type = OperationType.DeleteDevices, Parameters = DeleteParams("dev-3") },
+                new Operation { Type = OperationType.IncludeDevices, Parameters = DeleteParams("dev-3") });
 
             Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Failed));
             Assert.That(OperationStatusOf(taskId), Is.EqualTo((int)OperationStatus.Failed));
-            // One retry: the failed operation is handed out again, as a second row.
+            // One retry: the failed operation is handed out again, as a second row; the operation
+            // after it in the chain never runs on that target.
             Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"Operations\" WHERE \"task_id\" = @id", taskId), Is.EqualTo(2));
+            Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"Operations\" WHERE \"task_id\" = @id AND \"operation_type\" <> " + (int)OperationType.DeleteDevices, taskId), Is.Zero);
         }
 
         [Test]
