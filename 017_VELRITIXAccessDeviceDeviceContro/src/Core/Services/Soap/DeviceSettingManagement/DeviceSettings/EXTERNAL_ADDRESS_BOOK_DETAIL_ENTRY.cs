@@ -1,0 +1,17 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
+{
+    /// <summary>
+    /// One detail item of an external address book: its name and its LDAP attribute.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    public partial class EXTERNAL_ADDRESS_BOOK_DETAIL_ENTRY
+    {
+        public string item_name { get; set; }
+
+        public string ldap_parameter { get; set; }
+    }
+}
