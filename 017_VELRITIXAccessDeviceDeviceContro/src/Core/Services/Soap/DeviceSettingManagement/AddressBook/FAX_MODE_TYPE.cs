@@ -1,0 +1,16 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    /// <summary>
+    /// Internet fax mode.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/address_book")]
+    public enum FAX_MODE_TYPE
+    {
+        /// <remarks/>
+        SIMPLE,
+        /// <remarks/>
+        FULL
+    }
+}

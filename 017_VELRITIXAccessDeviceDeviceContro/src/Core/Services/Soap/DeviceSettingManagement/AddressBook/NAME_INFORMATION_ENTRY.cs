@@ -1,0 +1,22 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBook
+{
+    /// <summary>
+    /// Number, name and reading (furigana) of an address book entry.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/address_book")]
+    public partial class NAME_INFORMATION_ENTRY
+    {
+        public int id { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool idSpecified { get; set; }
+
+        public string name { get; set; }
+
+        public string furigana { get; set; }
+    }
+}

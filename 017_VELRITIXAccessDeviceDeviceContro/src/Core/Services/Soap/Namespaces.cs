@@ -1,0 +1,16 @@
+// Namespaces that files name only in using lines; nothing is used from them.
+namespace VELRITIX.Common.DomainModel
+{
+}
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.CertificateManagement
+{
+}
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.UsageServiceManagement.AuthenticationSettings
+{
+}
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.MaintenanceManagement
+{
+}
