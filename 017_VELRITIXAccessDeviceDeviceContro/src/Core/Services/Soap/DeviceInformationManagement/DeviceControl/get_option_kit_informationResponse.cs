@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     {
         private RESULT_CODE_TYPE resultField;
 
-        private string informationField;
+        private OPTION_KIT_INFORMATION_ENTRY informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         }
 
         /// <remarks/>
-        public string information
+        public OPTION_KIT_INFORMATION_ENTRY information
         {
             get
             {
