@@ -14,3 +14,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.UsageService
 namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.MaintenanceManagement
 {
 }
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Direct.FirmwareUpgrade
+{
+}
