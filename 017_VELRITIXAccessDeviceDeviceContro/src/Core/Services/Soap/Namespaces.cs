@@ -18,3 +18,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Direct.FirmwareUpgrade
 {
 }
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Common
+{
+}
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Common.Exceptions
+{
+}
+
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Utility
+{
+}

@@ -23,6 +23,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
             }
         }
 
+        /// <summary>
+        /// Number of the box.
+        /// </summary>
+        public int number { get; set; }
+
         public FILE_INDICATOR_ENTRY indicator {
             get {
                 return this.indicatorField;

@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
     public enum BOX_TYPE
     {
+        /// <remarks/>
+        USER_BOX,
+
+        /// <remarks/>
+        FAX_BOX,
+
+        /// <remarks/>
+        STAMP_BOX,
     }
 }

@@ -11,12 +11,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class add_boxRequest
     {
-        private string informationField;
+        private BOX_INFORMATION_ENTRY[] informationField;
 
         private BOX_TYPE typeField;
 
         /// <remarks/>
-        public string information
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public BOX_INFORMATION_ENTRY[] information
         {
             get
             {
