@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private int idField;
 
-        private ON_OFF_TYPE modeField;
+        private DIGITAL_NOTE_CHANGE_PRIORITY_TYPE modeField;
 
         /// <remarks/>
         public int id
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public ON_OFF_TYPE mode
+        public DIGITAL_NOTE_CHANGE_PRIORITY_TYPE mode
         {
             get
             {

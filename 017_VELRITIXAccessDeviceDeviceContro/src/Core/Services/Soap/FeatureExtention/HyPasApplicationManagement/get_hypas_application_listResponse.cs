@@ -11,7 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class get_hypas_application_listResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         private bool countSpecifiedField;
 
@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         private int enumerationField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {
@@ -87,5 +87,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
                 this.enumerationField = value;
             }
         }
+    
+        /// <summary>
+        /// Applications of this part of the enumeration.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("hypas_application")]
+        public HYPAS_APPLICATION_ENTRY[] hypas_application { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class get_hypas_application_maximum_numberResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         private bool numberSpecifiedField;
 
@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         private int idField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {

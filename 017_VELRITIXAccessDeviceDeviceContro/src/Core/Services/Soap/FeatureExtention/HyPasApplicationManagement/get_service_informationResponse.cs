@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
 
         private int enumerationField;
 
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         private string informationField;
 
@@ -48,7 +48,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         }
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {

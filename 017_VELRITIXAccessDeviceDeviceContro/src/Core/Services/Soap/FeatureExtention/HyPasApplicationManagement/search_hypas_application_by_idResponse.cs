@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class search_hypas_application_by_idResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {
@@ -25,5 +25,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
                 this.resultField = value;
             }
         }
+    
+        /// <summary>
+        /// The application found.
+        /// </summary>
+        public HYPAS_APPLICATION_ENTRY hypas_application { get; set; }
     }
 }

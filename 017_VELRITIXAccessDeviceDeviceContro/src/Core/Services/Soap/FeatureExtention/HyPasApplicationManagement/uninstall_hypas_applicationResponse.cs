@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     {
         private int idField;
 
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         private bool countSpecifiedField;
 
@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         }
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {
