@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/maintenance")]
     public enum HTTP_ERROR_CODE_TYPE
     {
+        /// <remarks/>
+        ADMIN_PRIVILEGES_REQUIRED,
+
+        /// <remarks/>
+        INVALID_ACCESS_CODE,
+
+        /// <remarks/>
+        INVALID_USERNAME_OR_PASSWORD,
+
+        /// <remarks/>
+        USER_LOCKED,
     }
 }

@@ -44,5 +44,74 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        DEVICE_IN_DEEP_SLEEP,
+
+        /// <remarks/>
+        HTTP_ABORTED,
+
+        /// <remarks/>
+        HTTP_AUTHENTIFICATION_ERROR,
+
+        /// <remarks/>
+        HTTP_COMMUNICATION_ERROR,
+
+        /// <remarks/>
+        HTTP_INTERNAL_ERROR,
+
+        /// <remarks/>
+        HTTP_INVALID_PARAMETERS,
+
+        /// <remarks/>
+        HTTP_OTHER_ERROR,
+
+        /// <remarks/>
+        HTTP_OUT_OF_RESOURCE,
+
+        /// <remarks/>
+        HTTP_PROCESSING_ERROR,
+
+        /// <remarks/>
+        HTTP_REQUEST_ERROR,
+
+        /// <remarks/>
+        HTTP_RESET_ERROR,
+
+        /// <remarks/>
+        HTTP_SERVER_ERROR,
+
+        /// <remarks/>
+        HTTP_XMPP_LOGIN_ERROR,
+
+        /// <remarks/>
+        INVALID_DATA_TYPE,
+
+        /// <remarks/>
+        NON_REGISTRATION_ERROR,
+
+        /// <remarks/>
+        NOT_SUPPORTED,
+
+        /// <remarks/>
+        OVERLAPPED_REGISTRATION,
+
+        /// <remarks/>
+        XMPP_COMMUNICATION_ERROR,
+
+        /// <remarks/>
+        XMPP_INTERNAL_ERROR,
+
+        /// <remarks/>
+        XMPP_INVALID_PARAMETERS,
+
+        /// <remarks/>
+        XMPP_LOGIN_ERROR,
+
+        /// <remarks/>
+        XMPP_OTHER_ERROR,
+
+        /// <remarks/>
+        XMPP_OUT_OF_RESOURCE,
     }
 }

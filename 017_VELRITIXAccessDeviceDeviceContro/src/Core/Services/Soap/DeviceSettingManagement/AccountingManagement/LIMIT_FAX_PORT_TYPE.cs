@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/account_management")]
     public enum LIMIT_FAX_PORT_TYPE
     {
+        /// <remarks/>
+        OFF,
+
+        /// <remarks/>
+        ON1,
+
+        /// <remarks/>
+        ON2,
     }
 }

@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/account_management")]
     public enum LIMIT_TYPE
     {
+        /// <remarks/>
+        LIMIT_TYPE_1,
+
+        /// <remarks/>
+        LIMIT_TYPE_2,
+
+        /// <remarks/>
+        OFF,
     }
 }

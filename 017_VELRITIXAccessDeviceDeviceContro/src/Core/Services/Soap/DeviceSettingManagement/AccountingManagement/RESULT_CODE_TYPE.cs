@@ -44,5 +44,29 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        ALREADY_EXIST,
+
+        /// <remarks/>
+        COMPLETED,
+
+        /// <remarks/>
+        END,
+
+        /// <remarks/>
+        INVALID_TOKEN,
+
+        /// <remarks/>
+        LIMIT,
+
+        /// <remarks/>
+        NO_SUCH_CODE,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        PROCESSING,
     }
 }

@@ -44,5 +44,26 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        ALREADY_EXIST,
+
+        /// <remarks/>
+        DEVICE_BUSY,
+
+        /// <remarks/>
+        END_OF_LIST,
+
+        /// <remarks/>
+        INVALID_PARAMETER,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        OVER_MAX_NUMBER,
+
+        /// <remarks/>
+        SYSTEM_BUSY,
     }
 }

@@ -17,6 +17,21 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         FAX,
         /// <remarks/>
-        IFAX
+        IFAX,
+
+        /// <remarks/>
+        Fax,
+
+        /// <remarks/>
+        Ftp,
+
+        /// <remarks/>
+        IFax,
+
+        /// <remarks/>
+        Mail,
+
+        /// <remarks/>
+        Smb,
     }
 }

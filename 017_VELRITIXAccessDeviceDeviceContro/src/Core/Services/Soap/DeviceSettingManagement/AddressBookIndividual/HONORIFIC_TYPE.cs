@@ -11,6 +11,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         Mr,
         /// <remarks/>
-        Miss
+        Miss,
+
+        /// <remarks/>
+        FEMALE,
+
+        /// <remarks/>
+        MALE,
     }
 }

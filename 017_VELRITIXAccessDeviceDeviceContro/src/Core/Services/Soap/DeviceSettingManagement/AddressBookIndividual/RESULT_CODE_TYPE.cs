@@ -44,5 +44,53 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        BUSY,
+
+        /// <remarks/>
+        Busy,
+
+        /// <remarks/>
+        CAPACITY_LIMIT,
+
+        /// <remarks/>
+        END,
+
+        /// <remarks/>
+        EndOfList,
+
+        /// <remarks/>
+        GROUP_ADRESS_MAX_NUM_REACHED,
+
+        /// <remarks/>
+        ID_NUMBER_ALREADY_REFERED_ERROR,
+
+        /// <remarks/>
+        ILLEGAL_ACCESS_ERROR,
+
+        /// <remarks/>
+        NOT_FOUND,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        Ok,
+
+        /// <remarks/>
+        PROCESSING,
+
+        /// <remarks/>
+        Processing,
+
+        /// <remarks/>
+        SUCCESS_RESULT,
+
+        /// <remarks/>
+        THE_ID_USED,
+
+        /// <remarks/>
+        WAITING,
     }
 }

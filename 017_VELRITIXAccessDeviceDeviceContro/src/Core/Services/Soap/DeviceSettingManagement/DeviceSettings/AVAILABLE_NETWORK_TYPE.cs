@@ -5,5 +5,25 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum AVAILABLE_NETWORK_TYPE
     {
+        /// <remarks/>
+        NONE,
+
+        /// <remarks/>
+        WIFIDIRECT,
+
+        /// <remarks/>
+        WIRED,
+
+        /// <remarks/>
+        WIRELESS,
+
+        /// <remarks/>
+        WifiDirect,
+
+        /// <remarks/>
+        Wired,
+
+        /// <remarks/>
+        Wireless,
     }
 }

@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum BACKUP_MODE_TYPE
     {
+        /// <remarks/>
+        DAY,
+
+        /// <remarks/>
+        NONE,
+
+        /// <remarks/>
+        WEEK,
     }
 }

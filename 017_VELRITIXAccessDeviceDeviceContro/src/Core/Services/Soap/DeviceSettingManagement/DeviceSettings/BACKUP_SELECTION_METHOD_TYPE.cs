@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum BACKUP_SELECTION_METHOD_TYPE
     {
+        /// <remarks/>
+        ALL,
+
+        /// <remarks/>
+        CUSTOM,
     }
 }

@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum CO2_DISPAY_INFO_TYPE
     {
+        /// <remarks/>
+        CO2_EMISSION,
+
+        /// <remarks/>
+        POWER_CONSUMPTION,
     }
 }

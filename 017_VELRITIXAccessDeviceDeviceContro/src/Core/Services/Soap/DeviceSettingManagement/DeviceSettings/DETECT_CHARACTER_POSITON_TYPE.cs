@@ -5,5 +5,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum DETECT_CHARACTER_POSITON_TYPE
     {
+        /// <remarks/>
+        BOTOM_LEFT,
+
+        /// <remarks/>
+        BOTTOM_CENTER,
+
+        /// <remarks/>
+        BOTTOM_RIGHT,
+
+        /// <remarks/>
+        TOP_CENTER,
+
+        /// <remarks/>
+        TOP_LEFT,
+
+        /// <remarks/>
+        TOP_RIGHT,
     }
 }

@@ -5,5 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum IPV4_FILTER_PROTOCOL_TYPE
     {
+        /// <remarks/>
+        NONE,
     }
 }

@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum LDAP_DISPLAY_MODE_TYPE
     {
+        /// <remarks/>
+        FAMILY_NAME,
+
+        /// <remarks/>
+        FIRST_NAME,
     }
 }

@@ -5,5 +5,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum MAIL_SENDING_INTERVAL_TYPE
     {
+        /// <remarks/>
+        DAY,
+
+        /// <remarks/>
+        MONTH,
+
+        /// <remarks/>
+        NONE,
+
+        /// <remarks/>
+        TIME,
+
+        /// <remarks/>
+        WEEK,
     }
 }

@@ -7,5 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         OFF,
         ON,
+
+        /// <remarks/>
+        off,
+
+        /// <remarks/>
+        on,
     }
 }

@@ -5,5 +5,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum PRINT_JOB_STATUS_DISPLAY_ITEM_TYPE
     {
+        /// <remarks/>
+        COPIES,
+
+        /// <remarks/>
+        JOB_NAME,
+
+        /// <remarks/>
+        ORIGINAL_INFORMATION,
+
+        /// <remarks/>
+        PRINT_OUT_COUNT,
+
+        /// <remarks/>
+        USER_NAME,
     }
 }

@@ -5,5 +5,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum PROXY_MODE_TYPE
     {
+        /// <remarks/>
+        OFF,
+
+        /// <remarks/>
+        ON,
+
+        /// <remarks/>
+        off,
+
+        /// <remarks/>
+        on_same,
+
+        /// <remarks/>
+        on_separate,
     }
 }

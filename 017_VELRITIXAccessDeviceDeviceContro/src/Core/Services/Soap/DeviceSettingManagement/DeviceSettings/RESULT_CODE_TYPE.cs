@@ -44,5 +44,53 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        CAPABILITY_XMPP_MITIGATION_ERROR,
+
+        /// <remarks/>
+        DEVICE_IN_DEEP_SLEEP,
+
+        /// <remarks/>
+        DeepSleep,
+
+        /// <remarks/>
+        INVALID_DATA_TYPE,
+
+        /// <remarks/>
+        NOT_SUPPORTED,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        XMPP_NOT_SUPPORTED,
+
+        /// <remarks/>
+        busy,
+
+        /// <remarks/>
+        fatal,
+
+        /// <remarks/>
+        individual,
+
+        /// <remarks/>
+        invalid_type,
+
+        /// <remarks/>
+        no_effect,
+
+        /// <remarks/>
+        non_support,
+
+        /// <remarks/>
+        normal,
+
+        /// <remarks/>
+        not_installed,
+
+        /// <remarks/>
+        read_only,
     }
 }

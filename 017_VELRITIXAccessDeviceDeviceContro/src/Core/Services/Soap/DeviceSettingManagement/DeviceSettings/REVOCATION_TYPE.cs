@@ -8,5 +8,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         OCSP,
         CRL,
         OCSR_CRL,
+
+        /// <remarks/>
+        AVAILABLE_ONLY_CRL,
+
+        /// <remarks/>
+        AVAILABLE_ONLY_CRL_EXCEPT_ERROR,
+
+        /// <remarks/>
+        OCSP_CRL,
     }
 }

@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SECURE_PROTOCOLS_TLS_VERSION_TYPE
     {
+        /// <remarks/>
+        SSL3_0_TLS1_0,
+
+        /// <remarks/>
+        TLS1_1,
+
+        /// <remarks/>
+        TLS1_2,
+
+        /// <remarks/>
+        TLS1_3,
     }
 }

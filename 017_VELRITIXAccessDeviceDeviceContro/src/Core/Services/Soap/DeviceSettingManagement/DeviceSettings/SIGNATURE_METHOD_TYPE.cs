@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SIGNATURE_METHOD_TYPE
     {
+        /// <remarks/>
+        IMAGE1,
+
+        /// <remarks/>
+        IMAGE2,
+
+        /// <remarks/>
+        IMAGE3,
+
+        /// <remarks/>
+        NAME,
     }
 }

@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum STORE_JOB_STATUS_DISPLAY_ITEM_TYPE
     {
+        /// <remarks/>
+        JOB_NAME,
+
+        /// <remarks/>
+        ORIGINAL_INFORMATION,
+
+        /// <remarks/>
+        ORIGINAL_PAGES,
+
+        /// <remarks/>
+        USER_NAME,
     }
 }

@@ -5,5 +5,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SYSTEM_SETTING_ENTRY_TYPE
     {
+        /// <remarks/>
+        REMOTE_MAINTENANCE,
+
+        /// <remarks/>
+        USER_SETTING,
+
+        /// <remarks/>
+        ai_diagnostic_service_setting,
+
+        /// <remarks/>
+        remote_maintenance_internet_setting,
+
+        /// <remarks/>
+        remote_maintenance_setting,
     }
 }

@@ -5,5 +5,25 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum WEEK_TYPE
     {
+        /// <remarks/>
+        FRIDAY,
+
+        /// <remarks/>
+        MONDAY,
+
+        /// <remarks/>
+        SATURDAY,
+
+        /// <remarks/>
+        SUNDAY,
+
+        /// <remarks/>
+        THURSDAY,
+
+        /// <remarks/>
+        TUESDAY,
+
+        /// <remarks/>
+        WEDNESDAY,
     }
 }

@@ -11,6 +11,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         only_owner,
         /// <remarks/>
-        all_user
+        all_user,
+
+        /// <remarks/>
+        @private,
+
+        /// <remarks/>
+        @public,
     }
 }

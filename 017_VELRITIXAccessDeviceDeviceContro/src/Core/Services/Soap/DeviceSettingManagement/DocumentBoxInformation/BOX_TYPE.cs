@@ -13,5 +13,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         STAMP_BOX,
+
+        /// <remarks/>
+        fax_box,
+
+        /// <remarks/>
+        stamp_box,
+
+        /// <remarks/>
+        user_box,
     }
 }

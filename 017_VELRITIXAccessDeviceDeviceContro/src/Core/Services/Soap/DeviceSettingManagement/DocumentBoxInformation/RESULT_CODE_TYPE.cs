@@ -85,5 +85,53 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_EXIST_ERROR,
 
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        AUTHENTICATION_ERROR,
+
+        /// <remarks/>
+        BOX_DUPLICATION,
+
+        /// <remarks/>
+        BOX_IS_LOCKED,
+
+        /// <remarks/>
+        BUSY_STATE,
+
+        /// <remarks/>
+        CREATE_OVER,
+
+        /// <remarks/>
+        INVALID_CHARACTER,
+
+        /// <remarks/>
+        INVALID_DOCUMENT_NAME,
+
+        /// <remarks/>
+        INVALID_INPUT,
+
+        /// <remarks/>
+        NOT_HAVE_AUTHORITY,
+
+        /// <remarks/>
+        NOT_READY,
+
+        /// <remarks/>
+        SAME_BOXNAME_BOXNO_PASSWORD,
+
+        /// <remarks/>
+        SAME_BOX_NAME_EXIT,
+
+        /// <remarks/>
+        SAME_DOCNAME_EXIT,
+
+        /// <remarks/>
+        SAME_SUB_ADRESS_EXIT,
+
+        /// <remarks/>
+        SETTING_VALUE_ERROR,
+
+        /// <remarks/>
+        SPECIFIED_BOX_DOES_NOT_EXIT,
     }
 }

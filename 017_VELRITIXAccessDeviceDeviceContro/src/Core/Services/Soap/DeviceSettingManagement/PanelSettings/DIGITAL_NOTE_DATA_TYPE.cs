@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum DIGITAL_NOTE_DATA_TYPE
     {
+        /// <remarks/>
+        NORMAL,
+
+        /// <remarks/>
+        PROHIBITION,
+
+        /// <remarks/>
+        WARNING,
     }
 }

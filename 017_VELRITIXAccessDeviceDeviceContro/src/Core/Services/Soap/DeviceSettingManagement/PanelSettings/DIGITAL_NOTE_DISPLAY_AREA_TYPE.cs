@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum DIGITAL_NOTE_DISPLAY_AREA_TYPE
     {
+        /// <remarks/>
+        COMMAND_CENTER,
+
+        /// <remarks/>
+        NONE,
+
+        /// <remarks/>
+        PANEL,
+
+        /// <remarks/>
+        PANEL_AND_COMMAND_CENTER,
     }
 }

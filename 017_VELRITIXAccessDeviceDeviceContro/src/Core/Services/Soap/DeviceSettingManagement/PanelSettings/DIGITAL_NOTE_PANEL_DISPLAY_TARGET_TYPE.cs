@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE
     {
+        /// <remarks/>
+        LOGIN_SCREEN,
+
+        /// <remarks/>
+        MAIN_MENU,
+
+        /// <remarks/>
+        NONE,
     }
 }

@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum IFAX_IMAGE_FILE_FORMAT_TYPE
     {
+        /// <remarks/>
+        TIFF_JBIG,
+
+        /// <remarks/>
+        TIFF_MH,
+
+        /// <remarks/>
+        TIFF_MMR,
+
+        /// <remarks/>
+        TIFF_MR,
     }
 }

@@ -44,5 +44,44 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        ALREADY_EXIST,
+
+        /// <remarks/>
+        DEVICE_BUSY,
+
+        /// <remarks/>
+        END_OF_LIST,
+
+        /// <remarks/>
+        ERR_BUSY,
+
+        /// <remarks/>
+        ERR_FILE_LOCKED,
+
+        /// <remarks/>
+        ERR_NO_DATA,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        OVER_MAX_NUMBER,
+
+        /// <remarks/>
+        SYSTEM_BUSY,
+
+        /// <remarks/>
+        _0,
+
+        /// <remarks/>
+        _10,
+
+        /// <remarks/>
+        _7,
+
+        /// <remarks/>
+        _9,
     }
 }

@@ -7,5 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         IFAX,
         DIRECT_SMTP,
+
+        /// <remarks/>
+        DIRECT,
+
+        /// <remarks/>
+        VIA_SERVER,
     }
 }

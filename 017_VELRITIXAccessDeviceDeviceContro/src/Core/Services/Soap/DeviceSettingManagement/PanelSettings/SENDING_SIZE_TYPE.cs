@@ -12,5 +12,23 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         A4_LETTER_OR_A3_LEDGER,
         A4_LETTER_OR_B4_OR_A3_LEDGER,
         B4_OR_A3_LEDGER,
+
+        /// <remarks/>
+        A3,
+
+        /// <remarks/>
+        A4,
+
+        /// <remarks/>
+        FOLIO,
+
+        /// <remarks/>
+        LEDGER,
+
+        /// <remarks/>
+        LEGAL,
+
+        /// <remarks/>
+        LETTER,
     }
 }

@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum AUTHENTICATION_INFORMATION_TYPE
     {
+        /// <remarks/>
+        AUTH_INFO_DEVICE,
+
+        /// <remarks/>
+        AUTH_INFO_NETWORK,
+
+        /// <remarks/>
+        device,
+
+        /// <remarks/>
+        network,
     }
 }

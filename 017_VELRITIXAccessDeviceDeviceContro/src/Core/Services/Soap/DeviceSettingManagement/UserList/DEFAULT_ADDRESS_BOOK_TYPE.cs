@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_ADDRESS_BOOK_TYPE
     {
+        /// <remarks/>
+        Departmental_address_book,
+
+        /// <remarks/>
+        External_address_book,
+
+        /// <remarks/>
+        Machine_address_book,
     }
 }

@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE
     {
+        /// <remarks/>
+        External_address_book_1,
+
+        /// <remarks/>
+        External_address_book_2,
+
+        /// <remarks/>
+        External_address_book_3,
+
+        /// <remarks/>
+        External_address_book_4,
     }
 }

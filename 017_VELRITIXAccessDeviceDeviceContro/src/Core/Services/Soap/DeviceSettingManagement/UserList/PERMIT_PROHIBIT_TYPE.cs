@@ -7,5 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         PERMIT,
         PROHIBIT,
+
+        /// <remarks/>
+        permit,
+
+        /// <remarks/>
+        prohibit,
     }
 }

@@ -44,5 +44,80 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        BUSY_STATE,
+
+        /// <remarks/>
+        Busy,
+
+        /// <remarks/>
+        CCD_OK,
+
+        /// <remarks/>
+        Complete,
+
+        /// <remarks/>
+        END,
+
+        /// <remarks/>
+        END_ENUM,
+
+        /// <remarks/>
+        ERROR_ETC,
+
+        /// <remarks/>
+        ERROR_FIELD,
+
+        /// <remarks/>
+        ERROR_NOT_ENOUGH_DISK_CAPACITY,
+
+        /// <remarks/>
+        ERROR_NOT_POSSIBLE_WITH_ADMIN_USER,
+
+        /// <remarks/>
+        ERROR_REGISTER_OTHER_OPTIONS_LACK,
+
+        /// <remarks/>
+        ERROR_SIMPLE_LOGIN_NAME_EXISTS,
+
+        /// <remarks/>
+        ERROR_USER_LOGIN_REGISTERD,
+
+        /// <remarks/>
+        ERR_FILE_LOCKED,
+
+        /// <remarks/>
+        ERR_NO_DATA,
+
+        /// <remarks/>
+        FUNCTION_NOT_AVAILABLE,
+
+        /// <remarks/>
+        NOT_READY,
+
+        /// <remarks/>
+        NO_INFORMATION,
+
+        /// <remarks/>
+        NotInit,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        OK_BUT_FUNCTION_LIMITED,
+
+        /// <remarks/>
+        Parameter,
+
+        /// <remarks/>
+        PartlyDone,
+
+        /// <remarks/>
+        Process,
+
+        /// <remarks/>
+        USER_NUMBER_OVERFLOW,
     }
 }

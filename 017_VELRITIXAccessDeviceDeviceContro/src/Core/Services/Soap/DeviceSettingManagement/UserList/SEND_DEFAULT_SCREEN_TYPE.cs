@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum SEND_DEFAULT_SCREEN_TYPE
     {
+        /// <remarks/>
+        Address_Book,
+
+        /// <remarks/>
+        Destination,
+
+        /// <remarks/>
+        Ext_Address_Book,
+
+        /// <remarks/>
+        One_Touch_Key,
     }
 }

@@ -5,5 +5,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum USER_TYPE
     {
+        /// <remarks/>
+        administrator,
+
+        /// <remarks/>
+        client_setting,
+
+        /// <remarks/>
+        plugin,
     }
 }

@@ -11,6 +11,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         /// <remarks/>
         ACTIVATION_KEY_REQUIRED,
         /// <remarks/>
-        ACTIVATION_KEY_NOT_REQUIRED
+        ACTIVATION_KEY_NOT_REQUIRED,
+
+        /// <remarks/>
+        NO,
     }
 }

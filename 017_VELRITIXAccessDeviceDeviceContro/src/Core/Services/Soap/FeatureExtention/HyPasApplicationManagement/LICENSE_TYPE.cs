@@ -13,6 +13,18 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         /// <remarks/>
         LICENSE_TYPE_TRIAL,
         /// <remarks/>
-        LICENSE_TYPE_OFFICIAL
+        LICENSE_TYPE_OFFICIAL,
+
+        /// <remarks/>
+        Item1,
+
+        /// <remarks/>
+        Item2,
+
+        /// <remarks/>
+        NORMAL_LICENSE,
+
+        /// <remarks/>
+        TRIAL_LICENSE,
     }
 }

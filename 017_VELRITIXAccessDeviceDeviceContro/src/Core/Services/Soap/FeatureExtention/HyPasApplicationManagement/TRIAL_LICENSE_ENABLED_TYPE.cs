@@ -11,6 +11,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
         /// <remarks/>
         ENABLED,
         /// <remarks/>
-        NOT_ENABLER
+        NOT_ENABLER,
+
+        /// <remarks/>
+        ENABLE,
     }
 }

@@ -44,5 +44,32 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        AuthenticationError,
+
+        /// <remarks/>
+        CODE_0,
+
+        /// <remarks/>
+        CODE_3,
+
+        /// <remarks/>
+        CODE_4,
+
+        /// <remarks/>
+        Disappear,
+
+        /// <remarks/>
+        Success,
+
+        /// <remarks/>
+        final_part,
+
+        /// <remarks/>
+        successful,
+
+        /// <remarks/>
+        wait,
     }
 }

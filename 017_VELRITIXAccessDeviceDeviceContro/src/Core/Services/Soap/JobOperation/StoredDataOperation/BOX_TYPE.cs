@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum BOX_TYPE
     {
+        /// <remarks/>
+        FAX_BOX,
+
+        /// <remarks/>
+        USER_BOX,
     }
 }

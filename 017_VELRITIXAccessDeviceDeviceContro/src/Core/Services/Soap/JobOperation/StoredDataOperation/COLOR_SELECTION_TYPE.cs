@@ -5,5 +5,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum COLOR_SELECTION_TYPE
     {
+        /// <remarks/>
+        auto,
+
+        /// <remarks/>
+        full,
+
+        /// <remarks/>
+        grayscale,
+
+        /// <remarks/>
+        monochrome,
     }
 }

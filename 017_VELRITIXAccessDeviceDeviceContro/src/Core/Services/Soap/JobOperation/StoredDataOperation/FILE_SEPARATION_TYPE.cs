@@ -8,5 +8,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         OFF,
         EACH_PAGE,
         ON,
+
+        /// <remarks/>
+        ALL_TOGETHER,
+
+        /// <remarks/>
+        BY_PAGE,
     }
 }

@@ -5,5 +5,28 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum FILE_TYPE
     {
+        /// <remarks/>
+        docx,
+
+        /// <remarks/>
+        jpeg,
+
+        /// <remarks/>
+        open_xps,
+
+        /// <remarks/>
+        pdf,
+
+        /// <remarks/>
+        pptx,
+
+        /// <remarks/>
+        tiff,
+
+        /// <remarks/>
+        xlsx,
+
+        /// <remarks/>
+        xps,
     }
 }

@@ -44,5 +44,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+
+        /// <remarks/>
+        BUSY_STATE,
+
+        /// <remarks/>
+        DATA_DOES_NOT_EXIST,
+
+        /// <remarks/>
+        NOT_READY,
     }
 }

@@ -5,5 +5,28 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum ADDRESS_KIND_TYPE
     {
+        /// <remarks/>
+        EMAIL,
+
+        /// <remarks/>
+        FAX,
+
+        /// <remarks/>
+        FILE_SERVER1,
+
+        /// <remarks/>
+        FILE_SERVER2,
+
+        /// <remarks/>
+        FOLDER_CAPTURE,
+
+        /// <remarks/>
+        INTERNET_FAX,
+
+        /// <remarks/>
+        Mail,
+
+        /// <remarks/>
+        UNKNOWN,
     }
 }

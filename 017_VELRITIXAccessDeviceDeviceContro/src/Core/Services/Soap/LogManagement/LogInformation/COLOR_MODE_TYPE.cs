@@ -5,5 +5,31 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum COLOR_MODE_TYPE
     {
+        /// <remarks/>
+        AUTO,
+
+        /// <remarks/>
+        AUTO_COLOR_MONO,
+
+        /// <remarks/>
+        AUTO_GRAY,
+
+        /// <remarks/>
+        FULL,
+
+        /// <remarks/>
+        GRAY,
+
+        /// <remarks/>
+        MIXED,
+
+        /// <remarks/>
+        MONO,
+
+        /// <remarks/>
+        SINGLE,
+
+        /// <remarks/>
+        TWO,
     }
 }

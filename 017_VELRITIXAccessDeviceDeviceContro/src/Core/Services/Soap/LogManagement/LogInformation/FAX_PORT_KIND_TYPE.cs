@@ -5,5 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum FAX_PORT_KIND_TYPE
     {
+        /// <remarks/>
+        PORT_1,
+
+        /// <remarks/>
+        PORT_2,
     }
 }

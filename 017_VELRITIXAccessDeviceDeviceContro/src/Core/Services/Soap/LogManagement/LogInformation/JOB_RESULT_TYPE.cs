@@ -5,5 +5,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum JOB_RESULT_TYPE
     {
+        /// <remarks/>
+        Cancel,
+
+        /// <remarks/>
+        Error,
+
+        /// <remarks/>
+        Finish,
+
+        /// <remarks/>
+        cancelled,
+
+        /// <remarks/>
+        deleted,
+
+        /// <remarks/>
+        error_stopped,
     }
 }
