@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        public int enumeration { get; set; }
     }
 }

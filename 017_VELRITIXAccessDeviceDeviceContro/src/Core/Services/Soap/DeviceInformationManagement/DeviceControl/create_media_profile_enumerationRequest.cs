@@ -40,5 +40,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.sort_keyField = value;
             }
         }
+
+        /// <remarks/>
+        public MEDIA_PROFILE_FILTER_KEY_ENTRY filter_key { get; set; }
     }
 }

@@ -25,5 +25,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cloud_access_account_information")]
+        public CLOUD_ACCESS_ACCOUNT_ENTRY[] cloud_access_account_information { get; set; }
     }
 }

@@ -41,5 +41,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.profile_informationField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("binary_data")]
+        public EXPORT_FILE_INFORMATION_ENTRY[] binary_data { get; set; }
     }
 }

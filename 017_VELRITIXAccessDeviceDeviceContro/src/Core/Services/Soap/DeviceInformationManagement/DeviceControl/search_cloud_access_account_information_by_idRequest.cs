@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", IsNullable=false)]
     public partial class search_cloud_access_account_information_by_idRequest
     {
+
+        /// <remarks/>
+        public int cloud_agent_id { get; set; }
     }
 }

@@ -25,5 +25,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.categoryField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool categorySpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("binary_data")]
+        public EXPORT_FILE_INFORMATION_ENTRY[] binary_data { get; set; }
     }
 }

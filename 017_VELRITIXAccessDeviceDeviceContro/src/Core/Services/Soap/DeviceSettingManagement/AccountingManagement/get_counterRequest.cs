@@ -19,5 +19,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.counter_typeField = value;
             }
         }
+
+        /// <remarks/>
+        public string code { get; set; }
     }
 }

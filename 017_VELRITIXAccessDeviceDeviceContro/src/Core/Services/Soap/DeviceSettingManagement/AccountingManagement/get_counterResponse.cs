@@ -31,5 +31,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.counter_dataField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("counter")]
+        public ACCOUNT_COUNTER_ENTRY[] counter { get; set; }
     }
 }

@@ -18,5 +18,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         public string name { get; set; }
 
         public string furigana { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string furiganaKana { get; set; }
     }
 }

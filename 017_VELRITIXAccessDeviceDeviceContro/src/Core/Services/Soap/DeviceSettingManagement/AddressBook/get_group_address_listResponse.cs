@@ -40,5 +40,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.informationField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("group_address")]
+        public GROUP_ADDRESS_ENTRY[] group_address { get; set; }
     }
 }

@@ -40,5 +40,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.informationField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("personal_address")]
+        public PERSONAL_ADDRESS_ENTRY[] personal_address { get; set; }
     }
 }

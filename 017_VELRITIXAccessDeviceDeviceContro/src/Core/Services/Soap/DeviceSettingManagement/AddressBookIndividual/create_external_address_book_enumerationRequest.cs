@@ -25,5 +25,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.numberField = value;
             }
         }
+
+        /// <remarks/>
+        public string filter { get; set; }
+
+        /// <remarks/>
+        public string kind { get; set; }
     }
 }

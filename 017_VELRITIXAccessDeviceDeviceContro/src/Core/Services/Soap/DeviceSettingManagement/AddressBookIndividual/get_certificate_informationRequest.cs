@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.idField = value;
             }
         }
+
+        /// <remarks/>
+        public string installation_area { get; set; }
     }
 }

@@ -11,5 +11,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/address_book", IsNullable=false)]
     public partial class get_external_address_book_list_countRequest
     {
+
+        /// <remarks/>
+        public string filter { get; set; }
+
+        /// <remarks/>
+        public string kind { get; set; }
     }
 }

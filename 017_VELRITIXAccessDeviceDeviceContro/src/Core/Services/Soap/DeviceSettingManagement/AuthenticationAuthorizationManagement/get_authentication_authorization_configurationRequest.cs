@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.devicevendor.example/ws/km-wsdl/setting/authentication_authorization_setting", IsNullable=false)]
     public partial class get_authentication_authorization_configurationRequest
     {
+
+        /// <remarks/>
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE type { get; set; }
     }
 }

@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.informationField = value;
             }
         }
+
+        /// <remarks/>
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE type { get; set; }
     }
 }

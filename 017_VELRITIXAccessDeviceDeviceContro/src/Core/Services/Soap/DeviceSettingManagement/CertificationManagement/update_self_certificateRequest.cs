@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.installation_areaField = value;
             }
         }
+
+        /// <remarks/>
+        public int expiration { get; set; }
     }
 }

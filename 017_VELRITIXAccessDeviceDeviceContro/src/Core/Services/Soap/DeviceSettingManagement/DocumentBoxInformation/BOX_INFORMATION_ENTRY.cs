@@ -40,5 +40,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool delete_after_printedSpecified { get; set; }
+
+        /// <remarks/>
+        public int used_size { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool used_sizeSpecified { get; set; }
     }
 }

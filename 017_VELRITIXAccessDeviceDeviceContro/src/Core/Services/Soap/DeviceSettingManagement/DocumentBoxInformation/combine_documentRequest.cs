@@ -55,5 +55,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.target_document_nameField = value;
             }
         }
+
+        /// <remarks/>
+        public ON_OFF_TYPE over_write { get; set; }
     }
 }

@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        public int enumeration { get; set; }
     }
 }

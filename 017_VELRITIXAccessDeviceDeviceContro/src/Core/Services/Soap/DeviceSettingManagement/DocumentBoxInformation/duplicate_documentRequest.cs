@@ -11,5 +11,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class duplicate_documentRequest
     {
+
+        /// <remarks/>
+        public ON_OFF_TYPE over_write { get; set; }
+
+        /// <remarks/>
+        public DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY source { get; set; }
+
+        /// <remarks/>
+        public DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY target { get; set; }
     }
 }

@@ -25,5 +25,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.identification_informationField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("document_update_information")]
+        public BOX_DOCUMENT_UPDATE_INFORMATION_ENTRY[] document_update_information { get; set; }
     }
 }

@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting", IsNullable=false)]
     public partial class set_fax_configurationRequest
     {
+
+        /// <remarks/>
+        public FAX_SETTING_ENTRY_TYPE type { get; set; }
     }
 }

@@ -40,5 +40,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
                 this.activation_keyField = value;
             }
         }
+
+        /// <remarks/>
+        public LICENSE_TYPE license_type { get; set; }
     }
 }

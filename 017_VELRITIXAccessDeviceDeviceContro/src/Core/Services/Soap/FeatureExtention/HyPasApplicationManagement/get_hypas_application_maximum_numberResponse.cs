@@ -87,5 +87,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
                 this.idField = value;
             }
         }
+
+        /// <remarks/>
+        public int number_for_mobile { get; set; }
     }
 }

@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/job_management", IsNullable=false)]
     public partial class create_send_job_status_enumerationRequest
     {
+
+        /// <remarks/>
+        public int number { get; set; }
     }
 }

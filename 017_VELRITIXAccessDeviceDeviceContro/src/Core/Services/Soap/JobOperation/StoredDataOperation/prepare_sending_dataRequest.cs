@@ -40,5 +40,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
                 this.identification_informationField = value;
             }
         }
+
+        /// <remarks/>
+        public SEND_SETTING_ENTRY box_send_setting { get; set; }
     }
 }
