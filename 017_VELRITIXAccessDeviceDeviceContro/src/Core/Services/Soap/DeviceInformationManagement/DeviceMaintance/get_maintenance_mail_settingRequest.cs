@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/maintenance", IsNullable=false)]
     public partial class get_maintenance_mail_settingRequest
     {
+
+        /// <remarks/>
+        public string type { get; set; }
     }
 }

@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.informationField = value;
             }
         }
+
+        /// <remarks/>
+        public string type { get; set; }
     }
 }

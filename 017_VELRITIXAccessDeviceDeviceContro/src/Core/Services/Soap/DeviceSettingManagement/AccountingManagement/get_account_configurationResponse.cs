@@ -55,5 +55,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.counterField = value;
             }
         }
+
+        /// <remarks/>
+        public ACCOUNT_MANAGEMENT_ENTRY account_management { get; set; }
     }
 }

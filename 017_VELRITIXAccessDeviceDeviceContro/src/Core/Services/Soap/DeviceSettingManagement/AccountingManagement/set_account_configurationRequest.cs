@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/account_management", IsNullable=false)]
     public partial class set_account_configurationRequest
     {
+
+        /// <remarks/>
+        public ACCOUNT_MANAGEMENT_ENTRY account_management { get; set; }
     }
 }

@@ -25,5 +25,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.identification_informationField = value;
             }
         }
+
+        /// <remarks/>
+        public DOCUMENT_INFORMATION_ENTRY document_information { get; set; }
+
+        /// <remarks/>
+        public string signature_method { get; set; }
     }
 }

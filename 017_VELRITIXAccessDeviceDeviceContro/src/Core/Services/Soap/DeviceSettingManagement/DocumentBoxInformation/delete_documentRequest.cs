@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private BOX_IDENTIFICATION_INFORMATION_ENTRY identification_informationField;
 
-        private string nameField;
+        private string[] nameField;
 
         /// <remarks/>
         public BOX_IDENTIFICATION_INFORMATION_ENTRY identification_information
@@ -29,7 +29,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public string name
+        [System.Xml.Serialization.XmlElementAttribute("name")]
+        public string[] name
         {
             get
             {

@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class set_box_configurationRequest
     {
+
+        /// <remarks/>
+        public BOX_CONFIGURATION_ENTRY setting { get; set; }
     }
 }

@@ -14,5 +14,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         public FAX_SETTING_ENTRY_TYPE type { get; set; }
+
+        /// <remarks/>
+        public FAX_CONFIGURATION_ENTRY fax_configuration { get; set; }
     }
 }

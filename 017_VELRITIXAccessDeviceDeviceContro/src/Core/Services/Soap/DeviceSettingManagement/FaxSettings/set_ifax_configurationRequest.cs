@@ -14,5 +14,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         public IFAX_SETTING_ENTRY_TYPE type { get; set; }
+
+        /// <remarks/>
+        public IFAX_CONFIGURATION_ENTRY ifax_configuration { get; set; }
     }
 }

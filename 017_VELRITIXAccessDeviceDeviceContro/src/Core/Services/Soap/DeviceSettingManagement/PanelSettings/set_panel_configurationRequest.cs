@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting", IsNullable=false)]
     public partial class set_panel_configurationRequest
     {
+
+        /// <remarks/>
+        public PANEL_CONFIGURATION_ENTRY panel_configuration { get; set; }
     }
 }

@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
                 this.numberField = value;
             }
         }
+
+        /// <remarks/>
+        public string category { get; set; }
     }
 }

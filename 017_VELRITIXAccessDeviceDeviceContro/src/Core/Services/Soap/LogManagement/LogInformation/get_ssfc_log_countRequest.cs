@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/log/log_information", IsNullable=false)]
     public partial class get_ssfc_log_countRequest
     {
+
+        /// <remarks/>
+        public string category { get; set; }
     }
 }

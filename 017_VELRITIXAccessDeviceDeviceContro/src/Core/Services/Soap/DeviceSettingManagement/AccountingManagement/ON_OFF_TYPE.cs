@@ -1,0 +1,16 @@
+namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AccountingManagement
+{
+    /// <summary>
+    /// On or off.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/account_management")]
+    public enum ON_OFF_TYPE
+    {
+        /// <remarks/>
+        OFF,
+        /// <remarks/>
+        ON
+    }
+}
