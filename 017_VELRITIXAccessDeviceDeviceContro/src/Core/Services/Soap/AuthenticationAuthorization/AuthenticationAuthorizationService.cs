@@ -1026,6 +1026,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authenticati
                 this.model_nameField = value;
             }
         }
+
+        /// <remarks/>
+        public int chain_id { get; set; }
     }
 
     [Serializable()]

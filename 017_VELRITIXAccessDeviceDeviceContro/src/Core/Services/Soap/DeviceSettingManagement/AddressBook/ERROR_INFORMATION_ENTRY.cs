@@ -16,5 +16,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         public bool idSpecified { get; set; }
 
         public RESULT_CODE_TYPE result { get; set; }
+
+        /// <remarks/>
+        public NAME_INFORMATION_ENTRY name_information { get; set; }
     }
 }

@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class get_document_thumbnailResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {
@@ -25,5 +25,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("thumbnail_data")]
+        public THUMBNAIL_DATA_ENTRY[] thumbnail_data { get; set; }
     }
 }

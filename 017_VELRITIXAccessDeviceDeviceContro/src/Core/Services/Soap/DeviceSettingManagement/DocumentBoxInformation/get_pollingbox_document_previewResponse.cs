@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class get_pollingbox_document_previewResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {
@@ -25,5 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        public PREVIEW_DATA_ENTRY preview_data { get; set; }
     }
 }

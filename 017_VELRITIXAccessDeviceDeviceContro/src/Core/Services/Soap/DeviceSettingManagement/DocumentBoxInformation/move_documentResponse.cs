@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class move_documentResponse
     {
-        private int resultField;
+        private RESULT_CODE_TYPE resultField;
 
         /// <remarks/>
-        public int result
+        public RESULT_CODE_TYPE result
         {
             get
             {

@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class update_pollingbox_informationRequest
     {
-        private string informationField;
+        private POLLINGBOX_INFORMATION_ENTRY informationField;
 
         /// <remarks/>
-        public string information
+        public POLLINGBOX_INFORMATION_ENTRY information
         {
             get
             {
