@@ -28,6 +28,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("thumbnail_data")]
-        public THUMBNAIL_DATA_ENTRY[] thumbnail_data { get; set; }
+        public BINARY_DOCUMENT_ENTRY[] thumbnail_data { get; set; }
     }
 }

@@ -28,6 +28,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("document_information")]
-        public DOCUMENT_INFORMATION_ENTRY[] document_information { get; set; }
+        public BOX_DOCUMENT_ENTRY[] document_information { get; set; }
     }
 }

@@ -27,6 +27,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public PREVIEW_DATA_ENTRY preview_data { get; set; }
+        public BINARY_DOCUMENT_ENTRY preview_data { get; set; }
     }
 }

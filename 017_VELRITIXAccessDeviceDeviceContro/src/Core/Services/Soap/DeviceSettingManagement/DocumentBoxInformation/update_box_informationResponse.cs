@@ -28,6 +28,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("error_information")]
-        public ERROR_INFORMATION_ENTRY[] error_information { get; set; }
+        public BOX_COMMON_ERROR_INFORMATION_ENTRY[] error_information { get; set; }
     }
 }

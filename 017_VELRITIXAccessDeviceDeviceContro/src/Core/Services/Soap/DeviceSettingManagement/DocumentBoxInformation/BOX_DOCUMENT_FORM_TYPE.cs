@@ -1,15 +1,20 @@
 namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation
 {
     /// <summary>
-    /// Preview image of a document.
+    /// Colour form of a stored document.
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
-    public partial class PREVIEW_DATA_ENTRY
+    public enum BOX_DOCUMENT_FORM_TYPE
     {
-        public BINARY_DATA_TYPE binary_data { get; set; }
+        /// <remarks/>
+        FULL_COLOR,
+        /// <remarks/>
+        GRAY_SCALE,
+        /// <remarks/>
+        MIXED,
+        /// <remarks/>
+        MONOCHROME
     }
 }

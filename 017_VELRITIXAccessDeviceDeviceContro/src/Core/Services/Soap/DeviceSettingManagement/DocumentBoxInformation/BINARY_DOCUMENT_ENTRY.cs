@@ -1,20 +1,15 @@
 namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation
 {
     /// <summary>
-    /// Result for one entry of a request that handled several entries.
+    /// Image data of a document (thumbnail of a page, or preview).
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
-    public partial class ERROR_INFORMATION_ENTRY
+    public partial class BINARY_DOCUMENT_ENTRY
     {
-        public int id { get; set; }
-
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool idSpecified { get; set; }
-
-        public RESULT_CODE_TYPE result { get; set; }
+        public BINARY_DATA_TYPE binary_data { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/device_control")]
-    public partial class ERROR_INFORMATION_ENTRY
+    public partial class CLOUD_ACCESS_ERROR_INFORMATION_ENTRY
     {
         public int id { get; set; }
 
