@@ -11,5 +11,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     public partial class BINARY_DOCUMENT_ENTRY
     {
         public BINARY_DATA_TYPE binary_data { get; set; }
+
+        /// <remarks/>
+        public string document_name { get; set; }
     }
 }
