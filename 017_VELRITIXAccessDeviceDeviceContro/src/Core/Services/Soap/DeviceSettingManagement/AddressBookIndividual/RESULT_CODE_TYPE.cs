@@ -44,6 +44,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+<<<<<<< HEAD
         BUSY,
         Busy,
         CAPACITY_LIMIT,
@@ -59,6 +60,55 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         PROCESSING,
         SUCCESS_RESULT,
         THE_ID_USED,
+=======
+
+        /// <remarks/>
+        BUSY,
+
+        /// <remarks/>
+        Busy,
+
+        /// <remarks/>
+        CAPACITY_LIMIT,
+
+        /// <remarks/>
+        END,
+
+        /// <remarks/>
+        EndOfList,
+
+        /// <remarks/>
+        GROUP_ADRESS_MAX_NUM_REACHED,
+
+        /// <remarks/>
+        ID_NUMBER_ALREADY_REFERED_ERROR,
+
+        /// <remarks/>
+        ILLEGAL_ACCESS_ERROR,
+
+        /// <remarks/>
+        NOT_FOUND,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        Ok,
+
+        /// <remarks/>
+        PROCESSING,
+
+        /// <remarks/>
+        Processing,
+
+        /// <remarks/>
+        SUCCESS_RESULT,
+
+        /// <remarks/>
+        THE_ID_USED,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         WAITING,
     }
 }

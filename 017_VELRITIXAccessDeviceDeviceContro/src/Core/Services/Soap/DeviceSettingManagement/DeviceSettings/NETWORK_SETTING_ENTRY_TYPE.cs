@@ -5,6 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum NETWORK_SETTING_ENTRY_TYPE
     {
+<<<<<<< HEAD
         dordalix,
         ESCL_OVER_SSL_SETTING,
         HTTP_PROXY,
@@ -12,5 +13,30 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         SN_CHECK_A_PROXY_SERVER,
         USER_SETTING,
         WSD_RESOLVE_HOSTNAME_BY_DNS,
+=======
+        /// <remarks/>
+        ESCL_OVER_SSL_SETTING,
+
+        /// <remarks/>
+        HTTP_PROXY,
+
+        /// <remarks/>
+        SN_CHECK_A_PROXY_SERVER,
+
+        /// <remarks/>
+        USER_SETTING,
+
+        /// <remarks/>
+        WSD_PRINT,
+
+        /// <remarks/>
+        WSD_RESOLVE_HOSTNAME_BY_DNS,
+
+        /// <remarks/>
+        dordalix,
+
+        /// <remarks/>
+        http_proxy,
+>>>>>>> r4-dv1
     }
 }

@@ -5,10 +5,27 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum PROXY_MODE_TYPE
     {
+<<<<<<< HEAD
         OFF,
         off,
         on_same,
         on_separate,
         ON,
+=======
+        /// <remarks/>
+        OFF,
+
+        /// <remarks/>
+        ON,
+
+        /// <remarks/>
+        off,
+
+        /// <remarks/>
+        on_same,
+
+        /// <remarks/>
+        on_separate,
+>>>>>>> r4-dv1
     }
 }

@@ -11,5 +11,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/fax_setting", IsNullable=false)]
     public partial class set_ifax_configurationRequest
     {
+
+        /// <remarks/>
+        public IFAX_SETTING_ENTRY_TYPE type { get; set; }
+
+        /// <remarks/>
+        public IFAX_CONFIGURATION_ENTRY ifax_configuration { get; set; }
     }
 }

@@ -44,6 +44,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+<<<<<<< HEAD
         _0,
         _10,
         _7,
@@ -57,5 +58,46 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         OK,
         OVER_MAX_NUMBER,
         SYSTEM_BUSY,
+=======
+
+        /// <remarks/>
+        ALREADY_EXIST,
+
+        /// <remarks/>
+        DEVICE_BUSY,
+
+        /// <remarks/>
+        END_OF_LIST,
+
+        /// <remarks/>
+        ERR_BUSY,
+
+        /// <remarks/>
+        ERR_FILE_LOCKED,
+
+        /// <remarks/>
+        ERR_NO_DATA,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        OVER_MAX_NUMBER,
+
+        /// <remarks/>
+        SYSTEM_BUSY,
+
+        /// <remarks/>
+        _0,
+
+        /// <remarks/>
+        _10,
+
+        /// <remarks/>
+        _7,
+
+        /// <remarks/>
+        _9,
+>>>>>>> r4-dv1
     }
 }

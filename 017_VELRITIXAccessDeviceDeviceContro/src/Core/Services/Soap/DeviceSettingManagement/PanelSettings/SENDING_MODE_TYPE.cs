@@ -7,7 +7,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         IFAX,
         DIRECT_SMTP,
+<<<<<<< HEAD
         DIRECT,
+=======
+
+        /// <remarks/>
+        DIRECT,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         VIA_SERVER,
     }
 }

@@ -12,11 +12,31 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         A4_LETTER_OR_A3_LEDGER,
         A4_LETTER_OR_B4_OR_A3_LEDGER,
         B4_OR_A3_LEDGER,
+<<<<<<< HEAD
         A3,
         A4,
         FOLIO,
         LEDGER,
         LEGAL,
+=======
+
+        /// <remarks/>
+        A3,
+
+        /// <remarks/>
+        A4,
+
+        /// <remarks/>
+        FOLIO,
+
+        /// <remarks/>
+        LEDGER,
+
+        /// <remarks/>
+        LEGAL,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         LETTER,
     }
 }

@@ -5,9 +5,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum AUTHENTICATION_INFORMATION_TYPE
     {
+<<<<<<< HEAD
         AUTH_INFO_DEVICE,
         AUTH_INFO_NETWORK,
         device,
+=======
+        /// <remarks/>
+        AUTH_INFO_DEVICE,
+
+        /// <remarks/>
+        AUTH_INFO_NETWORK,
+
+        /// <remarks/>
+        device,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         network,
     }
 }

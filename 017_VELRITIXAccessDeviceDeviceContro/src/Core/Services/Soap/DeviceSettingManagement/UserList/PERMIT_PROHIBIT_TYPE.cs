@@ -7,7 +7,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         PERMIT,
         PROHIBIT,
+<<<<<<< HEAD
         permit,
+=======
+
+        /// <remarks/>
+        permit,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         prohibit,
     }
 }

@@ -44,6 +44,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+<<<<<<< HEAD
         AuthenticationError,
         CODE_0,
         CODE_3,
@@ -52,6 +53,34 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         final_part,
         Success,
         successful,
+=======
+
+        /// <remarks/>
+        AuthenticationError,
+
+        /// <remarks/>
+        CODE_0,
+
+        /// <remarks/>
+        CODE_3,
+
+        /// <remarks/>
+        CODE_4,
+
+        /// <remarks/>
+        Disappear,
+
+        /// <remarks/>
+        Success,
+
+        /// <remarks/>
+        final_part,
+
+        /// <remarks/>
+        successful,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         wait,
     }
 }

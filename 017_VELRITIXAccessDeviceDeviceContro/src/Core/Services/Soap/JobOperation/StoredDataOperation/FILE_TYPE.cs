@@ -5,6 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum FILE_TYPE
     {
+<<<<<<< HEAD
         docx,
         jpeg,
         open_xps,
@@ -12,6 +13,30 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         pptx,
         tiff,
         xlsx,
+=======
+        /// <remarks/>
+        docx,
+
+        /// <remarks/>
+        jpeg,
+
+        /// <remarks/>
+        open_xps,
+
+        /// <remarks/>
+        pdf,
+
+        /// <remarks/>
+        pptx,
+
+        /// <remarks/>
+        tiff,
+
+        /// <remarks/>
+        xlsx,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         xps,
     }
 }

@@ -44,8 +44,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
+<<<<<<< HEAD
         BUSY_STATE,
         DATA_DOES_NOT_EXIST,
+=======
+
+        /// <remarks/>
+        BUSY_STATE,
+
+        /// <remarks/>
+        DATA_DOES_NOT_EXIST,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         NOT_READY,
     }
 }

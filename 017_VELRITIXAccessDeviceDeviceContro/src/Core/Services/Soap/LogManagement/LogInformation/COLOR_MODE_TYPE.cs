@@ -5,6 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum COLOR_MODE_TYPE
     {
+<<<<<<< HEAD
         AUTO_COLOR_MONO,
         AUTO_GRAY,
         AUTO,
@@ -13,6 +14,33 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
         MIXED,
         MONO,
         SINGLE,
+=======
+        /// <remarks/>
+        AUTO,
+
+        /// <remarks/>
+        AUTO_COLOR_MONO,
+
+        /// <remarks/>
+        AUTO_GRAY,
+
+        /// <remarks/>
+        FULL,
+
+        /// <remarks/>
+        GRAY,
+
+        /// <remarks/>
+        MIXED,
+
+        /// <remarks/>
+        MONO,
+
+        /// <remarks/>
+        SINGLE,
+
+        /// <remarks/>
+>>>>>>> r4-dv1
         TWO,
     }
 }

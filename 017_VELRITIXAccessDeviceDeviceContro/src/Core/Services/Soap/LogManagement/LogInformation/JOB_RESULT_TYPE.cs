@@ -5,11 +5,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum JOB_RESULT_TYPE
     {
+        /// <remarks/>
         Cancel,
-        cancelled,
-        deleted,
-        error_stopped,
+
+        /// <remarks/>
         Error,
+
+        /// <remarks/>
         Finish,
+
+        /// <remarks/>
+        cancelled,
+
+        /// <remarks/>
+        deleted,
+
+        /// <remarks/>
+        error_stopped,
     }
 }
