@@ -44,11 +44,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-=======
 
         /// <remarks/>
->>>>>>> r4-dv1
         SMFP_SMFP_RESULT_SUCCESS,
     }
 }

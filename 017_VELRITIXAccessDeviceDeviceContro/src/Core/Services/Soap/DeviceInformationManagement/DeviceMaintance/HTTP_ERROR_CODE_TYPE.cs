@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/maintenance")]
     public enum HTTP_ERROR_CODE_TYPE
     {
-<<<<<<< HEAD
-        ADMIN_PRIVILEGES_REQUIRED,
-        INVALID_ACCESS_CODE,
-        INVALID_USERNAME_OR_PASSWORD,
-=======
         /// <remarks/>
         ADMIN_PRIVILEGES_REQUIRED,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         INVALID_USERNAME_OR_PASSWORD,
 
         /// <remarks/>
->>>>>>> r4-dv1
         USER_LOCKED,
     }
 }

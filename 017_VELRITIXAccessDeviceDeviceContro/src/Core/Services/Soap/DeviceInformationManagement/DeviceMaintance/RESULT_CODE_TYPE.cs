@@ -44,30 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        DEVICE_IN_DEEP_SLEEP,
-        HTTP_ABORTED,
-        HTTP_AUTHENTIFICATION_ERROR,
-        HTTP_COMMUNICATION_ERROR,
-        HTTP_INTERNAL_ERROR,
-        HTTP_INVALID_PARAMETERS,
-        HTTP_OTHER_ERROR,
-        HTTP_OUT_OF_RESOURCE,
-        HTTP_PROCESSING_ERROR,
-        HTTP_REQUEST_ERROR,
-        HTTP_RESET_ERROR,
-        HTTP_SERVER_ERROR,
-        HTTP_XMPP_LOGIN_ERROR,
-        INVALID_DATA_TYPE,
-        NON_REGISTRATION_ERROR,
-        NOT_SUPPORTED,
-        OVERLAPPED_REGISTRATION,
-        XMPP_COMMUNICATION_ERROR,
-        XMPP_INTERNAL_ERROR,
-        XMPP_INVALID_PARAMETERS,
-        XMPP_LOGIN_ERROR,
-        XMPP_OTHER_ERROR,
-=======
 
         /// <remarks/>
         DEVICE_IN_DEEP_SLEEP,
@@ -136,7 +112,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         XMPP_OTHER_ERROR,
 
         /// <remarks/>
->>>>>>> r4-dv1
         XMPP_OUT_OF_RESOURCE,
     }
 }

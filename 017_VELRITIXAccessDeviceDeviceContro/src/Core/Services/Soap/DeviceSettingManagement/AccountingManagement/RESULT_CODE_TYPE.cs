@@ -44,11 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        END,
-        INVALID_TOKEN,
-        OK,
-=======
 
         /// <remarks/>
         ALREADY_EXIST,
@@ -73,6 +68,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         PROCESSING,
->>>>>>> r4-dv1
     }
 }

@@ -44,14 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        ALREADY_EXIST,
-        DEVICE_BUSY,
-        END_OF_LIST,
-        INVALID_PARAMETER,
-        OK,
-        OVER_MAX_NUMBER,
-=======
 
         /// <remarks/>
         ALREADY_EXIST,
@@ -72,7 +64,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         OVER_MAX_NUMBER,
 
         /// <remarks/>
->>>>>>> r4-dv1
         SYSTEM_BUSY,
     }
 }

@@ -44,23 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        BUSY,
-        Busy,
-        CAPACITY_LIMIT,
-        END,
-        EndOfList,
-        GROUP_ADRESS_MAX_NUM_REACHED,
-        ID_NUMBER_ALREADY_REFERED_ERROR,
-        ILLEGAL_ACCESS_ERROR,
-        NOT_FOUND,
-        OK,
-        Ok,
-        Processing,
-        PROCESSING,
-        SUCCESS_RESULT,
-        THE_ID_USED,
-=======
 
         /// <remarks/>
         BUSY,
@@ -108,7 +91,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         THE_ID_USED,
 
         /// <remarks/>
->>>>>>> r4-dv1
         WAITING,
     }
 }

@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum DORDALIX_PROTOCOL_TYPE
     {
-<<<<<<< HEAD
-        MQTT,
-=======
         /// <remarks/>
         MQTT,
 
         /// <remarks/>
->>>>>>> r4-dv1
         XMPP,
     }
 }

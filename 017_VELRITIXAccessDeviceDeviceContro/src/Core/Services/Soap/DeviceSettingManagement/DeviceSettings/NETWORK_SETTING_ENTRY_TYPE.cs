@@ -5,15 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum NETWORK_SETTING_ENTRY_TYPE
     {
-<<<<<<< HEAD
-        dordalix,
-        ESCL_OVER_SSL_SETTING,
-        HTTP_PROXY,
-        http_proxy,
-        SN_CHECK_A_PROXY_SERVER,
-        USER_SETTING,
-        WSD_RESOLVE_HOSTNAME_BY_DNS,
-=======
         /// <remarks/>
         ESCL_OVER_SSL_SETTING,
 
@@ -37,6 +28,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         http_proxy,
->>>>>>> r4-dv1
     }
 }

@@ -7,15 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         OFF,
         ON,
-<<<<<<< HEAD
-        off,
-=======
 
         /// <remarks/>
         off,
 
         /// <remarks/>
->>>>>>> r4-dv1
         on,
     }
 }

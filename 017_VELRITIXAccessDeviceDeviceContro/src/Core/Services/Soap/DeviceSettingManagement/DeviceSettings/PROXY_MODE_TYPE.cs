@@ -5,13 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum PROXY_MODE_TYPE
     {
-<<<<<<< HEAD
-        OFF,
-        off,
-        on_same,
-        on_separate,
-        ON,
-=======
         /// <remarks/>
         OFF,
 
@@ -26,6 +19,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         on_separate,
->>>>>>> r4-dv1
     }
 }

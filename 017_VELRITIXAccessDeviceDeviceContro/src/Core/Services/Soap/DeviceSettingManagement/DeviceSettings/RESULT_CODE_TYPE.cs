@@ -44,23 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        busy,
-        CAPABILITY_XMPP_MITIGATION_ERROR,
-        DeepSleep,
-        DEVICE_IN_DEEP_SLEEP,
-        fatal,
-        individual,
-        INVALID_DATA_TYPE,
-        invalid_type,
-        no_effect,
-        non_support,
-        normal,
-        not_installed,
-        NOT_SUPPORTED,
-        read_only,
-        XMPP_NOT_SUPPORTED,
-=======
 
         /// <remarks/>
         CAPABILITY_XMPP_MITIGATION_ERROR,
@@ -109,6 +92,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         read_only,
->>>>>>> r4-dv1
     }
 }

@@ -5,13 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SERVICE_TYPE
     {
-<<<<<<< HEAD
-=======
         /// <remarks/>
         GOOGLE_CLOUD_PRINT,
 
         /// <remarks/>
->>>>>>> r4-dv1
         RM,
     }
 }

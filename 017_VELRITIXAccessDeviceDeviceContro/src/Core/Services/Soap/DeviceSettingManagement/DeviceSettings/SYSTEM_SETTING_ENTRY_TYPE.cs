@@ -5,13 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
     public enum SYSTEM_SETTING_ENTRY_TYPE
     {
-<<<<<<< HEAD
-        ai_diagnostic_service_setting,
-        remote_maintenance_internet_setting,
-        remote_maintenance_setting,
-        REMOTE_MAINTENANCE,
-        USER_SETTING,
-=======
         /// <remarks/>
         REMOTE_MAINTENANCE,
 
@@ -26,6 +19,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         remote_maintenance_setting,
->>>>>>> r4-dv1
     }
 }

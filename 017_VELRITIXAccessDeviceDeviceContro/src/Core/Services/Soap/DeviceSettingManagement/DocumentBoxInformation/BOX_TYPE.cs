@@ -5,13 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
     public enum BOX_TYPE
     {
-<<<<<<< HEAD
-        FAX_BOX,
-        fax_box,
-        STAMP_BOX,
-        stamp_box,
-        USER_BOX,
-=======
         /// <remarks/>
         USER_BOX,
 
@@ -28,7 +21,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         stamp_box,
 
         /// <remarks/>
->>>>>>> r4-dv1
         user_box,
     }
 }

@@ -85,23 +85,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_EXIST_ERROR,
 
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        AUTHENTICATION_ERROR,
-        BOX_DUPLICATION,
-        BOX_IS_LOCKED,
-        BUSY_STATE,
-        CREATE_OVER,
-        INVALID_CHARACTER,
-        INVALID_DOCUMENT_NAME,
-        INVALID_INPUT,
-        NOT_HAVE_AUTHORITY,
-        NOT_READY,
-        SAME_BOX_NAME_EXIT,
-        SAME_BOXNAME_BOXNO_PASSWORD,
-        SAME_DOCNAME_EXIT,
-        SAME_SUB_ADRESS_EXIT,
-        SETTING_VALUE_ERROR,
-=======
 
         /// <remarks/>
         AUTHENTICATION_ERROR,
@@ -149,7 +132,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         SETTING_VALUE_ERROR,
 
         /// <remarks/>
->>>>>>> r4-dv1
         SPECIFIED_BOX_DOES_NOT_EXIT,
     }
 }

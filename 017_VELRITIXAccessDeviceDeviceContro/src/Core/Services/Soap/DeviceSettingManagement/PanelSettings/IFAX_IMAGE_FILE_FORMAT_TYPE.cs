@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum IFAX_IMAGE_FILE_FORMAT_TYPE
     {
-<<<<<<< HEAD
-        TIFF_JBIG,
-        TIFF_MH,
-        TIFF_MMR,
-=======
         /// <remarks/>
         TIFF_JBIG,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         TIFF_MMR,
 
         /// <remarks/>
->>>>>>> r4-dv1
         TIFF_MR,
     }
 }

@@ -44,21 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        _0,
-        _10,
-        _7,
-        _9,
-        ALREADY_EXIST,
-        DEVICE_BUSY,
-        END_OF_LIST,
-        ERR_BUSY,
-        ERR_FILE_LOCKED,
-        ERR_NO_DATA,
-        OK,
-        OVER_MAX_NUMBER,
-        SYSTEM_BUSY,
-=======
 
         /// <remarks/>
         ALREADY_EXIST,
@@ -98,6 +83,5 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         _9,
->>>>>>> r4-dv1
     }
 }

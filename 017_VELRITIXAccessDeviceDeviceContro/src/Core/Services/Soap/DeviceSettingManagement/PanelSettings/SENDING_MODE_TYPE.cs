@@ -7,15 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         IFAX,
         DIRECT_SMTP,
-<<<<<<< HEAD
-        DIRECT,
-=======
 
         /// <remarks/>
         DIRECT,
 
         /// <remarks/>
->>>>>>> r4-dv1
         VIA_SERVER,
     }
 }

@@ -12,13 +12,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         A4_LETTER_OR_A3_LEDGER,
         A4_LETTER_OR_B4_OR_A3_LEDGER,
         B4_OR_A3_LEDGER,
-<<<<<<< HEAD
-        A3,
-        A4,
-        FOLIO,
-        LEDGER,
-        LEGAL,
-=======
 
         /// <remarks/>
         A3,
@@ -36,7 +29,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         LEGAL,
 
         /// <remarks/>
->>>>>>> r4-dv1
         LETTER,
     }
 }

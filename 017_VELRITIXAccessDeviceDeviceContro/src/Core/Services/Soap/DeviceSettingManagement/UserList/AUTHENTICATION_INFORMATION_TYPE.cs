@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum AUTHENTICATION_INFORMATION_TYPE
     {
-<<<<<<< HEAD
-        AUTH_INFO_DEVICE,
-        AUTH_INFO_NETWORK,
-        device,
-=======
         /// <remarks/>
         AUTH_INFO_DEVICE,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         device,
 
         /// <remarks/>
->>>>>>> r4-dv1
         network,
     }
 }

@@ -5,10 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_ADDRESS_BOOK_TYPE
     {
-<<<<<<< HEAD
-        Departmental_address_book,
-        External_address_book,
-=======
         /// <remarks/>
         Departmental_address_book,
 
@@ -16,7 +12,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         External_address_book,
 
         /// <remarks/>
->>>>>>> r4-dv1
         Machine_address_book,
     }
 }

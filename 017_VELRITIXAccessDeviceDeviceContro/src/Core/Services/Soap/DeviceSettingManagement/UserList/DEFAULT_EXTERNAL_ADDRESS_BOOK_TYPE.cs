@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE
     {
-<<<<<<< HEAD
-        External_address_book_1,
-        External_address_book_2,
-        External_address_book_3,
-=======
         /// <remarks/>
         External_address_book_1,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         External_address_book_3,
 
         /// <remarks/>
->>>>>>> r4-dv1
         External_address_book_4,
     }
 }

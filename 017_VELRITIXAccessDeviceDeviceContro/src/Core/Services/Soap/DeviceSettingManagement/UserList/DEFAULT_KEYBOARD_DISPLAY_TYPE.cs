@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_KEYBOARD_DISPLAY_TYPE
     {
-<<<<<<< HEAD
-        English,
-=======
         /// <remarks/>
         English,
 
         /// <remarks/>
->>>>>>> r4-dv1
         Follow_displayed_language,
     }
 }

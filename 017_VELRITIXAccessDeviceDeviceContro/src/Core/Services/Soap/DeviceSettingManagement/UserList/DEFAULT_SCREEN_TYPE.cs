@@ -5,29 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_SCREEN_TYPE
     {
-<<<<<<< HEAD
-        Accessibility_copy,
-        Accessibility_FAX,
-        Accessibility_send,
-        Application_extend,
-        Application,
-        Cloud_access,
-        Copy,
-        Custom_box,
-        Document_box,
-        FAX_box,
-        Fax_memory_RX_box,
-        FAX_polling_box,
-        FAX,
-        Home_Accessibility,
-        Home,
-        Internet_browser,
-        Job_box,
-        Printing_system,
-        Program,
-        Send,
-        Status,
-=======
         /// <remarks/>
         Accessibility_FAX,
 
@@ -92,7 +69,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         Status,
 
         /// <remarks/>
->>>>>>> r4-dv1
         USB_drive,
     }
 }

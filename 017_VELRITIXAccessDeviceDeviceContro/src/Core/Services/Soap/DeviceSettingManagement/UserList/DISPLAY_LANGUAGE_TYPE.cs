@@ -5,44 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum DISPLAY_LANGUAGE_TYPE
     {
-<<<<<<< HEAD
-        Arabic,
-        Bulgarian,
-        Catalonia_Catalan_,
-        Croatian,
-        Czech,
-        Danish,
-        Dutch,
-        English,
-        Esthonian,
-        Finnish,
-        French,
-        German,
-        Greek,
-        Hebrew,
-        Hindi,
-        Hungarian,
-        Italian,
-        Japanese,
-        Korean,
-        Latvian,
-        Lithuanian,
-        Norwegian,
-        Polish,
-        Portuguese_Brazil_,
-        Portuguese_Portugal_,
-        Romanian,
-        Russian,
-        Simplified_Chinese,
-        Slovak,
-        Slovenian,
-        Spanish,
-        Swedish,
-        Thai,
-        Traditional_Chinese,
-        Turkish,
-        Vietnamese,
-=======
         /// <remarks/>
         Arabic,
 
@@ -152,7 +114,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         Vietnamese,
 
         /// <remarks/>
->>>>>>> r4-dv1
         Welsh,
     }
 }

@@ -7,15 +7,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         PERMIT,
         PROHIBIT,
-<<<<<<< HEAD
-        permit,
-=======
 
         /// <remarks/>
         permit,
 
         /// <remarks/>
->>>>>>> r4-dv1
         prohibit,
     }
 }

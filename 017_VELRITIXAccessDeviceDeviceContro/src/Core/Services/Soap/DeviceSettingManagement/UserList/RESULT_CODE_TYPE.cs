@@ -44,32 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        BUSY_STATE,
-        Busy,
-        CCD_OK,
-        Complete,
-        END_ENUM,
-        END,
-        ERR_FILE_LOCKED,
-        ERR_NO_DATA,
-        ERROR_ETC,
-        ERROR_FIELD,
-        ERROR_NOT_ENOUGH_DISK_CAPACITY,
-        ERROR_NOT_POSSIBLE_WITH_ADMIN_USER,
-        ERROR_REGISTER_OTHER_OPTIONS_LACK,
-        ERROR_SIMPLE_LOGIN_NAME_EXISTS,
-        ERROR_USER_LOGIN_REGISTERD,
-        FUNCTION_NOT_AVAILABLE,
-        NO_INFORMATION,
-        NOT_READY,
-        NotInit,
-        OK_BUT_FUNCTION_LIMITED,
-        OK,
-        Parameter,
-        PartlyDone,
-        Process,
-=======
 
         /// <remarks/>
         BUSY_STATE,
@@ -144,7 +118,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         Process,
 
         /// <remarks/>
->>>>>>> r4-dv1
         USER_NUMBER_OVERFLOW,
     }
 }

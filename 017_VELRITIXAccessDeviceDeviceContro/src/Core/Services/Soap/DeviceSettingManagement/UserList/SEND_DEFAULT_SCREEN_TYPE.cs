@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum SEND_DEFAULT_SCREEN_TYPE
     {
-<<<<<<< HEAD
-        Address_Book,
-        Destination,
-        Ext_Address_Book,
-=======
         /// <remarks/>
         Address_Book,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         Ext_Address_Book,
 
         /// <remarks/>
->>>>>>> r4-dv1
         One_Touch_Key,
     }
 }

@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum SYSTEM_SETTING_TYPE
     {
-<<<<<<< HEAD
-        SYSTEM,
-=======
         /// <remarks/>
         SYSTEM,
 
         /// <remarks/>
->>>>>>> r4-dv1
         USER,
     }
 }

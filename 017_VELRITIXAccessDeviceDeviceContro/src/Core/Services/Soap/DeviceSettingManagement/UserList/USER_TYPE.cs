@@ -5,10 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/user_list")]
     public enum USER_TYPE
     {
-<<<<<<< HEAD
-        administrator,
-        client_setting,
-=======
         /// <remarks/>
         administrator,
 
@@ -16,7 +12,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         client_setting,
 
         /// <remarks/>
->>>>>>> r4-dv1
         plugin,
     }
 }

@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management")]
     public enum INSTALL_STATUS_TYPE
     {
-<<<<<<< HEAD
-        HYPAS_INSTALL_COMPLETED,
-=======
         /// <remarks/>
         HYPAS_INSTALL_COMPLETED,
 
         /// <remarks/>
->>>>>>> r4-dv1
         Item0,
     }
 }

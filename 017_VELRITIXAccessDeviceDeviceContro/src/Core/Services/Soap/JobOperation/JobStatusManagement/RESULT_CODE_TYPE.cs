@@ -44,16 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        AuthenticationError,
-        CODE_0,
-        CODE_3,
-        CODE_4,
-        Disappear,
-        final_part,
-        Success,
-        successful,
-=======
 
         /// <remarks/>
         AuthenticationError,
@@ -80,7 +70,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         successful,
 
         /// <remarks/>
->>>>>>> r4-dv1
         wait,
     }
 }

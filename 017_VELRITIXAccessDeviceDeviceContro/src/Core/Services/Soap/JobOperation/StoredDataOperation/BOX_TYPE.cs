@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum BOX_TYPE
     {
-<<<<<<< HEAD
-        FAX_BOX,
-=======
         /// <remarks/>
         FAX_BOX,
 
         /// <remarks/>
->>>>>>> r4-dv1
         USER_BOX,
     }
 }

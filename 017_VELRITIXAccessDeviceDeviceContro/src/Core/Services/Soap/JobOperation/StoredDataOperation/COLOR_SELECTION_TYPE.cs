@@ -5,11 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum COLOR_SELECTION_TYPE
     {
-<<<<<<< HEAD
-        auto,
-        full,
-        grayscale,
-=======
         /// <remarks/>
         auto,
 
@@ -20,7 +15,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         grayscale,
 
         /// <remarks/>
->>>>>>> r4-dv1
         monochrome,
     }
 }

@@ -8,15 +8,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         OFF,
         EACH_PAGE,
         ON,
-<<<<<<< HEAD
-        ALL_TOGETHER,
-=======
 
         /// <remarks/>
         ALL_TOGETHER,
 
         /// <remarks/>
->>>>>>> r4-dv1
         BY_PAGE,
     }
 }

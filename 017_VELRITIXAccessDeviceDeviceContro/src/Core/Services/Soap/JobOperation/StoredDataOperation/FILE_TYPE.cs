@@ -5,15 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum FILE_TYPE
     {
-<<<<<<< HEAD
-        docx,
-        jpeg,
-        open_xps,
-        pdf,
-        pptx,
-        tiff,
-        xlsx,
-=======
         /// <remarks/>
         docx,
 
@@ -36,7 +27,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         xlsx,
 
         /// <remarks/>
->>>>>>> r4-dv1
         xps,
     }
 }

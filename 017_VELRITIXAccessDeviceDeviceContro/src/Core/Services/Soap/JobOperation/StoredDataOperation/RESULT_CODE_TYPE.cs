@@ -44,10 +44,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         CERTIFICATE_NOT_EXIST_ERROR,
         CERTIFICATE_EXIST_ERROR,
         INVALID_CERTIFICATE_ERROR,
-<<<<<<< HEAD
-        BUSY_STATE,
-        DATA_DOES_NOT_EXIST,
-=======
 
         /// <remarks/>
         BUSY_STATE,
@@ -56,7 +52,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
         DATA_DOES_NOT_EXIST,
 
         /// <remarks/>
->>>>>>> r4-dv1
         NOT_READY,
     }
 }

@@ -5,15 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum ADDRESS_KIND_TYPE
     {
-<<<<<<< HEAD
-        EMAIL,
-        FAX,
-        FILE_SERVER1,
-        FILE_SERVER2,
-        FOLDER_CAPTURE,
-        INTERNET_FAX,
-        Mail,
-=======
         /// <remarks/>
         EMAIL,
 
@@ -36,7 +27,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
         Mail,
 
         /// <remarks/>
->>>>>>> r4-dv1
         UNKNOWN,
     }
 }

@@ -5,16 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum COLOR_MODE_TYPE
     {
-<<<<<<< HEAD
-        AUTO_COLOR_MONO,
-        AUTO_GRAY,
-        AUTO,
-        FULL,
-        GRAY,
-        MIXED,
-        MONO,
-        SINGLE,
-=======
         /// <remarks/>
         AUTO,
 
@@ -40,7 +30,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
         SINGLE,
 
         /// <remarks/>
->>>>>>> r4-dv1
         TWO,
     }
 }

@@ -5,14 +5,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum FAX_PORT_KIND_TYPE
     {
-<<<<<<< HEAD
-        PORT_1,
-=======
         /// <remarks/>
         PORT_1,
 
         /// <remarks/>
->>>>>>> r4-dv1
         PORT_2,
     }
 }

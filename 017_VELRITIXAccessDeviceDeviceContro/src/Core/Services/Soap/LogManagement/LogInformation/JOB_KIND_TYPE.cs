@@ -5,27 +5,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/log/log_information")]
     public enum JOB_KIND_TYPE
     {
-<<<<<<< HEAD
-        CAPTURE,
-        CLOUD_MFP,
-        CLOUD_PRINT,
-        COPY_BOX_DOCUMENT,
-        COPY,
-        EMAIL,
-        EXTRA_MEDIA,
-        FAX_SERVER,
-        FAX,
-        FILE_BOX,
-        FILE_SERVER1,
-        FILE_SERVER2,
-        INTERNET_FAX_LEADTOOLS,
-        INTERNET_FAX,
-        JOIN_BOX_DOCUMENT,
-        MULTI_SEND,
-        OTHER_FUNCTION,
-        PRINTER,
-        REPORT,
-=======
         /// <remarks/>
         CAPTURE,
 
@@ -84,7 +63,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.LogManagemen
         REPORT,
 
         /// <remarks/>
->>>>>>> r4-dv1
         SCANNER,
     }
 }
