@@ -7,6 +7,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.Common;
 using OBROVIK.DataAccess.Data.System;
 using OBROVIK.DataAccess.DbManager.Abstract;
 using OBROVIK.Main.Bootstrapper.Types;
@@ -457,6 +458,7 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<ILocalizer>(_ => new Localizer());
             services.TryAddSingleton<IAuditLogManager, AuditLogManager>();
             services.TryAddSingleton<ISystemDataAccess, SystemDataAccess>();
+            services.TryAddSingleton<ICommonDataAccess, CommonDataAccess>();
             services.TryAddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
             services.TryAddSingleton<IDataCollector, DataCollector>();
             services.TryAddSingleton<IClusteredScheduler>(provider => new ClusteredScheduler(
