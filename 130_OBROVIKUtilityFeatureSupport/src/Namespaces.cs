@@ -4,3 +4,4 @@
 
 namespace OBROVIK.Utility.FeatureSupport.Abstract { }
 namespace OBROVIK.Utility.FeatureSupport.Enums { }
+namespace OBROVIK.FeatureSupport.DataAccess.Query { }

@@ -33,6 +33,8 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// </summary>
         int Edit(User user);
 
+        int Delete(int userId);
+
         /// <summary>
         /// True when no further account may be created.
         /// </summary>

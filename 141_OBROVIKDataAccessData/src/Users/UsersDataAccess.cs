@@ -67,6 +67,17 @@ namespace OBROVIK.DataAccess.Data.Users
         }
 
         /// <summary>
+        /// Deletes the user by id; returns the number of users deleted.
+        /// </summary>
+        public int Delete(int userId)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.ExecuteNonQuery(queryProvider.Delete, UserHelpers.CreateUserIdDbParams(controller, userId));
+            }
+        }
+
+        /// <summary>
         /// Updates the user by id, the password only when one is given; returns the number of
         /// users changed.
         /// </summary>

@@ -28,6 +28,8 @@ namespace OBROVIK.DataAccess.Data.Users.Query
                 ""is_locked"" = @isLocked, ""password_change_reason"" = @passwordChangeReason, ""password_expiration"" = @passwordExpiration
                 WHERE ""user_id"" = @userId";
 
+        public string Delete => @"DELETE FROM ""User"" WHERE ""user_id"" = @userId";
+
         public string UpdatePassword => @"UPDATE ""User"" SET ""password"" = @password WHERE ""user_id"" = @userId";
 
         /// <summary>

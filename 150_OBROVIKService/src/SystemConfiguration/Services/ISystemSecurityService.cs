@@ -20,6 +20,8 @@ namespace OBROVIK.Service.SystemConfiguration.Services
         /// </summary>
         SecurityConfiguration GetConfiguration();
 
+        PasswordPolicySettings GetPasswordPolicySettings();
+
         /// <summary>
         /// Checks and stores the configuration; it is used from the next start on.
         /// </summary>
