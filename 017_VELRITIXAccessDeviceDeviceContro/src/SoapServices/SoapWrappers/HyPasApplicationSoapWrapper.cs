@@ -3,6 +3,8 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAu
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement;
 
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.RESULT_CODE_TYPE;
+
 namespace VELRITIX.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {
     /// <inheritdoc />

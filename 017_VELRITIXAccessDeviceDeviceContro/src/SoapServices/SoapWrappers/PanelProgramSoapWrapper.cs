@@ -6,6 +6,9 @@ using Microsoft.Extensions.Logging;
 using Thread = System.Threading.Thread;
 using PanelSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.RESULT_CODE_TYPE;
+using get_service_informationRequest = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.get_service_informationRequest;
+
 namespace VELRITIX.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {
     /// <summary>

@@ -6,6 +6,8 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using Thread = System.Threading.Thread;
 
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.RESULT_CODE_TYPE;
+
 namespace VELRITIX.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {
     public sealed class WorkflowEntrySoapWrapper : SoapServiceWrapper<WORKFLOW_COMMON_ENTRY>

@@ -25,6 +25,21 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 
         private int chainId;
         private bool encryptRequest;
+        private bool decryptResponse;
+
+        /// <summary>
+        /// A call of the older document box service: the operation element without namespace
+        /// and unqualified parameters (addParam(name, value)).
+        /// </summary>
+        public SoapRequest(string operation)
+            : this(null, operation, null, null)
+        {
+        }
+
+        public SoapRequest(string prefix, string operation)
+            : this(prefix, operation, null, null)
+        {
+        }
 
         public SoapRequest(string prefix, string operation, string @namespace)
             : this(prefix, operation, @namespace, null)
@@ -51,12 +66,76 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
         }
 
         /// <summary>
+        /// Adds one unqualified parameter element (calls of the older service).
+        /// </summary>
+        public void addParam(string name, object value)
+        {
+            addParam(null, null, name, value);
+        }
+
+        /// <summary>
+        /// Adds one parameter whose text is written in lines of lineLength characters (certificate
+        /// data); 0 writes it in one piece.
+        /// </summary>
+        public void addParam(string paramPrefix, string paramNamespace, string name, object value, int lineLength)
+        {
+            if (lineLength > 0 && value is string text && text.Length > lineLength)
+            {
+                var lines = new System.Text.StringBuilder();
+                for (int i = 0; i < text.Length; i += lineLength)
+                {
+                    lines.Append(text, i, Math.Min(lineLength, text.Length - i)).Append('\n');
+                }
+                value = lines.ToString();
+            }
+            addParam(paramPrefix, paramNamespace, name, value);
+        }
+
+        /// <summary>
+        /// Adds the files of an import: one element of the given name per file.
+        /// </summary>
+        public void addParamForImportRequest(string paramPrefix, string paramNamespace, string name, System.Collections.IEnumerable files)
+        {
+            if (files == null)
+                return;
+            foreach (object file in files)
+            {
+                addParam(paramPrefix, paramNamespace, name, file);
+            }
+        }
+
+        /// <summary>
+        /// The operation (method) name.
+        /// </summary>
+        public string Operation
+        {
+            get { return operation; }
+        }
+
+        /// <summary>
+        /// The key chain the body is encrypted/decrypted with (0 = none).
+        /// </summary>
+        public int ChainId
+        {
+            get { return chainId; }
+        }
+
+        /// <summary>
+        /// Whether the response body comes encrypted.
+        /// </summary>
+        public bool DecryptResponse
+        {
+            get { return decryptResponse; }
+        }
+
+        /// <summary>
         /// Marks the body for encryption with the key the chain ID selects (0 = none).
         /// </summary>
         public void CheckAndSetEncryptionSupport(int chainId, bool encryptRequest, bool decryptResponse, string paramPrefix, string paramNamespace)
         {
             this.chainId = chainId;
             this.encryptRequest = encryptRequest;
+            this.decryptResponse = decryptResponse;
         }
 
         /// <summary>
@@ -66,7 +145,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
         {
             var document = new XmlDocument();
             XmlElement envelope = document.CreateElement(EnvelopePrefix, "Envelope", EnvelopeNamespace);
-            envelope.SetAttribute("xmlns:" + prefix, @namespace);
+            if (!string.IsNullOrEmpty(@namespace))
+                envelope.SetAttribute("xmlns:" + prefix, @namespace);
             document.AppendChild(envelope);
 
             XmlElement header = document.CreateElement(EnvelopePrefix, "Header", EnvelopeNamespace);
@@ -80,7 +160,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 
             XmlElement body = document.CreateElement(EnvelopePrefix, "Body", EnvelopeNamespace);
             envelope.AppendChild(body);
-            XmlElement call = document.CreateElement(prefix, operation, @namespace);
+            XmlElement call = CreateElement(document, prefix, operation, @namespace);
             body.AppendChild(call);
             foreach (KeyValuePair<string[], object> param in parameters)
             {
@@ -96,15 +176,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             Type type = value.GetType();
             if (type.IsPrimitive || type.IsEnum || value is string || value is decimal || value is DateTime || value is byte[])
             {
-                XmlElement element = document.CreateElement(paramPrefix, name, paramNamespace);
+                XmlElement element = CreateElement(document, paramPrefix, name, paramNamespace);
                 element.InnerText = ToXmlText(value);
                 return element;
             }
 
             // Entries are written with their own XML attributes under the parameter's name.
-            var serializer = new XmlSerializer(type, new XmlRootAttribute(name) { Namespace = paramNamespace });
+            var serializer = new XmlSerializer(type, new XmlRootAttribute(name) { Namespace = paramNamespace ?? string.Empty });
             var names = new XmlSerializerNamespaces();
-            names.Add(paramPrefix, paramNamespace);
+            if (!string.IsNullOrEmpty(paramNamespace))
+                names.Add(paramPrefix, paramNamespace);
             var fragment = new XmlDocument();
             using (var writer = new StringWriter(CultureInfo.InvariantCulture))
             {
@@ -112,6 +193,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
                 fragment.LoadXml(writer.ToString());
             }
             return document.ImportNode(fragment.DocumentElement, true);
+        }
+
+        private static XmlElement CreateElement(XmlDocument document, string elementPrefix, string name, string elementNamespace)
+        {
+            // No prefix without a namespace (the older service's unqualified elements).
+            return string.IsNullOrEmpty(elementNamespace)
+                ? document.CreateElement(name)
+                : document.CreateElement(elementPrefix, name, elementNamespace);
         }
 
         private static string ToXmlText(object value)

@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private bool workflow_typeFieldSpecified;
         
-        private DISPLAY_TYPE display_typeField;
+        private WORKFLOW_LIST_DISPLAY_TYPE display_typeField;
         
         private bool display_typeFieldSpecified;
         
@@ -79,7 +79,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
             }
         }
         
-        public DISPLAY_TYPE display_type {
+        public WORKFLOW_LIST_DISPLAY_TYPE display_type {
             get {
                 return this.display_typeField;
             }

@@ -70,5 +70,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.workflow_informationField = value;
             }
         }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enumerationSpecified { get; set; }
     }
 }

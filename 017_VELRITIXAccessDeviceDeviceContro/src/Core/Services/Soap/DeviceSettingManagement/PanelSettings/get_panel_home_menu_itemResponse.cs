@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private RESULT_CODE_TYPE resultField;
 
-        private DIGITAL_NOTE_INFORMATION_ENTRY informationField;
+        private HOME_MENU_ITEM_INFORMATION_ENTRY informationField;
 
         private int chain_idField;
 
@@ -61,7 +61,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public DIGITAL_NOTE_INFORMATION_ENTRY information
+        public HOME_MENU_ITEM_INFORMATION_ENTRY information
         {
             get
             {

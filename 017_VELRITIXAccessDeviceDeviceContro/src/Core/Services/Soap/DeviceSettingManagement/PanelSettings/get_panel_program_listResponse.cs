@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private RESULT_CODE_TYPE resultField;
 
-        private DIGITAL_NOTE_INFORMATION_ENTRY[] informationField;
+        private PANEL_PROGRAM_IDENTIFICATION_ENTRY[] informationField;
 
         private int chain_idField;
 
@@ -62,7 +62,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("information")]
-        public DIGITAL_NOTE_INFORMATION_ENTRY[] information
+        public PANEL_PROGRAM_IDENTIFICATION_ENTRY[] information
         {
             get
             {

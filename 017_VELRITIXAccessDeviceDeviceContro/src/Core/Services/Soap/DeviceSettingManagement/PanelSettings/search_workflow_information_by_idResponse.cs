@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private RESULT_CODE_TYPE resultField;
 
-        private WORKFLOW_INFORMATION_ENTRY[] workflow_informationField;
+        private WORKFLOW_COMMON_ENTRY workflow_informationField;
 
         /// <remarks/>
         public int count
@@ -60,7 +60,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("workflow_information")]
-        public WORKFLOW_INFORMATION_ENTRY[] workflow_information
+        public WORKFLOW_COMMON_ENTRY workflow_information
         {
             get
             {

@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting", IsNullable=false)]
     public partial class set_panel_home_menu_settingRequest
     {
-        private DIGITAL_NOTE_INFORMATION_ENTRY informationField;
+        private HOME_MENU_ITEM_INFORMATION_ENTRY informationField;
 
         /// <remarks/>
-        public DIGITAL_NOTE_INFORMATION_ENTRY information
+        public HOME_MENU_ITEM_INFORMATION_ENTRY information
         {
             get
             {
