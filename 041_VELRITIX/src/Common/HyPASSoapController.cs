@@ -24,6 +24,8 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 using ResultExtension = VELRITIX.AccessDevice.HyPASController.Helpers.Extensions.ResultExtension;
 
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.RESULT_CODE_TYPE;
+
 namespace Common
 {
 	/// <summary>

@@ -24,6 +24,8 @@ using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 
+using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.RESULT_CODE_TYPE;
+
 namespace VELRITIX.AccessDevice.HyPASController
 {
     /// <summary>

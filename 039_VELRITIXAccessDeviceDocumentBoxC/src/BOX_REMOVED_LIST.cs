@@ -1,0 +1,8 @@
+namespace VELRITIX.AccessDevice.DocumentBoxController
+{
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://cydalio.co.jp/ns/falcon3/")]
+    public class BOX_REMOVED_LIST
+    {
+    }
+}
