@@ -1,8 +1,14 @@
 namespace VELRITIX.AccessDevice.DocumentBoxController
 {
-    /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://cydalio.co.jp/ns/falcon3/")]
+    /// <summary>
+    /// The answer of getBoxMinNo: the lowest free box number of a kind.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
     public class BOX_FREE_MIN_NO
     {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BoxBaseInfo BoxBaseInfo { get; set; }
     }
 }

@@ -1414,7 +1414,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             switch (this.m_deviceType)
             {
                 case DeviceType.typeWC2:
-                    BoxListValue box = m_DocBoxC2.getBoxMinNo(m_devUser, m_devPasswd, boxKind);
+                    BOX_FREE_MIN_NO box = m_DocBoxC2.getBoxMinNo(m_devUser, m_devPasswd, boxKind);
                     retVal = int.Parse(box.BoxBaseInfo.BoxNumber);
                     break;
 
