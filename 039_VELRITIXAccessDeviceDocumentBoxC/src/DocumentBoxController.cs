@@ -36,6 +36,8 @@ using StoredDataOperation = VELRITIX.AccessDevice.DeviceController.Core.Services
 using BoxResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.RESULT_CODE_TYPE;
 using UserListResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.RESULT_CODE_TYPE;
 
+using BINARY_DATA_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.BINARY_DATA_TYPE;
+
 namespace VELRITIX.AccessDevice.DocumentBoxController
 {
     public class DocumentBoxController : IDocumentBoxController

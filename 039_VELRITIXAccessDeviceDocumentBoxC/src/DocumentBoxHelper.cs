@@ -96,7 +96,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         {
             bool val = false;
 
-            var value = controller.GetProperty(2104343);
+            var value = (RequestResult)controller.GetProperty(2104343);
             // A missing or empty vector reads as not supported. Only the first element is
             // compared, and the match is exact and case-sensitive.
             if (value.VectorValue != null && value.VectorValue.Count > 0)
@@ -115,7 +115,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         {
             IEnumerable<string> _list = null;
 
-            var value = controller.GetProperty(2104282);
+            var value = (RequestResult)controller.GetProperty(2104282);
             if (value.VectorValue != null && value.VectorValue.Count > 0)
             {
                 // Each element is cast to string, so a non-string element throws when Contains
@@ -136,7 +136,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         {
             bool result = false;
 
-            var value = controller.GetProperty(2157848);
+            var value = (RequestResult)controller.GetProperty(2157848);
             // A null or errored property reads as not supported. This guard is not made in the
             // sub-address or polling checks.
             if (null != value && !value.isError())
@@ -160,7 +160,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         {
             bool result = false;
 
-            var value = controller.GetProperty(6239);
+            var value = (RequestResult)controller.GetProperty(6239);
             if (null != value && !value.isError())
             {
                 // The compare is ordinal, so only the exact text "On" enables this. "on" or a null

@@ -386,7 +386,7 @@ namespace VELRITIX.AccessDevice.HyPASController
                     throw new HyPASControllerException("adaptorFactory is null");
                 }
 
-                string key = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
+                string key = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
 
                 Target target = adaptorFactory.GetTarget(key, AdaptorParams.AdaptorSnmpParams.ToHashtable());
                 newOperator.Target = target;

@@ -17,5 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         public ON_OFF_TYPE printing_only { get; set; }
 
         public string original_data_type { get; set; }
+
+        public int data_size { get; set; }
     }
 }

@@ -19,6 +19,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         Item400x400,
         /// <remarks/>
-        Item600x600
+        Item600x600,
+        /// <remarks/>
+        Item1200x1200,
+        /// <remarks/>
+        MIXED
     }
 }

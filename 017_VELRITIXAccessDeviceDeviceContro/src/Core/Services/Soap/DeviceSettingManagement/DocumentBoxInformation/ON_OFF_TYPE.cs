@@ -11,6 +11,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         off,
         /// <remarks/>
-        on
+        on,
+        /// <summary>The upper-case name some callers use; the same value, written as "off".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        OFF = off,
+        /// <summary>The upper-case name some callers use; the same value, written as "on".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        ON = on
     }
 }

@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class delete_confirmationbox_documentRequest
     {
-        private string nameField;
+        private string[] nameField;
 
         /// <remarks/>
-        public string name
+        public string[] name
         {
             get
             {

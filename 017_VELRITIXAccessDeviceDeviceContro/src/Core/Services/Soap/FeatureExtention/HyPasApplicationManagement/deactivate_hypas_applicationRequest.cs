@@ -11,10 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.FeatureExten
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class deactivate_hypas_applicationRequest
     {
-        private int application_numberField;
+        private string application_numberField;
 
         /// <remarks/>
-        public int application_number
+        public string application_number
         {
             get
             {
