@@ -51,7 +51,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
         int getUserBoxMaxQuotaSize(string boxNumber);
 
-        BOX_REMOVED_LIST forceRemoveAllBox(BoxListValue removeBoxList, CallBack callback);
+        BOX_REMOVED_LIST forceRemoveAllBox(BoxListValue removeBoxList, CallBack callback = null);
 
         BOX_REMOVED_LIST removeBox(BoxListValue boxList);
         
@@ -112,6 +112,15 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         visible_sign_box,
 
         stamp_box,
+
+        // Names the worker's handlers use for the fax polling box; the same value, written as
+        // fax_polling_box.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        PollingBox = fax_polling_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        POLLING_BOX = fax_polling_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        FaxPollingStampedLocalSendReceiveBox = fax_polling_box,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]
@@ -146,6 +155,12 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         @true,
 
         @false,
+
+        // The names the worker's handlers use; the same values.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Changed = @true,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        NoChange = @false,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]
@@ -241,6 +256,12 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         @true,
 
         @false,
+
+        // The names the worker's handlers use; the same values.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        On = @true,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Off = @false,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]

@@ -39,7 +39,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
         /// The <see cref="Utility.DomainModel.DocumentBox.DocumentBox"/>.
         /// </returns>
         public static Utility.DomainModel.DocumentBox.DocumentBox BoxValueToDocumentBox(
-            BoxValue boxValue, 
+            this BoxValue boxValue, 
             bool isSubaddressSupported)
         {
             Utility.DomainModel.DocumentBox.DocumentBox documentBox = new Utility.DomainModel.DocumentBox.DocumentBox
@@ -149,7 +149,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
         /// <returns>
         /// The <see cref="Utility.DomainModel.DocumentBox.DocumentBox"/>.
         /// </returns>
-        public static Utility.DomainModel.DocumentBox.DocumentBox PollingBoxValueToDocumentBox(PollingBoxValue boxValue)
+        public static Utility.DomainModel.DocumentBox.DocumentBox PollingBoxValueToDocumentBox(this PollingBoxValue boxValue)
         {
             // Name and type are fixed to the polling box; DeleteSetting is read as
             // delete-after-send.
@@ -267,7 +267,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
         /// <returns>
         /// The <see cref="BoxKind"/>.
         /// </returns>
-        public static BoxKind GetBoxKind(BoxType boxType)
+        public static BoxKind GetBoxKind(this BoxType boxType)
         {
             switch (boxType)
             {

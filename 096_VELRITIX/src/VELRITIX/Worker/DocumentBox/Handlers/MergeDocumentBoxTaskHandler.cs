@@ -358,7 +358,7 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
                     }
                     else
                     {
-                        AddBox(ModelConverter.DocumentBoxToBoxValue(box: conflicted));
+                        AddBox(ModelConverter.DocumentBoxToBoxValue(documentBox: conflicted));
                     }
                 }
                 catch (DocBoxControllerException exception)
