@@ -121,6 +121,34 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         POLLING_BOX = fax_polling_box,
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         FaxPollingStampedLocalSendReceiveBox = fax_polling_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Polling = fax_polling_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        PollingTxBox = fax_polling_box,
+
+        // Names the document box operations use for the stored box types: user (custom,
+        // public, saving, temporary) boxes, fax (receive, memory, confidential) boxes and stamp
+        // boxes.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Custom = user_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        PublicBox = user_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Save = user_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Temporary = user_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Confidential = fax_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        PublicMonoFaxRx = fax_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        FaxRxMemB = fax_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        FaxMemoryReceive = fax_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        StampBox = stamp_box,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        StampDocumentBox = stamp_box,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]
@@ -161,6 +189,8 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         Changed = @true,
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         NoChange = @false,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Change = @true,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]
@@ -262,6 +292,10 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         On = @true,
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         Off = @false,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Enabled = @true,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Disabled = @false,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://devices.example/ns/falcon3/")]

@@ -92,7 +92,7 @@ namespace DocumentBoxOperations
 			progressCallback(messageCode);
 		}
 
-		protected bool IsFaxOptionEnabled()
+		protected internal bool IsFaxOptionEnabled()
 		{
 			bool result = false;
 			// Only the first vector element is read, and only the exact string "Yes" counts as
