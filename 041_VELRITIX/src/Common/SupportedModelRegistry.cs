@@ -21,6 +21,14 @@ namespace Common
 			return models;
 		}
 
+		/// <summary>
+		/// The models whose HyPAS applications are managed through the device's SOAP service.
+		/// </summary>
+		public IList<string> GetSoapSupportedModels()
+		{
+			return models;
+		}
+
 		public SupportedModelRegistry()
 		{
 			configFileName = Path.Combine("Conf", "HyPAS_KM-WSDL_ReadyModels.xml");
