@@ -3,3 +3,6 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.IndvValueConvert
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.UtilityClass { }
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.KmModel { }
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.Management { }
+namespace VELRITIX.AccessDevice.DeviceController.Core.Client.Models { }
+namespace VELRITIX.AccessDevice.DeviceController.Addressbook { }
+namespace VELRITIX.AccessDevice.DeviceController.Authentication { }

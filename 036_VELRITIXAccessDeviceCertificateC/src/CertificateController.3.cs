@@ -25,7 +25,6 @@ using VELRITIX.AccessDevice.DeviceController.Core.Manager;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Console.CertificateManagement;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.CertificateManagement;
 using VELRITIX.AccessDevice.DeviceController.API.Http.Model.DeviceInformationManagement.DeviceInformation;
-using NCMFunctions = VELRITIX.AccessDevice.DeviceController.Core.Manager.types.networkconnection_modifiable.NCMFunctions;
 
 namespace VELRITIX.AccessDevice.CertificateController
 {

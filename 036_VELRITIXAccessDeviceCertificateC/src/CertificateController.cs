@@ -33,8 +33,6 @@ namespace VELRITIX.AccessDevice.CertificateController
     using VELRITIX.Utility.DomainModel.CertificateManagement.Enum;
     using VELRITIX.Utility.DomainModel.Device.Certificates.Enum;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
-    using ResultType = DeviceController.Core.Services.Soap.ResultType;
-    using VALID_VALUE = DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.VALID_VALUE;
     using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.RESULT_CODE_TYPE;
 
     public partial class CertificateController : ICertificateController

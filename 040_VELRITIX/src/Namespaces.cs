@@ -3,3 +3,4 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Glo
 namespace VELRITIX.AccessDevice.DeviceController.HttpServer { }
 namespace VELRITIX.AccessDevice.DeviceController.Core.ConfigurationOperations { }
 namespace VELRITIX.AccessDevice.DeviceController.Core.Snmp { }
+namespace VELRITIX.AccessDevice.DeviceController.Core.ConfigurationOperations.Ndp { }
