@@ -217,7 +217,7 @@ namespace VELRITIX.AccessDevice.AddressBookController
 		{
 			// Devices whose system version reports the address book feature go to the BRAVALIA
 			// controller; all others use this class.
-			bool isDeviceSupportBRAVALIA = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.FeatureAddressBook);
+			bool isDeviceSupportBRAVALIA = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.AddressBook);
 			IDeviceAddressBookController controller = null;
 
 			try
@@ -1367,9 +1367,9 @@ namespace VELRITIX.AccessDevice.AddressBookController
 				throw new AddressBookControllerException("Cannot acquire instance of AdaptorFactory", OperationStatusInfo.DEVICE_INTERNAL_ERROR);
 			}
 
-			// Every operator, security and book alike, uses the SOAP adaptor, even though the
+			// Every operator, security and book alike, uses the SNMP adaptor; the
 			// parameters come from the SNMP settings.
-			var targetId = AdaptorFactory.ADAPTOR_TYPES.SOAP_ADAPTOR.ToString();
+			var targetId = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
 			var target = factory.GetTarget(targetId, parameters);
 
 			// The operator cannot reach the device until this target is set.

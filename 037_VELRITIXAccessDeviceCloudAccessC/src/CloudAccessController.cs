@@ -482,14 +482,14 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
             try {
                 LoginResult result = this.loginController.Login(true);
                 switch(result.ResultCode) {
-                    case LoginResult.LoginResultCodeType.SUCCESS:
+                    case LoginResult.LoginResultCodeType.Success:
                         // The token is stored both on the service proxy, which sends it with every
                         // SOAP request, and in the _userToken field.
                         _userToken = this.service.UserToken = result.UserToken;
                         break;
-                    case LoginResult.LoginResultCodeType.UNEXPECTED_RESPONSE:
+                    case LoginResult.LoginResultCodeType.InternalError:
                         throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.FAIL);
-                    case LoginResult.LoginResultCodeType.FAIL:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
                         throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.FAIL);
                     default:
                         throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.FAIL);

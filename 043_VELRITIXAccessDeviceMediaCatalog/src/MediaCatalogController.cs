@@ -971,9 +971,9 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                 switch (loginResult.ResultCode)
 				{
-                    case LoginResult.LoginResultCodeType.FailedUnknown:
+                    case LoginResult.LoginResultCodeType.InternalError:
                         throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.FATAL);
-                    case LoginResult.LoginResultCodeType.FailedAuthentication:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
                         throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.FATAL);
                     case LoginResult.LoginResultCodeType.Success:
                         service.UserToken = loginResult.UserToken;

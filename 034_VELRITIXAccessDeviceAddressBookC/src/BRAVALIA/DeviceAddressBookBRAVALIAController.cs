@@ -330,7 +330,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
             {
                 throw new AddressBookControllerException("Cannot acquire instance of AdaptorFactory", OperationStatusInfo.OptionsStatus_abAdaptorFactoryUnavailable);
             }
-            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
+            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
             Target target = factory.GetTarget(adaptorType, parameters);
             oper.Target = target;
         }
@@ -375,7 +375,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
                         throw new AddressBookControllerException("Invalid User Id Error", OperationStatusInfo.LoginStatus_InvalidUserIdError);
                     case LoginResult.LoginResultCodeType.PasswordPolicyError:
                         throw new AddressBookControllerException("Password Policy Error", OperationStatusInfo.LoginStatus_PasswordPolicyError);
-                    case LoginResult.LoginResultCodeType.AuthenticationFailed:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
                         throw new AddressBookAuthenticationException("Authentication failed. Verify the User list user name and password in Communication Settings and try again.", OperationStatusInfo.ErrorAuthentication);
                     case LoginResult.LoginResultCodeType.AccountLockoutError:
                         throw new AddressBookControllerException("Account Lockout Error", OperationStatusInfo.LoginStatus_AccountLockoutError);
@@ -2605,7 +2605,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
             {
                 try
                 {
-                    result.AppendLine().AppendFormat("{0}.{1,-30} has value {2,20}.", mes, property.Name, LogProtector.Protect(property.GetValue(obj, null)));
+                    result.AppendLine().AppendFormat("{0}.{1,-30} has value {2,20}.", mes, property.Name, LogProtector.Protect(property.GetValue(obj, null)?.ToString()));
                 }
                 catch (Exception)
                 {

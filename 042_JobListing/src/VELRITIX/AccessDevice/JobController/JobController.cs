@@ -125,7 +125,7 @@ namespace VELRITIX.AccessDevice.JobController
 
             // Decides whether the three log lists are read over SOAP readers or over SNMP
             // operators; see SetJobs.
-            var soapCapability = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.AA_TYPE_PRIVATE);
+            var soapCapability = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.JobLogs);
 
             JobListLockOperator lockOperator = new JobListLockOperator(_JobMib, this.deviceGeneration);
             SetConnectionParameter(lockOperator, _ConnectionConfiguration);
@@ -588,7 +588,7 @@ namespace VELRITIX.AccessDevice.JobController
             AdaptorFactory afInstance = AdaptorFactory.Instance;
             if (null != afInstance)
             {
-                string adaptorByKey = AdaptorFactory.ADAPTOR_TYPES.ACCESS_SNMP.ToString();
+                string adaptorByKey = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
                 Target target = afInstance.GetTarget(adaptorByKey, connectionConfiguration);
                 jobOperator.Target = target;
             }

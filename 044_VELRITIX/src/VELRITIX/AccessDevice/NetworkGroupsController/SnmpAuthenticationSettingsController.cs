@@ -124,7 +124,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
             // The protocol of the catalog model picks the implementation. This model is not
             // checked for null here, whereas the SNMP constructor reports a missing model as not
             // supported.
-            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName).ProtocolType == AdaptorFactory.ADAPTOR_TYPES.SNMP)
+            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName).ProtocolType == AdaptorFactory.ADAPTOR_TYPES.Snmp)
             {
                 settingsController = new SnmpAuthenticationSettingsController(parameters, realModelName, credentials, isBravaLiaVersion11, adaptorParamss);
             }
@@ -151,7 +151,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
 
             // The target is always built as SNMP, whatever protocol the model declares. Each
             // operator gets a fresh target from the same parameters.
-            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
+            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
             Target target = adaptorFactory.GetTarget(adaptorType, parameters);
             accessDeviceOperator.Target = target;
         }

@@ -151,7 +151,7 @@ public class SnmpPACController : IPACController
             throw new PACControllerException(NetworkGroupErrorCode.InternalError);
         }
 
-        string adaptorType = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
+        string adaptorType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
         Target target = instance.GetTarget(adaptorType, parameters);
         baseOperator.Target = target;
     }

@@ -299,7 +299,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             // The target is built from the SNMP part of the adaptor parameters only; SOAP settings
             // play no part in status polling.
             snmpOperator.Target = AdaptorFactory.Instance.GetTarget(
-                AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString(),
+                AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString(),
                 this.ServiceParams.AdaptorParams.AdaptorSnmpParams.ToHashtable());
         }
 

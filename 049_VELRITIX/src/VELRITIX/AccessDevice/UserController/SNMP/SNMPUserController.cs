@@ -936,7 +936,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
                 log.Value.LogError("SNMPUserController.InitOperator(): Adaptor factory is null");
                 throw new UserControllerException(OperationStatusInfo.CANNOT_READ_SPECIFIED_MODEL);
             }
-            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.KMV.ToString();
+            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
             log.Value.LogDebug("SNMPUserController.InitOperator(): Get target for operator from adaptor factory");
             Target target = adaptorFactory.GetTarget(adaptorType, hashTable);
             log.Value.LogDebug("SNMPUserController.InitOperator(): Set target ot operator");
