@@ -109,7 +109,7 @@ namespace DeviceMediaCatalog
                             string[] loginParams = {adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword};
                             string modelName = deviceFilterInfo.ModelName;
                             IMediaCatalogController mediaCatlogController =
-                                MediaCatalogController.GetController(
+                                VELRITIX.AccessDevice.MediaCatalog.MediaCatalogController.GetController(
                                     adaptorParams.AdaptorSnmpParams, modelName, loginParams, adaptorParams);
 
 
@@ -294,7 +294,7 @@ namespace DeviceMediaCatalog
             string[] loginParams = { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword };
             string modelName = deviceFilterInfo.ModelName;
             IMediaCatalogController mediaCatlogController =
-                MediaCatalogController.GetController(
+                VELRITIX.AccessDevice.MediaCatalog.MediaCatalogController.GetController(
                     adaptorParams.AdaptorSnmpParams, modelName, loginParams, adaptorParams);
             SubOperationDetailedJSONResult subOperationDetailedJSONResult;
             if (mediaGroupParams != null && mediaGroupParams.Any())

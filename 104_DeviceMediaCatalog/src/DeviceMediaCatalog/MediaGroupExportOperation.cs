@@ -55,9 +55,9 @@ namespace DeviceMediaCatalog
             // Only null is rejected here. An empty or malformed JSON string goes on to the
             // deserializer.
             if ( exportParams == null ) return TaskResultHelper.GetErrorResult(
-                    taskName: SubOperationType.ExportMediaProfileViaLink,
-                    errorType: OperationStatusInfo.InvalidParameters,
-                    errorMessage: "Empty export data" );
+                    SubOperationType.ExportMediaProfileViaLink,
+                    OperationStatusInfo.InvalidParameters,
+                    "Empty export data" );
 
             List<MediaGroupItem> mediaGroupItems = new List<MediaGroupItem>( );
             List<ExportMediaGroupModel> exportMediaGroupModel = new List<ExportMediaGroupModel>( );

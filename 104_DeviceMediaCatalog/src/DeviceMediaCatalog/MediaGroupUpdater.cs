@@ -118,7 +118,7 @@ internal class MediaGroupUpdater : MediaCatalogOperation
         string[] info = { pAdaptor.AdaptorLoginParams.UserAccessLogin, pAdaptor.AdaptorLoginParams.UserAccessPassword };
 
         var modelName = device.ModelName;
-        var mediaCatalogController = MediaCatalogController.GetController(pAdaptor.AdaptorSnmpParams, modelName, info, pAdaptor);
+        var mediaCatalogController = VELRITIX.AccessDevice.MediaCatalog.MediaCatalogController.GetController(pAdaptor.AdaptorSnmpParams, modelName, info, pAdaptor);
 
         mediaGroupObjs = mediaCatalogController.GetMediaGroupList();
 

@@ -134,7 +134,7 @@ internal class SizeProfileExporter : MediaCatalogOperation
                     new FileDescriptor
                     {
                         FileStream = stream,
-                        FileType = ExportProfileFile,
+                        FileType = OBROVIK.Utility.FileStorage.Models.FileType.MediaProfileExportFile,
                         FriendlyFileName = _xmlExportFileName
                     }
                 ).Result;
@@ -158,7 +158,7 @@ internal class SizeProfileExporter : MediaCatalogOperation
                     new FileDescriptor
                     {
                         FileStream = csvStream,
-                        FileType = ExportProfileFile,
+                        FileType = OBROVIK.Utility.FileStorage.Models.FileType.MediaProfileExportFile,
                         FriendlyFileName = _csvExportFileName
                     }
                 ).Result;

@@ -101,7 +101,7 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
 
             // The SOAP-capable path wins over the generation check, so a device matching both gets
             // the SOAP controller.
-            if (adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.TORLELIN5))
+            if (adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.RestartDevice))
             {
                 return RestartDeviceAdaptors.TorlelinRestartDeviceController.Create(modelName, adaptorParams);
             }
@@ -292,7 +292,7 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                 var requestResult = (DeviceController.RequestResult)controller.GetProperty(2108159);
                 if (requestResult.VectorValue != null && requestResult.VectorValue.Count > 0)
                 {
-                    soapParams.SetRequestVersion(SoapParams.FeatureList.TORLELIN5, (string)requestResult.VectorValue[0]);
+                    soapParams.SetRequestVersion(SoapParams.FeatureList.RestartDevice, (string)requestResult.VectorValue[0]);
                 }
             }
             return soapParams;

@@ -33,7 +33,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Registration
             _logger.Value.LogDebug($"Register(): Device:{Device.Id}, response.result={response?.result}");
             // As in the status check, a null response reaches the throw and is dereferenced while
             // the error is built.
-            if (response == null || response.result != RESULT_TYPE.RESULT_OK)
+            if (response == null || response.result != RESULT_CODE_TYPE.SUCCESS)
             {
                 throw new DeviceRegistrationException(ErrorConverter.Convert(response.result));
             }
@@ -45,7 +45,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Registration
 
             var response = _maintenanceService.unregister_from_maintenance_manager(new unregister_from_maintenance_managerRequest());
             _logger.Value.LogDebug($"Unregister(): Device:{Device.Id}, response.result={response?.result}");
-            if (response == null || response.result != RESULT_TYPE.RESULT_OK)
+            if (response == null || response.result != RESULT_CODE_TYPE.SUCCESS)
             {
                 throw new DeviceRegistrationException(ErrorConverter.Convert(response.result));
             }

@@ -36,7 +36,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Status
 
                 // A null response still reaches the throw, so it dereferences response.result
                 // while building the error instead of reporting a converted code.
-                if (response == null || response.result != RESULT_TYPE.RESULT_OK)
+                if (response == null || response.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     throw new DeviceRegistrationException(ErrorConverter.Convert(response.result, response.detail_code));
                 }
