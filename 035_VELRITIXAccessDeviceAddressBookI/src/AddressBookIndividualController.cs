@@ -109,7 +109,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController
                         "e this model is not support AddressBook");
                 // The message is a resource key. string.Format with no placeholders returns it
                 // unchanged, so the model name is not included in the text.
-                throw new AddressBookIndvException(string.Format("ab_unsupported_device", pBasedModelName), OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.FAIL);
+                throw new IndvExceptions.IndvAddressBookControllerException(string.Format("ab_unsupported_device", pBasedModelName), OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.FAIL);
             }
         }
         
@@ -128,7 +128,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController
             if (((pBasedModelName == null) 
                         || pBasedModelName.Equals(string.Empty)))
             {
-                throw new AddressBookIndvException(string.Format("ab_cannot_get_model", snmpParams.Address), OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.FAIL);
+                throw new IndvExceptions.IndvAddressBookControllerException(string.Format("ab_cannot_get_model", snmpParams.Address), OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.FAIL);
             }
             if (((credentials == null) 
                         || (credentials.Length != 2)))

@@ -280,7 +280,7 @@ namespace Buffers
                         }
                         catch (FirmwareUpgrader2.ReceiveTimeoutException e)
                         {
-                            received = e.BytesReceived();
+                            received = e.BytesReceived;
                             Log(target, String.Format("Waiting for data [timeout]({0})... received = {1}", installInformationCount + 1, received), false);
                         }
                         // ASCII decoding turns bytes above 127 into '?', which does not affect
@@ -791,7 +791,7 @@ namespace Buffers
                         }
                         catch (FirmwareUpgrader2.ReceiveTimeoutException e)
                         {
-                            received = e.BytesReceived();
+                            received = e.BytesReceived;
                             Log(target, String.Format("Waiting for data [timeout]({0})... received = {1}", installInformationCount + 1, received), false);
                         }
                         String szData = Encoding.ASCII.GetString(Buffer, 0, received);

@@ -39,12 +39,12 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController
 
 		public Firmware GetFirmware(UpgradeSource source)
 		{
-			return FirmwareSource.CreateFor(source).Load();
+			return global::Buffers.FirmwareSource.CreateFor(source).Load();
 		}
 
 		public Firmware GetFirmware(UpgradeSource source, string ElatecBixFirmwareVersion, string ElatecBixApplicationVersion)
 		{
-			return FirmwareSource.CreateFor(source).Load(ElatecBixFirmwareVersion, ElatecBixApplicationVersion);
+			return global::Buffers.FirmwareSource.CreateFor(source).Load(ElatecBixFirmwareVersion, ElatecBixApplicationVersion);
 		}
 
 		private void upgrader_ProgressReport(Firmware firmware, UpgradeTarget target, UpgradeProgress message)

@@ -156,7 +156,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 // The token from one login is shared by the user service and the simple-login
                 // service.
                 LoginResult loginResult = _loginController.Login(true);
-                if (loginResult.ResultCode == LoginResultCodeType.ok)
+                if (loginResult.ResultCode == LoginResultCodeType.Success)
                 {
                     _service.UserToken = loginResult.UserToken;
                 }

@@ -148,8 +148,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						// again.
 						if (text3.ToUpper().Equals(Firmware.Version.ToUpper()) & flag2)
 						{
-							var result = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
-							return result;
+							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
+							return finished;
 						}
 						var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 						return result;

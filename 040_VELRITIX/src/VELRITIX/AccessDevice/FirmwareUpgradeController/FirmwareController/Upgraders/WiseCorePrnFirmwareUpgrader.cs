@@ -226,8 +226,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						// case-sensitive. Any other non-null value fails at once.
 						if (text4.IndexOf(Firmware.Version) == 0)
 						{
-							var result = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
-							return result;
+							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
+							return finished;
 						}
 						var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 						return result;
