@@ -217,7 +217,7 @@ namespace VELRITIX.AccessDevice.UserController
 
             // The web-service channel is used only when SOAP is enabled, test mode is off and the
             // device version supports user control; otherwise SNMP is used.
-            var isSupportedFeature = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.UserControl);
+            var isSupportedFeature = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.UserList);
 
             try
             {

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 #endregion
@@ -19,5 +20,16 @@ namespace VELRITIX.AccessDevice.UserController.Exceptions
         }
 
         public OperationStatusInfo Error { get; }
+
+        /// <summary>
+        /// Values the message of the error is formatted with (e.g. the logins it concerns); null
+        /// until one is added.
+        /// </summary>
+        public List<string> FormatParams { get; set; }
+
+        public void AddFormatParams(string param)
+        {
+            (FormatParams ??= new List<string>()).Add(param);
+        }
     }
 }

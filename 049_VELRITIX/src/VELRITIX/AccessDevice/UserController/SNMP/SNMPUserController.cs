@@ -57,10 +57,10 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
 
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Loaded snmp parameters: {0}", _snmpParams);
 
-            var modelHandler = ModelHandler.GetInstance;
+            var modelHandler = ModelHandler.GetInstance();
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Model handler loaded");
 
-            mibDictionary = modelHandler.LoadModel();
+            mibDictionary = modelHandler.GetOidMap();
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Mib dictionary loaded");
 
             securityOp = new UserSecurityOp(currentUser, mibDictionary);

@@ -373,7 +373,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Dev
             string oidLoc = oidsDictionary[SYS_LOC] + "." + 0.ToString();
             UTF8Encoding encodord = new UTF8Encoding();
             // The location is sent as UTF-8 bytes in an OCTET STRING.
-            SnmpValue value = new SnmpValue((int)SnmpDataType.OctetString,
+            SnmpValue value = new SnmpValue((int)SnmpValue.OctetString,
                             encodord.GetBytes(location));
             SnmpData readValue = SnmpAdaptor.SendSet(snmpTarget, oidLoc, value);
             if (readValue != null)

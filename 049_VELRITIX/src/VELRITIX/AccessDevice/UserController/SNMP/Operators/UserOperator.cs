@@ -196,7 +196,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
         protected bool SendSetMessage(string key, byte[] message, int index)
         {
             SnmpValue snmpvalue = new SnmpValue();
-            snmpvalue.Type = SnmpDataType.OCTET_STRING;
+            snmpvalue.Type = SnmpValue.OCTET_STRING;
             snmpvalue.SetValue(message);
             string userKey = GetOid(key);
 
@@ -234,7 +234,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
         protected bool SendSetMessage(string key, string message, int index)
         {
             SnmpValue snmpvalue = new SnmpValue();
-            snmpvalue.Type = SnmpDataType.OCTET_STRING;
+            snmpvalue.Type = SnmpValue.OCTET_STRING;
             if (string.Empty.Equals(message))
             {
                 message = "\0";
@@ -259,7 +259,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
         protected bool SendSetMessage(string key, int message)
         {
             SnmpValue snmpvalue = new SnmpValue();
-            snmpvalue.Type = SnmpDataType.INTEGER;
+            snmpvalue.Type = SnmpValue.INTEGER;
             snmpvalue.SetValue(message);
             string keyValue = GetOid(key);
 
