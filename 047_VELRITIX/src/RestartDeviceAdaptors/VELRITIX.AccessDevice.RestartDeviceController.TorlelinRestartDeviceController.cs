@@ -174,7 +174,7 @@ internal class TorlelinRestartDeviceController : IRestartDeviceController, IWifi
         {
             // Two login steps: the level check comes first, then the token login whose result code
             // is checked below.
-            if (!_pelroriaLoginCtrl.Login(LoginController.LoginLevel.LoginLevel1))
+            if (!_pelroriaLoginCtrl.Login(LoginController.LoginLevel.Level1))
             {
                 throw new DeviceControllerAuthenticationException("auth_fail");
             }
@@ -187,14 +187,14 @@ internal class TorlelinRestartDeviceController : IRestartDeviceController, IWifi
                     _service.UserToken = loginResult.UserToken;
                     break;
 
-                case LoginResult.LoginResultCodeType.UnknownError:
+                case LoginResult.LoginResultCodeType.InternalError:
                     throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE");
 
                 case LoginResult.LoginResultCodeType.AuthenticationError:
-                case LoginResult.LoginResultCodeType.WrongPassword:
-                case LoginResult.LoginResultCodeType.LockOut:
-                case LoginResult.LoginResultCodeType.NotSupported:
-                case LoginResult.LoginResultCodeType.RemoteAccessPolicyError:
+                case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                case LoginResult.LoginResultCodeType.AccountLockoutError:
+                case LoginResult.LoginResultCodeType.NotSupportedError:
+                case LoginResult.LoginResultCodeType.PasswordPolicyError:
                     throw new DeviceControllerAuthenticationException("auth_fail");
 
                 default:
