@@ -57,10 +57,10 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
 
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Loaded snmp parameters: {0}", _snmpParams);
 
-            var modelHandler = ModelHandler.GetInstance;
+            var modelHandler = ModelHandler.GetInstance();
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Model handler loaded");
 
-            mibDictionary = modelHandler.LoadModel();
+            mibDictionary = modelHandler.GetOidMap();
             log.Value.LogInformation("SNMPUserController.SNMPUserController(): Mib dictionary loaded");
 
             securityOp = new UserSecurityOp(currentUser, mibDictionary);
@@ -936,7 +936,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
                 log.Value.LogError("SNMPUserController.InitOperator(): Adaptor factory is null");
                 throw new UserControllerException(OperationStatusInfo.CANNOT_READ_SPECIFIED_MODEL);
             }
-            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.KMV.ToString();
+            string adaptorType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
             log.Value.LogDebug("SNMPUserController.InitOperator(): Get target for operator from adaptor factory");
             Target target = adaptorFactory.GetTarget(adaptorType, hashTable);
             log.Value.LogDebug("SNMPUserController.InitOperator(): Set target ot operator");
