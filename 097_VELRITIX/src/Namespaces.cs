@@ -3,3 +3,4 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters.Co
 namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.RowFormaters { }
 namespace VELRITIX.Worker.Export.Helpers.ClassUtil { }
 namespace VELRITIX.Worker.Export.Helpers.ReportUtil { }
+namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.RowFormaters.Abstract { }

@@ -18,9 +18,11 @@ using VELRITIX.Utility.DomainModel.Reports.Templates.PdfTemplate;
 using VELRITIX.Utility.DomainModel.Reports.ViewModels;
 using VELRITIX.Worker.Export.Helpers.ClassUtil;
 using VELRITIX.Worker.Export.Helpers.ExportWorkers;
+using VELRITIX.Worker.Export.Helpers.Reports.Generator;
 using VELRITIX.Worker.Export.Helpers.ReportUtil;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Compression;
 using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.DomainModel.Email;
@@ -196,6 +198,63 @@ public sealed class ExportService : WorkerServiceExtension, IExportService
         }
 
         return columns;
+    }
+
+    /// <summary>
+    /// Generates the report of a template: reads the template's targets and range, builds the file
+    /// in the template's format, stores it, records the report, mails it to the recipients and
+    /// sets the template's latest status.
+    /// </summary>
+    public OperationExecutionResult GenerateReport(int templateId, string createdBy, string clientLocale)
+    {
+        _log.LogDebug($"{nameof(GenerateReport)}({templateId}) started.");
+
+        ReportTemplate template = null;
+        try
+        {
+            template = _reportDataAccess.GetTemplate(templateId);
+            if (template is null)
+            {
+                return TaskResultHelper.GetErrorResult(SubOperationType.GenerateReport, OperationStatusInfo.CannotBePerformed, templateId.ToString());
+            }
+
+            var targetIds = GetTemplateTargetIds(template);
+            var generator = ReportGeneratorFactory.CreateReportGenerator(template, targetIds);
+            var databaseParameters = GetEntriesDatabaseParameters(template.RangeType, template.RangeParameters);
+            var locale = string.IsNullOrEmpty(clientLocale) ? CultureInfo.CurrentCulture.Name : clientLocale;
+
+            var content = generator.GenerateReport(new GenerateParameters(template.FileFormat, locale, databaseParameters, template.ReportName));
+            var fileName = FilenameFormater.GetCorrectFilename(template.ReportName, generator.GetFileFormat(template.FileFormat).ToLowerInvariant(), "_");
+
+            StoreFileResult storeFileResult;
+            using (var fileStream = new MemoryStream(content))
+            {
+                storeFileResult = StoreReportToFileStorage(fileStream, fileName, $"{fileName}.zip").Result;
+            }
+
+            _reportDataAccess.AddReport(GetReportDetails(template, createdBy, storeFileResult.UniqueFileIdentifier, content.LongLength, GenerationStatus.Successful));
+
+            if (template.Recepients != null && template.Recepients.Any())
+            {
+                using var attachmentStream = new MemoryStream(content);
+                SendEmail(template, new EmailAttachment(fileName, attachmentStream));
+            }
+
+            UpdateTemplateStatus(templateId, GenerationStatus.Successful);
+
+            _log.LogDebug($"{nameof(GenerateReport)}({templateId}) returned {storeFileResult.UniqueFileIdentifier}");
+            return TaskResultHelper.GetOkResult(SubOperationType.GenerateReport, storeFileResult.UniqueFileIdentifier);
+        }
+        catch (Exception ex)
+        {
+            _log.LogError($"{nameof(GenerateReport)}({templateId}) has failed. Exception details: {ex}");
+            if (template != null)
+            {
+                UpdateTemplateStatus(templateId, GenerationStatus.Failed);
+            }
+
+            return TaskResultHelper.GetUnknownError(SubOperationType.GenerateReport, ex.Message);
+        }
     }
 
     public void UpdateTemplateStatus(int templateId, GenerationStatus status)
