@@ -43,7 +43,7 @@ namespace OBROVIK.Worker.Base.Models
         /// A failed result with an unknown error reported for the given sub operation; with
         /// <paramref name="ignoreRetrySettings"/> set, the task manager does not retry it.
         /// </summary>
-        public static OperationExecutionResult GetUnknownError(SubOperationType subOperationType, string message, bool ignoreRetrySettings)
+        public static OperationExecutionResult GetUnknownError(SubOperationType subOperationType, string message, bool ignoreRetrySettings = false)
         {
             var result = CreateResult(OperationExecutionStatus.Failed, OperationStatusInfo.UnknownError,
                 CreateSubOperation(subOperationType, OperationStatus.Failed, OperationStatusInfo.UnknownError, message));
