@@ -770,6 +770,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         CONFIGURE_FAILED_SECURITY_MODE = 3044,
         CONFIGURE_FAILED_WRONG_ADMINCODE = 3045,
         E_FAIL = 3046,
-        E_NOTIMPL = 3047
+        E_NOTIMPL = 3047,
+        UnsupportedOperation = 3048,
+        ErrorNoDataReceived = 3049,
+        NotRegisteredDevice = 3050,
+        OperationNotSupportedByDevice = 3051,
+        AgentVersionNotSupported = 3052
     }
 }

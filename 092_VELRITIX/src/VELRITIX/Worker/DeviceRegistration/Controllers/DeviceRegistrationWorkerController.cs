@@ -5,6 +5,7 @@ using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Filtter;
 using VELRITIX.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using VELRITIX.Worker.DeviceRegistration.Services.Abstract;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
