@@ -8,7 +8,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.Helper
         /// Only values that are present are written, so a null leaves that device property
         /// untouched; Add throws if the id is already in the dictionary.
         /// </summary>
-        public static void AddBoolProperty(Dictionary<int, object> setDictionary, int propertyId, bool? value)
+        public static void AddBoolProperty(this Dictionary<int, object> setDictionary, int propertyId, bool? value)
         {
             if (value.HasValue)
             {
@@ -17,7 +17,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.Helper
             }
         }
 
-        public static void AddIntProperty(Dictionary<int, object> setDictionary, int propertyId, int? value)
+        public static void AddIntProperty(this Dictionary<int, object> setDictionary, int propertyId, int? value)
         {
             if (value.HasValue)
             {
