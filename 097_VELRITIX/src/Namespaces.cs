@@ -1,6 +1,3 @@
 // Namespaces that files of this part name in using lines only; nothing is declared in them.
-namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters.ColumnFormater { }
 namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.RowFormaters { }
-namespace VELRITIX.Worker.Export.Helpers.ClassUtil { }
-namespace VELRITIX.Worker.Export.Helpers.ReportUtil { }
 namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.RowFormaters.Abstract { }
