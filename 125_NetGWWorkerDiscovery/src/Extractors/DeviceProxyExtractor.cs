@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.DeviceController.Extensions;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Security.Abstract;

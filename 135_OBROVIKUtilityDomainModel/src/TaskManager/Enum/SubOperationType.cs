@@ -246,5 +246,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         DeleteContact,
         DeleteGroup,
         DeleteGroupOneTouchKey,
+        DeviceRegistration,
     }
 }

@@ -19,5 +19,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         on_separate,
+
+        /// <remarks/>
+        Off,
+
+        /// <remarks/>
+        OnSame,
+
+        /// <remarks/>
+        OnDifferent,
     }
 }
