@@ -297,10 +297,10 @@ namespace DeviceQueries3
         /// DeleteDeviceCertificatesSql leaves the subquery empty, so every link for the device
         /// goes.
         /// </summary>
-        internal override string DeleteScepCertificatesForDeviceSql() { get => @"DELETE
+        internal override string DeleteScepCertificatesForDeviceSql() => @"DELETE
               FROM ""SCEPCertificatesDevice""
               WHERE ""device_id"" = @device_id
-                AND ""cert_id"" NOT IN (SELECT ""thumbprint"" FROM ""DeviceCertificates"" WHERE ""device_id"" = @device_id AND ""thumbprint"" IS NOT NULL)"; }
+                AND ""cert_id"" NOT IN (SELECT ""thumbprint"" FROM ""DeviceCertificates"" WHERE ""device_id"" = @device_id AND ""thumbprint"" IS NOT NULL)";
 
         /// <summary>
         /// 証明書を登録する。

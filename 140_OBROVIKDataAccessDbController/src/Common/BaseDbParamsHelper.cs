@@ -23,7 +23,21 @@ namespace OBROVIK.DataAccess.DbController.Common
         /// <paramref name="firstParams"/>. An empty list becomes NULL, so <c>IN (NULL)</c>
         /// matches no row.
         /// </summary>
-        public static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IDbDataParameter[] firstParams = null)
+        public static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IEnumerable<IDbDataParameter> firstParams = null)
+        {
+            return CreateListParams(dbController, values, listParamName, query, firstParams, null);
+        }
+
+        /// <summary>
+        /// The same, for Firebird, with the SQL type the values are declared with in an EXECUTE
+        /// BLOCK header given (e.g. INTEGER for ids passed as text).
+        /// </summary>
+        public static IDbDataParameterForList CreateListParamsFirebird(IDbController dbController, string[] values, string listParamName, string query, string sqlType)
+        {
+            return CreateListParams(dbController, values, listParamName, query, null, sqlType);
+        }
+
+        private static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IEnumerable<IDbDataParameter> firstParams, string sqlType)
         {
             if (dbController == null)
             {
@@ -55,7 +69,7 @@ namespace OBROVIK.DataAccess.DbController.Common
                 // header; the body then reads them as :name0, :name1, ...
                 var declarations = names.Count == 0
                     ? name + "0 VARCHAR(1) = NULL"
-                    : string.Join(", ", names.Select((n, i) => n + " " + SqlTypeOf(items[i]) + " = @" + n));
+                    : string.Join(", ", names.Select((n, i) => n + " " + (sqlType ?? SqlTypeOf(items[i])) + " = @" + n));
                 var firstMatch = atPattern.Match(expanded);
                 if (firstMatch.Success)
                 {

@@ -62,13 +62,13 @@ namespace OBROVIK.DataAccess.DbController.Controller
         object ExecuteScalar(string query, IEnumerable<IDbDataParameter> parameters);
 
         /// <summary>
-        /// Runs the query and hands the whole reader to <paramref name="read"/>.
+        /// Runs the query and hands the whole reader to <paramref name="converter"/>.
         /// </summary>
-        T Select<T>(string query, Func<IDataReader, T> read);
+        T Select<T>(string queryString, Func<IDataReader, T> converter);
 
-        T Select<T>(string query, IDbDataParameter[] parameters, Func<IDataReader, T> read);
+        T Select<T>(string queryString, IDbDataParameter[] parameters, Func<IDataReader, T> converter);
 
-        T Select<T>(string query, IEnumerable<IDbDataParameter> parameters, Func<IDataReader, T> read);
+        T Select<T>(string queryString, IEnumerable<IDbDataParameter> parameters, Func<IDataReader, T> converter);
 
         /// <summary>
         /// Runs the query and maps every row with <paramref name="readRow"/>.

@@ -16,7 +16,7 @@ namespace OBROVIK.Utility.Communication.Helpers
         /// <summary>
         /// Reads an object from its JSON text; null or empty text gives the default value.
         /// </summary>
-        public static T CreateFromJsonString<T>(string json)
+        public static T CreateFromJsonString<T>(this string json)
         {
             if (string.IsNullOrWhiteSpace(json))
                 return default;
@@ -26,7 +26,7 @@ namespace OBROVIK.Utility.Communication.Helpers
         /// <summary>
         /// Writes an object as JSON text.
         /// </summary>
-        public static string Serialize<T>(T value)
+        public static string Serialize<T>(this T value)
         {
             return JsonConvert.SerializeObject(value, Settings);
         }

@@ -35,6 +35,7 @@ public enum ReportGridColumn
     Status = 26,
     TemplateName = 27,
     UniqueFileId = 28,
+    Format = 29,
     file_format = FileFormat,
     file_size = FileSize,
     report_name = ReportName,

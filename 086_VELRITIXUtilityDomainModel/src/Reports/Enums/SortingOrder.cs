@@ -7,5 +7,6 @@ public enum SortingOrder
 {
     None = 0,
     Ascending = 1,
-    Descending = 2
+    Descending = 2,
+    DESC = Descending
 }

@@ -42,4 +42,13 @@ public abstract class BaseUnlimitedHelper
         string[] replaceableParameters
         = null)
         where T : class;
+
+    /// <summary>
+    /// The same for one replaceable parameter name.
+    /// </summary>
+    public string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string query, string replaceableParameter)
+        where T : class
+    {
+        return GetSelectUnlimitedQuery(parameters, query, new[] { replaceableParameter });
+    }
 }

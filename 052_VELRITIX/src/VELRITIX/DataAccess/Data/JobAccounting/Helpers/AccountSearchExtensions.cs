@@ -50,7 +50,7 @@ namespace VELRITIX.DataAccess.Data.JobAccounting.Helpers
 
                 //check if the collection contains the given filter name as the SearchBulder object
                 //so it has any special handling 
-                if ((searchExpression.SearchType == SearchType.And && _searchBulders.Keys.Contains(criteria.Property)))
+                if ((searchExpression.ExpressionType == ExpressionType.And && _searchBulders.Keys.Contains(criteria.Property)))
                 {
                     newCriteriaValues.Add(criteria);
                     searchExpression.SubExpressions.Add(_searchBulders[criteria.Property](criteria.Property, criteria.Value, lang));

@@ -16,7 +16,7 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders.ConstraintBuildRules.Spe
         /// </summary>
         protected override string CreateEqualsQueryPart(QueryBuilderContext context, string columnName, string value)
         {
-            if (GetSearchParameterValue(value) == DeviceStatus.Offline)
+            if (GetSearchParameterValue(value) == (int)DeviceStatus.Offline)
             {
                 return $@"{columnName} LIKE {(int)DeviceStatus.Active} OR
                           {columnName} LIKE {(int)DeviceStatus.Inactive} OR
@@ -32,7 +32,7 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders.ConstraintBuildRules.Spe
         protected override string CreateDoesNotEqualQueryPart(QueryBuilderContext context, string columnName, string value)
         {
             // Not-offline is treated as matching only the unavailable status.
-            if (GetSearchParameterValue(value) == DeviceStatus.Offline)
+            if (GetSearchParameterValue(value) == (int)DeviceStatus.Offline)
             {
                 return $@"{columnName} LIKE {(int)DeviceStatus.Unavailable}";
             }

@@ -1,4 +1,4 @@
-namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
+namespace VELRITIX.Utility.DomainModel.Notifications.Device.Enum
 {
     /// <summary>
     /// Condition that raised a device notification.
