@@ -93,7 +93,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
                         }
                         catch (InvalidCastException Ex)
                         {
-                            ah.LogError("Xml file was found. Exception was thrown {0}", Ex.ToString());
+                            logger.LogError("Xml file was found. Exception was thrown {0}", Ex.ToString());
                         }
                     }
 
@@ -165,7 +165,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
                                 }
                                 catch (InvalidCastException Ex)
                                 {
-                                    ah.LogError("Xml file was found. Exception was thrown {0}", Ex.ToString());
+                                    logger.LogError("Xml file was found. Exception was thrown {0}", Ex.ToString());
                                 }
                             }
                         }
@@ -212,7 +212,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
             }
             catch (InvalidCastException Ex)
             {
-                ah.LogError("Xml file is invalid. Exception was thrown {0}", Ex.ToString());
+                logger.LogError("Xml file is invalid. Exception was thrown {0}", Ex.ToString());
             }
 
             return null;

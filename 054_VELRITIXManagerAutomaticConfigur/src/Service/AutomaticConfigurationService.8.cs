@@ -48,6 +48,15 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
         }
 
         /// <summary>
+        /// Message board settings are written under their data member names (messageBoardEnabled,
+        /// messageBoardItems).
+        /// </summary>
+        private static string SerializeMessageBoardConfiguration(MessageBoardConfigurationInfo configuration)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(configuration);
+        }
+
+        /// <summary>
         /// A null parse delegate falls back to generic JSON deserialization of the reply body into
         /// T.
         /// </summary>

@@ -28,7 +28,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
     // picked up without a restart.
     string deviceUrl = (await _serviceRegistry.GetService(ServiceName.DeviceRestart)).ServiceEndpoint.ToString();
     string baseEndpoint = RestartRoutes.RestartRouteHelper(deviceUrl, "operations");
-    return await SendRequest
+    return await PostConfigurationAsync
     (
       baseEndpoint,
       info,
@@ -73,7 +73,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
     string deviceUrl = (await _serviceRegistry.GetService(ServiceName.ApiRouting)).ServiceEndpoint.ToString();
     string baseEndpoint = TCPSendDataRoutes.TcpSendDataRouteHelper(deviceUrl, "operations");
 
-    return await SendRequest
+    return await PostConfigurationAsync
     (
       baseEndpoint,
       info,

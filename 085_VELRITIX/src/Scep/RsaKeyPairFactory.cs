@@ -1,6 +1,7 @@
 using VELRITIX.Utility.Communication.Clients.Scep.Utils;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Prng;
 using Org.BouncyCastle.Security;
 
 namespace Scep

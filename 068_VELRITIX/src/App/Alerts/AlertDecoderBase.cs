@@ -32,11 +32,11 @@ internal abstract class AlertDecoderBase : IAlertsDecoder
     ///     Constructor. Initialize alert code and default decoded alert.
     /// </summary>
     /// <param name="alertCode">Alert code handled by this decoder.</param>
-    /// <param name="defaultAlert">Decoded alert returned when no table matches.</param>
-    public AlertDecoderBase(AlertCode alertCode, DecodedAlert defaultAlert)
+    /// <param name="commonAlert">Decoded alert returned when no table matches.</param>
+    public AlertDecoderBase(AlertCode alertCode, DecodedAlert commonAlert)
     {
         _alertCode = alertCode;
-        _defaultAlert = defaultAlert;
+        _defaultAlert = commonAlert;
     }
 
     public DecodedAlert DecodeAlert(DeviceAlert alertEntry, MappingAlertParameters parameters)

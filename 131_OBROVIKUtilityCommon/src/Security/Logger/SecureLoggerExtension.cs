@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Globalization;
 using Microsoft.Extensions.Logging;
 
@@ -35,9 +36,35 @@ namespace OBROVIK.Utility.Common.Security.Logger
             Log(logger, LogLevel.Error, exception, message);
         }
 
+        /// <summary>
+        /// One debug message written in several pieces, one line each.
+        /// </summary>
+        public static void SecureLogDebug(this ILogger logger, params FormattableString[] parts)
+        {
+            LogLines(logger, LogLevel.Debug, parts);
+        }
+
+        /// <summary>
+        /// One error message written in several pieces, one line each.
+        /// </summary>
+        public static void SecureLogError(this ILogger logger, params FormattableString[] parts)
+        {
+            LogLines(logger, LogLevel.Error, parts);
+        }
+
         public static string FormatAsSecureString(FormattableString message)
         {
             return message?.ToString(SecureFormatProvider.Instance);
+        }
+
+        private static void LogLines(ILogger logger, LogLevel level, FormattableString[] parts)
+        {
+            if (logger == null || !logger.IsEnabled(level) || parts == null)
+            {
+                return;
+            }
+
+            logger.Log(level, null, "{Message}", string.Join(Environment.NewLine, parts.Select(FormatAsSecureString)));
         }
 
         private static void Log(ILogger logger, LogLevel level, Exception exception, FormattableString message)

@@ -1,4 +1,5 @@
 using System.Text;
+using DeviceQueries2;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.AddressBook.Converters;
 using VELRITIX.DataAccess.Data.AddressBook.Query;

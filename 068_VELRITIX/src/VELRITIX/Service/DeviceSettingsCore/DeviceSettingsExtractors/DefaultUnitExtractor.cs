@@ -1,3 +1,4 @@
+using NetGW.Utility.Communication.Helpers;
 using System.Collections.Concurrent;
 using VELRITIX.AccessDevice.CertificateController;
 using VELRITIX.AccessDevice.DeviceController;

@@ -1,3 +1,4 @@
+using NetGW.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using VELRITIX.Utility.Communication.Clients.Abstract;
