@@ -102,34 +102,34 @@ namespace AccountQueries
         /// ArgumentFormat must have a {0} placeholder; a missing one silently drops the argument,
         /// and an extra one throws FormatException.
         /// </summary>
-        internal string FormatPrimaryColumn => string.Format(ArgumentFormat(), ArgumentText());
-        internal string FormatSecondaryColumn => string.Format(ArgumentFormat(), ColumnName());
+        internal string FormatPrimaryColumn() => string.Format(ArgumentFormat(), ArgumentText());
+        internal string FormatSecondaryColumn() => string.Format(ArgumentFormat(), ColumnName());
         /// <summary>
         /// ColumnFormat takes two placeholders, column then direction.
         /// </summary>
-        internal string FormatPrimaryWithSort => string.Format(ColumnFormat(), ArgumentText(), SortDirectionText());
-        internal string FormatSecondaryWithSort => string.Format(ColumnFormat(), ColumnName(), SortColumnText());
-        internal string SelectColumnsDefinition => SelectColumnsText();
+        internal string FormatPrimaryWithSort() => string.Format(ColumnFormat(), ArgumentText(), SortDirectionText());
+        internal string FormatSecondaryWithSort() => string.Format(ColumnFormat(), ColumnName(), SortColumnText());
+        internal string SelectColumnsDefinition() => SelectColumnsText();
         /// <summary>
         /// Replaces the literal text "{{errorCondition}}" in SelectColumnsText; Replace is not
         /// string.Format, so the doubled braces are matched as written.
         /// </summary>
-        internal string SelectColumnsWithError => SelectColumnsText().Replace("{{errorCondition}}", ErrorConditionText());
-        internal string CountQueryDefinition => CountQueryText();
+        internal string SelectColumnsWithError() => SelectColumnsText().Replace("{{errorCondition}}", ErrorConditionText());
+        internal string CountQueryDefinition() => CountQueryText();
         /// <summary>
         /// Same token as SelectColumnsWithError, so both definitions must use identical placeholder
         /// spelling.
         /// </summary>
-        internal string CountQueryWithError => CountQueryText().Replace("{{errorCondition}}", ErrorConditionText());
+        internal string CountQueryWithError() => CountQueryText().Replace("{{errorCondition}}", ErrorConditionText());
         /// <summary>
         /// Device and account counts share DeviceCountFormat and differ only in the inserted text.
         /// </summary>
-        internal string FormatDeviceCount => string.Format(DeviceCountFormat(), DeviceCountText());
-        internal string FormatAccountCount => string.Format(DeviceCountFormat(), AccountCountText());
+        internal string FormatDeviceCount() => string.Format(DeviceCountFormat(), DeviceCountText());
+        internal string FormatAccountCount() => string.Format(DeviceCountFormat(), AccountCountText());
         /// <summary>
         /// Status and latest sorting both pass ColumnName as the second argument.
         /// </summary>
-        internal string FormatStatusWithSort => string.Format(StatusSortFormat(), StatusColumnText(), ColumnName());
-        internal string FormatLatestWithSort => string.Format(LatestFormat(), LatestColumnText(), ColumnName());
+        internal string FormatStatusWithSort() => string.Format(StatusSortFormat(), StatusColumnText(), ColumnName());
+        internal string FormatLatestWithSort() => string.Format(LatestFormat(), LatestColumnText(), ColumnName());
     }
 }

@@ -84,6 +84,18 @@ namespace OBROVIK.DataAccess.DbController.Common
             return new DbDataParameterForList(expanded, parameters.ToArray());
         }
 
+        /// <summary>
+        /// Appends <c>"column" IN (@column0, @column1, ...)</c> to <paramref name="query"/> and
+        /// returns the parameters it names.
+        /// </summary>
+        protected static IDbDataParameter[] AddListCriteria<T>(IDbController dbController, IEnumerable<T> values, string columnName, ref string query)
+        {
+            var placeholder = "@" + columnName;
+            var list = CreateListParams(dbController, (values ?? Enumerable.Empty<T>()).Cast<object>().ToArray(), placeholder, $"\"{columnName}\" IN ({placeholder})");
+            query += list.Query;
+            return list.ParametersArray;
+        }
+
         private static string SqlTypeOf(object value)
         {
             switch (value)

@@ -312,7 +312,7 @@ namespace VELRITIX.DataAccess.Data.AddressBook
             {
                 var itemsToInsertList = itemsToInsert.ToList();
                 var query = queryProvider.GetAddGroupsQueryWithParams(itemsToInsertList.Count());
-                var groupParams = AddressBookParameters.CreateContactListParams(dbController, deviceid, itemsToInsertList.ToList());
+                var groupParams = AddressBookParameters.CreateGroupListParams(dbController, deviceid, itemsToInsertList.ToList());
                 dbController.ExecuteNonQuery(query, groupParams);
             }
 

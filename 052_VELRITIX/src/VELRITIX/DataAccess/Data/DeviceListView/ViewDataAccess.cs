@@ -301,7 +301,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
                 if (BaseUnlimitedHelper.IsWithinParameterLimit(controller.GetDatabaseName(), allImportedDevices.Count, 1))
                 {
                     var ctrl = controller;
-                    var queryBuilder = controller.CreateListParams(allImportedDevices.ToArray(), "@selectors", getDeviceIdBySelectorSql);
+                    var queryBuilder = BaseDbParamsHelper.CreateListParams(controller, allImportedDevices.ToArray(), "@selectors", getDeviceIdBySelectorSql);
                     existingDevices = ctrl.Select(queryBuilder.Query, queryBuilder.ParametersArray, getExistingDevicesViaSelector);
                 }
                 else
@@ -589,7 +589,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = ViewParameterBuilder.IdParams(controller, folderId);
-                result = controller.Select(queryProvider.SelectViewByFolderIdQuery, parameters, DeviceListReader.ReadViewModels);
+                result = controller.Select(queryProvider.SelectViewByFolderIdQuery, parameters, DeviceListReader.ReadViews);
             }
 
             return result;
@@ -624,7 +624,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = ViewParameterBuilder.IdParams(controller, viewId);
-                view = controller.Select(queryProvider.SelectViewByViewIdQuery, parameters, DeviceListReader.ReadViewModels).FirstOrDefault();
+                view = controller.Select(queryProvider.SelectViewByViewIdQuery, parameters, DeviceListReader.ReadViews).FirstOrDefault();
             }
 
             return view;
@@ -697,7 +697,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
                 // device.
                 List<int> deviceIds = controller.Select(queryProvider.SelectStaticViewsIdsThatContainDevice, parameters, DeviceListReader.ReadViewIds);
 
-                var views = controller.Select(queryProvider.SelectDynamicViews, DeviceListReader.ReadViewModels);
+                var views = controller.Select(queryProvider.SelectDynamicViews, DeviceListReader.ReadViews);
                 var devicesAccess = IoC.Instance().Get<IDeviceDataAccess>();
                 foreach (var view in views)
                 {

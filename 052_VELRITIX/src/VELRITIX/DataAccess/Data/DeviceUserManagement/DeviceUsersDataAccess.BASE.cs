@@ -105,7 +105,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
                 {
                     // Within the limit, each login becomes its own parameter inside the template,
                     // and the device id is appended as one more parameter.
-                    var loginsParameters = UserParameterBuilder.IntIdListParams(dbController, logins, _dataAccessQueries.SelectSqlTemplate());
+                    var loginsParameters = UserParameterBuilder.LoginListParams(dbController, logins, _dataAccessQueries.SelectSqlTemplate());
                     var parameters = loginsParameters.ParametersArray.ToList();
                     parameters.Add(dbController.CreateParameter("deviceId", deviceId));
 
