@@ -6,6 +6,7 @@ using OBROVIK.Utility.Common.Utility;
 using OBROVIK.Utility.DomainModel.Algorithm;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Maintenance;
 using Newtonsoft.Json;
 using OBROVIK.Utility.EventBase.Controllers;

@@ -63,6 +63,18 @@ namespace VELRITIX.Utility.DomainModel.Device
         [DataMember(Name = "equipmentId")]
         public string EquipmentId { get; set; }
 
+        [DataMember(Name = "status")]
+        public VELRITIX.Utility.DomainModel.Device.Enums.DeviceStatus Status { get; set; }
+
+        [DataMember(Name = "printSpeed")]
+        public int? PrintSpeed { get; set; }
+
+        [DataMember(Name = "importStatus")]
+        public VELRITIX.Utility.DomainModel.ImportMinezo.Status ImportStatus { get; set; }
+
+        [DataMember(Name = "wasteTonerBoxStatus")]
+        public VELRITIX.Utility.DomainModel.Device.OptionalsFunctions.WasteTonerStatus WasteTonerBoxStatus { get; set; }
+
         /// <summary>
         /// The longest location the device model accepts; set by the service from the model.
         /// </summary>

@@ -1,3 +1,4 @@
+using OfflineReason = OBROVIK.Utility.DomainModel.TaskManager.Enum.OfflineReason;
 using System;
 using System.Collections.Generic;
 using System.Data;
