@@ -359,7 +359,7 @@ namespace DeviceQueries2
                 dbController.CreateParameter("use_snmpv1_v2", model.IsUseSnmpv1v2),
                 dbController.CreateParameter("use_snmpv3", model.IsUseSnmpv3),
                 dbController.CreateParameter("is_use_ssl", model.IsUseSSL),
-                dbController.CreateParameter("login_type", (int)model.AuthenticationType.Value),
+                dbController.CreateParameter("login_type", (int)model.AuthenticationType),
                 dbController.CreateParameter("read_community", model.ReadCommunity),
                 dbController.CreateParameter("write_community", model.WriteCommunity),
                 dbController.CreateParameter("username", model.LoginUserName),
@@ -368,9 +368,9 @@ namespace DeviceQueries2
                 dbController.CreateParameter("v3_password", _encryption.Encrypt(model.SnmpV3Password)),
                 dbController.CreateParameter("v3_privacy_password", _encryption.Encrypt(model.SnmpV3PrivacyPassword)),
                 dbController.CreateParameter("v3_authentication", model.SnmpV3Authentycation),
-                dbController.CreateParameter("v3_authentication_method", (int)model.SnmpV3AuthentycationMethod.Value),
+                dbController.CreateParameter("v3_authentication_method", (int)model.SnmpV3AuthentycationMethod),
                 dbController.CreateParameter("v3_is_encription", model.SnmpV3IsEncryption),
-                dbController.CreateParameter("v3_encription_type", (int)model.SnmpV3EncryptionType.Value),
+                dbController.CreateParameter("v3_encription_type", (int)model.SnmpV3EncryptionType),
                 dbController.CreateParameter("command_center_password", _encryption.Encrypt(model.CommandCenterPassword)),
                 dbController.CreateParameter("v3_context_name", model.SnmpV3ContextName)
             };

@@ -388,7 +388,7 @@ namespace VELRITIX.DataAccess.Data.Device
                 dbController.CreateParameter("use_snmpv1_v2", connectionParams.IsUseSnmpv1v2),
                 dbController.CreateParameter("use_snmpv3", connectionParams.IsUseSnmpv3),
                 dbController.CreateParameter("is_use_ssl", connectionParams.IsUseSSL),
-                dbController.CreateParameter("login_type", (int)connectionParams.AuthenticationType.Value),
+                dbController.CreateParameter("login_type", (int)connectionParams.AuthenticationType),
                 dbController.CreateParameter("read_community", connectionParams.ReadCommunity),
                 dbController.CreateParameter("write_community", connectionParams.WriteCommunity),
                 dbController.CreateParameter("username", connectionParams.LoginUserName),
@@ -397,9 +397,9 @@ namespace VELRITIX.DataAccess.Data.Device
                 dbController.CreateParameter("v3_password", Encryptor.Encrypt(connectionParams.SnmpV3Password)),
                 dbController.CreateParameter("v3_privacy_password", Encryptor.Encrypt(connectionParams.SnmpV3PrivacyPassword)),
                 dbController.CreateParameter("v3_authentication", connectionParams.SnmpV3Authentycation),
-                dbController.CreateParameter("v3_authentication_method", (int)connectionParams.SnmpV3AuthentycationMethod.Value),
+                dbController.CreateParameter("v3_authentication_method", (int)connectionParams.SnmpV3AuthentycationMethod),
                 dbController.CreateParameter("v3_is_encription", connectionParams.SnmpV3IsEncryption),
-                dbController.CreateParameter("v3_encription_type", (int)connectionParams.SnmpV3EncryptionType.Value),
+                dbController.CreateParameter("v3_encription_type", (int)connectionParams.SnmpV3EncryptionType),
                 dbController.CreateParameter("command_center_password", Encryptor.Encrypt(connectionParams.CommandCenterPassword)),
                 dbController.CreateParameter("v3_context_name", connectionParams.SnmpV3ContextName)
             };
