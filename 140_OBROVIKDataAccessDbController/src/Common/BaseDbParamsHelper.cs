@@ -23,7 +23,21 @@ namespace OBROVIK.DataAccess.DbController.Common
         /// <paramref name="firstParams"/>. An empty list becomes NULL, so <c>IN (NULL)</c>
         /// matches no row.
         /// </summary>
-        public static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IDbDataParameter[] firstParams = null)
+        public static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IEnumerable<IDbDataParameter> firstParams = null)
+        {
+            return CreateListParams(dbController, values, listParamName, query, firstParams, null);
+        }
+
+        /// <summary>
+        /// The same, for Firebird, with the SQL type the values are declared with in an EXECUTE
+        /// BLOCK header given (e.g. INTEGER for ids passed as text).
+        /// </summary>
+        public static IDbDataParameterForList CreateListParamsFirebird(IDbController dbController, string[] values, string listParamName, string query, string sqlType)
+        {
+            return CreateListParams(dbController, values, listParamName, query, null, sqlType);
+        }
+
+        private static IDbDataParameterForList CreateListParams(IDbController dbController, object[] values, string listParamName, string query, IEnumerable<IDbDataParameter> firstParams, string sqlType)
         {
             if (dbController == null)
             {
@@ -55,7 +69,7 @@ namespace OBROVIK.DataAccess.DbController.Common
                 // header; the body then reads them as :name0, :name1, ...
                 var declarations = names.Count == 0
                     ? name + "0 VARCHAR(1) = NULL"
-                    : string.Join(", ", names.Select((n, i) => n + " " + SqlTypeOf(items[i]) + " = @" + n));
+                    : string.Join(", ", names.Select((n, i) => n + " " + (sqlType ?? SqlTypeOf(items[i])) + " = @" + n));
                 var firstMatch = atPattern.Match(expanded);
                 if (firstMatch.Success)
                 {
@@ -68,6 +82,18 @@ namespace OBROVIK.DataAccess.DbController.Common
             expanded = atPattern.Replace(expanded, names.Count == 0 ? "NULL" : string.Join(", ", names.Select(n => "@" + n)));
 
             return new DbDataParameterForList(expanded, parameters.ToArray());
+        }
+
+        /// <summary>
+        /// Appends <c>"column" IN (@column0, @column1, ...)</c> to <paramref name="query"/> and
+        /// returns the parameters it names.
+        /// </summary>
+        protected static IDbDataParameter[] AddListCriteria<T>(IDbController dbController, IEnumerable<T> values, string columnName, ref string query)
+        {
+            var placeholder = "@" + columnName;
+            var list = CreateListParams(dbController, (values ?? Enumerable.Empty<T>()).Cast<object>().ToArray(), placeholder, $"\"{columnName}\" IN ({placeholder})");
+            query += list.Query;
+            return list.ParametersArray;
         }
 
         private static string SqlTypeOf(object value)

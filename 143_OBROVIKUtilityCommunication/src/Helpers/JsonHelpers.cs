@@ -26,7 +26,7 @@ namespace OBROVIK.Utility.Communication.Helpers
         /// <summary>
         /// Writes an object as JSON text.
         /// </summary>
-        public static string Serialize<T>(T value)
+        public static string Serialize<T>(this T value)
         {
             return JsonConvert.SerializeObject(value, Settings);
         }

@@ -1,4 +1,5 @@
 using System.Text;
+using DeviceQueries2;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.AddressBook.Converters;
 using VELRITIX.DataAccess.Data.AddressBook.Query;
@@ -311,7 +312,7 @@ namespace VELRITIX.DataAccess.Data.AddressBook
             {
                 var itemsToInsertList = itemsToInsert.ToList();
                 var query = queryProvider.GetAddGroupsQueryWithParams(itemsToInsertList.Count());
-                var groupParams = AddressBookParameters.CreateContactListParams(dbController, deviceid, itemsToInsertList.ToList());
+                var groupParams = AddressBookParameters.CreateGroupListParams(dbController, deviceid, itemsToInsertList.ToList());
                 dbController.ExecuteNonQuery(query, groupParams);
             }
 
