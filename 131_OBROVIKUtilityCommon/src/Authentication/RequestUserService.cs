@@ -22,7 +22,7 @@ namespace OBROVIK.Utility.Common.Authentication
         /// The login of the signed-in user: the name claim, else the identity's name; null when
         /// nobody is signed in.
         /// </summary>
-        public static string GetUserLogin(ClaimsPrincipal user)
+        public static string GetUserLogin(this ClaimsPrincipal user)
         {
             if (user == null)
             {

@@ -18,7 +18,7 @@ namespace OBROVIK.Utility.Common.Security
         /// Null gives "null"; otherwise the first 12 hex digits of HMAC-SHA256 over the value's
         /// text.
         /// </summary>
-        public static string Hash(object value)
+        public static string Hash(this object value)
         {
             if (value == null)
             {

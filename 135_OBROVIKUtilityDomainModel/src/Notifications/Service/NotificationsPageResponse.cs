@@ -15,6 +15,6 @@ namespace OBROVIK.Utility.DomainModel.Notifications.Service
         public int TotalCount { get; set; }
 
         [DataMember(Name = "notifications")]
-        public List<NotificationResponse> Notifications { get; set; }
+        public IReadOnlyList<NotificationResponse> Notifications { get; set; }
     }
 }

@@ -436,7 +436,7 @@ namespace VELRITIX.Service.Reports.Controllers
             [FromBody] IEnumerable<int> reportIds,
             [FromQuery] ReportPriorityFlag priorityFlag)
         {
-            if (reportIds.IsNullOrEmpty() || reportIds.Any(x => x <= 0))
+            if (BasicHelper.IsNullOrEmpty(reportIds) || reportIds.Any(x => x <= 0))
             {
                 return BadRequest("Invalid report ids");
             }
@@ -467,7 +467,7 @@ namespace VELRITIX.Service.Reports.Controllers
         [RoleAuthorization(UserRoles.Observer)]
         public async Task<IActionResult> DeleteReports([FromBody] IEnumerable<int> reportIds)
         {
-            if (reportIds.IsNullOrEmpty() || reportIds.Any(x => x <= 0))
+            if (BasicHelper.IsNullOrEmpty(reportIds) || reportIds.Any(x => x <= 0))
             {
                 return BadRequest("Invalid report ids");
             }
