@@ -25,6 +25,7 @@ using OBROVIK.Utility.DomainModel.RuleManager.Params.Interaction;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Converters;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Converters;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Worker.Notifications.Services;
 using OBROVIK.Utility.DomainModel.Service;

@@ -28,6 +28,20 @@ namespace OBROVIK.Worker.Base.Models
         }
 
         /// <summary>
+        /// A failed result whose sub operation names the parameter concerned and its value after
+        /// the message; with <paramref name="ignoreRetrySettings"/> set, the task manager does not
+        /// retry it.
+        /// </summary>
+        public static OperationExecutionResult GetErrorResult(SubOperationType subOperationType, OperationStatusInfo reason, string message,
+            string parameterName, string parameterValue, bool ignoreRetrySettings)
+        {
+            var text = string.IsNullOrEmpty(parameterName) ? message : $"{message} ({parameterName} = {parameterValue})";
+            var result = GetErrorResult(subOperationType, reason, text);
+            result.IgnoreRetrySettings = ignoreRetrySettings;
+            return result;
+        }
+
+        /// <summary>
         /// A failed result with an unknown error and no sub operation.
         /// </summary>
         public static OperationExecutionResult GetUnknownError()

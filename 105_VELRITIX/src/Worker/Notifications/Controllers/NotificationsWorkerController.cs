@@ -69,7 +69,7 @@ namespace VELRITIX.Worker.Notifications.Controllers
                 return TaskResultHelper.GetErrorResult(SubOperationType.Unknown, operationStatusInfo, null, null, null, false);
             }
 
-            return TaskResultHelper.GetOkResult(SubOperationType.Unknown, parameters: null);
+            return TaskResultHelper.GetOkResult(SubOperationType.Unknown, null);
 
             
         }
