@@ -13,6 +13,7 @@ using OBROVIK.Utility.Common.Compression.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Event;
+using EventArgsModel = OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
