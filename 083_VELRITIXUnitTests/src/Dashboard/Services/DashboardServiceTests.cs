@@ -1,7 +1,6 @@
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Service.Dashboard;
 using VELRITIX.Service.Dashboard.Services.Abstract;
-using VELRITIX.Utility.DomainModel.Auth;
 using VELRITIX.Utility.DomainModel.Dashboard;
 using Microsoft.Extensions.Logging;
 using Moq;

@@ -4,14 +4,10 @@ using VELRITIX.Utility.DomainModel.Gateway;
 using Moq;
 
 using Microsoft.Extensions.Logging;
-using OBROVIK.Utility.DomainModel.Service.Request;
 using NUnit.Framework;
 using NUnit.Framework.Legacy;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore;
-using OBROVIK.AuditLog.Data.Utils.AuditLogEnums;
-using OBROVIK.AuditLog.Data.Models.Enums;
-using OBROVIK.AuditLog.Data.Utils;
 
 namespace VELRITIX.UnitTests.Gateway.Controllers
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Service.HyPASManagement.Service;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
-using VELRITIX.Utility.DomainModel.Profile;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Moq;

@@ -1,5 +1,5 @@
 using VELRITIX.DataAccess.Data.Abstract;
-using VELRITIX.Service.ImportMinezo.Abstract;
+using VELRITIX.Service.ImportMinezo.Service.Abstract;
 using VELRITIX.Service.ImportMinezo.Service;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;

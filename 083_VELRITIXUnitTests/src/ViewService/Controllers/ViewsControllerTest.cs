@@ -3,7 +3,6 @@ using VELRITIX.Service.View.Controllers;
 using VELRITIX.Service.View.Services;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.DeviceList.Enums;
-using VELRITIX.Utility.DomainModel.DeviceList.Parameters;
 using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using VELRITIX.Worker.Export.Services;
 using Microsoft.AspNetCore.Mvc;

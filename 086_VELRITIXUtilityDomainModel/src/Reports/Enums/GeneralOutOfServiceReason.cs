@@ -27,5 +27,7 @@ public enum GeneralOutOfServiceReason
     Post = 1000008,
     Power = 1000009,
     UnderService = 1000010,
-    WaterInFilter = 1000011
+    WaterInFilter = 1000011,
+    Misfeed = 1000012,
+    DuplexUnit = 1000013
 }

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using System;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Http;

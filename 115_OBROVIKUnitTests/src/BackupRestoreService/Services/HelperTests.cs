@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using NUnit.Framework;
 using NUnit.Framework.Legacy;
 

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using Microsoft.Extensions.Logging;
 using Moq;
 using MimeKit;

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;

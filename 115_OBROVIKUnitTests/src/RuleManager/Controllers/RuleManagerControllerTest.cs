@@ -4,7 +4,6 @@ using System.Text.Json;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Options;
 using Moq;
-using OBROVIK.DataAccess.Data.Rule.Model;
 using OBROVIK.Manager.Rule.Service.Abstract;
 using NUnit.Framework;
 using NUnit.Framework.Legacy;

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
@@ -19,7 +20,6 @@ using OBROVIK.Utility.LicensedFeatureSupport;
 using VELRITIX.Utility.DomainModel.LicenseActivation;
 using System.Collections.Generic;
 using System.Security.Claims;
-using OBROVIK.Utility.DomainModel.UserManager;
 using System;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Net.Http.Headers;

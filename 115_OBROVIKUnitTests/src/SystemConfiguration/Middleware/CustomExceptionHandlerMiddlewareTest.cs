@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using System.Data.SqlClient;
 using System.Net;
 using Microsoft.AspNetCore.Builder;

@@ -1,6 +1,5 @@
+using VELRITIX.UnitTests;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.Manager.Rule.Factory.Abstract;
-using OBROVIK.Manager.Task.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.Common;
 using VELRITIX.Utility.DomainModel.LicenseActivation;

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using System.Reflection;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
@@ -8,11 +9,9 @@ using NUnit.Framework.Legacy;
 using Moq;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums.Device;
 using System.Security.Cryptography.X509Certificates;
 using OBROVIK.UnitTests.Mocks;
 using OBROVIK.Service.SystemConfiguration.Services;
-using OBROVIK.Utility.DomainModel.SystemConfiguration.AuditLog;
 
 namespace OBROVIK.UnitTests.SystemConfiguration.Service;
 

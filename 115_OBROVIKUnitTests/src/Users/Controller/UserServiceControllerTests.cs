@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 namespace OBROVIK.UnitTests.Users.Controller
 {
     using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using VELRITIX.UnitTests;
 using System;
 using Microsoft.Extensions.Options;
 using Moq;

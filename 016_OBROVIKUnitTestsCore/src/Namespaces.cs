@@ -1,0 +1,3 @@
+// Namespaces the test files name in `using` lines without using anything from them.
+namespace OBROVIK.UnitTests.Core.ExtensionsTests { }
+namespace OBROVIK.UnitTests.Core.Mocks { }
