@@ -77,7 +77,7 @@ namespace VELRITIX.UnitTests
 
             // Sets a private static field by reflection; the setting stays for the rest of the
             // process and affects every later test.
-            typeof(AuthenticationSettings).GetField("_projectCookieNamePrefix", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+            typeof(OBROVIK.Utility.Common.Authentication.AuthenticationSettings).GetField("_projectCookieNamePrefix", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
         }
     }
 }

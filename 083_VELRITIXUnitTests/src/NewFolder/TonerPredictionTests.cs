@@ -46,7 +46,7 @@ namespace VELRITIX.UnitTests.NewFolder
                 var res = new Dictionary<DateTime, double?[]>();
                 // The cyclic model takes the dictionary by ref instead, so the instance created
                 // above is the one passed in.
-                model.GetConfidenceLevels(testData.Value, null, ref res);
+                model.GetConfidenceLevels(testData.Value, null, out res);
             }
             catch (Exception ex)
             {
@@ -78,7 +78,7 @@ namespace VELRITIX.UnitTests.NewFolder
             try
             {
                 var res = new Dictionary<DateTime, double?[]>();
-                model.GetConfidenceLevels(testData.Value, null, ref res);
+                model.GetConfidenceLevels(testData.Value, null, out res);
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace VELRITIX.UnitTests.NewFolder
             {
 
                 var res = new Dictionary<DateTime, double?[]>();
-                model.GetConfidenceLevels(testData.Value, null, ref res);
+                model.GetConfidenceLevels(testData.Value, null, out res);
             }
             catch (Exception ex)
             {
@@ -140,7 +140,7 @@ namespace VELRITIX.UnitTests.NewFolder
             var res = new Dictionary<DateTime, double?[]>();
             // Same data through the cyclic model; an exception here fails the test because there
             // is no catch.
-            ClassicAssert.NotNull(model.GetConfidenceLevels(testData.Value, null, ref res));
+            ClassicAssert.NotNull(model.GetConfidenceLevels(testData.Value, null, out res));
         }
 
     }

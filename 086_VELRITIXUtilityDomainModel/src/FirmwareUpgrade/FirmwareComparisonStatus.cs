@@ -39,6 +39,7 @@ namespace VELRITIX.Utility.DomainModel.FirmwareUpgrade
         NotUpgradeable = 16,
         OkLatest = 17,
         Unknown = 18,
-        Upgradeable = 19
+        Upgradeable = 19,
+        OlderFirmware = 20
     }
 }

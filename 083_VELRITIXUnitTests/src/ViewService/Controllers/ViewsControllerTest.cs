@@ -953,7 +953,7 @@ public class ViewsControllerTest
             .Throws(new ArgumentException());
 
         // Act
-        var result = (ObjectResult)_viewController.Export(viewId, exportFormat).Result;
+        var result = (ObjectResult)_viewController.Export(viewId, exportFormat, null).Result;
 
         // Assert
         ClassicAssert.AreEqual(400, result.StatusCode);
@@ -993,7 +993,7 @@ public class ViewsControllerTest
             .Returns(returnedTask);
             
         // Act
-        var result = (ObjectResult)_viewController.Export(viewId, exportFormat).Result;
+        var result = (ObjectResult)_viewController.Export(viewId, exportFormat, null).Result;
 
         // Assert
         ClassicAssert.AreEqual(42, result.Value);

@@ -110,5 +110,7 @@ public enum DeviceStatus
     Unreachable = 69,
     Updating = 70,
     Warning = 71,
-    NOT_CONNECTED = NotConnected
+    NOT_CONNECTED = NotConnected,
+    NormalOperation = 72,
+    Fatal = 73
 }

@@ -29,5 +29,7 @@ public enum GeneralOutOfServiceReason
     UnderService = 1000010,
     WaterInFilter = 1000011,
     Misfeed = 1000012,
-    DuplexUnit = 1000013
+    DuplexUnit = 1000013,
+    Toner = 1000014,
+    Jam = 1000015
 }

@@ -15,5 +15,6 @@ public enum SelectedDayOfWeek
     Saturday = 32,
     Sunday = 64,
     // Members the callers use.
-    AllDays = 128
+    AllDays = 128,
+    Weekdays = Monday | Tuesday | Wednesday | Thursday | Friday
 }

@@ -5,6 +5,7 @@ using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.SystemConfiguration.Models;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Service.SystemConfiguration.Services
@@ -20,6 +21,7 @@ namespace OBROVIK.Service.SystemConfiguration.Services
         private readonly Lazy<ISystemConfigurationDataAccess> _dataAccess = IoC.Instance().GetLazy<ISystemConfigurationDataAccess>();
         private readonly Lazy<IOptions<AppSettings>> _appSettings = IoC.Instance().GetLazy<IOptions<AppSettings>>();
         private readonly Lazy<ILogger<SystemService>> _logger = IoC.Instance().GetLazy<ILogger<SystemService>>();
+        private readonly Lazy<ISystemDataAccess> _systemDataAccess = IoC.Instance().GetLazy<ISystemDataAccess>();
 
         /// <summary>
         /// The stored settings; before any are stored, smart discovery is on unless the program's
@@ -69,6 +71,14 @@ namespace OBROVIK.Service.SystemConfiguration.Services
                 _logger.Value?.LogError($"SetEula(): {ex.Message}");
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The proxy for connections outside the network, as stored.
+        /// </summary>
+        public ExternalProxySettings GetExternalProxySettings()
+        {
+            return _systemDataAccess.Value.GetProxySettings();
         }
     }
 }

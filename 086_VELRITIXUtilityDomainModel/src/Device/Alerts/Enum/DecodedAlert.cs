@@ -634,6 +634,8 @@ public enum DecodedAlert
     Unknown = 7777977,
     YellowToner80Controlled = 7777978,
     YellowTonerEmpty = 7777979,
-    YellowTonerToEmpty = 7777980
+    YellowTonerToEmpty = 7777980,
+    StandByTime = 7777981,
+    HardwareError1 = 7777982
     #endregion OBROVIK use only
 }

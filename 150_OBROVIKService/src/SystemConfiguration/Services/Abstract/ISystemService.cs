@@ -1,4 +1,5 @@
 using OBROVIK.Service.SystemConfiguration.Models;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
 
 namespace OBROVIK.Service.SystemConfiguration.Services.Abstract
 {
@@ -21,5 +22,10 @@ namespace OBROVIK.Service.SystemConfiguration.Services.Abstract
         /// was stored.
         /// </summary>
         bool SetEula(bool accepted, string userLogin);
+
+        /// <summary>
+        /// The proxy for connections outside the network, as stored.
+        /// </summary>
+        ExternalProxySettings GetExternalProxySettings();
     }
 }
