@@ -7,6 +7,10 @@ namespace OBROVIK.DataAccess.Data.AuditLog.Models
     public enum Outcome
     {
         SUCCESS,
-        FAILURE
+        FAILURE,
+
+        // The names the first-commit tests use, for the same stored numbers.
+        Success = SUCCESS,
+        Failure = FAILURE
     }
 }
