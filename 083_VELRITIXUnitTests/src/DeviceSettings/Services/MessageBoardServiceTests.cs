@@ -38,9 +38,9 @@ namespace VELRITIX.UnitTests.DeviceSettings.Services
             var mockIoC = new Mock<OBROVIK.Utility.Ioc.IDependencyInjection>();
             OBROVIK.Utility.Ioc.IoC.CreateIoC(mockIoC.Object);
 
-            mockIoC.Setup(o => o.GetLazy<ILogger<MessageBoardService>>()).Returns(new(() => _mockLogger.Object));
-            mockIoC.Setup(o => o.GetLazy<ITaskManagerClient>()).Returns(new(() => _taskManagerClientMock.Object));
-            mockIoC.Setup(o => o.GetLazy<IMessageBoardDataAccess>()).Returns(new(() => _messageBoardDataAccessMock.Object));
+            mockIoC.Setup(o => o.GetLazy<ILogger<MessageBoardService>>()).Returns(new Lazy<ILogger<MessageBoardService>>(() => _mockLogger.Object));
+            mockIoC.Setup(o => o.GetLazy<ITaskManagerClient>()).Returns(new Lazy<ITaskManagerClient>(() => _taskManagerClientMock.Object));
+            mockIoC.Setup(o => o.GetLazy<IMessageBoardDataAccess>()).Returns(new Lazy<IMessageBoardDataAccess>(() => _messageBoardDataAccessMock.Object));
 
             _messageBoardService = new MessageBoardService();
         }

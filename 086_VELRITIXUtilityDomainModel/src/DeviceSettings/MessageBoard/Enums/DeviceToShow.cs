@@ -17,6 +17,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         AllOptions = 4,
         CopyAndScanAndStandardFax = 5,
         OperationPanel = 6,
-        PanelWebServer = 7
+        PanelWebServer = 7,
+        Address = 8
     }
 }

@@ -12,6 +12,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         Prohibition = 2,
         // Members the callers use.
         General = 3,
-        PermanentSuper = 4
+        PermanentSuper = 4,
+        Warning = 5
     }
 }

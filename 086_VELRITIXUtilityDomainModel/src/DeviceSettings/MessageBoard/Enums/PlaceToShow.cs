@@ -16,6 +16,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         Both = 4,
         HomeScreen = 5,
         LoginScreen = 6,
-        LoginScreenAndHomeScreen = 7
+        LoginScreenAndHomeScreen = 7,
+        Header = 8
     }
 }
