@@ -3,7 +3,6 @@ using VELRITIX.Service.View.Controllers;
 using VELRITIX.Service.View.Services;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.DeviceList.Enums;
-using VELRITIX.Utility.DomainModel.DeviceList.Parameters;
 using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using VELRITIX.Worker.Export.Services;
 using Microsoft.AspNetCore.Mvc;
@@ -954,7 +953,7 @@ public class ViewsControllerTest
             .Throws(new ArgumentException());
 
         // Act
-        var result = (ObjectResult)_viewController.Export(viewId, exportFormat).Result;
+        var result = (ObjectResult)_viewController.Export(viewId, exportFormat, null).Result;
 
         // Assert
         ClassicAssert.AreEqual(400, result.StatusCode);
@@ -994,7 +993,7 @@ public class ViewsControllerTest
             .Returns(returnedTask);
             
         // Act
-        var result = (ObjectResult)_viewController.Export(viewId, exportFormat).Result;
+        var result = (ObjectResult)_viewController.Export(viewId, exportFormat, null).Result;
 
         // Assert
         ClassicAssert.AreEqual(42, result.Value);
