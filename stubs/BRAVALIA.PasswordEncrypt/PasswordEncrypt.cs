@@ -1,3 +1,6 @@
+// Stand-in for the device maker's BRAVALIA.PasswordEncrypt library (not served by NuGet): the one member
+// the device logins call. The real transform is the device's own and unknown here; this one keys an
+// HMAC-SHA256 with the user id, so a real device will refuse it (the stand-in printer checks no password).
 using System;
 using System.Security.Cryptography;
 using System.Text;
