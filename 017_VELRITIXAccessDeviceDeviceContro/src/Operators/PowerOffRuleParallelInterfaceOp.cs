@@ -1,3 +1,5 @@
+using VELRITIX.AccessDevice.DeviceController.OperatorFieldEnums;
+
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
