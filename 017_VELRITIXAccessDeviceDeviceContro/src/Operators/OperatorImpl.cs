@@ -25,6 +25,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// </summary>
         public bool AllowSet { get; set; } = true;
 
+        /// <summary>
+        /// Error code of a missing MIB object (SNMP noSuchName), as the adaptor context reports it.
+        /// </summary>
+        protected const int SNMP_NO_SUCH_NAME = Operator_Fields.OP_NOT_SUPPORTED;
+
         public virtual void SetTarget(Target target)
         {
             this.target = target;
