@@ -23,6 +23,11 @@ namespace VELRITIX.AccessDevice.DeviceController
 			setValue(new ErrorObject(errorCode));
 		}
 
+		/// <summary>An error code passed as long (as the fax operators cast it).</summary>
+		public ErrorResult(long errorCode) : this((int)errorCode)
+		{
+		}
+
 		public ErrorResult(ErrorObject eobj)
 		{
 			setValue(eobj);

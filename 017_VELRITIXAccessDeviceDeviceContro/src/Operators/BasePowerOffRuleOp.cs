@@ -22,7 +22,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             BIT_USBMEM = 3,
             BIT_NICRESERVED = 4,
             BIT_FAXRESERVED = 5,
-            BIT_IEEE = 6,
+            BIT_IEEE1284 = 6,
             BIT_REMOTEDIAGNOSIS = 7,
             BIT_INPUTTERMINATION = 9
         }

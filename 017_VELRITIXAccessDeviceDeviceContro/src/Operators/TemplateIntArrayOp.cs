@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
@@ -12,6 +13,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
         public TemplateIntArrayOp(int propId, string key, int deviceIndex)
             : base(propId, key, deviceIndex)
+        {
+        }
+
+        /// <summary>The names and values of enumType name the codes.</summary>
+        public TemplateIntArrayOp(int propId, string key, int deviceIndex, Type enumType)
+            : base(propId, key, deviceIndex, enumType)
         {
         }
 

@@ -11,6 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     public class TemplateIntAutoLoadOp : TemplateIntOp
     {
         private readonly int tableId;
+        private readonly bool reload;
 
         public TemplateIntAutoLoadOp(int propId, string key, int deviceIndex, int tableId)
             : base(propId, key, deviceIndex)
@@ -18,9 +19,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.tableId = tableId;
         }
 
+        /// <summary>With reload, the table is loaded again at every init.</summary>
+        public TemplateIntAutoLoadOp(int propId, string key, int deviceIndex, int tableId, bool reload)
+            : this(propId, key, deviceIndex, tableId)
+        {
+            this.reload = reload;
+        }
+
         public override int init(string modelName, int propID)
         {
-            if (valuesTable == null)
+            if (valuesTable == null || reload)
             {
                 Hashtable table = ModelHandler.getModelHandler().getTable(tableId);
                 if (table != null)

@@ -24,6 +24,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.enumType = enumType;
         }
 
+        /// <summary>The enum type that names the device codes (null: plain codes).</summary>
+        protected Type EnumType
+        {
+            get { return enumType; }
+            set { enumType = value; }
+        }
+
         public void setValuesTable(Dictionary<int, string> table)
         {
             this.valuesTable = table;

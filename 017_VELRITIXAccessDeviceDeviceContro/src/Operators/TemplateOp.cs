@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Threading.Tasks;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
@@ -86,6 +87,68 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         protected virtual Task<RequestResult> toRequestResultAsync(bool isSetOperation)
         {
             return Task.FromResult(toRequestResult(isSetOperation));
+        }
+
+        /// <summary>
+        /// Reads (value null) or writes the operator's key at its device index (and SNMP index,
+        /// when set), keeping the reply in vh; null on success, else the error.
+        /// </summary>
+        protected RequestResult sendMessage(object idparam, Target dt, object value)
+        {
+            Target saved = target;
+            target = dt;
+            try
+            {
+                return SendRequest(idparam, value == null ? AdaptorMessage.GET : AdaptorMessage.SET, value);
+            }
+            finally
+            {
+                target = saved;
+            }
+        }
+
+        /// <summary>
+        /// Reads (value null) or writes another key below the operator's device index and the
+        /// given indexes; the reply goes to data. Null on success, else the error.
+        /// </summary>
+        protected RequestResult sendMessage(ref ContextData data, string key, int[] indexes, Hashtable idparam, Target dt, object value)
+        {
+            return sendMessage(ref data, key, deviceIndex, indexes, idparam, dt, value);
+        }
+
+        /// <summary>
+        /// Reads (value null) or writes the key below the device index (when above 0) and the
+        /// given indexes; the reply goes to data. Null on success, else the error.
+        /// </summary>
+        protected RequestResult sendMessage(ref ContextData data, string key, int deviceIndex, int[] indexes, Hashtable idparam, Target dt, object value)
+        {
+            AdaptorMessage message = AdaptorMessage.create(adaptor);
+            message.Key = key;
+            if (deviceIndex > 0)
+                message.addIndex(deviceIndex);
+            if (indexes != null)
+            {
+                foreach (int i in indexes)
+                    message.addIndex(i);
+            }
+            if (idparam != null && message.setParameter(idparam) != 0)
+                return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
+            if (value == null)
+            {
+                message.setType(AdaptorMessage.GET);
+            }
+            else
+            {
+                message.setType(AdaptorMessage.SET);
+                message.Value = value;
+            }
+            data = context.sendMessage(adaptor, dt, message);
+            ErrorObject eo = context.getError();
+            if (eo.Error)
+                return new ErrorResult(eo);
+            if (data == null)
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            return null;
         }
 
         /// <summary>

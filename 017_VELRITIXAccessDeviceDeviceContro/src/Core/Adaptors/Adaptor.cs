@@ -7,6 +7,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors
         /// </summary>
         public const int ADAPTOR_OK = 0;
 
+        /// <summary>The adaptor type name of the SNMP adaptor (as GetAdaptorType lists it).</summary>
+        public const string ADAPTOR_TYPE_SNMP = "Snmp";
+
         private bool isValid = true;
         private bool allowClose = true;
         private string adaptorName;

@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController.Core.Operators
+namespace VELRITIX.AccessDevice.DeviceController
 {
     /// <summary>
     /// Property ids of the operators. The firmware ids are those the device settings extractors
