@@ -26,6 +26,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         public bool AllowSet { get; set; } = true;
 
         /// <summary>
+        /// False for operators that must not read (the template operators then answer not
+        /// supported).
+        /// </summary>
+        public bool AllowGet { get; set; } = true;
+
+        /// <summary>
         /// Error code of a missing MIB object (SNMP noSuchName), as the adaptor context reports it.
         /// </summary>
         protected const int SNMP_NO_SUCH_NAME = Operator_Fields.OP_NOT_SUPPORTED;

@@ -20,12 +20,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.keyPrefix = keyPrefix ?? string.Empty;
         }
 
-        /// <summary>Uses another MIB object for the column.</summary>
-        protected void SetKey(string key)
-        {
-            this.key = key;
-        }
-
         /// <summary>Adds the key name of a position; null on success, else the error. Default: no keys.</summary>
         public virtual RequestResult LoadKeys(object idparam)
         {

@@ -11,6 +11,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     {
         protected Dictionary<int, string> valuesTable;
         protected Type enumType;
+        /// <summary>Names to codes; several names may share a code (a read gives the first).</summary>
+        protected Dictionary<string, int> valuesMap;
+        private int? max;
+        private readonly HashSet<int> disabledValues = new HashSet<int>();
 
         public TemplateIntOp(int propId, string key, int deviceIndex)
             : base(propId, key, deviceIndex)
@@ -31,6 +35,18 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             set { enumType = value; }
         }
 
+        /// <summary>The largest code a write may send.</summary>
+        protected void setMax(int max)
+        {
+            this.max = max;
+        }
+
+        /// <summary>A code that this device does not take: a write of it is refused.</summary>
+        protected void disableValue(int code)
+        {
+            disabledValues.Add(code);
+        }
+
         public void setValuesTable(Dictionary<int, string> table)
         {
             this.valuesTable = table;
@@ -47,6 +63,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 string name;
                 return valuesTable.TryGetValue(val, out name) ? name : null;
             }
+            if (valuesMap != null)
+            {
+                foreach (KeyValuePair<string, int> pair in valuesMap)
+                {
+                    if (pair.Value == val)
+                        return pair.Key;
+                }
+                return null;
+            }
             if (enumType != null)
             {
                 object e = Enum.ToObject(enumType, val);
@@ -60,6 +85,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             if (o is string name)
             {
+                int mapped;
+                if (valuesMap != null && valuesMap.TryGetValue(name, out mapped))
+                {
+                    o = mapped;
+                    return;
+                }
                 if (valuesTable != null)
                 {
                     foreach (KeyValuePair<int, string> pair in valuesTable)
@@ -86,6 +117,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// An int, a numeric string or a known name is sent as int; anything else is refused.
         /// </summary>
         protected override object translateSetValue(object value)
+        {
+            object o = CheckedSetValue(value);
+            if (o is int code && (disabledValues.Contains(code) || (max.HasValue && code > max.Value)))
+                return null;
+            return o;
+        }
+
+        private object CheckedSetValue(object value)
         {
             object o = value;
             parseSetValue(ref o);

@@ -24,6 +24,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.deviceIndex = deviceIndex;
         }
 
+        /// <summary>Uses another MIB object as the key.</summary>
+        protected void SetKey(string key)
+        {
+            this.key = key;
+        }
+
         /// <summary>Position in the read reply that the result is taken from.</summary>
         public void setSnmpIndex(int index)
         {
@@ -39,6 +45,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             if (!IsValid())
                 return null;
+            if (!AllowGet)
+                return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
             ErrorResult error = SendRequest(idparam, AdaptorMessage.GET, null);
             return error ?? toRequestResult(false);
         }
@@ -47,6 +55,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             if (!IsValid())
                 return null;
+            if (!AllowGet)
+                return new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
             ErrorResult error = SendRequest(idparam, AdaptorMessage.GET, null);
             return error ?? await toRequestResultAsync(false);
         }
