@@ -22,5 +22,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
         /// <summary>Description (DeviceValue.Description).</summary>
         PROP_ID_DEVICE_DESCRIPTION = 5042,
+
+        /// <summary>
+        /// Sub-unit name, absolute name and indexes. No caller fixes these ids; init replaces
+        /// them by the id the operator is created for.
+        /// </summary>
+        PROP_ID_SUBUNIT_NAME = 0x7EC0,
+        PROP_ID_SUBUNIT_ABSOLUTE_NAME = 0x7EC1,
+        PROP_ID_SUBUNIT_OBJECT_INDEX = 0x7EC2,
+        PROP_ID_SUBUNIT_TABLE_INDEX = 0x7EC3,
     }
 }

@@ -36,6 +36,38 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// </summary>
         protected const int SNMP_NO_SUCH_NAME = Operator_Fields.OP_NOT_SUPPORTED;
 
+        /// <summary>The placeholder name reported for a device code that has no name.</summary>
+        protected const string INVALID_VALUE = "Invalid value";
+
+        /// <summary>The name of the enum member with the value, or null when there is none.</summary>
+        protected static string GetEnumString(Type enumType, int value)
+        {
+            return Enum.IsDefined(enumType, value) ? Enum.GetName(enumType, value) : null;
+        }
+
+        /// <summary>
+        /// The value of an enum member given by name (or as a defined int), or -1 when the value is
+        /// neither.
+        /// </summary>
+        protected static int ParseEnumValue(Type enumType, object value)
+        {
+            if (value is int number)
+            {
+                return Enum.IsDefined(enumType, number) ? number : -1;
+            }
+            if (value is string name && Enum.IsDefined(enumType, name))
+            {
+                return Convert.ToInt32(Enum.Parse(enumType, name));
+            }
+            return -1;
+        }
+
+        /// <summary>The target the operator sends to.</summary>
+        protected Target GetTarget()
+        {
+            return target;
+        }
+
         public virtual void SetTarget(Target target)
         {
             this.target = target;

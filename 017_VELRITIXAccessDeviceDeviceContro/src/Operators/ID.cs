@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
     /// Property ids of the operators. The firmware ids are those the device settings extractors

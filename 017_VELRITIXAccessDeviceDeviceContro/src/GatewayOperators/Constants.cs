@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.GatewayOperators
 {
     /// <summary>
     /// Constants of the gateway operators.

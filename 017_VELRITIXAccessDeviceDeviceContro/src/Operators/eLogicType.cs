@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
     /// Logic types of the counter and network operators: the standard device MIB, the light

@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
     /// Logic type numbers of the model logic table that operators switch on (compared with the

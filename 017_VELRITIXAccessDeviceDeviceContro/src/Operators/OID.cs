@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
     /// Property ids of the counter and toner operators. No caller fixes them; init replaces them

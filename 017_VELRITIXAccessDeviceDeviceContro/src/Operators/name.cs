@@ -1,4 +1,4 @@
-namespace VELRITIX.AccessDevice.DeviceController
+namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
     /// <summary>
     /// MIB object names (adaptor keys) that operators pass by name; each constant is its own name.
