@@ -50,6 +50,8 @@ namespace VELRITIX.AccessDevice.DeviceController
 		public const int VALUE_INTEGER = 1;
 		public const int VALUE_STRING = 2;
 		public const int VALUE_LIST = 16;
+		/// <summary>The type of a list (vector) value.</summary>
+		public const int TYPE_VECTOR = VALUE_LIST;
 		public const int VALUE_INTEGER_LIST = 17;
 		public const int VALUE_STRING_LIST = 18;
 		public const int VALUE_ERROR = -2;

@@ -15,5 +15,20 @@ namespace VELRITIX.AccessDevice.DeviceController
             System.Buffer.BlockCopy(data, 0, bytes, 0, data.Length);
             return bytes;
         }
+
+        /// <summary>Each byte widened to a char (Latin-1).</summary>
+        public static char[] ToCharArray(this byte[] data)
+        {
+            if (data == null)
+            {
+                return null;
+            }
+            char[] chars = new char[data.Length];
+            for (int i = 0; i < data.Length; i++)
+            {
+                chars[i] = (char)data[i];
+            }
+            return chars;
+        }
     }
 }

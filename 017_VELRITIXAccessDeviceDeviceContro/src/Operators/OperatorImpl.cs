@@ -103,6 +103,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return logicType > 0 ? 0 : Operator_Fields.OP_NOT_SUPPORTED;
         }
 
+        /// <summary>Initialises the operator to send to the target through the adaptor.</summary>
+        public int init(string modelName, int propID, Target target, Adaptor adaptor)
+        {
+            SetTarget(target);
+            SetAdaptor(adaptor);
+            return init(modelName, propID);
+        }
+
         public virtual Task<int> initAsync(string modelName, int propID)
         {
             return Task.FromResult(init(modelName, propID));

@@ -103,7 +103,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             cxDataArray[index] = context.sendMessage(adaptor, dt, request);
             // return error object if it needs
-            VELRITIX.AccessDevice.DeviceController.Core.ErrorObject error = context.getError();
+            VELRITIX.AccessDevice.DeviceController.ErrorObject error = context.getError();
 
             // The error comes from the shared context after the send, so it reflects this request
             // only if the context clears it per call.

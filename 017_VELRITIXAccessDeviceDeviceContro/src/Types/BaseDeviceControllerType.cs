@@ -224,7 +224,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
             }
         }
 
-        protected internal void AddElement(XElement xmlElement, string name, string value)
+        protected static void AddElement(XElement xmlElement, string name, string value)
         {
             XElement xelem = new XElement(name, new XAttribute(ValueAttributeName, value));
             xmlElement.Add(xelem);

@@ -25,8 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
 
         protected override void Init()
         {
-            enabledList = new List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE>();
-            sizeList = new List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY>();
+            enabledList = new List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE>();
+            sizeList = new List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CUSTOM_MEDIA_SIZE_ENTRY>();
         }
     }
 }
