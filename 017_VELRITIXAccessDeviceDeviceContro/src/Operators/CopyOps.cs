@@ -650,8 +650,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             RequestResult result;
 
-            ArrayList index = cxData.SubList;
-            ArrayList info = cxData.StringList;
+            ArrayList index = vh.SubList;
+            ArrayList info = vh.StringList;
             if (info[index_custom1] is string &&  string.Equals(info[index_custom1] as string, string.Empty))
             {
                 info[index_custom1] = "Custom 1";
@@ -714,8 +714,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             RequestResult result;
 
-            ArrayList index = cxData.SubList;
-            ArrayList info = cxData.StringList;
+            ArrayList index = vh.SubList;
+            ArrayList info = vh.StringList;
             if (info[index_custom] is string && string.Equals(info[index_custom] as string, string.Empty))
             {
                 info[index_custom] = "Custom 1";

@@ -47,6 +47,25 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             disabledValues.Add(code);
         }
 
+        /// <summary>
+        /// The codes and names of the model data table tableId (empty when the model has none).
+        /// </summary>
+        protected Dictionary<int, string> getSupportedParams(int tableId)
+        {
+            Dictionary<int, string> values = new Dictionary<int, string>();
+            System.Collections.Hashtable table = ModelHandler.getModelHandler().getTable(tableId);
+            if (table != null)
+            {
+                foreach (System.Collections.DictionaryEntry entry in table)
+                {
+                    int code;
+                    if (int.TryParse(Convert.ToString(entry.Key), out code))
+                        values[code] = Convert.ToString(entry.Value);
+                }
+            }
+            return values;
+        }
+
         public void setValuesTable(Dictionary<int, string> table)
         {
             this.valuesTable = table;

@@ -24,6 +24,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.deviceIndex = deviceIndex;
         }
 
+        /// <summary>Uses another device index (the first index below the key).</summary>
+        protected void setDeviceIndex(int deviceIndex)
+        {
+            this.deviceIndex = deviceIndex;
+        }
+
         /// <summary>Uses another MIB object as the key.</summary>
         protected void SetKey(string key)
         {
