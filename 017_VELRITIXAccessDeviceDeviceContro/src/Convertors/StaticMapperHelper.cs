@@ -27,6 +27,16 @@ internal sealed class StaticMapperHelper
     /// DayOfWeekMapper
     /// </summary>
     public static DayOfWeekMapper DayOfWeekMapper => ImplDayOfWeekMapper.Value;
+
+    /// <summary>
+    /// The ScheduledReportIntervalMapper (the form the convertors call).
+    /// </summary>
+    public static ScheduledReportIntervalMapper Instance() => ScheduledReportIntervalMapper;
+
+    /// <summary>
+    /// The DayOfWeekMapper (the form the convertors call).
+    /// </summary>
+    public static DayOfWeekMapper GetDayOfWeekMapper() => DayOfWeekMapper;
 }
 
 /// <summary>

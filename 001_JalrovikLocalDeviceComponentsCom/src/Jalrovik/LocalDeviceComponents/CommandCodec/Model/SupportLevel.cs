@@ -7,6 +7,7 @@ namespace Jalrovik.LocalDeviceComponents.CommandCodec.Model
     internal enum SupportLevel
     {
         None = 0,
+        NotSupported = None,
         Standard = 1,
         ByFirmware = 2,
         Extended = 3
