@@ -91,6 +91,12 @@ internal sealed class ScheduledReportIntervalMapper
     /// </summary>
     /// <param name="src">変換したい値</param>
     /// <returns>UI値</returns>
+    /// <summary>VO2UI in the form the convertors call.</summary>
+    public string Vo2Ui(MAIL_SENDING_INTERVAL_TYPE src) => VO2UI(src);
+
+    /// <summary>Reverse in the form the convertors call.</summary>
+    public MAIL_SENDING_INTERVAL_TYPE Ui2Vo(string src) => Reverse(src);
+
     public string VO2UI(MAIL_SENDING_INTERVAL_TYPE src)
     {
         // A linear search over the keys returns null when no entry maps to src. The mapped values
@@ -152,6 +158,12 @@ internal sealed class DayOfWeekMapper
     /// </summary>
     /// <param name="src">変換したい値</param>
     /// <returns>UI値</returns>
+    /// <summary>VO2UI in the form the convertors call.</summary>
+    public string Vo2Ui(WEEK_TYPE src) => VO2UI(src);
+
+    /// <summary>Reverse in the form the convertors call.</summary>
+    public WEEK_TYPE Ui2Vo(string src) => Reverse(src);
+
     public string VO2UI(WEEK_TYPE src)
     {
         // Returns null when no day name maps to src. Each WEEK_TYPE appears once, so the match is
