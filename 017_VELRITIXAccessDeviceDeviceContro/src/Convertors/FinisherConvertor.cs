@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement;
+using DeviceInformation = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 
