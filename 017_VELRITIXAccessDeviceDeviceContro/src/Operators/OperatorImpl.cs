@@ -62,6 +62,30 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return -1;
         }
 
+        /// <summary>
+        /// The text encoding of the device's strings as the request gives it (an Encoding or an
+        /// encoding name under "encoding"); UTF-8 when the request gives none or an unknown name.
+        /// </summary>
+        protected System.Text.Encoding GetEncoding(object idparam)
+        {
+            object given = (idparam as System.Collections.Hashtable)?["encoding"];
+            if (given is System.Text.Encoding encoding)
+            {
+                return encoding;
+            }
+            if (given is string name)
+            {
+                try
+                {
+                    return System.Text.Encoding.GetEncoding(name);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return System.Text.Encoding.UTF8;
+        }
+
         /// <summary>The target the operator sends to.</summary>
         protected Target GetTarget()
         {
