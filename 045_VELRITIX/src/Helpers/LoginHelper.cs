@@ -53,30 +53,32 @@ namespace Helpers
 
                 switch (loginResult.ResultCode)
                 {
-                    // Only ACCESS_ALLOWED yields a token; every other code throws, so result is
+                    // Only Success yields a token; every other code throws, so result is
                     // always assigned when the method returns.
-                    case LoginResult.LoginResultCodeType.ACCESS_ALLOWED:
+                    case LoginResult.LoginResultCodeType.Success:
                         result = loginResult.UserToken;
                         break;
 
-                    case LoginResult.LoginResultCodeType.INVALID_USER_TOKEN:
-                    case LoginResult.LoginResultCodeType.INVALID_WS_SESSION_ID:
-                    case LoginResult.LoginResultCodeType.AUTHENTICATED_USER_LACKS_OWNERSHIP:
-                    case LoginResult.LoginResultCodeType.LOCK_STATE:
-                    case LoginResult.LoginResultCodeType.CLOSED:
-                    case LoginResult.LoginResultCodeType.USER_DISABLED:
-                    case LoginResult.LoginResultCodeType.OPERATION_DISALLOWED:
-                    case LoginResult.LoginResultCodeType.SIMULTANEOUS_USERS:
-                    case LoginResult.LoginResultCodeType.INSUFFICIENT_PERMISSIONS:
-                    case LoginResult.LoginResultCodeType.ACCESS_DENIED:
+                    // The login answers InternalError when get_authentication_status fails.
+                    case LoginResult.LoginResultCodeType.InternalError:
                         Log.LogError("LoginHelper.Login(): GetAuthenticationStatus is failed with {0} result", loginResult.ResultCode);
                         throw new OptionalFunctionException("exc_unexpected");
 
-                    case LoginResult.LoginResultCodeType.TERMINATE:
-                    case LoginResult.LoginResultCodeType.CAN_NOT_TERMINATE:
-                    case LoginResult.LoginResultCodeType.OBSOLETE:
-                    case LoginResult.LoginResultCodeType.UNCOLLECTED_JOBS:
-                    case LoginResult.LoginResultCodeType.JOB_IN_PROGRESS:
+                    // The codes the login converts from a failed login_system.
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
+                    case LoginResult.LoginResultCodeType.PasswordPolicyError:
+                    case LoginResult.LoginResultCodeType.InvalidUserIdError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.DeepSleepNowError:
+                    case LoginResult.LoginResultCodeType.DomainNameError:
+                    case LoginResult.LoginResultCodeType.PasswordExpiredError:
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
+                    case LoginResult.LoginResultCodeType.NotSupportedError:
+                    case LoginResult.LoginResultCodeType.KerberosSkewError:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
+                    case LoginResult.LoginResultCodeType.InvalidAuthenticationTypeError:
                         Log.LogError("LoginHelper.Login(): GetUserToken is failed with {0} result", loginResult.ResultCode);
                         throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_AUTH_ERROR");
 

@@ -1631,11 +1631,11 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 						this.deviceService.UserToken = result.UserToken;
 						this.service.UserToken = result.UserToken;
 						break;
-					case LoginResult.LoginResultCodeType.HasBeenLockedOut:
-						LogWriter.LogErrorWithArgs("BRAVALIAAccountController.Login: statusResponse.result == {0}", new object[] { LoginResult.LoginResultCodeType.HasBeenLockedOut.ToString() });
+					case LoginResult.LoginResultCodeType.AccountLockoutError:
+						LogWriter.LogErrorWithArgs("BRAVALIAAccountController.Login: statusResponse.result == {0}", new object[] { LoginResult.LoginResultCodeType.AccountLockoutError.ToString() });
 						throw new AccountAuthenticationException("exc_timeout", OperationStatusInfo.ACCOUNT_CONTROLLER_TIMEOUT);
 					default:
-						LogWriter.LogErrorWithArgs("BRAVALIAAccountController.Login: loginResponse.result == {0}", new object[] { LoginResult.LoginResultCodeType.AuthenticationFaild.ToString() });
+						LogWriter.LogErrorWithArgs("BRAVALIAAccountController.Login: loginResponse.result == {0}", new object[] { LoginResult.LoginResultCodeType.AuthenticationError.ToString() });
 						throw new AccountAuthenticationException("Authentication failed. Verify the User list user name and password in Communication Settings and try again.", OperationStatusInfo.ACCOUNT_CONTROLLER_TIMEOUT_WITHOUT_MESSAGE);
 				}
 				LogWriter.LogDebug("BRAVALIAAccountController.Login: Login called. service.UserToken was set.");
