@@ -53,7 +53,7 @@ namespace AccountControllerLegacy
             {
                 // Each value goes through LogProtector before it is written, so parameter tables
                 // can be logged without raw values. The keys are written as they are.
-                msg.AppendLine().AppendFormat("Key: {0}, Value: {1}", pair.Key, LogProtector.Protect(pair.Value));
+                msg.AppendLine().AppendFormat("Key: {0}, Value: {1}", pair.Key, LogProtector.Protect(pair.Value?.ToString()));
             }
 
             Microsoft.Extensions.Logging.LoggerExtensions.LogDebug(GetLogger(), msg.ToString(), Array.Empty<object>());
@@ -73,7 +73,7 @@ namespace AccountControllerLegacy
                 try
                 {
                     // Values are passed through LogProtector, just as table values are.
-                    msg.AppendLine().AppendFormat("Property {0} has value {1}.", prop.Name, LogProtector.Protect(prop.GetValue(d, null)));
+                    msg.AppendLine().AppendFormat("Property {0} has value {1}.", prop.Name, LogProtector.Protect(prop.GetValue(d, null)?.ToString()));
                 }
                 catch (Exception e)
                 {

@@ -104,7 +104,7 @@ namespace VELRITIX.AccessDevice.AccountController
 
             // The system version is checked before IsUseSoap is read, so this call runs even when
             // SOAP is turned off.
-            bool isSoapFeatureSupported = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.DeviceControlKM);
+            bool isSoapFeatureSupported = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.Accounts);
 
             // Both conditions must hold to choose SOAP: SOAP must be enabled and the device
             // firmware must report the DeviceControlKM feature. Otherwise the SNMP controller is

@@ -20,6 +20,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 	using System.Threading;
 	using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AccountingManagement.RESULT_CODE_TYPE;
 	using SystemSettingResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE;
+	using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AccountingManagement.ON_OFF_TYPE;
 
 	/// <summary>
 	/// This class describes Accounting manager tasks for BRAVALIA protocol.

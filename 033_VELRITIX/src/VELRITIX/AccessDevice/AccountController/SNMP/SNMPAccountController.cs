@@ -94,7 +94,7 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP
             }
 
             // Acquires requestor generation type to serach suitable operator
-            string targetType = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
+            string targetType = AdaptorFactory.ADAPTOR_TYPES.Snmp.ToString();
 
             // Gets necessary Requestor
             var target = adaptorFactory.GetTarget(targetType, parameters);

@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private RESULT_CODE_TYPE resultField;
 
-        private ACCOUNT_INFORMATION_ENTRY[] account_informationField;
+        private ACCOUNT_INFORMATION_ENTRY account_informationField;
 
         private COUNTER_TYPE counterField;
 
@@ -32,7 +32,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("account_information")]
-        public ACCOUNT_INFORMATION_ENTRY[] account_information
+        public ACCOUNT_INFORMATION_ENTRY account_information
         {
             get
             {

@@ -17,7 +17,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private ONE_TOUCH_KEY_ENTRY[] group_addressField;
 
-        private DIGITAL_NOTE_INFORMATION_ENTRY[] informationField;
+        private ONE_TOUCH_KEY_ENTRY[] informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -62,7 +62,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("information")]
-        public DIGITAL_NOTE_INFORMATION_ENTRY[] information
+        public ONE_TOUCH_KEY_ENTRY[] information
         {
             get
             {

@@ -12,6 +12,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp;
 
 using VELRITIX.AccessDevice.AccountController.ModelHandling;
 using VELRITIX.AccessDevice.AccountController.Exceptions;
+using OperationStatus = VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
 {
