@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.Utility.DomainModel.Alerts;
 using OBROVIK.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Alerts;

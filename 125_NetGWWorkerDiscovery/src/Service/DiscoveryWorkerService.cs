@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.AccessDevice.FunctionalityController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
