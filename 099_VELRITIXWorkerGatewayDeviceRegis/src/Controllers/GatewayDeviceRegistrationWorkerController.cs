@@ -172,7 +172,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Controllers
                                         // The sub-operation type is GetDeviceData for every
                                         // operation, including registration.
                                         Type = SubOperationType.GetDeviceData,
-                                        Result = operationStatus,
+                                        Result = operationStatus == OperationExecutionStatus.Success ? OperationStatus.Success : OperationStatus.Fail,
                                         Reason = operationStatusInfo
                                     }
                                 },

@@ -774,7 +774,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 alertInformation.AlertDetailInformation.AlertCodeName = alert.Code.ToString();
                 alertInformation.AlertDetailInformation.AlertDescription = alert.Description;
                 alertInformation.AlertDetailInformation.Priority = priorityCount;
-                alertInformation.Time = DateTimeUtil.DateTimeToMilliSec(alert.ReceiveTime);
+                alertInformation.Time = DateTimeUtil.DateTimeToMilliSec(alert.ReceiveTime.GetValueOrDefault());
                 alertInformation.AlertMIBInformation = new VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.AlertMIBInformation();
                 alertInformation.AlertMIBInformation.AlertCode = (int)alert.Code;
                 alertInformation.AlertMIBInformation.AlertGroup = (int)alert.Group;
@@ -786,7 +786,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
             }
             // AcquiredTime is the receive time of the first alert in enumeration order. With no
             // alerts, FirstOrDefault yields default(DateTime) for the conversion.
-            alertDetails.AcquiredTime = DateTimeUtil.DateTimeToMilliSec(alerts.ToList().Select(x => x.ReceiveTime).FirstOrDefault());
+            alertDetails.AcquiredTime = DateTimeUtil.DateTimeToMilliSec(alerts.ToList().Select(x => x.ReceiveTime.GetValueOrDefault()).FirstOrDefault());
             _logger.LogDebug($"ConstructPostAlertModel(): {LogProtector.Hash(deviceId)} Alert AcquiredTime (Timestamp) {alertDetails.AcquiredTime}");
             // The toner level block stays null unless a black level is present.
             alertDetails.CurrentTonerLevel = null;

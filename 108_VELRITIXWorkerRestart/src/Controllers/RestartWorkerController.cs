@@ -158,7 +158,7 @@ public abstract class RestartWorkerController<T> : WorkerDependendController<T> 
             };
         }
 
-        if (!deviceController.IsDevicePrinting(_log))
+        if (deviceController.IsDevicePrinting(_log))
         {
             _log.LogWarning($"{nameof(ExecuteRequestedOperation)}(): ip=<{deviceParameter.IpAddress}>, device is printing");
 
