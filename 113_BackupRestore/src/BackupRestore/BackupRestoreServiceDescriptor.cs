@@ -26,7 +26,9 @@ namespace BackupRestore
                 return new OperationType[]
                 {
                     OperationType.BackupRestore_Backup,
-                    OperationType.BackupRestore_Restore
+                    OperationType.BackupRestore_Restore,
+                    OperationType.InternalServiceDatabaseBackup,
+                    OperationType.InternalServiceDatabaseRestore
                 };
             }
         }
