@@ -171,7 +171,8 @@ namespace OBROVIK.Service.BackupRestore.Services
         }
 
         /// <summary>
-        /// Schedules the restore of an existing package of the backup folder.
+        /// Schedules the restore of a package of the backup folder; the worker checks at run time
+        /// that the package exists and fits the database.
         /// </summary>
         public async Task<int> ScheduleRestoreDatabaseTask(ScheduleRestoreTaskRequest request, string createdByUserLogin)
         {
@@ -180,7 +181,7 @@ namespace OBROVIK.Service.BackupRestore.Services
                 throw new ArgumentException("LBL_BACKUP_RESTORE_FEATURE_FILE_NAME_IS_NOT_SPECIFIED");
             }
 
-            GetExistingFilePath(request.FileName);
+            Helper.ValidateFileName(request.FileName);
 
             ScheduleTaskRequest taskRequest = CreateTaskRequest(request, RestoreTaskName, OperationType.InternalServiceDatabaseRestore,
                 JsonHelpers.Serialize(new RestoreOperationParams { FileName = request.FileName }));
