@@ -26,9 +26,7 @@ namespace BackupRestore
                 return new OperationType[]
                 {
                     OperationType.BackupRestore_Backup,
-                    OperationType.BackupRestore_Restore,
-                    OperationType.InternalServiceDatabaseBackup,
-                    OperationType.InternalServiceDatabaseRestore
+                    OperationType.BackupRestore_Restore
                 };
             }
         }

@@ -331,10 +331,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobsError,
         PollAlert,
         ScheduledDelivery,
-        BackupRestore_Backup,
-        BackupRestore_Restore,
-        BackupDatabaseToFileTask,
-        RestoreDatabaseFromFileTask,
         AddressBookImport,
         ExportDevicesAddressBookCSV,
         ExportDevicesAddressBookPDF,
@@ -462,5 +458,9 @@ namespace OBROVIK.Utility.DomainModel.Service
         Register = DeviceRegistration,
         unregisterDevice = DeviceUnregistration,
         Unregister = DeviceUnregistration,
+        BackupRestore_Backup = InternalServiceDatabaseBackup,
+        BackupDatabaseToFileTask = InternalServiceDatabaseBackup,
+        BackupRestore_Restore = InternalServiceDatabaseRestore,
+        RestoreDatabaseFromFileTask = InternalServiceDatabaseRestore,
     }
 }

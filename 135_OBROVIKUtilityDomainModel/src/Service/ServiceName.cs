@@ -70,7 +70,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         OptionalsFunctions,
         KDMIMPORTKNA,
         ImportMinezo,
-        BackupRestore_Service,
         MapView,
         DeviceServiceName,
         CertificatesService,
@@ -100,5 +99,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         DmcaDeviceManagement,
         CertificateManagement,
         JobAccountService,
+        BackupRestore_Service = BackupRestore,
     }
 }
