@@ -1,3 +1,4 @@
+using VELRITIX.DataAccess.Data.Device.Helpers;
 using VELRITIX.Utility.DomainModel.Device;
 
 namespace DeviceQueries2
@@ -23,7 +24,7 @@ namespace DeviceQueries2
             // one counter. If a counter is a nullable value type, two nulls compare equal and a
             // null against a value compares unequal. That is how counters missing on both sides
             // end up counting as equal.
-            return I.A(first, second)
+            return GeneralCountersComparer.AreEqual(first, second)
                 && first.A3BlackAndWhite == second.A3BlackAndWhite
                 && first.A3FullColor == second.A3FullColor
                 && first.A3FullColorHigh == second.A3FullColorHigh

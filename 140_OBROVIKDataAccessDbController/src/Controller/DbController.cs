@@ -113,6 +113,11 @@ namespace OBROVIK.DataAccess.DbController.Controller
             return BuildCommand(query, parameters);
         }
 
+        public IDbCommand CreateCommand()
+        {
+            return BuildCommand(string.Empty, null);
+        }
+
         public int ExecuteNonQuery(string query, params IDbDataParameter[] parameters)
         {
             using (var command = BuildCommand(query, parameters))

@@ -53,6 +53,12 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// </summary>
         IDbCommand CreateCommand(string query, params IDbDataParameter[] parameters);
 
+        /// <summary>
+        /// A command without text on this controller's connection, for builders that create
+        /// their parameters from it before the query text is known.
+        /// </summary>
+        IDbCommand CreateCommand();
+
         int ExecuteNonQuery(string query, params IDbDataParameter[] parameters);
 
         int ExecuteNonQuery(string query, IEnumerable<IDbDataParameter> parameters);

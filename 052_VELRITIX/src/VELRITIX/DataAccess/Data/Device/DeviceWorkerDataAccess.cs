@@ -334,10 +334,10 @@ public class DeviceWorkerDataAccess : BaseDataAccess, IDeviceWorkerDataAccess
             return;
 
         var predictionList =
-            new TonerPredictionComparer(dbController.Select(workerQueryProvider.SelectLatestTonerPredictionSql(), parameters,
+            new TonerPredictionInfoHelper(dbController.Select(workerQueryProvider.SelectLatestTonerPredictionSql(), parameters,
                 DeviceConverter.ReadTonerPredictions));
 
-        var result = predictionList.GetTonersComparisonWithToday(toners);
+        var result = predictionList.GetNewDeviceTonerPredictionInfos(toners);
 
         // Each new prediction is inserted as its own row. An insert's affected-row count is not
         // checked and does not change any result.
@@ -574,7 +574,7 @@ public class DeviceWorkerDataAccess : BaseDataAccess, IDeviceWorkerDataAccess
                 return;
             }
 
-            InsertOrUpdateDeviceCapabilities(deviceId, deviceCapability as DeviceCapability, dbController);
+            UpdateDeviceCapability(deviceId, deviceCapability as DeviceCapability, dbController);
         }
     }
 
