@@ -3,6 +3,9 @@ using VELRITIX.DataAccess.Data.Gateway;
 using VELRITIX.Service.Gateway.Service;
 using VELRITIX.Service.Gateway.Service.Abstract;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Service;
@@ -28,6 +31,9 @@ namespace VELRITIX.Service.Gateway.Activation
             services.AddSingleton<IGatewayService, GatewayService>();
             services.AddSingleton<IGatewayDataAccess, GatewayDataAccess>();
             services.AddSingleton<IAgentInformationManager, AgentInformationManager>();
+            // GatewayService takes the task manager client; the task manager's module adds it only
+            // where that module runs.
+            services.TryAddSingleton<ITaskManagerClient, TaskManagerClient>();
 
         }
 

@@ -27,6 +27,7 @@ using VELRITIX.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Maintenance;
 using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 
 namespace VELRITIX.Service.Gateway.Service
 {
