@@ -15,6 +15,7 @@ using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using OperationType = OBROVIK.Utility.DomainModel.Service.OperationType;
 using OBROVIK.Worker.Base.Controllers;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
