@@ -10,6 +10,6 @@ namespace VELRITIX.Utility.DomainModel.Discovery
     public class ByImportingAddresses
     {
         [DataMember(Name = "addresses")]
-        public List<string> Addresses { get; set; }
+        public IEnumerable<string> Addresses { get; set; }
     }
 }
