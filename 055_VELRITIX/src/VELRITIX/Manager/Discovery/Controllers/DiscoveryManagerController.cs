@@ -465,7 +465,7 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
             }
         }
 
-        int taskId = await this._discoveryMngr.ScheduleDiscovery(discoveryDetails, RequestUserService.GetUserLogin(this.HttpContext.User));
+        int taskId = await this._discoveryMngr.ScheduleDiscovery(discoveryDetails, RequestUserService.GetUserLogin(this.HttpContext?.User));
 
         return new OkObjectResult(taskId);
     }
