@@ -112,5 +112,10 @@ public enum DeviceStatus
     Warning = 71,
     NOT_CONNECTED = NotConnected,
     NormalOperation = 72,
-    Fatal = 73
+    Fatal = 73,
+    // Members the first-commit tests name.
+    OffLine = 74,
+    Processing = 75,
+    Powering_On = 76,
+    Paused = 77
 }

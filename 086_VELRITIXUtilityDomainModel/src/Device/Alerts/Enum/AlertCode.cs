@@ -221,6 +221,11 @@ public enum AlertCode
     UnrecoverableFailure = 1863,
     WasteInstalledAlertCode = 1864,
     WasteTonerBoxAlmostEmptyAlertCode = 1865,
-    WasteTonerBoxNearlyFullNotificationAlertCode = 1866
+    WasteTonerBoxNearlyFullNotificationAlertCode = 1866,
+    // Members the first-commit tests name.
+    _020_Device_Out_Of_Memory = 1867,
+    _0x44D_Output_bin_is_full = 1868,
+    _03_ADF_Cover_Open = 1869,
+    _0x325_Printer_door_is_open = 1870
     #endregion /** Trap Group */
 }

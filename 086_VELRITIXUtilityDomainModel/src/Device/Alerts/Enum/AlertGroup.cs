@@ -88,7 +88,9 @@ public enum AlertGroup
     Section8 = 41,
     Section9 = 42,
     TonerStatus = 43,
-    TrayCassette = 44
+    TrayCassette = 44,
+    // Members the first-commit tests name.
+    ERA_Sensor_Status = 45
     #endregion Attribute Value
     #endregion RICOH_INTERNAL_MIB_2
 }

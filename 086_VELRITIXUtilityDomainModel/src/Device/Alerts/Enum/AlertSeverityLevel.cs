@@ -25,5 +25,7 @@ public enum AlertSeverityLevel
     Notice = 108,
     Unknown = 109,
     Urgent = 110,
-    WarningToIAI = 111
+    WarningToIAI = 111,
+    // Members the first-commit tests name.
+    Required_Attempt = 112
 }

@@ -24,5 +24,7 @@ public enum AlertTrainingLevel
     Intermediate = 10,
     LargeFeederFinisherTrainingAlert = 11,
     NotTrainable = 12,
-    TonerDispenserEmpty = 13
+    TonerDispenserEmpty = 13,
+    // Members the first-commit tests name.
+    Required_Record = 14
 }

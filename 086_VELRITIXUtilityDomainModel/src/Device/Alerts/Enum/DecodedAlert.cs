@@ -636,6 +636,13 @@ public enum DecodedAlert
     YellowTonerEmpty = 7777979,
     YellowTonerToEmpty = 7777980,
     StandByTime = 7777981,
-    HardwareError1 = 7777982
+    HardwareError1 = 7777982,
+    // Members the first-commit tests name.
+    Remove_Job = 7777983,
+    Remove_Job_Box_Required = 7777984,
+    Change_Paper = 7777985,
+    Dev00000007 = DevicePhantomMark, // the empty-alert code 7777777 under the tests' name
+    Load_Tray_4_With_XXXX_In_Mailbox_is_required = 7777986,
+    Low_Ambient_Humidity = 7777987
     #endregion OBROVIK use only
 }
