@@ -132,7 +132,6 @@ namespace VELRITIX.UnitTests.DeviceRegistration.Controllers
         }
 
         [Test]
-        [Ignore("The controller (023) reads only operations of type DeviceRegistration/DeviceUnregistration; the test passes registerDevice/unregisterDevice")]
         [TestCase(OperationType.registerDevice)]
         [TestCase(OperationType.unregisterDevice)]
         public void GetModel_OnDefault(OperationType type)
