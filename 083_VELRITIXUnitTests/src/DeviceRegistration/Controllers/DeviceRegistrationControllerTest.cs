@@ -96,7 +96,6 @@ namespace VELRITIX.UnitTests.DeviceRegistration.Controllers
         }
 
         [Test]
-        [Ignore("The controller (023) builds its operations as OperationType.DeviceRegistration/DeviceUnregistration; the test expects registerDevice/unregisterDevice")]
         [TestCase(true)]
         [TestCase(false)]
         public void GetOperations_OnDefault(bool isRegistration)
