@@ -21,7 +21,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 			JobLogs,
 			JobStatus,
 			Accounts,
-			RestartDevice
+			RestartDevice,
+			Emulation
 		}
 
 		public enum AuthenticationModeValues
