@@ -395,7 +395,7 @@ namespace VELRITIX.Worker.OptionalFunctions.Services
             try
             {
                Thread.Sleep(TimeSpan.FromSeconds(OptionalFunctionWorkerService.c_fosecondssDelayBetweenAttempts));
-               DeviceStatus deviceStatus = optionalFunctionController.GetDeviceStatus();
+               var deviceStatus = optionalFunctionController.GetDeviceStatus();
 
                if (DeviceStatusConstant.IsStatusOffline(deviceStatus) == false)
                {
