@@ -1105,21 +1105,13 @@ namespace Common
 
 				switch (loginResponse.ResultCode)
 				{
-					case LoginResult.LoginResultCodeType.LoggedInOk:
+					case LoginResult.LoginResultCodeType.Success:
 
 						this._service.UserToken = loginResponse.UserToken;
 						break;
 
-					case LoginResult.LoginResultCodeType.UserTokenIsEmpty:
-					case LoginResult.LoginResultCodeType.ErrorConnectionTimeout:
-					case LoginResult.LoginResultCodeType.ErrorUnsupportedInstructionCode:
-					case LoginResult.LoginResultCodeType.Mfp7WrongMessageSquenceType:
-					case LoginResult.LoginResultCodeType.Mfp7AuthenticationOff:
-					case LoginResult.LoginResultCodeType.ErrorRequestedSubscriptionNotAllowed:
-					case LoginResult.LoginResultCodeType.ErrorRequestedSubscriptionAlreadyAllocated:
-					case LoginResult.LoginResultCodeType.ErrorRequestedSubscriptionNotFound:
-					case LoginResult.LoginResultCodeType.ErrorInvalidRequest:
-					case LoginResult.LoginResultCodeType.MethodMissing:
+					// The login answers InternalError when get_authentication_status fails; failed logins fall to auth_fail.
+					case LoginResult.LoginResultCodeType.InternalError:
 						throw new HyPASControllerException("exc_unexpected");
 
 					default:

@@ -36,6 +36,8 @@ namespace VELRITIX.AccessDevice.HyPASController
         
         private IHypasApplicationManagementService _managementService;
         private ILoginController _loginController;
+        // The maximum application count of the devices that read package information the newer way.
+        private const int MAX_NUMBER_OF_HYPAS_5 = 5;
         
         private static readonly bool _isGateway = IoC.Instance().Get<IFeatureStateProvider>().GetFeatureState().FeatureSet == FeatureSet.Gateway;
 
@@ -999,18 +1001,8 @@ namespace VELRITIX.AccessDevice.HyPASController
                     case LoginResult.LoginResultCodeType.Success:
                         _managementService.UserToken = loginResponse.UserToken;
                         break;
-                    case LoginResult.LoginResultCodeType.AuthFail:
-                    case LoginResult.LoginResultCodeType.NotFound:
-                    case LoginResult.LoginResultCodeType.AlreadyLoggedIn:
-                    case LoginResult.LoginResultCodeType.DuplicateUser:
-                    case LoginResult.LoginResultCodeType.DuplicateRole:
-                    case LoginResult.LoginResultCodeType.Locked:
-                    case LoginResult.LoginResultCodeType.NotInitialized:
-                    case LoginResult.LoginResultCodeType.DeviceFailure:
-                    case LoginResult.LoginResultCodeType.OperationalError:
-                    case LoginResult.LoginResultCodeType.LimitExceeded:
-                    case LoginResult.LoginResultCodeType.ProhibitedByPolicy:
-                    case LoginResult.LoginResultCodeType.ExternalAccessIsDisabled:
+                    // The login answers InternalError when get_authentication_status fails; failed logins fall to auth_fail.
+                    case LoginResult.LoginResultCodeType.InternalError:
                         throw new HyPASControllerException("exc_unexpected");
 
                     default:
