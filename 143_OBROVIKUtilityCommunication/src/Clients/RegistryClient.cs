@@ -45,6 +45,12 @@ namespace OBROVIK.Utility.Communication.Clients
         }
 
         /// <inheritdoc />
+        public Task<ServiceDefinition> GetService(string serviceName)
+        {
+            return PostHelper.GetRequest<ServiceDefinition>(ServiceRegistryRoutes.GetServiceRoute(RegistryHostURL, serviceName));
+        }
+
+        /// <inheritdoc />
         public async Task<IEnumerable<ServiceDefinition>> GetServicesAcceptingEvent(ApplicationEventType eventType)
         {
             var services = await PostHelper.GetRequest<List<ServiceDefinition>>(

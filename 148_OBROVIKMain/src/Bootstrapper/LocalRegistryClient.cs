@@ -27,6 +27,11 @@ namespace OBROVIK.Main.Bootstrapper
             return Task.FromResult(_registry.GetService(serviceName.ToString()));
         }
 
+        public Task<ServiceDefinition> GetService(string serviceName)
+        {
+            return Task.FromResult(_registry.GetService(serviceName));
+        }
+
         public Task<IEnumerable<ServiceDefinition>> GetServicesAcceptingEvent(ApplicationEventType eventType)
         {
             return Task.FromResult(_registry.GetServicesAcceptingEvent(eventType));

@@ -15,6 +15,9 @@ namespace OBROVIK.Utility.Communication.Clients.Abstract
         /// <summary>The registered definition (among others its endpoint) of a service.</summary>
         Task<ServiceDefinition> GetService(ServiceName serviceName);
 
+        /// <summary>The registered definition of a service named by its name or its route name ("device-service").</summary>
+        Task<ServiceDefinition> GetService(string serviceName);
+
         /// <summary>The services registered as accepting application events of <paramref name="eventType"/>.</summary>
         Task<IEnumerable<ServiceDefinition>> GetServicesAcceptingEvent(ApplicationEventType eventType);
     }
