@@ -38,11 +38,19 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration
         public int MinSymbolsNumber { get; set; }
 
         /// <summary>
-        /// Settings used while none are stored: the policy is off and nothing is required.
+        /// Settings used while none are stored: the policy is off, no kind of character is
+        /// required, and a required kind counts one character at least.
         /// </summary>
         public static PasswordPolicySettings GetDefaulSettings()
         {
-            return new PasswordPolicySettings { UsePolicy = false };
+            return new PasswordPolicySettings
+            {
+                UsePolicy = false,
+                MinUpperCaseNumber = 1,
+                MinLowerCaseNumber = 1,
+                MinDigitsNumber = 1,
+                MinSymbolsNumber = 1
+            };
         }
     }
 }

@@ -23,6 +23,21 @@ namespace OBROVIK.Service.SystemConfiguration.Services
         PasswordPolicySettings GetPasswordPolicySettings();
 
         /// <summary>
+        /// Stores the password policy.
+        /// </summary>
+        void SetPasswordPolicySettings(PasswordPolicySettings passwordPolicySettings);
+
+        /// <summary>
+        /// The stored login control settings, or the default ones when none are stored.
+        /// </summary>
+        LoginControlSettings GetLoginControlSettings();
+
+        /// <summary>
+        /// Stores the login control settings; <paramref name="userName"/> is the user who changes them.
+        /// </summary>
+        void SetLoginControlSettings(LoginControlSettings loginControlSettings, string userName);
+
+        /// <summary>
         /// Checks and stores the configuration; it is used from the next start on.
         /// </summary>
         Task SetConfiguration(SecurityConfiguration configuration);
