@@ -35,6 +35,30 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
         [DataMember(Name = "startTime")]
         public long StartTime { get; set; }
 
+        [DataMember(Name = "finishTime")]
+        public long? FinishTime { get; set; }
+
+        [DataMember(Name = "isEnabled")]
+        public bool IsEnabled { get; set; }
+
+        [DataMember(Name = "percentageDone")]
+        public int PercentageDone { get; set; }
+
+        [DataMember(Name = "isPersistent")]
+        public bool IsPersistent { get; set; }
+
+        [DataMember(Name = "viewName")]
+        public string ViewName { get; set; }
+
+        [DataMember(Name = "triggerEvent")]
+        public TriggerEventType TriggerEvent { get; set; }
+
+        [DataMember(Name = "sendNotification")]
+        public bool SendNotification { get; set; }
+
+        [DataMember(Name = "targetTypeInfo")]
+        public TargetTypeInfo TargetTypeInfo { get; set; }
+
         [DataMember(Name = "jsonDefinitions")]
         public string JsonDefinitions { get; set; }
 

@@ -21,7 +21,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Util
         /// <summary>
         /// The UTC time for milliseconds since the Unix epoch.
         /// </summary>
-        public static DateTime MilliSecToDateTime(long milliSeconds)
+        public static DateTime MilliSecToDateTime(this long milliSeconds)
         {
             return DateTimeOffset.FromUnixTimeMilliseconds(milliSeconds).UtcDateTime;
         }
