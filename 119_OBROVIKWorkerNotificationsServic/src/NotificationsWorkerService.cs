@@ -3,6 +3,7 @@ using OBROVIK.DataAccess.Data.Abstract;
 using System;
 using System.Linq;
 using OBROVIK.Utility.Common.Extentions;
+using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
 using OBROVIK.Utility.Ioc;
 using System.Net;
 using System.Reflection;
