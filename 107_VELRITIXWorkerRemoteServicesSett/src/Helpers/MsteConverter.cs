@@ -9,6 +9,7 @@ using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.AutomaticConfiguration;
 using OBROVIK.Utility.Ioc;
+using OnOffType = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType;
 
 namespace VELRITIX.Worker.RemoteServicesSettings.Helpers
 {

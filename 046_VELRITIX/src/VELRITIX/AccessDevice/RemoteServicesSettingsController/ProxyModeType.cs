@@ -6,6 +6,8 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
     public enum ProxyModeType {
         Off,
         OnSame,
-        OnDifferent
+        OnDifferent,
+        SameForAllProtocols = OnSame,
+        PerProtocol = OnDifferent
     }
 }
