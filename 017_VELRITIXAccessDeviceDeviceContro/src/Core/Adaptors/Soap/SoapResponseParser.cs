@@ -118,19 +118,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             {
                 return -1;
             }
-            for (int i = Math.Max(0, startIndex); i <= source.Length - pattern.Length; i++)
+            int from = Math.Max(0, startIndex);
+            if (from > source.Length)
             {
-                int j = 0;
-                while (j < pattern.Length && source[i + j] == pattern[j])
-                {
-                    j++;
-                }
-                if (j == pattern.Length)
-                {
-                    return i;
-                }
+                return -1;
             }
-            return -1;
+            int index = source.AsSpan(from).IndexOf(pattern);
+            return index < 0 ? -1 : from + index;
         }
 
         /// <summary>
