@@ -36,6 +36,7 @@ namespace VELRITIX.Manager.Rule.Factory
                     return new UserSessionBeginHandler();
                 case ApplicationEventType.DevicesDeleted:
                     return new DevicesDeletedHandler();
+                case ApplicationEventType.TaskFinished:
                 case ApplicationEventType.PersisTaskFinished:
                     return new PersisTaskFinishedHandler();
                 case ApplicationEventType.TempTaskFinished:

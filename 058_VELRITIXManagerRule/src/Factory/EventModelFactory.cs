@@ -32,6 +32,7 @@ namespace VELRITIX.Manager.Rule.Factory
                 case ApplicationEventType.DevicesDiscovered:
                     model = JsonConvert.DeserializeObject<DevicesDiscoveredEventModel>(jsonModel);
                     break;
+                case ApplicationEventType.TaskFinished:
                 case ApplicationEventType.PersisTaskFinished:
                     model = JsonConvert.DeserializeObject<PersisTaskFinishedEventModel>(jsonModel);
                     break;

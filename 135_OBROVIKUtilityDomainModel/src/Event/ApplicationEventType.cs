@@ -9,8 +9,6 @@ namespace OBROVIK.Utility.DomainModel.Event
         DevicesDeleted,
         MaintenanceStart,
         MaintenanceEvent,
-        TaskFinish,
-        PersistTaskFinished,
         DevicesDiscovered,
         OBROVIKStarted,
         UserSessionBegin,
@@ -48,9 +46,13 @@ namespace OBROVIK.Utility.DomainModel.Event
         GWManualRegistration,
         EventGWPollingCompleted,
         ObrovikStarted,
-        TempTaskFinishedEvent,
-        ApplicationTaskFinished,
         DISCOVERY_NEW_RESOURCE,
         DISCOVERY_HASVERSION,
+        // One event under the names its receivers use: any task (TaskFinish), a persistent task
+        // (PersistTaskFinished) and a temporary one (TempTaskFinishedEvent, ApplicationTaskFinished).
+        TaskFinish = TaskFinished,
+        PersistTaskFinished = PersisTaskFinished,
+        TempTaskFinishedEvent = TempTaskFinished,
+        ApplicationTaskFinished = TempTaskFinished,
     }
 }

@@ -10,7 +10,11 @@ namespace OBROVIK.Utility.Communication.Helpers
     {
         private const string JsonMediaType = "application/json";
 
-        private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromMinutes(10) };
+        private static readonly HttpClient Client = new HttpClient
+        {
+            Timeout = TimeSpan.FromMinutes(10),
+            DefaultRequestHeaders = { { ServiceIdentity.HeaderName, ServiceIdentity.Secret } }
+        };
 
         /// <summary>Posts without a body.</summary>
         public static Task<HttpResponseMessage> PostRequest(string url)

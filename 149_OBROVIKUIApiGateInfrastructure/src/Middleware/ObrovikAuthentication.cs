@@ -1,4 +1,5 @@
 using System.Net;
+using System.Security.Claims;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
@@ -6,6 +7,8 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Utility.Common.Authentication;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 
 namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
 {
@@ -43,17 +46,27 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
 
         /// <summary>
         /// Adds the identity of the program's cookie to a request that an earlier step (such as
-        /// Windows authentication) already gave another identity.
+        /// Windows authentication) already gave another identity. A request of the program's own
+        /// services (carrying <see cref="ServiceIdentity.Secret"/>) is signed in as the program,
+        /// with the System role and the Device role it reports device changes under.
         /// </summary>
         public static IApplicationBuilder UseObrovikAuthentication(this IApplicationBuilder app)
         {
             return app.Use(async (context, next) =>
             {
-                if (context.User?.Identity?.IsAuthenticated == true && context.User.Identity.AuthenticationType != Scheme)
+                if (context.User?.Identity?.IsAuthenticated != true && ServiceIdentity.IsSecret(context.Request.Headers[ServiceIdentity.HeaderName]))
+                {
+                    context.User = new ClaimsPrincipal(new ClaimsIdentity(new[]
+                    {
+                        new Claim(ClaimTypes.Role, nameof(UserRoles.System)),
+                        new Claim(ClaimTypes.Role, nameof(UserRoles.Device))
+                    }, nameof(ServiceIdentity)));
+                }
+                else if (context.User?.Identity?.IsAuthenticated == true && context.User.Identity.AuthenticationType != Scheme)
                 {
                     var result = await context.AuthenticateAsync(Scheme);
 
-                    if (result.Succeeded && result.Principal?.Identity is System.Security.Claims.ClaimsIdentity identity)
+                    if (result.Succeeded && result.Principal?.Identity is ClaimsIdentity identity)
                     {
                         context.User.AddIdentity(identity);
                     }

@@ -11,6 +11,8 @@ using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.DataAccess.Data.Task.Models;
+using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -157,7 +159,7 @@ namespace OBROVIK.Manager.Task.Service
                 }
 
                 if (finished)
-                    DataAccess.UpdateTaskStatusAfterAllOperationsFinished(task.TaskId, (int)Status.Cancelled);
+                    EndTask(task.TaskId, Status.Cancelled);
             }
             return changed;
         }
@@ -309,7 +311,7 @@ namespace OBROVIK.Manager.Task.Service
             if (definition == null)
             {
                 logger?.LogWarning("ExecuteTask(): task {0} has no readable definition.", taskId);
-                DataAccess.UpdateTaskStatusAfterAllOperationsFinished(taskId, (int)Status.Failed);
+                EndTask(taskId, Status.Failed);
                 return;
             }
             Start(taskId, definition, definition.Targets);
@@ -414,7 +416,7 @@ namespace OBROVIK.Manager.Task.Service
             if (expanded.Count == 0 || operations.Count == 0)
             {
                 logger?.LogDebug("Start(): task {0} has nothing to execute.", taskId);
-                DataAccess.UpdateTaskStatusAfterAllOperationsFinished(taskId, (int)Status.Completed);
+                EndTask(taskId, Status.Completed);
                 return;
             }
 
@@ -569,7 +571,7 @@ namespace OBROVIK.Manager.Task.Service
                         }
 
                         if (cancelledNow)
-                            DataAccess.UpdateTaskStatusAfterAllOperationsFinished(runningTask.TaskId, (int)Status.Cancelled);
+                            EndTask(runningTask.TaskId, Status.Cancelled);
                         else
                             Dispatch(item.Operation.Type);
                     });
@@ -621,8 +623,38 @@ namespace OBROVIK.Manager.Task.Service
             if (finalStatus.HasValue)
             {
                 logger?.LogDebug("Finished(): task {0} ended as {1}.", runningTask.TaskId, finalStatus.Value);
-                DataAccess.UpdateTaskStatusAfterAllOperationsFinished(runningTask.TaskId, (int)finalStatus.Value);
+                EndTask(runningTask.TaskId, finalStatus.Value);
             }
+        }
+
+        /// <summary>
+        /// Stores the end of a task and reports it to the rule manager, in the background: the
+        /// event of a persistent or a temporary task, then TaskFinished for the services that
+        /// wait for the end of any task.
+        /// </summary>
+        private void EndTask(int taskId, Status status)
+        {
+            DataAccess.UpdateTaskStatusAfterAllOperationsFinished(taskId, (int)status);
+            System.Threading.Tasks.Task.Run(async () =>
+            {
+                try
+                {
+                    var definition = ReadDefinition(DataAccess.GetTaskByTaskId(taskId)?.JsonDefinitions);
+                    var model = new TempTaskFinishedEventModel { TaskId = taskId, OperationTypes = definition?.Operations?.Select(o => o.Type).ToList() };
+                    var ruleManagerClient = IoC.Instance().Get<IRuleManagerClient>();
+                    foreach (var eventType in new[] { definition?.Persistent == true ? ApplicationEventType.PersisTaskFinished : ApplicationEventType.TempTaskFinished, ApplicationEventType.TaskFinished })
+                    {
+                        model.EventType = eventType;
+                        var applicationEvent = new ApplicationEvent { EventType = eventType, EventArgs = new ApplicationEventArgs { Value = JsonConvert.SerializeObject(model) } };
+                        if (!await ruleManagerClient.ReportEvent(applicationEvent).ConfigureAwait(false))
+                            logger?.LogWarning("EndTask(): the rule manager refused event {0} of task {1}.", eventType, taskId);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger?.LogWarning(ex, "EndTask(): the end of task {0} was not reported.", taskId);
+                }
+            });
         }
 
         private static bool IsSuccess(OperationStatus status)
