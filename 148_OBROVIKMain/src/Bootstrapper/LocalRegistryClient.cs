@@ -24,7 +24,7 @@ namespace OBROVIK.Main.Bootstrapper
 
         public Task<ServiceDefinition> GetService(ServiceName serviceName)
         {
-            return Task.FromResult(_registry.GetService(serviceName.ToString()));
+            return GetService(serviceName.ToString());
         }
 
         public Task<ServiceDefinition> GetService(string serviceName)
