@@ -7,14 +7,16 @@ namespace OBROVIK.Utility.Communication.Helpers
     /// Stand-in for the sign-in of the program's own services to each other, which the first
     /// commit does not hold: the program's clients send this run's secret in
     /// <see cref="HeaderName"/>, and a request carrying it is signed in as the program itself. The
-    /// first process makes the secret; the processes it starts get it through the environment.
+    /// first process makes the secret; the processes it starts get it through the environment
+    /// (see the process controller).
     /// </summary>
     public static class ServiceIdentity
     {
         /// <summary>The request header carrying the secret.</summary>
         public const string HeaderName = "X-Obrovik-Service";
 
-        private const string Variable = "OBROVIK_SERVICE_SECRET";
+        /// <summary>The environment variable handing the secret to the processes this one starts.</summary>
+        public const string Variable = "OBROVIK_SERVICE_SECRET";
 
         /// <summary>This run's secret.</summary>
         public static string Secret { get; } = CreateSecret();
@@ -29,12 +31,7 @@ namespace OBROVIK.Utility.Communication.Helpers
         private static string CreateSecret()
         {
             var secret = Environment.GetEnvironmentVariable(Variable);
-            if (string.IsNullOrEmpty(secret))
-            {
-                secret = Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
-                Environment.SetEnvironmentVariable(Variable, secret);
-            }
-            return secret;
+            return string.IsNullOrEmpty(secret) ? Convert.ToBase64String(RandomNumberGenerator.GetBytes(32)) : secret;
         }
     }
 }

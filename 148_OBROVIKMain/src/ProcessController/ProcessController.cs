@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Microsoft.Extensions.Logging;
+using OBROVIK.Utility.Communication.Helpers;
 
 namespace OBROVIK.Main.ProcessController
 {
@@ -130,7 +131,8 @@ namespace OBROVIK.Main.ProcessController
             var startInfo = new ProcessStartInfo
             {
                 UseShellExecute = false,
-                WorkingDirectory = Directory.GetCurrentDirectory()
+                WorkingDirectory = Directory.GetCurrentDirectory(),
+                Environment = { [ServiceIdentity.Variable] = ServiceIdentity.Secret }
             };
 
             var isDotnetHost = current != null && Path.GetFileNameWithoutExtension(current).Equals("dotnet", StringComparison.OrdinalIgnoreCase);
