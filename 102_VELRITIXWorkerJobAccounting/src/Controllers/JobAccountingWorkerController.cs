@@ -31,6 +31,7 @@ using System.Linq;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using System.Diagnostics;
+using ModelHandler = VELRITIX.AccessDevice.AccountController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.Worker.JobAccounting.Controllers
 {

@@ -22,7 +22,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 			JobStatus,
 			Accounts,
 			RestartDevice,
-			Emulation
+			Emulation,
+			UpdateAccountingSoftwareSelect
 		}
 
 		public enum AuthenticationModeValues

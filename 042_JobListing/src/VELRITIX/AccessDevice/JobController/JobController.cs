@@ -100,6 +100,34 @@ namespace VELRITIX.AccessDevice.JobController
         }
 
         /// <summary>
+        /// View index that opens a new status enumeration (index 1, as the send and storage
+        /// status readers do).
+        /// </summary>
+        public enum UserTypeEnum
+        {
+            AuthUser = 1
+        }
+
+        /// <summary>
+        /// Device property ids of the job table control. No caller fixes the ids below.
+        /// </summary>
+        public enum QMPeripheralGroupModelProperties
+        {
+            JobTableControlSupport = 0x7B80,
+            JobTableControlStatus = 0x7B81
+        }
+
+        /// <summary>
+        /// Job table control status as the device reports it (SNMP enumeration; no caller fixes
+        /// the numbers).
+        /// </summary>
+        public enum JobControlStatus
+        {
+            Enabled = 1,
+            Disabled = 2
+        }
+
+        /// <summary>
         /// Class contructor
         /// </summary>
         /// <param name="adaptorParams">AdaptorParams Instance with connection parameters</param>

@@ -124,7 +124,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
             // The protocol of the catalog model picks the implementation. This model is not
             // checked for null here, whereas the SNMP constructor reports a missing model as not
             // supported.
-            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName).ProtocolType == AdaptorFactory.ADAPTOR_TYPES.Snmp)
+            if (ModelRegistry.GetInstance().GetSettingsCatalog().GetModel(realModelName).ProtocolType == PACControllerType.Snmp)
             {
                 settingsController = new SnmpAuthenticationSettingsController(parameters, realModelName, credentials, isBravaLiaVersion11, adaptorParamss);
             }

@@ -21,7 +21,15 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
             WC3 = 4,
             GDI3 = 8,
             WC4 = 7,
-            Nx_Generation = 9
+            Nx_Generation = 9,
+            // Names the job accounting worker's helpers use; no caller fixes the numbers below.
+            First = 10,
+            Second = 11,
+            Third = 12,
+            Fourth = 13,
+            Fifth = 14,
+            Sixth = 15,
+            XEROX = 16
         }
 
         public enum ControllerTypes

@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     {
         private int numberField;
 
-        private SIZE_PROFILE_SORT_KEY_ENTRY sort_keyField;
+        private MEDIA_PROFILE_SORT_KEY_ENTRY sort_keyField;
 
         /// <remarks/>
         public int number
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         }
 
         /// <remarks/>
-        public SIZE_PROFILE_SORT_KEY_ENTRY sort_key
+        public MEDIA_PROFILE_SORT_KEY_ENTRY sort_key
         {
             get
             {

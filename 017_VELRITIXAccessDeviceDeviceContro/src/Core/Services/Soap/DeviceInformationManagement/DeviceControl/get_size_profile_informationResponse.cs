@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     {
         private RESULT_CODE_TYPE resultField;
 
-        private MEDIA_PROFILE_ENTRY[] profile_informationField;
+        private SIZE_PROFILE_ENTRY[] profile_informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -30,7 +30,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("profile_information")]
-        public MEDIA_PROFILE_ENTRY[] profile_information
+        public SIZE_PROFILE_ENTRY[] profile_information
         {
             get
             {

@@ -11,5 +11,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/job/job_management", IsNullable=false)]
     public partial class create_store_job_status_enumerationRequest
     {
+        private int numberField;
+
+        /// <remarks/>
+        public int number
+        {
+            get
+            {
+                return this.numberField;
+            }
+            set
+            {
+                this.numberField = value;
+            }
+        }
     }
 }

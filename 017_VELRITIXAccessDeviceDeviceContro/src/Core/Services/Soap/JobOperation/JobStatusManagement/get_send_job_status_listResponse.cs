@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     {
         private RESULT_CODE_TYPE resultField;
 
-        private JOB_STATUS_ENTRY[] job_statusField;
+        private SEND_JOB_STATUS_ENTRY[] job_statusField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -30,7 +30,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("job_status")]
-        public JOB_STATUS_ENTRY[] job_status
+        public SEND_JOB_STATUS_ENTRY[] job_status
         {
             get
             {

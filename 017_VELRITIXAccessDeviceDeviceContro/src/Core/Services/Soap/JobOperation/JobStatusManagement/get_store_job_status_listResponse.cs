@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
     {
         private RESULT_CODE_TYPE resultField;
 
-        private JOB_STATUS_ENTRY[] job_statusField;
+        private STORE_JOB_STATUS_ENTRY[] job_statusField;
 
         private int countField;
 
@@ -32,7 +32,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.JobOperation
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("job_status")]
-        public JOB_STATUS_ENTRY[] job_status
+        public STORE_JOB_STATUS_ENTRY[] job_status
         {
             get
             {
