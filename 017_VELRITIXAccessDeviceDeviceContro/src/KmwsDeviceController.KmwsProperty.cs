@@ -24,6 +24,11 @@ namespace VELRITIX.AccessDevice.DeviceController
             }
 
             /// <summary>
+            /// Same as <see cref="ID"/> (the name the signature convertor switches on).
+            /// </summary>
+            public int propertyInfo => ID;
+
+            /// <summary>
             /// ID of the entry point (web service item) the property reads.
             /// </summary>
             public int TorlelinPropertyId { get; set; }

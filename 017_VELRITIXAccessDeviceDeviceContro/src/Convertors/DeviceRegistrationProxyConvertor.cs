@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using static VELRITIX.AccessDevice.DeviceController.KmwsDeviceController;
+using PROXY_ACCOUNT_SERVICE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SERVICE_TYPE;
 
 namespace VELRITIX.AccessDevice.DeviceController.Convertors
 {

@@ -90,7 +90,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
           continue;
         }
       
-        listRequests.Add(base.SetProperty(paramIndex, obj, true));
+        listRequests.Add(base.SetProperty(paramIndex, obj));
       }
     
       bool hasErrors = listRequests.Where(res => res.isError()).Count() > 0;

@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 // The character-set query's result is never checked, so this slot holds whatever
                 // that read returned.
-                var encoding = cxDataArray[INDEX_LOCALIZATIONCHARACTERSET].A(modelName);
+                var encoding = EncodingHelper.GetMsDocsEncoding(cxDataArray[INDEX_LOCALIZATIONCHARACTERSET], modelName);
                 var useDefaultName = true;
                 // A non-UTF-8 encoding only adds debug logging of the raw bytes; decoding still
                 // uses that encoding.

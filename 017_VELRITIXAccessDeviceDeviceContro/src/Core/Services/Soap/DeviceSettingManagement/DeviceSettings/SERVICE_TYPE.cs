@@ -10,5 +10,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         RM,
+
+        /// <remarks/>
+        SCAN_TO_URCS,
     }
 }

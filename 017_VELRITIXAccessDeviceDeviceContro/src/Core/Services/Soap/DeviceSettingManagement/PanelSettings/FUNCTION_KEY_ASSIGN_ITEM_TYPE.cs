@@ -5,5 +5,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum FUNCTION_KEY_ASSIGN_ITEM_TYPE
     {
+        PROGRAM,
+        APPLICATION,
+        WIZARD,
     }
 }
