@@ -48,5 +48,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
         UNIVERSAL_PRINT,
 
         CLOUDLINK,
+
+        // Names the device settings worker compares panel values with (by name only).
+        Fax,
+        InternetFax,
+        Application,
+        Button,
+        CustomizeButton,
+        Function,
+        IconItem,
+        SystemFunctionOrFeature,
     }
 }

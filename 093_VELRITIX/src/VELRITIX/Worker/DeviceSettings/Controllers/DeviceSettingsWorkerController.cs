@@ -22,6 +22,7 @@ using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.Snmp.Enum;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Controllers;
 using OBROVIK.Worker.Base.Models;

@@ -145,7 +145,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
                 XDocument document = BuildCategoryDocument(category, values, deviceId);
                 if (document != null)
                 {
-                    streams[category] = XmlChecksumUtility.ToStreamIncludingChecksum(document);
+                    streams[category] = (MemoryStream)XmlChecksumUtility.ToStreamIncludingChecksum(document);
                 }
             }
 

@@ -12,7 +12,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PasswordsProtector
             var processor = new PasswordProcessor();
             processor.SetSettings(request.Params.Values);
 
-            ScheduleTaskUiRequest uiRequest = request;
+            var uiRequest = request;
             processor.SetTaskId(uiRequest.ModifyTask ? uiRequest.TaskId : (int?)null);
             processor.SetReplicateDeviceId(uiRequest.ReplicateDeviceId);
             processor.ProtectPasswords();

@@ -41,7 +41,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo
                 return null;
             }
 
-            return new DeviceControllerPropertyInfo(path.Access != RW && path.WsdlAccess != RW, path.Type);
+            return new DeviceControllerPropertyInfo(path.Access != RW && path.WsdlAccess != RW, path.type);
         }
 
         public byte GetSupportedParameterType(int supportedParameterId)

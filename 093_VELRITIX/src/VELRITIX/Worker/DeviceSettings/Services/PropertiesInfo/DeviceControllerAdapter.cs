@@ -62,7 +62,7 @@ namespace DeviceAdapters
 			// The flag is true only when neither access value is "rw"; one "rw" on either side
 			// makes it false.
 			return new DeviceControllerPropertyInfo(deviceProperty.Access != DefaultAccessString
-			                                        && deviceProperty.WsdlAccess != DefaultAccessString, deviceProperty.Type);
+			                                        && deviceProperty.WsdlAccess != DefaultAccessString, deviceProperty.type);
 		}
 
 		public byte GetSupportedParameterType(int supportedParameterId)

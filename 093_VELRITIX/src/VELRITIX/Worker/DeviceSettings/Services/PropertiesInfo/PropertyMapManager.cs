@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using ProxyAccountConverter = VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting.ProxyAccountConverter;
 
 namespace VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo
 {

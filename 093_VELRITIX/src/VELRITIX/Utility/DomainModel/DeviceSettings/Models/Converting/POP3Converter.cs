@@ -11,7 +11,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting;
 public class POP3Converter : ConverterInfo
 {
     private int _propertyId;
-    private static readonly ILogger<POP3Converter> _logger = Logger.Create<POP3Converter>();
+    private static readonly ILogger<POP3Converter> _logger = OBROVIK.Utility.Common.Log.Logger.Create<POP3Converter>();
     private const string none = "LEVEL_0";
     private const string level1 = "LEVEL_1";
     private const string level2 = "LEVEL_2";

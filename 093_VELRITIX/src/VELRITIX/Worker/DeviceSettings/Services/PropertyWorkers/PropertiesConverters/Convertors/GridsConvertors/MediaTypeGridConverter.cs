@@ -130,7 +130,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
 
                         if (media[1] is int)
                         {
-                            weightValue = ((ConverterInfo)mediaWeightConvertor).MsteToUi((int)media[1]);
+                            weightValue = ((ConverterInfo)mediaWeightConvertor).MsteToUi((int)media[1], (byte)0);
                         }
                         break;
                     case CustomMediaNameKey:
@@ -138,7 +138,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
                         if (media[1] is string)
                         {
                             string nameValue = (string)media[1] ?? "";
-                            weightValue = Properties[mediaProperties[2]].PropertyInfo.Converter.MsteToUi(nameValue);
+                            weightValue = Properties[mediaProperties[2]].PropertyInfo.Converter.MsteToUi(nameValue, (byte)0);
                         }
                         break;
                 }

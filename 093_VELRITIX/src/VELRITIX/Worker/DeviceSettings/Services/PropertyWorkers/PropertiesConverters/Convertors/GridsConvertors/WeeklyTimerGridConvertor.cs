@@ -42,16 +42,16 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
                 DeviceSettingsValues item = new DeviceSettingsValues()
                 {
                     {
-                        weeklyTimerProperties[0], Properties[weeklyTimerProperties[0]].PropertyInfo.Converter.ApiToUi(prop.DayOfTheWeek)
+                        weeklyTimerProperties[0], Properties[weeklyTimerProperties[0]].PropertyInfo.Converter.ApiToUi(prop.DayOfTheWeek, (byte)0)
                     },
                     {
-                        weeklyTimerProperties[1], Properties[weeklyTimerProperties[1]].PropertyInfo.Converter.MsteToUi(prop.OnTimerEnabled)
+                        weeklyTimerProperties[1], Properties[weeklyTimerProperties[1]].PropertyInfo.Converter.MsteToUi(prop.OnTimerEnabled, (byte)0)
                     },
                     {
                         weeklyTimerProperties[2], prop.OnTimerTime
                     },
                     {
-                        weeklyTimerProperties[3], Properties[weeklyTimerProperties[3]].PropertyInfo.Converter.MsteToUi(prop.OffTimerEnabled)
+                        weeklyTimerProperties[3], Properties[weeklyTimerProperties[3]].PropertyInfo.Converter.MsteToUi(prop.OffTimerEnabled, (byte)0)
                     },
                     {
                         weeklyTimerProperties[4], prop.OffTimerTime

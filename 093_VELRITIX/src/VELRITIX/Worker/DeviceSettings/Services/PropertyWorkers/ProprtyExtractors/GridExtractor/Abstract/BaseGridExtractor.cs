@@ -52,7 +52,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
         /// </summary>
         protected string ConvertToUi(int id, object value)
         {
-            return converter.ConvertToUi(id, propFromXml, value);
+            return converter.ConvertToUi(id, propFromXml, value) as string;
         }
     }
 }
