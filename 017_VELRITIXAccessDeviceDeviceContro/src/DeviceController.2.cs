@@ -42,6 +42,9 @@ namespace VELRITIX.AccessDevice.DeviceController
         FILE_NOT_FOUND          = 16908298,
         INSTANCE_NOT_FOUND      = 16908299,
         READ_ONLY               = 33685516,
+        // No caller fixes the two codes below; only their names are matched (ErrorString).
+        OPE_LOGIN_ALREADY_LOGIN = 0x7B0C,
+        OPE_LOGIN_LOCKEDOUT     = 0x7B0D,
     }
 
     /// <summary>

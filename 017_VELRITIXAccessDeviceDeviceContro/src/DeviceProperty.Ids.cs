@@ -45,5 +45,27 @@ namespace VELRITIX.AccessDevice.DeviceController
         public const int SupportMediaID = 0x7F1C;
         public const int UISupportedOriginalXSize = 0x7F1D;
         public const int UISupportedOriginalYSize = 0x7F1E;
+
+        // Ids the device-settings extractors of 068 read. Fixed by DeviceValue: AssetNumber (5013),
+        // NicVersion (5019), DocumentProcessor (5043), InputMaxCapacities (5404).
+        public const int DEV_ASSETNUMBER = 5013;
+        public const int DEVICE_PROPERTY_NIC_FIRMWARE = 5019;
+        public const int DEVICE_PROPERTY_DOCUMENT_PROCESSOR = 5043;
+        public const int DEVICE_PROPERTY_MEDIA_INPUT_MAX_CAPACITY = 5404;
+
+        // No caller fixes the ids below (0x7B00-0x7B7F); init replaces them by the id the operator
+        // is created for.
+        public const int DEVICE_PROPERTY_SCAN_PLATEN = 0x7B00;
+        public const int DEVICE_PROPERTY_DENESR_DEVICE = 0x7B01;
+        public const int DEVICE_PROPERTY_APPLICATION_COMMUNICATION_WIRELESS_LAN_SETTING = 0x7B02;
+        public const int DEVICE_PROPERTY_ENABLE_WLAN = 0x7B03;
+        public const int DEVICE_PROPERTY_DOCUMENT_PROCESSOR_VERSION = 0x7B04;
+        public const int DEVICE_PROPERTY_MEDIA_OPTION_OUTPUT_TYPE_SETTABLE = 0x7B05;
+        public const int DEVICE_PROPERTY_MEDIA_OPTION_OUTPUT_DESCRIPTION_SETTABLE = 0x7B06;
+        public const int DEVICE_PROPERTY_MEDIA_OPTION_INPUT_SETTABLE = 0x7B07;
+        public const int DEVICE_PROPERTY_MEDIA_OPTION_INPUT_CATEGORY_STRING = 0x7B08;
+        public const int DEVICE_PROPERTY_WLAN_SSID = 0x7B09;
+        public const int DEVICE_PROPERTY_WLAN_SIGNAL_LEVEL = 0x7B0A;
+        public const int DEVICE_PROPERTY_WLAN_STATUS = 0x7B0B;
     }
 }
