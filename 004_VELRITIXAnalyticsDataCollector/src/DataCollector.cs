@@ -298,6 +298,25 @@ namespace VELRITIX.Analytics.DataCollector
             return IoC.Instance().Get<ISystemDataAccess>().GetSystemInformation();
         }
 
+        public MsteInformation GetMsteInfo()
+        {
+            return new MsteInformation
+            {
+                DownloadedCount = IoC.Instance().Get<IMsteDataAccess>().GetDownloadCount()
+            };
+        }
+
+        public MapViewInformation GetMapViewInfo()
+        {
+            var mapViewDataAccess = IoC.Instance().Get<IMapViewDataAccess>();
+            return new MapViewInformation
+            {
+                NumberOfUserWhoUseMap = mapViewDataAccess.GetAmountOfActivaUsers(),
+                NumberOfMaps = mapViewDataAccess.GetAmountOfMaps(),
+                NumberOfDevicesInTheMaps = mapViewDataAccess.GetAmountOfDevicesOnTheMaps()
+            };
+        }
+
         /// <summary>
         /// Counts user-created templates, notifications per type, and the trigger events used by
         /// the templates. For Alert triggers it also keeps the alert values of every task in that

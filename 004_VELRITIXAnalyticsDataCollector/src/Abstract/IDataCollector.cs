@@ -107,5 +107,15 @@ namespace VELRITIX.Analytics.DataCollector.Abstract
         long GetDeviceSettingsCount(DeviceSettingsType settingsType);
 
         SystemInformation GetSystemInformation();
+
+        /// <summary>
+        /// How often the template editor was downloaded.
+        /// </summary>
+        MsteInformation GetMsteInfo();
+
+        /// <summary>
+        /// Counts of maps, of the devices placed on them and of the users who used them lately.
+        /// </summary>
+        MapViewInformation GetMapViewInfo();
     }
 }

@@ -42,7 +42,7 @@ namespace VELRITIX.Analytics.DataCollector.SystemConfiguration
 
             // Copies the server's feature set as is; the FromTime argument plays no part in this
             // collector.
-            systemConfigurationInformationModel.OBROVIKConfiguration = systemInformation.FeatureSet;
+            systemConfigurationInformationModel.OBROVIKConfiguration = ByName<OBROVIKConfiguration>(systemInformation.FeatureSet);
 
             //Gets Reigon info
             string region = RegionInfo.CurrentRegion.DisplayName;
@@ -71,8 +71,8 @@ namespace VELRITIX.Analytics.DataCollector.SystemConfiguration
             // OSDescription is the runtime's free-text description of the OS, not a parsed version
             // number.
             systemConfigurationInformationModel.OSVersion = RuntimeInformation.OSDescription;
-            systemConfigurationInformationModel.DBType = systemInformation.DatabaseType;
-            systemConfigurationInformationModel.DBName = systemInformation.DatabaseName;
+            systemConfigurationInformationModel.DBType = ByName<DatabaseType>(systemInformation.DatabaseType);
+            systemConfigurationInformationModel.DBName = ByName<DatabaseName>(systemInformation.DatabaseName);
             systemConfigurationInformationModel.AdminsCount = allSystemUsers.Where(user => user.Role == UserRoles.TenantAdmin && user.UserId != 1).Count();
             systemConfigurationInformationModel.AdminsCount = allSystemUsers.Where(user => user.Role == UserRoles.SystemAdmin).Count();
 
@@ -96,5 +96,14 @@ namespace VELRITIX.Analytics.DataCollector.SystemConfiguration
             return model;
         }
         #endregion
+
+        /// <summary>
+        /// The server's enums and the analytics enums share member names, not numbers: a value maps
+        /// to the analytics member of the same name (case ignored), else to the analytics default.
+        /// </summary>
+        private static TTarget ByName<TTarget>(System.Enum value) where TTarget : struct, System.Enum
+        {
+            return System.Enum.TryParse(value.ToString(), true, out TTarget result) && System.Enum.IsDefined(result) ? result : default;
+        }
     }
 }

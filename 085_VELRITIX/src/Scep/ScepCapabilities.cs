@@ -15,6 +15,15 @@ namespace Scep
         public readonly bool SupportsGetNextCaCert;
         public ScepOperation DigestAlgorithm;
 
+        /// <summary>Requests go by POST when the authority supports POST for PKI operations.</summary>
+        public bool UsePost => SupportsPostPkiOperation;
+
+        /// <summary>A value indicating whether the authority named a SHA digest of its own.</summary>
+        public bool HasPreferredDigest => IsAvailable && DigestAlgorithm != ScepOperation.NextCaCert;
+
+        /// <summary>The digest the authority prefers (see <see cref="DigestAlgorithm"/>).</summary>
+        public ScepOperation PreferredDigest => DigestAlgorithm;
+
         /// <summary>Initializes a new instance of the <see cref="ScepCapabilities"/> class.</summary>
         public ScepCapabilities(string[] options)
         {

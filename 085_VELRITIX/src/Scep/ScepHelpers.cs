@@ -84,6 +84,16 @@ namespace Scep
             return new Uri(baseUrl + "?operation=PKIOperation&message=" + message);
         }
 
+        /// <summary>
+        /// URI of a PKI operation sent by POST (the message is the body).
+        /// </summary>
+        public Uri CreatePostPath() => GetPkiOperationUri();
+
+        /// <summary>
+        /// URI of a PKI operation sent by GET with the (URL-escaped) message.
+        /// </summary>
+        public Uri CreateGetPath(string message) => GetPkiOperationUriWithMessage(message);
+
         public Uri GetNextCaCertUri()
         {
             return new Uri(baseUrl + "?operation=GetNextCACert&message=ignored");

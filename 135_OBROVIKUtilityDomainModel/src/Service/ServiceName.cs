@@ -99,6 +99,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         DmcaDeviceManagement,
         CertificateManagement,
         JobAccountService,
+        GatewayApp4,
         BackupRestore_Service = BackupRestore,
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using OBROVIK.Utility.DomainModel.Service;
 
 namespace OBROVIK.Utility.DomainModel.TaskManager
 {
@@ -16,5 +17,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
         public DateTime? StartTime { get; set; }
 
         public DateTime? FinishTime { get; set; }
+
+        /// <summary>
+        /// The type of the task's (polling) operation.
+        /// </summary>
+        public OperationType Operation { get; set; }
     }
 }

@@ -18,6 +18,11 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// </summary>
         SystemLevelQuartzJob GetSystemLevelQuartzJob(SystemLevelQuartzJobType jobType);
 
+        /// <summary>
+        /// Every registered job of the type (empty when there is none).
+        /// </summary>
+        IEnumerable<SystemLevelQuartzJob> GetSystemLevelQuartzJobs(SystemLevelQuartzJobType jobType);
+
         void AddSystemLevelQuartzJob(SystemLevelQuartzJob job);
 
         void RemoveSystemLevelQuartzJob(SystemLevelQuartzJobType jobType);

@@ -39,6 +39,31 @@ namespace OBROVIK.DataAccess.Data.Common
             }
         }
 
+        public IEnumerable<SystemLevelQuartzJob> GetSystemLevelQuartzJobs(SystemLevelQuartzJobType jobType)
+        {
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                return controller.Select(
+                    SystemLevelQuartzJobQueries.Select,
+                    new[] { controller.CreateParameter("jobType", jobType) },
+                    reader =>
+                    {
+                        var jobs = new List<SystemLevelQuartzJob>();
+                        while (reader.Read())
+                        {
+                            jobs.Add(new SystemLevelQuartzJob
+                            {
+                                QuartzJobID = reader.GetStringNullable("quartz_job_id"),
+                                QuartzJobType = reader.GetEnum<SystemLevelQuartzJobType>("quartz_job_type"),
+                                Timestamp = reader.GetDateTimeNullable("timestamp") ?? default(DateTime),
+                            });
+                        }
+
+                        return jobs;
+                    });
+            }
+        }
+
         public void AddSystemLevelQuartzJob(SystemLevelQuartzJob job)
         {
             if (job == null)

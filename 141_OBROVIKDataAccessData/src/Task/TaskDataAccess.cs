@@ -546,6 +546,7 @@ namespace OBROVIK.DataAccess.Data.Task
                         StatusId = r.GetIntNullable("status_id"),
                         StartTime = r.GetDateTimeNullable("start_time"),
                         FinishTime = r.GetDateTimeNullable("finish_time"),
+                        Operation = (OperationType)(r.GetIntNullable("polling_operation_type") ?? 0),
                     });
             }
         }

@@ -461,6 +461,8 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<ICommonDataAccess, CommonDataAccess>();
             services.TryAddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
             services.TryAddSingleton<IDataCollector, DataCollector>();
+            services.TryAddSingleton<VELRITIX.DataAccess.Data.Abstract.IMsteDataAccess, VELRITIX.DataAccess.Data.Mste.MsteDataAccess>();
+            services.TryAddSingleton<VELRITIX.DataAccess.Data.Abstract.IMapViewDataAccess, VELRITIX.DataAccess.Data.MapView.MapViewDataAccess>();
             services.TryAddSingleton<IClusteredScheduler>(provider => new ClusteredScheduler(
                 provider.GetService<ILogger<ClusteredScheduler>>(),
                 _ => quartzSettings.Count == 0 ? null : new System.Collections.Specialized.NameValueCollection(quartzSettings)));

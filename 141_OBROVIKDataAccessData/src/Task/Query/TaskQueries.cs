@@ -200,6 +200,8 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         /// The polling tasks (the polling manager names them by category and priority and types
         /// them as polling).
         /// </summary>
-        internal const string SelectPollingTasks = "SELECT " + TaskColumns + @" FROM ""Tasks"" WHERE ""task_type"" = @pollingType ORDER BY ""task_id""";
+        internal const string SelectPollingTasks = "SELECT " + TaskColumns + @",
+                (SELECT MIN(o.""operation_type"") FROM ""Operations"" o WHERE o.""task_id"" = ""Tasks"".""task_id"") AS ""polling_operation_type""
+                FROM ""Tasks"" WHERE ""task_type"" = @pollingType ORDER BY ""task_id""";
     }
 }
