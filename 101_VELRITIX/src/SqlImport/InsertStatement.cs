@@ -22,6 +22,32 @@ namespace SqlImport
                 : default;
         }
 
+        /// <summary>
+        /// Returns default when the column is absent or its value is NULL; a value of another type
+        /// is converted (a Number token read as string gives its digits).
+        /// </summary>
+        internal T GetNullableValue<T>(string column)
+        {
+            if (!Columns.Contains(column))
+            {
+                return default;
+            }
+
+            var value = Values[Columns.IndexOf(column)];
+            if (value is null)
+            {
+                return default;
+            }
+
+            if (value is T typed)
+            {
+                return typed;
+            }
+
+            var target = System.Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            return (T)System.Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         internal bool? GetBool(string column)
         {
             // Expects the value stored as text such as "true"; a parsed TRUE keyword is a bool and

@@ -100,6 +100,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         CertificateManagement,
         JobAccountService,
         GatewayApp4,
+        WebApi,
         BackupRestore_Service = BackupRestore,
     }
 }

@@ -49,6 +49,7 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking
 		DeviceStatusSleeping = 34359738368,
 		DeviceStatusUnknown = 68719476736,
 		PageCounterThresholdReached = 137438953472,
+		PrinterInError = 274877906944,
 		Undefined = None,
 		Unknown = None
 	}

@@ -129,5 +129,15 @@ namespace OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking
         CyanLevelPrediction,
         YellowLevelPrediction,
         MagentaLevelPrediction,
+        // Names the notifications worker (105) uses.
+        Other,
+        BlackCartridgeRemain,
+        CyanCartridgeRemain,
+        YellowCartridgeRemain,
+        MagentaCartridgeRemain,
+        Black2CartridgeRemain,
+        Cyan2CartridgeRemain,
+        Yellow2CartridgeRemain,
+        Magenta2CartridgeRemain,
     }
 }

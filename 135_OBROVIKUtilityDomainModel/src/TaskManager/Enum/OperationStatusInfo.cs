@@ -775,6 +775,12 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ErrorNoDataReceived = 3049,
         NotRegisteredDevice = 3050,
         OperationNotSupportedByDevice = 3051,
-        AgentVersionNotSupported = 3052
+        AgentVersionNotSupported = 3052,
+        // The import worker's (101) states of an uploaded backup.
+        Working,
+        DownloadError,
+        UnzipError,
+        FilePathError,
+        NoFileData,
     }
 }

@@ -247,5 +247,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         DeleteGroup,
         DeleteGroupOneTouchKey,
         DeviceRegistration,
+        ImportMinezoConfiguration,
     }
 }

@@ -226,6 +226,9 @@ public enum AlertCode
     _020_Device_Out_Of_Memory = 1867,
     _0x44D_Output_bin_is_full = 1868,
     _03_ADF_Cover_Open = 1869,
-    _0x325_Printer_door_is_open = 1870
+    _0x325_Printer_door_is_open = 1870,
+    // Codes the notifications worker (105) names; no caller fixes the ids below.
+    ExceptionDetected = 0x7C00,
+    OutputTrayOverload = 0x7C01
     #endregion /** Trap Group */
 }

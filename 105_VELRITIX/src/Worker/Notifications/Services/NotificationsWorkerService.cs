@@ -31,6 +31,8 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using EventAlert = VELRITIX.Utility.DomainModel.Device.Alerts.Enum.AlertCode;
+using ServiceName = OBROVIK.Utility.DomainModel.Service.ServiceName;
 
 namespace VELRITIX.Worker.Notifications.Services;
 

@@ -25,6 +25,8 @@ using System.Threading.Tasks;
 
 namespace VELRITIX.Worker.ImportMinezo.Service
 {
+    using Utility = OBROVIK.Utility;
+
     /// <summary>
     /// Runs one backup import: downloads the stored file, extracts the SQL insert script, parses it
     /// into a ParseInfo, writes it through the data access layer and reports the imported device

@@ -57,10 +57,10 @@ internal class AppSettingsToModelMapper
                 case "user_name":
                     // The login name is stored decrypted. The password below stays encrypted and
                     // is only re-encrypted for the new system.
-                    result.SmptpSettings.AuthenticationUserName = EncryptHelper.Decrypt(value, log);
+                    result.SmptpSettings.AuthenticationUserName = EncryptHelper.DecryptField(value, log);
                     break;
                 case "password":
-                    result.SmptpSettings.AuthenticationPassword = EncryptHelper.ReEncrypt(value, log);
+                    result.SmptpSettings.AuthenticationPassword = EncryptHelper.ReEncryptField(value, log);
                     break;
                 case "from_email":
                     result.SmptpSettings.SenderAddress = value;

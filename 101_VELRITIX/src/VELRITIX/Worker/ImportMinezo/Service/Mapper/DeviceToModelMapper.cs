@@ -8,6 +8,7 @@ namespace VELRITIX.Worker.ImportMinezo.Service.Mapper
     using System.Net;
 
     using VELRITIX.AccessDevice.DeviceController;
+    using VELRITIX.AccessDevice.DeviceController.Operators;
     using static VELRITIX.AccessDevice.DeviceController.ModelHandler;
     using VELRITIX.Utility.DomainModel.Device;
     using VELRITIX.Utility.DomainModel.Device.Enums;

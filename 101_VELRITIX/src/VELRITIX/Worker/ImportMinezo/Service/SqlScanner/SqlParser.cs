@@ -58,7 +58,7 @@ internal class SqlParser
             // move on to the next command.
             if (!noerror)
             {
-                _scanner.LogAndMoveNoNextCommandIfError();
+                _scanner.SkipInvalidCommand();
                 continue;
             }
 
@@ -107,7 +107,7 @@ internal class SqlParser
 
             if (!noerror)
             {
-                _scanner.LogAndMoveNoNextCommandIfError();
+                _scanner.SkipInvalidCommand();
                 continue;
             }
 
@@ -115,7 +115,7 @@ internal class SqlParser
 
             if (!noerror)
             {
-                _scanner.LogAndMoveNoNextCommandIfError();
+                _scanner.SkipInvalidCommand();
                 continue;
             }
 
