@@ -99,6 +99,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         DmcaDeviceManagement,
         CertificateManagement,
         JobAccountService,
+        GatewayApp4,
+        WebApi,
         BackupRestore_Service = BackupRestore,
     }
 }
