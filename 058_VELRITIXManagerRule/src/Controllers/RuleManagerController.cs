@@ -16,6 +16,7 @@ using VELRITIX.Utility.DomainModel.RuleManager;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.Users.Enums;
+using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
 
 namespace VELRITIX.Manager.Rule.Controllers
 {
@@ -107,7 +108,7 @@ namespace VELRITIX.Manager.Rule.Controllers
                     var accountCounterStatus = new List<string>();
                     foreach (var value in accountCounterValue)
                     {
-                        if ((Convert.ToInt32(value) == ((int)RuleManagerEventManagementFlag.AlertSevereAccountWarning) ? DeviceRuleProperty.AccountCounterAlert : DeviceRuleProperty.AccountCounter) == item.Property)
+                        if ((Convert.ToInt32(value) == ((int)AccountStatuses.Exceeded) ? TrackedProperty.PropOverdrawnLimitAlert : TrackedProperty.PropApproachingLimitAlert) == item.Property)
                         {
                             accountCounterNames.Add(request.AccountCounterNames.ToList()[accountIdcount].ToList()[counter]);
                             accountCounterValues.Add(request.AccountCounterValues.ToList()[accountIdcount].ToList()[counter]);

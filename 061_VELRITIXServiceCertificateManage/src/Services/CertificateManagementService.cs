@@ -490,7 +490,7 @@ namespace VELRITIX.Service.CertificateManagement.Services
             {
                 // The null check inside this branch always succeeds, so the file name is always
                 // looked up.
-                var deleteFileName = configuration.DeleteConfiguration != null ? await locationService.GetCertificateFileName(configuration.DeleteConfiguration.FileId) : null;
+                var deleteFileName = configuration.DeleteConfiguration != null ? await locationService.GetCertificateFileName(configuration.DeleteConfiguration.File?.CertificateId) : null;
                 operations.Add(
                     new Operation
                     {
@@ -500,7 +500,7 @@ namespace VELRITIX.Service.CertificateManagement.Services
                         Parameters = JsonConvert.SerializeObject(new DeleteCertificateWorkerParams()
                         {
                             CertificateSubject = configuration.DeleteConfiguration.CertificateSubject,
-                            File = deleteFileName
+                            File = configuration.DeleteConfiguration.File
                         })
                     }
                 );
@@ -584,12 +584,17 @@ namespace VELRITIX.Service.CertificateManagement.Services
                         Uid = Guid.NewGuid().ToString(),
                         DependencyUid = configuration.Uid,
                         Type = OperationType.AddScepSettings,
-                        Parameters = JsonConvert.SerializeObject(new AddScepSettingsWorkerParams()
+                        // The wrapped shape that CreateModel and the worker read: the worker
+                        // params and the install settings side by side.
+                        Parameters = JsonConvert.SerializeObject(new Dictionary<string, object>
                         {
-                            InstallationArea = configuration.EnrollConfiguration.AddScepSettingsRequest.InstallationArea,
-                            ScepServerSettings = configuration.EnrollConfiguration.AddScepSettingsRequest.ScepServerSettings,
-                            CsrSettings = configuration.EnrollConfiguration.AddScepSettingsRequest.CsrSettings,
-                            InstallSettings = configuration.EnrollConfiguration.InstallSettings,
+                            ["addScepSettingsWorkerParams"] = new AddScepSettingsWorkerParams()
+                            {
+                                InstallationArea = configuration.EnrollConfiguration.AddScepSettingsRequest.InstallationArea,
+                                ScepServerSettings = configuration.EnrollConfiguration.AddScepSettingsRequest.ScepServerSettings,
+                                CsrSettings = configuration.EnrollConfiguration.AddScepSettingsRequest.CsrSettings,
+                            },
+                            ["installSettings"] = configuration.EnrollConfiguration.InstallSettings,
                         })
                     }
                 );

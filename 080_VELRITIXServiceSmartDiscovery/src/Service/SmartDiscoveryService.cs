@@ -9,6 +9,7 @@ using VELRITIX.DataAccess.Data.SmartDiscovery.Models;
 using VELRITIX.Service.SmartDiscovery.Service.Abstract;
 using VELRITIX.Service.SmartDiscovery.Service.Models;
 using VELRITIX.Utility.Communication;
+using Routes = VELRITIX.Utility.Communication.Routes;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Discovery;

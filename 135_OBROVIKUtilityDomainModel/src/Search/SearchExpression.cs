@@ -13,6 +13,9 @@ namespace OBROVIK.Utility.DomainModel.Search
         [DataMember(Name = "expressionType")]
         public ExpressionType ExpressionType { get; set; }
 
+        [DataMember(Name = "searchType")]
+        public SearchType SearchType { get; set; }
+
         [DataMember(Name = "criterias")]
         public List<Filter<T>> Criterias { get; set; } = new List<Filter<T>>();
 
