@@ -7,6 +7,7 @@ using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using System.Linq;
 using VELRITIX.Utility.DomainModel.Device;
+using Enums = OBROVIK.Utility.DomainModel.Device.Enums;
 
 namespace VELRITIX.Worker.Device.Helpers
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using VELRITIX.Utility.DomainModel.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts;
 using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
+using VELVIRELAlertDefinition = VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition;
 
 namespace VELRITIX.Worker.Device.Helpers
 {

@@ -321,7 +321,7 @@ namespace VELRITIX.Worker.Device.Services
                     // SnmpV3AuthentycationMethod must have a value, because .Value throws on null.
                     // An unsupported method is replaced with SHA, and the replacement also changes
                     // the caller's request object.
-                    if (!IsSnmpV3AuthSupported(properties.ConnectionParams.SnmpV3AuthentycationMethod.Value, deviceProperties.BaseInfo.BaseModelName))
+                    if (!IsSnmpV3AuthSupported(properties.ConnectionParams.SnmpV3AuthentycationMethod, deviceProperties.BaseInfo.BaseModelName))
                     {
                         properties.ConnectionParams.SnmpV3AuthentycationMethod = AuthProtocol.SHA;
                     }
@@ -367,17 +367,17 @@ namespace VELRITIX.Worker.Device.Services
 
                         switch (authenticationSettings.AuthenticationType.Value)
                         {
-                            case AuthenticationType.None:
+                            case AuthenticationType.Off:
                                 {
                                     authenticationMode = AuthenticateMode.None;
                                     break;
                                 }
-                            case AuthenticationType.LocalDevice:
+                            case AuthenticationType.Local:
                                 {
                                     authenticationMode = AuthenticateMode.Local;
                                     break;
                                 }
-                            case AuthenticationType.ActiveDirectory:
+                            case AuthenticationType.Network:
                                 {
                                     authenticationMode = AuthenticateMode.Network;
                                     break;

@@ -33,6 +33,12 @@ namespace VELRITIX.Utility.DomainModel.Device.Alerts
         public DecodedAlert DecodedCode { get; set; }
 
         /// <summary>
+        /// The decoded alert code under its column name (code_decoded); the same value as DecodedCode.
+        /// </summary>
+        [IgnoreDataMember]
+        public DecodedAlert CodeDecoded { get => DecodedCode; set => DecodedCode = value; }
+
+        /// <summary>
         /// Value filled into the decoded alert message, if it takes one.
         /// </summary>
         [DataMember(Name = "alertMessageParameter")]

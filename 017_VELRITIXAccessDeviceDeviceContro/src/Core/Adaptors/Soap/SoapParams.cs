@@ -21,6 +21,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 			JobLogs,
 			JobStatus,
 			Accounts,
+			SystemVersion,
+			LoginUserName,
 			RestartDevice,
 			Emulation
 		}

@@ -44,27 +44,27 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
 
                     // Protocol, transport and device-side failures all map to the generic
                     // "exc_unexpected" reason.
-                    case LoginResult.LoginResultCodeType.InvalidParameter:
-                    case LoginResult.LoginResultCodeType.CommunicationError:
-                    case LoginResult.LoginResultCodeType.SoapFaultOccured:
-                    case LoginResult.LoginResultCodeType.TooManyUsers:
-                    case LoginResult.LoginResultCodeType.UseIdNotRegistered:
-                    case LoginResult.LoginResultCodeType.NoEffectiveDeviceId:
-                    case LoginResult.LoginResultCodeType.InvalidTimeStamp:
-                    case LoginResult.LoginResultCodeType.InvalidChallenge:
-                    case LoginResult.LoginResultCodeType.RetryAttemptsIsOver:
-                    case LoginResult.LoginResultCodeType.UnexpectedError:
+                    case LoginResult.LoginResultCodeType.InternalError:
                         // abnormal
                         Log.LogError("LoginHelper.Login(): GetAuthenticationStatus is failed with {0} result", result.ResultCode);
                         throw new OptionalFunctionException("exc_unexpected");
 
                     // Credential and permission failures map to the auth-error reason so callers
                     // can tell them apart from transport problems.
-                    case LoginResult.LoginResultCodeType.AccessDenied:
-                    case LoginResult.LoginResultCodeType.PasswordMismatch:
-                    case LoginResult.LoginResultCodeType.UnknownUserName:
-                    case LoginResult.LoginResultCodeType.PasswordNotConfigured:
-                    case LoginResult.LoginResultCodeType.UserUnauthorized:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
+                    case LoginResult.LoginResultCodeType.PasswordPolicyError:
+                    case LoginResult.LoginResultCodeType.InvalidUserIdError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.DeepSleepNowError:
+                    case LoginResult.LoginResultCodeType.DomainNameError:
+                    case LoginResult.LoginResultCodeType.PasswordExpiredError:
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
+                    case LoginResult.LoginResultCodeType.NotSupportedError:
+                    case LoginResult.LoginResultCodeType.KerberosSkewError:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
+                    case LoginResult.LoginResultCodeType.InvalidAuthenticationTypeError:
                         // normal
                         Log.LogError("LoginHelper.Login(): GetUserToken is failed with {0} result", result.ResultCode);
                         throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_AUTH_ERROR");

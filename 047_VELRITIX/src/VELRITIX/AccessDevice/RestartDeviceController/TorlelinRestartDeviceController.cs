@@ -200,7 +200,7 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                 // 1: Authority Account Login and Get usertoken
 
                 // Authority Authentication
-                if (!_loginController.Login(LoginController.LoginLevel.Normal, LoginController.LoginLevel.Normal))
+                if (!_loginController.Login(LoginController.LoginLevel.Level1, LoginController.LoginLevel.Level1))
                 {
                     throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.AUTH_FAIL);
                 }
@@ -217,15 +217,15 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                         _service.UserToken = loginResult.UserToken;
                         break;
                     // Unexpected error
-                    case LoginResult.LoginResultCodeType.CommunicationError:
+                    case LoginResult.LoginResultCodeType.InternalError:
                         throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.AUTH_FAIL);
 
                     // Certification Failure. Password error
-                    case LoginResult.LoginResultCodeType.PasswordError:
-                    case LoginResult.LoginResultCodeType.AccountLocked:
-                    case LoginResult.LoginResultCodeType.AccountTimeCheckNG:
-                    case LoginResult.LoginResultCodeType.NoPrivilege:
-                    case LoginResult.LoginResultCodeType.IllegalAccount:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.PasswordPolicyError:
+                    case LoginResult.LoginResultCodeType.NotSupportedError:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
                         throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.AUTH_FAIL);
                     // some other unexpected error
                     default:

@@ -25,5 +25,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        public DEVICE_REGISTRATION_STATUS_TYPE registration_status { get; set; }
+
+        /// <remarks/>
+        public DETAIL_ERROR_INFORMATION_ENTRY detail_code { get; set; }
     }
 }
