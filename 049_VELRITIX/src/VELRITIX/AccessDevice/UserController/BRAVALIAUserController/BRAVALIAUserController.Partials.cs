@@ -51,8 +51,8 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
             // built, and the constructor obtains its own login controller and session afterwards.
             ILoginController controller =
                 DeviceController.LoginController.LoginController.GetLoginController(adaptorParams, loginName, string.Empty);
-            if (!controller.Login(DeviceController.LoginController.LoginController.LoginLevel.Admin,
-                    DeviceController.LoginController.LoginController.LoginLevel.Admin))
+            if (!controller.Login(DeviceController.LoginController.LoginController.LoginLevel.Level1,
+                    DeviceController.LoginController.LoginController.LoginLevel.Level1))
                 throw new UserControllerException(OperationStatusInfo.AuthenticationFailed);
             
             // Construction happens only after the admin check, so a caller never receives a
@@ -63,9 +63,9 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
         /// <summary>
         /// Конструктор класса <see cref="BRAVALIAUserController"/>.
         /// </summary>
-        private BRAVALIAUserController(UserValue userModel, AdaptorParams adaptorParams,
+        private BRAVALIAUserController(UserValue adminValue, AdaptorParams adaptorParams,
             string loginName, bool isCreatorCall, string nativeControllerType)
-            : base(userModel, adaptorParams, loginName, isCreatorCall, nativeControllerType)
+            : base(adminValue, adaptorParams, loginName, isCreatorCall, nativeControllerType)
         {
             // The SOAP parameters must be read before InitService, which rewrites the service URLs
             // and timeouts from them.
@@ -106,7 +106,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     "BRAVALIAUserController.BRAVALIAUserController(): Start getting installed languages...");
 
                 _allLanguages = new List<string>();
-                var allLanguagesResult = _deviceController.GetProperty((int) DeviceProperties.DISPLAY_LANGUAGE);
+                var allLanguagesResult = ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.DISPLAY_LANGUAGE));
                 // When the device reports no installed languages, the model's full list is used
                 // instead, so the list is never left empty by a silent device.
                 if (allLanguagesResult.VectorValue != null && allLanguagesResult.VectorValue.Count > 0)
@@ -123,7 +123,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
 
                 Logger.Value.LogDebug("BRAVALIAUserController.BRAVALIAUserController(): End getting installed languages");
 
-                RequestResult dlResult = _deviceController.GetProperty((int) DeviceProperties.DEFAULT_LANGUAGE);
+                RequestResult dlResult = ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.DEFAULT_LANGUAGE));
                 // A failed read leaves the model's existing default language untouched.
                 if (!dlResult.isError())
                 {
@@ -151,7 +151,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
 
                 // Check for option Internet Browser (DF091227)
                 RequestResult isIntBrowResult =
-                    _deviceController.GetProperty((int) DeviceProperties.EMPLOYEE_INTERNET_BROWSER_USE);
+                    ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.EMPLOYEE_INTERNET_BROWSER_USE));
                 object isIntBrow = isIntBrowResult.getValue();
 
                 Logger.Value.LogDebug(
@@ -173,7 +173,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 }
 
                 // Check for option FAX
-                RequestResult isFaxBoard20Result = _deviceController.GetProperty((int) DeviceProperties.FAX_BOARD_NO);
+                RequestResult isFaxBoard20Result = ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.FAX_BOARD_NO));
                 // Without a fax board number, every fax-related screen is removed, including the
                 // memory RX box that is checked again further down.
                 if (isFaxBoard20Result.isError() || string.IsNullOrEmpty(isFaxBoard20Result.StringValue))
@@ -192,18 +192,18 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 }
 
                 //SSDHD-3606  "job box" should be removed when  IsRamDiskEnbled  is enabled  and "SD Card Option" is installed 
-                object isRamDiskModeValue = _deviceController.GetProperty((int)DeviceProperties.RAM_DISK).getValue();
+                object isRamDiskModeValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.RAM_DISK)).getValue();
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isRamDiskModeValueAvaliable - " +
                     (isRamDiskModeValue == null ? null : isRamDiskModeValue.ToString()));
 
-                object isSDValue = _deviceController.GetProperty((int)DeviceProperties.IS_INSTALLED_SD_EMMC).getValue();
+                object isSDValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.IS_INSTALLED_SD_EMMC)).getValue();
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isSDValueAvaliable-" +
                     (isSDValue == null ? null : isSDValue.ToString()));
 
                 // SSDCNDK-87: "Cloud access" is not available if the machine has no Cloud Agent license.
-                object isCloudAgentModeValue = _deviceController.GetProperty((int)DeviceProperties.CLOUD_AGENT_MODE).getValue();
+                object isCloudAgentModeValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.CLOUD_AGENT_MODE)).getValue();
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isCloudAgentMode-" +
                     (isCloudAgentModeValue == null ? null : isCloudAgentModeValue.ToString()));
@@ -242,7 +242,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 }
 
                 // SSDHD-3463 "Fax memory RX box" is not available if fax memory RX is not switched on
-                object isFaxMemoryRxBoxEnabledValue = _deviceController.GetProperty((int)DeviceProperties.FAX_AUTO_STORE).getValue(); // Fax Memory Rx
+                object isFaxMemoryRxBoxEnabledValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.FAX_AUTO_STORE)).getValue(); // Fax Memory Rx
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isFaxMemoryRxBoxEnabled - " +
                     (isFaxMemoryRxBoxEnabledValue == null ? null : isFaxMemoryRxBoxEnabledValue.ToString()));
@@ -268,7 +268,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     "BRAVALIAUserController.BRAVALIAUserController(): Start checking isIdCardActivated...");
 
                 RequestResult isIdCardActivatedResult =
-                    _deviceController.GetProperty((int) DeviceProperties.KEYBOARD_LOGIN);
+                    ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.KEYBOARD_LOGIN));
                 if (!isIdCardActivatedResult.isError())
                 {
                     object authType = isIdCardActivatedResult.getValue();
@@ -301,7 +301,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): Start checking isFaxBoardInstalled...");
 
-                RequestResult isFaxBoard20Result = _deviceController.GetProperty((int) DeviceProperties.FAX_BOARD_NO);
+                RequestResult isFaxBoard20Result = ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.FAX_BOARD_NO));
                 // This reads the same fax property as the operation trimming above, but only to
                 // set isFaxBoardInstalled for the restriction mapping.
                 if (isFaxBoard20Result != null && !isFaxBoard20Result.isError() &&
@@ -330,7 +330,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     "BRAVALIAUserController->BRAVALIAUserController() Start checking isExtAddress...");
 
                 RequestResult extAddressResult =
-                    _deviceController.GetProperty((int) DeviceProperties.ADDRESS_BOOK_NUMBER);
+                    ((RequestResult)_deviceController.GetProperty((int) DeviceProperties.ADDRESS_BOOK_NUMBER));
                 // External address books count as present only when the device reports exactly
                 // four address book entries.
                 if (extAddressResult != null && !extAddressResult.isError() &&

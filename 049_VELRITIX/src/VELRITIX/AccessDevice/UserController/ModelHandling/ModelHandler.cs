@@ -54,6 +54,12 @@ namespace VELRITIX.AccessDevice.UserController.ModelHandling
             userMibDictionary = mibHandler.GetOids();
         }
 
+        /// <summary>The one model handler (the same as GetModelHandler).</summary>
+        public static ModelHandler GetInstance() => GetModelHandler()!;
+
+        /// <summary>The user models of the supported devices.</summary>
+        public UserModelGroupHandler? ModelSection => userGroupModelHandler;
+
         public UserModelGroupHandler? GetUserModelGroupHandler()
         {
             return userGroupModelHandler;

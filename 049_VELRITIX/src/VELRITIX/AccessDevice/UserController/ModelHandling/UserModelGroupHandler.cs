@@ -178,6 +178,9 @@ namespace VELRITIX.AccessDevice.UserController.ModelHandling
             HANDLER_FILENAME = Path.Combine("Conf", "UserModelGroup.xml");
         }
 
+        /// <summary>Whether the model file lists the device model (CheckModel).</summary>
+        public bool IsDeviceSupported(string modelName) => CheckModel(modelName);
+
         /// <summary>
         /// True when any model element carries this name.
         /// </summary>

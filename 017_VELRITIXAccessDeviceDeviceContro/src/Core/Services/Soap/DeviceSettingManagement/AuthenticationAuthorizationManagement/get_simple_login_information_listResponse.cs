@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private SIMPLE_LOGIN_INFORMATION_ENTRY[] user_informationField;
 
-        private string informationField;
+        private SIMPLE_LOGIN_INFORMATION_ENTRY[] informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -45,7 +45,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public string information
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public SIMPLE_LOGIN_INFORMATION_ENTRY[] information
         {
             get
             {
