@@ -21,5 +21,24 @@ public enum RetrieveMultisetFeature
     PanelNote,
     RemoteServicesSettings,
     DeviceCloudAccess,
-    MediaCatalog
+    MediaCatalog,
+    // Members the retrieving service maps to operations, appended so the numbers above stay.
+    DeviceCopy,
+    DeviceFax,
+    DevicePrinter,
+    DeviceScan,
+    DeviceScanRedirect,
+    DeviceSendMail,
+    DeviceSendFile,
+    DeviceJobHold,
+    DeviceReportPrint,
+    AddressBookIndividual,
+    DeviceTonerLevel,
+    TaskDefinition,
+    UserManagement,
+    DeviceRemoteSettings,
+    DeviceAccountsList,
+    DeviceAccountingValue,
+    DeviceSDP,
+    DeviceMediaCatalog
 }
