@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Security.Claims;
 using System.Text;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.AspNetCore.Builder;
@@ -20,16 +19,25 @@ using NUnit.Framework;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.AuditLog;
 using OBROVIK.Main.Bootstrapper;
+using OBROVIK.Manager.Rule;
+using OBROVIK.Manager.Rule.Controllers;
 using OBROVIK.Manager.Task.Activation;
 using OBROVIK.Manager.Task.Controllers;
 using OBROVIK.Manager.Task.Service;
+using OBROVIK.Service.BackupRestore;
+using OBROVIK.Service.BackupRestore.Services;
+using OBROVIK.UI.ApiGate.Infrastructure.Middleware;
 using OBROVIK.Utility.AuditLogCore.Abstract;
 using OBROVIK.Utility.AuditLogCore.Factory;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
+using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
@@ -42,6 +50,7 @@ using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using OBROVIK.Worker.Manager;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.DbManager;
+using VELRITIX.Manager.Rule.Activation;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.SCEPCertificates;
 using VELRITIX.Worker.DeviceList.Controllers;
@@ -55,9 +64,11 @@ namespace VELRITIX.UnitTests
     /// worker controller, back through the worker's HTTP reports to the rows stored in Firebird.
     /// Everything runs in one in-process web host on a loopback port, joined as the program joins it:
     /// TaskManagerActivator registers the task manager, the registry is the Bootstrapper's, the
-    /// clients are those of 143. Stand-ins only where the parts hold nothing that is in the build:
-    /// the device list service itself (a concrete controller and descriptor, which no part holds),
-    /// the device and SCEP data access of 052 (not in the build) and the audit mail sender.
+    /// clients are those of 143, signed in as the program's services are. The end of a task goes
+    /// through the rule manager to the backup service, which subscribes to it. Stand-ins only where
+    /// the parts hold nothing that is in the build: the device list service itself (a concrete
+    /// controller and descriptor, which no part holds), the device and SCEP data access, the
+    /// audit mail sender, and the backup service's database work (it would restart the host).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class TaskFlowTest
@@ -69,6 +80,7 @@ namespace VELRITIX.UnitTests
 
         private static readonly HashSet<string> DeletedDevices = new HashSet<string>();
         private static bool deleteSucceeds;
+        private static readonly List<ApplicationEvent> BackupServiceEvents = new List<ApplicationEvent>();
 
         private string connectionString;
         private WebApplication host;
@@ -108,7 +120,7 @@ namespace VELRITIX.UnitTests
 
         private sealed class OnlyControllers : ControllerFeatureProvider
         {
-            private static readonly Type[] Served = { typeof(TaskManagerController), typeof(DeviceListController) };
+            private static readonly Type[] Served = { typeof(TaskManagerController), typeof(DeviceListController), typeof(RuleEventController), typeof(BackupRestoreEventController) };
 
             protected override bool IsController(TypeInfo typeInfo) => Served.Contains(typeInfo.AsType());
         }
@@ -146,7 +158,15 @@ namespace VELRITIX.UnitTests
             services.AddSingleton<IResourceManager, StringResourceManager>();
             services.AddSingleton<IAuditLogManager, AuditLogManager>();
             services.AddSingleton<IAuditLogDataAccess, AuditLogDataAccess>();
+            services.AddSingleton<ICommonDataAccess, OBROVIK.DataAccess.Data.Common.CommonDataAccess>();
             new TaskManagerActivator().Initialize(services);
+            new RuleActivator().Initialize(services);
+            var backupRestore = (ServiceActivator)Activator.CreateInstance(
+                typeof(global::BackupRestore.BackupRestoreServiceDescriptor).Assembly.GetType("BackupRestore.BackupRestoreServiceActivator"), true);
+            backupRestore.Initialize(services);
+            var backupService = new Mock<IBackupRestoreDbService>();
+            backupService.Setup(b => b.HandleTaskFinish(It.IsAny<ApplicationEvent>())).Callback<ApplicationEvent>(e => { lock (BackupServiceEvents) BackupServiceEvents.Add(e); });
+            services.AddSingleton(backupService.Object);
 
             // The device list service (its module is not in the parts) and its stand-ins.
             services.AddSingleton<IDeviceListWorkerService, DeviceListWorkerService>();
@@ -165,8 +185,7 @@ namespace VELRITIX.UnitTests
             services.AddSingleton(scep.Object);
 
             services.AddMemoryCache();
-            services.AddAuthentication();
-            services.AddAuthorization();
+            ObrovikAuthentication.AddObrovikAuthentication(services);
             services.AddControllers()
                 .AddApplicationPart(typeof(TaskManagerController).Assembly)
                 .AddApplicationPart(typeof(TaskFlowTest).Assembly)
@@ -178,12 +197,8 @@ namespace VELRITIX.UnitTests
                 });
 
             host = builder.Build();
-            // The program gives its own processes the System role; here every caller is the system.
-            host.Use((context, next) =>
-            {
-                context.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Role, "System") }, "system"));
-                return next();
-            });
+            host.UseAuthentication();
+            host.UseObrovikAuthentication();
             host.UseAuthorization();
             host.MapControllers();
             host.StartAsync().GetAwaiter().GetResult();
@@ -192,8 +207,13 @@ namespace VELRITIX.UnitTests
             Bootstrapper.Registry.SelfHostUrl = url;
             Bootstrapper.Registry.Register(new OBROVIK.Manager.Task.TaskManagerServiceDescriptor());
             Bootstrapper.Registry.Register(new DeviceListTestDescriptor());
+            Bootstrapper.Registry.Register(new RuleManagerServiceDescriptor());
+            backupRestore.Activate(IoC.Instance());
+            foreach (var registration in backupRestore.RegisteredServices)
+                Bootstrapper.Registry.Register(registration);
             ServiceRequestWorkerManager.Instance.StartWorkerEngine(null);
             client = new HttpClient { BaseAddress = new Uri(url + "/") };
+            client.DefaultRequestHeaders.Add(ServiceIdentity.HeaderName, ServiceIdentity.Secret);
         }
 
         [OneTimeTearDown]
@@ -273,6 +293,25 @@ namespace VELRITIX.UnitTests
             var details = IoC.Instance().Get<ITaskManagerClient>().GetTaskDetails(taskId).GetAwaiter().GetResult();
             var operation = details.DeviceOperations.Single().OperationDetails.Single();
             Assert.That((operation.OperationType, operation.Status), Is.EqualTo((OperationType.DeleteDevices, OperationStatus.Succeeded)));
+        }
+
+        [Test]
+        public void TheEndOfATaskReachesTheServicesSubscribedToIt()
+        {
+            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-5"));
+            Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Completed));
+
+            PersisTaskFinishedEventModel heard = null;
+            var until = DateTime.UtcNow.AddSeconds(20);
+            while (heard == null && DateTime.UtcNow < until)
+            {
+                System.Threading.Thread.Sleep(200);
+                lock (BackupServiceEvents)
+                    heard = BackupServiceEvents.Where(e => e.EventType == ApplicationEventType.TaskFinished)
+                        .Select(e => JsonConvert.DeserializeObject<PersisTaskFinishedEventModel>(e.EventArgs.Value))
+                        .FirstOrDefault(m => m.TaskId == taskId);
+            }
+            Assert.That(heard?.OperationTypes, Is.EqualTo(new[] { OperationType.DeleteDevices }));
         }
 
         [Test]
