@@ -282,8 +282,8 @@ namespace VELRITIX.AccessDevice.CertificateController
                             {
                                 var certWrapper = new CertificateWrapper(
                                     CertificateType.SYSTEM_ROOT,
-                                    certificate_status_entry.status,
-                                    certificate_status_entry.installation_area
+                                    ToDomain(certificate_status_entry.status),
+                                    ToDomain(certificate_status_entry.installation_area)
                                     );
 
                                 var certificateHelper = new CertificateHelper(response_root_cert.data.Value);
@@ -299,7 +299,7 @@ namespace VELRITIX.AccessDevice.CertificateController
                                 var certWrapper = new CertificateWrapper(
                                     CertificateType.SYSTEM_ROOT,
                                     CertificateStatusType.DISABLED,
-                                    certificate_status_entry.installation_area
+                                    ToDomain(certificate_status_entry.installation_area)
                                     );
                                 importedCertificates.Add(certWrapper);
                             }
@@ -310,7 +310,7 @@ namespace VELRITIX.AccessDevice.CertificateController
                             var certWrapper = new CertificateWrapper(
                                     CertificateType.SYSTEM_ROOT,
                                     CertificateStatusType.DISABLED,
-                                    certificate_status_entry.installation_area
+                                    ToDomain(certificate_status_entry.installation_area)
                                     );
                             importedCertificates.Add(certWrapper);
                         }

@@ -15,6 +15,15 @@ namespace VELRITIX.Utility.DomainModel.Device.Certificates.Exceptions
         }
 
         /// <summary>
+        /// The same with the exception that caused the failure.
+        /// </summary>
+        public CertificateControllerException(OperationStatusInfo operationResult, Exception e)
+            : base($"Certificate controller operation failed: {operationResult}", e)
+        {
+            OperationResult = operationResult;
+        }
+
+        /// <summary>
         /// The status the failed operation reports.
         /// </summary>
         public OperationStatusInfo OperationResult { get; }

@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private RESULT_CODE_TYPE resultField;
 
-        private CREATE_CSR_ENTRY informationField;
+        private ROOT_CERTIFICATE_STATUS_ENTRY[] informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -29,7 +29,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public CREATE_CSR_ENTRY information
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public ROOT_CERTIFICATE_STATUS_ENTRY[] information
         {
             get
             {

@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private BINARY_DATA_TYPE dataField;
 
-        private DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
+        private ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
 
         /// <remarks/>
         public BINARY_DATA_TYPE data
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
 
         /// <remarks/>
-        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area
+        public ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area
         {
             get
             {
