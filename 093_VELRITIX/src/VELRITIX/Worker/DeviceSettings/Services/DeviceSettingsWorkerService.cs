@@ -377,7 +377,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                         {
                             var properties = deviceSettingsInformation.SupportedGrids[id];
                             var converter = new MediaTypeGridConverter { Properties = properties.Properties };
-                            var type = converter.GetLogicType();
+                            converter.GetLogicType();
                             // The grid converters write their own keys into result through ref, so
                             // item.Key itself may not appear.
                             converter.SetGridValues(ref result, item.Value);
