@@ -97,11 +97,11 @@ namespace VELRITIX.Service.DeviceSettings.Controllers
         [Versions("v1.7")]
         public async Task<IActionResult> SupportDeviceSettings([FromBody] string[] deviceIds, [FromQuery] int? viewId)
         {
-            logger.LogDebug($"SupportDeviceSettings({deviceIds?.Select(OBROVIK.Utility.Common.Security.LogProtector.Hash).GetString()}, {viewId}) started.");
+            logger.LogDebug($"SupportDeviceSettings({BasicHelper.GetString(deviceIds?.Select(OBROVIK.Utility.Common.Security.LogProtector.Hash))}, {viewId}) started.");
 
             // Exactly one source of devices is allowed: either a view or an explicit list, never
             // both.
-            if (viewId.HasValue && !deviceIds.IsNullOrEmpty())
+            if (viewId.HasValue && !BasicHelper.IsNullOrEmpty(deviceIds))
             {
                 var error = "Request with viewId and device ids";
                 logger.LogError(error);
@@ -118,7 +118,7 @@ namespace VELRITIX.Service.DeviceSettings.Controllers
             }
 
             // Also catches a null or empty list when no view was given.
-            if (deviceIds.IsNullOrEmpty())
+            if (BasicHelper.IsNullOrEmpty(deviceIds))
             {
                 var error = $"DeviceIds are empty";
                 logger.LogError(error);
@@ -657,7 +657,7 @@ namespace VELRITIX.Service.DeviceSettings.Controllers
             }
 
             IEnumerable<RestartTypeResult> result = null;
-            result = service.GetRestartType(deviceIds, ids);
+            result = base.service.GetRestartType(deviceIds, ids);
 
             return Ok(result);
         }
