@@ -8,6 +8,7 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 using VELRITIX.Worker.DeviceSettings.Services;
+using PropertiesInfo = VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 
 namespace AuthenticationSettings;
 

@@ -19,7 +19,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         /// Whether a maximum age applies (policy on and an age other than 0).
         /// </summary>
         [DataMember(Name = "useMaximumPasswordAge")]
-        public bool UseMaximumPasswordAge { get; set; }
+        public bool? UseMaximumPasswordAge { get; set; }
 
         [DataMember(Name = "minimumPasswordLength")]
         public int? MinimumPasswordLength { get; set; }
@@ -28,7 +28,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         /// Whether a minimum length applies (policy on and a length other than 0).
         /// </summary>
         [DataMember(Name = "useMinimumPasswordLength")]
-        public bool UseMinimumPasswordLength { get; set; }
+        public bool? UseMinimumPasswordLength { get; set; }
 
         [DataMember(Name = "noMoreTwoIdenticalCharaters")]
         public bool? NoMoreTwoIdenticalCharaters { get; set; }

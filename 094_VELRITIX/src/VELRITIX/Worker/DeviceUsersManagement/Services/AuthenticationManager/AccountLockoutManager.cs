@@ -14,6 +14,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using PropertiesInfo = VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 
 namespace VELRITIX.Worker.DeviceUsersManagement.Services.AuthenticationManager
 {

@@ -12,6 +12,7 @@ using VELRITIX.Worker.DeviceSettings.Services;
 using VELRITIX.Worker.DeviceUsersManagement.Services.Helper;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using PropertiesInfo = VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 
 namespace VELRITIX.Worker.DeviceUsersManagement.Services.AuthenticationManager
 {
