@@ -33,7 +33,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services
 
         public IEnumerable<SimpleLoginValue> GetSimpleKeys(IUserController userController)
         {
-            IEnumerable<SimpleLoginValue> result = userController.GetSimpleLoginList();
+            IEnumerable<SimpleLoginValue> result = userController.GetSimpleLoginList(null);
             ProtectPassword(result);
             return result;
         }
@@ -93,7 +93,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services
                 if (mergePreference == MergePreference.Merge)
                 {
                     values.EditValues = new List<SimpleLoginValue>();
-                    var currentKeys = controller.GetSimpleLoginList();
+                    var currentKeys = controller.GetSimpleLoginList(null);
                     if (currentKeys != null)
                     {
                         foreach (SimpleLoginValue currKey in currentKeys)

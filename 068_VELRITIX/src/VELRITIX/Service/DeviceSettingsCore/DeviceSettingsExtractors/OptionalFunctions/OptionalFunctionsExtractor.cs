@@ -81,7 +81,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.OptionalF
                     if (trialActivationSupported != null &&
                         !trialActivationSupported.isError() && trialActivationSupported.VectorValue != null)
                     {
-                        var ids = trialActivationSupported.GetVector().Select(m =>
+                        var ids = trialActivationSupported.VectorValue.OfType<string>().Select(m =>
                             _optionKitTypeToStringConverter.GetKey(m));
 
                         foreach (var optionKit in optionKits)

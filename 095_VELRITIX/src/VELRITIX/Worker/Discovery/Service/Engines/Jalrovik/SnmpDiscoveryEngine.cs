@@ -742,7 +742,7 @@ namespace VELRITIX.Worker.Discovery.Service.Engines.Jalrovik
 
                         // Only the Valid result code counts as authenticated. If the device has
                         // neither app, IsAthenticated is left untouched.
-                        extendedDevice.IsAthenticated = loginResult.ResultCode == LoginResult.LoginResultCodeType.Valid;
+                        extendedDevice.IsAthenticated = loginResult.ResultCode == LoginResult.LoginResultCodeType.Success;
                     }
                 }
             }
