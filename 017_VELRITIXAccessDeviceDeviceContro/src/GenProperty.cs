@@ -5,13 +5,12 @@ namespace VELRITIX.AccessDevice.DeviceController
     /// </summary>
     public static class GenProperty
     {
-        // No caller fixes the ids below (0x7B00-0x7B7F); init replaces them by the id the operator
-        // is created for.
-        public const int CopyTotalAverage = 0x7B30;
-        public const int PrinterTotalAverage = 0x7B31;
-        public const int FaxTotalAverage = 0x7B32;
-        public const int CopyTotalUsage = 0x7B33;
-        public const int PrinterTotalUsage = 0x7B34;
-        public const int FaxTotalUsage = 0x7B35;
+        // The gateway properties of the same coverage values.
+        public const int CopyTotalAverage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_AVERAGE_COPY;
+        public const int PrinterTotalAverage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_AVERAGE_PRINTER;
+        public const int FaxTotalAverage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_AVERAGE_FAX;
+        public const int CopyTotalUsage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_USAGE_PAGE_COPY;
+        public const int PrinterTotalUsage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_USAGE_PAGE_PRINTER;
+        public const int FaxTotalUsage = GatewayDeviceProperty.COVERAGE_DATA_ENTRY_USAGE_PAGE_FAX;
     }
 }

@@ -15,11 +15,13 @@ namespace VELRITIX.AccessDevice.DeviceController
         public const int cEquipmentId = 5040;
         public const int cBrandName = 5041;
 
+        // The gateway property of the same value.
+        public const int cPnpId = GatewayDeviceProperty.PNP_ID;
+
         // No caller fixes the ids below (0x7B00-0x7B7F); init replaces them by the id the operator
         // is created for.
         public const int kmBrandName = 0x7B0E;
         public const int KmAuthenticationMode = 0x7B0F;
-        public const int cPnpId = 0x7B2A;
         public const int cDefaultUILanguage = 0x7B2B;
     }
 }

@@ -5,9 +5,8 @@ namespace VELRITIX.AccessDevice.DeviceController
     /// </summary>
     public static class SystemProperty
     {
-        // No caller fixes the ids below (0x7B00-0x7B7F); init replaces them by the id the operator
-        // is created for.
-        public const int PeriodStartDate = 0x7B38;
-        public const int PeriodEndDate = 0x7B39;
+        // The gateway properties of the same coverage values.
+        public const int PeriodStartDate = GatewayDeviceProperty.COVERAGE_PERIOD_ENTRY_START_DATE;
+        public const int PeriodEndDate = GatewayDeviceProperty.COVERAGE_PERIOD_ENTRY_END_DATE;
     }
 }
