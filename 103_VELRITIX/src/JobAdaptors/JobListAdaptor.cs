@@ -66,31 +66,31 @@ namespace JobAdaptors
                     JobListTypes jobViewType = (JobListTypes)jobParams.JobType;
                     List<JobValueItem> jobsValue = GetJobItems(deviceName, jobParams, jobViewType);
 
-                    if (jobViewType == JobListTypes.PrintJobLog)
+                    if (jobViewType == JobListTypes.PrintLog)
                     {
                         jobLogsDataAccess.UpdatePrintJobLog(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.SendJobLog)
+                    else if (jobViewType == JobListTypes.SendLog)
                     {
                         jobLogsDataAccess.UpdateSendJobLog(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.StoreJobLog)
+                    else if (jobViewType == JobListTypes.StorageLog)
                     {
                         jobLogsDataAccess.UpdateStoreJobLog(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.PrintJobStatus)
+                    else if (jobViewType == JobListTypes.PrintStatus)
                     {
                         jobLogsDataAccess.UpdatePrintJobStatus(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.SendJobStatus)
+                    else if (jobViewType == JobListTypes.SendStatus)
                     {
                         jobLogsDataAccess.UpdateSendJobStatus(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.StoreJobStatus)
+                    else if (jobViewType == JobListTypes.StorageStatus)
                     {
                         jobLogsDataAccess.UpdateStoreJobStatus(deviceName, jobsValue);
                     }
-                    else if (jobViewType == JobListTypes.ScheduledJobStatus)
+                    else if (jobViewType == JobListTypes.TimerStatus)
                     {
                         jobLogsDataAccess.UpdateScheduledJobStatus(deviceName, jobsValue);
                     }
@@ -172,10 +172,10 @@ namespace JobAdaptors
                                 JobValue jobValue = null;
                                 // Status lists are read in two steps, first the view row and then
                                 // the job it points to. Log lists are read directly by row.
-                                if (jobViewType == JobListTypes.PrintJobStatus ||
-                                   jobViewType == JobListTypes.SendJobStatus ||
-                                   jobViewType == JobListTypes.StoreJobStatus ||
-                                   jobViewType == JobListTypes.ScheduledJobStatus)
+                                if (jobViewType == JobListTypes.PrintStatus ||
+                                   jobViewType == JobListTypes.SendStatus ||
+                                   jobViewType == JobListTypes.StorageStatus ||
+                                   jobViewType == JobListTypes.TimerStatus)
                                 {
                                     JobViewValue jobViewValue = jobController.GetViewJob(jobViewType, i);
                                     jobValue = jobController.GetJob(jobViewType, jobViewValue);
@@ -254,10 +254,10 @@ namespace JobAdaptors
             jobValueItem.FileName = job.FileName;
             jobValueItem.UserName = job.UserName;
             jobValueItem.AccountName = job.AccountName;
-            if (jobViewType == JobController.JobListTypes.PrintJobStatus ||
-                    jobViewType == JobController.JobListTypes.SendJobStatus ||
-                    jobViewType == JobController.JobListTypes.StoreJobStatus ||
-                    jobViewType == JobController.JobListTypes.ScheduledJobStatus)
+            if (jobViewType == JobController.JobListTypes.PrintStatus ||
+                    jobViewType == JobController.JobListTypes.SendStatus ||
+                    jobViewType == JobController.JobListTypes.StorageStatus ||
+                    jobViewType == JobController.JobListTypes.TimerStatus)
             {
                 // Retrieved from View, value is in UNIX Time. Change it to DateTimeString
                 jobValueItem.StartTimeString = DateTimeOffset.FromUnixTimeSeconds(job.StartTime).LocalDateTime.ToString();

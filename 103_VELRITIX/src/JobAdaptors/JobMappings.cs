@@ -37,19 +37,19 @@ namespace JobAdaptors
         {
             switch (type)
             {
-                case JobController.JobListTypes.SomeCopy:
+                case JobController.JobListTypes.PrintStatus:
                     return 2;
-                case JobController.JobListTypes.SomePrint:
+                case JobController.JobListTypes.SendStatus:
                     return 3;
-                case JobController.JobListTypes.SomeScan:
+                case JobController.JobListTypes.StorageStatus:
                     return 4;
-                case JobController.JobListTypes.SomeStored:
+                case JobController.JobListTypes.TimerStatus:
                     return 5;
-                case JobController.JobListTypes.SomeHold:
+                case JobController.JobListTypes.PrintLog:
                     return 6;
-                case JobController.JobListTypes.SomeConfirmation:
+                case JobController.JobListTypes.SendLog:
                     return 7;
-                case JobController.JobListTypes.SomeJobCCK:
+                case JobController.JobListTypes.StorageLog:
                     return 8;
             }
 
