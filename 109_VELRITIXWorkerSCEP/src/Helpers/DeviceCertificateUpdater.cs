@@ -114,7 +114,7 @@ namespace VELRITIX.Worker.SCEP.Helpers
 
             IDictionary certsToAssign = new Dictionary<DeviceCertificateInstallationAreaType, IEnumerable<AssignmentProtocolType>>()
             {
-                { deviceCertificateNumber, Request.AssignedProtocols }
+                { (DeviceCertificateInstallationAreaType)deviceCertificateNumber, Request.AssignedProtocols }
             };
 
             return Controller.AssignCertificateToProtocols((Dictionary<DeviceCertificateInstallationAreaType, IEnumerable<AssignmentProtocolType>>)certsToAssign);

@@ -1245,7 +1245,7 @@ namespace VELRITIX.Worker.SCEP.Services
                 var resultMessage = $"RunScepPollTask(). Save device certificates to Db was failed. DeviceId - {deviceId}";
                 _logger.Value.LogError(resultMessage);
 
-                return TaskResultHelper.GetUnknownError(SubOperationType.POLL_SCEP, resultMessage, isRetryable: true);
+                return TaskResultHelper.GetUnknownError(SubOperationType.POLL_SCEP, resultMessage, ignoreRetrySettings: false);
             }
 
             var propertyChangedInfos = new List<PropertyChangedInfo>();
