@@ -17,6 +17,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformatio
 using DeviceControlResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 using DeviceInformationResultCode = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.RESULT_CODE_TYPE;
 using SoapServiceFactory = VELRITIX.AccessDevice.OptionalFunctionsController.Soap.SoapServiceFactory;
+using ResultCodeEnum = VELRITIX.AccessDevice.OptionalFunctionsController.Data.Result;
 
 #endregion
 
@@ -198,7 +199,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
                     {
                         // Kit types the converter does not recognise are logged and skipped, so a
                         // single unknown kit does not fail the whole list.
-                        types.Add(new OptionKitTypeToStringConverter().ToDataObject(info.type.ToString()));
+                        types.Add(MapperLocator.GetKitNameMapper().ToSoapData(info.type.ToString()));
                     }
                     catch (Exception e)
                     {
@@ -280,7 +281,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             {
                 var request = new get_option_kit_informationRequest()
                 {
-                    type = new OptionKitTypeToStringConverter().ToSoapData(type)
+                    type = MapperLocator.GetKitTypeMapper().ToSoapData(type)
                 };
 
                 var response = _deviceControlService.get_option_kit_information(request);
@@ -288,7 +289,7 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
                 // conversion faults throw.
                 if (response.result == DeviceControlResultCode.SMFP_SMFP_RESULT_SUCCESS)
                 {
-                    var item = new OptionalFunctionInfoConverter().ToDataObject(response.information);
+                    var item = MapperLocator.GetOptionalFunctionMapper().ToDataObject(response.information);
                     // The type is set from the request because the converted response is not
                     // relied on to carry it.
                     item.Type = type;

@@ -26,10 +26,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
             }
         }
 
-        private string activate_informationField;
+        private ACTIVATE_INFORMATION_ENTRY activate_informationField;
 
         /// <remarks/>
-        public string activate_information
+        public ACTIVATE_INFORMATION_ENTRY activate_information
         {
             get
             {

@@ -11,7 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     {
         private RESULT_CODE_TYPE resultField;
 
-        private string informationField;
+        private FUNCTIONALITY_INFORMATION_ENTRY informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -27,7 +27,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         }
 
         /// <remarks/>
-        public string information
+        public FUNCTIONALITY_INFORMATION_ENTRY information
         {
             get
             {
