@@ -24,6 +24,7 @@ using OBROVIK.Worker.Base.Controllers;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using Newtonsoft.Json;
+using Util = VELRITIX.Worker.OptionalFunctions.Services.Util;
 
 namespace VELRITIX.Worker.OptionalFunctions.Controllers
 {

@@ -33,7 +33,7 @@ namespace OBROVIK.Worker.Base.Models
         /// retry it.
         /// </summary>
         public static OperationExecutionResult GetErrorResult(SubOperationType subOperationType, OperationStatusInfo reason, string message,
-            string parameterName, string parameterValue, bool ignoreRetrySettings)
+            string parameterName, string parameterValue, bool ignoreRetrySettings = false)
         {
             var text = string.IsNullOrEmpty(parameterName) ? message : $"{message} ({parameterName} = {parameterValue})";
             var result = GetErrorResult(subOperationType, reason, text);

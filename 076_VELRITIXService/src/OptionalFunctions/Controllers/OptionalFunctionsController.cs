@@ -22,6 +22,7 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.License;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
+using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
@@ -90,7 +91,7 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
 
         // Returns the new task id, which may be null; the caller receives it as-is with a 200
         // response.
-        int? taskId = await this.optionalFunctionsService.CreateTaskAsync(deviceIds, OperationType.ServerOptionalList, this.HttpContext.User.GetUserLogin());
+        int? taskId = await this.optionalFunctionsService.CreateTaskAsync(deviceIds, OperationType.GetListOF, this.HttpContext.User.GetUserLogin());
 
         stopwatch.Stop();
         this.logger.LogDebug($"Refresh() returned {taskId}. Execution time={stopwatch.Elapsed.TotalSeconds}");
@@ -263,11 +264,11 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
             // matching existing task rather than add a second one.
             var id = await this.optionalFunctionsService.CreateTask(
                 model.DeviceIds,
-                OperationType.OptionalFunctionsActivation,
+                OperationType.ActivateOF,
                 username,
                 taskName,
                 serializedModel,
-                overrideExisting: true);
+                isPersistent: true);
 
             result = base.Ok(id);
             return result;
@@ -323,7 +324,7 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
             new Operation()
             {
                 // A single operation carries every activation entry, serialised as one JSON array.
-                Type = OperationType.OptionalFunctionsActivation,
+                Type = OperationType.ActivateOF,
                 Parameters = JsonConvert.SerializeObject(model.ActivationInfo)
             }
         };
@@ -357,7 +358,7 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
 
         foreach (var operation in operations)
         {
-            if (operation.Type == OperationType.OptionalFunctionsActivation)
+            if (operation.Type == OperationType.ActivateOF)
             {
                 // Each matching operation replaces the list rather than appending to it, so when
                 // several activation operations are present only the last one's parameters are
@@ -387,17 +388,17 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
     [DeviceStatus("deviceIds", true)]
     public async Task<IActionResult> GetActivationInfo([FromBody] IEnumerable<string> deviceIds, [FromQuery] IEnumerable<OptionalFunctionType> types)
     {
-        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}({BasicHelper.GetString(deviceIds?.Select(LogProtector.Hash))}, {types.GetString()}) started.");
+        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}({BasicHelper.GetString(deviceIds?.Select(LogProtector.Hash))}, {BasicHelper.GetString(types)}) started.");
 
         // Stricter than the by-type endpoint: a single blank id rejects the whole request.
-        if (deviceIds.IsNullOrEmpty() || !deviceIds.All(i => !string.IsNullOrWhiteSpace(i)))
+        if (BasicHelper.IsNullOrEmpty(deviceIds) || !deviceIds.All(i => !string.IsNullOrWhiteSpace(i)))
         {
             return base.BadRequest("Invalid parameter deviceIds.");
         }
 
         var result = this.optionalFunctionsService.GetActivationInfo(deviceIds, types);
 
-        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}() returned {result.GetString()}");
+        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}() returned {BasicHelper.GetString(result)}");
         return base.Ok(result);
     }
 

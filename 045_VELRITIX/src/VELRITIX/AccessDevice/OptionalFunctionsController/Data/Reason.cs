@@ -19,6 +19,21 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController.Data
         NotSupportedError,
         AlreadyActivated,
         NoMoreTrialIsRemained,
-        CommunicationError
+        CommunicationError,
+        // The reasons below are named by 106's OptionalFunctionUtility; no caller fixes their numbers.
+        AuthorizationError,
+        InvalidKeyDevice,
+        InvalidKodiumPosition,
+        KeyExists,
+        AuditWriteFailed,
+        Success,
+        KeyNotFound,
+        Failed,
+        KodiumConstraintFail,
+        ScriptRunFail,
+        UnknownFailure,
+        ThreadedProcessingStarted,
+        ThreadedProcessingStopped,
+        NoLicenseForActivation
     };
 }
