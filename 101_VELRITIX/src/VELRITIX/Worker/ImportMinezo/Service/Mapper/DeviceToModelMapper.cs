@@ -174,6 +174,24 @@ namespace VELRITIX.Worker.ImportMinezo.Service.Mapper
         }
 
         /// <summary>
+        /// Maps one statement of the older parser's form (<see cref="VELRITIX.Worker.ImportMinezo.Service.Models.InsertModel"/>):
+        /// its columns and values are taken over as they are and mapped like <see cref="MapDeviceRecord"/>.
+        /// </summary>
+        internal void MapFileds(string tableName, VELRITIX.Worker.ImportMinezo.Service.Models.InsertModel insertModel, ParseInfo parsedData)
+        {
+            var statement = new InsertStatement { TableName = insertModel.Table, Columns = insertModel.Fields, Values = insertModel.Values };
+            this.MapDeviceRecord(tableName, statement, parsedData);
+        }
+
+        /// <summary>
+        /// The pass over all collected devices once every statement is mapped: <see cref="AssignTonerLevels"/>.
+        /// </summary>
+        internal void MapFiledsFromList(ParseInfo parsedData)
+        {
+            this.AssignTonerLevels(parsedData);
+        }
+
+        /// <summary>
         /// Mapping data of npdm_toner_list table to domain model.
         /// </summary>
         /// <param name="dataTableObject">Table object.</param>
