@@ -16,7 +16,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Extensions;
 /// the controller returns a RequestResult without error; anything else gives null (or false from
 /// the Try methods).
 /// </summary>
-public static class DeviceControllerExtensions
+public static partial class DeviceControllerExtensions
 {
     /// <summary>The value a yes/no property reports when it is on.</summary>
     private const string DefaultTrueValue = "yes";
