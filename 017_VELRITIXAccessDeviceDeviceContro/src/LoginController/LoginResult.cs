@@ -34,7 +34,8 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
             NotSupportedError,
             KerberosSkewError,
             InvalidTokenError,
-            InvalidAuthenticationTypeError
+            InvalidAuthenticationTypeError,
+            AdministratorServiceUnavailable
         }
 
         /// <summary>

@@ -89,6 +89,55 @@ namespace OBROVIK.Worker.Base.Models
             return result;
         }
 
+        /// <summary>
+        /// Adds the sub operation results and additional parameters of <paramref name="other"/>
+        /// to <paramref name="target"/>; the merged result takes the worse of the two statuses
+        /// (a failure over an error-finished run over a success) with its reason.
+        /// </summary>
+        public static void MergeWith(OperationExecutionResult target, OperationExecutionResult other)
+        {
+            if (target == null || other == null)
+            {
+                return;
+            }
+
+            var otherOutput = other.OperationOutputResult;
+            if (otherOutput != null)
+            {
+                var targetOutput = target.OperationOutputResult ??= new OperationDetailedJSONResult();
+                if (otherOutput.SubOperation != null)
+                {
+                    targetOutput.SubOperation = (targetOutput.SubOperation ?? Enumerable.Empty<SubOperationDetailedJSONResult>())
+                        .Concat(otherOutput.SubOperation).ToList();
+                }
+
+                if (otherOutput.AdditionalParams != null)
+                {
+                    targetOutput.AdditionalParams ??= new Dictionary<string, string>();
+                    foreach (var param in otherOutput.AdditionalParams)
+                    {
+                        targetOutput.AdditionalParams[param.Key] = param.Value;
+                    }
+                }
+            }
+
+            if (Severity(other.Status) > Severity(target.Status))
+            {
+                target.Status = other.Status;
+                target.StatusInfo = other.StatusInfo;
+            }
+        }
+
+        private static int Severity(OperationExecutionStatus status)
+        {
+            return status switch
+            {
+                OperationExecutionStatus.Failed => 2,
+                OperationExecutionStatus.CompletedWithError => 1,
+                _ => 0
+            };
+        }
+
         private static OperationExecutionResult CreateResult(OperationExecutionStatus status, OperationStatusInfo statusInfo,
             SubOperationDetailedJSONResult subOperation)
         {

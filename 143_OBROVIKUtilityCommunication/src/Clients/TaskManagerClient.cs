@@ -129,6 +129,20 @@ namespace OBROVIK.Utility.Communication.Clients
             return await PostHelper.GetRequest<T>(Query(await Url(OperationResultRoute, taskId), subOperationType)).ConfigureAwait(false);
         }
 
+        /// <inheritdoc />
+        public string GetResultFromJsonResult(string jsonResult, SubOperationType subOperationType)
+        {
+            if (string.IsNullOrWhiteSpace(jsonResult))
+            {
+                return null;
+            }
+
+            var result = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult);
+            return result?.AdditionalParams != null && result.AdditionalParams.TryGetValue(subOperationType.ToString(), out var value)
+                ? value
+                : null;
+        }
+
         private static string Query(string url, SubOperationType subOperationType)
         {
             return $"{url}?subOperationType={subOperationType}";

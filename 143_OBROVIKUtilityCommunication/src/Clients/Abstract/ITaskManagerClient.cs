@@ -50,5 +50,8 @@ namespace OBROVIK.Utility.Communication.Clients.Abstract
 
         /// <summary>The result an operation of a task stored for a sub operation, read from JSON.</summary>
         Task<T> GetResultForOperation<T>(int taskId, SubOperationType subOperationType);
+
+        /// <summary>The value an operation's JSON result keeps for a sub operation (its additional parameter of that name), or null.</summary>
+        string GetResultFromJsonResult(string jsonResult, SubOperationType subOperationType);
     }
 }

@@ -132,7 +132,7 @@ namespace VELRITIX.Service.Jobs.Services
 			{
 				// The result of the export task is a file storage id; a blank id means no file was
 				// stored and null is returned.
-				var bID = taskManager.GetResultFromJsonResult(result.jsonResult);
+				var bID = taskManager.GetResultFromJsonResult(result.jsonResult, SubOperationType.ExportJob);
 				if(string.IsNullOrWhiteSpace(bID)) { 
 					retVal = null;
 				}
@@ -176,7 +176,7 @@ namespace VELRITIX.Service.Jobs.Services
 				// The returned object is fresh for each type, so setting its type and fax flag
 				// here touches no shared state.
 				SupportProperties outputSupportProperties = GetSupport(handler, modelName, supportType);
-				outputSupportProperties.type = supportType;
+				outputSupportProperties.JobListType = (JobController.JobListTypes) supportType;
 				outputSupportProperties.isFaxInstalled = isFaxSupported;
 				outputList.Add(outputSupportProperties);
 			}
