@@ -30,7 +30,8 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
         {
             NotSecure,
             Level1,
-            Level2
+            Level2,
+            SystemAdmin
         };
 
         public enum LoginStyle

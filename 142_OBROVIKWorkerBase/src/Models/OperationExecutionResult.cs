@@ -29,6 +29,13 @@ namespace OBROVIK.Worker.Base.Models
         [JsonProperty("continueTargetExecutionChain")]
         public bool ContinueTargetExecutionChain { get; set; }
 
+        /// <summary>Marks the operation as done without fault.</summary>
+        public void Success()
+        {
+            Status = OperationExecutionStatus.Success;
+            StatusInfo = OperationStatusInfo.Ok;
+        }
+
         /// <inheritdoc />
         public override string ToString()
         {

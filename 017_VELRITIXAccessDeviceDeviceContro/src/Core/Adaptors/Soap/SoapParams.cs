@@ -25,7 +25,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 			LoginUserName,
 			RestartDevice,
 			Emulation,
-			UpdateAccountingSoftwareSelect
+			UpdateAccountingSoftwareSelect,
+			IsNSV14Required
 		}
 
 		public enum AuthenticationModeValues

@@ -68,6 +68,17 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models
         GuestPermitStoringInMemory,
         GuestPermitCopyPrintDuplex,
         GuestPermitCopyPrintCombine,
-        GuestPermitCopyPrintEcoPrint
+        GuestPermitCopyPrintEcoPrint,
+        AdditionalAuthenticationSetting,
+        AddtionalAuthenticationSetting2,
+        AuthenticationLogin,
+        CardLogin,
+        LoginOperation,
+        DisplayListLogin,
+        SkipPinInputScreen,
+        GiveLocalUserAuthority,
+        UserFullActon,
+        AuthorityWhenOffline,
+        ExpirationDateLimit
     }
 }

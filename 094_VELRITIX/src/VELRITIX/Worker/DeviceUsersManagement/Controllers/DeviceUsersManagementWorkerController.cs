@@ -296,7 +296,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
         IUserController userController;
         try
         {
-            userController = UserController.GetController(deviceAdaptorParams);
+            userController = UserController.GetController(deviceAdaptorParams, deviceId);
         }
         catch (DeviceControllerAuthenticationException e)
         {
@@ -329,7 +329,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
 
         if (userController == null)
         {
-            return TaskResultHelper.GetErrorResult(null, OperationStatusInfo.INVALID_USER_CONTROLLER, "Cannot create user controller");
+            return TaskResultHelper.GetErrorResult(SubOperationType.RefreshUserList, OperationStatusInfo.INVALID_USER_CONTROLLER, "Cannot create user controller");
         }
 
         try
@@ -416,7 +416,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
         // Password policy values are read with the same device controller used for the status
         // check. The stored row is inserted or updated, and the boolean from the service alone
         // decides Success or Failure.
-        var extractedPasswordPolicy = new PasswordPolicyExtractor(deviceController, ipAddress).ExtractProperties(null);
+        var extractedPasswordPolicy = new PasswordPolicyExtractor(deviceController, ipAddress).ExtractProperties();
 
         this.UpdateOperationProgress(OperationProgressState.Half, operationProgressUpdateCallback);
         bool operationResult = service.InsertOrUpdatePasswordPolicy(deviceId, extractedPasswordPolicy);
@@ -432,7 +432,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
         this.UpdateOperationProgress(OperationProgressState.Start, operationProgressUpdateCallback);
         // Account lockout follows the same read-then-upsert order as password policy. The
         // service's boolean alone decides Success or Failure.
-        var extractedAccountLockoutSettings = new AccountLockoutExtractor(deviceController, ipAddress).ExtractProperties(null);
+        var extractedAccountLockoutSettings = new AccountLockoutExtractor(deviceController, ipAddress).ExtractProperties();
 
         this.UpdateOperationProgress(OperationProgressState.Half, operationProgressUpdateCallback);
         bool operationResult = service.InsertOrUpdateAccountLockout(deviceId, extractedAccountLockoutSettings);

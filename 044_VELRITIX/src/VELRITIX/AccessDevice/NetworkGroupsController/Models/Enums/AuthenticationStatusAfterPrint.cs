@@ -10,6 +10,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// renumbered.
         /// </summary>
         Logout = 0,
-        Keep_Login = 1
+        Keep_Login = 1,
+        Yes,
+        No
     }
 }

@@ -11,6 +11,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// </summary>
         Off = 1,
         Local = 4,
-        Network = 3
+        Network = 3,
+        AUT_NETWORK_WINDOWS = 5,
+        AUT_NETWORK_LDAP = 6
     }
 }

@@ -13,6 +13,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// <summary>
         /// Only use duplex
         /// </summary>
-        Only_Use_Duplex = 1
+        Only_Use_Duplex = 1,
+        PROHIBIT,
+        PERMIT
     }
 }

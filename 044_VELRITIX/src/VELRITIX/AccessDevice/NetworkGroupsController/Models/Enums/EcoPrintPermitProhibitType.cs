@@ -13,6 +13,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// <summary>
         /// Only use EcoPrint
         /// </summary>
-        Only_Use_EcoPrint = 1
+        Only_Use_EcoPrint = 1,
+        PROHIBIT,
+        PERMIT
     }
 }

@@ -14,6 +14,11 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         ON = 2,
         True = 3,
         USE_PASSWORD = 4,
-        USE_PIN = 5
+        USE_PIN = 5,
+        None,
+        Plain,
+        LdapOrPlain,
+        LdapAndPlain,
+        LocalAuthenticationPin
     }
 }

@@ -11,6 +11,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// </summary>
         Simple,
         SASL,
-        SASLwithSign
+        SASLwithSign,
+        Anonymous,
+        GssapiNegotiate
     }
 }

@@ -18,6 +18,8 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// <summary>
         /// Permit 4 1-only
         /// </summary>
-        Permit_4_1_only = 2
+        Permit_4_1_only = 2,
+        Role,
+        Custom
     }
 }

@@ -11,6 +11,9 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums
         /// </summary>
         Net_Kerberos = 3,
         Net_NTLM = 2,
-        Account_Agency = 7
+        Account_Agency = 7,
+        LDAP,
+        KerberosServer,
+        Domain
     }
 }

@@ -22,7 +22,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
 
             switch (authenticationType)
             {
-                case DeviceAuthenticationType.DEVICE_LOCAL: return AuthenticationType.AUT_DEVICE_LOCAL;
+                case DeviceAuthenticationType.DEVICE_LOCAL: return AuthenticationType.Local;
                 case DeviceAuthenticationType.NETWORK_WINDOWS: return AuthenticationType.AUT_NETWORK_WINDOWS;
                 case DeviceAuthenticationType.NETWORK_LDAP: return AuthenticationType.AUT_NETWORK_LDAP;
             }
@@ -43,7 +43,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
 
             switch (authenticationType)
             {
-                case AuthenticationType.AUT_DEVICE_LOCAL: return DeviceAuthenticationType.DEVICE_LOCAL;
+                case AuthenticationType.Local: return DeviceAuthenticationType.DEVICE_LOCAL;
                 case AuthenticationType.AUT_NETWORK_WINDOWS: return DeviceAuthenticationType.NETWORK_WINDOWS;
                 case AuthenticationType.AUT_NETWORK_LDAP: return DeviceAuthenticationType.NETWORK_LDAP;
             }

@@ -25,13 +25,13 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
             
             switch (encryption)
             {
-                case LDAPEncryptionClient.Ssl:
+                case LDAPEncryptionClient.LDAPoverSSL:
                     type = LDAPEncryptionServer.Ssl;
                     break;
-                case LDAPEncryptionClient.Off:
+                case LDAPEncryptionClient.OFF:
                     type = LDAPEncryptionServer.Off;
                     break;
-                case LDAPEncryptionClient.Tls:
+                case LDAPEncryptionClient.LDAPv3TLS:
                     type = LDAPEncryptionServer.Tls;
                     break;
             }
@@ -53,13 +53,13 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
             switch (encryption)
             {
                 case LDAPEncryptionServer.Ssl:
-                    type = LDAPEncryptionClient.Ssl;
+                    type = LDAPEncryptionClient.LDAPoverSSL;
                     break;
                 case LDAPEncryptionServer.Off:
-                    type = LDAPEncryptionClient.Off;
+                    type = LDAPEncryptionClient.OFF;
                     break;
                 case LDAPEncryptionServer.Tls:
-                    type = LDAPEncryptionClient.Tls;
+                    type = LDAPEncryptionClient.LDAPv3TLS;
                     break;
             }
 

@@ -20,7 +20,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
             {
                 switch (restriction)
                 {
-                    case PrintCombinationRestriction.None:
+                    case PrintCombinationRestriction.Off:
                         combineRestriction = CombineRestriction.None;
                         break;
                     case PrintCombinationRestriction.Role:
@@ -41,13 +41,13 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
         /// </summary>
         public static PrintCombinationRestriction Convert(CombineRestriction? restriction)
         {
-            var combineRestriction = PrintCombinationRestriction.None;
+            var combineRestriction = PrintCombinationRestriction.Off;
             if (restriction != null)
             {
                 switch (restriction)
                 {
                     case CombineRestriction.None:
-                        combineRestriction = PrintCombinationRestriction.None;
+                        combineRestriction = PrintCombinationRestriction.Off;
                         break;
                     case CombineRestriction.Role:
                         combineRestriction = PrintCombinationRestriction.Role;
@@ -72,7 +72,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
 
             switch (restriction)
             {
-                case PrintCombinationRestriction.None:
+                case PrintCombinationRestriction.Off:
                     return CombineRestriction.None;
                 case PrintCombinationRestriction.Role:
                     return CombineRestriction.Role;
@@ -95,7 +95,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
             switch (restriction)
             {
                 case CombineRestriction.None:
-                    return PrintCombinationRestriction.None;
+                    return PrintCombinationRestriction.Off;
                 case CombineRestriction.Role:
                     return PrintCombinationRestriction.Role;
                 case CombineRestriction.Custom:

@@ -83,7 +83,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
 
                 AuthenticationSettingsConverter.Instance.Convert(authSettings).Serialize(root);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.LogError($"ExportXml() has failed. Exception details: {e}");
                 return new KeyValuePair<string, XDocument>(FileName, null);

@@ -196,7 +196,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                                 // and are skipped instead of changing the last user.
                                 account = null;
 
-                                result.AddUser(user);
+                                result.AddUser2(user);
                                 user = null;
                                 continue;
 
@@ -431,7 +431,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
 
                                 account = null;
 
-                                result.AddUser(user);
+                                result.AddUser2(user);
                                 user = null;
                             }
                             //SimpleLogin submit

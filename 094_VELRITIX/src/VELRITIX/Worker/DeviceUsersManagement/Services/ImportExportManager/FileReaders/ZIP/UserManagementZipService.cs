@@ -162,7 +162,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                     // mappers write into the same result.
                     importSomething |= parser.ValidateDocument(document, result);
                 }
-                catch(Exception e)
+                catch(System.Exception e)
                 {
                     Log.LogError("Can't parse user xml file. FileName - {0}. e - {1}", file.Key, e);
                 }
@@ -199,7 +199,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             {
                 Log.LogError("Can't create user management import file.");
 
-                throw new Exception();
+                throw new System.Exception();
             }
             
             // A single file is returned as plain XML under its own key, without a zip archive.
