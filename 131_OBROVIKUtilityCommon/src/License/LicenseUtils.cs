@@ -1,8 +1,8 @@
 namespace OBROVIK.Utility.Common.License
 {
     /// <summary>
-    /// Tells licence keys (digits, optionally grouped with dashes) from product IDs (letters and
-    /// digits, at least one letter).
+    /// Tells licence keys (digits, optionally grouped with dashes) from product IDs (16 upper-case
+    /// letters and digits, at least one letter).
     /// </summary>
     public static class LicenseUtils
     {
@@ -27,7 +27,7 @@ namespace OBROVIK.Utility.Common.License
 
             var trimmed = value.Trim();
 
-            return trimmed.All(char.IsAsciiLetterOrDigit) && trimmed.Any(char.IsAsciiLetter);
+            return trimmed.Length == 16 && trimmed.All(c => char.IsAsciiDigit(c) || char.IsAsciiLetterUpper(c)) && trimmed.Any(char.IsAsciiLetter);
         }
     }
 }

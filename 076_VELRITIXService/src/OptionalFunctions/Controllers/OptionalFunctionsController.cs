@@ -260,8 +260,6 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
             // DeserializeObject into a list of ActivationInfo.
             var serializedModel = JsonConvert.SerializeObject(model.Params);
             var username = this.HttpContext.User.GetUserLogin();
-            // overrideExisting is passed as true, so scheduling relies on the service to replace a
-            // matching existing task rather than add a second one.
             var id = await this.optionalFunctionsService.CreateTask(
                 model.DeviceIds,
                 OperationType.ActivateOF,
