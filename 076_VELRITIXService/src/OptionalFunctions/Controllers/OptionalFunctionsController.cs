@@ -386,17 +386,17 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
     [DeviceStatus("deviceIds", true)]
     public async Task<IActionResult> GetActivationInfo([FromBody] IEnumerable<string> deviceIds, [FromQuery] IEnumerable<OptionalFunctionType> types)
     {
-        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}({BasicHelper.GetString(deviceIds?.Select(LogProtector.Hash))}, {BasicHelper.GetString(types)}) started.");
+        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}({BasicHelper.GetString(deviceIds?.Select(LogProtector.Hash))}, {types.GetString()}) started.");
 
         // Stricter than the by-type endpoint: a single blank id rejects the whole request.
-        if (BasicHelper.IsNullOrEmpty(deviceIds) || !deviceIds.All(i => !string.IsNullOrWhiteSpace(i)))
+        if (deviceIds.IsNullOrEmpty() || !deviceIds.All(i => !string.IsNullOrWhiteSpace(i)))
         {
             return base.BadRequest("Invalid parameter deviceIds.");
         }
 
         var result = this.optionalFunctionsService.GetActivationInfo(deviceIds, types);
 
-        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}() returned {BasicHelper.GetString(result)}");
+        this.logger.LogDebug($"{nameof(this.GetActivationInfo)}() returned {result.GetString()}");
         return base.Ok(result);
     }
 
