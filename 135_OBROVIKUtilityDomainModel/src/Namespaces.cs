@@ -70,7 +70,6 @@ namespace OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.RuleChecker {
 namespace OBROVIK.Utility.DomainModel.Sampling { }
 namespace OBROVIK.Utility.DomainModel.Script.Enums { }
 namespace OBROVIK.Utility.DomainModel.Server { }
-namespace OBROVIK.Utility.DomainModel.Service.Attributes { }
 namespace OBROVIK.Utility.DomainModel.Service.DeviceUserApplications { }
 namespace OBROVIK.Utility.DomainModel.Service.Responses { }
 namespace OBROVIK.Utility.DomainModel.Service.ServicesSettings { }

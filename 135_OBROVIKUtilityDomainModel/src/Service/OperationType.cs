@@ -1,17 +1,22 @@
+using OBROVIK.Utility.DomainModel.Service.Attributes;
+
 namespace OBROVIK.Utility.DomainModel.Service
 {
     /// <summary>
-    /// Kinds of operation a task can run; each service descriptor lists the ones it handles.
+    /// Kinds of operation a task can run; each service descriptor lists the ones it handles. The
+    /// group of an operation, where it has one, is marked with <see cref="CategoryAttribute"/>.
     /// </summary>
     public enum OperationType
     {
         DeviceRegistration,
+        [Category(OperationCategory.Firmware)]
         FirmwareUpgrade,
         SetDeviceSettings,
         DeviceUnregistration,
         ReportGenerator,
         ImportCertificate,
         GatewayDeviceRegistration,
+        [Category(OperationCategory.Firmware)]
         FWUpgrade,
         ManageAccountDevice,
         SetMessageBoardSetting,
@@ -37,15 +42,25 @@ namespace OBROVIK.Utility.DomainModel.Service
         UpdateDeviceAccountsOperation,
         CreateDeviceAccountOperation,
         DeleteDeviceAccountOperation,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupGrpDataCleanup,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupAlert,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupCounter,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupTonerCartridge,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupNotification,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupReport,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupTaskManager,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupClearBrokenQuartzJobs,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupEventTracker,
+        [Category(OperationCategory.DataCleanup)]
         A_DDT_DataCleanupFileStorage,
         RequestDeviceRemoteServicesSettings,
         ActivateOF,
@@ -248,6 +263,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportDocumentBox,
         ImportDocumentBox,
         SetAdvance,
+        [Category(OperationCategory.Discovery)]
         DiscoveryTask,
         DeviceProtocolSettingsPolling,
         AuditLogPolling,
@@ -301,6 +317,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportUserConfiguration,
         GetAuthenticationSettings,
         UsersSubmit,
+        [Category(OperationCategory.Discovery)]
         Discovery,
         ScheduleRestart,
         OPERATE_ADDRESS_BOOK_INDIVIDUAL,
@@ -347,15 +364,25 @@ namespace OBROVIK.Utility.DomainModel.Service
         SubmitAddressBook,
         RegisterDevice,
         PostDeviceData,
+        [Category(OperationCategory.DataCleanup)]
         SingleCleanDataOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanAlertsOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanCountersOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanTonersOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanQuartzJobsOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanNotificationsOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanReportsOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanFinishedTasksOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanEventTrackingOperation,
+        [Category(OperationCategory.DataCleanup)]
         CleanFileStorageOperation,
         RefreshDeviceAuthenticationSettings,
         RefreshDevicePasswordPolicySettings,
@@ -426,6 +453,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         AddScepSettingsEnrollment,
         GetDeviceSettings,
         GetAdvancedSettings,
+        [Category(OperationCategory.Discovery)]
         DiscoveryOfJalrovikDevices,
         TCPSendData,
         LoadDataForModel,
@@ -439,7 +467,9 @@ namespace OBROVIK.Utility.DomainModel.Service
         AccountIDExport,
         SetManageAccountDevices,
         SendStatusUpdate,
+        [Category(OperationCategory.Discovery)]
         DiscoveryDeviceManager,
+        [Category(OperationCategory.Discovery)]
         DeviceDiscovery,
         // Members the callers use.
         ActivateHyPAS,

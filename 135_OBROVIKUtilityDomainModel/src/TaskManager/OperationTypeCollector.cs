@@ -7,6 +7,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
     /// </summary>
     public class OperationTypeCollector
     {
-        public OperationType Type { get; set; }
+        public OperationType OperationType { get; set; }
+
+        /// <summary>
+        /// Devices on which this operation failed.
+        /// </summary>
+        public long FailedCount { get; set; }
     }
 }

@@ -7,6 +7,12 @@ namespace VELRITIX.Analytics.DataModel.Task.Enums
     {
         Success = 1,
         PartialSuccess,
-        CompleteFailure
+        CompleteFailure,
+        // Members the callers use.
+        Finished,
+        Terminated,
+        Canceled,
+        Fail = CompleteFailure,
+        Incomplete = PartialSuccess
     }
 }

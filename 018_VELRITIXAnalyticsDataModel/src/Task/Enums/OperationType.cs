@@ -13,5 +13,20 @@ namespace VELRITIX.Analytics.DataModel.Task.Enums
         HyPAS,
         FirmwareUpgrade,
         Restart,
+        // Members the callers use.
+        Counters,
+        Alerts,
+        Info,
+        Logo,
+        Toner,
+        Walkup,
+        DownloadExecute,
+        ZeroConfDownloadExecute,
+        ScheduledDownloadExecute,
+        AdoptionDiscovery,
+        InventoryScan,
+        Discovery = DeviceDiscovery,
+        Firmware = FirmwareUpgrade,
+        None = UnparsableOperation,
     }
 }
