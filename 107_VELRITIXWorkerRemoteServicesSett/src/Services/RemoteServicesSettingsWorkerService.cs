@@ -324,7 +324,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
 
             if (remoteOperation.RemoteOperationApprover != null)
             {
-                dcInfo.RemoteOperationApprover = remoteOperation.RemoteOperationApprover == RemoteServicesSettingsController.RemoteOperationApproverType.Administrator
+                dcInfo.RemoteOperationApprover = remoteOperation.RemoteOperationApprover == RemoteServicesSettingsController.RemoteOperationApproverType.Administrator_only
                                                                             ? RemoteOperationApprover.Administrator
                                                                             : RemoteOperationApprover.Users;
             }
@@ -341,7 +341,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             dcInfo.Revocation = revocationType;
         }
 
-        if (Enum.TryParse(remoteServices.ServerAutoCertification.ToString(), out ServerAutoCertification serverAutoCertificationType))
+        if (Enum.TryParse(((int?)remoteServices.ServerAutoCertification).ToString(), out ServerAutoCertification serverAutoCertificationType))
         {
             if (serverAutoCertificationType == VELRITIX.Utility.DomainModel.DeviceRemoteSettings.ServerAutoCertification.None)
             {
@@ -376,12 +376,12 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
 
         if (proxySettings != null)
         {
-            // Both proxy modes map to true and NoProxy maps to false. Any other mode, or a null
+            // Both proxy modes map to true and Off maps to false. Any other mode, or a null
             // mode, leaves IsUseProxy null.
-            dcInfo.IsUseProxy = proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.MFPandStorageServer
-                                || proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.StorageServer
+            dcInfo.IsUseProxy = proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.OnSame
+                                || proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.OnDifferent
                                 ? true
-                                : (proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.NoProxy ? false : (bool?)null);
+                                : (proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.Off ? false : (bool?)null);
             dcInfo.IsAutomaticallyDetectProxy = proxySettings.AutomaticallyDetect;
             dcInfo.IsUseAutomaticConfigurationScript = proxySettings.ConfigScript;
             dcInfo.ConfigurationScriptAddress = proxySettings.ConfigScriptAddress;
@@ -468,8 +468,8 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
         if (deviceRemoteServicesSettings.RemoteOperationApprover != null)
         {
             remoteOperation.RemoteOperationApprover = deviceRemoteServicesSettings.RemoteOperationApprover == RemoteOperationApprover.Administrator
-                                                                        ? RemoteOperationApproverType.Administrator
-                                                                        : RemoteOperationApproverType.Users;
+                                                                        ? RemoteOperationApproverType.Administrator_only
+                                                                        : RemoteOperationApproverType.All_users;
             isAnyRemoteOperationSet = true;
         }
         if (!isAnyRemoteOperationSet)
@@ -513,7 +513,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             // to ServerCertificationType.
             if (deviceRemoteServicesSettings.ServerAutoCertification.IndexOf("None") > -1)
             {
-                remoteServices.ServerAutoCertification = ServerCertificationType.None;
+                remoteServices.ServerAutoCertification = ServerCertificationType.LEVEL_0;
             }
             else
             {
@@ -544,14 +544,14 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
         // Proxy Settings
         if (deviceRemoteServicesSettings.IsUseProxy != null)
         {
-            // With a proxy in use, "same proxy for all protocols" picks MFPandStorageServer and
-            // anything else picks StorageServer. ToDcModel maps both back to true, so reading the
+            // With a proxy in use, "same proxy for all protocols" picks OnSame and
+            // anything else picks OnDifferent. ToDcModel maps both back to true, so reading the
             // setting back does not tell the two apart.
             proxySettings.ProxyEnable = deviceRemoteServicesSettings.IsUseProxy == true
                                                         ? (deviceRemoteServicesSettings.IsSameProxyForAllProtocols == true
-                                                                                                ? ProxyModeType.MFPandStorageServer
-                                                                                                : ProxyModeType.StorageServer)
-                                                        : ProxyModeType.NoProxy;
+                                                                                                ? ProxyModeType.OnSame
+                                                                                                : ProxyModeType.OnDifferent)
+                                                        : ProxyModeType.Off;
             isAnyProxySet = true;
         }
 
@@ -778,14 +778,14 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
     }
 
     /// <summary>
-    /// Maps controller error codes to operation statuses. Codes not listed here, and NotDefined,
+    /// Maps controller error codes to operation statuses. Codes not listed here, and UnknownError,
     /// become Failed.
     /// </summary>
     private OperationStatusInfo ErrorCodeToOperationStatusInfo(ErrorCode errorCode)
     {
         switch (errorCode)
         {
-            case ErrorCode.NotDefined:
+            case ErrorCode.UnknownError:
             {
                 return OperationStatusInfo.Failed;
             }
@@ -793,11 +793,11 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             {
                 return OperationStatusInfo.DeviceOperation_Error;
             }
-            case ErrorCode.DeviceNotSupported:
+            case ErrorCode.ModelNotSupported:
             {
                 return OperationStatusInfo.DeviceModel_NotSupported;
             }
-            case ErrorCode.AuthenticationRequired:
+            case ErrorCode.AuthenticationFailed:
             {
                 return OperationStatusInfo.DeviceAuthentication_Error;
             }
@@ -813,7 +813,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             {
                 return OperationStatusInfo.DeviceAuthentication_AccountLocked;
             }
-            case ErrorCode.InternalServerError:
+            case ErrorCode.InternalError:
             {
                 return OperationStatusInfo.InternalServerError;
             }
@@ -841,7 +841,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             {
                 return OperationStatusInfo.RemoteService_Failed_Certificate;
             }
-            case ErrorCode.Timeout:
+            case ErrorCode.TimeoutExpired:
             {
                 return OperationStatusInfo.DeviceOperation_Timeout;
             }
@@ -965,9 +965,9 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             subOperationDetailedJSONResults.Add(ToSubOperationResult(SubOperationType.RemoteServices_OpRecipientMfp,
                                                                             statusTemp,
                                                                             _labelPrefix + "REMOTE_OPERATION_APPROVER",
-                                                                            remoteOperation.RemoteOperationApprover == RemoteOperationApproverType.Administrator
-                                                                            ? _optionPrefix + RemoteOperationApproverType.Administrator.ToString().ToUpper()
-                                                                            : _optionPrefix + RemoteOperationApproverType.Users.ToString().ToUpper()));
+                                                                            remoteOperation.RemoteOperationApprover == RemoteOperationApproverType.Administrator_only
+                                                                            ? _optionPrefix + RemoteOperationApprover.Administrator.ToString().ToUpper()
+                                                                            : _optionPrefix + RemoteOperationApprover.Users.ToString().ToUpper()));
         }
         return subOperationDetailedJSONResults;
     }
@@ -1023,7 +1023,7 @@ public class RemoteServicesSettingsWorkerService : WorkerServiceExtension, IRemo
             subOperationDetailedJSONResults.Add(ToSubOperationResult(SubOperationType.Proxy_Settings,
                                                                             statusTemp,
                                                                             _labelPrefix + "PROXY",
-                                                                            proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.NoProxy
+                                                                            proxySettings.ProxyEnable == RemoteServicesSettingsController.ProxyModeType.Off
                                                                             ? _optionPrefix + _off
                                                                             : _optionPrefix + _on));
         }

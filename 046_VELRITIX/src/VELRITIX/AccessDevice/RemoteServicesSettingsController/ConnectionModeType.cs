@@ -6,6 +6,9 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
     public enum ConnectionModeType
     {
         Manage,
-        Monitor
+        Monitor,
+        // Members 107's worker names; the device's connect modes are Manage and Monitor only.
+        Automatic,
+        Manual
     }
 }

@@ -87,5 +87,17 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController.Exceptions
         /// Proxy setting can not be got
         /// </summary>
         CanNotGetProxySetting = 15,
+        // Members 107's worker maps to operation statuses; the controller throws none of them.
+        OperationFailed = 9602,
+        AuthenticationParameterWrong = 9603,
+        NotImplemented = 9604,
+        AuthenticationAccountLocked = 9605,
+        AccessDenied = 9606,
+        DateAndTimeSettingError = 9607,
+        NetworkSettingError = 9608,
+        OtherSettingsError = 9609,
+        DeviceInformationRequestError = 9610,
+        CertificateError = 9611,
+        ProxySettingError = 9612,
     }
 }

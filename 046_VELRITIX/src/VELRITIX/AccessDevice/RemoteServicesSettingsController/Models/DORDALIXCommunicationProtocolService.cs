@@ -14,6 +14,9 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController.Models
         /// XMPP
         /// </summary>
         XMPP = 1,
+        // Members 107's worker names; the device's protocol type has MQTT and XMPP only.
+        Http = 9600,
+        Https = 9601,
     }
 
 
