@@ -344,7 +344,7 @@ namespace VELRITIX.Service.HyPASManagement.Service
                 var adaptorParams = new DeviceAdaptorParamsProvider().GetAdaptorParams(deviceId);
                 // Only the first element of the vector result is parsed as the allowed application
                 // count.
-                var propertyResult = (RequestResult)adaptorParams.GetController().GetProperty(2104378);
+                var propertyResult = (RequestResult)DeviceController.GetController(adaptorParams).GetProperty(2104378);
                 if (propertyResult?.IsSuccess() == true)
                 {
                     if (propertyResult.VectorValue != null && propertyResult.VectorValue.Count > 0)

@@ -5,7 +5,7 @@ namespace VELRITIX.Worker.HyPASManagement.Helpers
     /// <summary>
     /// Thin comparisons on the license type, one per value.
     /// </summary>
-    public sealed class HyPASLicenseTypeUtil
+    public static class HyPASLicenseTypeUtil
     {
         public static bool IsNotUsed(HyPASLicenseType type)
         {
@@ -15,7 +15,7 @@ namespace VELRITIX.Worker.HyPASManagement.Helpers
         {
             return type == HyPASLicenseType.Trial;
         }
-        public static bool IsOfficial(HyPASLicenseType type)
+        public static bool IsOfficial(this HyPASLicenseType type)
         {
             return type == HyPASLicenseType.Official;
         }

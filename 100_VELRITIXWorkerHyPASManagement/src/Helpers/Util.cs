@@ -56,7 +56,7 @@ namespace VELRITIX.Worker.HyPASManagement.Helpers
         /// Only HyPASControllerException messages are inspected, matched exactly but ignoring case;
         /// every other exception or message gives Fail.
         /// </summary>
-        public static OperationStatusInfo GetOperationStatusInfo(Exception e)
+        public static OperationStatusInfo GetOperationStatusInfo(this Exception e)
         {
             var result = OperationStatusInfo.Fail;
             if (e is HyPASControllerException)

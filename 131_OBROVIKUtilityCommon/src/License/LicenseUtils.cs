@@ -6,7 +6,7 @@ namespace OBROVIK.Utility.Common.License
     /// </summary>
     public static class LicenseUtils
     {
-        public static bool IsLiceseKey(string value)
+        public static bool IsLiceseKey(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -18,7 +18,7 @@ namespace OBROVIK.Utility.Common.License
             return compact.Length > 0 && compact.All(char.IsAsciiDigit);
         }
 
-        public static bool IsProductId(string value)
+        public static bool IsProductId(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {

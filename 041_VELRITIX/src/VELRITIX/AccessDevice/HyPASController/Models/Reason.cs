@@ -88,6 +88,28 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         /// <summary>
         /// Result is failure because HyPAS application information package is already installed.
         /// </summary>
-        APPLICATION_ALREADY_INSTALLED
+        APPLICATION_ALREADY_INSTALLED,
+        // The HyPAS worker's (100) names. The first ones are reasons of their own; the last ones
+        // are the reasons above under the worker's names, so they share their values.
+        BackupFailed,
+        RestoreFailed,
+        AbConnectionProblem,
+        InstallFailed,
+        DownloadFailed,
+        ActivateFailed,
+        UnistallFailed,
+        InUse,
+        WaitInProgress,
+        WaitDisableCanceled,
+        WaitActivateCanceled,
+        InvalidLicenseException,
+        LicenseServerConnection,
+        ApplicationInfoPackageVerificationFailed,
+        ApplicationInfoPackageNotValid,
+        Null = NONE,
+        AuthFail = AUTHENTICATION_ERROR,
+        AbTimeout = TIMEOUT,
+        HypasResultUnknown = UNKNOWN,
+        CommunicationError = COMMUNICATION_ERROR
     }
 }

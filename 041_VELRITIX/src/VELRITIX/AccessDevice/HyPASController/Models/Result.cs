@@ -22,5 +22,12 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         /// </summary>
         NO_RESULT,
         SUCCEED,
+        // The HyPAS worker's (100) names. Unknown is its own member; the others are the same
+        // results under the worker's names, so they share the value of the name above.
+        Unknown,
+        OK = SUCCESS,
+        Success = SUCCESS,
+        Failed = FAILED,
+        NA = NO_RESULT,
     }
 }

@@ -123,7 +123,7 @@ namespace VELRITIX.DataAccess.Data.Abstract
         IEnumerable<PropertyRow> GetDeviceProperties(IEnumerable<string> deviceIds ,
             IEnumerable<string> propertyColumns);
 
-        List<DeviceBaseInfoLight> GetDeviceBaseInfoLight(string[] deviceIds);
+        List<DeviceBaseInfoLight> GetDeviceBaseInfoLight(params string[] deviceIds);
 
         IEnumerable<GroupedDevicesBaseInfoLight> GetDeviceGroupedBaseInfo(IEnumerable<string> deviceIds);
 

@@ -1095,7 +1095,7 @@ namespace VELRITIX.DataAccess.Data.Device
             }
         }
 
-        public List<DeviceBaseInfoLight> GetDeviceBaseInfoLight(string[] deviceIds)
+        public List<DeviceBaseInfoLight> GetDeviceBaseInfoLight(params string[] deviceIds)
         {
             List<DeviceBaseInfoLight> result = new List<DeviceBaseInfoLight>();
 
