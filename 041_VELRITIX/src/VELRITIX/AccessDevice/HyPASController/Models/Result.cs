@@ -21,7 +21,6 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         /// There is not result of HyPAS control action.
         /// </summary>
         NO_RESULT,
-        SUCCEED,
         // The HyPAS worker's (100) names. Unknown is its own member; the others are the same
         // results under the worker's names, so they share the value of the name above.
         Unknown,
@@ -29,5 +28,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Models
         Success = SUCCESS,
         Failed = FAILED,
         NA = NO_RESULT,
+        // 041's legacy controller's name for a successful result.
+        SUCCEED = SUCCESS,
     }
 }
