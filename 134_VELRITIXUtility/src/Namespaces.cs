@@ -23,9 +23,6 @@ namespace VELRITIX.Utility.Logger.DockerLogger { }
 namespace VELRITIX.Utility.Param { }
 namespace VELRITIX.Utility.Param.SpecialSettings { }
 
-// RemoteServerClient, ApiLevel, PostAgentMode and PostDeviceMode are used from here; the protocol
-// of the remote maintenance server they talk to is not known from the callers.
-namespace VELRITIX.Utility.RemoteMaintenance.Clients { }
 namespace VELRITIX.Utility.RemoteMaintenance.Exceptions { }
 namespace VELRITIX.Utility.RemoteMaintenance.Extensions { }
 namespace VELRITIX.Utility.Common.BaseUtilities { }

@@ -1,3 +1,4 @@
+using VELRITIX.Service.DeviceRegistration.Services;
 using VELRITIX.Service.DeviceRegistration.Services.Abstract;
 using VELRITIX.Utility.DomainModel.DeviceInformation;
 using VELRITIX.Utility.DomainModel.DeviceManagement;
