@@ -14,7 +14,11 @@ using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
 using OBROVIK.DataAccess.Data.System;
+using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Main.Bootstrapper;
+using OBROVIK.Manager.Task.Service;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.Ioc;
 using OBROVIK.Service.SystemConfiguration.Models;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
@@ -462,6 +466,31 @@ namespace VELRITIX.UnitTests
             {
                 Directory.SetCurrentDirectory(previous);
             }
+        }
+
+        [Test]
+        public void TheTaskManagerFindsTheServiceOfAnOperationThatOnlyAModuleRegisters()
+        {
+            // The TCP send-data module names its operation when it is activated; no descriptor does.
+            const OperationType operation = OperationType.VELRITIX_Service_TCP_SendData_Operation;
+            Assume.That(OperationServiceLocator.GetService(operation), Is.Null);
+            File.WriteAllText(Path.Combine(folder, Configuration.FileName),
+                @"{ ""processes"": { ""proc_x"": { ""port"": 1, ""features"": [ ""VELRITIX_Service_TCP_SendData_Feature"" ] } } }");
+            var previous = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(folder);
+                var bootstrapper = new Bootstrapper("OBROVIK", "proc_x", new VelritixDatabaseManagerFactory());
+                var services = new ServiceCollection();
+                bootstrapper.InitProcessAndLoadModules(services, "proc_x");
+                bootstrapper.ActivateServices(InversionOfControl.Instance(services.BuildServiceProvider()));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+
+            Assert.That(OperationServiceLocator.GetService(operation), Is.EqualTo(ServiceName.VELRITIX_Service_TCP_SendData_Title));
         }
 
         private sealed record Args(string ProcessId, string RegistryHostUrl, bool IsStartedByService, bool IsStartedViaNativeWarpper);

@@ -19,9 +19,17 @@ namespace VELRITIX.Service.HyPASManagement
             => OBROVIK.Utility.DomainModel.Service.ServiceName.HyPASApplicationsService;
 
         /// <summary>
-        /// The service handles no operations of its own.
+        /// The operations the service schedules; its controller, a HyPAS worker, executes them.
         /// </summary>
         public override System.Collections.Generic.IEnumerable<OBROVIK.Utility.DomainModel.Service.OperationType> Operations
-            => new System.Collections.Generic.List<OBROVIK.Utility.DomainModel.Service.OperationType>();
+            => new[]
+            {
+                OBROVIK.Utility.DomainModel.Service.OperationType.HyPasInstall,
+                OBROVIK.Utility.DomainModel.Service.OperationType.HyPasUpgrade,
+                OBROVIK.Utility.DomainModel.Service.OperationType.HyPasActivate,
+                OBROVIK.Utility.DomainModel.Service.OperationType.HyPasDeactivate,
+                OBROVIK.Utility.DomainModel.Service.OperationType.HypasDeactivateAndUninstall,
+                OBROVIK.Utility.DomainModel.Service.OperationType.HyPasRefresh,
+            };
     }
 }

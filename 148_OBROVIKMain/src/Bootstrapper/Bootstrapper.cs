@@ -312,6 +312,7 @@ namespace OBROVIK.Main.Bootstrapper
                     foreach (var registration in activator.RegisteredServices)
                     {
                         Registry.Register(registration);
+                        OBROVIK.Manager.Task.Service.OperationServiceLocator.Add(registration);
                     }
                 }
                 catch (Exception ex)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 
@@ -9,7 +10,8 @@ namespace OBROVIK.Manager.Task.Service
 {
     /// <summary>
     /// Finds the service executing an operation type from the service descriptors of the
-    /// application (each lists the operations its service handles).
+    /// application (each lists the operations its service handles) and from what the service
+    /// modules register.
     /// </summary>
     public static class OperationServiceLocator
     {
@@ -19,7 +21,19 @@ namespace OBROVIK.Manager.Task.Service
         /// <summary>The service handling <paramref name="operationType"/>, or null if none does.</summary>
         public static ServiceName? GetService(OperationType operationType)
         {
-            return services.Value.TryGetValue(operationType, out var name) ? name : (ServiceName?)null;
+            lock (services.Value)
+                return services.Value.TryGetValue(operationType, out var name) ? name : (ServiceName?)null;
+        }
+
+        /// <summary>
+        /// Adds the operations a service module registered when it was activated; an operation a
+        /// descriptor or an earlier module names stays with that service.
+        /// </summary>
+        public static void Add(ServiceRegistration registration)
+        {
+            lock (services.Value)
+                foreach (var operation in registration.Operations)
+                    services.Value.TryAdd(operation, registration.Name);
         }
 
         private static Dictionary<OperationType, ServiceName> ReadDescriptors()
