@@ -19,7 +19,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
 		/// <summary>
 		/// Get automatic configuration template
 		/// </summary>
-		public async Task<AutomaticConfigurationTemplate> GetAutomaticConfigurationDetail(TaskDefinition taskDefinition)
+		public async Task<AutomaticConfigurationTemplate> GetAutomaticConfigurationDetail(ScheduleTaskRequest taskDefinition)
 		{
 			// Gathers the configurable model from each registered device-management service into
 			// one template for the given task definition. Sections whose service is absent, or

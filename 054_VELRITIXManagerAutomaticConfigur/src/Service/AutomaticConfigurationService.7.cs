@@ -23,7 +23,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
         /// </summary>
         public async Task<RestartType?> CheckIPAddressSettingRestartAsync(TaskDefinitionConfigurationInfo taskConfiguration, DeviceSettingsConfigurationInfo deviceSettingInfo)
         {
-            var myTargets = taskConfiguration.TaskDefinition.Targets.Select(t => t.OperationName).ToArray();
+            var myTargets = taskConfiguration.TaskDefinition.Targets.Select(t => t.Target).ToArray();
             var IpAddressSettingExtTargetId = deviceSettingInfo.DeviceSetting.Select(t => (int)t.Key).ToArray();
 
             // The service registry is queried before the route is built because the route is

@@ -19,5 +19,11 @@ namespace OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels
 
         [DataMember(Name = "deviceRestartSequence")]
         public IEnumerable<DeviceRestartType> DeviceRestartSequence { get; set; }
+
+        /// <summary>
+        /// The device whose settings are replicated to the target devices.
+        /// </summary>
+        [DataMember(Name = "replicateDeviceId")]
+        public string ReplicateDeviceId { get; set; }
     }
 }
