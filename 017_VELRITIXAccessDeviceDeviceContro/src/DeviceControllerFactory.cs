@@ -82,6 +82,16 @@ namespace VELRITIX.AccessDevice.DeviceController
         /// Builds a discoverer for local agents on the segment of the given address.
         /// </summary>
         ILocalAgentDiscoverer GetDiscoverer(DeviceConnectionParams adaptorParams, string fmaRangedIpAddress);
+
+        /// <summary>
+        /// The USB controller, built within the given factory context.
+        /// </summary>
+        IFmaUsbController GetUsbController(DeviceControllerFactoryContext context, VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams adaptorParams);
+
+        /// <summary>
+        /// The local agent discoverer, built within the given factory context.
+        /// </summary>
+        ILocalAgentDiscoverer GetDiscoverer(DeviceControllerFactoryContext context, DeviceConnectionParams adaptorParams, string fmaRangedIpAddress);
     }
 
     /// <summary>

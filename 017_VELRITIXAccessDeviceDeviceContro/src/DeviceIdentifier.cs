@@ -138,6 +138,14 @@ namespace VELRITIX.AccessDevice.DeviceController
         }
 
         /// <summary>
+        /// <see cref="IsSameDevice"/> run off the calling thread.
+        /// </summary>
+        public static Task<bool> IsSameDeviceAsync(DeviceAdaptorParams deviceAdaptorParams, IDeviceController controller = null)
+        {
+            return Task.Run(() => IsSameDevice(deviceAdaptorParams, controller));
+        }
+
+        /// <summary>
         /// Null or whitespace brands are never Jalrovik. Uppercasing makes the match
         /// case-insensitive.
         /// </summary>

@@ -72,6 +72,42 @@ namespace VELRITIX.AccessDevice.DeviceController
         }
 
         /// <summary>
+        /// True when the property table holds any web service property.
+        /// </summary>
+        public bool HasWsdProperties
+        {
+            get
+            {
+                lock (properties)
+                {
+                    return properties.Count > 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when SOAP is to be used and the device's web service port accepts a connection
+        /// within the SOAP timeout (milliseconds).
+        /// </summary>
+        public bool IsWsdConnected()
+        {
+            var soapParams = adaptorParams?.AdaptorSoapParams;
+            if (soapParams == null || !soapParams.IsUseSoap || string.IsNullOrEmpty(soapParams.Address))
+                return false;
+            try
+            {
+                using (var client = new System.Net.Sockets.TcpClient())
+                {
+                    return client.ConnectAsync(soapParams.Address, soapParams.SoapPort).Wait(soapParams.SoapTimeout) && client.Connected;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// True when the property table has an entry for the property.
         /// </summary>
         public bool IsPropertySupported(int propID)

@@ -364,9 +364,9 @@ namespace NetGW.Worker.EvriZa.Services
                 var alertDetailInformation = new AlertInformation
                 {
                     Time = DateTimeUtil.ToUnixTimeInSeconds(alert.ReceiveTime),
-                    LifeCounter = (int?)alert.LifeCountTotal,
-                    PrintTotalCounter = (int?)alert.TotalTotal,
-                    ColorLifeCounter = (int?)alert.ColorLifeCountTotal,
+                    LifeCounter = (int?)alert.LifeCountTotal ?? 0,
+                    PrintTotalCounter = (int?)alert.TotalTotal ?? 0,
+                    ColorLifeCounter = (int?)alert.ColorLifeCountTotal ?? 0,
                     AlertDetailInformation = new AlertDetailInformation(),
                     AlertMIBInformation = new AlertMIBInformation()
                 };
@@ -671,9 +671,9 @@ namespace NetGW.Worker.EvriZa.Services
                     var alertInformation = new AlertInformation
                     {
                         Time = DateTimeUtil.ToUnixTimeInSeconds(alert.ReceiveTime),
-                        LifeCounter = (int?)alert.LifeCountTotal,
-                        PrintTotalCounter = (int?)alert.TotalTotal,
-                        ColorLifeCounter = (int?)alert.ColorLifeCountTotal,
+                        LifeCounter = (int?)alert.LifeCountTotal ?? 0,
+                        PrintTotalCounter = (int?)alert.TotalTotal ?? 0,
+                        ColorLifeCounter = (int?)alert.ColorLifeCountTotal ?? 0,
                         AlertDetailInformation = alertDetailInformation,
                         AlertMIBInformation = alertMIBInformation
                     };
@@ -707,9 +707,9 @@ namespace NetGW.Worker.EvriZa.Services
                 { AlertType = alertType, StatusIndentifier = statusIdent, Priority = -1 };
             if (lifeCounters != null)
             {
-                detectedError2.LifeCounter = (int?)lifeCounters.LifeCountTotal;
-                detectedError2.ColorLifeCounter = (int?)lifeCounters.ColorLifeCountTotal;
-                detectedError2.PrintTotalCounter = (int?)lifeCounters.TotalTotal;
+                detectedError2.LifeCounter = (int?)lifeCounters.LifeCountTotal ?? 0;
+                detectedError2.ColorLifeCounter = (int?)lifeCounters.ColorLifeCountTotal ?? 0;
+                detectedError2.PrintTotalCounter = (int?)lifeCounters.TotalTotal ?? 0;
             }
 
             result.Add(detectedError2);

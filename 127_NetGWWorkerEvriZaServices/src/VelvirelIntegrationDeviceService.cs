@@ -26,7 +26,8 @@ using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.Enum;
 using NetGW.Utility.DomainModel.VelvirelIntegration;
 using NetGW.Utility.Communication;
 using NetGW.Worker.EvriZa.Services.Abstract;
-using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
+using Enum = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum;
+using CommunicationSetting = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.CommunicationSetting;
 using AuthenticateModeValues = VELRITIX.Utility.DomainModel.Device.Enums.AuthenticateModeValues;
 
 namespace NetGW.Worker.EvriZa.Services

@@ -29,5 +29,8 @@ namespace VELRITIX.Utility.DomainModel.Device
 
         [DataMember(Name = "isLocalDeviceAgent")]
         public bool IsLocalDeviceAgent { get; set; }
+
+        [DataMember(Name = "brandName")]
+        public string BrandName { get; set; }
     }
 }

@@ -246,7 +246,7 @@ namespace NetGW.Worker.Discovery.Service
                                 // and toners are stored after it; keep this order if the counter
                                 // is read alongside the toner values.
                                 var pollingDataAccess = IoC.Instance().Get<IPollingDataAccess>();
-                                _deviceWorkerService.UpdateGeneralDeviceProperties(device.DeviceId, deviceProperties);
+                                _deviceWorkerService.UpdateGeneralDeviceProperties(device.DeviceId, ipAddress.ToString(), deviceProperties);
                                 pollingDataAccess.IncrementPollingConsumables(device.DeviceId);
                                 _deviceWorkerService.UpdateTonersGateway(device.DeviceId, toners);
 

@@ -23,4 +23,16 @@ public class TonerLevel
 
     [XmlElement(ElementName = "yellow")]
     public int? Yellow { get; set; }
+
+    /// <summary>
+    /// Whether the colour level is written; the serializer leaves the element out while false.
+    /// </summary>
+    [XmlIgnore]
+    public bool CyanSpecified { get; set; }
+
+    [XmlIgnore]
+    public bool MagentaSpecified { get; set; }
+
+    [XmlIgnore]
+    public bool YellowSpecified { get; set; }
 }

@@ -19,4 +19,17 @@ public class TonerStatus
 
     [XmlElement("exist")]
     public TonerExistType Exist { get; set; }
+
+    /// <summary>
+    /// Whether the level, waste status and existence are written; the serializer leaves each
+    /// element out while its flag is false.
+    /// </summary>
+    [XmlIgnore]
+    public bool LevelSpecified { get; set; }
+
+    [XmlIgnore]
+    public bool WasteTonerStatusSpecified { get; set; }
+
+    [XmlIgnore]
+    public bool ExistSpecified { get; set; }
 }

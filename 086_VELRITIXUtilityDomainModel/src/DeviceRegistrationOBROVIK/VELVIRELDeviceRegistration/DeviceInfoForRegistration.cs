@@ -12,5 +12,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
 
         [XmlElement("device_properties")]
         public DeviceProperties DeviceProperties { get; set; }
+
+        [XmlElement("device_configuration")]
+        public NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface.DeviceConfiguration DeviceConfiguration { get; set; }
     }
 }

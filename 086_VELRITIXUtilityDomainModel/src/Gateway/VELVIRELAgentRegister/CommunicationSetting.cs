@@ -98,5 +98,11 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
 
         [XmlElement("ws_password")]
         public string WSPassword { get => this.wsPassword; set => this.wsPassword = value; }
+
+        /// <summary>
+        /// The SNMPv3 context name.
+        /// </summary>
+        [XmlElement("snmp_context")]
+        public string SNMPContext { get; set; }
     }
 }

@@ -35,6 +35,14 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Util
         }
 
         /// <summary>
+        /// Seconds since the Unix epoch; 0 when no time is given.
+        /// </summary>
+        public static long ToUnixTimeInSeconds(DateTime? dateTime)
+        {
+            return dateTime.HasValue ? ToUnixTimeInSeconds(dateTime.Value) : 0;
+        }
+
+        /// <summary>
         /// The date and time pattern (short date, long time) of the named culture; the invariant
         /// culture's pattern when the name is empty or unknown.
         /// </summary>

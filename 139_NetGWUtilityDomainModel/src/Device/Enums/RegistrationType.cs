@@ -9,6 +9,8 @@ namespace NetGW.Utility.DomainModel.Device.Enums
         NotSet,
         None,
         NotRegistered,
-        Capable
+        Capable,
+        // Member the callers use: registered through a device agent.
+        DeviceAgent
     }
 }

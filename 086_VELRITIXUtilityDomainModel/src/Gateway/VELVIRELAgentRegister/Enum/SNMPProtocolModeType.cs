@@ -9,6 +9,8 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
         SNMPV3,
         // Members the callers use.
         Snmp1_2,
-        Snmp3
+        Snmp3,
+        V12,
+        V3
     }
 }

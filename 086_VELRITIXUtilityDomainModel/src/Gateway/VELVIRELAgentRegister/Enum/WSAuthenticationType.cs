@@ -6,6 +6,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum
     public enum WSAuthenticationType
     {
         LOCAL_AUTHENTICATION,
-        DEVICE_AUTHENTICATION
+        DEVICE_AUTHENTICATION,
+        // Members the callers use.
+        Local,
+        Remote
     }
 }

@@ -95,6 +95,15 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 return null;
             }
         }
+
+        /// <summary>
+        /// <see cref="ExtractProperties(bool?)"/> run off the calling thread.
+        /// </summary>
+        public new Task<GeneralDeviceExtractionProperties> ExtractPropertiesAsync(bool? allowPolling = null)
+        {
+            return Task.Run(() => ExtractProperties(allowPolling));
+        }
+
         public override GeneralDeviceExtractionProperties ExtractProperties(ConcurrentDictionary<int, RequestResult> result)
         {
             GeneralDeviceExtractionProperties generalDeviceExtractionProperties = new GeneralDeviceExtractionProperties();

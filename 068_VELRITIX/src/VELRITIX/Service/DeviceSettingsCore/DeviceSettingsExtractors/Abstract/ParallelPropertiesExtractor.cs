@@ -37,6 +37,14 @@ public abstract class ParallelPropertiesExtractor<T>: DevicePropertiesToExtract,
 
         return ExtractProperties(result);
     }
+
+    /// <summary>
+    /// <see cref="ExtractProperties(bool?)"/> run off the calling thread.
+    /// </summary>
+    public Task<T> ExtractPropertiesAsync(bool? allowPolling = null)
+    {
+        return Task.Run(() => ExtractProperties(allowPolling));
+    }
     
     /// <summary>
     /// Receives results keyed by property key.
