@@ -82,6 +82,7 @@ using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
 using IRestartService = VELRITIX.Service.Restart.Service.Abstract.IRestartService;
 using IDeviceWorkerDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceWorkerDataAccess;
 using GWResetEventModel = VELRITIX.Utility.DomainModel.Event.EventArgsModel.GWResetEventModel;
+using DiscoveryInfo = OBROVIK.Utility.DomainModel.TaskManager.DiscoveryBaseInfo;
 
 
 namespace NetGW.Service.Gateway.Service{
@@ -1589,11 +1590,11 @@ namespace NetGW.Service.Gateway.Service{
                     DeviceConnectionParams = new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams
                     {
                         //client
-                        IsUseSSL = group.Key.WSUseSSL == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
+                        IsUseSSL = group.Key.WSUseSSL == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.OnOffType.On,
 
                         //client
-                        IsUseSnmpv1v2 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPProtocolModeType.Snmp1_2,
-                        IsUseSnmpv3 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPProtocolModeType.Snmp3,
+                        IsUseSnmpv1v2 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp1_2,
+                        IsUseSnmpv3 = group.Key.SNMPProtocolModeType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPProtocolModeType.Snmp3,
 
 
                         //client
@@ -1604,11 +1605,11 @@ namespace NetGW.Service.Gateway.Service{
 
                         SnmpV3ContextName = group.Key.SNMPContext,
 
-                        SnmpV3Authentycation = group.Key.SNMPAuthentication == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
-                        SnmpV3AuthentycationMethod = group.Key.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPAuthenticationType.MD5 ? AuthProtocol.MD5 : AuthProtocol.SHA,
+                        SnmpV3Authentycation = group.Key.SNMPAuthentication == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.OnOffType.On,
+                        SnmpV3AuthentycationMethod = group.Key.SNMPAuthenticationType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPAuthenticationType.MD5 ? AuthProtocol.MD5 : AuthProtocol.SHA,
 
-                        SnmpV3IsEncryption = group.Key.SNMPPrivacy == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.OnOffType.On,
-                        SnmpV3EncryptionType = group.Key.SNMPPrivacyType == VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum.SNMPPrivacyType.AES ? PrivProtocol.CFB128_AES : PrivProtocol.DES,
+                        SnmpV3IsEncryption = group.Key.SNMPPrivacy == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.OnOffType.On,
+                        SnmpV3EncryptionType = group.Key.SNMPPrivacyType == VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.SNMPPrivacyType.AES ? PrivProtocol.CFB128_AES : PrivProtocol.DES,
 
                         CommandCenterPassword = "",
                         LoginPassword = "",
@@ -1664,7 +1665,7 @@ namespace NetGW.Service.Gateway.Service{
 
                     var mapper = Helpers.DeviceModelConverter.ConvertToGeneralDeviceProperties(deviceModel, device);
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} ConvertToGeneralDeviceProperties completed");
-                    deviceWorkerDataAccess.UpdateGeneralDeviceProperties(deviceModel.DeviceId, mapper);
+                    deviceWorkerDataAccess.UpdateGeneralDeviceProperties(deviceModel.DeviceId, deviceModel.IpAddress, mapper);
                     _logger.LogInformation($"BackDoorEntryForAgentDevices(): {LogProtector.Hash(device.DeviceId)} UpdateGeneralDeviceProperties completed");
 
                     RegistrationType registrationType = Helpers.DeviceModelConverter.ConvertToRegistrationType(device.DeviceProperties.DeviceType);

@@ -57,5 +57,10 @@ namespace OBROVIK.Utility.DomainModel.Application
         public bool DisableSmartDiscovery { get; set; }
 
         public bool IsSecureMode { get; set; }
+
+        /// <summary>
+        /// Port of the gateway's single-point relay to DORDALIX; null for the default.
+        /// </summary>
+        public int? DORDALIXConnectionPort { get; set; }
     }
 }

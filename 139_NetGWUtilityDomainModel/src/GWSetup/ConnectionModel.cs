@@ -22,6 +22,6 @@ namespace NetGW.Utility.DomainModel.GWSetup
         /// Whether all cloud traffic goes through this gateway only.
         /// </summary>
         [DataMember(Name = "singlePointCommunication")]
-        public bool? SinglePointCommunication { get; set; }
+        public bool SinglePointCommunication { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace NetGW.Utility.DomainModel.GWSetup
         public string Host { get; set; }
 
         [DataMember(Name = "port")]
-        public int Port { get; set; }
+        public int? Port { get; set; }
 
         [DataMember(Name = "userName")]
         public string UserName { get; set; }

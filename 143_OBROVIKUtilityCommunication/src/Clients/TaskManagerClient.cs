@@ -85,7 +85,7 @@ namespace OBROVIK.Utility.Communication.Clients
         public async Task DeleteTask(int taskId)
         {
             var url = await Url(TaskRoute, taskId);
-            using var response = await PostHelper.DeleteRequestParams(url, null).ConfigureAwait(false);
+            using var response = await PostHelper.DeleteRequestParams(url, (IDictionary<string, string>)null).ConfigureAwait(false);
             response.EnsureSuccessStatusCode();
         }
 

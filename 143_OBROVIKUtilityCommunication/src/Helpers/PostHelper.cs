@@ -110,6 +110,12 @@ namespace OBROVIK.Utility.Communication.Helpers
             return Client.DeleteAsync(AddQuery(url, parameters));
         }
 
+        /// <summary>Deletes with the given query parameters, where a name may repeat.</summary>
+        public static Task<HttpResponseMessage> DeleteRequestParams(string url, Tuple<string, string>[] parameters)
+        {
+            return Client.DeleteAsync(AddQuery(url, parameters?.Select(p => new KeyValuePair<string, string>(p.Item1, p.Item2)).ToList()));
+        }
+
         /// <summary>Posts a file as multipart form data under the form field <paramref name="name"/>.</summary>
         public static Task<HttpResponseMessage> PostFile(string url, Stream file, string name, string fileName)
         {
@@ -141,7 +147,7 @@ namespace OBROVIK.Utility.Communication.Helpers
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
         }
 
-        private static string AddQuery(string url, IDictionary<string, string> parameters)
+        private static string AddQuery(string url, ICollection<KeyValuePair<string, string>> parameters)
         {
             if (parameters == null || parameters.Count == 0)
                 return url;

@@ -26,5 +26,8 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
 
         [XmlElement("group_information")]
         public GroupInformation GroupInformation { get; set; }
+
+        [XmlElement("agent_setting")]
+        public AgentSetting AgentSetting { get; set; }
     }
 }

@@ -10,5 +10,11 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
     {
         [XmlElement("xmpp_connection_mode")]
         public XMPPConnectionType XMPPConnectionMode { get; set; }
+
+        /// <summary>
+        /// On when the agent reports no identifying details (the gateway's secure mode).
+        /// </summary>
+        [XmlElement("anonymous_mode")]
+        public OnOffType AnonymousMode { get; set; }
     }
 }

@@ -40,5 +40,11 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
 
         [XmlElement("connection_setting")]
         public AgentConnectionSetting AgentConnectionSetting { get; set; }
+
+        /// <summary>
+        /// Set only when this registration takes over from another agent.
+        /// </summary>
+        [XmlElement("migration_setting")]
+        public AgentMigrationSetting AgentMigrationSetting { get; set; }
     }
 }

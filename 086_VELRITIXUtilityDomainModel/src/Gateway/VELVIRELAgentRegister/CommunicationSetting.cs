@@ -5,7 +5,8 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
 
     /// <summary>
     /// SNMP and web-service settings used to reach devices. Value-type fields such as ports,
-    /// timeouts and enums are always written, even when unset.
+    /// timeouts and enums are always written, even when unset; the SNMP authentication and
+    /// privacy types are left out when null.
     /// </summary>
     public class CommunicationSetting
     {
@@ -33,9 +34,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
         private string snmpUsername;
         private string snmpPassword;
         private OnOffType snmpAuthentication;
-        private SNMPAuthenticationType snmpAuthenticationType;
+        private SNMPAuthenticationType? snmpAuthenticationType;
         private OnOffType snmpPrivacy;
-        private SNMPPrivacyType snmpPrivacyType;
+        private SNMPPrivacyType? snmpPrivacyType;
         private OnOffType wsUseSSL;
         private WSAuthenticationType wsAuthenticationType;
         private string wsUsername;
@@ -72,13 +73,13 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
         public OnOffType SNMPAuthentication { get => this.snmpAuthentication; set => this.snmpAuthentication = value; }
 
         [XmlElement("snmp_authentication_type")]
-        public SNMPAuthenticationType SNMPAuthenticationType { get => this.snmpAuthenticationType; set => this.snmpAuthenticationType = value; }
+        public SNMPAuthenticationType? SNMPAuthenticationType { get => this.snmpAuthenticationType; set => this.snmpAuthenticationType = value; }
 
         [XmlElement("snmp_privacy")]
         public OnOffType SNMPPrivacy { get => this.snmpPrivacy; set => this.snmpPrivacy = value; }
 
         [XmlElement("snmp_privacy_type")]
-        public SNMPPrivacyType SNMPPrivacyType { get => this.snmpPrivacyType; set => this.snmpPrivacyType = value; }
+        public SNMPPrivacyType? SNMPPrivacyType { get => this.snmpPrivacyType; set => this.snmpPrivacyType = value; }
 
         [XmlElement("ws_use_ssl")]
         public OnOffType WSUseSSL { get => this.wsUseSSL; set => this.wsUseSSL = value; }

@@ -24,9 +24,9 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
         private List<IPRange> ipRange;
         private string description;
         /// <summary>
-        /// Defaults to 0 when unset, the same as LogoUpdateTime.
+        /// Left out when null (never refreshed).
         /// </summary>
-        private long lastRefreshTime;
+        private long? lastRefreshTime;
         /// <summary>
         /// The identifier is a string, so an absent id (null) differs from an empty one.
         /// </summary>
@@ -56,7 +56,7 @@ namespace VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister
         public string Description { get => this.description; set => this.description = value; }
 
         [XmlElement("last_refresh_time")]
-        public long LastRefreshTime { get => this.lastRefreshTime; set => this.lastRefreshTime = value; }
+        public long? LastRefreshTime { get => this.lastRefreshTime; set => this.lastRefreshTime = value; }
 
         [XmlElement("discovery_id")]
         public string DiscoveryId { get => this.discoveryId; set => this.discoveryId = value; }

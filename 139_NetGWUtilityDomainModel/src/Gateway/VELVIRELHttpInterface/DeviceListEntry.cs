@@ -4,10 +4,9 @@ namespace NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface
 {
     /// <summary>
     /// A device of the agent as the cloud lists it: its registration information and its
-    /// configuration.
+    /// configuration (both held by DeviceInfoForRegistration).
     /// </summary>
     public class DeviceListEntry : DeviceInfoForRegistration
     {
-        public DeviceConfiguration DeviceConfiguration { get; set; }
     }
 }
