@@ -18,6 +18,7 @@ using OBROVIK.Utility.Resources;
 using VELRITIX.AccessDevice.OptionalFunctionsController.Convertors;
 using VELRITIX.Service.Restart.Activation;
 using VELRITIX.Service.Restart.Service.Abstract;
+using IRestartService = VELRITIX.Service.Restart.Service.Abstract.IRestartService;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 

@@ -118,15 +118,6 @@ namespace VELRITIX.Service.Restart.Service
         }
 
         /// <summary>
-        /// As the service registry's restart: the restart is asked for, then the host stops.
-        /// </summary>
-        public void RestartHosts()
-        {
-            OBROVIK.Utility.Ioc.IoC.Instance().Get<OBROVIK.Main.ProcessController.IHostRestarter>()?.Restart();
-            OBROVIK.Utility.Ioc.IoC.Instance().Get<Microsoft.Extensions.Hosting.IHostApplicationLifetime>()?.StopApplication();
-        }
-
-        /// <summary>
         /// Accepts only a DeviceRestart root with exactly one RestartType element anywhere, and
         /// that element must be a direct child of the root.
         /// </summary>

@@ -79,7 +79,6 @@ using NetGW.Worker.GatewayLogs.Services.Abstract;
 using NetGW.Service.Gateway.Service.Mapper;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
 using GWAuditLogs = NetGW.DataAccess.Data.Gateway.GWAuditLogs;
-using IRestartService = VELRITIX.Service.Restart.Service.Abstract.IRestartService;
 using IDeviceWorkerDataAccess = VELRITIX.DataAccess.Data.Abstract.IDeviceWorkerDataAccess;
 using GWResetEventModel = VELRITIX.Utility.DomainModel.Event.EventArgsModel.GWResetEventModel;
 using DiscoveryInfo = OBROVIK.Utility.DomainModel.TaskManager.DiscoveryBaseInfo;

@@ -30,10 +30,5 @@ namespace VELRITIX.Service.Restart.Service.Abstract
         RestartType LoadDeviceRestartTemplate(IFormFile file);
 
         Stream SaveDeviceRestartTemplate(RestartType type);
-
-        /// <summary>
-        /// Stops the running host and asks for it to be started again.
-        /// </summary>
-        void RestartHosts();
     }
 }

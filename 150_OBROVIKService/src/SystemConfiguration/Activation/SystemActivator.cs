@@ -10,7 +10,7 @@ using OBROVIK.Utility.FeatureSupport;
 namespace OBROVIK.Service.SystemConfiguration.Activation
 {
     /// <summary>
-    /// Registers the system and security services of the system configuration.
+    /// Registers the system, security and restart services of the system configuration.
     /// </summary>
     public sealed class SystemActivator : ServiceActivator
     {
@@ -20,6 +20,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
         {
             services.TryAddSingleton<ISystemConfigurationDataAccess, SystemConfigurationDataAccess>();
             services.AddSingleton<ISystemService, SystemService>();
+            services.AddSingleton<IRestartService, RestartService>();
             services.AddSingleton<ISystemSecurityService>(provider => new SystemSecurityService(provider.GetRequiredService<ISystemConfigurationDataAccess>()));
         }
 
