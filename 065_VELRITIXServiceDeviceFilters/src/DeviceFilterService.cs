@@ -31,6 +31,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AddressBookModelHandler = VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.ModelHandler;
+using ModelHandler = VELRITIX.AccessDevice.CertificateController.ModelHandling.ModelHandler;
 
 namespace VELRITIX.Service.Device.Filters
 {
@@ -357,11 +358,11 @@ namespace VELRITIX.Service.Device.Filters
             // version for GetJobDetailsOfDevLst before the system version check runs.
             if (getJobDetailsOfDevLstResult.VectorValue != null && getJobDetailsOfDevLstResult.VectorValue.Count > 0)
             {
-                adapterParams.AdaptorSoapParams.SetRequestVersion(SoapParams.FeatureList.GetJobDetailsOfDevLst,
+                adapterParams.AdaptorSoapParams.SetRequestVersion(SoapParams.FeatureList.RestartDevice,
                     (string)getJobDetailsOfDevLstResult.VectorValue[0]);
             }
 
-            bool isSdkSupported = adapterParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.GetJobDetailsOfDevLst);
+            bool isSdkSupported = adapterParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.RestartDevice);
             // K3 and K5 generations are treated as restartable even when the version check fails.
             if (isSdkSupported || deviceGeneration == DeviceGeneration.K3 || deviceGeneration == DeviceGeneration.K5)
             {
@@ -685,10 +686,10 @@ namespace VELRITIX.Service.Device.Filters
                     deviceSupportedFitures.IsMediaGroupSupported = result.IsMediaGroupSupported || MediaCatalogController.CheckSupportedModelMediaProfile(modelName);
                     deviceSupportedFitures.IsSizeListSupported = result.IsSizeListSupported || MediaCatalogController.CheckSupportedModelSizeProfile(modelName);
                     // This line overwrites the departmental address book flag set a few lines
-                    // above. The final value comes from AddressBookIndividualController and from
+                    // above. The final value comes from the individual address book model group and from
                     // what result already held.
                     deviceSupportedFitures.IsDepartmentalAddressBookSupported = result.IsDepartmentalAddressBookSupported ||
-                                                             AddressBookIndividualController.CheckSupportedModel(modelName);
+                                                             AddressBookModelHandler.GetModelHandler().GetAddressBookIndividualModelGroupHandler().CheckModel(modelName);
                 }
                 deviceSupportedFunctionalityMemory[modelNameKey] = deviceSupportedFitures;
             }

@@ -56,6 +56,26 @@ namespace OBROVIK.Utility.FileStorage
         /// <summary>
         /// Reads the whole stored file; null when no file has the identifier.
         /// </summary>
+        /// <summary>
+        /// The stored file's content and its content type (from the extension of its file name;
+        /// application/octet-stream when the name tells none). Fails when no such file is stored.
+        /// </summary>
+        public static async Task<Tuple<Stream, string>> Download(this IFileStorage storage, string uniqueFileId)
+        {
+            var entry = await storage.RetrieveFile(uniqueFileId).ConfigureAwait(false);
+            if (entry?.FileStream == null)
+            {
+                throw new FileNotFoundException($"No stored file '{uniqueFileId}'.");
+            }
+
+            if (!new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(entry.FriendlyFileName ?? string.Empty, out var contentType))
+            {
+                contentType = "application/octet-stream";
+            }
+
+            return Tuple.Create(entry.FileStream, contentType);
+        }
+
         public static async Task<byte[]> ReadBinaryAsync(string uniqueFileId)
         {
             var entry = await Storage.RetrieveFile(uniqueFileId).ConfigureAwait(false);

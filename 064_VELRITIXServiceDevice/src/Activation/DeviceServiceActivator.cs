@@ -14,6 +14,8 @@ using VELRITIX.Service.Device.Services.Abstract;
 using VELRITIX.Service.Device.Services;
 using VELRITIX.Worker.Device.Services;
 using VELRITIX.DataAccess.Data.Scep;
+using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Service;
 
 namespace VELRITIX.Service.Device.Activation
 {
@@ -41,6 +43,39 @@ namespace VELRITIX.Service.Device.Activation
             services.AddSingleton<IDeviceFilterService, DeviceFilterService>();
             services.AddSingleton<IScepDataAccess, ScepDataAccess>();
             services.AddSingleton<IDistinguishableLogging, DistinguishableLogging>();
+        }
+
+        /// <summary>
+        /// Registers the service under its descriptor's URI name with the device jobs its
+        /// controller (a device worker controller) executes, and the events its event controller
+        /// handles.
+        /// </summary>
+        protected override void ActivateInternal(IDependencyInjection dependencyContainer)
+        {
+            var operationTypes = new[]
+            {
+                OperationType.DevicePropertiesPolling,
+                OperationType.GetFunctionalityPolling,
+                OperationType.TonerCountersPolling,
+                OperationType.TonerCountersPollingForced,
+                OperationType.CountersPolling,
+                OperationType.CountersPollingForced,
+                OperationType.DeviceAlertsPolling,
+                OperationType.AlertsPollingForced,
+                OperationType.UsbPolling,
+                OperationType.SetDeviceLocation,
+                OperationType.SetDeviceAssetNumber,
+                OperationType.UpdateDeviceCertificates,
+                OperationType.LoginControllerDeviceInfoPolling,
+                OperationType.AuditLogPolling
+            };
+            var events = new[]
+            {
+                ApplicationEventType.ObrovikStarted,
+                ApplicationEventType.TempTaskFinishedEvent
+            };
+
+            RegisterService(new DeviceServiceDescriptor().UriName, ServiceName.DeviceService, operationTypes, events);
         }
 
         /// <summary>

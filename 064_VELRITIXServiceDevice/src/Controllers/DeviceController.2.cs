@@ -31,6 +31,7 @@ using OBROVIK.Utility.DomainModel.ErrorHandling;
 using OBROVIK.Utility.DomainModel.ImportFiles.CSV;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Utility.EventBase.Events;
+using OBROVIK.Utility.FileStorage;
 using Newtonsoft.Json;
 
 namespace VELRITIX.Service.Device.Controllers
@@ -47,7 +48,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public async Task<IActionResult> GetImage(string deviceId)
         {
-            var fileStorageResult = await GetServiceProvider<OBROVIK.Utility.FileStorage.IFileStorageService>()
+            var fileStorageResult = await GetServiceProvider<OBROVIK.Utility.FileStorage.IFileStorage>()
                 .Download(deviceId);
 
             return new FileStreamResult(fileStorageResult.Item1, fileStorageResult.Item2);
@@ -104,7 +105,7 @@ namespace VELRITIX.Service.Device.Controllers
             logger.LogDebug($"GetDevices(): Getting devices. PageNumber = {request.PageNumber}, DevicesPerPage = {request.DevicesPerPage}");
 
             var customization = GetCustomizationId();
-            var page = await hc.GetDevicesByFixViewId(viewId, request, customization);
+            var page = await hc.GetDevicesForFixView(viewId, request, customization);
 
             logger.LogDebug($"GetDevices(): {page.Rows.Count()} devices found (TotalNumber = {page.TotalNumber}). PageNumber = {request.PageNumber}, DevicesPerPage = {request.DevicesPerPage}");
 
@@ -206,7 +207,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public async Task<IActionResult> GetTonersHistory(string deviceId, [FromQuery] DataRange range)
         {
-            var tonersHistory = await hc.GetTonersHistory(deviceId, range);
+            var tonersHistory = hc.GetTonerHistory(deviceId, range);
 
             logger.LogDebug($"GetTonersHistory(): {tonersHistory.Count()} toners log found.");
 
@@ -223,7 +224,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public async Task<IActionResult> GetDeviceCountersHistory(string deviceId, [FromQuery] DataRange range)
         {
-            var countersHistory = await hc.GetDeviceCountersHistory(deviceId, range);
+            var countersHistory = hc.GetDeviceCountersHistory(deviceId, range);
 
             logger.LogDebug($"GetDeviceCountersHistory(): {countersHistory.Count()} counters log found.");
 
@@ -241,7 +242,7 @@ namespace VELRITIX.Service.Device.Controllers
         [Versions("v0.8")]
         public async Task<IActionResult> GetDeviceProperties([FromBody] DevicePropertiesRequest request)
         {
-            var devices = await hc.GetDeviceProperties(request);
+            var devices = hc.GetDeviceProperties(request.DeviceIds, request.Properties);
 
             logger.LogDebug($"GetDeviceProperties(): {devices.Count()} properties found.");
 
@@ -261,7 +262,7 @@ namespace VELRITIX.Service.Device.Controllers
         public async Task<IActionResult> GetDeviceBaseInfo([FromBody] IEnumerable<string> deviceIds)
         {
 
-            var devices = await hc.GetDeviceBaseInfo(deviceIds);
+            var devices = hc.GetDeviceBaseInfoLight(deviceIds);
 
             logger.LogDebug($"GetDeviceBaseInfo(): {devices.Count()} base info found.");
 
@@ -279,7 +280,7 @@ namespace VELRITIX.Service.Device.Controllers
         [ValidateView("viewId")]
         public async Task<IActionResult> GetViewDeviceBaseInfo([Required][FromQuery] int viewId)
         {
-            var devices = await hc.GetViewDeviceBaseInfo(viewId);
+            var devices = await hc.GetDeviceBaseInfoLight(viewId);
 
             logger.LogDebug($"GetViewDeviceBaseInfo(): {devices.Count()} base info found.");
 
@@ -300,7 +301,7 @@ namespace VELRITIX.Service.Device.Controllers
         public async Task<IActionResult> GetDevicesGroupedInfo([Required][FromBody] IEnumerable<string> deviceIds, [FromQuery] GroupType groupType = GroupType.ClusterName)
         {
 
-            var devices = await hc.GetDevicesGroupedInfo(deviceIds, groupType);
+            var devices = hc.GetDeviceGroupedInfoLight(deviceIds, groupType);
 
             logger.LogDebug($"GetDeviceCountersHistory(): {devices.Count()} counters log found.");
 
@@ -312,7 +313,7 @@ namespace VELRITIX.Service.Device.Controllers
         [Versions("v0.8")]
         public async Task<IActionResult> GetDeviceBaseInfo()
         {
-            var devices = await hc.GetDeviceBaseInfo();
+            var devices = hc.GetDeviceBaseInfoLight();
 
             logger.LogDebug($"GetDeviceBaseInfo(): {devices.Count()} base info found.");
 
@@ -324,7 +325,7 @@ namespace VELRITIX.Service.Device.Controllers
         [Versions("v0.9")]
         public async Task<IActionResult> GetDeviceJalrovikOnlineBaseInfo()
         {
-            var devices = await hc.GetDeviceJalrovikOnlineBaseInfo();
+            var devices = hc.GetDeviceJalrovikOnlineBaseInfo();
 
             logger.LogDebug($"GetDeviceBaseInfo(): {devices.Count()} base info found.");
 
@@ -383,9 +384,9 @@ namespace VELRITIX.Service.Device.Controllers
         [Route("devices/{deviceId}/alerts")]
         public async Task<IActionResult> GetDeviceAlerts([FromRoute] string deviceId)
         {
-            var result = await hc.GetDeviceAlerts(deviceId);
+            var result = hc.GetCurrentDeviceAlerts(deviceId);
 
-            logger.LogDebug($"GetDeviceAlerts(): {result.Alerts.Count()} alerts found.");
+            logger.LogDebug($"GetDeviceAlerts(): {result.Count()} alerts found.");
 
             return NoPageResult(result);
         }
@@ -401,7 +402,7 @@ namespace VELRITIX.Service.Device.Controllers
         [Versions("v0.8", "v0.9")]
         public async Task<IActionResult> GetCounters(string deviceId)
         {
-            var counters = await hc.GetCounters(deviceId);
+            var counters = hc.GetDeviceCounters(deviceId);
 
             return NoPageResult(counters);
         }
@@ -417,9 +418,9 @@ namespace VELRITIX.Service.Device.Controllers
         [RoleAuthorization(UserRoles.Administrator)]
         public async Task<IActionResult> GetDeviceConsumables([FromRoute] string deviceId)
         {
-            var consumables = await hc.GetDeviceConsumables(deviceId);
+            var consumables = hc.GetCurrentDeviceConsumables(deviceId);
 
-            logger.LogDebug($"GetDeviceConsumables(): {consumables.Count()} consumables found.");
+            logger.LogDebug($"GetDeviceConsumables(): {(consumables == null ? 0 : 1)} consumables found.");
 
             return NoPageResult(consumables);
         }
@@ -452,7 +453,7 @@ namespace VELRITIX.Service.Device.Controllers
         [ApiExplorerSettings(IgnoreApi = true)]
         public async Task<IActionResult> ImportDeviceUserMapFile([Required][FromForm(Name = "file")] IFormFile file)
         {
-            var result = await hc.ImportCsvFile(file);
+            var result = await hc.ImportAdminPasswords(file);
 
             logger.LogDebug($"ImportDeviceUserMapFile(): File processed.");
 

@@ -150,7 +150,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public Task<IActionResult> GetGeneralInfo(string deviceId)
         {
-            return GetResult(() => hc.GetGeneralInfo(deviceId));
+            return GetResult(() => hc.GetDeviceProperties(deviceId));
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public Task<IActionResult> GetAlerts(string deviceId)
         {
-            return GetResult(() => hc.GetAlerts(deviceId));
+            return GetResult(() => hc.GetDeviceAlerts(deviceId));
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace VELRITIX.Service.Device.Controllers
         [DeviceStatus("deviceId")]
         public Task<IActionResult> GetActiveAlerts(string deviceId)
         {
-            return GetResult(() => hc.GetActiveAlerts(deviceId));
+            return GetResult(() => hc.GetActiveDeviceAlerts(deviceId));
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace VELRITIX.Service.Device.Controllers
         [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
         public Task<IActionResult> GetCertificates(string deviceId)
         {
-            return GetResult(() => hc.GetCertificates(deviceId));
+            return GetResult(() => hc.GetDeviceCertificates(deviceId));
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace VELRITIX.Service.Device.Controllers
         [RoleAuthorizationAttribute(UserRoles.MODERATOR)]
         public Task<IActionResult> UpdateDescription([FromRoute] string deviceId, [FromQuery] string description)
         {
-            return Get(() => hc.UpdateDescription(deviceId, description));
+            return Get(() => hc.UpdateDeviceDescription(deviceId, description));
         }
 
         [HttpPut]
@@ -293,17 +293,17 @@ namespace VELRITIX.Service.Device.Controllers
             logger.LogDebug($"UpdateNetworkInterfaceSettings(): DeviceId - {LogProtector.Hash(deviceId)}, Settings: [{string.Join("], [", niSettings)}]");
 
             // The body is rejected when it is missing, when it lists no interfaces, or when any
-            // interface has no name, before anything reaches the store.
-            if (niSettings == null || niSettings.NetworkInterfaces.Count() < 1 || niSettings.NetworkInterfaces.Any(x => string.IsNullOrEmpty(x.InterfaceName)))
+            // interface has no MAC address, before anything reaches the store.
+            if (niSettings == null || niSettings.NetworkInterfaces.Count() < 1 || niSettings.NetworkInterfaces.Any(x => string.IsNullOrEmpty(x.MacAddress)))
             {
                 logger.LogWarning("UpdateNetworkInterfaceSettings(): Operation failed: invalid request params");
                 return new BadRequestObjectResult("Invalid request params");
             }
 
-            // Exactly one interface must be marked as selected. With zero or two selected, the
+            // Exactly one interface must be marked as used. With zero or two used, the
             // request is refused, so the device never ends up with an ambiguous communication
             // path.
-            if (niSettings.NetworkInterfaces.Where(x => x.IsSelected == true).Count() != 1)
+            if (niSettings.NetworkInterfaces.Where(x => x.IsUsed == true).Count() != 1)
             {
                 logger.LogWarning("UpdateNetworkInterfaceSettings(): One network interface should be used to communicate with the device");
                 return new BadRequestObjectResult("One network interface should be used to communicate with the device");

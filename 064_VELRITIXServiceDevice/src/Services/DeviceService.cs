@@ -19,6 +19,7 @@ using VELRITIX.AccessDevice.DeviceController.SysLocationHandler;
 using VELRITIX.DataAccess.Data.Abstract;
 using INotificationDataAccess = VELRITIX.DataAccess.Data.Abstract.INotificationDataAccess;
 using VELRITIX.Service.Device.Filters;
+using VELRITIX.Service.Device.Filters.Abstract;
 using VELRITIX.Service.Device.Generate3DImage;
 using VELRITIX.Service.Device.Services.Abstract;
 using VELRITIX.Utility.Communication.Clients.Abstract;
@@ -954,6 +955,29 @@ namespace VELRITIX.Service.Device.Services
             }
 
             return deviceAuthSettingsUpdated;
+        }
+
+        public Task<DeviceStatus> GetStatus(string deviceId)
+        {
+            return Task.FromResult(DeviceDataAccess.Value.GetDeviceStatuses(new List<string> { deviceId }).FirstOrDefault().Value);
+        }
+
+        public Task<(bool isSuccess, DeviceTags tags, int statusCode)> UpdateTags(string deviceId, DeviceTags tags, int tagsOperationType)
+        {
+            if (tags == null || !tags.IsValidData())
+            {
+                Logger.Value.LogWarning("UpdateTags(): invalid tags for device {0}", LogProtector.Hash(deviceId));
+                return Task.FromResult((false, tags, StatusCodes.Status422UnprocessableEntity));
+            }
+
+            var isSuccess = UpdateDeviceTags(deviceId, tags.Tags, tagsOperationType);
+            return Task.FromResult((isSuccess, tags, isSuccess ? StatusCodes.Status200OK : StatusCodes.Status500InternalServerError));
+        }
+
+        public async Task<MultipleDevicesSupportedFunctionality> GetSupportedFunctionality(int viewId)
+        {
+            var deviceIds = await GetDeviceIdsForView(viewId);
+            return IoC.Instance().Get<IDeviceFilterService>().GetFunctionalitySupportedByAtLeastOneDevice(deviceIds);
         }
 
         private async Task<string> AddFileToFileStorage(IFormFile source)

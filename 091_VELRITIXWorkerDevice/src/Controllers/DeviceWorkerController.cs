@@ -70,6 +70,11 @@ namespace VELRITIX.Worker.Device.Controllers
         /// </summary>
         private IPollingDataAccess _pollingDataAccess => _pollingDataAccessLazy.Value;
 
+        /// <summary>
+        /// The device worker service the controller was built with, for derived controllers.
+        /// </summary>
+        protected IDeviceWorkerService workerService => _service;
+
         public DeviceWorkerController
         (
             IRequestContainer requestContainer,

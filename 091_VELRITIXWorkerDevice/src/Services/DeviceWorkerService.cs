@@ -78,7 +78,7 @@ using VELRITIX.Utility.DomainModel.Device.Certificates;
 
 namespace VELRITIX.Worker.Device.Services
 {
-    public class DeviceWorkerService : WorkerServiceExtension, IDeviceWorkerService
+    public partial class DeviceWorkerService : WorkerServiceExtension, IDeviceWorkerService
     {
         private const int SnmpSupportedTypeId = 10152;
 

@@ -66,5 +66,14 @@ namespace VELRITIX.Worker.Device.Services
         IEnumerable<string> GetRegisteredUsbDeviceIds(string ipAddress);
         WasteTonerStatus GetWasteTonerStatus(string deviceId, DeviceAlertsInfo newAlertsInfo, DeviceStatus deviceStatus);
         DeviceCapability GetDeviceCapability(string deviceId);
+
+        /// <summary>
+        /// Queue a device job and give its request id: general information refresh, status
+        /// refresh of several devices, connection settings change, connection settings reading.
+        /// </summary>
+        System.Threading.Tasks.Task<int?> RegisterRECRequest(string deviceId, Microsoft.Extensions.Caching.Memory.IMemoryCache memoryCache);
+        System.Threading.Tasks.Task<int?> RegisterCMRequest(string[] deviceIds);
+        System.Threading.Tasks.Task<int?> RegisterURCSRequest(string deviceId, DeviceConnectionParams connectionParams);
+        System.Threading.Tasks.Task<int?> RegisterDCSRequest(string deviceId);
     }
 }

@@ -1,5 +1,7 @@
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
+using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Common.Model;
 using OBROVIK.Worker.Base.Model.Worker;
 using OBROVIK.Worker.Base.Models;
@@ -42,6 +44,56 @@ namespace OBROVIK.Worker.Base.Controllers
         {
             get { return reportsDispatcher ??= new TaskManagerReportsDispatcher(); }
             set { reportsDispatcher = value; }
+        }
+
+        /// <summary>
+        /// The service of type TService from the program's container.
+        /// </summary>
+        protected TService GetServiceProvider<TService>() where TService : class
+        {
+            return IoC.Instance().Get<TService>();
+        }
+
+        /// <summary>
+        /// The language the caller's lists are localized and sorted in: the first entry of the
+        /// Accept-Language header, without its quality suffix ("de-DE,en;q=0.8" gives "de-DE").
+        /// </summary>
+        protected string GetCustomizationId()
+        {
+            var header = HttpContext?.Request?.Headers["Accept-Language"].ToString();
+            return header?.Split(',').FirstOrDefault()?.Split(';').FirstOrDefault()?.Trim();
+        }
+
+        /// <summary>
+        /// Answers with what the reading gives: 200 with the value, or 204 when it gives null.
+        /// </summary>
+        protected Task<IActionResult> GetResult<TResult>(Func<TResult> read)
+        {
+            var value = read();
+            return Task.FromResult<IActionResult>(value == null ? NoContent() : new ObjectResult(value));
+        }
+
+        /// <summary>
+        /// Answers 200 with the value the call gives, whatever it is; a caller may change the
+        /// status of the ObjectResult afterwards.
+        /// </summary>
+        protected Task<IActionResult> Get<TResult>(Func<TResult> call)
+        {
+            return Task.FromResult<IActionResult>(new ObjectResult(call()) { StatusCode = StatusCodes.Status200OK });
+        }
+
+        /// <summary>
+        /// Answers a result that is not paged: 204 when it is null or an empty collection, else
+        /// 200 with the value.
+        /// </summary>
+        protected IActionResult NoPageResult(object value)
+        {
+            if (value == null || (value is System.Collections.IEnumerable items && !(value is string) && !items.GetEnumerator().MoveNext()))
+            {
+                return NoContent();
+            }
+
+            return Ok(value);
         }
 
         /// <summary>

@@ -142,5 +142,21 @@ namespace VELRITIX.Service.Device.Services.Abstract
         /// </summary>
         Task<DeviceAuthSettingsUpdated> SetPasswordsCSV(ImportRequest<int> request);
 
+        /// <summary>
+        /// The stored status of one device.
+        /// </summary>
+        Task<DeviceStatus> GetStatus(string deviceId);
+
+        /// <summary>
+        /// Checks and stores the device's tags: whether they were stored, the tags, and the status
+        /// code of the answer (422 when the tags are not valid, 500 when storing failed).
+        /// </summary>
+        Task<(bool isSuccess, DeviceTags tags, int statusCode)> UpdateTags(string deviceId, DeviceTags tags, int tagsOperationType);
+
+        /// <summary>
+        /// The functionality supported by at least one device of the view.
+        /// </summary>
+        Task<MultipleDevicesSupportedFunctionality> GetSupportedFunctionality(int viewId);
+
     }
 }
