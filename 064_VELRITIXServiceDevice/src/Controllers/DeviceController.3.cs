@@ -78,8 +78,11 @@ namespace VELRITIX.Service.Device.Controllers
 
         /// <summary>
         /// Validates and stores an uploaded credentials file; an empty or missing file, or a null
-        /// result from the import, gives the same invalid-file label.
+        /// result from the import, gives the same invalid-file label. It has no route or HTTP
+        /// method of its own, so it is no action (as one it would answer every method on the
+        /// controller's route and the API description could not be built).
         /// </summary>
+        [NonAction]
         public async Task<IActionResult> ImportDeviceCredentials(IFormFile csvFile)
         {
             if (csvFile == null || csvFile.Length == 0)
