@@ -75,7 +75,8 @@ namespace VELRITIX.Service.Device.Activation
                 ApplicationEventType.TempTaskFinishedEvent
             };
 
-            RegisterService(new DeviceServiceDescriptor().UriName, ServiceName.DeviceService, operationTypes, events);
+            // The URI name is the one of DeviceServiceDescriptor, which routes the controllers.
+            RegisterService("device-service", ServiceName.DeviceService, operationTypes, events);
         }
 
         /// <summary>
