@@ -42,7 +42,7 @@ namespace VELRITIX.UnitTests
                 .AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
             IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
 
-            _controller = new DeviceController(new DeviceService(), Mock.Of<IDeviceWorkerService>(), Mock.Of<IRequestContainer>(),
+            _controller = new DeviceController(new VELRITIX.Service.Device.Services.DeviceService(), Mock.Of<IDeviceWorkerService>(), Mock.Of<IRequestContainer>(),
                 NullLogger<DeviceController>.Instance, Mock.Of<IAuditLogManager>(), new MemoryCache(new MemoryCacheOptions()));
         }
 
