@@ -48,6 +48,7 @@ namespace MediaCatalog.Startup
             MediaInfo.MediaGroup = false;
             MediaInfo.SizeList = false;
             MediaInfo.ExportICC = false;
+            MediaInfo.FileId = new System.Collections.Generic.List<string>();
 
             string type = Path.GetExtension(file.FileName);
             var import = new FallbackFileReader(logger);
