@@ -11,7 +11,7 @@ namespace VELRITIX.Service.CloudAccess
     {
         public override ServiceName Name => ServiceName.CloudAccess;
 
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        public override IEnumerable<OperationType> Operations => new List<OperationType> { OperationType.GetCloudAccess, OperationType.AddCloudAccess };
 
         /// <summary>
         /// Route segment; equal to CloudAccessRoutes.Type, which the callers use.
