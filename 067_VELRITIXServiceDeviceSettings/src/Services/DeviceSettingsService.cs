@@ -335,7 +335,10 @@ namespace VELRITIX.Service.DeviceSettings.Services
                 return details;
             }
 
-            foreach (var operation in request.Operations.Where(o => o.Type == OperationType.SetDeviceSettings))
+            // Tasks made from the settings request (RequestConverting) carry the same parameters
+            // under ReplicateDeviceSettings, so both are hidden.
+            foreach (var operation in request.Operations.Where(o => o.Type == OperationType.SetDeviceSettings ||
+                                                                    o.Type == OperationType.ReplicateDeviceSettings))
             {
                 var parameters = JsonConvert.DeserializeObject<SetDeviceSettingsInformation>(operation.Parameters);
                 if (parameters?.Values == null)
