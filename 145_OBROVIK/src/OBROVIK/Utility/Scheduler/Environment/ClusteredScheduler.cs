@@ -5,6 +5,7 @@ using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using OBROVIK.Utility.Scheduler.Environment.Models;
 using Quartz;
 using Quartz.Impl;
+using Quartz.Impl.Matchers;
 
 namespace OBROVIK.Utility.Scheduler.Environment
 {
@@ -32,6 +33,12 @@ namespace OBROVIK.Utility.Scheduler.Environment
         /// <inheritdoc />
         public string ScheduleJob<T>(JobArguments arguments, JobSchedule schedule) where T : IClusteredJob
         {
+            return ScheduleJob<T>(arguments, schedule, false);
+        }
+
+        /// <inheritdoc />
+        public string ScheduleJob<T>(JobArguments arguments, JobSchedule schedule, bool durable) where T : IClusteredJob
+        {
             if (schedule == null)
                 throw new ArgumentNullException(nameof(schedule));
 
@@ -39,6 +46,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
             var job = JobBuilder.Create(typeof(T))
                 .WithIdentity(jobId, typeof(T).FullName)
                 .UsingJobData(new JobDataMap((IDictionary<string, object>)(arguments?.Arguments ?? new Dictionary<string, object>())))
+                .StoreDurably(durable)
                 .Build();
             var trigger = CreateTrigger(jobId, typeof(T).FullName, schedule);
 
@@ -69,6 +77,22 @@ namespace OBROVIK.Utility.Scheduler.Environment
         public void RunJob<T>(string jobId) where T : IClusteredJob
         {
             GetScheduler<T>().TriggerJob(new JobKey(jobId, typeof(T).FullName)).GetAwaiter().GetResult();
+        }
+
+        /// <inheritdoc />
+        public IReadOnlyCollection<string> GetJobIds<T>() where T : IClusteredJob
+        {
+            var keys = GetScheduler<T>().GetJobKeys(GroupMatcher<JobKey>.GroupEquals(typeof(T).FullName)).GetAwaiter().GetResult();
+            return keys.Select(k => k.Name).ToList();
+        }
+
+        /// <inheritdoc />
+        public JobArguments GetJobArguments<T>(string jobId) where T : IClusteredJob
+        {
+            var job = GetScheduler<T>().GetJobDetail(new JobKey(jobId, typeof(T).FullName)).GetAwaiter().GetResult();
+            if (job == null)
+                return null;
+            return new JobArguments { Arguments = job.JobDataMap.ToDictionary(e => e.Key, e => e.Value) };
         }
 
         /// <inheritdoc />
