@@ -51,15 +51,27 @@ namespace VELRITIX.Manager.Discovery.Services
             this.registryClient = registryClient;
         }
 
-        /// <summary>
-        /// Finds the devices answering on the local network.
-        /// </summary>
-        internal ILocalNetworkAddressesProvider NetworkAddressesProvider { get; set; } = new LocalNetworkAddressesProvider();
+        private ILocalNetworkAddressesProvider networkAddressesProvider;
+        private IDiscoveryTaskScheduler discoveryTaskScheduler;
 
         /// <summary>
-        /// Hands discovery tasks to the task manager.
+        /// Finds the devices answering on the local network; made on first use, because it takes
+        /// its logger from the IoC container.
         /// </summary>
-        internal IDiscoveryTaskScheduler DiscoveryTaskScheduler { get; set; } = new DiscoveryTaskScheduler();
+        internal ILocalNetworkAddressesProvider NetworkAddressesProvider
+        {
+            get => networkAddressesProvider ??= new LocalNetworkAddressesProvider();
+            set => networkAddressesProvider = value;
+        }
+
+        /// <summary>
+        /// Hands discovery tasks to the task manager; made on first use, like the provider.
+        /// </summary>
+        internal IDiscoveryTaskScheduler DiscoveryTaskScheduler
+        {
+            get => discoveryTaskScheduler ??= new DiscoveryTaskScheduler();
+            set => discoveryTaskScheduler = value;
+        }
 
         private static IClusteredScheduler Scheduler => IoC.Instance().Get<IClusteredScheduler>();
 
