@@ -28,5 +28,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         http_proxy,
+
+        /// <remarks>The SCEP server settings of the device certificate areas (the scep section of the network setting entry).</remarks>
+        scep,
     }
 }
