@@ -11,10 +11,13 @@ using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Service.DeviceSettings.Services;
+using VELRITIX.Analytics.DataCollector;
+using VELRITIX.Analytics.DataCollector.Models.Enum;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
 
 namespace VELRITIX.UnitTests
@@ -23,8 +26,8 @@ namespace VELRITIX.UnitTests
     /// One device settings job through 067's DeviceSettingsService: the set-device-settings request
     /// as the controller converts it goes to the task manager unchanged, the refresh task carries the
     /// categories the 093 worker reads, and the stored task handed back to the UI has its passwords
-    /// hidden. Stand-ins: the task manager client, and the property map, whose data file
-    /// (Conf/device-settings-property-map.xml) no part holds; it names one password setting.
+    /// hidden. Stand-in: the task manager client. The property map is the program's own
+    /// (Conf/device-settings-property-map.xml beside the program), read as the program reads it.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DeviceSettingsServiceTest
@@ -32,7 +35,7 @@ namespace VELRITIX.UnitTests
         private Mock<ITaskManagerClient> taskManager;
         private DeviceSettingsService service;
         private readonly List<ScheduleTaskRequest> scheduled = new List<ScheduleTaskRequest>();
-        private const int PasswordId = 0x7FF0; // a setting id for this test only, marked as a password below
+        private const int PasswordId = 10156; // the SNMPv3 read-only user password, a password in the map
 
         [SetUp]
         public void SetUp()
@@ -43,17 +46,9 @@ namespace VELRITIX.UnitTests
                        .Callback<ScheduleTaskRequest>(scheduled.Add)
                        .Returns(Task.FromResult(42));
 
-            var propertyMap = new Mock<IPropertyMapManager>();
-            propertyMap.Setup(m => m.GetBasicPropertiesInfos()).Returns(new Dictionary<int, PropertyInfo>
-            {
-                [PasswordId] = new CommonPropertyInfo(PasswordId, 0, default, default, 0, DeviceSettingsUICategory.AdvancedSettings,
-                    default, null, new PasswordPropertyInfo(isPassword: true)),
-                [5454] = new CommonPropertyInfo(5454, 0, default, default, 0, DeviceSettingsUICategory.Print,
-                    default, null, new PasswordPropertyInfo())
-            });
             var injection = new Mock<IDependencyInjection>();
             injection.Setup(i => i.GetLazy<ITaskManagerClient>()).Returns(new Lazy<ITaskManagerClient>(() => taskManager.Object));
-            injection.Setup(i => i.GetLazy<IPropertyMapManager>()).Returns(new Lazy<IPropertyMapManager>(() => propertyMap.Object));
+            injection.Setup(i => i.GetLazy<IPropertyMapManager>()).Returns(new Lazy<IPropertyMapManager>(() => new PropertyMapManager()));
             IoC.CreateIoC(injection.Object);
 
             service = new DeviceSettingsService();
@@ -125,6 +120,29 @@ namespace VELRITIX.UnitTests
             var hidden = JsonConvert.DeserializeObject<SetDeviceSettingsInformation>(request.Operations.Single().Parameters).Values;
             Assert.That(hidden[passwordId], Is.Null);
             Assert.That(hidden[5454], Is.EqualTo("On"));
+        }
+
+        [Test]
+        public void PropertyMap_LoadsTheProgramsFileWithItsPasswordSetting()
+        {
+            // Loaded as the device settings service and worker do: from Conf/ beside the program.
+            var infos = new PropertyMapManager().GetBasicPropertiesInfos();
+
+            var info = (CommonPropertyInfo)infos[PasswordId];
+            Assert.That(info.PasswordPropertyInfo.IsPassword, Is.True);
+            Assert.That(info.ApiCategory, Is.EqualTo(DeviceSettingsCategory.NETWORK));
+            Assert.That(info.UICategory, Is.EqualTo(DeviceSettingsUICategory.NETWORK));
+            Assert.That(info.UISection, Is.EqualTo(DeviceSettingsUISection.NETWORK_SNMPV3));
+        }
+
+        [Test]
+        public void DataCollector_ReadsTheSameMap()
+        {
+            var collector = new DataCollector();
+
+            Assert.That(collector.GetSettingProperties(DeviceSettingsType.NETWORK), Does.Contain(PasswordId));
+            Assert.That(collector.GetSettingProperties(DeviceSettingsType.SYSTEM), Is.Empty);
+            Assert.That(collector.GetSettingProperties(DeviceSettingsType.ADVANCED), Is.Empty);
         }
     }
 }

@@ -8,6 +8,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Constants
     public enum DeviceSettingsCategory
     {
         SYSTEM = 1,
-        C_ADVANCED = 2
+        C_ADVANCED = 2,
+        // The group of the network settings of the property map (Conf/device-settings-property-map.xml).
+        NETWORK = 3
     }
 }
