@@ -11,7 +11,23 @@ namespace VELRITIX.Service.DocumentBox
     {
         public override ServiceName Name => ServiceName.DocumentBox;
 
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        /// <summary>
+        /// The operations the document box worker's handler factory runs: those DocumentBoxService
+        /// schedules and DocumentBoxAddItems of automatic configuration, so the task manager hands
+        /// them to this service.
+        /// </summary>
+        public override IEnumerable<OperationType> Operations => new List<OperationType>
+        {
+            OperationType.DocumentBoxLoad,
+            OperationType.DocumentBoxDeleteItems,
+            OperationType.DocumentBoxMoveFile,
+            OperationType.DocumentBoxMoveFileFull,
+            OperationType.DocumentBoxReset,
+            OperationType.DocumentBoxSave,
+            OperationType.DocumentBoxAddItems,
+            OperationType.DocumentBoxUpgrade,
+            OperationType.DocumentBoxDownload
+        };
 
         /// <summary>
         /// Route segment; equal to DocumentBoxRoutes.Type, which the callers use.
