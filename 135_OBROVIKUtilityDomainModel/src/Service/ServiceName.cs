@@ -89,7 +89,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccounting,
         DeviceSettingsConfigurationService,
         UserManagementService,
-        DocumentBoxService,
         HyPASManagementService,
         DeviceRegistrationService,
         JobAccountingService,
@@ -102,5 +101,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         GatewayApp4,
         WebApi,
         BackupRestore_Service = BackupRestore,
+        DocumentBoxService = DocumentBox,
     }
 }
