@@ -57,8 +57,8 @@ namespace UserXmlImport
 
         public override KeyValuePair<string, XDocument> BuildDocument(SubmitModel submitModel, string username, bool enable)
         {
-            var device = new SubmitXmlBuilder(username);
-            var xmlDirect = device.Construct(submitModel.SubmitUserModel, submitModel.SubmitSimpleLoginKeyModel, enable);
+            var device = new XmlUserWriter(username);
+            var xmlDirect = device.CreateDocument(submitModel.SubmitUserModel, submitModel.SubmitSimpleLoginKeyModel, enable);
             var document = XDocument.Parse(xmlDirect.OuterXml);
             return new KeyValuePair<string, XDocument>(FileName, document);
         }
