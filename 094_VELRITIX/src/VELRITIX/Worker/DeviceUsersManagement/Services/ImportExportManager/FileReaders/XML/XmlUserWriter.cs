@@ -2,10 +2,10 @@ using System;
 using System.Globalization;
 using System.Xml;
 using VELRITIX.AccessDevice.DeviceController.Core.Security.Protection;
-using VELRITIX.AccessDevice.UserController.ValueObjects;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
+using VELRITIX.Worker.DeviceUsersManagement.Services.Helper;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Ioc;
@@ -124,9 +124,11 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             SetAttribute(item, Constants.XML_USER_R_SEND, user.RestrSend);
             SetAttribute(item, Constants.XML_USER_R_STORE_IN_BOX, user.RestrStoreInBox);
             SetAttribute(item, Constants.XML_USER_R_STORING_IN_MEMORY, user.RestrStoringInMemory);
-            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_DUPLEX, user.RestrDuplex.ToGarvezoString());
-            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_ECO, user.RestrEcoPrint.ToGarvezoString());
-            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_COMBINE, user.RestrCombine.ToGarvezoString());
+            // The device texts the reader maps back ("Off", "Permit 2-sided only", ...); a value
+            // with no text is left out and reads back as Off.
+            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_DUPLEX, user.RestrDuplex.ToKnvString());
+            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_ECO, user.RestrEcoPrint.ToKnvString());
+            SetAttribute(item, Constants.XML_USER_R_COPY_PRINT_COMBINE, user.RestrCombine.ToKnvString());
 
             SetAttribute(item, Constants.XML_DEFAULT_APPLICATOIN_NAME, user.DefaultApplication);
 
