@@ -20,8 +20,17 @@ namespace VELRITIX.Service.CertificateManagement
         public override ServiceName Name => ServiceName.CertificateManagement;
 
         /// <summary>
-        /// The service handles no operations of its own.
+        /// The SCEP operations the service schedules; its controller, a certificate management
+        /// worker, executes them.
         /// </summary>
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        public override IEnumerable<OperationType> Operations => new List<OperationType>
+        {
+            OperationType.AddSCEPSettings,
+            OperationType.EditSCEPSettings,
+            OperationType.GetSCEPSettings,
+            OperationType.CheckSCEPRevocationStatus,
+            OperationType.RenewCertificate,
+            OperationType.ViewCSR,
+        };
     }
 }

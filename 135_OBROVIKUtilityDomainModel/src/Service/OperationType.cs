@@ -22,7 +22,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         SetMessageBoardSetting,
         VELRITIX_Service_TCP_SendData_Operation,
         DeleteCertificate,
-        AddScepSettings,
         SetMultiSetAccountsList,
         AddUsers,
         RemoveUsers,
@@ -439,11 +438,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         GetSCEPSettings,
         CheckSCEPRevocationStatus,
         AssignCertificate,
-        EditScepSettings,
-        GetScepSettings,
-        CheckRevocationStatus,
         ClearScepSettings,
-        RenewDeviceScepCertificate,
         AddScepSettingsEnrollment,
         GetDeviceSettings,
         GetAdvancedSettings,
@@ -493,5 +488,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         Deactivate = HyPasDeactivate,
         ForceUninstall = HypasDeactivateAndUninstall,
         GetList = HyPasRefresh,
+        // The certificate management service's (061) names for the SCEP operations its worker (089) runs.
+        AddScepSettings = AddSCEPSettings,
+        EditScepSettings = EditSCEPSettings,
+        GetScepSettings = GetSCEPSettings,
+        CheckRevocationStatus = CheckSCEPRevocationStatus,
+        RenewDeviceScepCertificate = RenewCertificate,
     }
 }
