@@ -74,7 +74,7 @@ internal class MediaGroupUpdater : MediaCatalogOperation
             // above is what gets saved.
             if (mediaGroupListRemote != null && mediaGroupListRemote.Any())
             {
-                mediaGroupInformations = this.ConvertMediaGroupObjToMediaGroupItemForDb(mediaGroupListRemote);
+                mediaGroupInformations = ConvertMediaGroupObjToMediaGroupItemForDb(mediaGroupListRemote);
             }
 
             // The database update always runs, even when the device reported no media groups, and
@@ -128,7 +128,7 @@ internal class MediaGroupUpdater : MediaCatalogOperation
     /// Creates one MediaGroupItem per device media group, in the same order. Returns null instead
     /// of an empty list when nothing was converted.
     /// </summary>
-    private List<MediaGroupItem> ConvertMediaGroupObjToMediaGroupItemForDb(List<MediaGroupObj> mediaGroupListRemote)
+    internal static List<MediaGroupItem> ConvertMediaGroupObjToMediaGroupItemForDb(List<MediaGroupObj> mediaGroupListRemote)
     {
         var mediaGroupItems = new List<MediaGroupItem>();
         foreach (var mediagroup in mediaGroupListRemote)
@@ -281,7 +281,7 @@ internal class MediaGroupUpdater : MediaCatalogOperation
             mediaGroupItem.SizeProfileSettings.EngineAttribute.GlossAdjust = mediagroup.EngineAttribute.Gloss_adjust;
             mediaGroupItem.SizeProfileSettings.EngineAttribute.GlossAdjustSupported = mediagroup.EngineAttribute.Gloss_adjustSupported;
             mediaGroupItem.SizeProfileSettings.EngineAttribute.FrontMarginAdjust = mediagroup.EngineAttribute.Front_margine_adjust.ToString();
-            mediaGroupItem.SizeProfileSettings.EngineAttribute.FrontMarginSupported = mediagroup.EngineAttribute.Gloss_adjustSupported;
+            mediaGroupItem.SizeProfileSettings.EngineAttribute.FrontMarginSupported = mediagroup.EngineAttribute.Front_margine_adjustSupported;
             mediaGroupItem.SizeProfileSettings.EngineAttribute.BackMarginAdjust = mediagroup.EngineAttribute.Back_margine_adjust.ToString();
             mediaGroupItem.SizeProfileSettings.EngineAttribute.BackMarginAdjustSupported = mediagroup.EngineAttribute.Back_margine_adjustSupported;
             mediaGroupItem.SizeProfileSettings.EngineAttribute.WrinkleCorrect1 = mediagroup.EngineAttribute.Wrinkle_corrent_1;
