@@ -13,6 +13,7 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.CloudAccess;
 using VELRITIX.Utility.DomainModel.Device.Filtter;
 using OBROVIK.Utility.Common.AutomaticConfiguration;
+using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
@@ -281,24 +282,9 @@ public class CloudAccessService : ICloudAccessService
     /// </summary>
     private async Task<int?> SubmitScheduledTask(string deviceId, OperationType operationType, string taskName, string parameters, bool persistent, string createdBy)
     {
-        var taskRequest = new ScheduleTaskRequest
-        {
-            TaskName = taskName,
-            CreatedBy = createdBy,
-            Persistent = persistent,
-            TaskType = TaskType.Operation,
-            Schedule = TaskTrigger.Immediate,
-            Retries = 0,
-            RetryInterval = 0,
-            Operations = new List<Operation>
-            {
-                new Operation { Type = operationType, Parameters = parameters }
-            },
-            Targets = new List<OperationTarget>
-            {
-                new OperationTarget { Target = deviceId, TargetType = TargetType.Device }
-            }
-        };
+        var taskRequest = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(new[] { deviceId }, createdBy, new[] { operationType }, parameters, persistent);
+        taskRequest.TaskType = TaskType.Operation;
+        taskRequest.TaskName = taskName;
 
         try
         {

@@ -10,6 +10,7 @@ using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.DocumentBox;
 using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
@@ -336,24 +337,9 @@ namespace VELRITIX.Service.DocumentBox.Services
                 return null;
             }
 
-            var taskRequest = new ScheduleTaskRequest
-            {
-                TaskName = taskName,
-                CreatedBy = createdBy,
-                Persistent = persistent,
-                TaskType = TaskType.Operation,
-                Schedule = TaskTrigger.Immediate,
-                Retries = 0,
-                RetryInterval = 0,
-                Operations = new List<Operation>
-                {
-                    new Operation { Type = operationType, Parameters = parameters }
-                },
-                Targets = new List<OperationTarget>
-                {
-                    new OperationTarget { Target = deviceId, TargetType = TargetType.Device }
-                }
-            };
+            var taskRequest = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(new[] { deviceId }, createdBy, new[] { operationType }, parameters, persistent);
+            taskRequest.TaskType = TaskType.Operation;
+            taskRequest.TaskName = taskName;
 
             try
             {
