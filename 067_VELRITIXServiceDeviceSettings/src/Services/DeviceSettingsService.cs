@@ -21,6 +21,7 @@ using VELRITIX.Worker.DeviceSettings.Services.Validation.Abstract;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
+using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Service;
@@ -122,31 +123,10 @@ namespace VELRITIX.Service.DeviceSettings.Services
         /// </summary>
         private static ScheduleTaskRequest CreateDeviceTaskRequest(string deviceId, string createdByUserLogin, OperationType operationType, string parameters)
         {
-            return new ScheduleTaskRequest
-            {
-                TaskName = operationType.ToString(),
-                Schedule = TaskTrigger.Once,
-                TaskType = TaskType.OneTimeExecution,
-                CreatedBy = createdByUserLogin,
-                Targets = new List<OperationTarget>
-                {
-                    new OperationTarget
-                    {
-                        Target = deviceId,
-                        TargetType = TargetType.Device
-                    }
-                },
-                RetryInterval = 0,
-                Retries = 0,
-                Operations = new List<Operation>
-                {
-                    new Operation
-                    {
-                        Type = operationType,
-                        Parameters = parameters
-                    }
-                }
-            };
+            var request = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(new[] { deviceId }, createdByUserLogin, new[] { operationType }, parameters, false);
+            request.Schedule = TaskTrigger.Once;
+            request.TaskType = TaskType.OneTimeExecution;
+            return request;
         }
 
         #endregion

@@ -10,6 +10,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Utility.Common.AutomaticConfiguration;
 using OBROVIK.Utility.Common.CSV;
+using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Event;
@@ -179,16 +180,9 @@ namespace VELRITIX.Service.AddressBook.Services
 
         private async Task<int?> ScheduleDeviceTask(string deviceId, OperationType operationType, string parameters, string taskName, bool persistent, string createdBy)
         {
-            var request = new ScheduleTaskRequest
-            {
-                TaskName = taskName,
-                TaskType = TaskType.Configuration,
-                Schedule = TaskTrigger.Now,
-                Persistent = persistent,
-                CreatedBy = createdBy,
-                Operations = new List<Operation> { new Operation { Type = operationType, Parameters = parameters } },
-                Targets = new List<OperationTarget> { new OperationTarget { TargetType = TargetType.Device, Target = deviceId } }
-            };
+            var request = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(new[] { deviceId }, createdBy, new[] { operationType }, parameters, persistent);
+            request.TaskType = TaskType.Configuration;
+            request.TaskName = taskName;
 
             var taskId = await TaskManagerClient.ScheduleTask(request).ConfigureAwait(false);
             return taskId > 0 ? taskId : (int?)null;
