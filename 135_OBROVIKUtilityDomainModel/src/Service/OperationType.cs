@@ -181,7 +181,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         Notifications,
         PostGwLogsFiles,
         NotifyOnAlerts,
-        Deactivation,
         INSTALL_APPLICATION,
         UPGRADE_APPLICATION,
         ACTIVATE_APPLICATION,
@@ -486,6 +485,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         Upgrade = HyPasUpgrade,
         Activate = HyPasActivate,
         Deactivate = HyPasDeactivate,
+        // 100's result builder's name for it.
+        Deactivation = HyPasDeactivate,
         ForceUninstall = HypasDeactivateAndUninstall,
         GetList = HyPasRefresh,
         // The certificate management service's (061) names for the SCEP operations its worker (089) runs.
