@@ -474,8 +474,35 @@ namespace VELRITIX.UnitTests
             // The TCP send-data module names its operation when it is activated; no descriptor does.
             const OperationType operation = OperationType.VELRITIX_Service_TCP_SendData_Operation;
             Assume.That(OperationServiceLocator.GetService(operation), Is.Null);
+            ActivateModulesOf("VELRITIX_Service_TCP_SendData_Feature");
+
+            Assert.That(OperationServiceLocator.GetService(operation), Is.EqualTo(ServiceName.VELRITIX_Service_TCP_SendData_Title));
+        }
+
+        [Test]
+        public async Task TheTaskManagerFindsTheWorkerOfTheDiscoveryThatTheDiscoveryManagerSchedules()
+        {
+            ActivateModulesOf("Service");
+            var taskManager = new Moq.Mock<OBROVIK.Utility.Communication.Clients.Abstract.ITaskManagerClient>();
+            OBROVIK.Utility.DomainModel.TaskManager.ScheduleTaskRequest request = null;
+            taskManager.Setup(t => t.ScheduleTask(Moq.It.IsAny<OBROVIK.Utility.DomainModel.TaskManager.ScheduleTaskRequest>()))
+                .Callback<OBROVIK.Utility.DomainModel.TaskManager.ScheduleTaskRequest>(r => request = r).Returns(Task.FromResult(1));
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddSingleton(taskManager.Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+            await new VELRITIX.Manager.Discovery.Services.DiscoveryTaskScheduler().ScheduleImmediateDiscoveryTask(
+                new VELRITIX.Utility.DomainModel.Discovery.DiscoveryDetails { DeviceConnectionParams = new() }, new());
+
+            // 032's activator registers the discovery worker (095) under the device service.
+            Assert.That(OperationServiceLocator.GetService(request.Operations.Single().Type), Is.EqualTo(ServiceName.Device));
+        }
+
+        private void ActivateModulesOf(string feature)
+        {
             File.WriteAllText(Path.Combine(folder, Configuration.FileName),
-                @"{ ""processes"": { ""proc_x"": { ""port"": 1, ""features"": [ ""VELRITIX_Service_TCP_SendData_Feature"" ] } } }");
+                $@"{{ ""processes"": {{ ""proc_x"": {{ ""port"": 1, ""features"": [ ""{feature}"" ] }} }} }}");
             var previous = Directory.GetCurrentDirectory();
             try
             {
@@ -489,8 +516,6 @@ namespace VELRITIX.UnitTests
             {
                 Directory.SetCurrentDirectory(previous);
             }
-
-            Assert.That(OperationServiceLocator.GetService(operation), Is.EqualTo(ServiceName.VELRITIX_Service_TCP_SendData_Title));
         }
 
         private sealed record Args(string ProcessId, string RegistryHostUrl, bool IsStartedByService, bool IsStartedViaNativeWarpper);

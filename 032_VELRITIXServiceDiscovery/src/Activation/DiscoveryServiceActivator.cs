@@ -17,8 +17,7 @@ namespace VELRITIX.Service.Discovery.Activation
         /// </summary>
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
         {
-            // Only the Misc operation type is declared for this service.
-            OperationType[] operationTypes = { OperationType.Misc };
+            OperationType[] operationTypes = { OperationType.Misc, OperationType.DiscoveryOfJalrovikDevices };
             RegisterService("device-discovery-service", ServiceName.Device, operationTypes);
         }
         protected override void ShutdownInternal() {}

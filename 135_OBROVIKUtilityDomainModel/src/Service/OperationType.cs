@@ -455,10 +455,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         AccountIDExport,
         SetManageAccountDevices,
         SendStatusUpdate,
-        [Category(OperationCategory.Discovery)]
-        DiscoveryDeviceManager,
-        [Category(OperationCategory.Discovery)]
-        DeviceDiscovery,
         // Members the callers use.
         ActivateHyPAS,
         DeactivateHyPAS,
@@ -495,5 +491,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         GetScepSettings = GetSCEPSettings,
         CheckRevocationStatus = CheckSCEPRevocationStatus,
         RenewDeviceScepCertificate = RenewCertificate,
+        // The discovery manager's (055) names for the discovery that 032/095's worker runs: it
+        // schedules DeviceDiscovery and waits for DiscoveryDeviceManager to finish.
+        [Category(OperationCategory.Discovery)]
+        DeviceDiscovery = DiscoveryOfJalrovikDevices,
+        [Category(OperationCategory.Discovery)]
+        DiscoveryDeviceManager = DiscoveryOfJalrovikDevices,
     }
 }
