@@ -1,10 +1,11 @@
 using OBROVIK.Utility.Common.ImportExport.ColumnFormater;
 using VELRITIX.Utility.DomainModel.Reports;
 using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
+using VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters.Abstract;
 
 namespace ReportExport
 {
-    class AccountCounterReportColumns : ReportTableBase<VELRITIX.Utility.DomainModel.Reports.AccountCounterReport>
+    class AccountCounterReportColumns : BaseTableFormater<VELRITIX.Utility.DomainModel.Reports.AccountCounterReport>
     {
         public AccountCounterReportColumns()
         {
@@ -12,7 +13,7 @@ namespace ReportExport
             BooleanFormater b = new BooleanFormater("str_lbl_color", "str_lbl_black");
             
             // The key is the ReportColumn name as text, matching the column names used in rows.
-            columnFormaters.Add(ReportColumn.IsColor.ToString(), b);
+            ColumnFormaters.Add(ReportColumn.IsColor.ToString(), b);
         }
     }
 }

@@ -1,12 +1,13 @@
 using VELRITIX.Utility.DomainModel.Reports;
 using System.Collections.Generic;
+using VELRITIX.Worker.Export.Helpers.Reports.Generator.Abstract;
 
 namespace ReportExport
 {
     /// <summary>
     /// Object which is used to get all the information to export a account counters report
     /// </summary>
-    internal class AccountCounterReportSource : ReportEntrySourceBase<AccountCounterReport>
+    internal class AccountCounterReportSource : SingleReportGenerator<AccountCounterReport>
     {
         /// <summary>
         /// Ctor

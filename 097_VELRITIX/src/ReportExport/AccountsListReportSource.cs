@@ -1,12 +1,13 @@
 using VELRITIX.Utility.DomainModel.Reports;
 using System.Collections.Generic;
+using VELRITIX.Worker.Export.Helpers.Reports.Generator.Abstract;
 
 namespace ReportExport
 {
     /// <summary>
     /// Object which is used to get all the information to export a account list report
     /// </summary>
-    internal class AccountsListReportSource : ReportEntrySourceBase<AccountsListReport>
+    internal class AccountsListReportSource : SingleReportGenerator<AccountsListReport>
     {
         /// <summary>
         /// Ctor

@@ -26,6 +26,11 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.Generator
                     return new Errors(deviceIds);
                 case ReportTemplateType.OutOfService:
                     return new OutOfOperation(deviceIds);
+                // The account reports, as ReportExport's factory maps them.
+                case ReportTemplateType.Meter:
+                    return new global::ReportExport.AccountCounterReportSource(deviceIds);
+                case ReportTemplateType.JobUsage:
+                    return new global::ReportExport.AccountsListReportSource(deviceIds);
                 case ReportTemplateType.Custom:
                     // Custom templates need CustomTemplateId; a null value throws
                     // InvalidOperationException here.

@@ -43,6 +43,7 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.Abstract
             AddFormaterToMapping(new OutOfOperationDurationByDeviceFormater());
             AddFormaterToMapping(new OutOfOperationDetailsFormater());
             AddFormaterToMapping(new OutOfOperationDurationByErrorStatusFormater());
+            AddFormaterToMapping(new global::ReportExport.AccountCounterReportColumns());
         }
 
         public FormatCreator()
