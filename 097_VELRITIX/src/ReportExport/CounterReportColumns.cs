@@ -1,6 +1,7 @@
 using OBROVIK.Utility.Common.ImportExport.ColumnFormater;
 using VELRITIX.Utility.DomainModel.Reports;
 using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
+using VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters.Abstract;
 
 namespace ReportExport
 {
@@ -8,12 +9,12 @@ namespace ReportExport
     /// Counter report columns. DiscoveredOn gets the plain date-time formater, while Added gets the
     /// local-time one.
     /// </summary>
-    class CounterReportColumns : ReportTableBase<CounterReport>
+    class CounterReportColumns : BaseTableFormater<CounterReport>
     {
         public CounterReportColumns()
         {
-            columnFormaters.Add("DiscoveredOn", DateTimeFormater.Instance);
-            columnFormaters.Add("Added", LocalDateTimeFormater.Instance);
+            ColumnFormaters.Add("DiscoveredOn", DateTimeFormater.Instance);
+            ColumnFormaters.Add("Added", LocalDateTimeFormater.Instance);
         }
     }
 }

@@ -1,5 +1,6 @@
 using OBROVIK.Utility.Common.ImportExport.ColumnFormater;
 using OBROVIK.Utility.Resources;
+using VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters.Abstract;
 
 namespace ReportExport
 {
@@ -7,13 +8,13 @@ namespace ReportExport
     /// Toner report columns. The empty and low dates use the plain formater, while TonerAddedTime
     /// uses local time.
     /// </summary>
-    class TonersReportColumns : ReportTableBase<VELRITIX.Utility.DomainModel.Reports.TonersReport>
+    class TonersReportColumns : BaseTableFormater<VELRITIX.Utility.DomainModel.Reports.TonersReport>
     {
         public TonersReportColumns()
         {
-            columnFormaters.Add("DateOfEmpty", DateTimeFormater.Instance);
-            columnFormaters.Add("DateOfLow", DateTimeFormater.Instance);
-            columnFormaters.Add("TonerAddedTime", LocalDateTimeFormater.Instance);
+            ColumnFormaters.Add("DateOfEmpty", DateTimeFormater.Instance);
+            ColumnFormaters.Add("DateOfLow", DateTimeFormater.Instance);
+            ColumnFormaters.Add("TonerAddedTime", LocalDateTimeFormater.Instance);
         }
     }
 }

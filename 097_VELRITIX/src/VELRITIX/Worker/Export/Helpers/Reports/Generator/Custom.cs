@@ -36,11 +36,11 @@ internal class Custom : IReportGenerator
         var result = new Dictionary<string, IColumnFormater>();
         foreach (var cf in new PropertiesFormater().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
         { result.Add(cf.Key, cf.Value); }
-        foreach (var cf in new ErrorsFormater().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
+        foreach (var cf in new global::ReportExport.ErrorsReportColumns().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
         { result.Add(cf.Key, cf.Value); }
-        foreach (var cf in new TonersFormater().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
+        foreach (var cf in new global::ReportExport.TonersReportColumns().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
         { result.Add(cf.Key, cf.Value); }
-        foreach (var cf in new CountersFormater().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
+        foreach (var cf in new global::ReportExport.CounterReportColumns().ColumnFormaters.Where(cf => !result.ContainsKey(cf.Key)))
         { result.Add(cf.Key, cf.Value); }
         return result;
     });

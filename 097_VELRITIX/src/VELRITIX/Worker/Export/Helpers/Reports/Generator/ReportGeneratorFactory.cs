@@ -21,7 +21,7 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.Generator
                 case ReportTemplateType.Properties:
                     return new Properties(deviceIds);
                 case ReportTemplateType.Toners:
-                    return new Toners(deviceIds);
+                    return new global::ReportExport.TonersDataSource(deviceIds);
                 case ReportTemplateType.Errors:
                     return new Errors(deviceIds);
                 case ReportTemplateType.OutOfService:

@@ -36,12 +36,12 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.Abstract
         {
             // Each formater's EntryType must be unique: Dictionary.Add throws on a duplicate,
             // which fails the type initializer and every later use of the class.
-            AddFormaterToMapping(new CountersFormater());
-            AddFormaterToMapping(new TonersFormater());
+            AddFormaterToMapping(new global::ReportExport.CounterReportColumns());
+            AddFormaterToMapping(new global::ReportExport.TonersReportColumns());
             AddFormaterToMapping(new PropertiesFormater());
-            AddFormaterToMapping(new ErrorsFormater());
-            AddFormaterToMapping(new OutOfOperationDurationByDeviceFormater());
-            AddFormaterToMapping(new OutOfOperationDetailsFormater());
+            AddFormaterToMapping(new global::ReportExport.ErrorsReportColumns());
+            AddFormaterToMapping(new global::ReportExport.OutOfOperationDurationColumns());
+            AddFormaterToMapping(new global::ReportExport.OutOfOperationDetailsColumns());
             AddFormaterToMapping(new OutOfOperationDurationByErrorStatusFormater());
             AddFormaterToMapping(new global::ReportExport.AccountCounterReportColumns());
         }

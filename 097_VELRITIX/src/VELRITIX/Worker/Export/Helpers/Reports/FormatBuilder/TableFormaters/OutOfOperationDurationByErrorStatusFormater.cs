@@ -15,7 +15,7 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.FormatBuilder.TableFormaters
     {
         public OutOfOperationDurationByErrorStatusFormater()
         {
-            ColumnFormaters.Add(nameof(OutOfOperationDurationByErrorStatus.ErrorStatus), OutOfServiceReasonFormater.Instance);
+            ColumnFormaters.Add(nameof(OutOfOperationDurationByErrorStatus.ErrorStatus), global::ReportExport.GeneralOutOfServiceReasonFormater.Instance);
         }
     }
 }
