@@ -21,11 +21,16 @@ namespace VELRITIX.Worker.Export.Helpers.Reports.Generator
                 case ReportTemplateType.Properties:
                     return new Properties(deviceIds);
                 case ReportTemplateType.Toners:
-                    return new Toners(deviceIds);
+                    return new global::ReportExport.TonersDataSource(deviceIds);
                 case ReportTemplateType.Errors:
                     return new Errors(deviceIds);
                 case ReportTemplateType.OutOfService:
                     return new OutOfOperation(deviceIds);
+                // The account reports, as ReportExport's factory maps them.
+                case ReportTemplateType.Meter:
+                    return new global::ReportExport.AccountCounterReportSource(deviceIds);
+                case ReportTemplateType.JobUsage:
+                    return new global::ReportExport.AccountsListReportSource(deviceIds);
                 case ReportTemplateType.Custom:
                     // Custom templates need CustomTemplateId; a null value throws
                     // InvalidOperationException here.
