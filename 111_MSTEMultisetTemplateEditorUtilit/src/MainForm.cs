@@ -304,7 +304,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
                     // parameterless constructor are kept. Any failure, including a copier of
                     // another type or a service already added, skips that copier without a
                     // message. The key is the copier's own service, not the probe instance.
-                    if (Activator.CreateInstance(sv.MultiSetService.GetType()) is IMultiSetService)
+                    if (System.Activator.CreateInstance(sv.MultiSetService.GetType()) is IMultiSetService)
                     {
                         _copiersAndServices.Add(sv.MultiSetService, copier);
                     }

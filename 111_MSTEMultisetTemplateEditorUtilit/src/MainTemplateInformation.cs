@@ -275,7 +275,7 @@ namespace MSTE.MultisetTemplateEditorUtilites {
                 // Activator.CreateInstance needs a public parameterless constructor on the service
                 // type. The file is loaded into this fresh instance, not into the copier's current
                 // service.
-                IMultiSetService service = Activator.CreateInstance(mscopier.MultiSetService.GetType()) as IMultiSetService;
+                IMultiSetService service = System.Activator.CreateInstance(mscopier.MultiSetService.GetType()) as IMultiSetService;
                 CompositeSettingsService css = new CompositeSettingsService();
 
                 var map = new Dictionary<string, List<IMultiSetService>>();

@@ -1,5 +1,5 @@
 // Stand-in for the ResourceService of ICSharpCode.Core (the SharpDevelop add-in core), which no
-// package registry serves. Only the member the parts call (part 111) is here.
+// package registry serves. Only the members the parts call (part 111) are here.
 using System.Collections.Generic;
 using System.Resources;
 
@@ -21,6 +21,27 @@ namespace ICSharpCode.Core
             {
                 NeutralStrings.Add(stringManager);
             }
+        }
+
+        /// <summary>
+        /// The string <paramref name="name"/> of the first registered table that holds it, in the
+        /// UI culture; null when none does.
+        /// </summary>
+        public static string GetString(string name)
+        {
+            lock (NeutralStrings)
+            {
+                foreach (ResourceManager manager in NeutralStrings)
+                {
+                    string value = manager.GetString(name);
+                    if (value != null)
+                    {
+                        return value;
+                    }
+                }
+            }
+
+            return null;
         }
     }
 }
