@@ -65,12 +65,6 @@ namespace Fenvevo.Device.Applications.CommonMultiSet.Copiers
             get { return multiSetService; }
         }
 
-        /// <summary>The model set by <see cref="SetDestinationType"/>.</summary>
-        protected string DestinationType
-        {
-            get { return destinationType; }
-        }
-
         public void SetMultiSetService(IMultiSetService service)
         {
             multiSetService = service;
