@@ -40,22 +40,23 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// The Custom Template
 		/// </summary>
 		CustomTemplate = 8,
-		// Members the callers use.
+		// Members the callers use. The export worker's (097) names for the types above are their
+		// aliases; the rest have numbers of their own.
 		Ad_settings = 9,
-		Counters = 10,
-		Custom = 11,
+		Counters = DeviceCounters,
+		Custom = CustomTemplate,
 		CustomReport = 12,
-		Errors = 13,
-		JobUsage = 14,
+		Errors = ErrorTotals,
+		JobUsage = AccountsList,
 		MarketingCustomReport = 15,
-		Meter = 16,
+		Meter = AccountCounters,
 		Optional = 17,
-		OutOfService = 18,
+		OutOfService = OutOfOperation,
 		PartsLife = 19,
 		ProductUsage = 20,
-		Properties = 21,
+		Properties = DeviceProperties,
 		Toner = 22,
-		Toners = 23,
+		Toners = DeviceToners,
 		UnsentHelpDeskTickets = 24
 	}
 }
