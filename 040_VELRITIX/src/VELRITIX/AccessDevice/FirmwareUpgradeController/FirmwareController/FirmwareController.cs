@@ -23,13 +23,13 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController
 			// The upgrader is picked from the firmware together with the target's model name. Null
 			// means no upgrader exists for that pair, which gives an ERROR result rather than an
 			// exception.
-			var upgrader = FirmwareUpgrader2.CreateForModel(firmware, target.ModelName, false);
+			var upgrader = Upgraders.FirmwareUpgrader.Create(firmware, target.ModelName, false);
 
 			if (upgrader != null)
 			{
 				// Upgrader progress is passed on through ProgressReport, so subscribers must
 				// attach before calling Upgrade.
-				upgrader.AddProgressHandler(new ProgressEventHandler(upgrader_ProgressReport));
+				upgrader.ProgressReport += new ProgressEventHandler(upgrader_ProgressReport);
 				return upgrader.Upgrade(target, serverAgentInfo);
 			}
 

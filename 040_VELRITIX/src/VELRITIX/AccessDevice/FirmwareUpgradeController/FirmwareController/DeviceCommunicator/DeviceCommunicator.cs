@@ -9,6 +9,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Ftp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
+using ModelHandler = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling.ModelHandler;
 using System.Text;
 
 namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator

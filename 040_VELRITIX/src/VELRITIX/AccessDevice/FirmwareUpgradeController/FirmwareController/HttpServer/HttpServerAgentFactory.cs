@@ -44,7 +44,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                     var agent = DefaultServerAgent.Instance;
                     return agent;
                 case SERVER_TYPE.HTTPS:
-                    var https = HttpsServerAgent.GetInstance();
+                    var https = HttpsServer.HttpsServerAgent.Instance;
                     return https;
                 default:
                     var defaultAgent = DefaultServerAgent.Instance;

@@ -73,17 +73,17 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
                     // IpAddress is passed as it stands when the property is first read, so it
                     // should be set before any code asks for AdaptorParams.
                     var paramss = new AdaptorParams(IpAddress);
-                    var factory = new AdaptorFactory();
+                    var factory = new FirmwareUpgradeModelHelper();
                     // SNMP and login parameters take the whole model, so they read whatever
                     // identity and DiscoveryParams values it holds at this moment.
-                    paramss.AdaptorSnmpParams = factory.InitializeAdaptorSnmpParams(this);
-                    paramss.AdaptorFtpParams = factory.InitializeAdaptorFtpParams(IpAddress,DiscoveryParams);
-                    paramss.AdaptorLoginParams = factory.InitializeAlaptorLoginParam(this);
+                    paramss.AdaptorSnmpParams = factory.GetSnmpParams(this);
+                    paramss.AdaptorFtpParams = factory.GetFtpParams(IpAddress,DiscoveryParams);
+                    paramss.AdaptorLoginParams = factory.GetLoginParams(this);
                     // SOAP parameters receive the partly built paramss, so the SNMP, FTP and login
                     // parameters above must be assigned before this call.
-                    paramss.AdaptorSoapParams = factory.InitializeAdaptorSoapParams(this, paramss, DiscoveryParams);
+                    paramss.AdaptorSoapParams = factory.GetSoapParams(this, paramss, DiscoveryParams);
                     // TCP parameters are built last; nothing above depends on them.
-                    paramss.AdaptorTcpParams = factory.InitializeAdaptorTcpParams(IpAddress, DiscoveryParams);
+                    paramss.AdaptorTcpParams = factory.GetTcpParams(IpAddress, DiscoveryParams);
                     // Stored only after every parameter set is built, so an exception from the
                     // factory leaves the cache null and the next read tries again.
                     _adaptorParams = paramss;
