@@ -529,7 +529,7 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
                 {
                     Address = GetHostAddress(firmwareUpgradeModel.IpAddress)
                 };
-                serverAgent.StartServer(bindingParams);
+                serverAgent.StartServer(bindingParams, IPAddress.Parse(firmwareUpgradeModel.IpAddress));
                 // The file path is turned into a path relative to the server before it is stored
                 // for the device.
                 serverAgentInfo.FilePath = serverAgent.GetServerFilePath(firmwarePath);
@@ -543,7 +543,7 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
                 {
                     Address = GetHostAddress(firmwareUpgradeModel.IpAddress)
                 };
-                serverAgent.StartServer(tftpBindingParams);
+                serverAgent.StartServer(tftpBindingParams, IPAddress.Parse(firmwareUpgradeModel.IpAddress));
                 serverAgentInfo.ServerUrl = serverAgent.GetServerUrl();
                 // Only the TFTP path records a server subnet. The HTTP path records a file path
                 // instead.

@@ -15,5 +15,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager
 
         [DataMember(Name = "operationDetails")]
         public List<OperationResult> OperationDetails { get; set; }
+
+        [DataMember(Name = "modelName")]
+        public string ModelName { get; set; }
     }
 }

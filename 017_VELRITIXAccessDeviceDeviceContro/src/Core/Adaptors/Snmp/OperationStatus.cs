@@ -48,5 +48,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
         SnmpNoresponse = ConnectionProblem,
         SnmpopError = ConnectionProblem,
         Exception = Error,
+        // The firmware upgrade controller (040) reads a reply of nothing but missing instances as:
+        NoSuchInstance = ConnectionError,
     }
 }

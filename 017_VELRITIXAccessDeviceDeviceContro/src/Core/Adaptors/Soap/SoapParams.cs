@@ -26,14 +26,26 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 			RestartDevice,
 			Emulation,
 			UpdateAccountingSoftwareSelect,
-			IsNSV14Required
+			IsNSV14Required,
+			CardReader,
+			Copy,
+			Email,
+			Fax,
+			FileServer,
+			FilingCopy,
+			JobLog,
+			Scan
 		}
 
 		public enum AuthenticationModeValues
 		{
 			LocalAuthentication,
 			DeviceSetting,
-			Off
+			Off,
+			User,
+			Admin,
+			ExternalServer,
+			MD5
 		}
 
 		public const string SOAP_USER = "soap-usr";

@@ -248,5 +248,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authenticati
         PASSWORD_EXPIRED,
         PASSWORD_POLICY_FAIL,
         USER_LOCKED,
+        RESULT_CODE_PROCESSING,
     }
 }

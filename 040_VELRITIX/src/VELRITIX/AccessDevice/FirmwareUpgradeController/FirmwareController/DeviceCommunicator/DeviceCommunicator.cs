@@ -374,7 +374,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Dev
             string oidLoc = oidsDictionary[SYS_LOC] + "." + 0.ToString();
             UTF8Encoding encodord = new UTF8Encoding();
             // The location is sent as UTF-8 bytes in an OCTET STRING.
-            SnmpValue value = new SnmpValue((int)SnmpValue.OctetString,
+            SnmpValue value = new SnmpValue((int)SnmpValue.OCTET_STRING,
                             encodord.GetBytes(location));
             SnmpData readValue = SnmpAdaptor.SendSet(snmpTarget, oidLoc, value);
             if (readValue != null)

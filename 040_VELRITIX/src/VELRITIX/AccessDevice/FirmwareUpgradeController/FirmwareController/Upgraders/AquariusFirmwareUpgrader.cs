@@ -103,7 +103,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 
                 // A failed write leaves Result false, and the method then returns UNKNOWN_ERROR
                 // below without waiting for a reboot.
-                Result = (communicator.TcpWriteData(tcpParams, ftpCommand).ErrorStatus == Error.SUCCESSFUL);
+                Result = (communicator.TcpWriteData(tcpParams, ftpCommand).ErrorStatus == 0);
 
                 WriteLog(target, "Initiating upgrade", 30);
                 Thread.Sleep(800);

@@ -237,7 +237,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     // the answer is still processing after the last try, it fails the ok check
                     // below.
                     int interation = 10;
-                    while ((authenticationStatusResponse.result == AuthResultCode.result_code_processing) &&
+                    while ((authenticationStatusResponse.result == AuthResultCode.RESULT_CODE_PROCESSING) &&
                            (interation > 0))
                     {
                         // Authorization service is busy!
@@ -248,7 +248,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         interation--;
                     }
 
-                    if (authenticationStatusResponse.result != AuthResultCode.result_code_ok)
+                    if (authenticationStatusResponse.result != AuthResultCode.SUCCESS)
                     {
                         Log.LogError(
                             "SoapAuthenticationAuthorizationCommunicator.LoginSystem(): authenticationStatusResponse.result = '{0}'",
@@ -282,7 +282,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     // The counter is reset so the login call gets its own budget of 10 retries, 5
                     // seconds apart, independent of the status polling above.
                     interation = 10;
-                    while ((loginSystemResponse.result == AuthResultCode.result_code_processing) &&
+                    while ((loginSystemResponse.result == AuthResultCode.RESULT_CODE_PROCESSING) &&
                            (interation > 0))
                     {
                         // Authorization service is busy!
@@ -292,7 +292,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         interation--;
                     }
 
-                    if (loginSystemResponse.result != AuthResultCode.result_code_ok)
+                    if (loginSystemResponse.result != AuthResultCode.SUCCESS)
                     {
                         Log.LogError(
                             "SoapAuthenticationAuthorizationCommunicator.LoginSystem(): loginSystemResponse.result = '{0}'",

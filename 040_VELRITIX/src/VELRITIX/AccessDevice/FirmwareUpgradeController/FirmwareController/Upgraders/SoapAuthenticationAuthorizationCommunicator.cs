@@ -80,7 +80,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     iTryCounts--;
                 }
 
-                if (authenticationStatusResponse.result != RESULT_CODE_TYPE.RESULT_CODE_SUCCEEDED)
+                if (authenticationStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     Log.LogError("SoapAuthenticationAuthorizationCommunicator.LoginSystem(): authenticationStatusResponse.result = '{0}'", authenticationStatusResponse.result);
                     throw new Exception(UnexpectedErrorCode);
@@ -118,7 +118,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     iTryCounts--;
                 }
 
-                if (loginSystemResponse.result != RESULT_CODE_TYPE.RESULT_CODE_SUCCEEDED)
+                if (loginSystemResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     Log.LogError("SoapAuthenticationAuthorizationCommunicator.LoginSystem(): authenticationStatusResponse.result = '{0}'", authenticationStatusResponse.result);
                     throw new Exception(AuthFailCode);

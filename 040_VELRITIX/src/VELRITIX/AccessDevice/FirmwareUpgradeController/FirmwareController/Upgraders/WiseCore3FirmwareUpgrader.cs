@@ -153,7 +153,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                 var snmpResult = communicator.SnmpGetSysUpTimeSnmpData(snmpParams);
                 if (snmpResult.OpStatus == OperationStatus.Success)
                 {
-                    workStr = snmpResult.ToValue().ToString();
+                    workStr = snmpResult.ToValue(0).ToString();
                 }
 
                 if (workStr == null)
