@@ -9,6 +9,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Ftp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
+using ModelHandler = VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling.ModelHandler;
 using System.Text;
 
 namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator
@@ -373,7 +374,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Dev
             string oidLoc = oidsDictionary[SYS_LOC] + "." + 0.ToString();
             UTF8Encoding encodord = new UTF8Encoding();
             // The location is sent as UTF-8 bytes in an OCTET STRING.
-            SnmpValue value = new SnmpValue((int)SnmpValue.OctetString,
+            SnmpValue value = new SnmpValue((int)SnmpValue.OCTET_STRING,
                             encodord.GetBytes(location));
             SnmpData readValue = SnmpAdaptor.SendSet(snmpTarget, oidLoc, value);
             if (readValue != null)
