@@ -7,6 +7,7 @@ using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.DataAccess.DbController.Extensions;
+using DeviceRegistrationData = VELRITIX.Utility.DomainModel.Device.DeviceRegistrationData;
 
 namespace NetGW.DataAccess.Data.DeviceRegistration
 {
@@ -61,6 +62,50 @@ namespace NetGW.DataAccess.Data.DeviceRegistration
                         RegistrationType = r.GetEnumNullable<RegistrationType>("registration_type")
                     }
                     : null);
+            }
+        }
+
+        /// <summary>
+        /// Everything the gateway sends when it registers the device; null when the device has no
+        /// base info row.
+        /// </summary>
+        public DeviceRegistrationData GetDataToRegisterDevice(string deviceId)
+        {
+            using (var controller = Open())
+            {
+                var data = new DeviceRegistrationData();
+                controller.Select(_queries.SelectDeviceRegistrationBaseInfo, DbParamsHelper.CreateDeviceIdParams(controller, deviceId), r =>
+                {
+                    DeviceRegistrationDataConverter.ReadBaseInfo(r, data);
+                    return data;
+                });
+                if (data.BaseInfo == null)
+                {
+                    return null;
+                }
+
+                data.NetworkInfo.WiFiInfo.Clients = controller.Select(_queries.SelectDeviceWifiClients,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), DeviceRegistrationDataConverter.ReadWiFiClients);
+                controller.Select(_queries.SelectDeviceOptionUnits, DbParamsHelper.CreateDeviceIdParams(controller, deviceId), r =>
+                {
+                    DeviceRegistrationDataConverter.ReadOptionUnits(r, data);
+                    return data;
+                });
+                data.Toners = controller.Select(_queries.SelectDeviceToners,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), DeviceRegistrationDataConverter.ReadToners);
+                data.SupportedPolicyManagerFunctions = controller.Select(_queries.SelectDevicePolicyManagerFunctions,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), r => DeviceRegistrationDataConverter.ReadIntList(r, "function_type"));
+                data.EmulationInfo = controller.Select(_queries.SelectDeviceEmulationInfoMsSql,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), DeviceRegistrationDataConverter.ReadEmulationInfo);
+                data.OptionSerialNumberInfo = controller.Select(_queries.SelectDeviceOptionSerialNumbers,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), DeviceRegistrationDataConverter.ReadOptionSerialNumbers);
+                data.SupportedRemoteMaintenanceFeatures = controller.Select(_queries.SelectDeviceRemoteMaintenanceFeatures,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), r => DeviceRegistrationDataConverter.ReadIntList(r, "feature_type"));
+                data.UsbDevicesInfo = controller.Select(_queries.SelectDeviceUsbDevices,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), r => DeviceRegistrationDataConverter.ReadIntList(r, "usb_device_type"));
+                data.DefaultUnits = controller.Select(_queries.SelectDeviceDefaultUnits,
+                    DbParamsHelper.CreateDeviceIdParams(controller, deviceId), DeviceRegistrationDataConverter.ReadDefaultUnits);
+                return data;
             }
         }
 

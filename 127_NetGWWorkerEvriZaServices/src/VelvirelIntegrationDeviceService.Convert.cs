@@ -24,6 +24,12 @@ using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegis
 using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
 using Enum = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
 using DeviceCapability = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceCapability;
+using DeviceProperties = VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.DeviceProperties;
+using NetworkInterfaceType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.NetworkInterfaceType;
+using WirelessLANConnectionStatusType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.WirelessLANConnectionStatusType;
+using WirelessLANSecurity = VELRITIX.Utility.DomainModel.Device.Enums.WirelessInfoSecurity;
+using WifiDirectSecurity = VELRITIX.Utility.DomainModel.Device.Enums.WirelessInfoSecurity;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Validators;
 
 namespace NetGW.Worker.EvriZa.Services
 {
@@ -1002,12 +1008,11 @@ namespace NetGW.Worker.EvriZa.Services
             // OptionKitInformation
             if (!optionalFunctions.IsNullOrEmpty())
             {
-                // The type of each optional function is used directly, so the _optionFunctMapping
-                // table is not applied here. Any status other than Enable is reported as
-                // NotAvailable.
+                // The type of each optional function is reported through the _optionFunctMapping
+                // table. Any status other than Enable is reported as NotAvailable.
                 fi.OptionKitInformation = optionalFunctions.Select(of => new OptionKitInformation
                 {
-                    OptionKitType = of.Type,
+                    OptionKitType = _optionFunctMapping[of.Type],
                     OptionKitStatusType = of.Status == StatusType.Enable ? Enum.OptionKitStatusType.Avaliable : Enum.OptionKitStatusType.NotAvailable
                 }).ToList();
             }

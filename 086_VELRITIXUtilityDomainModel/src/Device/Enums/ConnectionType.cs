@@ -23,5 +23,6 @@ public enum ConnectionType
     EMail = 4,
     MachineIp = 5,
     UsbFma = 6,
-    WSDiscovery = 7
+    WSDiscovery = 7,
+    DeviceDiscoveryApaWs = 0x7FE0 // placeholder id
 }

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
+using DefaultUnitType = VELRITIX.Utility.DomainModel.Device.Enums.DefaultUnitType;
 
 namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration
 {

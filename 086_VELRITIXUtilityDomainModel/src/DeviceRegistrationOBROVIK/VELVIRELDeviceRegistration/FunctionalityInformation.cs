@@ -47,7 +47,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// Maximum HyPAS application count installed.
         /// </summary>
         [XmlElement("max_hypas_appl_num")]
-        public int MAXHyPASApplicationNumber { get; set; }
+        public int? MAXHyPASApplicationNumber { get; set; }
 
         #region N3543C-REQ3 Remote Diagnosis Tool For Customer Engineer
 
@@ -76,7 +76,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// Number of maximum HYPAS application installed on mobile.
         /// </summary>
         [XmlElement("max_hypas_appl_num_for_mobile")]
-        public int MaxHYPASAppNumberMobile { get; set; }
+        public int? MaxHYPASAppNumberMobile { get; set; }
 
         #endregion
     }

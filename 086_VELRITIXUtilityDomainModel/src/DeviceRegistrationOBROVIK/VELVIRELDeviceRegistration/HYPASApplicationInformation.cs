@@ -37,26 +37,26 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// Type of application either IMAGE, TEXT, JPDIRECTPRINT etc.
         /// </summary>
         [XmlElement("program_type")]
-        public Enum.ProgramType ProgramType { get; set; }
+        public Enum.ProgramType? ProgramType { get; set; }
 
         /// <summary>
-        /// Non-nullable enum, so it is always serialized. An element that is absent when reading
-        /// leaves the enum's default value.
+        /// Nullable enum with no ShouldSerialize method, so a null one is written as an xsi:nil
+        /// element. An element that is absent when reading leaves it null.
         /// </summary>
         [XmlElement("license_type")]
-        public Enum.LicenseType LicenseType { get; set; }
+        public Enum.LicenseType? LicenseType { get; set; }
 
         /// <summary>
         /// Activation key required to authorised the application is enabled or not (ON/OFF).
         /// </summary>
         [XmlElement("activation_key_required")]
-        public Enum.ActivationKeyRequiredType ActivationKeyRequired { get; set; }
+        public Enum.ActivationKeyRequiredType? ActivationKeyRequired { get; set; }
 
         /// <summary>
         /// This value is only set for trial application. This value is reported as ‘OFF’ if trial has been enabled and ‘ON’ otherwise.
         /// </summary>
         [XmlElement("trial_license_can_be_enabled")]
-        public Enum.TrialLicenseEnabledType TrialLicenseEnabled { get; set; }
+        public Enum.TrialLicenseEnabledType? TrialLicenseEnabled { get; set; }
 
         /// <summary>
         /// Application licensed date.
@@ -80,7 +80,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// Application state.
         /// </summary>
         [XmlElement("application_state")]
-        public Enum.ApplicationStateType ApplicationState { get; set; }
+        public Enum.ApplicationStateType? ApplicationState { get; set; }
 
         /// <summary>
         /// Application developer name.

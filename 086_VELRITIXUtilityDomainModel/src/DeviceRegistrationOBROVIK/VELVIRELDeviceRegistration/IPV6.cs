@@ -5,8 +5,8 @@ using System.Xml.Serialization;
 namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration
 {
     /// <summary>
-    /// IPv6 settings. Unlike IPV4, the on/off fields are not nullable here, so they are always
-    /// written. Only ManualIPAddressPrefixLength can be left out. The stateless addresses and their
+    /// IPv6 settings. The on/off fields are nullable as in IPV4, but with no ShouldSerialize method
+    /// a null one is written as an xsi:nil element. Only ManualIPAddressPrefixLength can be left out. The stateless addresses and their
     /// prefix lengths are separate repeated lists that are not tied to each other by the code.
     /// </summary>
     public class IPV6
@@ -15,19 +15,19 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// IP network protocol status (enabled/disabled).
         /// </summary>
         [XmlElement("protocol")]
-        public Enum.OnOffType Protocol { get; set; }
+        public Enum.OnOffType? Protocol { get; set; }
 
         /// <summary>
         /// RA addressing status (enabled/disabled).
         /// </summary>
         [XmlElement("ra")]
-        public Enum.OnOffType RA { get; set; }
+        public Enum.OnOffType? RA { get; set; }
 
         /// <summary>
         /// DHCP status.
         /// </summary>
         [XmlElement("dhcp")]
-        public Enum.OnOffType DHCP { get; set; }
+        public Enum.OnOffType? DHCP { get; set; }
 
         /// <summary>
         /// IPv6 manual address. If manual addressing is disabled, this setting contains an empty string value
@@ -69,7 +69,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// Prefix length of IP address of stateful addresses.
         /// </summary>
         [XmlElement("stateful_ip_address_prefix_length")]
-        public int StatefulIPAddressPrefixLength { get; set; }
+        public int? StatefulIPAddressPrefixLength { get; set; }
 
         /// <summary>
         /// IPv6 address of default gateway.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.Enum;
-using WirelessLANSecurityType = VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.Enum.WirelessLANSecurityType;
+using WirelessLANSecurityType = VELRITIX.Utility.DomainModel.Device.Enums.WirelessInfoSecurity;
 
 namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration
 {

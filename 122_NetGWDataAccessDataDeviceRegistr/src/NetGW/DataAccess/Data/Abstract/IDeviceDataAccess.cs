@@ -3,6 +3,8 @@ using OBROVIK.Utility.DomainModel.Device.Enums;
 using NetGW.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using DeviceBaseInfoLight = VELRITIX.Utility.DomainModel.Device.DeviceBaseInfoLight;
+using System.Collections.Generic;
+using GeneralConsumable = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.GeneralConsumable;
 
 namespace NetGW.DataAccess.Data.Abstract
 {
@@ -26,5 +28,10 @@ namespace NetGW.DataAccess.Data.Abstract
         void UpdateWsdConnection(string deviceId, WsdConnection wsdConnection);
 
         void UpdateDeviceDAVersion(string deviceId, DeviceAgentVersionSupport deviceAgentVersion);
+
+        /// <summary>
+        /// The device's consumables other than toner, as posted with its consumables.
+        /// </summary>
+        IEnumerable<GeneralConsumable> SelectGeneralConsumables(string deviceId);
     }
 }

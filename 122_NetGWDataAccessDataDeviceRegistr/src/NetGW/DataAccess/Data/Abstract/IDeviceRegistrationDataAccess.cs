@@ -1,5 +1,6 @@
 using NetGW.DataAccess.Data.DeviceRegistration.Models;
 using NetGW.Utility.DomainModel.DeviceRegistration;
+using DeviceRegistrationData = VELRITIX.Utility.DomainModel.Device.DeviceRegistrationData;
 
 namespace NetGW.DataAccess.Data.Abstract
 {
@@ -22,5 +23,11 @@ namespace NetGW.DataAccess.Data.Abstract
         /// Whether and how the device is registered; null when the device is unknown.
         /// </summary>
         DeviceRegistrationState GetDeviceRegistrationStatus(string deviceId);
+
+        /// <summary>
+        /// The device's stored properties, firmware, network, units and functions that its
+        /// registration sends; null when the device is unknown.
+        /// </summary>
+        DeviceRegistrationData GetDataToRegisterDevice(string deviceId);
     }
 }
