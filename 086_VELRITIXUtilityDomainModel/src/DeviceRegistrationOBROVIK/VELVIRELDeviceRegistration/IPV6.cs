@@ -6,7 +6,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
 {
     /// <summary>
     /// IPv6 settings. The on/off fields are nullable as in IPV4, but with no ShouldSerialize method
-    /// a null one is written as an xsi:nil element. Only ManualIPAddressPrefixLength can be left out. The stateless addresses and their
+    /// a null one is written as an xsi:nil element. Only ManualIPAddressPrefixLength can be left
+    /// out. The stateless addresses and their
     /// prefix lengths are separate repeated lists that are not tied to each other by the code.
     /// </summary>
     public class IPV6
