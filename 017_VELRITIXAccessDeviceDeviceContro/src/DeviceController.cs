@@ -20,7 +20,7 @@ namespace VELRITIX.AccessDevice.DeviceController
     ///     the GetController methods or dynamically through the IDeviceController
     ///     interface.
     /// </summary>
-    public class DeviceController : IMultiSetStatefulDeviceController, IDeviceController
+    public partial class DeviceController : IMultiSetStatefulDeviceController, IDeviceController
     {
         #region Private Static Members
 

@@ -374,7 +374,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 result.AddressType = OneTouchAddressType.None;
             }
 
-            result.AddressId = ConvertID(indvID, entry);
+            result.AddressId = ConvertIDToLocal(indvID, entry);
             return result;
         }
 

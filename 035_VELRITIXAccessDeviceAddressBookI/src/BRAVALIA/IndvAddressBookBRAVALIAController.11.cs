@@ -53,7 +53,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public int GetUsersCountNoLogin()
         {
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
 
             try
             {
@@ -72,7 +72,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exception caught:", e);
+                Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exception caught:", e);
 
                 return -1;
             }
@@ -84,7 +84,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public int GetUsersCount()
         {
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Started");
 
             // InitInternal already signs in once, so a failure there happens before the try block
             // and its exception reaches the caller.
@@ -100,7 +100,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exceprion caught:", e);
+                Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUsersCount)}(): Exceprion caught:", e);
 
                 return -1;
             }
@@ -135,19 +135,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void LoginUser()
         {
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Started");
 
             try
             {
                 LoginResult loginResponse = this.ef.Login(true);
 
-                if (loginResponse.ResultCode == LoginResult.LoginResultCodeType.OK)
+                if (loginResponse.ResultCode == LoginResult.LoginResultCodeType.Success)
                 {
                     this.cz.UserToken = loginResponse.UserToken;
                 }
                 else
                 {
-                    this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): loginResponse.result = {{0}}",
+                    Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): loginResponse.result = {{0}}",
                         loginResponse.ResultCode);
 
                     // This is caught by the catch block below and rethrown as an authentication
@@ -159,7 +159,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // Cleared so that LogoutUser does not try to end a session that never started.
                 this.cz.UserToken = null;
-                this.Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Exception caught:", ex);
+                Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Exception caught:", ex);
 
                 if (ex is WebException)
                 {
@@ -174,7 +174,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 throw new UserAuthenticationException(OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.AuthenticationError);
             }
 
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Finished");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Finished");
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void LogoutUser()
         {
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Started");
             // this methods can be called as part of the exception handling.
             // In case the required fields are not set, a new unexpected exception will rise.
             if (this.cz == null)
@@ -205,7 +205,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Cleared even when the logout failed, so the next call does not reuse a stale token.
             this.cz.UserToken = null;
 
-            this.Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Finished");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Finished");
         }
 
         #endregion

@@ -14,6 +14,8 @@ using VELRITIX.Utility.DomainModel.AddressBook.Enum;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using get_service_informationRequest = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.get_service_informationRequest;
+using get_service_informationResponse = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.get_service_informationResponse;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {

@@ -14,6 +14,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using Message = OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo;
 using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.RESULT_CODE_TYPE;
+using USER_INFORMATION_ENTRY = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.USER_INFORMATION_ENTRY;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {

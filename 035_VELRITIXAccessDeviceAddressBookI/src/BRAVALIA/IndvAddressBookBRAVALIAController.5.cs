@@ -108,7 +108,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // per-call limit of 10, only 3 groups are sent.
                             int groupsToSend = Math.Min((cr.MaxGroups - currentGroupCount), maxAddGroupsAtATime);
                             var cacheAddGroupsAtATime = new List<IndvGroupAddressValue>(groupsToSend);
-                            this.MoveFromListToListItemsWithLock(individualGroupsToAdd.Value, cacheAddGroupsAtATime, groupsToSend);
+                            MoveFromListToListItemsWithLock(individualGroupsToAdd.Value, cacheAddGroupsAtATime, groupsToSend);
 
                             var GROUP_ADDRESS_ENTRY_Array = new List<GROUP_ADDRESS_ENTRY>();
                             foreach (var groupAddress in cacheAddGroupsAtATime)
@@ -300,7 +300,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         var addbooksAtATime = new List<IndvAddressValue>(maxEditContactsAtATime);
                         // Items are taken out of df under a lock, so the while loop ends once df
                         // is empty.
-                        this.MoveFromListToListItemsWithLock(df, addbooksAtATime, maxEditContactsAtATime);
+                        MoveFromListToListItemsWithLock(df, addbooksAtATime, maxEditContactsAtATime);
 
                         var INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY_Array = new List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY>();
                         foreach (var individual in addbooksAtATime)
@@ -424,7 +424,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                             Dictionary<int, OperationResultDescription> sentOperationResultDescriptionMap = new Dictionary<int, OperationResultDescription>(maxAddGroupsAtATime);
                             var personsAtATime = new List<IndvPersonalAddressValue>(maxEditContactsAtATime);
-                            this.MoveFromListToListItemsWithLock(individualPersonsToEdit.Value, personsAtATime, maxEditContactsAtATime);
+                            MoveFromListToListItemsWithLock(individualPersonsToEdit.Value, personsAtATime, maxEditContactsAtATime);
 
                             var PERSONAL_ADDRESS_ENTRY_Array = new List<PERSONAL_ADDRESS_ENTRY>();
                             foreach (var personalAddress in personsAtATime)
@@ -546,7 +546,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             var groupsAtATime = new List<IndvGroupAddressValue>(maxEditGroupsAtATime);
                             // The batch size here is maxEditGroupsAtATime. The map capacity uses
                             // maxAddGroupsAtATime, which only sets its starting size.
-                            this.MoveFromListToListItemsWithLock(individualGroupsToEdit.Value, groupsAtATime, maxEditGroupsAtATime);
+                            MoveFromListToListItemsWithLock(individualGroupsToEdit.Value, groupsAtATime, maxEditGroupsAtATime);
 
                             var GROUP_ADDRESS_ENTRY_Array = new List<GROUP_ADDRESS_ENTRY>();
                             foreach (var groupAddress in groupsAtATime)

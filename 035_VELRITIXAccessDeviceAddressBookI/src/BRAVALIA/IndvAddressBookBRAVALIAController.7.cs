@@ -20,6 +20,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using RESULT_CODE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.RESULT_CODE_TYPE;
+using ON_OFF_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.ON_OFF_TYPE;
 
 namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 {
@@ -449,7 +450,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     // when encryption is off.
                     if (pav.FaxEncryption == IndvPersonalAddressValue.FaxOnOff.On)
                     {
-                        pae.fax_information.code_send_setting = ON_OFF_TYPE.ON;
+                        pae.fax_information.code_send_setting = ON_OFF_TYPE.On;
                         pae.fax_information.code_key_id = pav.FaxEncryptKeyNumber;
                         pae.fax_information.code_key_idSpecified = true;
                         pae.fax_information.fcode_sub_address = string.Empty;
@@ -459,7 +460,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     {
                         // With encryption off, key id 0 is still sent explicitly. When the entry
                         // is read back, key id 0 gives FaxEncryption Off.
-                        pae.fax_information.code_send_setting = ON_OFF_TYPE.OFF;
+                        pae.fax_information.code_send_setting = ON_OFF_TYPE.Off;
                         pae.fax_information.code_key_id = 0;
                         pae.fax_information.code_key_idSpecified = true;
                     }

@@ -496,7 +496,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 {
                     // A null property value throws on Protect here and ends up in the catch, so it
                     // appears as a read error rather than as null.
-                    result.AppendLine().AppendFormat("{0}.{1,-30} has value {2,20}.", mes, property.Name, property.GetValue(obj, null).Protect());
+                    result.AppendLine().AppendFormat("{0}.{1,-30} has value {2,20}.", mes, property.Name, LogProtector.Protect(property.GetValue(obj, null).ToString()));
                 }
                 catch (Exception)
                 {

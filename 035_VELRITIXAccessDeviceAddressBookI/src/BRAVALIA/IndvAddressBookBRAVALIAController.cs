@@ -25,6 +25,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     using System.Linq;
     using SENDING_SIZE_TYPE = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual.SENDING_SIZE_TYPE;
     using ModelHandler = VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling.ModelHandler;
+    using BaseAddrBookIndvCtrError = VELRITIX.AccessDevice.AddressBookIndividualController.IndvExceptions.IndvAddressBookControllerException;
 
     /// <summary>
     /// Individual Address Book Controller class with logic specific to BRAVALIA based devices
@@ -615,54 +616,54 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 switch (loginResult.ResultCode)
                 {
-                    case LoginResult.LoginResultCodeType.SUCESS:
+                    case LoginResult.LoginResultCodeType.Success:
                         // The token is stored only on SUCESS; every other result code throws.
                         this.token = loginResult.UserToken;
                         return this.token;
-                    case LoginResult.LoginResultCodeType.INTERNAL_ERROR:
+                    case LoginResult.LoginResultCodeType.InternalError:
                         throw new IndvAddressBookControllerException("Internal error", OperationStatusInfo.LOGIN_SUCESS_INTERNAL_ERROR);
 
-                    case LoginResult.LoginResultCodeType.INVALID_PASSWORD:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError:
                         throw new IndvAddressBookControllerException("Invalid Password Error", OperationStatusInfo.LOGIN_SUCESS_INVALID_PASSWORD);
 
-                    case LoginResult.LoginResultCodeType.INVALID_PASSWORD_OR_USER_ID:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
                         throw new IndvAddressBookControllerException("Invalid Password Or User Error", OperationStatusInfo.LOGIN_SUCESS_INVALID_PASSWORD_OR_USER_ID);
 
-                    case LoginResult.LoginResultCodeType.INVALID_USER_ID_ERROR:
+                    case LoginResult.LoginResultCodeType.InvalidUserIdError:
                         throw new IndvAddressBookControllerException("Invalid User Id Error", OperationStatusInfo.LOGIN_SUCESS_INVALID_USERID);
 
-                    case LoginResult.LoginResultCodeType.PASSWORD_POLICY_ERROR:
+                    case LoginResult.LoginResultCodeType.PasswordPolicyError:
                         throw new IndvAddressBookControllerException("Password Policy Error", OperationStatusInfo.LOGIN_SUCESS_PASSWORD_POLICY_ERROR);
 
-                    case LoginResult.LoginResultCodeType.AUTHENTICATION_FAILED:
+                    case LoginResult.LoginResultCodeType.AuthenticationError:
                         throw new IndvAddressBookAuthenticationException(
                             @"Authentication failed. Verify the User list user name and password in Communication Settings and try again.", OperationStatusInfo.AUTHENTICATION_FAILED);
 
-                    case LoginResult.LoginResultCodeType.ACCOUNT_LOCKOUT_ERROR:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
                         throw new IndvAddressBookControllerException("Account Lockout Error", OperationStatusInfo.LOGIN_SUCESS_ACCOUNT_LOCKOUT_ERROR);
 
-                    case LoginResult.LoginResultCodeType.DEEP_SLEEP_NOW_ERROR:
+                    case LoginResult.LoginResultCodeType.DeepSleepNowError:
                         throw new IndvAddressBookControllerException("Deep Sleep Now Error", OperationStatusInfo.LOGIN_SUCESS_DEEP_SLEEP_NOW_ERROR);
 
-                    case LoginResult.LoginResultCodeType.DOMAIN_NAME_ERROR:
+                    case LoginResult.LoginResultCodeType.DomainNameError:
                         throw new IndvAddressBookControllerException("Domain Name Error", OperationStatusInfo.LOGIN_SUCESS_DOMAIN_NAME_ERROR);
 
-                    case LoginResult.LoginResultCodeType.INVALID_AUTHTEN_TYPE_ERROR:
+                    case LoginResult.LoginResultCodeType.InvalidAuthenticationTypeError:
                         throw new IndvAddressBookControllerException("Invalid Authentication Type Error", OperationStatusInfo.LOGIN_SUCESS_INVALID_AUTHTEN_TYPE_ERROR);
 
-                    case LoginResult.LoginResultCodeType.INVALID_TOKEN_ERROR:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
                         throw new IndvAddressBookControllerException("Invalid Token Error", OperationStatusInfo.LOGIN_SUCESS_INVALID_TOKEN_ERROR);
 
-                    case LoginResult.LoginResultCodeType.KERBEROS_SKEW_ERROR:
+                    case LoginResult.LoginResultCodeType.KerberosSkewError:
                         throw new IndvAddressBookControllerException("Kerberos Skew Error", OperationStatusInfo.LOGIN_SUCESS_KERBEROS_SKEW_ERROR);
 
-                    case LoginResult.LoginResultCodeType.NOT_SUPPORTED_ERROR:
+                    case LoginResult.LoginResultCodeType.NotSupportedError:
                         throw new IndvAddressBookControllerException("Not Supported Error", OperationStatusInfo.LOGIN_SUCESS_NOT_SUPPORTED_ERROR);
 
-                    case LoginResult.LoginResultCodeType.OUT_OF_LOGIN_SESSION_ERROR:
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
                         throw new IndvAddressBookControllerException("Out Of Login Session Error", OperationStatusInfo.LOGIN_SUCESS_OUT_OF_LOGIN_SESSION_ERROR);
 
-                    case LoginResult.LoginResultCodeType.PASSWORD_EXPIRED_ERROR:
+                    case LoginResult.LoginResultCodeType.PasswordExpiredError:
                         throw new IndvAddressBookControllerException("Password Expired Error", OperationStatusInfo.LOGIN_SUCESS_PASSWORD_EXPIRED_ERROR);
 
                     // Result codes not listed above clear the token and throw a plain Exception,

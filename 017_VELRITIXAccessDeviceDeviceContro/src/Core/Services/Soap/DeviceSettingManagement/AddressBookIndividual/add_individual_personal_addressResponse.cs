@@ -25,5 +25,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                 this.resultField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("error_information")]
+        public ERROR_INFORMATION_ENTRY[] error_information { get; set; }
     }
 }

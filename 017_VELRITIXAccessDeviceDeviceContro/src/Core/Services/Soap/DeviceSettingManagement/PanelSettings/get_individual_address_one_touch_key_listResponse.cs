@@ -13,7 +13,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     {
         private RESULT_CODE_TYPE resultField;
 
-        private DIGITAL_NOTE_INFORMATION_ENTRY[] informationField;
+        private ONE_TOUCH_KEY_ENTRY[] informationField;
 
         /// <remarks/>
         public RESULT_CODE_TYPE result
@@ -30,7 +30,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("information")]
-        public DIGITAL_NOTE_INFORMATION_ENTRY[] information
+        public ONE_TOUCH_KEY_ENTRY[] information
         {
             get
             {
