@@ -2,6 +2,7 @@ using VELRITIX.AccessDevice.AddressBookIndividualController;
 using VELRITIX.AccessDevice.AddressBookIndividualController.Helpers.Export;
 using VELRITIX.AccessDevice.AddressBookIndividualController.IndvExceptions;
 using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Service.Device.Filters;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual;
@@ -82,11 +83,15 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
                         break;
 
                     case MergingOptions.SmartMerge:
-                        controller.LoadIndividualDataViaCallBack(null, controller.IsSupportOneTouchKey);
+                        // The controller reads the device's one-touch keys once (the data submitter
+                        // does when it sends keys), so the keys the device holds are taken from its
+                        // last read stored in the database.
+                        controller.LoadIndividualDataViaCallBack(null, false);
                         var propertyIds = controller.GetPropertyIds() ?? new List<int>();
+                        var storedKeys = (DataAccess.GetAddressBookIndividual(deviceId)?.Keys ?? Enumerable.Empty<IndvOneTouchKeyValue>()).ToList();
                         bool ContactExists(IndvPersonalAddressValue c) => int.TryParse(c.IndvID, out var indvId) && (controller.GetContactIds(indvId) ?? new List<int>()).Contains(c.Id);
                         bool GroupExists(IndvGroupAddressValue g) => (controller.GetGroupIds(g.IndvID) ?? new List<int>()).Contains(g.Id);
-                        bool KeyExists(IndvOneTouchKeyValue k) => controller.IsSupportOneTouchKey && (controller.GetKeyIds(k.IndvID) ?? new List<int>()).Contains(k.Id);
+                        bool KeyExists(IndvOneTouchKeyValue k) => storedKeys.Any(stored => stored.IndvID == k.IndvID && stored.Id == k.Id);
                         data.Properties.AddedItems = properties.Where(p => !propertyIds.Contains(p.IndvID)).ToList();
                         data.Properties.EditedItems = properties.Where(p => propertyIds.Contains(p.IndvID)).ToList();
                         data.Contacts.AddedItems = contacts.Where(c => !ContactExists(c)).ToList();
@@ -116,7 +121,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
             }
 
             var result = CreateResult(controller, properties, contacts, groups, keys);
-            RefreshDatabase(deviceId, controller);
+            RefreshDatabase(deviceId);
             return result;
         }
 
@@ -225,7 +230,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
 
             var result = CreateResult(controller, Items(addressBookIndividual.Properties), Items(addressBookIndividual.Contacts),
                 Items(addressBookIndividual.Groups), Items(addressBookIndividual.Keys));
-            RefreshDatabase(deviceId, controller);
+            RefreshDatabase(deviceId);
             return result;
         }
 
@@ -315,10 +320,25 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
             return new VELRITIX.Utility.DomainModel.AddressBookIndividual.AddressBookIndividual { Properties = properties, Contacts = contacts, Groups = groups, Keys = keys };
         }
 
-        private void RefreshDatabase(string deviceId, IAddressBookIndividualController controller)
+        /// <summary>
+        /// Reads the book back after a change and stores it. The read goes through a new
+        /// controller for the device: a controller keeps what it has read, and reading its one-touch
+        /// keys a second time fails.
+        /// </summary>
+        private void RefreshDatabase(string deviceId)
         {
             var statusInfo = OperationStatusInfo.OK;
-            GetAddressBookIndividual(deviceId, controller, ref statusInfo);
+            try
+            {
+                var deviceAdaptorParams = GetAddaptorsParams(deviceId);
+                var controller = AddressBookIndividualController.GetNecessaryController(deviceAdaptorParams, new AdaptorParams(deviceAdaptorParams));
+                GetAddressBookIndividual(deviceId, controller, ref statusInfo);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(ex, "RefreshDatabase(): error. DeviceId - {0}", LogProtector.Hash(deviceId));
+                statusInfo = OperationStatusInfo.GENERAL_ERROR;
+            }
             if (statusInfo != OperationStatusInfo.OK)
             {
                 Logger.LogWarning("RefreshDatabase(): the departmental address book was not read back ({0}). DeviceId - {1}", statusInfo, LogProtector.Hash(deviceId));
