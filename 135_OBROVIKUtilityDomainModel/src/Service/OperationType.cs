@@ -319,10 +319,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
         GET_ADDRESS_BOOK_INDIVIDUAL,
         SET_ADDRESS_BOOK_INDIVIDUAL,
-        ExportAddressBookIndividualProperties,
-        ExportAddressBookIndividualContacts,
-        ExportAddressBookIndividualGroups,
-        ExportAddressBookIndividualKeys,
         AutomaticConfigurationImport,
         PollForCountersNewWifi,
         PollForDeviceInformation,
@@ -497,5 +493,10 @@ namespace OBROVIK.Utility.DomainModel.Service
         DeviceDiscovery = DiscoveryOfJalrovikDevices,
         [Category(OperationCategory.Discovery)]
         DiscoveryDeviceManager = DiscoveryOfJalrovikDevices,
+        // The individual address book controller's (059) names for the exports its worker (088) runs.
+        ExportAddressBookIndividualProperties = EXPORT_ADDRESS_BOOK_INDIVIDUAL,
+        ExportAddressBookIndividualContacts = EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL,
+        ExportAddressBookIndividualGroups = EXPORT_GROUP_ADDRESS_BOOK_INDIVIDUAL,
+        ExportAddressBookIndividualKeys = EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
     }
 }

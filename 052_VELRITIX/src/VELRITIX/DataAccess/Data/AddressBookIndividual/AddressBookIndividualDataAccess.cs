@@ -402,6 +402,7 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual
                 {
                     usersCount += property.UserList.Users.Count();
                 }
+                if (usersCount == 0) continue; // no rows: the statement would insert none and does not parse
                 var query = _qy.GetAddLocalUsersQueryWithParams(usersCount);
                 var parameters = AddressBookParameterBuilder.CreateUserParameters(dbController, deviceId, propertiesLimitList.ToList());
 

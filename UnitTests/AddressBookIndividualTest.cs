@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Claims;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Manager.Task.Service;
+using OBROVIK.Utility.Common.Inject;
+using OBROVIK.Utility.Communication.Clients.Abstract;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using IAddressBookIndividualController = VELRITIX.AccessDevice.AddressBookIndividualController.IAddressBookIndividualController;
+using VELRITIX.DataAccess.DbManager;
+using VELRITIX.Service.AddressBookIndividual;
+using VELRITIX.Service.AddressBookIndividual.Controllers;
+using VELRITIX.Service.AddressBookIndividual.Services;
+using VELRITIX.Utility.DomainModel.AddressBookIndividual;
+using VELRITIX.Worker.AddressBookIndividual.Services;
+using Book = VELRITIX.Utility.DomainModel.AddressBookIndividual.AddressBookIndividual;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// One individual (departmental) address book job through the program's
+    /// AddressBookIndividualController, AddressBookIndividualService and
+    /// AddressBookIndividualWorkerService, registered by 059's activator: the read is scheduled at
+    /// the task manager as the operation 088's worker switches on, and the task manager finds the
+    /// service the worker is hosted under; the book the worker reads from 035's device controller
+    /// is stored (in Firebird, in a database of this fixture's own) and comes back through the
+    /// controller; an export is scheduled as the export the worker runs. Stand-ins: the task manager
+    /// client (its requests are kept) and 035's device controller (reading a device needs a printer).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class AddressBookIndividualTest
+    {
+        private static readonly DatabaseSettings Settings = new DatabaseSettings
+        {
+            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
+        };
+
+        private static string connectionString;
+
+        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
+        {
+            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
+            {
+            }
+
+            protected override string DatabaseName => "ndmdb_iab";
+
+            protected override List<string> PreviousDatabaseNames => null;
+        }
+
+        private readonly List<ScheduleTaskRequest> _scheduled = new List<ScheduleTaskRequest>();
+        private ServiceProvider _provider;
+        private AddressBookIndividualController _controller;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            var manager = new OwnDatabaseManager(Settings);
+            if (manager.IsDatabaseExist)
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(manager.GetConnectionString());
+            }
+
+            manager.PrepareDatabase();
+            connectionString = manager.GetConnectionString();
+        }
+
+        [SetUp]
+        public void SetUp()
+        {
+            _scheduled.Clear();
+            var taskManager = new Mock<ITaskManagerClient>();
+            taskManager.Setup(client => client.ScheduleTask(It.IsAny<ScheduleTaskRequest>()))
+                .ReturnsAsync((ScheduleTaskRequest request) => { _scheduled.Add(request); return 50 + _scheduled.Count; });
+
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = Settings;
+                settings.ConnectionString = connectionString;
+            });
+            services.AddSingleton(taskManager.Object);
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+
+            // The program's activator, as the bootstrapper runs it for the VELRITIX_ADDRESS_BOOK_INDIVIDUAL feature.
+            var activator = (ServiceActivator)Activator.CreateInstance(
+                typeof(AddressBookIndividualServiceDescriptor).Assembly.GetType("App.Startup.AddressBookIndividualActivator", true), true);
+            activator.Initialize(services);
+
+            _provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(_provider));
+
+            _controller = new AddressBookIndividualController(Mock.Of<IRequestContainer>(), NullLogger<AddressBookIndividualController>.Instance,
+                _provider.GetRequiredService<IAddressBookIndividualWorkerService>(), _provider.GetRequiredService<IAddressBookIndividualService>())
+            {
+                ControllerContext = new ControllerContext
+                {
+                    HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "admin") }, "test")) }
+                }
+            };
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            _provider.Dispose();
+        }
+
+        [Test]
+        public void BookReadIsScheduledForTheWorkerAndWhatItReadsComesBack()
+        {
+            var result = _controller.GetAddressBook("dev-1").Result;
+
+            Assert.That(((OkObjectResult)result).Value, Is.EqualTo(51));
+            var request = _scheduled.Single();
+            Assert.That(request.CreatedBy, Is.EqualTo("admin"));
+            Assert.That(request.Targets.Single().Target, Is.EqualTo("dev-1"));
+            Assert.That(request.Operations.Single().Type, Is.EqualTo(OperationType.GET_ADDRESS_BOOK_INDIVIDUAL));
+            // 059's controller derives from 088's worker controller, so the worker runs under 059's descriptor.
+            Assert.That(OperationServiceLocator.GetService(OperationType.GET_ADDRESS_BOOK_INDIVIDUAL), Is.EqualTo(ServiceName.AddressBookIndividual));
+
+            // 088's GET_ADDRESS_BOOK_INDIVIDUAL handler, with 035's controller for the device.
+            var device = new Mock<IAddressBookIndividualController>();
+            device.Setup(c => c.IsSupportOneTouchKey).Returns(false);
+            // A department without local users: the rest of its book is stored all the same.
+            device.Setup(c => c.GetAllProperties()).Returns(new List<IndvAddressValue> { new IndvAddressValue { IndvID = 4, DisplayName = "Sales" } });
+            device.Setup(c => c.GetAllContacts()).Returns(new Dictionary<int, List<IndvPersonalAddressValue>>
+            {
+                [4] = new List<IndvPersonalAddressValue> { new IndvPersonalAddressValue { IndvID = "4", Id = 2, DisplayName = "Ann", MailAddress = "ann@example.invalid" } }
+            });
+            device.Setup(c => c.GetAllGroups()).Returns(new Dictionary<int, List<IndvGroupAddressValue>>());
+            device.Setup(c => c.IsFaxEncriptionVisible()).Returns(true);
+            device.Setup(c => c.GetAvailableEncryptionKeys()).Returns(new List<int> { 3, 5 });
+            var status = OperationStatusInfo.None;
+            _provider.GetRequiredService<IAddressBookIndividualWorkerService>().GetAddressBookIndividual("dev-1", device.Object, ref status);
+            Assert.That(status, Is.EqualTo(OperationStatusInfo.OK));
+
+            var stored = (Book)((OkObjectResult)_controller.GetAddressBookResult("dev-1")).Value;
+            Assert.That(stored.Properties.Select(p => (p.IndvID, p.DisplayName)), Is.EqualTo(new[] { (4, "Sales") }));
+            Assert.That(stored.Contacts.Select(c => (c.IndvID, c.Id, c.DisplayName, c.MailAddress)), Is.EqualTo(new[] { ("4", 2, "Ann", "ann@example.invalid") }));
+            Assert.That(((OkObjectResult)_controller.GetFaxEncryptionKeys("dev-1")).Value, Is.EquivalentTo(new[] { 3, 5 }));
+        }
+
+        [Test]
+        public void ContactsExportIsScheduledAsTheExportTheWorkerRuns()
+        {
+            var selected = new Dictionary<int, List<int>> { [4] = new List<int> { 2 } };
+
+            var result = _controller.ExportAddressBookContacts("dev-1", new ExportAddressBookIndividualRequest { SelectedIds = selected }).Result;
+
+            Assert.That(((OkObjectResult)result).Value, Is.EqualTo(51));
+            var operation = _scheduled.Single().Operations.Single();
+            // 088's worker exports contacts for EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL; any other type it refuses as not supported.
+            Assert.That(operation.Type, Is.EqualTo(OperationType.EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL));
+            Assert.That(OperationServiceLocator.GetService(operation.Type), Is.EqualTo(ServiceName.AddressBookIndividual));
+            Assert.That(JsonHelpers.CreateFromJsonString<ExportAddressBookIndividualParameters>(operation.Parameters).SelectedIds[4], Is.EqualTo(new[] { 2 }));
+        }
+    }
+}
