@@ -43,7 +43,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         FirmwareUpgrade,
         HyPASManagement,
         ApiRouting,
-        DepartmentalAddressBookService,
         AddressbookService,
         VELRITIX_Ethernet,
         UserManagement,
@@ -102,5 +101,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         WebApi,
         BackupRestore_Service = BackupRestore,
         DocumentBoxService = DocumentBox,
+        // 054's address book template proxy asks for 059's service under this name.
+        DepartmentalAddressBookService = AddressBookIndividual,
     }
 }
