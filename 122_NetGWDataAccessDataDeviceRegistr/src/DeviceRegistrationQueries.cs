@@ -5,7 +5,9 @@ namespace NetGW.DataAccess.Data.DeviceRegistration
         /// <summary>
         /// The satellite tables are LEFT JOINed, so a device without firmware, network, memory or
         /// functionality rows still returns one row with NULLs there. The starred columns come back
-        /// in join order, so same-named columns can repeat.
+        /// in join order, so same-named columns can repeat. Host name, MAC address, description and
+        /// location come from the interface row of the device's current address, where the server's
+        /// device writers keep them.
         /// </summary>
         internal string SelectDeviceRegistrationBaseInfo =>
             @"SELECT ""DeviceBaseInfo"".""device_id""
@@ -13,12 +15,12 @@ namespace NetGW.DataAccess.Data.DeviceRegistration
                     ,""model_name""
                     ,""base_model_name""
                     ,""asset_number""
-                    ,""host_name""
-                    ,""mac_address""
-                    ,""description""
+                    ,""DeviceNetworkInterfaces"".""host_name""
+                    ,""DeviceNetworkInterfaces"".""mac_address""
+                    ,""DeviceNetworkInterfaces"".""sys_description"" AS ""description""
                     ,""brand_name""
                     ,""oem_brand_name""
-                    ,""sys_location""
+                    ,""DeviceNetworkInterfaces"".""sys_location""
                     ,""print_speed""
                     ,""equipment_id""
                     ,""color_mono""
@@ -34,6 +36,7 @@ namespace NetGW.DataAccess.Data.DeviceRegistration
                     ,""DeviceFunctionality"".*
               FROM ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
               LEFT JOIN ""DeviceCapability"" ON ""DeviceBaseInfo"".""device_id"" = ""DeviceCapability"".""device_id""
               LEFT JOIN ""DeviceFirmware"" ON ""DeviceBaseInfo"".""device_id"" = ""DeviceFirmware"".""device_id""
               LEFT JOIN ""DeviceNetwork"" ON ""DeviceBaseInfo"".""device_id"" = ""DeviceNetwork"".""device_id""

@@ -1009,8 +1009,9 @@ namespace NetGW.Worker.EvriZa.Services
             if (!optionalFunctions.IsNullOrEmpty())
             {
                 // The type of each optional function is reported through the _optionFunctMapping
-                // table. Any status other than Enable is reported as NotAvailable.
-                fi.OptionKitInformation = optionalFunctions.Select(of => new OptionKitInformation
+                // table; types it does not name are left out. Any status other than Enable is
+                // reported as NotAvailable.
+                fi.OptionKitInformation = optionalFunctions.Where(of => _optionFunctMapping.ContainsKey(of.Type)).Select(of => new OptionKitInformation
                 {
                     OptionKitType = _optionFunctMapping[of.Type],
                     OptionKitStatusType = of.Status == StatusType.Enable ? Enum.OptionKitStatusType.Avaliable : Enum.OptionKitStatusType.NotAvailable

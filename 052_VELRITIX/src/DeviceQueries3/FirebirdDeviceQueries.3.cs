@@ -212,6 +212,7 @@ namespace DeviceQueries3
                 ,""color_table2_for_copy_firmware""
                 ,""solution_firmware""
                 ,""document_processor_firmware""
+                ,""duplex_document_processor""
                 ,""feeder500_ex_firmware""
                 ,""subpanel_firmware""
                 ,""ocr_firmware""
@@ -273,6 +274,7 @@ namespace DeviceQueries3
                 ,@color_table2_for_copy_firmware
                 ,@solution_firmware
                 ,@document_processor_firmware
+                ,@duplex_document_processor
                 ,@feeder500_ex_firmware
                 ,@subpanel_firmware
                 ,@ocr_firmware

@@ -49,6 +49,14 @@ namespace VELRITIX.DataAccess.Data.Device
 
         protected ILogger<DeviceDataAccess> logger => lazyLogger.Value;
 
+        public DeviceDataAccess()
+        {
+            lazyLogger = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<ILogger<DeviceDataAccess>>();
+            DocumentBoxDataAccess = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IDocumentBoxDataAccess>();
+            featureStateProvider = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IFeatureStateProvider>();
+            queries = DatabaseFactory.CreateQueryProvider<QueryProvider2, DeviceQueries3.MsSqlDeviceQueryProvider, DeviceQueries3.FirebirdDeviceQueries>(Settings);
+        }
+
         private bool IsGatewayFeatureSet
         {
             get
@@ -803,9 +811,9 @@ namespace VELRITIX.DataAccess.Data.Device
                     dbController.ExecuteNonQuery(queries.UpsertDeviceFirmwareSql(), firmwaresParameters);
                 }
 
-                // Uses the same controller, so the document box update commits or fails together
-                // with the device.
-                DocumentBoxDataAccess.Value.UpdateDeviceInfo(device.DeviceId, device.DocumentBoxMaxQuota, dbController);
+                // The document box begins a transaction of its own on any controller it is given,
+                // and this one has a transaction open, so the quota goes through its own controller.
+                DocumentBoxDataAccess.Value.UpdateDeviceInfo(device.DeviceId, device.DocumentBoxMaxQuota);
 
                 dbController.Commit();
             }
