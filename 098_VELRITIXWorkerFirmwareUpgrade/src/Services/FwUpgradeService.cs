@@ -105,7 +105,7 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
             _deviceDataAccess.Value.UpdateDeviceStatus(deviceId, DeviceStatus.InProgress);
             // The registry lookup is waited on synchronously. GetServiceUrl throws when the
             // service isn't registered.
-            var firmwareApi = GetServiceUrl(ServiceName.firmwareupgrade).Result;
+            var firmwareApi = GetServiceUrl(ServiceName.DeviceService).Result;
             var devicePropertiesRoute = DeviceRoutes.DeviceRouteHelper(firmwareApi, "devices/properties");
             var deviceFirmware = GetDeviceFirmware(firmwareUpgradeInfo);
             // GetDeviceFirmware always returns a new object, so in practice only IsValid decides

@@ -38,14 +38,19 @@ namespace VELRITIX.DataAccess.Data.Device
 {
     public partial class DeviceDataAccess : BaseDataAccess, IDeviceDataAccess
     {
-        protected readonly Lazy<ILogger<DeviceDataAccess>> lazyLogger;
-        protected readonly Lazy<IDocumentBoxDataAccess> DocumentBoxDataAccess;
-        private readonly Lazy<IFeatureStateProvider> featureStateProvider;
+        protected readonly Lazy<ILogger<DeviceDataAccess>> lazyLogger = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<ILogger<DeviceDataAccess>>();
+        protected readonly Lazy<IDocumentBoxDataAccess> DocumentBoxDataAccess = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IDocumentBoxDataAccess>();
+        private readonly Lazy<IFeatureStateProvider> featureStateProvider = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IFeatureStateProvider>();
         private readonly QueryProvider2 queries;
         private ColumnsTypes[] columnTypes;
         private Dictionary<string, List<string>> dependentColumns;
 
         private static readonly object discoveredDevicesLock = new object();
+
+        public DeviceDataAccess()
+        {
+            queries = DatabaseFactory.CreateQueryProvider<QueryProvider2, DeviceQueries3.MsSqlDeviceQueryProvider, DeviceQueries3.FirebirdDeviceQueries>(Settings);
+        }
 
         protected ILogger<DeviceDataAccess> logger => lazyLogger.Value;
 
