@@ -254,7 +254,9 @@ namespace VELRITIX.UnitTests
                 controller.Commit();
                 controller.BeginTransaction();
                 controller.ExecuteNonQuery(insert, controller.CreateParameter("key", "left open"));
-                Assert.That(() => controller.BeginTransaction(), Throws.InvalidOperationException);
+                // A transaction begun inside it joins it: its commit does not end the outer one.
+                controller.BeginTransaction();
+                controller.Commit();
             }
 
             Assert.That(Column("SELECT \"key\" FROM \"Configuration\""), Is.EqualTo(new[] { "committed" }));

@@ -15,6 +15,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
     {
         private readonly DbConnection connection;
         private DbTransaction transaction;
+        private int nestedTransactions;
         private bool disposed;
 
         protected DbController(DbConnection connection)
@@ -39,9 +40,11 @@ namespace OBROVIK.DataAccess.DbController.Controller
 
         public void BeginTransaction(IsolationLevel isolationLevel)
         {
+            // A transaction begun while one is open joins it: its commit is the outer one's.
             if (transaction != null)
             {
-                throw new InvalidOperationException("A transaction is already open on this controller.");
+                nestedTransactions++;
+                return;
             }
 
             EnsureOpen();
@@ -53,6 +56,12 @@ namespace OBROVIK.DataAccess.DbController.Controller
             if (transaction == null)
             {
                 throw new InvalidOperationException("No transaction is open on this controller.");
+            }
+
+            if (nestedTransactions > 0)
+            {
+                nestedTransactions--;
+                return;
             }
 
             transaction.Commit();
@@ -70,6 +79,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
             transaction.Rollback();
             transaction.Dispose();
             transaction = null;
+            nestedTransactions = 0;
         }
 
         public IDbDataParameter CreateParameter(string name, object value)

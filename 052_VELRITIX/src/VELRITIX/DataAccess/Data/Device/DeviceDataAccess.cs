@@ -38,19 +38,14 @@ namespace VELRITIX.DataAccess.Data.Device
 {
     public partial class DeviceDataAccess : BaseDataAccess, IDeviceDataAccess
     {
-        protected readonly Lazy<ILogger<DeviceDataAccess>> lazyLogger = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<ILogger<DeviceDataAccess>>();
-        protected readonly Lazy<IDocumentBoxDataAccess> DocumentBoxDataAccess = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IDocumentBoxDataAccess>();
-        private readonly Lazy<IFeatureStateProvider> featureStateProvider = OBROVIK.Utility.Ioc.IoC.Instance().GetLazy<IFeatureStateProvider>();
+        protected readonly Lazy<ILogger<DeviceDataAccess>> lazyLogger;
+        protected readonly Lazy<IDocumentBoxDataAccess> DocumentBoxDataAccess;
+        private readonly Lazy<IFeatureStateProvider> featureStateProvider;
         private readonly QueryProvider2 queries;
         private ColumnsTypes[] columnTypes;
         private Dictionary<string, List<string>> dependentColumns;
 
         private static readonly object discoveredDevicesLock = new object();
-
-        public DeviceDataAccess()
-        {
-            queries = DatabaseFactory.CreateQueryProvider<QueryProvider2, DeviceQueries3.MsSqlDeviceQueryProvider, DeviceQueries3.FirebirdDeviceQueries>(Settings);
-        }
 
         protected ILogger<DeviceDataAccess> logger => lazyLogger.Value;
 
@@ -816,9 +811,9 @@ namespace VELRITIX.DataAccess.Data.Device
                     dbController.ExecuteNonQuery(queries.UpsertDeviceFirmwareSql(), firmwaresParameters);
                 }
 
-                // The document box begins a transaction of its own on any controller it is given,
-                // and this one has a transaction open, so the quota goes through its own controller.
-                DocumentBoxDataAccess.Value.UpdateDeviceInfo(device.DeviceId, device.DocumentBoxMaxQuota);
+                // Uses the same controller, so the document box update commits or fails together
+                // with the device.
+                DocumentBoxDataAccess.Value.UpdateDeviceInfo(device.DeviceId, device.DocumentBoxMaxQuota, dbController);
 
                 dbController.Commit();
             }
