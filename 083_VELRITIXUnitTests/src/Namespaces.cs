@@ -1,2 +1,5 @@
 // Namespaces the test files name in `using` lines without using anything from them.
 namespace VELRITIX.UnitTests.TestUtilities { }
+namespace VELRITIX.UnitTests.Helpers { }
+namespace VELRITIX.UnitTests.Fakes { }
+namespace OBROVIK.Utility.TestUtill { }

@@ -21,7 +21,9 @@ namespace VELRITIX.AccessDevice.AddressBookController.ModelHandling
             WC2,
             WC3,
             GDI2,
-            GDI3
+            GDI3,
+            // Member the first-commit tests name.
+            AccurioProDcEX
         }
 
         /// <summary>

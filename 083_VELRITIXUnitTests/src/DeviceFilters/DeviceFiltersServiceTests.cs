@@ -71,7 +71,7 @@ namespace VELRITIX.UnitTests.DeviceFilters
             // through to data access without rebuilding them.
             _deviceDataAccessMock.Setup(o => o.GetDeviceFilterInfo(deviceIds)).Returns(devices);
 
-            var result = _service.FilterDevices(deviceIds, true, checkDeviceModelSupport: true, onlyNotSupportedDevices: false);
+            var result = _service.FilterDevices(deviceIds, true);
 
             // The test only checks that some error message comes back for the device, not what it
             // says.

@@ -22,6 +22,8 @@ namespace VELRITIX.Utility.DomainModel.AddressBook
         Overwrite = 7,
         Replace = 8,
         Smart = 9,
-        Autogenerate = AutoGenerate
+        Autogenerate = AutoGenerate,
+        AutoIndexing = AutoGenerate,
+        OverwriteBySlot = SmartMerge
     }
 }

@@ -18,6 +18,9 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
         TrialNotActivated,
         UnOfficial,
         Unsupported,
-        Valid
+        Valid,
+        // Members the first-commit tests name.
+        Device,
+        Perpetual
     }
 }

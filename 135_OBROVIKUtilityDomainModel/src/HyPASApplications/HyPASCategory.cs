@@ -20,6 +20,8 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         MobileApp = 11,
         Operation = 12,
         Scan = 13,
-        User = 14
+        User = 14,
+        // Members the first-commit tests name.
+        Public = 15
     }
 }

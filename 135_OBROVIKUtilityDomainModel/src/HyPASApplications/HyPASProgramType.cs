@@ -11,6 +11,8 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         // Members the callers use.
         Flash,
         Javascript,
-        None
+        None,
+        // Members the first-commit tests name.
+        Operating
     }
 }

@@ -15,6 +15,8 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         Disabled,
         Enable,
         Enabled,
-        Uninstalled
+        Uninstalled,
+        // Members the first-commit tests name.
+        Processing
     }
 }

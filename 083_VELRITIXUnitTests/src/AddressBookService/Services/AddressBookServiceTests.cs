@@ -11,7 +11,6 @@ using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Service.AddressBook.Services;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Communication.Clients.Abstract;
-using OBROVIK.Utility.DomainModel.Communication;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -145,7 +145,7 @@ internal sealed class DashboardControllerTests
 
         // The cast needs an OkObjectResult. Any other ObjectResult becomes null and fails the next
         // assertion, even if it carries the right value.
-        var result = _controller.GetHighestCumulativeErrorsPerDevice(viewId, topRecordCount) as OkObjectResult;
+        var result = _controller.GetHighestCumulativeErrorsPerDevice(viewId, topRecordCount, null) as OkObjectResult;
         ClassicAssert.NotNull(result);
 
         var value = result.Value as IEnumerable<HighestCumulativeErrorsPerDevice>;
@@ -160,7 +160,7 @@ internal sealed class DashboardControllerTests
     {
         var expectedErrorCode = State.InternalServerError;
         _dashboardService.Setup(x => x.GetHighestCumulativeErrorsPerDevice(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<DateTime>())).Throws<NullReferenceException>();
-        var result = _controller.GetHighestCumulativeErrorsPerDevice(viewId, topRecordCount) as ObjectResult;
+        var result = _controller.GetHighestCumulativeErrorsPerDevice(viewId, topRecordCount, null) as ObjectResult;
 
         ClassicAssert.NotNull(result);
         ClassicAssert.NotNull(result.StatusCode);

@@ -23,17 +23,14 @@ using VELRITIX.Service.DeviceSettings.Services.Abstract;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceSettings;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
-using VELRITIX.Utility.DomainModel.DeviceSettings.Extensions.DataModelUi;
 using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste.Enum;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
-using VELRITIX.Utility.DomainModel.FeatureSupport;
 using VELRITIX.Worker.DeviceSettings.Services.Mste.Exceptions;
 using VELRITIX.Worker.DeviceSettings.Services.PasswordsProtector.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
-using OBROVIK.Utility.DataModelUi;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.TestUtill;
 
@@ -127,7 +124,7 @@ namespace VELRITIX.UnitTests.DeviceSettings.Controllers
             // The second argument is matched as a literal null. This setup only applies when the
             // controller passes no view to GetSupportedDeviceSettings.
             _deviceFilterServiceMock.Setup(x => x.GetSupportedDeviceSettings(It.IsAny<IEnumerable<string>>(), null)).Returns(modelToReturn);
-            var actualResult = _deviceSettingsController.SupportDeviceSettings(new[] { deviceId });
+            var actualResult = _deviceSettingsController.SupportDeviceSettings(new[] { deviceId }, null);
             // The dictionary from the filter service is expected back as the response body, the
             // same instance, unchanged.
             ClassicAssert.AreEqual(modelToReturn, ((ObjectResult)actualResult.Result).Value);
@@ -202,7 +199,7 @@ namespace VELRITIX.UnitTests.DeviceSettings.Controllers
         {
             // With no file argument, loading a template must give 400.
             var settingsId = new[] { "1" };
-            var actualResult = _deviceSettingsController.LoadDeviceSettingsTemplate(string.Join(",", settingsId));
+            var actualResult = _deviceSettingsController.LoadDeviceSettingsTemplate(string.Join(",", settingsId), null);
             ClassicAssert.AreEqual((int)HttpStatusCode.BadRequest, ((ObjectResult)actualResult.Result).StatusCode);
         }
 

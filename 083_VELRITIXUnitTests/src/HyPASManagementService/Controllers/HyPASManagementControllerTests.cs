@@ -5,7 +5,7 @@ using VELRITIX.UnitTests.Fakes;
 using VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 using VELRITIX.Utility.DomainModel.HyPASApplications.Exceptions;
-using VELRITIX.Utility.DomainModel.Model.AccessDevice;
+using OBROVIK.Utility.DomainModel.HyPASApplications;
 using VELRITIX.Worker.HyPASManagement.Services.Abstract;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

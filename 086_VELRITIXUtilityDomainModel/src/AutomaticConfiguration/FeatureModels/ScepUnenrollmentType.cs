@@ -14,6 +14,8 @@ namespace VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels
         [EnumMember] CleanCertificates,
         // Members the callers use.
         UnEnrollEsf = 3,
-        UnEnrollMfp = 4
+        UnEnrollMfp = 4,
+        Unenroll = UnenrollCertificates,
+        Clean = CleanCertificates
     }
 }

@@ -28,5 +28,7 @@ public enum DataRange
     ThreeMonths = 15,
     Today = 16,
     Week = 17,
-    Year = 18
+    Year = 18,
+    // Members the first-commit tests name.
+    Last24Hours = 19
 }

@@ -117,5 +117,11 @@ public enum DeviceStatus
     OffLine = 74,
     Processing = 75,
     Powering_On = 76,
-    Paused = 77
+    Paused = 77,
+    ERROR = Error,
+    UNKNOWN = Unknown,
+    STOPPED = 78,
+    WARNING_NOT_READY = 79,
+    WARNING = Warning,
+    IncorrectCertificate = 80
 }

@@ -14,6 +14,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         // Members the callers use.
         DEVICE_LOCAL = 5,
         NETWORK_LDAP = 6,
-        NETWORK_WINDOWS = 7
+        NETWORK_WINDOWS = 7,
+        // Members the first-commit tests name.
+        DomainSigninServices = 8
     }
 }

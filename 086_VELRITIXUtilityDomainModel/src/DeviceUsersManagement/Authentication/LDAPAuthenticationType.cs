@@ -12,6 +12,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         SaslWithSign = 2,
         // Members the callers use.
         Anonymous = 3,
-        GssapiNegotiate = 4
+        GssapiNegotiate = 4,
+        SimpleBind = Simple
     }
 }

@@ -12,6 +12,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Authentication
         LDAPoverSSL = 2,
         // Members the callers use.
         Ssl = 3,
-        Tls = 4
+        Tls = 4,
+        None = Off
     }
 }

@@ -28,6 +28,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum
         OFF = Off,
         ON = On,
         USE_PASSWORD = UsePassword,
-        USE_PIN = UsePIN
+        USE_PIN = UsePIN,
+        // Members the first-commit tests name.
+        LocalThenNetwork = 8
     }
 }

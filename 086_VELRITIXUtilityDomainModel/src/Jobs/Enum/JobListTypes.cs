@@ -13,6 +13,8 @@ namespace VELRITIX.Utility.DomainModel.Jobs.Enum
         ScheduledStatus = 5,
         PrintLog = 6,
         SendLog = 7,
-        StoreLog = 8
+        StoreLog = 8,
+        StorageStatus = StoreStatus,
+        StorageLog = StoreLog
     }
 }

@@ -643,6 +643,7 @@ public enum DecodedAlert
     Change_Paper = 7777985,
     Dev00000007 = DevicePhantomMark, // the empty-alert code 7777777 under the tests' name
     Load_Tray_4_With_XXXX_In_Mailbox_is_required = 7777986,
-    Low_Ambient_Humidity = 7777987
+    Low_Ambient_Humidity = 7777987,
+    WasteTonerFull = BinIsFull // the waste toner bin alert under the tests' name
     #endregion OBROVIK use only
 }

@@ -56,5 +56,9 @@ public enum AssignmentProtocolType
     Thinprint = ThinPrint,
     THINPRINT = ThinPrint,
     VncOverSsl = RFB_SSL,
-    Wifi = WI_FI
+    Wifi = WI_FI,
+    // Members the first-commit tests name.
+    IEEE802_1x = IEEE_802_1X,
+    IPsec = IPSec,
+    TLS_KeyManagercsrConsole = 536870912
 }

@@ -13,5 +13,8 @@ public enum CertificateStatusType
     DISABLED = 3,
     InService = 4,
     NOT_AVAILABLE = 5,
-    INACTIVE = Inactive
+    INACTIVE = Inactive,
+    // Members the first-commit tests name.
+    Assigned = Active,
+    Subscribed = 6
 }

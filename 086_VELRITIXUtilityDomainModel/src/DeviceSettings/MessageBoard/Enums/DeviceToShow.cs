@@ -18,6 +18,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         CopyAndScanAndStandardFax = 5,
         OperationPanel = 6,
         PanelWebServer = 7,
-        Address = 8
+        Address = 8,
+        // Members the first-commit tests name.
+        All = 9
     }
 }

@@ -13,6 +13,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         // Members the callers use.
         General = 3,
         PermanentSuper = 4,
-        Warning = 5
+        Warning = 5,
+        Standard = Normal
     }
 }

@@ -17,6 +17,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         HomeScreen = 5,
         LoginScreen = 6,
         LoginScreenAndHomeScreen = 7,
-        Header = 8
+        Header = 8,
+        // Members the first-commit tests name.
+        LocalUiAndEmbeddedWebServer = 9
     }
 }

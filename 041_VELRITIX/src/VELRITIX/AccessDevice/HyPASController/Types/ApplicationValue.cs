@@ -18,6 +18,8 @@ namespace VELRITIX.AccessDevice.HyPASController.Types
 			eInactive,
 			eNone,
 			Suspended,
+			// Member the first-commit tests name.
+			Stopped,
 		}
 
 		private string strApplicationID = string.Empty;

@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using Moq;
 
 using VELRITIX.DataAccess.Data.Abstract;
-using VELRITIX.Utility.DomainModel.ImportMINEZO;
 using VELRITIX.Worker.ImportMinezo.Service;
 using VELRITIX.Worker.ImportMinezo.Service.Mapper;
 

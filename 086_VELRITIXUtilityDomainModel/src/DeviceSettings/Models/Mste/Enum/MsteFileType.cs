@@ -8,6 +8,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste.Enum
         Zip = 0,
         Xml = 1,
         // Members the callers use.
-        Local = 2
+        Local = 2,
+        // Members the first-commit tests name.
+        Mste = 3,
+        Batch = 4
     }
 }
