@@ -10,7 +10,7 @@ namespace VELRITIX.Utility.DomainModel.Device.Alerts
     public class DeviceAlertsInfo
     {
         [DataMember(Name = "alerts")]
-        public List<DeviceAlert> Alerts { get; set; }
+        public List<DeviceAlert> Alerts { get; set; } = new List<DeviceAlert>();
 
         [DataMember(Name = "sysUpTime")]
         public long? SysUpTime { get; set; }
