@@ -116,7 +116,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceList
         DeviceName = 109,
         ModelName = 110,
         Cost = 111,
-        IpAddress = 112,
+        IpAddress = IPAddress,
         IpAddressIsForced = 113,
         CreatedOn = 114,
         CurrentMaintenanceCount = 115,

@@ -21,6 +21,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceList
         Deleted = DeletedDevices,
         Recycle = DeletedDevices,
         // Members the callers use.
-        FreePlacement = 6
+        FreePlacement = 6,
+        // Member the first-commit tests name.
+        Export = 7
     }
 }

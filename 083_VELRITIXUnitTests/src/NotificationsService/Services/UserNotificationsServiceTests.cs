@@ -45,7 +45,7 @@ namespace VELRITIX.UnitTests.NotificationsService.Services
                 .Returns(notificationsList);
 
             // deviceId has to match the id in the setup; for any other id the mock returns null.
-            var result = notificationService.GetDeviceNotifications(deviceId: 1, notificationFilter, "en", 0);
+            var result = notificationService.GetDeviceNotifications(userId: 1, notificationFilter, "en", 0);
 
             // One stored notification should give one item on the page and a total count of 1.
             ClassicAssert.AreEqual(1, result.Notifications.Count);
