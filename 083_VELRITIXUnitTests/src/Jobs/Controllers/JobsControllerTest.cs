@@ -172,8 +172,8 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         {
             string testPassId = "test";
             var actual = new List<JobValueItem>();
-            jobService.Setup(x => x.GetJobsResult(testPassId, JobListTypes.StorageStatus)).Returns(actual);
-            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StorageStatus);
+            jobService.Setup(x => x.GetJobsResult(testPassId, JobListTypes.StoreStatus)).Returns(actual);
+            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StoreStatus);
             NUnit.Framework.Legacy.ClassicAssert.NotNull(result);
             var getJobsResult = result as OkObjectResult;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(getJobsResult);
@@ -184,7 +184,7 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         public void GetJobsStorageStatusResult_OnInvalidTaskId()
         {
             string testPassId = string.Empty;
-            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StorageStatus);
+            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StoreStatus);
             NUnit.Framework.Legacy.ClassicAssert.NotNull(result);
             var badResult = result as BadRequestObjectResult;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(badResult);
@@ -196,8 +196,8 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         {
             string testPassId = "test";
             var actual = new List<JobValueItem>();
-            jobService.Setup(x => x.GetJobsResult(testPassId, JobListTypes.StorageLog)).Returns(actual);
-            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StorageLog);
+            jobService.Setup(x => x.GetJobsResult(testPassId, JobListTypes.StoreLog)).Returns(actual);
+            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StoreLog);
             NUnit.Framework.Legacy.ClassicAssert.NotNull(result);
             var getJobsResult = result as OkObjectResult;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(getJobsResult);
@@ -208,7 +208,7 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         public void GetJobsStorageLogResult_OnInvalidTaskId()
         {
             string testPassId = string.Empty;
-            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StorageLog);
+            IActionResult result = _jobController.GetJobsResult(testPassId, JobListTypes.StoreLog);
             NUnit.Framework.Legacy.ClassicAssert.NotNull(result);
             var badResult = result as BadRequestObjectResult;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(badResult);
@@ -238,10 +238,10 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         [Test]
         [TestCase(JobListTypes.PrintLog)]
         [TestCase(JobListTypes.SendLog)]
-        [TestCase(JobListTypes.StorageLog)]
+        [TestCase(JobListTypes.StoreLog)]
         [TestCase(JobListTypes.PrintStatus)]
         [TestCase(JobListTypes.SendStatus)]
-        [TestCase(JobListTypes.StorageStatus)]
+        [TestCase(JobListTypes.StoreStatus)]
         public void CancelJobs(JobListTypes jobType)
         {
             string testPassId = "testDevice";

@@ -13,8 +13,6 @@ namespace VELRITIX.Utility.DomainModel.Jobs.Enum
         ScheduledStatus = 5,
         PrintLog = 6,
         SendLog = 7,
-        StoreLog = 8,
-        StorageStatus = StoreStatus,
-        StorageLog = StoreLog
+        StoreLog = 8
     }
 }

@@ -58,7 +58,5 @@ public enum AssignmentProtocolType
     VncOverSsl = RFB_SSL,
     Wifi = WI_FI,
     // Members the first-commit tests name.
-    IEEE802_1x = IEEE_802_1X,
-    IPsec = IPSec,
     TLS_KeyManagercsrConsole = 536870912
 }

@@ -15,6 +15,5 @@ public enum CertificateStatusType
     NOT_AVAILABLE = 5,
     INACTIVE = Inactive,
     // Members the first-commit tests name.
-    Assigned = Active,
-    Subscribed = 6
+    Assigned = Active
 }

@@ -10,7 +10,6 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste.Enum
         // Members the callers use.
         Local = 2,
         // Members the first-commit tests name.
-        Mste = 3,
-        Batch = 4
+        Mste = 3
     }
 }
