@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.TestHost;
-using OBROVIK.UI.ApiGate.Infrastructure.Extension;
 using OBROVIK.UI.ApiGate.Infrastructure.Middleware;
 using OBROVIK.UnitTests.Mocks;
 using NUnit.Framework;
