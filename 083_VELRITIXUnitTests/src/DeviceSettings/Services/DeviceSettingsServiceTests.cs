@@ -7,6 +7,7 @@ using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Mste;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Properties;
 using VELRITIX.Worker.DeviceSettings.Services.Mste.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.Validation.Abstract;
