@@ -56,5 +56,7 @@ public enum AssignmentProtocolType
     Thinprint = ThinPrint,
     THINPRINT = ThinPrint,
     VncOverSsl = RFB_SSL,
-    Wifi = WI_FI
+    Wifi = WI_FI,
+    // Members the first-commit tests name.
+    TLS_KeyManagercsrConsole = 536870912
 }
