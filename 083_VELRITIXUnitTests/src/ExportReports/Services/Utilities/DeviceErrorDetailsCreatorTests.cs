@@ -89,7 +89,9 @@ namespace VELRITIX.UnitTests.ExportReports.Services.Utilities
             int hours, 
             GeneralOutOfServiceReason errorCode)
         {
-            DateTime date = DateTime.UtcNow;
+            // Local 10:00, so the span ends the same local day: the creator splits errors at
+            // local midnight, and a start in the last hours of the day gave two shorter slices.
+            DateTime date = DateTime.Today.AddHours(10).ToUniversalTime();
             List<OutOfServiceErrorInfo> errors = new List<OutOfServiceErrorInfo>();
             for (int i = 0; i < count; i++)
             {
