@@ -159,6 +159,21 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ATemplateComesBackAsSavedAndAChangedOneIsRefused()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            var saved = new System.IO.MemoryStream();
+            service.SaveAddressBookIndividualTemplate(new VELRITIX.Utility.DomainModel.AutomaticConfiguration.FeatureModels.AddressBookIndividualConfigurationInfo { MergingOptions = MergingOptions.SmartMerge, DeviceId = "dev-1" }).CopyTo(saved);
+
+            var loaded = service.LoadAddressBookIndividualTemplate(new FormFile(new System.IO.MemoryStream(saved.ToArray()), 0, saved.Length, "file", "book.xml"));
+            var changed = System.Text.Encoding.UTF8.GetBytes(System.Text.Encoding.UTF8.GetString(saved.ToArray()).Replace("dev-1", "dev-2"));
+
+            Assert.That((loaded.MergingOptions, loaded.DeviceId), Is.EqualTo((MergingOptions.SmartMerge, "dev-1")));
+            Assert.That(() => service.LoadAddressBookIndividualTemplate(new FormFile(new System.IO.MemoryStream(changed), 0, changed.Length, "file", "book.xml")),
+                Throws.TypeOf<System.Xml.XmlException>());
+        }
+
+        [Test]
         public void ContactsExportIsScheduledAsTheExportTheWorkerRuns()
         {
             var selected = new Dictionary<int, List<int>> { [4] = new List<int> { 2 } };

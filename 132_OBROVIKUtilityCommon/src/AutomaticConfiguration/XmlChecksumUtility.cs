@@ -16,6 +16,38 @@ namespace OBROVIK.Utility.Common.AutomaticConfiguration
         private const string Suffix = "-->";
 
         /// <summary>
+        /// A template: <paramref name="content"/> (a model in its JSON form) as the text of a root
+        /// element named <paramref name="root"/>, followed by its SHA-256 checksum. The stream is at
+        /// its start.
+        /// </summary>
+        public static Stream ToTemplateStream(string root, string content)
+        {
+            var document = new XDocument(new XDeclaration("1.0", "utf-8", "true"), new XElement(root, content));
+            var stream = document.ToStreamIncludingChecksum();
+            stream.Position = 0;
+            return stream;
+        }
+
+        /// <summary>
+        /// The content of a template written by <see cref="ToTemplateStream"/>. A file with another
+        /// root or whose checksum does not match throws an XmlException with <paramref name="error"/>.
+        /// </summary>
+        public static string ReadTemplate(Stream stream, string root, string error)
+        {
+            var memory = new MemoryStream();
+            stream.CopyTo(memory);
+            memory.Position = 0;
+            var document = XDocument.Load(memory);
+            memory.Position = 0;
+            if (document.Root?.Name.LocalName != root || !ValidateChecksumSha256(memory))
+            {
+                throw new XmlException(error);
+            }
+
+            return document.Root.Value;
+        }
+
+        /// <summary>
         /// The document followed by its SHA-256 checksum; the stream is at its start.
         /// </summary>
         public static Stream ToStreamIncludingChecksum(this XDocument document)

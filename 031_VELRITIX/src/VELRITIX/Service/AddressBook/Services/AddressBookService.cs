@@ -280,45 +280,17 @@ namespace VELRITIX.Service.AddressBook.Services
         #region Automatic Configuration
 
         /// <summary>
-        /// A template is the configuration as XML under an AddressBook root, with the checksum the
+        /// A template is the configuration's JSON under an AddressBook root, with the checksum the
         /// other templates carry; a file that fails either check is refused.
         /// </summary>
         public AddressBookConfigurationInfo LoadAddressBookTemplate(IFormFile file)
         {
-            var stream = file.OpenReadStream();
-            var memory = new MemoryStream();
-            stream.CopyTo(memory);
-            memory.Position = 0;
-            var document = XDocument.Load(memory);
-            memory.Position = 0;
-            if (document.Root?.Name.LocalName != TemplateRoot || !XmlChecksumUtility.ValidateChecksumSha256(memory))
-            {
-                throw new XmlException("Invalid AddressBook xml");
-            }
-
-            var content = document.Root.Elements().FirstOrDefault();
-            if (content == null)
-            {
-                throw new XmlException("Invalid AddressBook xml");
-            }
-            using (var reader = content.CreateReader())
-            {
-                return (AddressBookConfigurationInfo)new DataContractSerializer(typeof(AddressBookConfigurationInfo)).ReadObject(reader);
-            }
+            return XmlChecksumUtility.ReadTemplate(file.OpenReadStream(), TemplateRoot, "Invalid AddressBook xml").CreateFromJsonString<AddressBookConfigurationInfo>();
         }
 
         public Stream SaveAddressBookTemplate(AddressBookConfigurationInfo model)
         {
-            var content = new XDocument();
-            using (var writer = content.CreateWriter())
-            {
-                new DataContractSerializer(typeof(AddressBookConfigurationInfo)).WriteObject(writer, model);
-            }
-
-            var document = new XDocument(new XDeclaration("1.0", "utf-8", "true"), new XElement(TemplateRoot, content.Root));
-            var stream = document.ToStreamIncludingChecksum();
-            stream.Position = 0;
-            return stream;
+            return XmlChecksumUtility.ToTemplateStream(TemplateRoot, model.Serialize());
         }
 
         public string GetAutomaticConfigurationAddressBookInfo(AddressBookConfigurationInfo addressBookInfo)

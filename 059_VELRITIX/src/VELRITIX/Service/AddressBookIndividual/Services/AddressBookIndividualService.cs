@@ -278,45 +278,17 @@ namespace VELRITIX.Service.AddressBookIndividual.Services
         #region Automatic Configuration
 
         /// <summary>
-        /// A template is the configuration as XML under an AddressBookIndividual root, with the
+        /// A template is the configuration's JSON under an AddressBookIndividual root, with the
         /// checksum the other templates carry; a file that fails either check is refused.
         /// </summary>
         public AddressBookIndividualConfigurationInfo LoadAddressBookIndividualTemplate(IFormFile file)
         {
-            var stream = file.OpenReadStream();
-            var memory = new MemoryStream();
-            stream.CopyTo(memory);
-            memory.Position = 0;
-            var document = XDocument.Load(memory);
-            memory.Position = 0;
-            if (document.Root?.Name.LocalName != TemplateRoot || !XmlChecksumUtility.ValidateChecksumSha256(memory))
-            {
-                throw new XmlException("Invalid AddressBookIndividual xml");
-            }
-
-            var content = document.Root.Elements().FirstOrDefault();
-            if (content == null)
-            {
-                throw new XmlException("Invalid AddressBookIndividual xml");
-            }
-            using (var reader = content.CreateReader())
-            {
-                return (AddressBookIndividualConfigurationInfo)new DataContractSerializer(typeof(AddressBookIndividualConfigurationInfo)).ReadObject(reader);
-            }
+            return XmlChecksumUtility.ReadTemplate(file.OpenReadStream(), TemplateRoot, "Invalid AddressBookIndividual xml").CreateFromJsonString<AddressBookIndividualConfigurationInfo>();
         }
 
         public Stream SaveAddressBookIndividualTemplate(AddressBookIndividualConfigurationInfo model)
         {
-            var content = new XDocument();
-            using (var writer = content.CreateWriter())
-            {
-                new DataContractSerializer(typeof(AddressBookIndividualConfigurationInfo)).WriteObject(writer, model);
-            }
-
-            var document = new XDocument(new XDeclaration("1.0", "utf-8", "true"), new XElement(TemplateRoot, content.Root));
-            var stream = document.ToStreamIncludingChecksum();
-            stream.Position = 0;
-            return stream;
+            return XmlChecksumUtility.ToTemplateStream(TemplateRoot, model.Serialize());
         }
 
         public string GetAutomaticConfigurationAddressBookIndividualInfo(AddressBookIndividualConfigurationInfo addressBookInfo)
