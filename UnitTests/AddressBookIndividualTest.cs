@@ -98,6 +98,7 @@ namespace VELRITIX.UnitTests
             });
             services.AddSingleton(taskManager.Object);
             services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton<OBROVIK.Utility.FileStorage.IFileStorage>(new OBROVIK.Utility.FileStorage.FileStorage(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "iab-files")));
 
             // The program's activator, as the bootstrapper runs it for the VELRITIX_ADDRESS_BOOK_INDIVIDUAL feature.
             var activator = (ServiceActivator)Activator.CreateInstance(
@@ -171,6 +172,28 @@ namespace VELRITIX.UnitTests
             Assert.That((loaded.MergingOptions, loaded.DeviceId), Is.EqualTo((MergingOptions.SmartMerge, "dev-1")));
             Assert.That(() => service.LoadAddressBookIndividualTemplate(new FormFile(new System.IO.MemoryStream(changed), 0, changed.Length, "file", "book.xml")),
                 Throws.TypeOf<System.Xml.XmlException>());
+        }
+
+        [Test]
+        public async System.Threading.Tasks.Task AnUploadedContactsFileIsImportedByItsColumnMapping()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            var csv = System.Text.Encoding.UTF8.GetBytes("Type,Name,Id\nContact,Anna,7\nContact,,8\n");
+
+            var upload = await service.UploadContacts(new FormFile(new System.IO.MemoryStream(csv), 0, csv.Length, "file", "contacts.csv"));
+            var contacts = service.ImportContacts(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties>
+            {
+                TableName = upload.TableName,
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.DisplayName] = 1,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.Id] = 2
+                }
+            });
+
+            Assert.That((upload.Example, upload.IdExist), Is.EqualTo((new List<string> { "Type", "Name", "Id" }, true)));
+            // The row without a display name is left out (the first column is always the entry type).
+            Assert.That(contacts.Select(c => (c.Id, c.DisplayName)), Is.EqualTo(new[] { (7, "Anna") }));
         }
 
         [Test]

@@ -227,32 +227,18 @@ namespace VELRITIX.Service.AddressBookIndividual.Services
         /// </summary>
         private async Task<UploadFileModel> Upload(IFormFile file, string idColumn)
         {
-            byte[] content;
-            using (var memory = new MemoryStream())
-            {
-                await file.CopyToAsync(memory).ConfigureAwait(false);
-                content = memory.ToArray();
-            }
-
-            var lines = new CsvReader(new MemoryStream(content)).ReadAllLines();
-            if (lines.Count == 0)
+            var stored = await CsvImportFiles.Store(FileStorage, file).ConfigureAwait(false);
+            if (stored == null)
             {
                 _logger.LogWarning("Upload(): the file {0} holds no lines", file.FileName);
                 return null;
             }
 
-            var stored = await FileStorage.StoreFile(new FileDescriptor
-            {
-                FileStream = new MemoryStream(content),
-                FileType = FileType.CsvImport,
-                FriendlyFileName = file.FileName
-            }).ConfigureAwait(false);
-
-            var header = lines[0];
+            var header = stored.Value.Header;
             return new UploadFileModel
             {
                 Example = header,
-                TableName = stored.UniqueFileIdentifier,
+                TableName = stored.Value.FileId,
                 IdExist = header.Any(column => string.Equals(column?.Trim(), idColumn, StringComparison.OrdinalIgnoreCase))
             };
         }
@@ -262,15 +248,7 @@ namespace VELRITIX.Service.AddressBookIndividual.Services
         /// </summary>
         private IEnumerable<IList<string>> ReadStoredLines(string fileId)
         {
-            var file = FileStorage.RetrieveFile(fileId).Result;
-            if (file?.FileStream == null)
-            {
-                throw new ArgumentException("The uploaded file is not found");
-            }
-            using (var stream = file.FileStream)
-            {
-                return new CsvReader(stream).ReadAllLines().Skip(1).ToList();
-            }
+            return CsvImportFiles.ReadDataLines(FileStorage, fileId);
         }
 
         #endregion
