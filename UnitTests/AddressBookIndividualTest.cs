@@ -46,23 +46,9 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class AddressBookIndividualTest
     {
-        private static readonly DatabaseSettings Settings = new DatabaseSettings
-        {
-            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
-        };
+        private static readonly DatabaseSettings Settings = TestDatabase.Settings;
 
         private static string connectionString;
-
-        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
-        {
-            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
-            {
-            }
-
-            protected override string DatabaseName => "ndmdb_iab";
-
-            protected override List<string> PreviousDatabaseNames => null;
-        }
 
         private readonly List<ScheduleTaskRequest> _scheduled = new List<ScheduleTaskRequest>();
         private ServiceProvider _provider;
@@ -71,15 +57,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void CreateDatabase()
         {
-            var manager = new OwnDatabaseManager(Settings);
-            if (manager.IsDatabaseExist)
-            {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
-            }
-
-            manager.PrepareDatabase();
-            connectionString = manager.GetConnectionString();
+            connectionString = TestDatabase.Create("ndmdb_iab");
         }
 
         [SetUp]

@@ -37,39 +37,14 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class DataLayerTest
     {
-        private static readonly DatabaseSettings Settings = new DatabaseSettings
-        {
-            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
-        };
+        private static readonly DatabaseSettings Settings = TestDatabase.Settings;
 
         private static string connectionString;
-
-        /// <summary>
-        /// The program's VELRITIX Firebird manager with a database name of this fixture.
-        /// </summary>
-        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
-        {
-            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
-            {
-            }
-
-            protected override string DatabaseName => "ndmdb_ts";
-
-            protected override List<string> PreviousDatabaseNames => null;
-        }
 
         [OneTimeSetUp]
         public void CreateDatabase()
         {
-            var manager = new OwnDatabaseManager(Settings);
-            if (manager.IsDatabaseExist)
-            {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
-            }
-
-            manager.PrepareDatabase();
-            connectionString = manager.GetConnectionString();
+            connectionString = TestDatabase.Create("ndmdb_ts");
         }
 
         [SetUp]

@@ -45,21 +45,7 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class DeviceRegistrationDataTest
     {
-        private static readonly DatabaseSettings Settings = new DatabaseSettings
-        {
-            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
-        };
-
-        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
-        {
-            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
-            {
-            }
-
-            protected override string DatabaseName => "ndmdb_reg";
-
-            protected override List<string> PreviousDatabaseNames => null;
-        }
+        private static readonly DatabaseSettings Settings = TestDatabase.Settings;
 
         private static string connectionString;
         private ServiceProvider _provider;
@@ -67,15 +53,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void CreateDatabase()
         {
-            var manager = new OwnDatabaseManager(Settings);
-            if (manager.IsDatabaseExist)
-            {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
-            }
-
-            manager.PrepareDatabase();
-            connectionString = manager.GetConnectionString();
+            connectionString = TestDatabase.Create("ndmdb_reg");
         }
 
         [SetUp]

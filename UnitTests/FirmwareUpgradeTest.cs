@@ -58,15 +58,7 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class FirmwareUpgradeTest
     {
-        private static readonly DatabaseSettings Settings = new DatabaseSettings
-            { DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey" };
-
-        private sealed class OwnDatabaseManager(DatabaseSettings settings) : VelritixFirebirdDatabaseManager(settings)
-        {
-            protected override string DatabaseName => "ndmdb_fw";
-
-            protected override List<string> PreviousDatabaseNames => null;
-        }
+        private static readonly DatabaseSettings Settings = TestDatabase.Settings;
 
         private sealed class OnlyDeviceController : ControllerFeatureProvider
         {
@@ -81,14 +73,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartHost()
         {
-            var manager = new OwnDatabaseManager(Settings);
-            if (manager.IsDatabaseExist)
-            {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
-            }
-            manager.PrepareDatabase();
-            _connectionString = manager.GetConnectionString();
+            _connectionString = TestDatabase.Create("ndmdb_fw");
 
             var builder = WebApplication.CreateBuilder();
             builder.WebHost.UseUrls("http://127.0.0.1:0");

@@ -73,10 +73,7 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class TaskFlowTest
     {
-        private static readonly DatabaseSettings Settings = new DatabaseSettings
-        {
-            DatabaseType = DatabaseType.Firebird, Server = "127.0.0.1", PortNumber = 3050, UserID = "SYSDBA", Password = "masterkey"
-        };
+        private static readonly DatabaseSettings Settings = TestDatabase.Settings;
 
         private static readonly HashSet<string> DeletedDevices = new HashSet<string>();
         private static bool deleteSucceeds;
@@ -85,17 +82,6 @@ namespace VELRITIX.UnitTests
         private string connectionString;
         private WebApplication host;
         private HttpClient client;
-
-        private sealed class OwnDatabaseManager : VelritixFirebirdDatabaseManager
-        {
-            public OwnDatabaseManager(DatabaseSettings settings) : base(settings)
-            {
-            }
-
-            protected override string DatabaseName => "ndmdb_fl";
-
-            protected override List<string> PreviousDatabaseNames => null;
-        }
 
         /// <summary>The device list service no part holds: its descriptor names the operation.</summary>
         public sealed class DeviceListTestDescriptor : ApplicationServiceDescriptor
@@ -128,14 +114,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartHost()
         {
-            var manager = new OwnDatabaseManager(Settings);
-            if (manager.IsDatabaseExist)
-            {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(manager.GetConnectionString());
-            }
-            manager.PrepareDatabase();
-            connectionString = manager.GetConnectionString();
+            connectionString = TestDatabase.Create("ndmdb_fl");
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
