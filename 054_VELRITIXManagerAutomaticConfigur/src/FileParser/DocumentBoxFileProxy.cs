@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 
 namespace VELRITIX.Manager.AutomaticConfiguration.FileParser;
@@ -72,46 +71,8 @@ public class DocumentBoxFileProxy : IServiceFileProxy<DocumentBoxConfigurationIn
 		=> IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DocumentBox).Result.ServiceEndpoint.ToString();
 
 	/// <summary>
-	/// The reply is a zip; each entry is returned under its own name (IEP_DOC_S1, IEP_SYS_S1 ...).
-	/// replicateDeviceId is always sent, as empty text when null; taskId only when it has a value.
+	/// Each entry of the service's zip under its own name (IEP_DOC_S1, IEP_SYS_S1 ...).
 	/// </summary>
 	private static List<Tuple<string, Stream>> GetBinaryFiles(string resourceRoute, DocumentBoxConfigurationInfo model, string replicateDeviceId, int? taskId)
-	{
-		var route = DocumentBoxRoutes.GetRoute(ServiceAddress(), resourceRoute);
-		var fileParams = new Dictionary<string, string>()
-		{
-			{ "replicateDeviceId", replicateDeviceId ?? string.Empty }
-		};
-		if (taskId.HasValue)
-		{
-			fileParams.Add("taskId", taskId.Value.ToString());
-		}
-
-		var result = PostHelper.GetRequestParamsAsStream(route, model, fileParams).Result;
-		if (result.StatusCode != HttpStatusCode.OK)
-		{
-			throw new Exception($"bad request from {route}");
-		}
-
-		var ms = new MemoryStream();
-		result.Content.ReadAsStreamAsync().Result.CopyTo(ms);
-		ms.Position = 0;
-
-		var files = new List<Tuple<string, Stream>>();
-		using (var archive = new ZipArchive(ms, ZipArchiveMode.Read))
-		{
-			foreach (var entry in archive.Entries)
-			{
-				var entryStream = new MemoryStream();
-				using (var s = entry.Open())
-				{
-					s.CopyTo(entryStream);
-				}
-				entryStream.Position = 0;
-				files.Add(new Tuple<string, Stream>(entry.FullName, entryStream));
-			}
-		}
-
-		return files;
-	}
+		=> BinaryFilesRequest.Get(DocumentBoxRoutes.GetRoute(ServiceAddress(), resourceRoute), model, replicateDeviceId, taskId);
 }

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 
 namespace VELRITIX.Manager.AutomaticConfiguration.FileParser;
@@ -56,44 +55,7 @@ public class MediaCatalogFileProxy : IServiceFileProxy<MediaCatalogInfo, Tuple<s
 	/// value.
 	/// </summary>
 	public List<Tuple<string, Stream>> GetBinaryFile(MediaCatalogInfo model, string replicateDeviceId, int? taskId)
-	{
-		var route = MediaCatalogRoutes.MediaCatalogRouteHelper(ServiceAddress(), MediaCatalogRoutes.ExportAutomaticConfigurationICCProfile);
-		var fileParams = new Dictionary<string, string>()
-		{
-			{ "replicateDeviceId", replicateDeviceId ?? string.Empty }
-		};
-		if (taskId.HasValue)
-		{
-			fileParams.Add("taskId", taskId.Value.ToString());
-		}
-
-		var result = PostHelper.GetRequestParamsAsStream(route, model, fileParams).Result;
-		if (result.StatusCode != HttpStatusCode.OK)
-		{
-			throw new Exception($"bad request from {route}");
-		}
-
-		var ms = new MemoryStream();
-		result.Content.ReadAsStreamAsync().Result.CopyTo(ms);
-		ms.Position = 0;
-
-		var files = new List<Tuple<string, Stream>>();
-		using (var archive = new ZipArchive(ms, ZipArchiveMode.Read))
-		{
-			foreach (var entry in archive.Entries)
-			{
-				var entryStream = new MemoryStream();
-				using (var s = entry.Open())
-				{
-					s.CopyTo(entryStream);
-				}
-				entryStream.Position = 0;
-				files.Add(new Tuple<string, Stream>(entry.FullName, entryStream));
-			}
-		}
-
-		return files;
-	}
+		=> BinaryFilesRequest.Get(MediaCatalogRoutes.MediaCatalogRouteHelper(ServiceAddress(), MediaCatalogRoutes.ExportAutomaticConfigurationICCProfile), model, replicateDeviceId, taskId);
 
 	private static string ServiceAddress()
 		=> IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.MediaCatalog).Result.ServiceEndpoint.ToString();

@@ -80,7 +80,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.FileParser.Abstract
         /// replicateDeviceId is always sent, as empty text when null; taskId is added only when it
         /// has a value.
         /// </summary>
-        protected IDictionary<string, string> GetSaveFileParam(string replicateDeviceId, int? taskId)
+        protected internal static IDictionary<string, string> GetSaveFileParam(string replicateDeviceId, int? taskId)
         {
             Dictionary<string, string> fileParams = new Dictionary<string, string>()
             {
