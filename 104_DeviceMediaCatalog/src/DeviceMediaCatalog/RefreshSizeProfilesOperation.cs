@@ -102,7 +102,7 @@ namespace DeviceMediaCatalog
         /// Converts each device profile into a stored item, turning the dimension values and their
         /// supported flags into strings.
         /// </summary>
-        private List<SizeProfileItem> GenerateSizeProfileList(List<VELRITIX.AccessDevice.MediaCatalog.SizeProfileObj> sizeProfileData)
+        internal static List<SizeProfileItem> GenerateSizeProfileList(List<VELRITIX.AccessDevice.MediaCatalog.SizeProfileObj> sizeProfileData)
         {
             List<SizeProfileItem> sizeProfileList = new List<SizeProfileItem>();
             

@@ -65,60 +65,17 @@ namespace VELRITIX.Service.MediaCatalog.Services
         }
 
         /// <summary>
-        /// The upload is copied to a temporary file whose extension picks the reader. It counts as
-        /// a media group file when the reader accepts it and at least one group has an id (a size
-        /// list read as media groups gives groups without id). The temporary files are removed
-        /// afterwards.
+        /// It counts as a media group file when the reader accepts it and at least one group has
+        /// an id (a size list read as media groups gives groups without id).
         /// </summary>
-        private async Task<string> ProcessMediaGroupFile(IFormFile file, string extension)
+        private Task<string> ProcessMediaGroupFile(IFormFile file, string extension)
         {
-            string uploadPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
-            string xmlPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
-            try
-            {
-                using (var uploadStream = new FileStream(uploadPath, FileMode.Create, FileAccess.Write))
-                {
-                    await file.CopyToAsync(uploadStream);
-                }
-
-                List<MediaGroupObj> mediaGroupList;
-                if (!DocumentController.DeserializeMediaGroupFile(uploadPath, out mediaGroupList)
-                    || mediaGroupList == null
-                    || !mediaGroupList.Any(m => !string.IsNullOrEmpty(m.MediaGroupId)))
-                {
-                    _logger?.LogInformation($"File '{file.FileName}' holds no media group.");
-                    return null;
-                }
-
-                string storedPath = uploadPath;
-                if (DocumentController.GetFileType(uploadPath) != DocumentController.FileType.XML)
-                {
-                    if (!DocumentController.MediaProfileStoreToFile(DocumentController.FileType.XML, xmlPath, mediaGroupList))
-                    {
-                        _logger?.LogError($"Media group file '{file.FileName}' could not be written as XML.");
-                        return null;
-                    }
-
-                    storedPath = xmlPath;
-                }
-
-                using (var storedStream = new FileStream(storedPath, FileMode.Open, FileAccess.Read))
-                {
-                    StoreFileResult result = await FileStorage.StoreFile(new FileDescriptor
-                    {
-                        FileStream = storedStream,
-                        FileType = FileType.Xml,
-                        FriendlyFileName = StoredFileName
-                    });
-
-                    return result?.UniqueFileIdentifier;
-                }
-            }
-            finally
-            {
-                File.Delete(uploadPath);
-                File.Delete(xmlPath);
-            }
+            return CatalogUploadStore.Store<MediaGroupObj>(FileStorage, file, extension, StoredFileName,
+                DocumentController.DeserializeMediaGroupFile,
+                mediaGroupList => mediaGroupList.Any(m => !string.IsNullOrEmpty(m.MediaGroupId)),
+                (xmlPath, mediaGroupList) => DocumentController.MediaProfileStoreToFile(DocumentController.FileType.XML, xmlPath, mediaGroupList),
+                () => _logger?.LogInformation($"File '{file.FileName}' holds no media group."),
+                () => _logger?.LogError($"Media group file '{file.FileName}' could not be written as XML."));
         }
     }
 }

@@ -62,80 +62,20 @@ namespace VELRITIX.Service.MediaCatalog.Services
         /// </summary>
         public List<SizeProfileItem> GetSizeProfileList(List<SizeProfileObj> sizeProfileList)
         {
-            List<SizeProfileItem> sizeProfileItems = new List<SizeProfileItem>();
-
-            foreach (var item in sizeProfileList)
-            {
-                sizeProfileItems.Add(new SizeProfileItem()
-                {
-                    Name = item.SizeProfileAttribute.Size_list,
-                    ID = item.SizeProfileId,
-                    DimensionUnit = item.SizeProfileAttribute.Dimension_unit.ToString(),
-                    DimensionUnitSupported = item.SizeProfileAttribute.Dimension_unitSupported.ToString(),
-                    DimensionX = item.SizeProfileAttribute.Dimension_x.ToString(),
-                    DimensionXSupported = item.SizeProfileAttribute.Dimension_xSupported.ToString(),
-                    DimensionY = item.SizeProfileAttribute.Dimension_y.ToString(),
-                    DimensionYSupported = item.SizeProfileAttribute.Dimension_ySupported.ToString(),
-                });
-            }
-
-            return sizeProfileItems;
+            return DeviceMediaCatalog.RefreshSizeProfilesOperation.GenerateSizeProfileList(sizeProfileList) ?? new List<SizeProfileItem>();
         }
 
         /// <summary>
-        /// The upload is copied to a temporary file whose extension picks the reader; the size
-        /// list readers accept only files whose every entry has the size list fields. The
-        /// temporary files are removed afterwards.
+        /// The size list readers accept only files whose every entry has the size list fields.
         /// </summary>
-        private async Task<string> ProcessSizeListFile(IFormFile file, string extension)
+        private Task<string> ProcessSizeListFile(IFormFile file, string extension)
         {
-            string uploadPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
-            string xmlPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
-            try
-            {
-                using (var uploadStream = new FileStream(uploadPath, FileMode.Create, FileAccess.Write))
-                {
-                    await file.CopyToAsync(uploadStream);
-                }
-
-                List<SizeProfileObj> sizeProfileList;
-                if (!DocumentController.DeserializeSizeProfileFile(uploadPath, out sizeProfileList)
-                    || sizeProfileList == null
-                    || !sizeProfileList.Any())
-                {
-                    _logger?.LogInformation($"File '{file.FileName}' is no size list.");
-                    return null;
-                }
-
-                string storedPath = uploadPath;
-                if (DocumentController.GetFileType(uploadPath) != DocumentController.FileType.XML)
-                {
-                    if (!DocumentController.SizeProfileStoreToFile(DocumentController.FileType.XML, xmlPath, sizeProfileList))
-                    {
-                        _logger?.LogError($"Size list file '{file.FileName}' could not be written as XML.");
-                        return null;
-                    }
-
-                    storedPath = xmlPath;
-                }
-
-                using (var storedStream = new FileStream(storedPath, FileMode.Open, FileAccess.Read))
-                {
-                    StoreFileResult result = await FileStorage.StoreFile(new FileDescriptor
-                    {
-                        FileStream = storedStream,
-                        FileType = FileType.Xml,
-                        FriendlyFileName = StoredFileName
-                    });
-
-                    return result?.UniqueFileIdentifier;
-                }
-            }
-            finally
-            {
-                File.Delete(uploadPath);
-                File.Delete(xmlPath);
-            }
+            return CatalogUploadStore.Store<SizeProfileObj>(FileStorage, file, extension, StoredFileName,
+                DocumentController.DeserializeSizeProfileFile,
+                sizeProfileList => sizeProfileList.Any(),
+                (xmlPath, sizeProfileList) => DocumentController.SizeProfileStoreToFile(DocumentController.FileType.XML, xmlPath, sizeProfileList),
+                () => _logger?.LogInformation($"File '{file.FileName}' is no size list."),
+                () => _logger?.LogError($"Size list file '{file.FileName}' could not be written as XML."));
         }
     }
 }
