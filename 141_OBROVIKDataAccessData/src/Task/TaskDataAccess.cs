@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Task.Query;
 using OBROVIK.DataAccess.DbController;
@@ -519,7 +520,7 @@ namespace OBROVIK.DataAccess.Data.Task
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                return controller.SelectMultiple(
+                var tasks = controller.SelectMultiple(
                     TaskQueries.WithCreatedSince(TaskQueries.SelectTaskGeneralInfo, createdTime.HasValue),
                     CreatedTimeParams(controller, createdTime),
                     r => new TaskGeneralInfoCollector
@@ -529,6 +530,33 @@ namespace OBROVIK.DataAccess.Data.Task
                         startTime = r.GetDateTimeNullable("start_time"),
                         finishTime = r.GetDateTimeNullable("finish_time"),
                     });
+
+                // Each operation type of a task with the targets where none of its attempts
+                // ended well (a warning is no failure).
+                var operations = controller.SelectMultiple(
+                    TaskQueries.WithCreatedSince(TaskQueries.SelectFinishedOperations, createdTime.HasValue),
+                    CreatedTimeParams(controller, createdTime).Append(controller.CreateParameter("complete", (int)OperationProgress.Complete)).ToArray(),
+                    r => new
+                    {
+                        TaskId = Convert.ToInt32(r["task_id"]),
+                        Type = (OperationType)(r.GetIntNullable("operation_type") ?? 0),
+                        Target = r.GetStringNullable("target"),
+                        Status = (OperationStatus)(r.GetIntNullable("operation_status_id") ?? 0),
+                    });
+                foreach (var task in tasks)
+                {
+                    task.operation = operations.Where(o => o.TaskId == task.taskId)
+                        .GroupBy(o => o.Type)
+                        .Select(type => new OperationTypeCollector
+                        {
+                            OperationType = type.Key,
+                            FailedCount = type.GroupBy(o => o.Target)
+                                .Count(target => !target.Any(o => TaskManagerHelper.IsSuccessStatus(o.Status) || o.Status == OperationStatus.Warning)),
+                        })
+                        .ToList();
+                }
+
+                return tasks;
             }
         }
 
@@ -703,8 +731,23 @@ namespace OBROVIK.DataAccess.Data.Task
             }
         }
 
+        /// <summary>
+        /// The task's row; its notification flag and trigger event (the event its trigger row
+        /// holds too) are kept in its definition only.
+        /// </summary>
         private static TaskListResult ReadTask(IDataReader reader)
         {
+            var json = reader.GetStringNullable("taskJsonDefinition");
+            ScheduleTaskRequest definition = null;
+            try
+            {
+                definition = string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<ScheduleTaskRequest>(json);
+            }
+            catch (JsonException)
+            {
+            }
+
+            var finishTime = reader.GetDateTimeNullable("finish_time");
             return new TaskListResult
             {
                 TaskId = Convert.ToInt32(reader["task_id"]),
@@ -715,7 +758,12 @@ namespace OBROVIK.DataAccess.Data.Task
                 CreateTime = ToMilliSec(reader.GetDateTimeNullable("create_time")),
                 ScheduledTime = ToMilliSec(reader.GetDateTimeNullable("scheduled_time")),
                 StartTime = ToMilliSec(reader.GetDateTimeNullable("start_time")),
-                JsonDefinitions = reader.GetStringNullable("taskJsonDefinition"),
+                FinishTime = finishTime.HasValue ? ToMilliSec(finishTime) : null,
+                IsPersistent = reader.GetBooleanNullable("isPersistent") ?? false,
+                IsEnabled = reader.GetBooleanNullable("isEnable") ?? false,
+                TriggerEvent = definition?.TriggerDefinition?.TriggerEvent ?? default,
+                SendNotification = definition?.SendNotification ?? false,
+                JsonDefinitions = json,
             };
         }
 

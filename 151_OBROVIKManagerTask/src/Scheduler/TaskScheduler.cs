@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.Logging;
@@ -19,7 +18,6 @@ namespace OBROVIK.Manager.Task.Scheduler
     {
         private readonly IClusteredScheduler scheduler;
         private readonly ILogger<ITaskScheduler> logger;
-        private readonly ConcurrentDictionary<int, List<string>> jobsOfTasks = new ConcurrentDictionary<int, List<string>>();
 
         public TaskScheduler(IClusteredScheduler scheduler, ILogger<ITaskScheduler> logger)
         {
@@ -67,12 +65,14 @@ namespace OBROVIK.Manager.Task.Scheduler
         /// <inheritdoc />
         public void UnscheduleTask(int taskId)
         {
-            if (jobsOfTasks.TryRemove(taskId, out var jobIds))
+            // The jobs are found in the scheduler's store, which keeps them across restarts.
+            var jobIds = scheduler.GetJobIds<TaskJob>()
+                .Where(id => scheduler.GetJobArguments<TaskJob>(id)?.Arguments?.TryGetValue(TaskManagerConstants.TaskIdArgument, out var value) == true
+                             && Convert.ToInt32(value) == taskId)
+                .ToList();
+            if (jobIds.Count > 0)
             {
-                lock (jobIds)
-                {
-                    scheduler.UnscheduleJobs<TaskJob>(jobIds.ToList());
-                }
+                scheduler.UnscheduleJobs<TaskJob>(jobIds);
                 logger?.LogDebug("UnscheduleTask(): jobs of task {0} removed.", taskId);
             }
         }
@@ -84,11 +84,6 @@ namespace OBROVIK.Manager.Task.Scheduler
                 Arguments = new Dictionary<string, object> { { TaskManagerConstants.TaskIdArgument, taskId } }
             };
             var jobId = scheduler.ScheduleJob<TaskJob>(arguments, schedule);
-            var jobIds = jobsOfTasks.GetOrAdd(taskId, _ => new List<string>());
-            lock (jobIds)
-            {
-                jobIds.Add(jobId);
-            }
             logger?.LogDebug("Schedule(): task {0} scheduled as job {1} ({2}).", taskId, jobId, schedule.Type);
             return jobId;
         }

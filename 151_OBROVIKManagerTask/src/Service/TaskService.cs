@@ -539,7 +539,7 @@ namespace OBROVIK.Manager.Task.Service
                 return;
 
             var runningTask = item.Task;
-            bool succeeded = IsSuccess(status);
+            bool succeeded = TaskManagerHelper.IsSuccessStatus(status);
             bool warning = status == OperationStatus.Warning;
             var dispatch = new List<OperationType>();
             Status? finalStatus = null;
@@ -655,27 +655,6 @@ namespace OBROVIK.Manager.Task.Service
                     logger?.LogWarning(ex, "EndTask(): the end of task {0} was not reported.", taskId);
                 }
             });
-        }
-
-        private static bool IsSuccess(OperationStatus status)
-        {
-            switch (status)
-            {
-                case OperationStatus.Success:
-                case OperationStatus.Successful:
-                case OperationStatus.successful:
-                case OperationStatus.Successfully:
-                case OperationStatus.Succeeded:
-                case OperationStatus.SUCCEEDED:
-                case OperationStatus.Succeed:
-                case OperationStatus.Completed:
-                case OperationStatus.Done:
-                case OperationStatus.Ok:
-                case OperationStatus.OK:
-                    return true;
-                default:
-                    return false;
-            }
         }
 
         private static bool IsRunningStatus(Status status)

@@ -17,5 +17,29 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Util
                 || status == Status.Failed
                 || status == Status.CompletedWithErrors;
         }
+
+        /// <summary>
+        /// True for the states of an operation that succeeded.
+        /// </summary>
+        public static bool IsSuccessStatus(OperationStatus status)
+        {
+            switch (status)
+            {
+                case OperationStatus.Success:
+                case OperationStatus.Successful:
+                case OperationStatus.successful:
+                case OperationStatus.Successfully:
+                case OperationStatus.Succeeded:
+                case OperationStatus.SUCCEEDED:
+                case OperationStatus.Succeed:
+                case OperationStatus.Completed:
+                case OperationStatus.Done:
+                case OperationStatus.Ok:
+                case OperationStatus.OK:
+                    return true;
+                default:
+                    return false;
+            }
+        }
     }
 }

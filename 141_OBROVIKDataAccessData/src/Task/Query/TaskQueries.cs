@@ -197,6 +197,14 @@ namespace OBROVIK.DataAccess.Data.Task.Query
                 FROM ""Tasks"" t WHERE" + CreatedSince;
 
         /// <summary>
+        /// The finished operations (@complete is OperationProgress.Complete) of the tasks created
+        /// since @createdTime.
+        /// </summary>
+        internal const string SelectFinishedOperations = @"SELECT o.""task_id"", o.""operation_type"", o.""target"", o.""operation_status_id""
+                FROM ""Operations"" o INNER JOIN ""Tasks"" t ON t.""task_id"" = o.""task_id""
+                WHERE" + CreatedSince + @" AND o.""operation_progress"" = @complete";
+
+        /// <summary>
         /// The polling tasks (the polling manager names them by category and priority and types
         /// them as polling).
         /// </summary>
