@@ -323,13 +323,19 @@ namespace OBROVIK.Main.Bootstrapper
         }
 
         /// <summary>
-        /// Creates the job scheduler of the process, so the jobs the modules scheduled run.
+        /// Creates the job scheduler of the process, so the jobs the modules scheduled run; the
+        /// main process starts it, so the jobs stored before a restart run there (the tasks and
+        /// discoveries among them keep their state in the main process).
         /// </summary>
         public void StartSchedulers(IDependencyInjection dependencyContainer)
         {
             try
             {
                 _scheduler = dependencyContainer.Get<IClusteredScheduler>();
+                if (_procId == MasterProcess)
+                {
+                    _scheduler?.Start();
+                }
             }
             catch (Exception ex)
             {
@@ -466,7 +472,22 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<VELRITIX.DataAccess.Data.Abstract.IMapViewDataAccess, VELRITIX.DataAccess.Data.MapView.MapViewDataAccess>();
             services.TryAddSingleton<IClusteredScheduler>(provider => new ClusteredScheduler(
                 provider.GetService<ILogger<ClusteredScheduler>>(),
-                _ => quartzSettings.Count == 0 ? null : new System.Collections.Specialized.NameValueCollection(quartzSettings)));
+                _ => quartzSettings.Count == 0 ? null : WithDataSource(new System.Collections.Specialized.NameValueCollection(quartzSettings))));
+        }
+
+        /// <summary>
+        /// The job store's data source, where the settings name one without a connection string,
+        /// is the program's database.
+        /// </summary>
+        private System.Collections.Specialized.NameValueCollection WithDataSource(System.Collections.Specialized.NameValueCollection properties)
+        {
+            var key = $"quartz.dataSource.{properties["quartz.jobStore.dataSource"]}.connectionString";
+            if (properties["quartz.jobStore.dataSource"] != null && properties[key] == null)
+            {
+                properties[key] = GetConnectionString();
+            }
+
+            return properties;
         }
 
         private static List<Type> GetProgramTypes()

@@ -101,6 +101,13 @@ namespace OBROVIK.Utility.Scheduler.Environment
             return GetScheduler<T>().GetTriggersOfJob(new JobKey(jobId, typeof(T).FullName));
         }
 
+        /// <inheritdoc />
+        public void Start()
+        {
+            foreach (ClusteredSchedulerType type in Enum.GetValues(typeof(ClusteredSchedulerType)))
+                GetScheduler(type);
+        }
+
         /// <summary>
         /// Stops all started schedulers, letting running jobs finish.
         /// </summary>
@@ -112,7 +119,11 @@ namespace OBROVIK.Utility.Scheduler.Environment
 
         private IScheduler GetScheduler<T>() where T : IClusteredJob
         {
-            var type = SchedulerTypeOf(typeof(T));
+            return GetScheduler(SchedulerTypeOf(typeof(T)));
+        }
+
+        private IScheduler GetScheduler(ClusteredSchedulerType type)
+        {
             return schedulers.GetOrAdd(type, t => new Lazy<IScheduler>(() => StartScheduler(t))).Value;
         }
 

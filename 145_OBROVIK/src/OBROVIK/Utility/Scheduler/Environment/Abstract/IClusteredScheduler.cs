@@ -32,6 +32,9 @@ namespace OBROVIK.Utility.Scheduler.Environment.Abstract
         /// <summary>Runs a scheduled job now, besides its schedule.</summary>
         void RunJob<T>(string jobId) where T : IClusteredJob;
 
+        /// <summary>Starts the scheduler of every type, so the jobs stored before run.</summary>
+        void Start();
+
         /// <summary>The triggers of a scheduled job.</summary>
         Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob<T>(string jobId) where T : IClusteredJob;
     }
