@@ -280,7 +280,7 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
     /// <returns>Status code</returns>
     [HttpPut]
     [Route("edit/{jobName}")]
-    [Produces(typeof(int))]
+    [Produces(typeof(string))]
     [Versions(versions: new[] { "v0.9" })]
     public async Task<IActionResult> UpdateDiscoveryTask(string jobName, [FromBody] DiscoveryDetails discoveryDetails)
     {
@@ -295,6 +295,12 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
             return new BadRequestObjectResult("Job Name can't be empty");
         }
 
+        if (null == await this._discoveryMngr.GetDiscoveryJob(jobName))
+        {
+            this._logger.LogWarning($"UpdateDiscoveryTask(): job {jobName} not found");
+            return new NotFoundObjectResult(jobName);
+        }
+
         // A password is replaced only when its matching IsNewPasswordSet flag is true. When the
         // flags object is null, or a flag is false, the stored value for jobName is kept, so a
         // client that echoes back the blanked passwords from GetDiscoveryTask does not wipe them.
@@ -302,8 +308,7 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
             || false == discoveryDetails.DeviceConnectionParams.IsNewPasswordSet.IsNewCCRXPasswordSet)
         {
             // The stored job is fetched again for each password that is kept, so up to four reads
-            // can happen. The read assumes jobName exists, because a null result would fail when
-            // its DeviceConnectionParams is accessed.
+            // can happen.
             var oldDiscoveryDetails = await this._discoveryMngr.GetDiscoveryJob(jobName);
             discoveryDetails.DeviceConnectionParams.CommandCenterPassword = oldDiscoveryDetails.DeviceConnectionParams.CommandCenterPassword;
         }
@@ -334,7 +339,7 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
         // delete runs the old job can no longer be read back.
         this._discoveryMngr.DeleteDiscoveryJobs(new List<string> { jobName });
         string login = RequestUserService.GetUserLogin(this.HttpContext.User);
-        this._discoveryMngr.AddDiscoveryTask(discoveryDetails, login);
+        string newJobName = this._discoveryMngr.AddDiscoveryTask(discoveryDetails, login);
 
         this._auditLogSessionManager.WriteEvent(
             login,
@@ -342,7 +347,7 @@ public class DiscoveryManagerController : EventDependendController<DiscoveryMana
             AuditOutcome.Success,
             discoveryDetails.Label);
 
-        return new OkResult();
+        return new OkObjectResult(newJobName);
     }
 
     /// <summary>
