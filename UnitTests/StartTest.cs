@@ -17,6 +17,7 @@ using OBROVIK.DataAccess.Data.System;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Main.Bootstrapper;
 using OBROVIK.Manager.Task.Service;
+using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Service.SystemConfiguration.Models;
@@ -246,6 +247,61 @@ namespace VELRITIX.UnitTests
         }
 
         [Test, Order(4)]
+        public void ADiscoveryTaskEndsWithItsFinishTimeAndTheNextDiscoveryIsAccepted()
+        {
+            // No printer answers here: the worker reports its failure over HTTP, which ends the task.
+            var (status, body) = Call(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
+            Assert.That(status, Is.EqualTo(HttpStatusCode.OK), body);
+            var until = DateTime.UtcNow.AddSeconds(60);
+            JToken task;
+            do
+            {
+                Thread.Sleep(500);
+                task = JObject.Parse(Call(HttpMethod.Get, $"/task-manager/tasks/{body}/details", null).Body)["taskDetails"];
+            }
+            while ((int)task["statusId"] is 0 or 1 && DateTime.UtcNow < until);
+
+            Assert.That((int)task["statusId"], Is.AnyOf(2, 3), "Completed or Failed");
+            Assert.That((long?)task["finishTime"], Is.GreaterThanOrEqualTo((long)task["startTime"]));
+            Assert.That(Call(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.OK), "no longer 409");
+
+            // The task list shows the flags a task is stored with.
+            var id = Call(HttpMethod.Post, "/task-manager/tasks", @"{ ""taskName"": ""flags"", ""schedule"": ""Manual"", ""persistent"": true, ""sendNotification"": true, ""operations"": [] }").Body;
+            var listed = JObject.Parse(Call(HttpMethod.Post, "/task-manager/tasks/list", "{}").Body)["tasks"].Single(t => (string)t["taskId"] == id);
+            Assert.That(((bool)listed["isPersistent"], (bool)listed["isEnabled"], (bool)listed["sendNotification"], (long?)listed["finishTime"]), Is.EqualTo((true, true, true, (long?)null)));
+        }
+
+        [Test, Order(5)]
+        public void AWeeklyDiscoveryScheduledBeforeARestartIsListedAndRunsAfterIt()
+        {
+            Assert.That(Call(HttpMethod.Put, "/discovery-service/edit/no-such-job", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.NotFound));
+
+            // Weekly at the next minute but two (local time, as the schedule is given), edited once.
+            var at = DateTime.Now.AddMinutes(3);
+            var weekly = Discovery($@"{{ ""schedule"": {{ ""mode"": ""Weekly"", ""weekday"": ""{at.DayOfWeek}"", ""time"": ""{at:HH:mm}"" }} }}");
+            Assert.That(Call(HttpMethod.Post, "/discovery-service/discover", weekly), Is.EqualTo((HttpStatusCode.OK, "-1")));
+            var jobName = (string)JArray.Parse(Call(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body).Single()["jobName"];
+            var (status, edited) = Call(HttpMethod.Put, $"/discovery-service/edit/{jobName}", weekly);
+            Assert.That(status, Is.EqualTo(HttpStatusCode.OK), edited);
+            int before = DiscoveryTaskCount();
+
+            kill(main.Id, 15);
+            Assert.That(main.WaitForExit(60000), Is.True);
+            main = Run(output);
+            WaitUntilAnswering(mainHttps, main);
+
+            var listed = JArray.Parse(Call(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body);
+            Assert.That(listed.Select(j => (string)j["jobName"]), Is.EqualTo(new[] { JToken.Parse(edited).Value<string>() }));
+            var until = at.AddMinutes(1);
+            while (DiscoveryTaskCount() == before && DateTime.Now < until)
+            {
+                Thread.Sleep(1000);
+            }
+
+            Assert.That(DiscoveryTaskCount(), Is.GreaterThan(before), "the stored weekly discovery started a task");
+        }
+
+        [Test, Order(6)]
         public void StoppingTheMainProcessStopsItsSubProcesses()
         {
             // SIGTERM, as a service manager stops the program: the host stops, and the
@@ -289,6 +345,12 @@ namespace VELRITIX.UnitTests
             {
                 startInfo.ArgumentList.Add(arg);
             }
+
+            // The program's secret is this test's, so the test calls it as its services do; and it
+            // trusts its certificate in a store of its own (.NET finds a root by its subject, and
+            // every database made anew makes another CN=localhost).
+            startInfo.Environment[ServiceIdentity.Variable] = ServiceIdentity.Secret;
+            startInfo.Environment["HOME"] = folder;
 
             var process = Process.Start(startInfo);
             process.OutputDataReceived += (_, e) => { lock (log) log.AppendLine(e.Data); };
@@ -335,6 +397,34 @@ namespace VELRITIX.UnitTests
             }
 
             return client.SendAsync(request).GetAwaiter().GetResult();
+        }
+
+        /// <summary>A call of the main process as the program's own services make it.</summary>
+        private (HttpStatusCode Status, string Body) Call(HttpMethod method, string path, string json)
+        {
+            var request = new HttpRequestMessage(method, $"https://localhost:{mainHttps}{path}");
+            request.Headers.Add(ServiceIdentity.HeaderName, ServiceIdentity.Secret);
+            if (json != null)
+            {
+                request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+            }
+
+            using var response = client.SendAsync(request).GetAwaiter().GetResult();
+            return (response.StatusCode, Body(response));
+        }
+
+        /// <summary>A discovery of this machine's address, with the automatic discovery given.</summary>
+        private static string Discovery(string automaticDiscovery) =>
+            $@"{{ ""label"": ""start-test"", ""byAddresses"": {{ ""addresses"": [ ""127.0.0.1"" ] }}, ""automaticDiscovery"": {automaticDiscovery ?? "null"},
+                 ""deviceConnectionParams"": {{ ""isUseSnmpv1v2"": true, ""readCommunity"": ""public"", ""timeout"": 1, ""snmpRetries"": 0 }} }}";
+
+        private static int DiscoveryTaskCount()
+        {
+            using var connection = new FbConnection(new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString());
+            connection.Open();
+            using var command = new FbCommand(@"SELECT COUNT(*) FROM ""Tasks"" WHERE ""task_name"" = @name", connection);
+            command.Parameters.AddWithValue("name", OperationType.DeviceDiscovery.ToString());
+            return Convert.ToInt32(command.ExecuteScalar());
         }
 
         private string Get(int port, string path, params (string Name, string Value)[] headers)

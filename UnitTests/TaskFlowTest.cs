@@ -309,6 +309,20 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheAnalyticsCountATargetFailedOnceAndOnlyWhenNoAttemptSucceeded()
+        {
+            int completed = Schedule(OperationType.DeleteDevices, DeleteParams("dev-6"));
+            Assert.That(WaitForEnd(completed), Is.EqualTo(Status.Completed));
+            deleteSucceeds = false;
+            int failed = Schedule(1, new Operation { Type = OperationType.DeleteDevices, Parameters = DeleteParams("dev-7") });
+            Assert.That(WaitForEnd(failed), Is.EqualTo(Status.Failed));
+
+            var tasks = IoC.Instance().Get<ITaskDataAccess>().GetTaskGeneralInfoDataCollector(null);
+            long FailedCount(int taskId) => tasks.Single(t => t.taskId == taskId).operation.Single(o => o.OperationType == OperationType.DeleteDevices).FailedCount;
+            Assert.That((FailedCount(completed), FailedCount(failed)), Is.EqualTo((0L, 1L)), "two failed attempts on one target");
+        }
+
+        [Test]
         public void DevicesAlreadyDeletedEndWithAWarningNotAFailure()
         {
             DeletedDevices.Add("dev-4");
