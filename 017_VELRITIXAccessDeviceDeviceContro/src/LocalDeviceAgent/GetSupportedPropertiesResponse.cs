@@ -1,6 +1,6 @@
 namespace LocalDeviceAgent {
     /// <summary>
-    /// The property IDs the local device agent serves for the printer asked about.
+    /// The property IDs the local device agent serves.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("dotnet-svcutil", "0.4.0.0")]

@@ -12,6 +12,26 @@ namespace Jalrovik.LocalDeviceComponents.CommandCodec
 	public class CommandCodec : IDisposable
 	{
 		/// <summary>
+		/// Property ids the local device agent names: the ids 017's device controllers send
+		/// (SerialNumber 5012, MacAddress 5016) and the two its GetProperty gives (0x1532, 0x1519).
+		/// </summary>
+		public enum PropertySet
+		{
+			PRODUCT_SERIAL_N = 5012,
+			PRODUCT_MAC_ADDR = 5016,
+			ALL_ERRORS = 0x1519,
+			JOB_END_NOTICE = 0x1532
+		}
+
+		/// <summary>
+		/// The index GetPropertyValue takes: NONE (0) asks for the whole value, not one entry.
+		/// </summary>
+		public enum OptionSet
+		{
+			NONE = 0
+		}
+
+		/// <summary>
 		/// Creates CommandCodec object. That represent all needed methods for getting property commands and property values.
 		/// </summary>
 		/// <param name="modelName"></param>
