@@ -16,6 +16,7 @@ namespace VELRITIX.UnitTests
     {
         private const string Address = "http://127.0.0.1:9000/Jalrovik/LDA/";
         private Process _agent;
+        private string _lockFile;
 
         [OneTimeSetUp]
         public void StartAgent()
@@ -28,9 +29,9 @@ namespace VELRITIX.UnitTests
             string bin = Path.Combine(root.FullName, "110_LDAService", "src", "bin");
             string exe = Directory.Exists(bin) ? Directory.GetFiles(bin, "LDAService.exe", SearchOption.AllDirectories).FirstOrDefault() : null;
             Assert.That(exe, Is.Not.Null, "110_LDAService/src is not built");
-            string lockFile = Path.Combine(Path.GetTempPath(), "lda-test-" + Guid.NewGuid() + ".lock");
+            _lockFile = Path.Combine(Path.GetTempPath(), "lda-test-" + Guid.NewGuid() + ".lock");
             // -d: mono-service loads the program's assemblies from its working directory.
-            _agent = Process.Start(new ProcessStartInfo("mono-service", $"--no-daemon -d:\"{Path.GetDirectoryName(exe)}\" -l:\"{lockFile}\" \"{exe}\"") { UseShellExecute = false });
+            _agent = Process.Start(new ProcessStartInfo("mono-service", $"--no-daemon -d:\"{Path.GetDirectoryName(exe)}\" -l:\"{_lockFile}\" \"{exe}\"") { UseShellExecute = false });
             for (var i = 0; i < 100 && !_agent.HasExited; i++)
             {
                 try
@@ -54,6 +55,10 @@ namespace VELRITIX.UnitTests
                 _agent.Kill();
             }
             _agent?.Dispose();
+            if (_lockFile != null)
+            {
+                File.Delete(_lockFile);
+            }
         }
 
         [Test]
