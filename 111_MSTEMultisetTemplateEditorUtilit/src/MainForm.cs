@@ -66,7 +66,9 @@ namespace MSTE.MultisetTemplateEditorUtilites
                 set { refreshHandler = value; }
             }
         }
-        List<TemplateListDataSource> dataSource = new List<TemplateListDataSource>();
+        // A BindingList tells the list's binding of each entry added or removed: Mono's list box
+        // keeps the old position of a plain list that shrank, and closing a template threw.
+        BindingList<TemplateListDataSource> dataSource = new BindingList<TemplateListDataSource>();
         /// <summary>
         /// This is shared with the worker in SetSourceFileStart and must be set before that thread
         /// starts.

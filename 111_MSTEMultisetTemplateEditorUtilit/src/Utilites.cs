@@ -7,10 +7,10 @@ namespace MSTE.MultisetTemplateEditorUtilites
 {
     /// <summary>
     /// The editor's start options (OEM brands, help file) and the change of a template file from
-    /// the command line. The options are read from the program's runtime configuration
-    /// (runtimeconfig.json "configProperties"): "MSTE.OemBrands" (brands, comma-separated),
-    /// "MSTE.UseAllOemBrands" and "MSTE.AddJalrovikModelInOem". With none set the editor starts as
-    /// the maker's own, not as an OEM's.
+    /// the command line. The options are read from the host program's AppContext: the data
+    /// "MSTE.OemBrands" (brands, comma-separated) and the switches "MSTE.UseAllOemBrands" and
+    /// "MSTE.AddJalrovikModelInOem". With none set the editor starts as the maker's own, not as an
+    /// OEM's.
     /// </summary>
     public static class Utilites
     {

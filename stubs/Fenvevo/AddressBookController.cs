@@ -1,6 +1,7 @@
 // Stand-in for the host program's API: the Fenvevo desktop program that loads part 111 as an
 // add-in. That program is not rebuilt here; only the members part 111 calls are here.
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using Fenvevo.Device.Controllers.DeviceAddressBookController.ValueObjects;
 
 namespace Fenvevo.Device.Controllers.DeviceAddressBookController.ValueObjects
@@ -46,6 +47,19 @@ namespace Fenvevo.Device.Controllers.DeviceAddressBookController.ValueObjects
 
         public string DisplayNameKana { get; set; }
     }
+
+    /// <summary>
+    /// A device address book: its personal entries and its groups.
+    /// </summary>
+    [XmlRoot("AddressBook")]
+    public class AddressBookValue
+    {
+        [XmlElement("Contact")]
+        public List<PersonalAddressValue> Contacts { get; } = new List<PersonalAddressValue>();
+
+        [XmlElement("Group")]
+        public List<GroupAddressValue> Groups { get; } = new List<GroupAddressValue>();
+    }
 }
 
 namespace Fenvevo.Device.Controllers.DeviceAddressBookController
@@ -56,23 +70,22 @@ namespace Fenvevo.Device.Controllers.DeviceAddressBookController
     /// </summary>
     public class MultiSetAddressBookController
     {
-        private readonly List<PersonalAddressValue> personalRecords = new List<PersonalAddressValue>();
-        private readonly List<GroupAddressValue> groupRecords = new List<GroupAddressValue>();
+        internal AddressBookValue Book { get; set; } = new AddressBookValue();
 
         public int GetPersonalRecordsCountFromDevice()
         {
-            return personalRecords.Count;
+            return Book.Contacts.Count;
         }
 
         /// <summary>The personal entry at <paramref name="index"/>, counted from 1.</summary>
         public PersonalAddressValue GetPersonalTOCRecord(int index)
         {
-            return personalRecords[index - 1];
+            return Book.Contacts[index - 1];
         }
 
         public List<GroupAddressValue> GetGroupTOC()
         {
-            return new List<GroupAddressValue>(groupRecords);
+            return new List<GroupAddressValue>(Book.Groups);
         }
     }
 }

@@ -1,10 +1,16 @@
 // Stand-in for the host program's API: the Fenvevo desktop program that loads part 111 as an
 // add-in. That program is not rebuilt here; only the members part 111 calls are here. The
-// feature copiers themselves (address book, user list, ...) are add-ins of the host, found under
-// "/Fenvevo/DeviceMultiSet/Copiers"; none is part of this build.
+// feature copiers (address book, user list, document box) are add-ins of the host, found under
+// "/Fenvevo/DeviceMultiSet/Copiers/ForMste"; here they are plain copiers over the services of
+// DeviceMultiSetServices.cs, each with a grid editor of its settings.
+using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Threading;
+using System.Windows.Forms;
 using Fenvevo.Device.Applications.CommonDeviceProperties;
+using Fenvevo.Device.Applications.CommonMultiSet.InterfacesImplementations;
+using Fenvevo.Device.Services.DeviceMultiSetService.Services;
 using Fenvevo.Device.Services.MultiSetService;
 
 namespace Fenvevo.Device.Applications.CommonMultiSet.Copiers
@@ -51,6 +57,12 @@ namespace Fenvevo.Device.Applications.CommonMultiSet.Copiers
     {
         private IMultiSetService multiSetService;
         private string destinationType;
+
+        /// <summary>A copier starts with an empty service.</summary>
+        protected MultiSetCopier()
+        {
+            multiSetService = CreateEmptyService();
+        }
 
         public abstract string Name { get; }
 
@@ -201,6 +213,110 @@ namespace Fenvevo.Device.Applications.CommonMultiSet.Copiers
             {
                 copier.SetSourceFile(fileName);
             }
+        }
+    }
+
+    /// <summary>
+    /// A copier of this stand-in over a template service. The one model of the model table
+    /// supports each feature, so each copier is supported by any destination. Its editor shows a
+    /// copy of the settings and keeps it on OK.
+    /// </summary>
+    public abstract class TemplateCopier<TService> : MultiSetCopier where TService : TemplateService, new()
+    {
+        public override bool IsSupportedByDestination
+        {
+            get { return true; }
+        }
+
+        public override void ViewAndEdit()
+        {
+            var service = (TemplateService)MultiSetService;
+            object settings = service.CopySettings();
+            using (var editor = new SettingsEditor(LocalizeManager.GetLocalized(Name), settings))
+            {
+                isDataChanged = false;
+                if (editor.ShowDialog() == DialogResult.OK)
+                {
+                    string before = service.ToText();
+                    service.Settings = settings;
+                    isDataChanged = service.ToText() != before;
+                }
+            }
+        }
+
+        protected override IMultiSetService CreateEmptyService()
+        {
+            return new TService();
+        }
+    }
+
+    public class AddressBookCopier : TemplateCopier<AddressBookService>, IMapper
+    {
+        public override string Name
+        {
+            get { return "AddressBook"; }
+        }
+
+        public List<string> InvisibleProperties { get; } = new List<string>();
+    }
+
+    public class UserListCopier : TemplateCopier<UserListService>
+    {
+        public override string Name
+        {
+            get { return "UserList"; }
+        }
+    }
+
+    public class DocumentBoxCopier : TemplateCopier<DocumentBoxService>
+    {
+        public override string Name
+        {
+            get { return "Device Document Box"; }
+        }
+    }
+
+    /// <summary>
+    /// The copiers' editor: a page with a grid for each list of the settings, edited in place.
+    /// </summary>
+    public class SettingsEditor : Form
+    {
+        public SettingsEditor(string title, object settings)
+        {
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            var grids = new List<DataGridView>();
+            foreach (System.Reflection.PropertyInfo property in settings.GetType().GetProperties())
+            {
+                var list = property.GetValue(settings, null) as IList;
+                if (list != null)
+                {
+                    var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = new BindingSource { DataSource = list } };
+                    grids.Add(grid);
+                    var page = new TabPage(property.Name);
+                    page.Controls.Add(grid);
+                    tabs.TabPages.Add(page);
+                }
+            }
+
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            Controls.Add(tabs);
+            Controls.Add(buttons);
+            CancelButton = cancel;
+            Text = title;
+            ClientSize = new Size(640, 360);
+            StartPosition = FormStartPosition.CenterParent;
+            // A cell still being edited is kept when the editor closes.
+            FormClosing += (s, e) =>
+            {
+                foreach (DataGridView grid in grids)
+                {
+                    grid.EndEdit();
+                    ((BindingSource)grid.DataSource).EndEdit();
+                }
+            };
         }
     }
 }

@@ -2,9 +2,9 @@
 // add-in. That program is not rebuilt here; only the members part 111 calls are here.
 //
 // The host reads its model tables (models, their device files and static properties, OEM names)
-// from files of its own installation, which are not part of this checkout. The tables here start
-// empty and nothing fills them, so no model is known: every generation is "Unknown" and no
-// controller is built.
+// from files of its own installation, which are not part of this checkout. The table here holds
+// one model, the maker's generic one (017's model-group.xml names it too), of a generation the
+// editor offers; there are no OEM names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -87,6 +87,13 @@ namespace Fenvevo.Device.Controllers.DeviceController
         /// <summary>Technical model name to <see cref="Model"/>.</summary>
         public Hashtable ModelTable { get; } = new Hashtable();
 
+        private ModelHandler()
+        {
+            var model = new Model { Name = "JALROVIK", DevFile = "generic" };
+            model.Properties[DeviceController.DeviceGenerationPropertyId] = new ArrayList { "Generic" };
+            ModelTable[model.Name] = model;
+        }
+
         public static ModelHandler getModelHandler()
         {
             return instance ?? (instance = new ModelHandler());
@@ -99,7 +106,7 @@ namespace Fenvevo.Device.Controllers.DeviceController
     public class DeviceController : IDeviceController
     {
         /// <summary>The property holding a model's generation name ("SF", "WC1", "GDI", ...).</summary>
-        private const int DeviceGenerationPropertyId = 2105152;
+        internal const int DeviceGenerationPropertyId = 2105152;
 
         private readonly ModelHandler.Model model;
 

@@ -2,6 +2,7 @@
 // add-in. That program is not rebuilt here; only the members part 111 calls are here (part 111
 // reads the value objects' properties by name, through reflection).
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace Fenvevo.Device.Controllers.DocumentBoxController.ValueObjects
 {
@@ -32,8 +33,10 @@ namespace Fenvevo.Device.Controllers.DocumentBoxController.ValueObjects
     /// <summary>
     /// The document boxes of a device.
     /// </summary>
+    [XmlRoot("DeviceDocumentBox")]
     public class BoxListValue
     {
+        [XmlElement("Box")]
         public List<BoxValue> Boxes { get; } = new List<BoxValue>();
     }
 }
@@ -57,8 +60,10 @@ namespace Fenvevo.Device.Controllers.UserController.ValueObjects
     /// <summary>
     /// A device's local user list.
     /// </summary>
+    [XmlRoot("UserList")]
     public class UserListValue
     {
+        [XmlElement("User")]
         public List<UserValue> Users { get; } = new List<UserValue>();
     }
 }

@@ -2,14 +2,19 @@
 // add-in. That program is not rebuilt here; only the members part 111 calls are here.
 //
 // The host's multi-set services read and write the settings template files (address book, user
-// list, document box and device settings, as XML or a zip of them). Their file formats and readers
-// are not part of this checkout, so the composite service here finds no service that reads a
-// given file and writes none: it says so through the progress sender's result, as the host does
-// for a file it cannot use.
+// list, document box, as XML or a zip of them). The host's own file formats are not part of this
+// checkout; the services here keep the form part 111's own code reads and writes: a feature's
+// document is XML whose root element is the feature's name, and a multi-file template (.zip)
+// holds it as the entry "<feature>.xml". Its content is the settings' value objects as
+// XmlSerializer writes them.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
 using Fenvevo.Device.Applications.CommonDeviceProperties;
 using Fenvevo.Device.Applications.CommonMultiSet;
 
@@ -21,6 +26,45 @@ namespace Fenvevo.Device.Services.MultiSetService
     /// </summary>
     public interface IMultiSetService
     {
+    }
+
+    /// <summary>
+    /// A feature's service over its template document (see the file's top).
+    /// </summary>
+    public abstract class TemplateService : IMultiSetService
+    {
+        /// <summary>The feature's name: its document's root element and entry name.</summary>
+        public abstract string Feature { get; }
+
+        /// <summary>The settings: the document's root object.</summary>
+        public abstract object Settings { get; set; }
+
+        /// <summary>A copy of the settings, made through their document.</summary>
+        public object CopySettings()
+        {
+            var stream = new MemoryStream();
+            Write(stream);
+            stream.Position = 0;
+            return new XmlSerializer(Settings.GetType()).Deserialize(stream);
+        }
+
+        /// <summary>The settings' document as text.</summary>
+        public string ToText()
+        {
+            var stream = new MemoryStream();
+            Write(stream);
+            return System.Text.Encoding.UTF8.GetString(stream.ToArray());
+        }
+
+        public void Read(string document)
+        {
+            Settings = new XmlSerializer(Settings.GetType()).Deserialize(new StringReader(document));
+        }
+
+        public void Write(Stream document)
+        {
+            new XmlSerializer(Settings.GetType()).Serialize(document, Settings);
+        }
     }
 
     /// <summary>
@@ -110,9 +154,28 @@ namespace Fenvevo.Device.Services.MultiSetService
                 }
                 else
                 {
-                    // The readers of the template formats are the host's and not here.
-                    SetOutcome(progressParams, new NoSuitableFilesException(string.Format(
-                        "No service here reads {0}: the host program's template readers are not part of this build.", fileName)));
+                    try
+                    {
+                        Dictionary<string, string> documents = ReadDocuments(fileName);
+                        foreach (TemplateService service in services.OfType<TemplateService>())
+                        {
+                            string document;
+                            if (documents.TryGetValue(service.Feature, out document))
+                            {
+                                service.Read(document);
+                                initializedServices.Add(service);
+                            }
+                        }
+                        progressParams.Result = InitializedServices;
+                        if (initializedServices.Count == 0)
+                        {
+                            SetOutcome(progressParams, new NoSuitableFilesException(string.Format("{0} holds no settings of the features of {1}.", fileName, destinationType)));
+                        }
+                    }
+                    catch (Exception e) when (e is IOException || e is InvalidDataException || e is InvalidOperationException)
+                    {
+                        SetOutcome(progressParams, new SourceCommunicationException(string.Format("The file {0} can't be read: {1}", fileName, e.Message)));
+                    }
                 }
             }
 
@@ -120,14 +183,85 @@ namespace Fenvevo.Device.Services.MultiSetService
         }
 
         /// <summary>
-        /// Writes the services to the destination file. The template writers are the host's and
-        /// not here, so nothing is written and the sender's result says why.
+        /// Writes the services of every group to the destination file: a multi-file template
+        /// (.zip) gets an entry for each, a single-file template the one feature's document. A
+        /// failure (such as <see cref="UnauthorizedAccessException"/>) is put in the sender's result.
         /// </summary>
         public void Copy(UpdateProgressParams progressParams)
         {
-            SetOutcome(progressParams, new NotSupportedException(string.Format(
-                "{0} is not written: the host program's template writers are not part of this build.", destinationFile)));
+            SetOutcome(progressParams, null);
+            try
+            {
+                List<TemplateService> services = groups.Values.SelectMany(s => s).OfType<TemplateService>().ToList();
+                using (Stream file = File.Create(destinationFile))
+                {
+                    if (!IsZip(destinationFile))
+                    {
+                        services[0].Write(file);
+                    }
+                    else
+                    {
+                        using (var archive = new ZipArchive(file, ZipArchiveMode.Create))
+                        {
+                            foreach (TemplateService service in services)
+                            {
+                                using (Stream entry = archive.CreateEntry(service.Feature + ".xml").Open())
+                                {
+                                    service.Write(entry);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                SetOutcome(progressParams, e);
+            }
             progressParams.FinishEvent?.Set();
+        }
+
+        private static bool IsZip(string fileName)
+        {
+            return ".zip".Equals(Path.GetExtension(fileName), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The XML documents of a template by their root element's name; text that is no XML is left out.</summary>
+        private static Dictionary<string, string> ReadDocuments(string fileName)
+        {
+            var texts = new List<string>();
+            if (!IsZip(fileName))
+            {
+                texts.Add(File.ReadAllText(fileName));
+            }
+            else
+            {
+                using (ZipArchive archive = ZipFile.OpenRead(fileName))
+                {
+                    foreach (ZipArchiveEntry entry in archive.Entries)
+                    {
+                        using (var reader = new StreamReader(entry.Open()))
+                        {
+                            texts.Add(reader.ReadToEnd());
+                        }
+                    }
+                }
+            }
+
+            var documents = new Dictionary<string, string>();
+            foreach (string text in texts)
+            {
+                try
+                {
+                    XmlReader reader = XmlReader.Create(new StringReader(text));
+                    reader.MoveToContent();
+                    documents[reader.LocalName] = text;
+                }
+                catch (XmlException)
+                {
+                }
+            }
+            return documents;
         }
 
         private static void SetOutcome(UpdateProgressParams progressParams, object outcome)
