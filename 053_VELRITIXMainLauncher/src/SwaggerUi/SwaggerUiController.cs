@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using OBROVIK.Main.Bootstrapper;
+using VELRITIX.Main.Launcher.SwaggerConfig;
 
 namespace VELRITIX.Main.Launcher.SwaggerUi
 {
@@ -20,8 +22,8 @@ namespace VELRITIX.Main.Launcher.SwaggerUi
     {
         private const string MainRoute = "/apidocs";
         /// <summary>
-        /// The {0} slot takes the version key; for "v1.0" this gives "/apidocs/v1.0/ndmapi.json",
-        /// which should line up with RouteTemplate.
+        /// The {0} slot takes the name of the version's document in SwaggerSettings; for "v1.0"
+        /// this gives "/apidocs/10/ndmapi.json", where UseSwagger serves that document.
         /// </summary>
         private const string UrlFormat = "/apidocs/{0}/ndmapi.json";
         /// <summary>
@@ -57,17 +59,22 @@ namespace VELRITIX.Main.Launcher.SwaggerUi
         {
             return new Dictionary<string, string>
             {
-                { "v0.8", string.Format(UrlFormat, "v0.8") },
-                { "v0.9", string.Format(UrlFormat, "v0.9") },
-                { "v1.0", string.Format(UrlFormat, "v1.0") },
-                { "v1.1", string.Format(UrlFormat, "v1.1") },
-                { "v1.2", string.Format(UrlFormat, "v1.2") },
-                { "v1.4", string.Format(UrlFormat, "v1.4") },
-                { "v1.5", string.Format(UrlFormat, "v1.5") },
-                { "v1.6", string.Format(UrlFormat, "v1.6") },
-                { "v1.7", string.Format(UrlFormat, "v1.7") },
-                { "v1.8", string.Format(UrlFormat, "v1.8") }
+                { "v0.8", DocumentUrl("v0.8") },
+                { "v0.9", DocumentUrl("v0.9") },
+                { "v1.0", DocumentUrl("v1.0") },
+                { "v1.1", DocumentUrl("v1.1") },
+                { "v1.2", DocumentUrl("v1.2") },
+                { "v1.4", DocumentUrl("v1.4") },
+                { "v1.5", DocumentUrl("v1.5") },
+                { "v1.6", DocumentUrl("v1.6") },
+                { "v1.7", DocumentUrl("v1.7") },
+                { "v1.8", DocumentUrl("v1.8") }
             };
+        }
+
+        private static string DocumentUrl(string version)
+        {
+            return string.Format(UrlFormat, SwaggerSettings.SwaggerDocs.Single(doc => doc.Version == version).DocName);
         }
     }
 }

@@ -5,11 +5,11 @@ namespace OBROVIK.Utility.Common.Authentication
     /// </summary>
     public static class AuthenticationSettings
     {
-        private static string _projectCookieNamePrefix = nameof(AuthenticationType.OBROVIK);
+        private static string _projectCookieNamePrefix = string.Empty;
 
         /// <summary>
-        /// Put in front of the names of the authentication cookies, so that products on one host
-        /// keep apart.
+        /// Put in front of the names of the sign-in cookies (access_token, csrf_token). None by
+        /// default: the Swagger page reads those cookies by their plain names.
         /// </summary>
         public static string ProjectCookieNamePrefix => _projectCookieNamePrefix;
     }

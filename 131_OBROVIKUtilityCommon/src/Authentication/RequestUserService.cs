@@ -1,17 +1,27 @@
 using System.Collections.Concurrent;
 using System.Security.Claims;
+using System.Security.Cryptography;
+using Microsoft.AspNetCore.Antiforgery;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 
 namespace OBROVIK.Utility.Common.Authentication
 {
     /// <summary>
     /// The signed-in user of a request, and the access tokens handed out to each login. The sign-in
     /// registers each token it issues; a token stays in force while it is registered here.
+    /// The session is the cookie access_token (the ticket of the program's cookie scheme, holding
+    /// the token in the claim of the same name); the cookie csrf_token holds the antiforgery
+    /// request token, which the client sends back in the header csrf-token.
     /// </summary>
     public static class RequestUserService
     {
-        private const string AccessTokenCookie = "access_token";
-        private const string CsrfTokenCookie = "csrf_token";
+        public const string AccessTokenCookie = "access_token";
+        public const string CsrfTokenCookie = "csrf_token";
+        public const string CsrfTokenHeader = "csrf-token";
+        public const string AuthenticationTypeClaim = "authentication_type";
 
         /// <summary>
         /// Access token -> login it was issued to.
@@ -31,6 +41,43 @@ namespace OBROVIK.Utility.Common.Authentication
 
             var nameClaim = user.Claims?.FirstOrDefault(claim => claim.Type == ClaimTypes.Name);
             return nameClaim?.Value ?? user.Identity?.Name;
+        }
+
+        /// <summary>
+        /// The role claims of a user of the role: the names of the role and of every lesser one
+        /// (enum values are ranked, aliases share a value), so that an action of any of those
+        /// names lets the user in.
+        /// </summary>
+        public static IEnumerable<string> GetRoleNames(UserRoles role)
+        {
+            return Enum.GetNames<UserRoles>().Where(name => Enum.Parse<UserRoles>(name) <= role);
+        }
+
+        /// <summary>
+        /// Signs the login in for this request and the following ones: a new registered token, the
+        /// session cookie of the program's scheme with the login's name and role claims, and the
+        /// antiforgery tokens for it.
+        /// </summary>
+        public static void SignIn(HttpContext context, string login, UserRoles role)
+        {
+            var token = Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
+            var claims = new List<Claim>
+            {
+                new Claim(ClaimTypes.Name, login),
+                new Claim(AuthenticationTypeClaim, nameof(AuthenticationType.OBROVIK)),
+                new Claim(AccessTokenCookie, token)
+            };
+            claims.AddRange(GetRoleNames(role).Select(name => new Claim(ClaimTypes.Role, name)));
+            var principal = new ClaimsPrincipal(new ClaimsIdentity(claims, nameof(AuthenticationType.OBROVIK)));
+
+            RegisterLoggedInToken(login, token);
+            context.SignInAsync(nameof(AuthenticationType.OBROVIK), principal).GetAwaiter().GetResult();
+
+            // The antiforgery tokens are bound to the user they are made for.
+            context.User = principal;
+            var tokens = context.RequestServices.GetRequiredService<IAntiforgery>().GetAndStoreTokens(context);
+            context.Response.Cookies.Append(AuthenticationSettings.ProjectCookieNamePrefix + CsrfTokenCookie, tokens.RequestToken,
+                new CookieOptions { HttpOnly = false, Secure = context.Request.IsHttps, SameSite = SameSiteMode.Strict });
         }
 
         /// <summary>
@@ -92,15 +139,12 @@ namespace OBROVIK.Utility.Common.Authentication
             }
         }
 
-        private static string GetCurrentToken(HttpContext context)
+        /// <summary>
+        /// The token of the request's session, or null when it has none.
+        /// </summary>
+        public static string GetCurrentToken(HttpContext context)
         {
-            var cookies = context?.Request?.Cookies;
-            if (cookies != null && cookies.TryGetValue(AuthenticationSettings.ProjectCookieNamePrefix + AccessTokenCookie, out var token))
-            {
-                return token;
-            }
-
-            return null;
+            return context?.User?.FindFirst(AccessTokenCookie)?.Value;
         }
     }
 }

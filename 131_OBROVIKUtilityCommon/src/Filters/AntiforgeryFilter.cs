@@ -4,13 +4,15 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Utility.Communication.Helpers;
 
 namespace OBROVIK.Utility.Common.Filters
 {
     /// <summary>
     /// Global filter: requests that can change state (all but GET, HEAD, OPTIONS and TRACE) must
     /// carry a valid antiforgery token, unless the action or controller carries
-    /// [IgnoreAntiforgeryToken].
+    /// [IgnoreAntiforgeryToken]. Calls of the program's own services, signed in by their secret
+    /// header (<see cref="ServiceIdentity"/>) and not by a cookie, carry none.
     /// </summary>
     public class AntiforgeryFilter : IAsyncAuthorizationFilter, IOrderedFilter
     {
@@ -27,7 +29,8 @@ namespace OBROVIK.Utility.Common.Filters
             }
 
             var method = context.HttpContext.Request.Method;
-            if (HttpMethods.IsGet(method) || HttpMethods.IsHead(method) || HttpMethods.IsOptions(method) || HttpMethods.IsTrace(method))
+            if (HttpMethods.IsGet(method) || HttpMethods.IsHead(method) || HttpMethods.IsOptions(method) || HttpMethods.IsTrace(method)
+                || context.HttpContext.User?.Identity?.AuthenticationType == nameof(ServiceIdentity))
             {
                 return;
             }

@@ -13,6 +13,11 @@ namespace OBROVIK.Utility.Common.Validation
             Error = error;
         }
 
+        public PasswordPolicyNotSatisfiedException(string message, PasswordValidationError error)
+            : this(error, message)
+        {
+        }
+
         /// <summary>
         /// The rule broken.
         /// </summary>

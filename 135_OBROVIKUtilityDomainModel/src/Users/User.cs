@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using OBROVIK.Utility.DomainModel.Auth.Enums;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 
 namespace OBROVIK.Utility.DomainModel.Users

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Security.Claims;
 using System.Threading.Tasks;
@@ -13,8 +14,10 @@ using OBROVIK.Utility.DomainModel.Users.Enums;
 namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
 {
     /// <summary>
-    /// The program's own sign-in: a cookie of the OBROVIK scheme, answered with 401 or 403
-    /// instead of a redirect to a sign-in page, since the clients are scripts.
+    /// The program's own sign-in: a cookie of the OBROVIK scheme (access_token, issued by
+    /// <see cref="RequestUserService.SignIn"/>; in force while its token is registered there),
+    /// answered with 401 or 403 instead of a redirect to a sign-in page, since the clients are
+    /// scripts; and the antiforgery token the sign-in issues, sent back in the header csrf-token.
     /// </summary>
     public static class ObrovikAuthentication
     {
@@ -29,7 +32,7 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
                 .AddAuthentication(Scheme)
                 .AddCookie(Scheme, options =>
                 {
-                    options.Cookie.Name = OBROVIK.Utility.Common.Authentication.AuthenticationSettings.ProjectCookieNamePrefix + ".Auth";
+                    options.Cookie.Name = OBROVIK.Utility.Common.Authentication.AuthenticationSettings.ProjectCookieNamePrefix + RequestUserService.AccessTokenCookie;
                     options.Cookie.HttpOnly = true;
                     options.Cookie.SameSite = SameSiteMode.Strict;
                     options.Cookie.SecurePolicy = CookieSecurePolicy.SameAsRequest;
@@ -37,10 +40,20 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
                     options.Events = new CookieAuthenticationEvents
                     {
                         OnRedirectToLogin = context => SetStatus(context.Response, HttpStatusCode.Unauthorized),
-                        OnRedirectToAccessDenied = context => SetStatus(context.Response, HttpStatusCode.Forbidden)
+                        OnRedirectToAccessDenied = context => SetStatus(context.Response, HttpStatusCode.Forbidden),
+                        OnValidatePrincipal = context =>
+                        {
+                            if (!RequestUserService.IsLoggedInToken(context.Principal?.FindFirst(RequestUserService.AccessTokenCookie)?.Value))
+                            {
+                                context.RejectPrincipal();
+                            }
+
+                            return Task.CompletedTask;
+                        }
                     };
                 });
 
+            services.AddAntiforgery(options => options.HeaderName = RequestUserService.CsrfTokenHeader);
             services.AddAuthorization();
         }
 
@@ -48,7 +61,8 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
         /// Adds the identity of the program's cookie to a request that an earlier step (such as
         /// Windows authentication) already gave another identity. A request of the program's own
         /// services (carrying <see cref="ServiceIdentity.Secret"/>) is signed in as the program,
-        /// with the System role and the Device role it reports device changes under.
+        /// with the names of the System role (<see cref="RequestUserService.GetRoleNames"/>), the Device
+        /// role it reports device changes under among them.
         /// </summary>
         public static IApplicationBuilder UseObrovikAuthentication(this IApplicationBuilder app)
         {
@@ -56,11 +70,9 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
             {
                 if (context.User?.Identity?.IsAuthenticated != true && ServiceIdentity.IsSecret(context.Request.Headers[ServiceIdentity.HeaderName]))
                 {
-                    context.User = new ClaimsPrincipal(new ClaimsIdentity(new[]
-                    {
-                        new Claim(ClaimTypes.Role, nameof(UserRoles.System)),
-                        new Claim(ClaimTypes.Role, nameof(UserRoles.Device))
-                    }, nameof(ServiceIdentity)));
+                    context.User = new ClaimsPrincipal(new ClaimsIdentity(
+                        RequestUserService.GetRoleNames(UserRoles.System).Select(role => new Claim(ClaimTypes.Role, role)),
+                        nameof(ServiceIdentity)));
                 }
                 else if (context.User?.Identity?.IsAuthenticated == true && context.User.Identity.AuthenticationType != Scheme)
                 {

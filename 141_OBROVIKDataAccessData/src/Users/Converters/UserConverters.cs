@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.Utility.DomainModel.Users;
+using OBROVIK.Utility.DomainModel.Auth.Enums;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 
 namespace OBROVIK.DataAccess.Data.Users.Converters

@@ -1,4 +1,4 @@
-namespace OBROVIK.Utility.DomainModel.Users.Enums
+namespace OBROVIK.Utility.DomainModel.Auth.Enums
 {
     /// <summary>
     /// Why a user has to change the password at the next login.
@@ -7,5 +7,6 @@ namespace OBROVIK.Utility.DomainModel.Users.Enums
     {
         NoChanges,
         PasswordPolicySettingsChanged,
+        PasswordExpired,
     }
 }
