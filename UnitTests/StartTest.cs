@@ -14,6 +14,7 @@ using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
 using OBROVIK.DataAccess.Data.System;
+using OBROVIK.DataAccess.Data.Users;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Main.Bootstrapper;
 using OBROVIK.Manager.Task.Service;
@@ -24,6 +25,10 @@ using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Auth.Enums;
+using OBROVIK.Utility.DomainModel.Users;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Main.Launcher;
 
@@ -229,6 +234,70 @@ namespace VELRITIX.UnitTests
             {
                 Assert.That(anonymous.StatusCode, Is.EqualTo(HttpStatusCode.Unauthorized));
             }
+        }
+
+        [Test, Order(3)]
+        public void TheFirstAdministratorSignsInAndAUserOfTheLesserRoleIsRefusedAdministratorActions()
+        {
+            // No user is stored: a caller on this machine makes the first administrator, asked for
+            // a new password first.
+            var adminCookies = new CookieContainer();
+            using var admin = CookieClient(adminCookies);
+            Assert.That(Login(admin, "admin", "", null), Is.EqualTo(UILoginResult.LoginCancelled));
+            Assert.That(Login(admin, "admin", "", "Adm1n-pass"), Is.EqualTo(UILoginResult.Success));
+            var information = JObject.Parse(Body(Call(admin, HttpMethod.Get, "/authentication-service/user-information")));
+            Assert.That(((string)information["login"], (UserRoles)(int)information["role"], (string)information["pass"]), Is.EqualTo(("admin", UserRoles.Administrator, (string)null)));
+
+            // A call that changes state carries the antiforgery token of the sign-in (cookie
+            // csrf_token, header csrf-token).
+            var csrf = adminCookies.GetCookies(new Uri($"https://localhost:{mainHttps}"))["csrf_token"].Value;
+            Assert.That(Call(admin, HttpMethod.Post, "/system-configuration-service/eula", "true").StatusCode, Is.EqualTo(HttpStatusCode.BadRequest));
+            Assert.That(Call(admin, HttpMethod.Post, "/system-configuration-service/eula", "true", csrf).StatusCode, Is.EqualTo(HttpStatusCode.OK));
+
+            // A user of the lesser role (stored as the users service stores it, under one of the role's names).
+            var connectionString = new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString();
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings => (settings.DatabaseSettings, settings.ConnectionString) = (DbSettings, connectionString));
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            new UsersDataAccess().Create(new User { Login = "observer", Pass = "0bserver-pass", Role = UserRoles.Observer });
+            using var observer = CookieClient(new CookieContainer());
+            Assert.That(Login(observer, "observer", "wrong", null), Is.EqualTo(UILoginResult.AccessDenied));
+            Assert.That(Login(observer, "observer", "0bserver-pass", null), Is.EqualTo(UILoginResult.Success));
+            Assert.That(Call(observer, HttpMethod.Get, "/users-service/user-list").StatusCode, Is.EqualTo(HttpStatusCode.Forbidden));
+            Assert.That(Call(admin, HttpMethod.Get, "/users-service/user-list").StatusCode, Is.EqualTo(HttpStatusCode.OK));
+            Assert.That(Call(observer, HttpMethod.Get, "/dashboard/tasks/statistics").StatusCode, Is.EqualTo(HttpStatusCode.OK));
+
+            // The Swagger page, over the documents the program serves.
+            var page = Call(admin, HttpMethod.Get, "/apidocs/");
+            Assert.That(page.StatusCode, Is.EqualTo(HttpStatusCode.OK), Body(page));
+            Assert.That(Body(page), Does.Contain("/apidocs/alpha/ndmapi.json"));
+            Assert.That(Call(admin, HttpMethod.Get, "/apidocs/alpha/ndmapi.json").StatusCode, Is.EqualTo(HttpStatusCode.OK));
+        }
+
+        private HttpClient CookieClient(CookieContainer cookies)
+        {
+            return new HttpClient(new HttpClientHandler { CookieContainer = cookies, ServerCertificateCustomValidationCallback = (_, _, _, _) => true })
+            {
+                BaseAddress = new Uri($"https://localhost:{mainHttps}"),
+                Timeout = TimeSpan.FromSeconds(30)
+            };
+        }
+
+        private static UILoginResult Login(HttpClient client, string login, string password, string newPassword)
+        {
+            var body = new JObject { ["login"] = login, ["password"] = password, ["newPassword"] = newPassword }.ToString();
+            return (UILoginResult)(int)JObject.Parse(Body(Call(client, HttpMethod.Post, "/authentication-service/login", body)))["result"];
+        }
+
+        private static HttpResponseMessage Call(HttpClient client, HttpMethod method, string path, string json = null, string csrf = null)
+        {
+            var request = new HttpRequestMessage(method, path) { Content = json == null ? null : new StringContent(json, Encoding.UTF8, "application/json") };
+            if (csrf != null)
+            {
+                request.Headers.Add("csrf-token", csrf);
+            }
+
+            return client.SendAsync(request).GetAwaiter().GetResult();
         }
 
         [Test, Order(3)]
