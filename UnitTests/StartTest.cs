@@ -319,38 +319,38 @@ namespace VELRITIX.UnitTests
         public void ADiscoveryTaskEndsWithItsFinishTimeAndTheNextDiscoveryIsAccepted()
         {
             // No printer answers here: the worker reports its failure over HTTP, which ends the task.
-            var (status, body) = Call(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
+            var (status, body) = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
             Assert.That(status, Is.EqualTo(HttpStatusCode.OK), body);
             var until = DateTime.UtcNow.AddSeconds(60);
             JToken task;
             do
             {
                 Thread.Sleep(500);
-                task = JObject.Parse(Call(HttpMethod.Get, $"/task-manager/tasks/{body}/details", null).Body)["taskDetails"];
+                task = JObject.Parse(ServiceCall(HttpMethod.Get, $"/task-manager/tasks/{body}/details", null).Body)["taskDetails"];
             }
             while ((int)task["statusId"] is 0 or 1 && DateTime.UtcNow < until);
 
             Assert.That((int)task["statusId"], Is.AnyOf(2, 3), "Completed or Failed");
             Assert.That((long?)task["finishTime"], Is.GreaterThanOrEqualTo((long)task["startTime"]));
-            Assert.That(Call(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.OK), "no longer 409");
+            Assert.That(ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.OK), "no longer 409");
 
             // The task list shows the flags a task is stored with.
-            var id = Call(HttpMethod.Post, "/task-manager/tasks", @"{ ""taskName"": ""flags"", ""schedule"": ""Manual"", ""persistent"": true, ""sendNotification"": true, ""operations"": [] }").Body;
-            var listed = JObject.Parse(Call(HttpMethod.Post, "/task-manager/tasks/list", "{}").Body)["tasks"].Single(t => (string)t["taskId"] == id);
+            var id = ServiceCall(HttpMethod.Post, "/task-manager/tasks", @"{ ""taskName"": ""flags"", ""schedule"": ""Manual"", ""persistent"": true, ""sendNotification"": true, ""operations"": [] }").Body;
+            var listed = JObject.Parse(ServiceCall(HttpMethod.Post, "/task-manager/tasks/list", "{}").Body)["tasks"].Single(t => (string)t["taskId"] == id);
             Assert.That(((bool)listed["isPersistent"], (bool)listed["isEnabled"], (bool)listed["sendNotification"], (long?)listed["finishTime"]), Is.EqualTo((true, true, true, (long?)null)));
         }
 
         [Test, Order(5)]
         public void AWeeklyDiscoveryScheduledBeforeARestartIsListedAndRunsAfterIt()
         {
-            Assert.That(Call(HttpMethod.Put, "/discovery-service/edit/no-such-job", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.NotFound));
+            Assert.That(ServiceCall(HttpMethod.Put, "/discovery-service/edit/no-such-job", Discovery(null)).Status, Is.EqualTo(HttpStatusCode.NotFound));
 
             // Weekly at the next minute but two (local time, as the schedule is given), edited once.
             var at = DateTime.Now.AddMinutes(3);
             var weekly = Discovery($@"{{ ""schedule"": {{ ""mode"": ""Weekly"", ""weekday"": ""{at.DayOfWeek}"", ""time"": ""{at:HH:mm}"" }} }}");
-            Assert.That(Call(HttpMethod.Post, "/discovery-service/discover", weekly), Is.EqualTo((HttpStatusCode.OK, "-1")));
-            var jobName = (string)JArray.Parse(Call(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body).Single()["jobName"];
-            var (status, edited) = Call(HttpMethod.Put, $"/discovery-service/edit/{jobName}", weekly);
+            Assert.That(ServiceCall(HttpMethod.Post, "/discovery-service/add-settings", weekly).Status, Is.EqualTo(HttpStatusCode.OK));
+            var jobName = (string)JArray.Parse(ServiceCall(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body).Single()["jobName"];
+            var (status, edited) = ServiceCall(HttpMethod.Put, $"/discovery-service/edit/{jobName}", weekly);
             Assert.That(status, Is.EqualTo(HttpStatusCode.OK), edited);
             int before = DiscoveryTaskCount();
 
@@ -359,8 +359,8 @@ namespace VELRITIX.UnitTests
             main = Run(output);
             WaitUntilAnswering(mainHttps, main);
 
-            var listed = JArray.Parse(Call(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body);
-            Assert.That(listed.Select(j => (string)j["jobName"]), Is.EqualTo(new[] { JToken.Parse(edited).Value<string>() }));
+            var listed = JArray.Parse(ServiceCall(HttpMethod.Get, "/discovery-service/view-scheduled", null).Body);
+            Assert.That(listed.Select(j => (string)j["jobName"]), Is.EqualTo(new[] { edited }));
             var until = at.AddMinutes(1);
             while (DiscoveryTaskCount() == before && DateTime.Now < until)
             {
@@ -469,7 +469,7 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>A call of the main process as the program's own services make it.</summary>
-        private (HttpStatusCode Status, string Body) Call(HttpMethod method, string path, string json)
+        private (HttpStatusCode Status, string Body) ServiceCall(HttpMethod method, string path, string json)
         {
             var request = new HttpRequestMessage(method, $"https://localhost:{mainHttps}{path}");
             request.Headers.Add(ServiceIdentity.HeaderName, ServiceIdentity.Secret);
@@ -482,10 +482,16 @@ namespace VELRITIX.UnitTests
             return (response.StatusCode, Body(response));
         }
 
-        /// <summary>A discovery of this machine's address, with the automatic discovery given.</summary>
+        /// <summary>
+        /// A discovery of this machine's address, with the automatic discovery given; its
+        /// passwords are all given (by the flags under the names the model declares), so none is
+        /// taken from the default settings.
+        /// </summary>
         private static string Discovery(string automaticDiscovery) =>
             $@"{{ ""label"": ""start-test"", ""byAddresses"": {{ ""addresses"": [ ""127.0.0.1"" ] }}, ""automaticDiscovery"": {automaticDiscovery ?? "null"},
-                 ""deviceConnectionParams"": {{ ""isUseSnmpv1v2"": true, ""readCommunity"": ""public"", ""timeout"": 1, ""snmpRetries"": 0 }} }}";
+                 ""deviceConnectionParams"": {{ ""isUseSnmpv1v2"": true, ""readCommunity"": ""public"", ""timeout"": 1, ""snmpRetries"": 0,
+                     ""loginPassword"": """", ""snmpV3Password"": """", ""snmpV3PrivacyPassword"": """", ""commandCenterPassword"": """",
+                     ""isNewPasswordSet"": {{ ""isNewLoginPasswordSet"": true, ""isMryOaykb0IfiovcscOic"": true, ""isNewSnmpv3PrivacyPasswordSet"": true, ""isNewCCRXPasswordSet"": true }} }} }}";
 
         private static int DiscoveryTaskCount()
         {
