@@ -1,4 +1,4 @@
 -- The polling jobs these rows name were kept in the scheduler's memory and are gone; without the
 -- rows the polling manager schedules them again, now in the scheduler's store (see OBROVIK's
--- platform-17.sql).
+-- platform-2.sql).
 DELETE FROM "PollingJobs";
