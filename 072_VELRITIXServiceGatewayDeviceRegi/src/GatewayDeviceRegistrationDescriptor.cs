@@ -13,7 +13,11 @@ namespace VELRITIX.Service.GatewayDeviceRegistration
         #region Public Properties
 
         public override OBROVIK.Utility.DomainModel.Service.ServiceName Name => OBROVIK.Utility.DomainModel.Service.ServiceName.GatewayDeviceRegistrationService;
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        /// <summary>
+        /// The device registration that the service schedules and the gateway's posting of device
+        /// data, both run by its worker.
+        /// </summary>
+        public override IEnumerable<OperationType> Operations => new List<OperationType> { OperationType.GatewayDeviceRegistration, OperationType.SendStatusUpdate };
 
         /// <summary>
         /// Same string the activator passes to RegisterService.

@@ -52,12 +52,12 @@ namespace DeviceRegistrationHost
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
         {
-            // Announces only the register and edit-registration operations under this name, so
-            // other operation types are not routed to this service.
+            // Announces the registration and unregistration operations that the controller
+            // schedules and its worker runs, so other operation types are not routed to this service.
             RegisterService("device-registration-service", ServiceName.DeviceRegistration, new OperationType[]
             {
-                OperationType.RegisterDevicesAsync,
-                OperationType.EditRegisterDevicesAsync,
+                OperationType.DeviceRegistration,
+                OperationType.DeviceUnregistration,
             });
         }
 

@@ -37,14 +37,15 @@ namespace VELRITIX.Service.GatewayDeviceRegistration.Activation
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
         {
-            // The registry advertises both registration and Settings operations, while the
-            // descriptor's Operations list is empty.
+            // The registry advertises the registration, the gateway's posting of device data and
+            // the Settings operation.
             RegisterService(
                 "gateway-device-registration-service",
                 ServiceName.GatewayDeviceRegistrationService,
                 new OperationType[]
                 {
                     OperationType.GatewayDeviceRegistration,
+                    OperationType.SendStatusUpdate,
                     OperationType.Settings
                 }
             );

@@ -59,10 +59,10 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Controllers
 
             switch (operationDetails.OperationType)
             {
-                case OBROVIK.Utility.DomainModel.Service.OperationType.RegisterDevice:
+                case OBROVIK.Utility.DomainModel.Service.OperationType.GatewayDeviceRegistration:
                     result = RegisterDevice(operationDetails, operationProgressUpdateCallback);
                     break;
-                case OBROVIK.Utility.DomainModel.Service.OperationType.PostDeviceData:
+                case OBROVIK.Utility.DomainModel.Service.OperationType.SendStatusUpdate:
                     result = PostDeviceData(operationDetails, operationProgressUpdateCallback);
                     break;
                 // Any other operation type fails at once without the debug log of the result;

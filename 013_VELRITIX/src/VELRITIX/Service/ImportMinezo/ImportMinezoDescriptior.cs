@@ -14,7 +14,7 @@ namespace VELRITIX.Service.ImportMinezo
         {
             get
             {
-                return ServiceName.KDMIMPORTKNA;
+                return ServiceName.ImportMinezo;
             }
         }
 
@@ -26,7 +26,7 @@ namespace VELRITIX.Service.ImportMinezo
             get
             {
                 HashSet<OperationType> operations = new HashSet<OperationType>();
-                operations.Add(OperationType.TASK_IMPORT_MINEZO);
+                operations.Add(OperationType.ImportMinezoDevices);
                 return operations;
             }
         }

@@ -5,13 +5,13 @@ using OBROVIK.Utility.DomainModel.ServiceRegistry;
 namespace VELRITIX.Service.DeviceRegistration
 {
     /// <summary>
-    /// Service descriptor for device registration; it declares no operations, so the operation list
-    /// is always empty.
+    /// Service descriptor for device registration: the registration and unregistration that its
+    /// controller schedules and runs as a device registration worker.
     /// </summary>
     public class DeviceRegistrationServiceDescriptor : ApplicationServiceDescriptor
     {
         public override ServiceName Name => ServiceName.DeviceRegistration;
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        public override IEnumerable<OperationType> Operations => new List<OperationType> { OperationType.DeviceRegistration, OperationType.DeviceUnregistration };
 
         public override string UriName => "device-registration-service";
     }

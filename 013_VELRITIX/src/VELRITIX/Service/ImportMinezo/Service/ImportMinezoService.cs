@@ -68,7 +68,7 @@ namespace VELRITIX.Service.ImportMinezo.Service
         public async Task<int?> StartImport(string fileId, string createdByUserLogin)
         {
             ScheduleTaskRequest request = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(
-            new[] { OBROVIK.Utility.DomainModel.Service.OperationType.TASK_IMPORT_MINEZO },
+            new[] { OBROVIK.Utility.DomainModel.Service.OperationType.ImportMinezoDevices },
             TargetType.ALL_DEVICES,
             fileId,
             TaskType.IMPORT_MINEZO,

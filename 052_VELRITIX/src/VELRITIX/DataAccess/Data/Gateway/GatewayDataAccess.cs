@@ -36,6 +36,14 @@ namespace VELRITIX.DataAccess.Data.Gateway
         { }
         #endregion Constructor
 
+        /// <summary>
+        /// The Firebird form of a statement on a Firebird database, else its SQL Server text.
+        /// </summary>
+        private string Sql(string firebird, string msSql)
+        {
+            return DatabaseFactory.IsFirebird(Settings) ? firebird : msSql;
+        }
+
         #region AGENT SETTINGS
         /// <summary>
         ///  Get agent settings information.
@@ -47,7 +55,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
             {
                 // ISNULL turns a null user name, password or description into an empty string
                 // before the converter reads them. The other columns can still come back null.
-                var sql = @"SELECT
+                var sql = Sql(GatewayQueriesFirebird.SelectAgents, @"SELECT
 	                                [agent_id] ,
 	                                [device_rest_url],
 	                                ISNULL([user_name],'') as [user_name],
@@ -59,7 +67,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
                                     [access_token],
                                     [refresh_token]
                                 FROM
-                                Agent";
+                                Agent");
 
                 return ctr.Select(sql, GatewayConverter.ReadAgentSettings);
             }
@@ -78,7 +86,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
 
                 // OUTPUT INSERTED returns the generated internal id in the same statement, so no
                 // second query is needed to read it.
-                var sql = @"INSERT INTO Agent
+                var sql = Sql(GatewayQueriesFirebird.InsertAgent, @"INSERT INTO Agent
                                 (
 	                                [agent_id] ,
 	                                [device_rest_url],
@@ -104,7 +112,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
                                     @deviceRegistrationMode,
                                     @accessToken,
                                     @refreshToken
-                                )";
+                                )");
 
                 // The cast assumes the id column is an int; ExecuteScalar hands back an object,
                 // and a different column type would make the cast throw.
@@ -127,7 +135,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
                     var dbParams = DbParamGatewayHelper.CreateAgentIdParameters(ctr, agentId);
                     // Matches on the external agent_id, not the internal id, so every row carrying
                     // that agent_id is removed.
-                    var deleteStatement = @"DELETE FROM Agent where agent_id=@agentId";
+                    var deleteStatement = Sql(GatewayQueriesFirebird.DeleteAgent, @"DELETE FROM Agent where agent_id=@agentId");
                     rowsAffected = ctr.ExecuteNonQuery(deleteStatement, dbParams);
                 }
 
@@ -156,8 +164,8 @@ namespace VELRITIX.DataAccess.Data.Gateway
 
                 // There is no WHERE clause, so every Agent row gets the same access token. The
                 // returned row count is 0 when the table is empty.
-                var sql = @"UPDATE Agent 
-                                                     SET access_token = @accessToken";
+                var sql = Sql(GatewayQueriesFirebird.UpdateAccessToken, @"UPDATE Agent 
+                                                     SET access_token = @accessToken");
 
                 result = ctr.ExecuteNonQuery(sql, paramArray);
             }
@@ -172,8 +180,8 @@ namespace VELRITIX.DataAccess.Data.Gateway
                 // Resets every device registered by method 2 back to unregistered with method 1;
                 // devices on any other method are left as they are. Returns the number of rows
                 // changed, which is 0 when none matched.
-                var sql = @"UPDATE DEVICE 
-                                                                    SET registered_to_dordalix = 0,dordalix_registration_method=1 where dordalix_registration_method=2";
+                var sql = Sql(GatewayQueriesFirebird.ResetAllRegistrations, @"UPDATE DEVICE 
+                                                                    SET registered_to_dordalix = 0,dordalix_registration_method=1 where dordalix_registration_method=2");
 
                 result = ctr.ExecuteNonQuery(sql);
             }
@@ -189,8 +197,8 @@ namespace VELRITIX.DataAccess.Data.Gateway
                 // Same reset as the bulk version but for one device, and it applies whatever the
                 // current registration method is. A device id with no row changes nothing and
                 // returns 0.
-                var sql = @"UPDATE DEVICE 
-                                                                    SET registered_to_dordalix = 0,dordalix_registration_method=1 where device_id=@deviceId";
+                var sql = Sql(GatewayQueriesFirebird.ResetDeviceRegistration, @"UPDATE DEVICE 
+                                                                    SET registered_to_dordalix = 0,dordalix_registration_method=1 where device_id=@deviceId");
 
                 result = ctr.ExecuteNonQuery(sql, paramDeviceId);
             }
@@ -204,7 +212,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
             {
                 // Lists only devices that are both flagged registered and registered by method 2,
                 // which is the same set the bulk reset clears.
-                var sql = @"SELECT device_id from Device where registered_to_dordalix='true' and dordalix_registration_method=2";
+                var sql = Sql(GatewayQueriesFirebird.SelectRegisteredDeviceIds, @"SELECT device_id from Device where registered_to_dordalix='true' and dordalix_registration_method=2");
 
                 return ctr.Select(sql, GatewayConverter.ReadDeviceIds);
             }
@@ -228,7 +236,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
                 // read by ordinal. Two columns are both marked 14, so the numbers after that are
                 // one lower than the real zero-based positions. Keep the converter in step when
                 // adding or reordering columns.
-                var sql = @"
+                var sql = Sql(GatewayQueriesFirebird.SelectDeviceRegistration, @"
 SELECT 
                     dev.device_id,--0 device id
                     dbi.model_name, --1
@@ -301,7 +309,7 @@ SELECT
 			 --LEFT JOIN [DeviceMediaInput] dmi ON dev.device_id = dmi.device_id
 			 --LEFT JOIN [DeviceMemory] dmem ON dev.device_id = dmem.device_id
              WHERE 
-                dev.device_id = @deviceId;";
+                dev.device_id = @deviceId;");
 
                 model = ctr.Select(sql, paramArray, GatewayConverter.ReadDeviceRegistration);
             }
@@ -320,14 +328,14 @@ SELECT
             {
                 IDbDataParameter[] paramArray = DbParamGatewayHelper.CreateDeviceIdParameters(ctr, deviceId);
 
-                var sql = @"SELECT [device_id]
+                var sql = Sql(GatewayQueriesFirebird.SelectOptionalFunctions, @"SELECT [device_id]
                   ,[type]
                   ,[status]
                   ,[license_type]
                   ,[remaining_counts]
                   ,[expiration_date]
               FROM [OptionalFunctions]
-              WHERE [device_id] = @deviceId";
+              WHERE [device_id] = @deviceId");
 
                 ofList = ctr.Select(sql, paramArray, GatewayConverter.ReadOptionalFunctions);
             }
@@ -346,10 +354,10 @@ SELECT
             {
                 IDbDataParameter[] paramArray = DbParamGatewayHelper.CreateDeviceIdParameters(ctr, deviceId);
 
-                var sql = @"SELECT [unit_category]
+                var sql = Sql(GatewayQueriesFirebird.SelectDeviceOptionUnits, @"SELECT [unit_category]
                   ,[unit_name]
               FROM [DeviceOptionUnit]
-              WHERE [device_id] = @deviceId";
+              WHERE [device_id] = @deviceId");
 
                 ofList = ctr.Select(sql, paramArray, GatewayConverter.ReadDeviceOptionUnits);
             }
@@ -368,7 +376,7 @@ SELECT
             {
                 IDbDataParameter[] paramArray = DbParamGatewayHelper.CreateDeviceIdParameters(ctr, deviceId);
 
-                var sql = @"SELECT [device_id]
+                var sql = Sql(GatewayQueriesFirebird.SelectHyPasApplications, @"SELECT [device_id]
                   ,[application_id]
                   ,[name]
                   ,[status]
@@ -381,7 +389,7 @@ SELECT
                   ,[expiration_date_of_trial]
                   ,[application_state]
               FROM [HyPAS]
-              WHERE [device_id] = @deviceId";
+              WHERE [device_id] = @deviceId");
 
                 // ToList makes a materialised list so the caller gets a concrete List rather than
                 // a lazy sequence.
@@ -404,7 +412,7 @@ SELECT
                 // Devices can have many toner rows; only the most recent by added_time is
                 // returned. A device with no toner row yields no row at all, because of the inner
                 // join.
-                var sql = @"SELECT
+                var sql = Sql(GatewayQueriesFirebird.SelectLatestToners, @"SELECT
                 TOP(1) 
 	            t.toner_level_black,
 	            t.toner_level_cyan,
@@ -421,7 +429,7 @@ SELECT
                 INNER JOIN [DeviceToners] [t]
                 ON [d].[device_id] = [t].[device_id]
             WHERE d.device_id = @deviceId
-            ORDER BY t.added_time DESC";
+            ORDER BY t.added_time DESC");
 
                 model = ctr.Select(sql, paramArray, GatewayConverter.ReadDeviceConsumables);
             }
@@ -443,7 +451,7 @@ SELECT
                 // Counters are read from the row with the highest id, so id order stands for
                 // recency here, not a time column. SELECT * means the converter depends on the
                 // table's column layout.
-                var sql = @"SELECT TOP(1) * FROM [DeviceCounter] WHERE [device_id]=@deviceId ORDER BY [id] DESC";
+                var sql = Sql(GatewayQueriesFirebird.SelectLatestCounter, @"SELECT TOP(1) * FROM [DeviceCounter] WHERE [device_id]=@deviceId ORDER BY [id] DESC");
                 model = ctr.Select(sql, paramArray, GatewayConverter.ReadDeviceCounters);
             }
 
@@ -463,7 +471,7 @@ SELECT
                 IDbDataParameter[] paramArray = DbParamGatewayHelper.CreateDeviceIdParameters(ctr, deviceId);
                 // Only alerts not yet completed are returned; completed alerts stay in the table
                 // but are filtered out here.
-                var sql = @"
+                var sql = Sql(GatewayQueriesFirebird.SelectActiveAlerts, @"
             SELECT 
                 [severity_level]
                 ,[training_level]
@@ -476,7 +484,7 @@ SELECT
             FROM [DeviceAlerts]
             WHERE 
                 device_id=@deviceId AND
-                [is_completed] = 0";
+                [is_completed] = 0");
 
                 model = ctr.Select(sql, paramArray, GatewayConverter.ReadCurrentDeviceAlerts);
             }
@@ -498,7 +506,7 @@ SELECT
                 // The inner join on DeviceBaseInfo means a device without that row yields nothing.
                 // The left joins let a device lacking connection params, firmware or a matching
                 // network interface still come back with nulls in those columns.
-                var sql = @"SELECT [DeviceConnectionParams].*, [DeviceFirmware].*,
+                var sql = Sql(GatewayQueriesFirebird.SelectAdaptorParams, @"SELECT [DeviceConnectionParams].*, [DeviceFirmware].*,
                         [DeviceNetworkInterfaces].[ip_address], 
                         [DeviceBaseInfo].[serial_number],
                         [DeviceBaseInfo].[model_name],
@@ -515,7 +523,7 @@ SELECT
                     ON [Device].[device_id] = [DeviceFirmware].[device_id]
                          LEFT JOIN ""DeviceNetworkInterfaces""
                     ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
-                        WHERE [Device].[device_id]=@deviceId";
+                        WHERE [Device].[device_id]=@deviceId");
 
                 model = ctr.Select(sql, paramArray, GatewayConverter.ReadDeviceAdaptorParams);
             }
