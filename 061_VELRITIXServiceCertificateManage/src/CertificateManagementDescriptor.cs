@@ -20,11 +20,14 @@ namespace VELRITIX.Service.CertificateManagement
         public override ServiceName Name => ServiceName.CertificateManagement;
 
         /// <summary>
-        /// The SCEP operations the service schedules; its controller, a certificate management
-        /// worker, executes them.
+        /// The certificate and SCEP operations the service schedules; its controller, a
+        /// certificate management worker, executes them.
         /// </summary>
         public override IEnumerable<OperationType> Operations => new List<OperationType>
         {
+            OperationType.ImportCertificate,
+            OperationType.DeleteCertificate,
+            OperationType.AssignProtocols,
             OperationType.AddSCEPSettings,
             OperationType.EditSCEPSettings,
             OperationType.GetSCEPSettings,

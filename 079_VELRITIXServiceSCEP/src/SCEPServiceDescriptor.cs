@@ -15,9 +15,22 @@ public class SCEPServiceDescriptor : ApplicationServiceDescriptor
     public override ServiceName Name => ServiceName.SCEPServiceFramework;
 
     /// <summary>
-    /// List of supported operations.
+    /// The operations its controller runs as the SCEP worker (ImportCertificate, which the
+    /// certificate management service schedules for a device, stays with that service).
     /// </summary>
-    public override IEnumerable<OperationType> Operations => new List<OperationType>();
+    public override IEnumerable<OperationType> Operations => new List<OperationType>
+    {
+        OperationType.RenewCertificates,
+        OperationType.RolloverCertificates,
+        OperationType.UnenrollCertificates,
+        OperationType.CleanUpCertificates,
+        OperationType.CleanUpExpiredCertificates,
+        OperationType.UnenrollCertificatesFromSystem,
+        OperationType.ImportCertificatePackage,
+        OperationType.EnrollCertificate,
+        OperationType.UpdateCertificate,
+        OperationType.ExecuteScepPollTask,
+    };
 
     /// <summary>
     /// Service URI name — used for web routing.

@@ -155,7 +155,7 @@ namespace VELRITIX.Service.SystemConfiguration.Controllers
             }
 
             var userLogin = RequestUserService.GetUserLogin(HttpContext.User);
-            ServiceDefinition certificatesService = await IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.CertificatesService);
+            ServiceDefinition certificatesService = await IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.SCEPServiceFramework);
             string caStatusVerificationResponse = null;
             // Only non-Windows servers have their address checked and their CA certificate
             // validated by the certificates service before anything is saved.

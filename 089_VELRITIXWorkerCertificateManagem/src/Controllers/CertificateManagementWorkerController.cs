@@ -200,6 +200,14 @@ namespace VELRITIX.Worker.CertificateManagement.Controllers
                 case OperationType.ViewCSR:
                     return ViewCsrContent(operationDetails, target, parametrs)
                         .Result;
+                // The certificate import, deletion and protocol assignment that the certificate
+                // management service schedules for a device.
+                case OperationType.ImportCertificate:
+                    return service.InstallCertificates(target, parametrs, JsonConvert.DeserializeObject<ImportCertificateWorkerParams>(operationDetails.Parameters)).Result;
+                case OperationType.DeleteCertificate:
+                    return service.DeleteCertificates(target, parametrs, JsonConvert.DeserializeObject<DeleteCertificateWorkerParams>(operationDetails.Parameters)).Result;
+                case OperationType.AssignProtocols:
+                    return service.AssignCertificates(target, parametrs, JsonConvert.DeserializeObject<AssignProtocolsWorkerParams>(operationDetails.Parameters)).Result;
             }
 
             // Reached only for types that have no case above. The result is marked to ignore retry
