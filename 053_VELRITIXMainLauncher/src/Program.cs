@@ -589,6 +589,7 @@ namespace VELRITIX.Main.Launcher
                 logger.LogInformation($"Stopped {description} process id: {procId}, pid: {Process.GetCurrentProcess().Id}, urls: {urls}");
             };
 
+            IProcessController processController = null;
             try
             {
                 if (databaseReady)
@@ -601,6 +602,8 @@ namespace VELRITIX.Main.Launcher
                     bootstrapper.StartDatabaseConnectionPolling();
                 }
 
+                // Taken before the host runs: IoC is the host's provider, disposed when it stops.
+                processController = IoC.Instance().Get<IProcessController>();
                 host_1.Run();
             }
             finally
@@ -608,8 +611,7 @@ namespace VELRITIX.Main.Launcher
                 if (restarter.RestartRequested && !args.IsStartedByService)
                 {
                     logger.LogInformation("RestartRequested: Execute MASTER_PROCESS...");
-                    var controller = IoC.Instance().Get<IProcessController>();
-                    controller.Execute(MASTER_PROCESS);
+                    processController.Execute(MASTER_PROCESS);
                 }
 
                 Console.ForegroundColor = ConsoleColor.Magenta;

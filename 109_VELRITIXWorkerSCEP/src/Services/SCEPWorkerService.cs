@@ -637,7 +637,7 @@ namespace VELRITIX.Worker.SCEP.Services
                 var unenrolledCertificates = _scepDataAccess.Value.UnenrollAllCertificates();
                 _logger.Value.LogDebug("UnenrollAllCertificates(): Certificates unenrolled successfully: {0}", unenrolledCertificates.DeletedCertificates);
 
-                return OperationStatusInfo.UNKNOWN_OPERATION_STATUS;
+                return OperationStatusInfo.SUCCESS;
             }
             catch (Exception e)
             {

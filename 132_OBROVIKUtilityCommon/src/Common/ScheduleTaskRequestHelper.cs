@@ -34,14 +34,15 @@ namespace OBROVIK.Utility.Common.Common
         }
 
         /// <summary>
-        /// A task of the given type on a target that needs no value (such as all devices).
+        /// A task of the given type on one target of the type with the given value (the Minezo import
+        /// names its stored file so, which its worker reads as the operation's target).
         /// </summary>
         public static ScheduleTaskRequest CreateScheduleTaskRequest(IEnumerable<OperationType> operationTypes, TargetType targetType,
-            string parameters, TaskType taskType, string createdByUserLogin, bool persistent)
+            string target, TaskType taskType, string createdByUserLogin, bool persistent)
         {
-            var targets = new[] { new OperationTarget { TargetType = targetType } };
+            var targets = new[] { new OperationTarget { Target = target, TargetType = targetType } };
 
-            return Create(operationTypes, targets, parameters, taskType, createdByUserLogin, persistent);
+            return Create(operationTypes, targets, null, taskType, createdByUserLogin, persistent);
         }
 
         private static ScheduleTaskRequest Create(IEnumerable<OperationType> operationTypes, IEnumerable<OperationTarget> targets,

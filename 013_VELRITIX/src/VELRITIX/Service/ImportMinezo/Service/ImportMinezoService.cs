@@ -138,7 +138,7 @@ namespace VELRITIX.Service.ImportMinezo.Service
 
         public async Task<Stream?> GenerateResult(int taskId, string userLanguage)
         {
-            ImportResult importResult = await taskManagerClient.GetResultForOperation<ImportResult>(taskId, SubOperationType.IMPORT_MINEZO);
+            ImportResult importResult = await taskManagerClient.GetResultForOperation<ImportResult>(taskId, SubOperationType.ImportMinezoConfiguration);
             // A task with no stored result yields null, which the controller answers with 404.
             if (importResult == null)
             {
