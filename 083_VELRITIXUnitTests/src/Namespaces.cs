@@ -3,3 +3,6 @@ namespace VELRITIX.UnitTests.TestUtilities { }
 namespace VELRITIX.UnitTests.Helpers { }
 namespace VELRITIX.UnitTests.Fakes { }
 namespace OBROVIK.Utility.TestUtill { }
+namespace OBROVIK.Utility.DomainModel.Notifications.Service.User.Enum { }
+namespace OBROVIK.Utility.DomainModel.Notifications.Service.User.Serialization { }
+namespace OBROVIK.Utility.DomainModel.Paging { }

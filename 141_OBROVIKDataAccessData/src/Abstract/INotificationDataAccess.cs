@@ -31,5 +31,16 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// Stores the notification and delivers it to the inboxes; returns its id.
         /// </summary>
         int AddNotification(Notification notification);
+
+        /// <summary>
+        /// Marks the notifications of the user's inbox read or unread and gives them the
+        /// importance; a null value is left as it is. Returns the inbox rows changed.
+        /// </summary>
+        int UpdateInboxNotifications(int[] ids, int userId, bool? read, NotificationImportance? importance);
+
+        /// <summary>
+        /// Removes the notifications from the user's inbox; returns the inbox rows removed.
+        /// </summary>
+        int DeleteInboxNotifications(int[] ids, int userId);
     }
 }

@@ -110,6 +110,51 @@ namespace OBROVIK.DataAccess.Data.Notifications
             }
         }
 
+        public virtual int UpdateInboxNotifications(int[] ids, int userId, bool? read, NotificationImportance? importance)
+        {
+            var changed = 0;
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                controller.BeginTransaction();
+                foreach (var id in (ids ?? Array.Empty<int>()).Distinct())
+                {
+                    if (read.HasValue)
+                    {
+                        changed += controller.ExecuteNonQuery(NotificationQueries.UpdateInboxNotificationRead,
+                            controller.CreateParameter("id", id), controller.CreateParameter("userId", userId), controller.CreateParameter("read", read.Value ? 1 : 0));
+                    }
+
+                    if (importance.HasValue)
+                    {
+                        changed += controller.ExecuteNonQuery(NotificationQueries.UpdateInboxNotificationImportance,
+                            controller.CreateParameter("id", id), controller.CreateParameter("userId", userId), controller.CreateParameter("importance", (int)importance.Value));
+                    }
+                }
+
+                controller.Commit();
+            }
+
+            return changed;
+        }
+
+        public virtual int DeleteInboxNotifications(int[] ids, int userId)
+        {
+            var deleted = 0;
+            using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
+            {
+                controller.BeginTransaction();
+                foreach (var id in (ids ?? Array.Empty<int>()).Distinct())
+                {
+                    deleted += controller.ExecuteNonQuery(NotificationQueries.DeleteInboxNotification,
+                        NotificationDbParamsHelper.CreateSelectNotificationParameters(controller, id, userId).ToArray());
+                }
+
+                controller.Commit();
+            }
+
+            return deleted;
+        }
+
         /// <summary>
         /// Inserts the "Notifications" row and the inbox rows of all users inside the caller's
         /// transaction; returns the new notification id.

@@ -78,6 +78,28 @@ namespace OBROVIK.Service.Notifications.Services
             }
         }
 
+        public int CreateUserNotification(CreateUserNotificationRequest request, int userId)
+        {
+            return _dataAccess.AddNotification(new UserNotification
+            {
+                Title = request.Subject,
+                Message = request.Message,
+                Importance = request.Importance,
+                CreatedByUserId = userId,
+                Timestamp = DateTime.UtcNow
+            });
+        }
+
+        public void UpdateUserNotifications(UpdateUserNotificationRequest request, int userId)
+        {
+            _dataAccess.UpdateInboxNotifications(request.NotificationIds, userId, request.Read, request.Importance);
+        }
+
+        public void DeleteUserNotifications(DeleteUserNotificationRequest request, int userId)
+        {
+            _dataAccess.DeleteInboxNotifications(request.NotificationIds, userId);
+        }
+
         /// <summary>
         /// Title and message are resource keys; the message's placeholders take the arguments,
         /// localized where they are resource keys. Timestamps move from UTC by the offset.

@@ -129,5 +129,14 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
 
         internal const string InsertUserNotification = @"INSERT INTO ""UserNotifications""
               (""notification_id"", ""created_by_user_id"") VALUES (@id, @createdByUserId)";
+
+        internal const string UpdateInboxNotificationRead = @"UPDATE ""InboxNotifications"" SET ""is_readen"" = @read
+              WHERE ""notification_id"" = @id AND ""user_id"" = @userId";
+
+        internal const string UpdateInboxNotificationImportance = @"UPDATE ""InboxNotifications"" SET ""importance"" = @importance
+              WHERE ""notification_id"" = @id AND ""user_id"" = @userId";
+
+        internal const string DeleteInboxNotification = @"DELETE FROM ""InboxNotifications""
+              WHERE ""notification_id"" = @id AND ""user_id"" = @userId";
     }
 }

@@ -10,7 +10,8 @@ using OBROVIK.Utility.FeatureSupport;
 namespace OBROVIK.Service.SystemConfiguration.Activation
 {
     /// <summary>
-    /// Registers the system, security and restart services of the system configuration.
+    /// Registers the system, security, restart, SMTP server and database services of the system
+    /// configuration.
     /// </summary>
     public sealed class SystemActivator : ServiceActivator
     {
@@ -21,6 +22,8 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             services.TryAddSingleton<ISystemConfigurationDataAccess, SystemConfigurationDataAccess>();
             services.AddSingleton<ISystemService, SystemService>();
             services.AddSingleton<IRestartService, RestartService>();
+            services.AddSingleton<ISmtpServerSettingsService, SmtpServerSettingsService>();
+            services.AddSingleton<IDatabaseConfigurationService, DatabaseConfigurationService>();
             services.AddSingleton<ISystemSecurityService>(provider => new SystemSecurityService(provider.GetRequiredService<ISystemConfigurationDataAccess>()));
         }
 

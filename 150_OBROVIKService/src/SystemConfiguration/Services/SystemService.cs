@@ -1,7 +1,9 @@
 using System;
+using System.Reflection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.System;
 using OBROVIK.Service.SystemConfiguration.Models;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
@@ -58,12 +60,12 @@ namespace OBROVIK.Service.SystemConfiguration.Services
             return _dataAccess.Value.GetValue<EulaAcceptance>(EulaKey)?.Accepted ?? false;
         }
 
-        public bool SetEula(bool accepted, string userLogin)
+        public bool SetEula(bool accepted, string userLogin, bool isLocalCaller)
         {
             try
             {
                 _dataAccess.Value.SetValue(EulaKey, new EulaAcceptance { Accepted = accepted, UserLogin = userLogin, Date = DateTime.UtcNow });
-                _logger.Value?.LogInformation($"SetEula(): accepted: {accepted}, user: {userLogin}");
+                _logger.Value?.LogInformation($"SetEula(): accepted: {accepted}, user: {userLogin}, on this machine: {isLocalCaller}");
                 return true;
             }
             catch (Exception ex)
@@ -74,11 +76,36 @@ namespace OBROVIK.Service.SystemConfiguration.Services
         }
 
         /// <summary>
+        /// The informational version of the program, as its start logs it.
+        /// </summary>
+        public string GetSystemVersion()
+        {
+            return Assembly.GetEntryAssembly()?.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion;
+        }
+
+        /// <summary>
         /// The proxy for connections outside the network, as stored.
         /// </summary>
         public ExternalProxySettings GetExternalProxySettings()
         {
             return _systemDataAccess.Value.GetProxySettings();
+        }
+
+        /// <summary>
+        /// Stored where <see cref="ISystemDataAccess.GetProxySettings"/> reads it.
+        /// </summary>
+        public bool SetExternalProxySettings(ExternalProxySettings settings)
+        {
+            try
+            {
+                _dataAccess.Value.SetValue(SystemDataAccess.ProxySettingsKey, settings ?? throw new ArgumentNullException(nameof(settings)));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _logger.Value?.LogError($"SetExternalProxySettings(): {ex.Message}");
+                return false;
+            }
         }
     }
 }

@@ -29,5 +29,22 @@ namespace OBROVIK.Service.Notifications.Services.Abstract
         /// The notifications of one category as a response page; null for a category it does not serve.
         /// </summary>
         NotificationsPageResponse GetUserNotifications(NotificationCategory category, int userId, NotificationFilter filter, string lang, int timezoneMinutes);
+
+        /// <summary>
+        /// Stores a user notification created by the user, delivered to every user's inbox;
+        /// returns its id.
+        /// </summary>
+        int CreateUserNotification(CreateUserNotificationRequest request, int userId);
+
+        /// <summary>
+        /// Marks notifications of the user's inbox read or unread and gives them the importance
+        /// (what the request leaves null stays).
+        /// </summary>
+        void UpdateUserNotifications(UpdateUserNotificationRequest request, int userId);
+
+        /// <summary>
+        /// Removes notifications from the user's inbox.
+        /// </summary>
+        void DeleteUserNotifications(DeleteUserNotificationRequest request, int userId);
     }
 }
