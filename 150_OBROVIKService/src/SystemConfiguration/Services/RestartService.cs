@@ -1,32 +1,39 @@
-using System;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Main.ProcessController;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
-using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Service.SystemConfiguration.Services
 {
     /// <summary>
     /// <see cref="IRestartService"/> through the host restarter, as the service registry's restart
-    /// does: the restart is asked for, then the host stops.
+    /// does: the restart is asked for, then the host stops. The host's lifetime comes from the
+    /// container that makes the service: the web host's own one has it, the launcher's second
+    /// container (IoC) does not, so a service made there cannot stop the host.
     /// </summary>
     public class RestartService : IRestartService
     {
-        private readonly Lazy<ILogger<RestartService>> _logger = IoC.Instance().GetLazy<ILogger<RestartService>>();
+        private readonly IHostRestarter _restarter;
+        private readonly IHostApplicationLifetime _lifetime;
+        private readonly ILogger<RestartService> _logger;
+
+        public RestartService(IHostRestarter restarter = null, IHostApplicationLifetime lifetime = null, ILogger<RestartService> logger = null)
+        {
+            _restarter = restarter;
+            _lifetime = lifetime;
+            _logger = logger;
+        }
 
         public void RestartHosts()
         {
-            var restarter = IoC.Instance().Get<IHostRestarter>();
-            var lifetime = IoC.Instance().Get<IHostApplicationLifetime>();
-            if (restarter == null || lifetime == null)
+            if (_restarter == null || _lifetime == null)
             {
-                _logger.Value?.LogError("RestartHosts(): the host cannot be restarted from here");
+                _logger?.LogError("RestartHosts(): the host cannot be restarted from here");
                 return;
             }
 
-            restarter.Restart();
-            lifetime.StopApplication();
+            _restarter.Restart();
+            _lifetime.StopApplication();
         }
     }
 }
