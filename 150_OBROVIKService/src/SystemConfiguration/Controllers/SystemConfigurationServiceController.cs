@@ -223,7 +223,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         /// </summary>
         [HttpPost("security-settings")]
         [Versions("v0.9")]
-        public async Task<IActionResult> SetSecuritySettings([FromForm] IFormFile fileCertificate, [FromForm] string passphrase,
+        public async Task<IActionResult> SetSecuritySettings(IFormFile fileCertificate, [FromForm] string passphrase,
             [FromForm] HttpsMode ignoreServerCertificateErrors, [FromForm] SslProtocol sslProtocol = SslProtocol.Unknown)
         {
             var current = _securityService.GetConfiguration();
