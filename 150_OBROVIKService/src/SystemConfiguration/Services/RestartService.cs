@@ -7,9 +7,8 @@ namespace OBROVIK.Service.SystemConfiguration.Services
 {
     /// <summary>
     /// <see cref="IRestartService"/> through the host restarter, as the service registry's restart
-    /// does: the restart is asked for, then the host stops. The host's lifetime comes from the
-    /// container that makes the service: the web host's own one has it, the launcher's second
-    /// container (IoC) does not, so a service made there cannot stop the host.
+    /// does: the restart is asked for, then the host stops; both come from the web host's
+    /// container, which makes the service.
     /// </summary>
     public class RestartService : IRestartService
     {
