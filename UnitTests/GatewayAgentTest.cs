@@ -1,0 +1,88 @@
+using Microsoft.Extensions.DependencyInjection;
+using NUnit.Framework;
+using OBROVIK.Manager.Task.Service;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.Data.Gateway;
+using VELRITIX.DataAccess.Data.Gateway.Model;
+using VELRITIX.Utility.DomainModel.Gateway;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Issue 23's jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
+    /// program's Firebird schema (a database of this fixture's own), and the operations that the
+    /// registration, Minezo import, gateway and certificate services schedule, each handed to the
+    /// service whose worker runs it.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class GatewayAgentTest
+    {
+        private ServiceProvider _provider;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            var connectionString = TestDatabase.Create("ndmdb_gw");
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            _provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(_provider));
+        }
+
+        [OneTimeTearDown]
+        public void TearDown()
+        {
+            _provider.Dispose();
+        }
+
+        [Test]
+        public void AgentIsStoredReadBackGivenANewTokenAndDeleted()
+        {
+            var access = new GatewayDataAccess();
+            Assert.That(access.GetAgentSettings(), Is.Null);
+
+            var id = access.CreateAgent(new CreateAgent
+            {
+                AgentId = "ndmgw-001122334455", DeviceRestURL = "http://127.0.0.1:18080", UserName = "fleet", AccessCode = "code-1",
+                ConnectionMode = ConnectionMode.Online, DeviceRegistraionMode = DeviceRegistrationMode.TETHERED,
+                AccessToken = "access-1", RefreshToken = "refresh-1"
+            });
+
+            Assert.That(id, Is.GreaterThan(0));
+            var stored = access.GetAgentSettings();
+            Assert.That((stored.AgentId, stored.DeviceRestURL, stored.UserName, stored.Password, stored.Description, stored.AccessCode),
+                Is.EqualTo(("ndmgw-001122334455", "http://127.0.0.1:18080", "fleet", "", "", "code-1")));
+            Assert.That((stored.ConnectionMode, stored.DeviceRegistraionMode, stored.AccessToken, stored.RefreshToken),
+                Is.EqualTo((ConnectionMode.Online, DeviceRegistrationMode.TETHERED, "access-1", "refresh-1")));
+
+            Assert.That(access.UpdateAccessToken("access-2"), Is.EqualTo(1));
+            Assert.That(access.GetAgentSettings().AccessToken, Is.EqualTo("access-2"));
+
+            Assert.That(access.DeleteAgent("ndmgw-001122334455"), Is.True);
+            Assert.That(access.GetAgentSettings(), Is.Null);
+            Assert.That(access.DeleteAgent("ndmgw-001122334455"), Is.False);
+        }
+
+        [Test]
+        public void ScheduledOperationsGoToTheServicesWhoseWorkersRunThem()
+        {
+            Assert.Multiple(() =>
+            {
+                Assert.That(OperationServiceLocator.GetService(OperationType.DeviceRegistration), Is.EqualTo(ServiceName.DeviceRegistration));
+                Assert.That(OperationServiceLocator.GetService(OperationType.DeviceUnregistration), Is.EqualTo(ServiceName.DeviceRegistration));
+                Assert.That(OperationServiceLocator.GetService(OperationType.ImportMinezoDevices), Is.EqualTo(ServiceName.ImportMinezo));
+                Assert.That(OperationServiceLocator.GetService(OperationType.GatewayDeviceRegistration), Is.EqualTo(ServiceName.GatewayDeviceRegistrationService));
+                Assert.That(OperationServiceLocator.GetService(OperationType.SendStatusUpdate), Is.EqualTo(ServiceName.GatewayDeviceRegistrationService));
+                Assert.That(OperationServiceLocator.GetService(OperationType.ImportCertificate), Is.EqualTo(ServiceName.CertificateManagement));
+                Assert.That(OperationServiceLocator.GetService(OperationType.ImportCertificatePackage), Is.EqualTo(ServiceName.SCEPServiceFramework));
+                Assert.That(OperationServiceLocator.GetService(OperationType.UnenrollCertificatesFromSystem), Is.EqualTo(ServiceName.SCEPServiceFramework));
+            });
+        }
+    }
+}
