@@ -29,10 +29,11 @@ namespace VELRITIX.Service.Device.Activation
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
         {
-            // Registers the service under "optional-functions-service" with both the status query
-            // and status task operation types; a type left out here is not routed to this service.
-            RegisterService("optional-functions-service",ServiceName.OptionalsFunctions, OperationType.GetOptionalFunctionsStatus,
-                OperationType.OptionalFunctionsStatus);
+            // Registers the service under "optional-functions-service" with the status query and
+            // status task operation types and the list and activation its worker runs; a type left
+            // out here is not routed to this service.
+            RegisterService("optional-functions-service",ServiceName.OptionalFunctions, OperationType.GetOptionalFunctionsStatus,
+                OperationType.OptionalFunctionsStatus, OperationType.GetListOF, OperationType.ActivateOF);
         }
 
         protected override void ShutdownInternal()
