@@ -60,8 +60,9 @@ namespace VELRITIX.UnitTests
             Assert.That(Read(controller, ModelName).StringValue, Is.EqualTo("Stand-in Printer 4000"));
             Assert.That(Read(controller, SerialNumber).StringValue, Is.EqualTo("SN0000TEST01"));
             Assert.That(Read(controller, PageCount).IntegerValue, Is.EqualTo(48213));
-            Assert.That(Read(controller, TonerNames).VectorValue, Is.EqualTo(new[] { "Black Toner", "Cyan Toner", "Magenta Toner", "Yellow Toner", "Waste Toner Box" }));
-            Assert.That(Read(controller, TonerLevels).VectorValue, Is.EqualTo(new[] { 72, 45, 18, 90, -3 }));
+            Assert.That(Read(controller, TonerNames).VectorValue, Is.EqualTo(new[] { "Cyan Toner", "Magenta Toner", "Yellow Toner", "Black Toner", "Waste Toner Box" }));
+            // Level and maximum capacity of each supply, as the toners extractor reads them.
+            Assert.That(Read(controller, TonerLevels).VectorValue, Is.EqualTo(new[] { new int?[] { 45, 100 }, new int?[] { 18, 100 }, new int?[] { 90, 100 }, new int?[] { 72, 100 }, new int?[] { -3, -2 } }));
         }
 
         [Test]

@@ -463,7 +463,7 @@ namespace OBROVIK.DataAccess.DbManager
             return resourceManager.GetFileNames(path)
                 .Where(x => x.StartsWith("platform-", StringComparison.OrdinalIgnoreCase) && x.EndsWith(".sql", StringComparison.OrdinalIgnoreCase))
                 .Where(x => int.Parse(x.Replace("platform-", string.Empty).Replace(".sql", string.Empty)) > dbVersionNumber)
-                .OrderBy(x => x);
+                .OrderBy(x => int.Parse(x.Replace("platform-", string.Empty).Replace(".sql", string.Empty)));
         }
 
         private int? GetMigrationFileVersion(string resourceName)
@@ -489,8 +489,7 @@ namespace OBROVIK.DataAccess.DbManager
             if (migrationScripts == null || migrationScripts.Count() < 1)
                 return 0;
 
-            // Numeric order here, unlike the text order used when applying scripts; for example
-            // files 2, 9 and 10 give 10.
+            // Numeric order, as when applying scripts; for example files 2, 9 and 10 give 10.
             var result = migrationScripts.Select(x => int.Parse(x.Replace("platform-", string.Empty).Replace(".sql", string.Empty)))
                 .OrderBy(x => x)
                 .LastOrDefault();

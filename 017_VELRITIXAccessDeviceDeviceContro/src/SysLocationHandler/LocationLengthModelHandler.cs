@@ -9,7 +9,8 @@ namespace VELRITIX.AccessDevice.DeviceController.SysLocationHandler
 {
   /// <summary>
   /// Lazily created singleton holding per-model location length limits read from
-  /// lib/Conf/location-length-model-group.xml under the current working directory.
+  /// lib/Conf/location-length-model-group.xml under the current working directory, else from
+  /// Conf/ beside the program.
   /// </summary>
   public class LocationLengthModelHandler
   {
@@ -25,7 +26,9 @@ namespace VELRITIX.AccessDevice.DeviceController.SysLocationHandler
     {
       // Runs once, on first access to Instance. A missing file, a missing name or maxlength
       // attribute, or a non-numeric maxlength throws out of the Instance getter.
-      XDocument doc = XDocument.Load(Path.Combine(Directory.GetCurrentDirectory(), "lib", "Conf", "location-length-model-group.xml"));
+      // lib/Conf of the installation is Conf beside the program, where the build puts the file.
+      string file = Path.Combine(Directory.GetCurrentDirectory(), "lib", "Conf", "location-length-model-group.xml");
+      XDocument doc = XDocument.Load(File.Exists(file) ? file : Path.Combine(AppContext.BaseDirectory, "Conf", "location-length-model-group.xml"));
 
       foreach (XElement m_group in doc.Root.Elements("model-group"))
       {

@@ -16,9 +16,12 @@ namespace VELRITIX.Manager.Discovery.Handlers
     public sealed class DefaultConfigurationHandler
     {
         /// <summary>
-        /// Relative path, resolved against the process's current working directory.
+        /// Relative path, resolved against the process's current working directory, else beside the
+        /// program (where the build copies it).
         /// </summary>
-        private static string DefaultConfigurationFilePath = "conf/DiscoveryDefaultConfiguration.json";
+        private static string DefaultConfigurationFilePath = File.Exists("conf/DiscoveryDefaultConfiguration.json")
+            ? "conf/DiscoveryDefaultConfiguration.json"
+            : Path.Combine(AppContext.BaseDirectory, "conf", "DiscoveryDefaultConfiguration.json");
 
         /// <summary>
         /// Lock object

@@ -41,9 +41,10 @@ namespace VELRITIX.Worker.Discovery.Controllers
         protected override OperationExecutionResult ExecuteRequestedOperation(OperationDetails operationDetails,
             OperationProgressUpdateCallback operationProgressUpdateCallback)
         {
-            // Validation runs in this order: target type, target address, operation type,
-            // parameters JSON, connection parameters. The first check that fails sets the result.
-            if (operationDetails.TargetType != OperationTargetType.Device)
+            // Validation runs in this order: target type (a device or its address, as the task
+            // manager hands on an address target), target address, operation type, parameters
+            // JSON, connection parameters. The first check that fails sets the result.
+            if (operationDetails.TargetType != OperationTargetType.Device && operationDetails.TargetType != OperationTargetType.DeviceIp)
             {
                 logger.LogWarning($"{nameof(ExecuteRequestedOperation)}(): Unexpected target type: {operationDetails.TargetType}");
                 return Result(OperationStatusInfo.Failed, new DiscoveryJobResult() { JobResult = DiscoveryResultType.Failed, JobDetails = "Invalid Device Discovery operation target type" });
