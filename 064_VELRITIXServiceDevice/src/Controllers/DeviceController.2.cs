@@ -382,6 +382,7 @@ namespace VELRITIX.Service.Device.Controllers
         [HttpGet]
         [Versions("v0.9")]
         [Route("devices/{deviceId}/alerts")]
+        [DeviceStatus("deviceId")]
         public async Task<IActionResult> GetDeviceAlerts([FromRoute] string deviceId)
         {
             var result = hc.GetCurrentDeviceAlerts(deviceId);

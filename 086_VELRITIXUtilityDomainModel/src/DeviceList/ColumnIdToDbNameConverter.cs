@@ -126,7 +126,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceList
                 {ColumnsTypes.ScanFax, "scan_fax"},
                 {ColumnsTypes.ScanOther, "scan_other"},
                 {ColumnsTypes.FaxTransmissionPages, "fax_transmission_pages"},
-                {ColumnsTypes.FaxTransmissionTime, "fax_transmission_time"}
+                {ColumnsTypes.FaxTransmissionTime, "fax_transmission_time"},
+                // The device's own brand, which the device service adds beside a manufacturer
+                // column.
+                {ColumnsTypes.IdManufacturer, "brand_name"},
+                {ColumnsTypes.Brand, "brand_name"}
             };
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace VELRITIX.DataAccess.Data.Device
         private readonly Lazy<IFeatureStateProvider> featureStateProvider;
         private readonly QueryProvider2 queries;
         private ColumnsTypes[] columnTypes;
-        private Dictionary<string, List<string>> dependentColumns;
+        private Dictionary<string, List<string>> dependentColumns = new Dictionary<string, List<string>>();
 
         private static readonly object discoveredDevicesLock = new object();
 
