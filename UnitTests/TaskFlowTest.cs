@@ -53,7 +53,8 @@ using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Manager.Rule.Activation;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.SCEPCertificates;
-using VELRITIX.Worker.DeviceList.Controllers;
+using VELRITIX.Service.DeviceList;
+using VELRITIX.Service.DeviceList.Controllers;
 using VELRITIX.Worker.DeviceList.Services;
 
 namespace VELRITIX.UnitTests
@@ -66,9 +67,8 @@ namespace VELRITIX.UnitTests
     /// TaskManagerActivator registers the task manager, the registry is the Bootstrapper's, the
     /// clients are those of 143, signed in as the program's services are. The end of a task goes
     /// through the rule manager to the backup service, which subscribes to it. Stand-ins only where
-    /// the parts hold nothing that is in the build: the device list service itself (a concrete
-    /// controller and descriptor, which no part holds), the device and SCEP data access, the
-    /// audit mail sender, and the backup service's database work (it would restart the host).
+    /// the parts hold nothing that is in the build: the device and SCEP data access, the audit mail
+    /// sender, and the backup service's database work (it would restart the host).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class TaskFlowTest
@@ -82,27 +82,6 @@ namespace VELRITIX.UnitTests
         private string connectionString;
         private WebApplication host;
         private HttpClient client;
-
-        /// <summary>The device list service no part holds: its descriptor names the operation.</summary>
-        public sealed class DeviceListTestDescriptor : ApplicationServiceDescriptor
-        {
-            public override ServiceName Name => ServiceName.DeviceRepositoryManager;
-
-            public override IEnumerable<OperationType> Operations => new[] { OperationType.DeleteDevices, OperationType.IncludeDevices };
-
-            public override string UriName => "device-list-service";
-        }
-
-        /// <summary>The concrete controller of that service, as the other services derive theirs.</summary>
-        [ApplicationRoute(typeof(DeviceListTestDescriptor))]
-        public sealed class DeviceListController : DeviceListWorkerController<DeviceListController>
-        {
-            public DeviceListController(IRequestContainer requestContainer, IDeviceListWorkerService service,
-                ILogger<DeviceListController> logger, IAuditLogManager auditLogManager)
-                : base(requestContainer, service, logger, auditLogManager)
-            {
-            }
-        }
 
         private sealed class OnlyControllers : ControllerFeatureProvider
         {
@@ -147,7 +126,7 @@ namespace VELRITIX.UnitTests
             backupService.Setup(b => b.HandleTaskFinish(It.IsAny<ApplicationEvent>())).Callback<ApplicationEvent>(e => { lock (BackupServiceEvents) BackupServiceEvents.Add(e); });
             services.AddSingleton(backupService.Object);
 
-            // The device list service (its module is not in the parts) and its stand-ins.
+            // The device list service (as 064's module registers it) and its stand-ins.
             services.AddSingleton<IDeviceListWorkerService, DeviceListWorkerService>();
             services.AddSingleton(Mock.Of<IAuditEmailSender>());
             var devices = new Mock<IDeviceDataAccess>();
@@ -185,7 +164,7 @@ namespace VELRITIX.UnitTests
             IoC.CreateIoC(InversionOfControl.Instance(host.Services));
             Bootstrapper.Registry.SelfHostUrl = url;
             Bootstrapper.Registry.Register(new OBROVIK.Manager.Task.TaskManagerServiceDescriptor());
-            Bootstrapper.Registry.Register(new DeviceListTestDescriptor());
+            Bootstrapper.Registry.Register(new DeviceListServiceDescriptor());
             Bootstrapper.Registry.Register(new RuleManagerServiceDescriptor());
             backupRestore.Activate(IoC.Instance());
             foreach (var registration in backupRestore.RegisteredServices)

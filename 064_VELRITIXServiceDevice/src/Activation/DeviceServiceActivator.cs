@@ -43,6 +43,7 @@ namespace VELRITIX.Service.Device.Activation
             services.AddSingleton<IDeviceFilterService, DeviceFilterService>();
             services.AddSingleton<IScepDataAccess, ScepDataAccess>();
             services.AddSingleton<IDistinguishableLogging, DistinguishableLogging>();
+            services.AddSingleton<VELRITIX.Worker.DeviceList.Services.IDeviceListWorkerService, VELRITIX.Worker.DeviceList.Services.DeviceListWorkerService>();
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace VELRITIX.Service.Device.Controllers
             sw.Start();
             // The device id is hashed before logging so raw ids do not reach the log.
             logger.LogDebug("RefreshAlerts. DeviceId - {0}", LogProtector.Hash(deviceId));
-            var taskId = await hc.CreateDevicePropertiesPollingTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.RefreshAlerts);
+            var taskId = await hc.CreateDevicePropertiesPollingTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.AlertsPollingForced);
             logger.LogDebug("RefreshAlerts. taskId - {0}", taskId);
             sw.Stop(); logger.LogDebug($"RefreshAlerts time={sw.Elapsed.TotalSeconds}");
             return new ObjectResult(taskId);
@@ -195,6 +195,28 @@ namespace VELRITIX.Service.Device.Controllers
             logger.LogDebug("RefreshDevice. DeviceIds - " + string.Join(",", deviceIds?.Select(t => t)));
             var taskId = await hc.CreateDevicePropertiesPollingTask(deviceIds, RequestUserService.GetUserLogin(HttpContext.User), refreshRequest.Categories);
             logger.LogDebug($"RefreshDevice. TaskId - {taskId}");
+            return new ObjectResult(taskId);
+        }
+
+        /// <summary>
+        /// Deletes devices: schedules one DeleteDevices task for the device list service, which
+        /// removes them all; returns the task id.
+        /// </summary>
+        /// <param name="deviceIds">Device ids.</param>
+        [HttpPost]
+        [Route("devices/delete")]
+        [Produces(typeof(int))]
+        [Versions("v0.8")]
+        [DeviceStatus("deviceIds")]
+        [RoleAuthorization(UserRoles.Administrator)]
+        public async Task<IActionResult> DeleteDevices([FromBody] List<string> deviceIds)
+        {
+            var user = RequestUserService.GetUserLogin(HttpContext.User);
+            var parameters = Newtonsoft.Json.JsonConvert.SerializeObject(new VELRITIX.Utility.DomainModel.DeviceList.DeleteDeviceParams(deviceIds, user));
+            var request = OBROVIK.Utility.Common.Common.ScheduleTaskRequestHelper.CreateScheduleTaskRequest(
+                new[] { OperationType.DeleteDevices }, TargetType.System, parameters, TaskType.MassOperationOnDevices, user, false);
+            var taskId = await OBROVIK.Utility.Ioc.IoC.Instance().Get<OBROVIK.Utility.Communication.Clients.Abstract.ITaskManagerClient>().ScheduleTask(request);
+            logger.LogDebug($"DeleteDevices. TaskId - {taskId}");
             return new ObjectResult(taskId);
         }
 

@@ -99,6 +99,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccountService,
         GatewayApp4,
         WebApi,
+        DeviceList,
         BackupRestore_Service = BackupRestore,
         DocumentBoxService = DocumentBox,
         // 054's address book template proxy asks for 059's service under this name.
