@@ -7,7 +7,7 @@ namespace Common
 {
 	internal class ConfigFileHandler
 	{
-		protected static readonly ILogger Logger;
+		protected static readonly ILogger Logger = OBROVIK.Utility.Common.Log.Logger.Create<ConfigFileHandler>();
 
 		protected XmlDocument configDocument;
 
