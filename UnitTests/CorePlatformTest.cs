@@ -103,7 +103,7 @@ namespace VELRITIX.UnitTests
 
             Assert.That(module.RegisteredServices, Has.Count.EqualTo(1));
             Assert.That(module.RegisteredServices[0].UriName, Is.EqualTo("restart-service"));
-            Assert.That(module.RegisteredServices[0].Operations, Is.EqualTo(new[] { OperationType.ScheduleRestart }));
+            Assert.That(module.RegisteredServices[0].Operations, Is.EqualTo(new[] { OperationType.TaskRestart }));
         }
 
         [Test]

@@ -17,6 +17,14 @@ namespace Stubs.Printer
         private readonly HashSet<ObjectIdentifier> _readOnly = new HashSet<ObjectIdentifier>();
         private readonly object _lock = new object();
 
+        /// <summary>sysUpTime.0, which the printer counts itself (hundredths of a second since it started).</summary>
+        private static readonly ObjectIdentifier SysUpTime = new ObjectIdentifier("1.3.6.1.2.1.1.3.0");
+
+        /// <summary>prtGeneralReset.1: a set of powerCycleReset(4) or more restarts the printer (RFC 3805).</summary>
+        private static readonly ObjectIdentifier GeneralReset = new ObjectIdentifier("1.3.6.1.2.1.43.5.1.1.3.1");
+
+        private DateTime _startedAt = DateTime.UtcNow;
+
         public string ReadCommunity { get; private set; } = "public";
 
         public string WriteCommunity { get; private set; } = "public";
@@ -73,8 +81,34 @@ namespace Stubs.Printer
         {
             lock (_lock)
             {
-                return _objects.TryGetValue(oid, out var value) ? value : null;
+                return _objects.TryGetValue(oid, out var value) ? Current(oid, value) : null;
             }
+        }
+
+        /// <summary>
+        /// Restarts the printer: its uptime starts again from 0 and a reset in progress is over.
+        /// </summary>
+        public void Restart(string how)
+        {
+            lock (_lock)
+            {
+                _startedAt = DateTime.UtcNow;
+                _objects[SysUpTime] = new TimeTicks(0);
+                if (_objects.ContainsKey(GeneralReset))
+                {
+                    _objects[GeneralReset] = new Integer32(3);
+                }
+            }
+
+            Console.WriteLine($"restarted ({how})");
+        }
+
+        /// <summary>The uptime as counted from the file's value at the (re)start.</summary>
+        private ISnmpData Current(ObjectIdentifier oid, ISnmpData value)
+        {
+            return oid.Equals(SysUpTime)
+                ? new TimeTicks(((TimeTicks)value).ToUInt32() + (uint)((DateTime.UtcNow - _startedAt).TotalMilliseconds / 10))
+                : value;
         }
 
         /// <summary>Whether any object lies below the OID (then a missing instance is noSuchInstance).</summary>
@@ -102,7 +136,7 @@ namespace Stubs.Printer
                 {
                     if (pair.Key.CompareTo(oid) > 0)
                     {
-                        return new Variable(pair.Key, pair.Value);
+                        return new Variable(pair.Key, Current(pair.Key, pair.Value));
                     }
                 }
 
@@ -133,6 +167,11 @@ namespace Stubs.Printer
             lock (_lock)
             {
                 _objects[variable.Id] = variable.Data;
+            }
+
+            if (variable.Id.Equals(GeneralReset) && ((Integer32)variable.Data).ToInt32() >= 4)
+            {
+                Restart("prtGeneralReset " + variable.Data);
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in printer: a plain SNMP v1/v2c agent on 127.0.0.1 answering get, get-next and set from printer.json, keeping what is set in memory.
+// Stand-in printer: a plain SNMP v1/v2c agent on 127.0.0.1 answering get, get-next and set from printer.json, keeping what is set in memory, and its SOAP side (Soap.cs).
 using System.Net;
 using System.Net.Sockets;
 using Lextm.SharpSnmpLib;
@@ -7,9 +7,9 @@ using Lextm.SharpSnmpLib.Messaging;
 namespace Stubs.Printer
 {
     /// <summary>
-    /// Usage: <c>dotnet run --project stubs/Printer -- [port] [data file]</c> (defaults 16161 and the
-    /// printer.json beside the program). Listens on 127.0.0.1 only. SNMPv3 and the v2u version are
-    /// not answered.
+    /// Usage: <c>dotnet run --project stubs/Printer -- [port] [data file] [SOAP port]</c> (defaults
+    /// 16161, the printer.json beside the program and 9090). Listens on 127.0.0.1 only; without its
+    /// SOAP port it answers SNMP alone. SNMPv3 and the v2u version are not answered.
     /// </summary>
     public static class Program
     {
@@ -19,6 +19,7 @@ namespace Stubs.Printer
             var file = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "printer.json");
             var mib = PrinterMib.Load(file);
             Console.WriteLine($"Stand-in printer: {mib.Count} objects from {file}, SNMP v1/v2c on 127.0.0.1:{port} (Ctrl+C stops)");
+            new SoapServer(mib).Start(args.Length > 2 ? int.Parse(args[2]) : 9090);
 
             using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.Bind(new IPEndPoint(IPAddress.Loopback, port));

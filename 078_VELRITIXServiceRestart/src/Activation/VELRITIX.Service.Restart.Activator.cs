@@ -41,7 +41,7 @@ public class RestartServiceActivator : ServiceActivator
         // must be added to this array.
         OperationType[] operationTypes =
         [
-            OperationType.ScheduleRestart,
+            OperationType.TaskRestart,
         ];
 
         RegisterService("restart-service", ServiceName.RestartService, operationTypes);

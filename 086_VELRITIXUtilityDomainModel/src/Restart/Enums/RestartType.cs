@@ -21,10 +21,11 @@ namespace VELRITIX.Utility.DomainModel.Restart.Enums
 		RestartNetwork,
 		// Members the callers use.
 		DEVICE,
-		Network,
-		PowerCycle,
 		RESTART_AS_FIRST,
 		RESTART_AS_LAST,
-		SERVICE
+		SERVICE,
+		// The restart worker's names of the two restarts.
+		Network = RestartNetwork,
+		PowerCycle = RestartDevice
 	}
 }
