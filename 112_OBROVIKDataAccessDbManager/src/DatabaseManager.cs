@@ -489,7 +489,7 @@ namespace OBROVIK.DataAccess.DbManager
             if (migrationScripts == null || migrationScripts.Count() < 1)
                 return 0;
 
-            // Numeric order, as when applying scripts; for example files 2, 9 and 10 give 10.
+            // Numeric order, as the scripts are applied; for example files 2, 9 and 10 give 10.
             var result = migrationScripts.Select(x => int.Parse(x.Replace("platform-", string.Empty).Replace(".sql", string.Empty)))
                 .OrderBy(x => x)
                 .LastOrDefault();
