@@ -49,7 +49,9 @@ namespace VELRITIX.Manager.Discovery.Activation
             ApplicationEventType[] suppressEvents =
             {
               ApplicationEventType.DISCOVERY_NEW_RESOURCE,
-              ApplicationEventType.DISCOVERY_HASVERSION
+              ApplicationEventType.DISCOVERY_HASVERSION,
+              // The end of a task, which its controller takes up for the discovery tasks.
+              ApplicationEventType.TaskFinished
             };
 
             /*

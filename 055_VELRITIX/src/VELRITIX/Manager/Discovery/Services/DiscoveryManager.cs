@@ -322,8 +322,8 @@ namespace VELRITIX.Manager.Discovery.Services
         }
 
         /// <summary>
-        /// The ids of the devices the discovery task's operations found (successful results
-        /// naming a device), each once.
+        /// The ids of the devices the discovery task's operations found (successful job results
+        /// naming a device, as 095's worker reports them), each once.
         /// </summary>
         public async Task<IEnumerable<string>> GetDiscoveredDevices(int taskId)
         {
@@ -339,7 +339,11 @@ namespace VELRITIX.Manager.Discovery.Services
 
                 try
                 {
-                    var jobResult = JsonConvert.DeserializeObject<DiscoveryJobResult>(operation.ResultJson);
+                    // The worker hands its job result on under "Result" of the operation's result.
+                    var operationResult = JsonConvert.DeserializeObject<OperationDetailedJSONResult>(operation.ResultJson);
+                    var jobResult = operationResult?.AdditionalParams != null && operationResult.AdditionalParams.TryGetValue("Result", out var result)
+                        ? JsonConvert.DeserializeObject<DiscoveryJobResult>(result)
+                        : null;
                     if (jobResult != null
                         && jobResult.JobResult == OBROVIK.Utility.DomainModel.Discovery.Enums.DiscoveryResultType.Success
                         && !string.IsNullOrEmpty(jobResult.DeviceId))
