@@ -23,6 +23,9 @@ namespace Stubs.Printer
         /// <summary>prtGeneralReset.1: a set of powerCycleReset(4) or more restarts the printer (RFC 3805).</summary>
         private static readonly ObjectIdentifier GeneralReset = new ObjectIdentifier("1.3.6.1.2.1.43.5.1.1.3.1");
 
+        /// <summary>The private object the SNMP restart controller sets to 2 for a network restart.</summary>
+        private static readonly ObjectIdentifier NetworkRestart = new ObjectIdentifier("1.3.6.1.4.1.1347.40.1.1.1.6.1");
+
         private DateTime _startedAt = DateTime.UtcNow;
 
         public string ReadCommunity { get; private set; } = "public";
@@ -103,6 +106,16 @@ namespace Stubs.Printer
             Console.WriteLine($"restarted ({how})");
         }
 
+        /// <summary>Until this time the printer's network restarts, and it answers nothing.</summary>
+        public DateTime NetworkDownUntil { get; private set; }
+
+        /// <summary>Restarts the network: the printer is out of reach for a few seconds.</summary>
+        public void RestartNetwork(string how)
+        {
+            NetworkDownUntil = DateTime.UtcNow.AddSeconds(3);
+            Console.WriteLine($"network restarted ({how})");
+        }
+
         /// <summary>The uptime as counted from the file's value at the (re)start.</summary>
         private ISnmpData Current(ObjectIdentifier oid, ISnmpData value)
         {
@@ -172,6 +185,10 @@ namespace Stubs.Printer
             if (variable.Id.Equals(GeneralReset) && ((Integer32)variable.Data).ToInt32() >= 4)
             {
                 Restart("prtGeneralReset " + variable.Data);
+            }
+            else if (variable.Id.Equals(NetworkRestart) && ((Integer32)variable.Data).ToInt32() == 2)
+            {
+                RestartNetwork("SNMP set");
             }
         }
     }

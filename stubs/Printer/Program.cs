@@ -45,6 +45,11 @@ namespace Stubs.Printer
                 }
 
                 var data = buffer.AsSpan(0, received.ReceivedBytes).ToArray();
+                if (DateTime.UtcNow < mib.NetworkDownUntil)
+                {
+                    continue;
+                }
+
                 try
                 {
                     var response = Agent.Answer(mib, data);

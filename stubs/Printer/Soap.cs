@@ -135,7 +135,7 @@ namespace Stubs.Printer
             }
             else
             {
-                Console.WriteLine($"network restarted (SOAP {operation})");
+                _mib.RestartNetwork("SOAP " + operation);
             }
 
             return Answer(request, ("result", "NORMAL"));

@@ -1,4 +1,4 @@
-ALTER TABLE "Device" ALTER COLUMN "connected_on" SET DEFAULT CURRENT_TIMESTAMP;
+ALTER TABLE "Device" ALTER COLUMN "connected_on" SET DEFAULT CURRENT_TIMESTAMP, ALTER COLUMN "prohibit_auto_nic_change" SET DEFAULT 0;
 ALTER TABLE "AccountCounters" DROP "print_fullcolor", DROP "print_singlecolor", DROP "print_monocolor", DROP "copy_fullcolor", DROP "copy_singlecolor", DROP "copy_monocolor", DROP "fax_receive", DROP "scan_copy", DROP "scan_fax", DROP "scan_other", DROP "fax_transmission_time";
 ALTER TABLE "AccountCounters" ADD "print_fullcolor" BIGINT, ADD "print_singlecolor" BIGINT, ADD "print_monocolor" BIGINT, ADD "copy_fullcolor" BIGINT, ADD "copy_singlecolor" BIGINT, ADD "copy_monocolor" BIGINT, ADD "fax_receive" BIGINT, ADD "scan_copy" BIGINT, ADD "scan_fax" BIGINT, ADD "scan_other" BIGINT, ADD "fax_transmission_time" BIGINT;
 ALTER TABLE "DeviceBaseInfo" ALTER COLUMN "connection_status" SET DEFAULT 0, ALTER COLUMN "wifi_supported" SET DEFAULT 0, ALTER COLUMN "signal_strength" SET DEFAULT 0;
