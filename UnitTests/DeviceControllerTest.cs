@@ -24,6 +24,7 @@ namespace VELRITIX.UnitTests
         private const int PageCount = 5036;
         private const int TonerLevels = 5550;
         private const int TonerNames = 5552;
+        private const int AlertTable = 5803;
 
         private Process _printer;
         private int _port;
@@ -63,6 +64,13 @@ namespace VELRITIX.UnitTests
             Assert.That(Read(controller, TonerNames).VectorValue, Is.EqualTo(new[] { "Cyan Toner", "Magenta Toner", "Yellow Toner", "Black Toner", "Waste Toner Box" }));
             // Level and maximum capacity of each supply, as the toners extractor reads them.
             Assert.That(Read(controller, TonerLevels).VectorValue, Is.EqualTo(new[] { new int?[] { 45, 100 }, new int?[] { 18, 100 }, new int?[] { 90, 100 }, new int?[] { 72, 100 }, new int?[] { -3, -2 } }));
+        }
+
+        [Test]
+        public void ReadsTheAlertTableRowByRow()
+        {
+            // Severity, training level, group, group index, location, code and description.
+            Assert.That(Read(Controller(), AlertTable).VectorValue, Is.EqualTo(new[] { new object[] { 4, 3, 11, 2, 0, 1104, "Magenta toner is low" } }));
         }
 
         [Test]

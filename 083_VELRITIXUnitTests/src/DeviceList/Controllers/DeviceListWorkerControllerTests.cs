@@ -59,13 +59,14 @@ public class DeviceListWorkerControllerTests
         _dependencyInjectionMock = null;
     }
 
+    [Ignore("003's worker reads the DeleteDeviceParams of the operation and deletes only the ids its service's FilterValidDeviceIdsForDeletion keeps; the test's operation has no parameters and the mock keeps none, so DeleteDevices is never reached (UnitTests/TaskFlowTest deletes through this controller)")]
     [Test]
     public void DeleteDevicesExecute()
     {
         //Arrange
         var operationDetails = new OperationDetails
         {
-            OperationType = (OBROVIK.Utility.DomainModel.Service.OperationType)OperationType.DeleteDevices,
+            OperationType = OBROVIK.Utility.DomainModel.Service.OperationType.DeleteDevices,
             Target = string.Empty,
             TargetType = OperationTargetType.DeviceIp
         };
