@@ -66,16 +66,22 @@ public sealed class Util
     }
 
     /// <summary>
-    /// Only the activate and deactivate operation types are accepted; any other type throws a bare
-    /// Exception.
+    /// Only the activate, deactivate and list operation types are accepted; any other type throws a
+    /// bare Exception.
     /// </summary>
     public static SubOperationType GetSubOperationType(string deviceId, OperationDetails operationDetails)
     {
         SubOperationType subOperationType;
         switch (operationDetails.OperationType)
         {
+            // ActivateOF and GetListOF are the names the service schedules and the controller runs.
             case OperationType.ActivateOptionalFunctions:
+            case OperationType.ActivateOF:
                 subOperationType = SubOperationType.ActivateOptionalFunctions;
+                break;
+
+            case OperationType.GetListOF:
+                subOperationType = SubOperationType.OFGetListSubOperation;
                 break;
 
             case OperationType.DeActivateOptionalFunctions:
