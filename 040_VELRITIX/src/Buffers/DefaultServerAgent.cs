@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 using System.Net;
 using System.Threading.Tasks;
@@ -108,8 +109,8 @@ namespace Buffers
                 if (file.StartsWith(repoPath))
                 {
                     var result = file.Substring(repoPath.Length);
-                    result = result.Substring(0, result.LastIndexOf("\\"));
-                    return result.Replace("\\", "/");
+                    result = result.Substring(0, result.LastIndexOf(Path.DirectorySeparatorChar));
+                    return result.Replace(Path.DirectorySeparatorChar, '/');
                 }
             }
 
