@@ -27,7 +27,7 @@ namespace VELRITIX.Manager.Rule.Rules
         {
             // The device manager endpoint is looked up in the registry on every call, and the
             // blocking waits on Result tie up the calling thread until the lookup finishes.
-            var serviceBaseURI = IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.JalrovikDeviceManager).Result.ServiceEndpoint.ToString();
+            var serviceBaseURI = IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceSettings).Result.ServiceEndpoint.ToString();
             // The device manager turns the requested setting values into the task operations
             // returned here.
             var deviceSettingRoute = DeviceSettingsRoutes.DeviceSettingRouteHelper(serviceBaseURI, "settings/operations");
