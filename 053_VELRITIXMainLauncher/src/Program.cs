@@ -68,9 +68,26 @@ namespace VELRITIX.Main.Launcher
             var args = new ObrovikStartupArgs(commandLine);
             string procId = args.ProcessId;
 
-            LogConfigurator.Configure(procId);
-
             logger = Logger.Create<Program>();
+
+            if (args.IsStartedViaNativeWarpper)
+            {
+                var defaultForegroundColor = Console.ForegroundColor;
+                Console.ForegroundColor = ConsoleColor.Yellow;
+                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
+                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
+                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
+                {
+                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
+                    Directory.SetCurrentDirectory(newWorkingDirectory);
+                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
+                }
+                Console.ForegroundColor = defaultForegroundColor;
+            }
+
+            // The log goes to logs/ of the folder the program runs in, where the other processes
+            // it starts log too and the log download reads.
+            LogConfigurator.Configure(procId);
 
             string obrovikAssemblyVersion = "";
 
@@ -92,21 +109,6 @@ namespace VELRITIX.Main.Launcher
                 ("OBROVIK " + obrovikAssemblyVersion) + Environment.NewLine +
                 ("Process " + procId) + Environment.NewLine +
                 ("Current directory: " + Directory.GetCurrentDirectory()));
-
-            if (args.IsStartedViaNativeWarpper)
-            {
-                var defaultForegroundColor = Console.ForegroundColor;
-                Console.ForegroundColor = ConsoleColor.Yellow;
-                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
-                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
-                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
-                {
-                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
-                    Directory.SetCurrentDirectory(newWorkingDirectory);
-                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
-                }
-                Console.ForegroundColor = defaultForegroundColor;
-            }
 
             logger.LogInformation($"Process ID: {procId}");
 
