@@ -4,6 +4,8 @@ using VELRITIX.Analytics.DataCollector.Device;
 using VELRITIX.Analytics.DataCollector.DeviceUsers;
 using VELRITIX.Analytics.DataCollector.DocumentBox;
 using VELRITIX.Analytics.DataCollector.HyPas;
+using VELRITIX.Analytics.DataCollector.MapView;
+using VELRITIX.Analytics.DataCollector.MSTE;
 using VELRITIX.Analytics.DataCollector.Notifications;
 using VELRITIX.Analytics.DataCollector.Polling;
 using VELRITIX.Analytics.DataCollector.Restart;
@@ -101,6 +103,16 @@ namespace VELRITIX.Analytics.DataCollector
             if(modelType == DataModelType.UserInformation)
             {
                 analyticsCollector = new DeviceUsersInfoCollector();
+            }
+
+            if (modelType == DataModelType.MapView)
+            {
+                analyticsCollector = new MapViewInfoCollector();
+            }
+
+            if (modelType == DataModelType.MsteMaintenance)
+            {
+                analyticsCollector = new MsteInfoCollector();
             }
             return analyticsCollector;
         }

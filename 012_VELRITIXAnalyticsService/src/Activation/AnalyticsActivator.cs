@@ -17,6 +17,14 @@ using VELRITIX.Analytics.Reporting;
 using OBROVIK.DataAccess.Data.Analytics;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.Analytics;
+using OBROVIK.Analytics.DataCollector.Abstract;
+using OBROVIK.Analytics.DataProcessor.Processors.Abstract;
+using VELRITIX.Analytics.DataSender.Identity;
+using OBROVIK.Analytics.DataSender.Identity.Abstract;
+using OBROVIK.Analytics.DataSender.Senders.Abstract;
+using VELRITIX.Analytics.DataCollector;
+using VELRITIX.Analytics.DataProcessor.Processors;
+using VELRITIX.Analytics.DataSender.Senders;
 
 
 namespace VELRITIX.Analytics.Service.Activation
@@ -50,6 +58,11 @@ namespace VELRITIX.Analytics.Service.Activation
 			services.AddSingleton<IAnalyticsMaintenance, AnalyticsMaintenance>();
 			services.AddSingleton<IAnalyticsReporting, AnalyticsReporting>();
 			services.AddSingleton<ICommonDataAccess, CommonDataAccess>();
+			// The pipeline the daily maintenance runs: collector, processors and sender.
+			services.AddSingleton<IDataProcessCollector, DataProcessorCollector>();
+			services.AddSingleton<IDataProcessorFactory, DataProcessorFactory>();
+			services.AddSingleton<IIdentityProvider>(new FileIdentityProvider(ANALYTICSCONFPATH));
+			services.AddSingleton<IDataSenderFactory, DataSenderFactory>();
 		}
 
 		/// <summary>
@@ -61,7 +74,7 @@ namespace VELRITIX.Analytics.Service.Activation
 							
 			var eventTypes = new ApplicationEventType[]
 			{
-				 ApplicationEventType.MaintenanceEvent
+				 ApplicationEventType.MaintenanceStart
 			};
 			// The URI name must match the one in AnalyticsServiceDescriptor so routing and
 			// registry entries agree.

@@ -99,7 +99,7 @@ namespace VELRITIX.Analytics.DataSender.Senders
 
                 // A new SystemDataAccess is created for each sender, so senders do not share a
                 // data access instance.
-                return new GoogleAnalyticsDataSender(identityInfo.InstanceId, identityInfo.GATrackingId, converter2, dataAccess);
+                return new GoogleAnalyticsDataSender(identityInfo.InstanceId, identityInfo.GATrackingId, converter2, dataAccess, identityInfo.CollectUri);
             }
 
             throw new ArgumentOutOfRangeException("Requested unsupported data sender");

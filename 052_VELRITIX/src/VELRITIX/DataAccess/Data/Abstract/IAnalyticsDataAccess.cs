@@ -33,5 +33,11 @@ namespace VELRITIX.DataAccess.Data.Abstract
         bool UpdateFinishedOrOngoingAlerts(IEnumerable<ProcessedAlertModel> alerts);
 
         IEnumerable<ProcessedAlertModel> GetProcessedAlertsWithinRange(IEnumerable<string> deviceIds, DateTime startDate, DateTime endDate);
+
+        int InsertDataStorageModel(VELRITIX.DataAccess.Data.Analytics.Model.CreateAnalyticStorageModel storageModel);
+
+        IEnumerable<VELRITIX.DataAccess.Data.Analytics.Model.DataStorageModel> GetAllUnsentModels(long affinityMask);
+
+        int MarkStorageModelAsSent(long affinityMask, int storageModelId);
     }
 }

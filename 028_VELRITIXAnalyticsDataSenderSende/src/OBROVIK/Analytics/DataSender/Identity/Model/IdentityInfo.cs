@@ -14,5 +14,10 @@ namespace OBROVIK.Analytics.DataSender.Identity.Model
         /// The Google Analytics property the events are sent to.
         /// </summary>
         public string GATrackingId { get; set; }
+
+        /// <summary>
+        /// Where the events of this installation are posted; without it nothing is sent.
+        /// </summary>
+        public Uri CollectUri { get; set; }
     }
 }
