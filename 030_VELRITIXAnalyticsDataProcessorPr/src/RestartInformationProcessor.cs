@@ -19,8 +19,7 @@ namespace VELRITIX.Analytics.DataProcessor.Processors.Concrete_Processors
 
         protected override string GetSerializedDataModel(RestartInformation collectorModel)
         {
-            // With no devices the output is an empty model rather than a model holding an empty
-            // sequence, so the serialized shape differs between the two cases.
+            // With no devices the output is an empty model, its device list empty.
             if (!collectorModel.DevicesInfo.Any())
             {
                 return JsonConvert.SerializeObject(new RestartMaintenanceInformation());

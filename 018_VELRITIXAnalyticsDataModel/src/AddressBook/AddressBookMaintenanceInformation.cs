@@ -26,6 +26,6 @@ namespace VELRITIX.Analytics.DataModel.AddressBook
         public long AddressBookUsedCount { get; set; }
 
         [DataMember(Name = "preferences")]
-        public IEnumerable<int> Preferences { get; set; }
+        public IEnumerable<int> Preferences { get; set; } = new List<int>();
     }
 }

@@ -16,6 +16,6 @@ namespace VELRITIX.Analytics.DataModel.Device
         /// Property identifiers as longs; a null sequence is written as null.
         /// </summary>
         [DataMember(Name = "changedProperties")]
-        public IEnumerable<long> ChangedProperties { get; set; }
+        public IEnumerable<long> ChangedProperties { get; set; } = new List<long>();
     }
 }

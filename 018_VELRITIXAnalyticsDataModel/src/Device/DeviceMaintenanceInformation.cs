@@ -17,6 +17,6 @@ namespace VELRITIX.Analytics.DataModel.Device
         /// One entry per model with its own count.
         /// </summary>
         [DataMember(Name = "deviceModelsInformation")]
-        public IEnumerable<DeviceModelInformation> DeviceModelsInformation { get; set; }
+        public IEnumerable<DeviceModelInformation> DeviceModelsInformation { get; set; } = new List<DeviceModelInformation>();
     }
 }

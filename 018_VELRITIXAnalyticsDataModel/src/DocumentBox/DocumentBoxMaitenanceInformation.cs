@@ -16,6 +16,6 @@ namespace VELRITIX.Analytics.DataModel.DocumentBox
         /// Holds int codes; their meaning is set by the code filling them.
         /// </summary>
         [DataMember(Name = "preferences")]
-        public List<int> Preferences { get; set; }
+        public List<int> Preferences { get; set; } = new List<int>();
     }
 }

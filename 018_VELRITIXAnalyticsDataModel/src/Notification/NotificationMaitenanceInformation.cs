@@ -22,6 +22,6 @@ namespace VELRITIX.Analytics.DataModel.Notification
         /// Each key maps to a list of ints; a null list is written as null.
         /// </summary>
         [DataMember(Name = "triggerEventAndAlertType")]
-        public Dictionary<string, List<int>> TriggerEventAndAlertType { get; set; }
+        public Dictionary<string, List<int>> TriggerEventAndAlertType { get; set; } = new Dictionary<string, List<int>>();
     }
 }

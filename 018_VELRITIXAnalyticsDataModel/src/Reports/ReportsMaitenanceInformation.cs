@@ -16,9 +16,9 @@ namespace VELRITIX.Analytics.DataModel.Reports
         /// Lists may be null or contain duplicates; nothing here removes them.
         /// </summary>
         [DataMember(Name = "selectedTemplates")]
-        public List<string> SelectedTemplates { get; set; }
+        public List<string> SelectedTemplates { get; set; } = new List<string>();
 
         [DataMember(Name = "fileFormatSelected")]
-        public List<string> FileFormatSelected { get; set; }
+        public List<string> FileFormatSelected { get; set; } = new List<string>();
     }
 }

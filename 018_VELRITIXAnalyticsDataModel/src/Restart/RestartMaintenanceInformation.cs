@@ -14,6 +14,6 @@ namespace VELRITIX.Analytics.DataModel.Restart
         /// Holds one entry per device; a null sequence is written as null.
         /// </summary>
         [DataMember(Name = "devicesInformation")]
-        public IEnumerable<DeviceInformation> DeviceInformation { get; set; }
+        public IEnumerable<DeviceInformation> DeviceInformation { get; set; } = new List<DeviceInformation>();
     }
 }

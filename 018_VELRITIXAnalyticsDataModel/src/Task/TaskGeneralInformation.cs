@@ -24,7 +24,7 @@ namespace VELRITIX.Analytics.DataModel.Task
         /// Serialized as-is; a null sequence is written as null, not as an empty list.
         /// </summary>
         [DataMember(Name = "operations")]
-        public System.Collections.Generic.IEnumerable<OperationGeneralInformation> Operations { get; set; }
+        public System.Collections.Generic.IEnumerable<OperationGeneralInformation> Operations { get; set; } = new List<OperationGeneralInformation>();
 
         /// <summary>
         /// DataContractSerializer does not run constructors on deserialize, so logic added here
