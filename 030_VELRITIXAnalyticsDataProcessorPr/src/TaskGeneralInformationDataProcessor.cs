@@ -76,11 +76,11 @@ namespace VELRITIX.Analytics.DataProcessor.Processors.Concrete_Processors
         private Enums.OperationType ToSimpleOperationType(OperationType operationType)
         {
             // The category is read from the CategoryAttribute on the enum field; a value without
-            // that attribute leaves attribute null, and the switch then throws.
+            // that attribute has no category and is reported as None.
             var attribute = operationType.GetType().GetTypeInfo().
                 GetField(operationType.ToString()).GetCustomAttribute(typeof(CategoryAttribute), false) as CategoryAttribute;
 
-            switch (attribute.Category)
+            switch (attribute?.Category)
             {
                 case OperationCategory.Discovery:
                     return Enums.OperationType.Discovery;
