@@ -107,6 +107,9 @@ namespace VELRITIX.Manager.Rule.Activation
                     }
                     Task.Run(() =>
                     {
+                        // The rules ask the program's own device settings service: wait until the
+                        // host serves (its schedulers may take longer than the pause below to start).
+                        IoC.Instance().Get<Microsoft.Extensions.Hosting.IHostApplicationLifetime>().ApplicationStarted.WaitHandle.WaitOne();
                         System.Threading.Thread.Sleep(5000);
                         try
                         {
