@@ -9,6 +9,9 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using NUnit.Framework;
+using OBROVIK.Analytics.DataProcessor.Processors.Abstract;
+using OBROVIK.Analytics.DataSender.Senders;
+using OBROVIK.Analytics.DataSender.Senders.Abstract;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Event;
@@ -48,6 +51,7 @@ namespace VELRITIX.UnitTests
         public void SetUp()
         {
             var connectionString = TestDatabase.Create("ndmdb_analytics");
+            _hits.Clear();
             var port = FreePort();
             _listener = new HttpListener();
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/collect/");
@@ -127,7 +131,7 @@ namespace VELRITIX.UnitTests
             // Handled in the background: done when no more than the one model this sender can't send is unsent.
             var storage = _provider.GetRequiredService<IAnalyticsDataAccess>();
             var until = DateTime.UtcNow.AddSeconds(60);
-            while ((!Hits().Any() || storage.GetAllUnsentModels(1).Count() > 1) && DateTime.UtcNow < until)
+            while ((!Hits().Any(h => h.Contains("ec=Devices")) || storage.GetAllUnsentModels(1).Count() > 1) && DateTime.UtcNow < until)
             {
                 Thread.Sleep(200);
             }
@@ -143,6 +147,34 @@ namespace VELRITIX.UnitTests
             // Sent models are marked; the smart discovery model, which this sender has no converter for, stays unsent.
             var unsent = storage.GetAllUnsentModels(1).Select(m => m.DataModelType);
             Assert.That(unsent, Is.EqualTo(new[] { DataModelType.SmartDiscoveryInformation }));
+        }
+
+        [Test]
+        public void AFinishedTaskIsSentWithItsOperationsAndCompletion()
+        {
+            // A discovery of two addresses, one found: the processor's status for some devices
+            // done is the converter's Canceled.
+            var collected = new OBROVIK.Analytics.DataModel.DataCollectorInfo();
+            collected.CollectedInformation.Add(new VELRITIX.Analytics.DataCollector.Models.TaskGeneralInformation
+            {
+                TaskId = 1, DeviceCount = 2, StartTime = new DateTime(2026, 1, 1, 10, 0, 0), FinishTime = new DateTime(2026, 1, 1, 10, 0, 5),
+                Operations = new List<OBROVIK.Utility.DomainModel.TaskManager.OperationTypeCollector>
+                {
+                    new OBROVIK.Utility.DomainModel.TaskManager.OperationTypeCollector { OperationType = OBROVIK.Utility.DomainModel.Service.OperationType.DiscoveryOfJalrovikDevices, FailedCount = 1 }
+                }
+            });
+            var types = new[] { OBROVIK.Analytics.DataModel.DataModelType.TaskGeneralInformation };
+            var model = _provider.GetRequiredService<IDataProcessorFactory>().GetProcessor(types).Process(collected).Single();
+
+            var sender = _provider.GetRequiredService<IDataSenderFactory>().CreateDataSender(SenderAffinityMask.GoogleAnalytics);
+            Assert.That(sender.SendAsync(model.Key, model.Value).Result, Is.True);
+            Assert.That(Hits(), Is.EqualTo(new[]
+            {
+                "v=1&tid=tracking&cid=test&t=event&ec=TaskDiscovery&ea=Background&el=DeviceCount&ev=2",
+                "v=1&tid=tracking&cid=test&t=event&ec=TaskDiscovery&ea=Background&el=DeviceError&ev=1",
+                "v=1&tid=tracking&cid=test&t=event&ec=TaskDiscovery&ea=Background&el=Duration&ev=5",
+                "v=1&tid=tracking&cid=test&t=event&ec=TaskDiscovery&ea=Background&el=Canceled"
+            }));
         }
 
         private List<string> Hits()

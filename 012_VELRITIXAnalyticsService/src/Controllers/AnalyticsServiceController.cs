@@ -106,9 +106,17 @@ namespace VELRITIX.Analytics.Service.Controllers
 			var sender = _senderFactory.CreateDataSender(SenderAffinityMask.GoogleAnalytics);
 			foreach (var stored in _dataAccess.GetAllUnsentModels((long)sender.AffinityMask))
 			{
-				if (sender.SendAsync((DataModelType)stored.DataModelType, stored.DataModelJson).GetAwaiter().GetResult())
+				// A model that fails stays unsent and keeps none of the others from being sent.
+				try
 				{
-					_dataAccess.MarkStorageModelAsSent((long)sender.AffinityMask, stored.StorageModelId);
+					if (sender.SendAsync((DataModelType)stored.DataModelType, stored.DataModelJson).GetAwaiter().GetResult())
+					{
+						_dataAccess.MarkStorageModelAsSent((long)sender.AffinityMask, stored.StorageModelId);
+					}
+				}
+				catch(Exception ex)
+				{
+					_logger.LogError("Failed to send the analytics data model {0} ({1}). {2}", stored.StorageModelId, stored.DataModelType, ex.Message);
 				}
 			}
 		}

@@ -8,11 +8,12 @@ namespace VELRITIX.Analytics.DataModel.Task.Enums
         Success = 1,
         PartialSuccess,
         CompleteFailure,
-        // Members the callers use.
-        Finished,
-        Terminated,
-        Canceled,
+        // The names 030's processor (Fail, Incomplete) and 028's converter (Finished, Terminated,
+        // Canceled) give the same three statuses: all devices done, none done, some done.
         Fail = CompleteFailure,
-        Incomplete = PartialSuccess
+        Incomplete = PartialSuccess,
+        Finished = Success,
+        Terminated = CompleteFailure,
+        Canceled = PartialSuccess
     }
 }
