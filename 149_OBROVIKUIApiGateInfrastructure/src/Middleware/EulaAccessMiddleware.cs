@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
+using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Application;
 
 namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
@@ -13,7 +14,8 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
     /// <summary>
     /// Until the end user licence agreement is accepted, answers the requests for the services
     /// of the process with 403 Forbidden, except those of the services where it is accepted and
-    /// the database is set up.
+    /// the database is set up. The EULA is the users': the program's own services (see
+    /// <see cref="ServiceIdentity"/>) reach each other before it is accepted.
     /// </summary>
     public class EulaAccessMiddleware
     {
@@ -30,6 +32,7 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
 
             // Without a database the acceptance cannot be read; the database check answers those.
             if (uriName != null
+                && !ServiceIdentity.IsSecret(context.Request.Headers[ServiceIdentity.HeaderName])
                 && !EstablishedDbConnectionMiddleware.ServicesWithoutDatabase.Contains(uriName, StringComparer.OrdinalIgnoreCase)
                 && !string.IsNullOrEmpty(context.RequestServices?.GetService<IOptions<AppSettings>>()?.Value?.ConnectionString))
             {
