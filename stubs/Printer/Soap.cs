@@ -13,7 +13,7 @@ namespace Stubs.Printer
     /// &lt;operation&gt;Response, which is written in the same namespace; an unknown operation gets
     /// a SOAP fault. Another operation is one more line in the table.
     /// </summary>
-    internal sealed class SoapServer
+    internal sealed partial class SoapServer
     {
         private static readonly XNamespace Envelope = "http://www.w3.org/2003/05/soap-envelope";
         private const string ServicePath = "/ws/km-wsdl/";
@@ -38,6 +38,7 @@ namespace Stubs.Printer
                 ["information/device_control/restart_device"] = (request, token) => Restart(request, token, "restart_device"),
                 ["information/device_control/restart_network"] = (request, token) => Restart(request, token, "restart_network"),
             };
+            AddCertificateOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

@@ -136,7 +136,7 @@ namespace VELRITIX.Service.Device.Controllers
 
             try
             {
-                taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.RefreshCertificates);
+                taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.UpdateDeviceCertificates);
             }
             catch (Exception ex)
             {
