@@ -11,6 +11,11 @@ namespace VELRITIX.DataAccess.DbManager;
 /// </summary>
 public class VelritixDatabaseManagerFactory : IDatabaseManagerFactory
 {
+    /// <summary>
+    /// The program's feature set; the NetGW gateway's database holds the NetGW project too.
+    /// </summary>
+    public OBROVIK.Utility.DomainModel.FeatureSupport.FeatureSet FeatureSet { get; set; }
+
     #region IDatabaseManagerFactory
 
     /// <inheritdoc />
@@ -23,10 +28,10 @@ public class VelritixDatabaseManagerFactory : IDatabaseManagerFactory
         return dbSettings.DatabaseType switch
         {
             DatabaseType.Undefined  => throw new InvalidOperationException("The database manager could not be created for the undefined database type."),
-            DatabaseType.Firebird   => new VelritixFirebirdDatabaseManager(dbSettings),
+            DatabaseType.Firebird   => new VelritixFirebirdDatabaseManager(dbSettings, NetGW.Service.Gateway.Activation.GatewayServiceActivator.IsGateway(FeatureSet)),
             DatabaseType.MsSQLDB    => dbSettings.DatabaseName switch
             {
-                DatabaseName.S1DB   => new VelritixFirebirdDatabaseManager(dbSettings),
+                DatabaseName.S1DB   => new VelritixFirebirdDatabaseManager(dbSettings, NetGW.Service.Gateway.Activation.GatewayServiceActivator.IsGateway(FeatureSet)),
                 _                   => new VelritixMsSqlDatabaseManager(dbSettings)
             },
             _ => throw new InvalidOperationException($"The database manager could not be created for the unsupported database type: {dbSettings.DatabaseType}")

@@ -31,12 +31,16 @@ public class VelritixFirebirdDatabaseManager : ObrovikFirebirdDatabaseManager
     /// Instantiates an instance of VELRITIX database manager handling Firebird-based databases.
     /// </summary>
     /// <param name="dbSettings">Database connection related settings.</param>
-    protected internal VelritixFirebirdDatabaseManager(DatabaseSettings dbSettings)
+    /// <param name="netGW">Whether the database is the NetGW gateway's, which
+    /// keeps the gateway's tables as a project of its own.</param>
+    protected internal VelritixFirebirdDatabaseManager(DatabaseSettings dbSettings, bool netGW = false)
         : base(dbSettings)
     {
         // Runs after the base constructor has finished with the settings, so the scripts are
         // registered before any level or migration work on this instance can use them.
         RegisterProject(ProjectName, _resourceManager);
+        if (netGW)
+            RegisterProject("NetGW", _resourceManager);
     }
 
     #endregion Database Structure Constructors

@@ -116,6 +116,7 @@ namespace VELRITIX.Main.Launcher
             var description = configuration.GetDescription(procId);
 
             var featureSet = bootstrapper.GetFeatureSet();
+            databaseManagerFactory.FeatureSet = featureSet;
             Console.WriteLine();
             Console.WriteLine();
             Console.ForegroundColor = ConsoleColor.Cyan;

@@ -16,6 +16,7 @@ namespace NetGW.Utility.Communication
     using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface;
+    using NetGW.Utility.DomainModel.ReservedTasks;
     using NetGW.Utility.DomainModel.VelvirelIntegration;
     using PostAlertRequest = VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.PostAlertRequest;
     using PostCountersRequest = VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition.PostCountersRequest;
@@ -42,6 +43,7 @@ namespace NetGW.Utility.Communication
         private const string URL_ALERT_DEFINITION = "/api/devices/{deviceId}/alerts";
         private const string URL_CONSUMABLE_DEFINITION = "/api/devices/{deviceId}/consumable";
         private const string URL_COUNTER_DEFINITION = "/api/devices/{deviceId}/counters";
+        private const string URL_RESERVED_TASKS = "/api/reserved-tasks";
 
         private static readonly object SyncRoot = new object();
         private static KFSGWClient instance;
@@ -254,6 +256,24 @@ namespace NetGW.Utility.Communication
         public Task<bool> PostCounters(PostCountersRequest counters, string deviceId, AccessTokenRequest request, GWProxy proxy = null)
         {
             return this.PostDeviceData(URL_COUNTER_DEFINITION, counters, deviceId, request, proxy);
+        }
+
+        /// <inheritdoc />
+        public Task<ReservedTaskResponse> GetReservedTasks(AccessTokenRequest request, GWProxy proxy = null)
+        {
+            return this.client.Get<ReservedTaskResponse>(this.Url(URL_RESERVED_TASKS), proxy, this.SignIn(request, proxy));
+        }
+
+        /// <inheritdoc />
+        public Task<ReservedTask> GetReservedTask(string taskId, AccessTokenRequest request, GWProxy proxy = null)
+        {
+            return this.client.Get<ReservedTask>(this.Url(URL_RESERVED_TASKS, "/", Uri.EscapeDataString(taskId)), proxy, this.SignIn(request, proxy));
+        }
+
+        /// <inheritdoc />
+        public Task<bool> PostReservedTaskProgress(string taskId, List<ReservedTaskProgress> progresses, AccessTokenRequest request, GWProxy proxy = null)
+        {
+            return this.PostIsOk(this.Url(URL_RESERVED_TASKS, "/", Uri.EscapeDataString(taskId), "/progress"), progresses, request, proxy);
         }
 
         /// <summary>

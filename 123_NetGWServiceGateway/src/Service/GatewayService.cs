@@ -583,6 +583,12 @@ namespace NetGW.Service.Gateway.Service{
         public ClientRequestSettings GetClientRequestSettings()
         {
             GatewaySettingsInfo gatewaySettingsInfo = this._gatewayDataAccess.GetGatewayInfo();
+            // No settings while the gateway is not registered (its callers check for null).
+            if (gatewaySettingsInfo == null)
+            {
+                return null;
+            }
+
             var accessTokenRequest = CreateAccessTokenRequest(gatewaySettingsInfo.AgentId, CLIENT_REF, TokenGrantType.RefreshToken, refreshToken: gatewaySettingsInfo.RefreshToken);
             return new ClientRequestSettings
             {
@@ -594,7 +600,8 @@ namespace NetGW.Service.Gateway.Service{
 
         public GWProxy GetProxy()
         {
-            ConnectionModel connectionModel = this._gatewayDataAccess.GetGatewayConnectionModel();
+            // No stored connection is a direct one, as GetGatewayConnectionModel takes it.
+            ConnectionModel connectionModel = this._gatewayDataAccess.GetGatewayConnectionModel() ?? new ConnectionModel { Type = DORDALIXConnectionType.Direct };
             // Auto uses the system default proxy only while one is set. If none is set, the
             // connection is direct, even if a proxy was stored.
             if (connectionModel.Type == DORDALIXConnectionType.Auto)

@@ -10,6 +10,7 @@ namespace NetGW.Utility.Communication.Abstract
     using NetGW.Utility.DomainModel.Device.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Gateway.VELVIRELHttpInterface;
     using NetGW.Utility.DomainModel.Package.VELVIRELHttpInterface;
+    using NetGW.Utility.DomainModel.ReservedTasks;
     using NetGW.Utility.DomainModel.VelvirelIntegration;
     using PostAlertRequest = VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.PostAlertRequest;
     using PostCountersRequest = VELRITIX.Utility.DomainModel.Counters.VELVIRELCounterDefinition.PostCountersRequest;
@@ -76,5 +77,14 @@ namespace NetGW.Utility.Communication.Abstract
 
         /// <summary>Sends the counters of a device.</summary>
         Task<bool> PostCounters(PostCountersRequest counters, string deviceId, AccessTokenRequest request, GWProxy proxy = null);
+
+        /// <summary>The tasks reserved in the cloud for the gateway.</summary>
+        Task<ReservedTaskResponse> GetReservedTasks(AccessTokenRequest request, GWProxy proxy = null);
+
+        /// <summary>One reserved task.</summary>
+        Task<ReservedTask> GetReservedTask(string taskId, AccessTokenRequest request, GWProxy proxy = null);
+
+        /// <summary>Reports the progress of a reserved task.</summary>
+        Task<bool> PostReservedTaskProgress(string taskId, List<ReservedTaskProgress> progresses, AccessTokenRequest request, GWProxy proxy = null);
     }
 }

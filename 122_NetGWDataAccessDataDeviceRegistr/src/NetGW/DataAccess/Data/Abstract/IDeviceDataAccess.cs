@@ -30,6 +30,11 @@ namespace NetGW.DataAccess.Data.Abstract
         void UpdateDeviceDAVersion(string deviceId, DeviceAgentVersionSupport deviceAgentVersion);
 
         /// <summary>
+        /// Stores the HTTP proxy settings read from the device; null clears them.
+        /// </summary>
+        void UpdateProxySettings(string deviceId, NetGW.Utility.DomainModel.DeviceRegistration.ProxySettings proxySettings);
+
+        /// <summary>
         /// The device's consumables other than toner, as posted with its consumables.
         /// </summary>
         IEnumerable<GeneralConsumable> SelectGeneralConsumables(string deviceId);
