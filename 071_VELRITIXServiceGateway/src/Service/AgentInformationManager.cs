@@ -139,9 +139,8 @@ namespace VELRITIX.Service.Gateway.Service
                 return null;
             }
 
-            // First throws when the adapter has an IPv4 address but no IPv4 gateway, so a missing
-            // gateway makes the whole lookup fail.
-            var gateway = netInterface.GetIPProperties().GatewayAddresses.First(o => o.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+            // An adapter without an IPv4 gateway (such as loopback) reports none.
+            var gateway = netInterface.GetIPProperties().GatewayAddresses.FirstOrDefault(o => o.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
 
             // IPv6 DNS servers are dropped before picking primary and secondary.
             var dnsServer = netInterface.GetIPProperties().DnsAddresses.Where(o => o.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToArray();
@@ -164,11 +163,12 @@ namespace VELRITIX.Service.Gateway.Service
             return new IPV4
             {
                 Protocol = OnOffType.On,
-                DHCP = netInterface.GetIPProperties().GetIPv4Properties().IsDhcpEnabled ? OnOffType.On : OnOffType.Off,
-                AutoIp = netInterface.GetIPProperties().GetIPv4Properties().IsAutomaticPrivateAddressingEnabled ? OnOffType.On : OnOffType.Off,
+                // Windows reports both; elsewhere .NET cannot tell them, and they are reported off.
+                DHCP = OperatingSystem.IsWindows() && netInterface.GetIPProperties().GetIPv4Properties().IsDhcpEnabled ? OnOffType.On : OnOffType.Off,
+                AutoIp = OperatingSystem.IsWindows() && netInterface.GetIPProperties().GetIPv4Properties().IsAutomaticPrivateAddressingEnabled ? OnOffType.On : OnOffType.Off,
                 IPAddress = ipAddress.Address.ToString(),
                 SubNetMask = ipAddress.IPv4Mask.ToString(),
-                DefaultGateway = gateway.Address.ToString(),
+                DefaultGateway = gateway?.Address.ToString(),
                 DomainName = netInterface.GetIPProperties().DnsSuffix,
                 PrimaryDNSServer = firstDns,
                 SecondaryDNSServer = secondDns
@@ -223,8 +223,8 @@ namespace VELRITIX.Service.Gateway.Service
 
         private string GetAssemblyVersion()
         {
-            var assemblyName = new AssemblyName("VELRITIX.Service.Gateway");
-            var assembly = Assembly.Load(assemblyName);
+            // The gateway service's code is built into the program's assembly.
+            var assembly = typeof(AgentInformationManager).Assembly;
             // First throws if the assembly carries no informational version attribute.
             var version = (AssemblyInformationalVersionAttribute)assembly.GetCustomAttributes(typeof(AssemblyInformationalVersionAttribute)).First();
             return version.InformationalVersion;

@@ -114,10 +114,21 @@ namespace OBROVIK.DataAccess.DbController.Extensions
             }
         }
 
+        /// <summary>
+        /// A column the query does not select reads as null: converters are shared by queries
+        /// that select fewer columns (052's toner reader and its latest-toner-levels query).
+        /// </summary>
         private static object GetRaw(IDataRecord record, string columnName)
         {
-            var ordinal = record.GetOrdinal(columnName);
-            return record.IsDBNull(ordinal) ? null : record.GetValue(ordinal);
+            for (var ordinal = 0; ordinal < record.FieldCount; ordinal++)
+            {
+                if (string.Equals(record.GetName(ordinal), columnName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return record.IsDBNull(ordinal) ? null : record.GetValue(ordinal);
+                }
+            }
+
+            return null;
         }
     }
 }

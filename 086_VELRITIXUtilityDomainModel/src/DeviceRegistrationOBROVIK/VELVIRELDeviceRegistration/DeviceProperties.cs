@@ -85,6 +85,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// 
         /// Prameter should be Enum.SettingCategoryInformationType
         /// </summary>
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [XmlIgnore]
         [XmlElement("supported_setting_category")]
         public List<Enum.SettingCategoryInformationType> SupporttedSettingCategory { get; set; }
     }

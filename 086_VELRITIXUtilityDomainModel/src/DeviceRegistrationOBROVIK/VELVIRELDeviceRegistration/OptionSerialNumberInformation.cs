@@ -7,6 +7,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
     /// </summary>
     public class OptionSerialNumberInformation
     {
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnore]
         [System.Xml.Serialization.XmlElement("type")]
         public OptionDeviceType OptionDeviceType { get; set; }
 

@@ -8,6 +8,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
     /// </summary>
     public class PolicyManagerInformation
     {
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnore]
         [System.Xml.Serialization.XmlElement("supported_function")]
         public List<PolicyManagerFunctionType> PolicyManagerInformationType { get; set; }
     }

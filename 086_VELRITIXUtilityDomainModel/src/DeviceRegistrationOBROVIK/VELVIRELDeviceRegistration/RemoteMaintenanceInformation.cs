@@ -9,6 +9,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
     /// </summary>
     public class RemoteMaintenanceInformation
     {
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnore]
         [System.Xml.Serialization.XmlElement("supported_feature")]
         public List<RemoteMaintenanceFeatureType> SupportedFeature { get; set; }
 

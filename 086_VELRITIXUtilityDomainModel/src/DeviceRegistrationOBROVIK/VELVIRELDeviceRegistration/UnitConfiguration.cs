@@ -31,6 +31,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         /// <summary>
         /// Enum values are written directly, one usb_device_information element per value.
         /// </summary>
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnore]
         [System.Xml.Serialization.XmlElement("usb_device_information")]
         public List<USBDeviceType> USBDeviceInformation { get; set; }
 

@@ -139,8 +139,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         FileNotFound,
         OperationStatusInfoNone,
         OptionNotSupported,
-        OperationSucceeded,
-        ExceedAvailablePersonal,
+        // 125's discovery and 040's upgraders report success under this name; the members after
+        // it keep their numbers.
+        OperationSucceeded = Success,
+        ExceedAvailablePersonal = 135,
         AddressTooLongOrIllegalCharacterUsed,
         Worker_LocalAgentUtility_Message_ConnectionError,
         Worker_LocalAgentUtility_Message_WmiError,
