@@ -18,9 +18,10 @@ namespace VELRITIX.UnitTests
         };
 
         /// <summary>
-        /// The program's VELRITIX Firebird manager with a database name of the fixture's.
+        /// The program's VELRITIX Firebird manager with a database name of the fixture's (with the
+        /// NetGW gateway's project when asked).
         /// </summary>
-        public sealed class Manager(string name) : VelritixFirebirdDatabaseManager(Settings)
+        public sealed class Manager(string name, bool netGW = false) : VelritixFirebirdDatabaseManager(Settings, netGW)
         {
             protected override string DatabaseName => name;
 
@@ -31,9 +32,9 @@ namespace VELRITIX.UnitTests
         /// Drops the database of that name if it exists, creates it with the program's schema and
         /// gives its connection string.
         /// </summary>
-        public static string Create(string name)
+        public static string Create(string name, bool netGW = false)
         {
-            var manager = new Manager(name);
+            var manager = new Manager(name, netGW);
             if (manager.IsDatabaseExist)
             {
                 FbConnection.ClearAllPools();
