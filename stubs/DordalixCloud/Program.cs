@@ -178,11 +178,12 @@ namespace Stubs.DordalixCloud
             var number = Interlocked.Increment(ref received);
             var name = $"{number:0000}-{method}-{path.Trim('/').Replace('/', '-')}.xml";
             File.WriteAllText(Path.Combine(folder, name), text);
-            Console.WriteLine($"{method} {path}: kept {name}");
+            Console.WriteLine($"kept {name}");
         }
 
         private static void Reply(HttpListenerContext context, int status, XElement body)
         {
+            Console.WriteLine($"{context.Request.HttpMethod} {context.Request.Url.PathAndQuery}: {status}");
             context.Response.StatusCode = status;
             if (body != null)
             {
