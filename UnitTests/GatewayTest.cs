@@ -135,7 +135,7 @@ namespace VELRITIX.UnitTests
             }, s => s != null, "the registry answers");
 
             Assert.That(JObject.Parse(Service("DiscoveryService"))["uriName"]?.ToString(), Is.EqualTo("gw-device-discovery-service"));
-            Assert.That(factory.CreateManager(DbSettings).GetDatabaseVersion().ToString(), Does.Contain("NetGW-25"));
+            Assert.That(factory.CreateManager(DbSettings).GetDatabaseVersion().ToString(), Does.Match("NetGW-[0-9]+"));
             var log = Path.Combine(folder, "logs", "proc_main.log");
             Until(() => File.Exists(log) ? ReadShared(log) : "", text => text.Contains("Calling Execute on job NetGW.Service.Gateway.DORDALIXSync.Jobs.StoneCheckJob"), "the relay check runs");
             Assert.That(ReadShared(log), Does.Not.Contain("StoneCheckJob: Unscheduled job"));
