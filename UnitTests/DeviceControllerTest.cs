@@ -39,7 +39,7 @@ namespace VELRITIX.UnitTests
                 RedirectStandardOutput = true,
                 UseShellExecute = false
             });
-            // The printer writes one line when its data is loaded, just before it binds the port.
+            // The printer writes one line once its data is loaded and its SNMP port is bound.
             Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
         }
 

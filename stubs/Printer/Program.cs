@@ -18,11 +18,11 @@ namespace Stubs.Printer
             var port = args.Length > 0 ? int.Parse(args[0]) : 16161;
             var file = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "printer.json");
             var mib = PrinterMib.Load(file);
-            Console.WriteLine($"Stand-in printer: {mib.Count} objects from {file}, SNMP v1/v2c on 127.0.0.1:{port} (Ctrl+C stops)");
             new SoapServer(mib).Start(args.Length > 2 ? int.Parse(args[2]) : 9090);
 
             using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
+            Console.WriteLine($"Stand-in printer: {mib.Count} objects from {file}, SNMP v1/v2c on 127.0.0.1:{port} (Ctrl+C stops)");
             var stop = new CancellationTokenSource();
             Console.CancelKeyPress += (_, e) =>
             {
