@@ -128,11 +128,10 @@ namespace VELRITIX.Service.View.Controllers
                 return new BadRequestObjectResult("Folder was not created");
             }
 
-            // The Location route values use "id", but the Get action's parameter is folderId.
             return new CreatedAtActionResult(
                 "Get",
                 "Views",
-                new { id = newId },
+                new { folderId = newId },
                 newId);
         }
 
@@ -417,11 +416,10 @@ namespace VELRITIX.Service.View.Controllers
                 return new NotFoundObjectResult("View was not added");
             }
 
-            // The route value is named "id", while GetView takes viewId.
             return new CreatedAtActionResult(
                 "GetView",
                 "Views",
-                new { id = newId },
+                new { viewId = newId },
                 newId);
         }
 
@@ -582,7 +580,7 @@ namespace VELRITIX.Service.View.Controllers
             return new CreatedAtActionResult(
                 "GetView",
                 "Views",
-                new { id = newId },
+                new { viewId = newId },
                 newId);
         }
 
@@ -874,7 +872,7 @@ namespace VELRITIX.Service.View.Controllers
             this.logger.LogDebug("Getting list of available columns");
             // Starts from every enum member, then removes the columns the current FeatureSet does
             // not support.
-            var x = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().ToList();
+            var x = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().Distinct().ToList();
             x.RemoveUnsupported(FeatureSet);
             return new JsonResult(x);
         }

@@ -115,7 +115,7 @@ namespace VELRITIX.Service.View.Services
         /// <returns>True when the operation success</returns>
         public bool DeleteView(int viewId)
         {
-            return _viewDataAccess.DeleteView(viewId);
+            return _viewDataAccess.IsViewExists(viewId) && _viewDataAccess.DeleteView(viewId);
         }
 
         /// <summary>
@@ -395,33 +395,13 @@ namespace VELRITIX.Service.View.Services
         /// <returns>Export result</returns>
         public async Task<Stream> GetExportResultAsync(int taskId, int viewId)
         {
-            var result = await IoC.Instance().Get<ITaskManagerClient>().GetTempOpDetails(taskId);
-            // A null from the task manager is passed on as a null stream, not as an empty file.
-            if (result == null)
+            // The export worker (097) stores the file, zipped, and gives its id as the result of
+            // the task; a task without that result gives a null stream, not an empty file.
+            var fileId = await _taskManagerClient.GetResultForTempOperation(taskId, SubOperationType.ExportView);
+            if (string.IsNullOrEmpty(fileId))
                 return null;
-            var sb = new System.Text.StringBuilder();
-            // The header columns are read from the view as it is now, so they may differ from the
-            // columns used when the export ran.
-            var columns = _viewDataAccess.GetColumns(viewId, _featureSet);
-            sb.Append("DeviceId");
-            sb.Append(",");
-            foreach (var column in columns)
-            {
-                sb.Append(Enum.GetName(typeof(ColumnsTypes), column));
-                sb.Append(",");
-            }
-
-            // This drops the trailing comma left by the header loop. The buffer always holds at
-            // least "DeviceId,", so the length never goes below zero. For example, with columns A
-            // and B the header "DeviceId,A,B," becomes "DeviceId,A,B".
-            sb.Length -= 1;
-            sb.AppendLine();
-            // Each result's jsonResult is appended as it is, with no separator added, so any line
-            // breaks between rows must already be in the stored text.
-            foreach (var item in result)
-                sb.Append(item.jsonResult);
-
-            return new MemoryStream(System.Text.Encoding.UTF8.GetBytes(sb.ToString()));
+            var zip = (await IoC.Instance().Get<IFileStorage>().RetrieveFile(fileId)).FileStream;
+            return new OBROVIK.Utility.Common.Compression.FrameworkZipService().Extract(zip).Values.FirstOrDefault();
         }
 
         /// <summary>

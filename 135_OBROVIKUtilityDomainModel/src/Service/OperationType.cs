@@ -178,7 +178,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         ActivateOptionalFunctions,
         DeActivateOptionalFunctions,
         UpdateDeviceSettings,
-        Notifications,
         PostGwLogsFiles,
         NotifyOnAlerts,
         INSTALL_APPLICATION,
@@ -267,8 +266,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         UpdateDeviceCertificates,
         LoginControllerDeviceInfoPolling,
         ExportDevicesWithColumns,
-        ExportDeviceList,
-        ExportViewDevices,
         SendFromDocumentBox,
         SendAddToDocumentBox,
         BodyDownload,
@@ -347,7 +344,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         Refresh,
         ConvergedRefresh,
         RegionalRefresh,
-        NotificationsWork,
         UploadAddressBook,
         SubmitAddressBook,
         RegisterDevice,
@@ -498,5 +494,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportAddressBookIndividualContacts = EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualGroups = EXPORT_GROUP_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualKeys = EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
+        // The view service's (082) names for the exports it schedules and 097's worker runs.
+        ExportDeviceList = ExportDevicesWithColumns,
+        ExportViewDevices = ExportView,
+        // The notification service's (075) and its worker's (105) names for the send by template.
+        Notifications = SendDeviceNotificationByTemplate,
+        NotificationsWork = SendDeviceNotificationByTemplate,
     }
 }

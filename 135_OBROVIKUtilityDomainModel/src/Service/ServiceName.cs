@@ -50,7 +50,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         HyPASApplicationsService,
         DeviceRepositoryManager,
         RuleService,
-        Views,
         SCEPServiceFramework,
         ReportsService,
         Reports_Service,
@@ -64,7 +63,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         VELRITIXJobService,
         firmwareupgrade,
         View,
-        ViewService,
         Optional,
         OptionalsFunctions,
         KDMIMPORTKNA,
@@ -103,5 +101,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         DocumentBoxService = DocumentBox,
         // 054's address book template proxy asks for 059's service under this name.
         DepartmentalAddressBookService = AddressBookIndividual,
+        // The view service's activator (082) and the rule manager (058) name 082's service so.
+        ViewService = View,
+        Views = View,
     }
 }

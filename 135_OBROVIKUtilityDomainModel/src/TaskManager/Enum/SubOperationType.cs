@@ -52,7 +52,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         EditDocument,
         ColorTable1,
         ExportAllJobsToFile,
-        DownloadGroup,
         MediaCatalogExportMediaGroup,
         MediaCatalogExportSizeProfile,
         ImportSizeProfile,
@@ -82,8 +81,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         AddressBookExport,
         AddressBookGet,
         EditOneTouchKey,
-        DeviceWithColumnSeparete,
-        ExportGroup,
         ExportSizeList,
         ExportMediaProfileViaLink,
         RemoveUserGroup,
@@ -192,7 +189,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ShiftRegistry,
         ImageDefectDetection,
         ConfidentialDocumentDetection,
-        ExportDevicesWithColumns,
         IMPORT_MINEZO,
         CERTIFICATE_MANAGEMENT,
         AddUserGroup,
@@ -248,5 +244,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         DeleteGroupOneTouchKey,
         DeviceRegistration,
         ImportMinezoConfiguration,
+        // 082's names for the results of the view and device exports that 097's worker stores.
+        DownloadGroup = ExportView,
+        ExportGroup = ExportView,
+        DeviceWithColumnSeparete = ExportDevicesWithColumnsView,
+        ExportDevicesWithColumns = ExportDevicesWithColumnsView,
     }
 }
