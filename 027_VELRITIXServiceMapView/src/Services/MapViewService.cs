@@ -50,10 +50,14 @@ namespace VELRITIX.Service.MapView.Services
             }
 
             // Decoding the stored file both checks the format and yields the content type;
-            // anything other than BMP, JPEG or PNG throws NotSupportedException here.
-            var backgroundImage = await UploadAsync(map.BackgroundImageId);
+            // anything other than BMP, JPEG or PNG throws NotSupportedException here. A map
+            // without a background image has nothing to decode.
+            if (!string.IsNullOrEmpty(map.BackgroundImageId))
+            {
+                var backgroundImage = await UploadAsync(map.BackgroundImageId);
 
-            map.BackgroundContentType = backgroundImage.ContentType;
+                map.BackgroundContentType = backgroundImage.ContentType;
+            }
 
             return _dataAccess.CreateMap(map, user);
         }

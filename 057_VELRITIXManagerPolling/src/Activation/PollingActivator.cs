@@ -6,6 +6,9 @@ using VELRITIX.Utility.Communication.Clients;
 using OBROVIK.Utility.FeatureSupport;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Utility.Common.Inject;
+using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.Ioc;
 
 namespace VELRITIX.Manager.Polling.Activation
 {
@@ -25,6 +28,18 @@ namespace VELRITIX.Manager.Polling.Activation
             services.AddSingleton<VELRITIX.Manager.Polling.Scheduler.Abstract.IPollingScheduler, PollingScheduler>();
             services.AddSingleton<VELRITIX.Manager.Polling.Service.Abstract.IPollingService, PollingService>();
             services.AddSingleton<VELRITIX.DataAccess.Data.Abstract.IPollingDataAccess, PollingDataAccess>();
+        }
+
+        /// <summary>
+        /// The polling manager accepts the application events its controller handles.
+        /// </summary>
+        protected override void ActivateInternal(IDependencyInjection dependencyContainer)
+        {
+            RegisterService("polling-manager", ServiceName.PollingManager, new[]
+            {
+                ApplicationEventType.TaskFinished, ApplicationEventType.NewDevicesDiscovered, ApplicationEventType.NewGWDevicesDiscovered,
+                ApplicationEventType.ServiceStarted, ApplicationEventType.RatingDecrease, ApplicationEventType.GWManualRegistration
+            });
         }
 
         /// <summary>

@@ -41,7 +41,6 @@ namespace OBROVIK.Utility.DomainModel.Event
         ShouldStopGW,
         NewDevicesDiscovered,
         NewGWDevicesDiscovered,
-        ServiceStarted,
         RatingDecrease,
         GWManualRegistration,
         EventGWPollingCompleted,
@@ -54,5 +53,8 @@ namespace OBROVIK.Utility.DomainModel.Event
         PersistTaskFinished = PersisTaskFinished,
         TempTaskFinishedEvent = TempTaskFinished,
         ApplicationTaskFinished = TempTaskFinished,
+        // The polling manager's (057) name for the start notice that the rule manager (058) posts
+        // to its subscribers once the program has started.
+        ServiceStarted = OBROVIKStartEvent,
     }
 }

@@ -47,12 +47,10 @@ namespace OBROVIK.Manager.Task.Scheduler
             switch (settings.Frequency)
             {
                 case RecurringTaskScheduleType.Weekly:
-                case RecurringTaskScheduleType.WEEKLY:
                     schedule.Type = ScheduleType.Weekly;
                     schedule.DayOfWeeks = settings.DaysOfWeek;
                     break;
                 case RecurringTaskScheduleType.Monthly:
-                case RecurringTaskScheduleType.MONTHLY:
                     schedule.Type = ScheduleType.Monthly;
                     // Only one day of the month is supported.
                     schedule.DayOfMonth = settings.DaysOfMonth?.FirstOrDefault() ?? 0;

@@ -8,8 +8,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Monthly,
         Daily,
         Weekly,
-        DAILY,
-        WEEKLY,
-        MONTHLY,
+        DAILY = Daily,
+        WEEKLY = Weekly,
+        MONTHLY = Monthly,
     }
 }

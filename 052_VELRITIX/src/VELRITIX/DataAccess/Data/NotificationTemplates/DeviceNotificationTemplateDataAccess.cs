@@ -146,8 +146,8 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates
                         mailRecipientParameter,
                     });
 
-                // EmailRecipients, ReplyTo, SourceIds and Tasks are enumerated with no null check,
-                // so each must be set, even if empty.
+                // EmailRecipients, SourceIds and Tasks are enumerated with no null check, so each
+                // must be set, even if empty; a template without reply-to addresses has none.
                 foreach (var email in template.EmailRecipients)
                 {
                     mailRecipientParameter.Value = email;
@@ -162,7 +162,7 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates
                         replyToParameter,
                     });
 
-                foreach (var email in template.ReplyTo)
+                foreach (var email in template.ReplyTo ?? Array.Empty<string>())
                 {
                     replyToParameter.Value = email;
                     insertEmailReplyToCommand.ExecuteNonQuery();

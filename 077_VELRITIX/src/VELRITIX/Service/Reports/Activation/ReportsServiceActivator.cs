@@ -38,7 +38,7 @@ namespace VELRITIX.Service.Reports.Activation
 
             // The event list passed here should match the event types the event controller
             // handles, currently only TaskFinish.
-            RegisterService( "reports-service", ServiceName.Reports_Service, new[] { OperationType.ReadWrite }, new[] { ApplicationEventType.TaskFinish } );
+            RegisterService( "reports-service", ServiceName.Reports_Service, new[] { OperationType.ReportGenerator }, new[] { ApplicationEventType.TaskFinish } );
 
             // Runs on every activation and refreshes the localized report-template names in the
             // database.

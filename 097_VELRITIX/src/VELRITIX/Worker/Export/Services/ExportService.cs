@@ -243,7 +243,10 @@ public sealed class ExportService : WorkerServiceExtension, IExportService
             UpdateTemplateStatus(templateId, GenerationStatus.Successful);
 
             _log.LogDebug($"{nameof(GenerateReport)}({templateId}) returned {storeFileResult.UniqueFileIdentifier}");
-            return TaskResultHelper.GetOkResult(SubOperationType.GenerateReport, storeFileResult.UniqueFileIdentifier);
+            // 077's reports service finds the report file by this parameter of the result.
+            var result = TaskResultHelper.GetOkResult(SubOperationType.GenerateReport, storeFileResult.UniqueFileIdentifier);
+            result.OperationOutputResult.AdditionalParams = new Dictionary<string, string> { [SubOperationType.ReportFileId.ToString()] = storeFileResult.UniqueFileIdentifier };
+            return result;
         }
         catch (Exception ex)
         {
