@@ -1,0 +1,141 @@
+using System.Linq;
+using System.Threading.Tasks;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.Communication.Clients.Abstract;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Search;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.DeviceListView;
+using VELRITIX.DataAccess.Data.MapView;
+using VELRITIX.DataAccess.Data.NotificationTemplates;
+using VELRITIX.DataAccess.Data.Polling;
+using VELRITIX.DataAccess.Data.Reports;
+using VELRITIX.Service.MapView.Services;
+using VELRITIX.Service.View.Services;
+using VELRITIX.Utility.DomainModel.DeviceList;
+using VELRITIX.Utility.DomainModel.MapView;
+using VELRITIX.Utility.DomainModel.Notifications.Device;
+using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
+using VELRITIX.Utility.DomainModel.Polling;
+using VELRITIX.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Reports.Templates;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Views (082 over 052), custom report templates (077), maps (027), notification templates
+    /// (075) and polling settings (057) on a database of this fixture's own that the program's
+    /// database manager creates with its scripts and migrations.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ViewsReportsNotificationsTest
+    {
+        private static string connectionString;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            connectionString = TestDatabase.Create("ndmdb_i21");
+        }
+
+        [SetUp]
+        public void InstallContainer()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            services.AddSingleton<IViewDataAccess, ViewDataAccess>();
+            services.AddSingleton(new Mock<ITaskManagerClient>().Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+        }
+
+        [Test]
+        public void AFolderAtTheEmptyRootAndItsViewAreStoredEditedListedAndDeleted()
+        {
+            var views = new ViewDataAccess();
+            var folderId = views.AddFolder("Office", null);
+            var view = new DynamicViewModel
+            {
+                Name = "Colour",
+                Columns = new[] { ColumnsTypes.IPAddress },
+                Constraint = new Constraint { Filters = new[] { new Filter<ColumnsTypes> { Property = ColumnsTypes.Modelname, Condition = Condition.Equal, Value = "M" } } }
+            };
+
+            view.Id = views.AddView(view, folderId);
+            view.Name = "Colour 2";
+
+            Assert.That(Scalar("SELECT \"position\" FROM \"ViewTree\" WHERE \"folder_id\" = " + folderId), Is.EqualTo(1));
+            Assert.That(view.Id, Is.Not.Null);
+            Assert.That(views.EditDynamicView(view, folderId), Is.True);
+            Assert.That(new ViewService().GetViewList().Select(v => v.Name), Is.SupersetOf(new[] { "Office", "Colour 2" }));
+            Assert.That(new ViewService().DeleteView(view.Id.Value), Is.True);
+            Assert.That(new ViewService().DeleteView(view.Id.Value), Is.False);
+        }
+
+        [Test]
+        public void ACustomReportTemplateIsStoredUnderItsNewId()
+        {
+            var reports = new ReportsDataAccess();
+
+            var id = reports.AddCustomTemplate(new CustomReportTemplate { Name = "Counters", Columns = new() });
+
+            Assert.That(reports.GetCustomTemplate(id).Name, Is.EqualTo("Counters"));
+        }
+
+        [Test]
+        public async Task AMapWithoutABackgroundIsCreated()
+        {
+            var maps = new MapViewService(NullLogger<MapViewService>.Instance, new MapViewDataAccess(), new ViewDataAccess());
+
+            var id = await maps.CreateMap(new MapOptions { MapName = "Floor 1", GroupId = 1, ShowIpOrHost = true, ShowModelname = true }, "admin");
+
+            Assert.That(maps.GetMapList().Select(m => m.Id), Does.Contain(id));
+        }
+
+        [Test]
+        public void ANotificationTemplateWithoutReplyToIsStoredAndListedAsNotPredefined()
+        {
+            var templates = new DeviceNotificationTemplateDataAccess();
+
+            templates.AddTemplate(new DeviceNotificationTemplate
+            {
+                Name = "Toner", SourceType = SourceType.DeviceTemplate, SourceIds = new[] { "dev-1" }, EmailRecipients = new[] { "ops@example.com" },
+                Tasks = new[] { new DeviceNotificationTask { Id = 7 } }
+            });
+
+            var listed = templates.GetTemplates().Single(t => t.Name == "Toner");
+            Assert.That(listed.IsPredefined, Is.False);
+        }
+
+        [Test]
+        public void PollingIntervalsAreChangedAndReadBackAndADailyScheduleIsValid()
+        {
+            var polling = new PollingDataAccess();
+            var request = new ModifyPollingSettingsRequest { AlertsFrequency = 10, CounterFrequency = 120, TonerLevelFrequency = 90, DeviceInformationFrequency = 600 };
+
+            Assert.That(polling.ModifyPollingSettings(request), Is.True);
+            Assert.That(polling.GetPollingSettings()[PollingCategory.DeviceAlerts], Is.EqualTo(10));
+            Assert.That(polling.GetPollingSettings().Keys, Has.Count.EqualTo(4));
+            request.AccountCounterFreq = new AccCounterPollingSetting { ScheduleTime = 60, Frequency = RecurringTaskScheduleType.Daily };
+            Assert.That(request.IsValid(), Is.True);
+        }
+
+        private static object Scalar(string sql)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand(sql, connection);
+            return command.ExecuteScalar();
+        }
+    }
+}
