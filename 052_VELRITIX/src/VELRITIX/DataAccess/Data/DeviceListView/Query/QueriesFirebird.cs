@@ -49,7 +49,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                    folderId integer = @folderId, 
                                    viewName varchar(128)= @viewName, 
                                    view_type integer= @view_type,
-                                   constraintsJson blob sub_type text = @constraintsJson) 
+                                   constraintsJson blob = @constraintsJson) 
                                    returns(id int)
                                    AS
                                    DECLARE  Result varchar(64) = NULL;
@@ -71,7 +71,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                             :folderId,
                                             :viewName,
                                              CASE 
-                                               WHEN :folderId IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
+                                               WHEN :folderId IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
 								                                               ELSE COALESCE((SELECT MAX(""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" = :folderId),1)
 							                                               END);
                                    SUSPEND;	
@@ -127,7 +127,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                                         :parentFolder,
                                                         :folderName,
                                                         CASE
-                                                            WHEN :parentFolder IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
+                                                            WHEN :parentFolder IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
 
                                                             ELSE COALESCE((SELECT (MAX(""position"")+1) FROM ""ViewTree"" WHERE ""parent_folder_id"" = :parentFolder),1)
 							                                        END	);
