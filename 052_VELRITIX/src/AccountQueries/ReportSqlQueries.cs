@@ -332,7 +332,7 @@ namespace AccountQueries
 	          LEFT JOIN ""DeviceTag"" AS ""dtag"" ON ""d"".""device_id"" = ""dtag"".""device_id""
               LEFT JOIN {0}
               WHERE ""d"".""device_id"" IN (@deviceIds)
-              ORDER BY ""sortable_ip"" DESC, ""cnt"".""added_time""";
+              ORDER BY ""dni"".""sortable_ip"" DESC, ""cnt"".""added_time""";
         /// <summary>
         /// This fragment picks the newest counter row per device, the one with the highest "id".
         /// The filter "nmb" = 1 sits in the ON clause, so a device with no counters still appears,
@@ -453,7 +453,7 @@ namespace AccountQueries
               LEFT JOIN {1}
               LEFT JOIN ""DeviceTag"" AS ""dtag"" ON ""d"".""device_id"" = ""dtag"".""device_id""
               WHERE ""d"".""device_id"" IN (@deviceIds)
-              ORDER BY ""sortable_ip"" DESC";
+              ORDER BY ""dni"".""sortable_ip"" DESC";
 
         /// <summary>
         /// This fragment keeps only the newest toner row per device, meaning the highest "id",
@@ -798,7 +798,7 @@ namespace AccountQueries
               LEFT JOIN ""DeviceNetworkInterfaces"" AS ""dni"" ON ""d"".""device_id"" = ""dni"".""device_id"" AND ""d"".""ip_address"" = ""dni"".""ip_address""
               LEFT JOIN ""DeviceTag"" AS ""dtag"" ON ""d"".""device_id"" = ""dtag"".""device_id""
               LEFT JOIN {0}
-              ORDER BY ""sortable_ip"" DESC, ""tp"".""added_time""";
+              ORDER BY ""dni"".""sortable_ip"" DESC, ""tp"".""added_time""";
         /// <summary>
         /// The token in doubled braces is replaced with the prediction filter. If it is left empty,
         /// every prediction row for each device is joined.
