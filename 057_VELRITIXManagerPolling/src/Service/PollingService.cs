@@ -212,7 +212,8 @@ namespace VELRITIX.Manager.Polling.Service
             // Get all currently running polling job with jobdetails and order them by priority
             // Remove currently running polling job
             // Scheduling new polling jobs with new priority and interval.
-            var jobs = pollingD.GetPollingJobs() as List<PollingJob>;
+            // Fewer than four stored jobs read as none: every category then gets its jobs below.
+            var jobs = pollingD.GetPollingJobs() as List<PollingJob> ?? new List<PollingJob>();
 
             // Posted intervals per polling category
             var intervals = new Dictionary<PollingCategory, int> {
