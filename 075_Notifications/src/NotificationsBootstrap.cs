@@ -50,7 +50,7 @@ internal class NotificationsBootstrap : ServiceActivator
         // TaskNotificationsController.
         RegisterService("notifications-service",
             ServiceName.NotificationService,
-            new OperationType[] { OperationType.Notifications },
+            new OperationType[] { OperationType.SendDeviceNotificationByTemplate },
             new[] { ApplicationEventType.PersistTaskFinished });
 
         // The predefined-notifications update runs once at activation, after the service is

@@ -178,6 +178,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         ActivateOptionalFunctions,
         DeActivateOptionalFunctions,
         UpdateDeviceSettings,
+        Notifications,
         PostGwLogsFiles,
         NotifyOnAlerts,
         INSTALL_APPLICATION,
@@ -344,6 +345,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         Refresh,
         ConvergedRefresh,
         RegionalRefresh,
+        NotificationsWork,
         UploadAddressBook,
         SubmitAddressBook,
         RegisterDevice,
@@ -497,8 +499,5 @@ namespace OBROVIK.Utility.DomainModel.Service
         // The view service's (082) names for the exports it schedules and 097's worker runs.
         ExportDeviceList = ExportDevicesWithColumns,
         ExportViewDevices = ExportView,
-        // The notification service's (075) and its worker's (105) names for the send by template.
-        Notifications = SendDeviceNotificationByTemplate,
-        NotificationsWork = SendDeviceNotificationByTemplate,
     }
 }

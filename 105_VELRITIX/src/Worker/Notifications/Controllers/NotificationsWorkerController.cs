@@ -43,9 +43,9 @@ namespace VELRITIX.Worker.Notifications.Controllers
 
             switch (operationType)
             {
-                // Only NotificationsWork is handled; every other operation type is reported as an
-                // invalid operation rather than an error.
-                case OperationType.NotificationsWork:
+                // Only the send by template, which 075's service schedules, is handled; every other
+                // operation type is reported as an invalid operation rather than an error.
+                case OperationType.SendDeviceNotificationByTemplate:
                     return ProcessNotification(operationDetails.Parameters, deviceNetworkName);
                 default:
                     logger.LogDebug($"No matching operation type found for OperationType = {operationType}");
