@@ -19,9 +19,10 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		Account = 3,
 		[LocalizationKey("LBL_REPORTS_ACCOUNT_VIEW")]
 		AccountView = 4,
-		// Members the callers use.
-		Accounts = 5,
-		Devices = 6,
+		// Members the callers use. The export worker's (097) names for the sources above are
+		// their aliases (its Accounts reads an account view).
+		Accounts = AccountView,
+		Devices = Device,
 		Group = 7,
 		SpecialGroup = 8
 	}
