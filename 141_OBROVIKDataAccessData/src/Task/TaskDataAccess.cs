@@ -583,6 +583,12 @@ namespace OBROVIK.DataAccess.Data.Task
                 else
                 {
                     controller.ExecuteNonQuery(TaskQueries.InsertTaskDevice, controller.CreateParameter("taskId", taskId), controller.CreateParameter("deviceId", target.Target));
+                    // The rule manager (058) finds the triggered tasks of a device, and counts their
+                    // occurrences, in this mapping.
+                    if (task.triggerDefinition != null)
+                    {
+                        controller.ExecuteNonQuery(TaskQueries.InsertTriggerDevice, controller.CreateParameter("taskId", taskId), controller.CreateParameter("deviceId", target.Target));
+                    }
                 }
             }
 

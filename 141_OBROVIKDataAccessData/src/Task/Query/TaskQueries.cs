@@ -44,6 +44,8 @@ namespace OBROVIK.DataAccess.Data.Task.Query
 
         internal const string DeleteTriggerData = @"DELETE FROM ""TriggerData"" WHERE ""task_id"" IN (@taskIds)";
 
+        internal const string InsertTriggerDevice = @"INSERT INTO ""TriggerTaskDeviceMapping"" (""task_id"", ""device_id"", ""occurence_count"") VALUES (@taskId, @deviceId, 0)";
+
         internal const string DeleteTriggerDevices = @"DELETE FROM ""TriggerTaskDeviceMapping"" WHERE ""task_id"" IN (@taskIds)";
 
         internal const string DeleteOperations = @"DELETE FROM ""Operations"" WHERE ""task_id"" IN (@taskIds)";
