@@ -17,8 +17,9 @@ using VELRITIX.DataAccess.Data.NotificationTemplates;
 using VELRITIX.DataAccess.Data.Polling;
 using VELRITIX.DataAccess.Data.Reports;
 using VELRITIX.Service.MapView.Services;
-using VELRITIX.Service.View.Services;
+using ViewService = VELRITIX.Service.View.Services.ViewService;
 using VELRITIX.Utility.DomainModel.DeviceList;
+using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using VELRITIX.Utility.DomainModel.MapView;
 using VELRITIX.Utility.DomainModel.Notifications.Device;
 using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
@@ -77,7 +78,8 @@ namespace VELRITIX.UnitTests
             Assert.That(Scalar("SELECT \"position\" FROM \"ViewTree\" WHERE \"folder_id\" = " + folderId), Is.EqualTo(1));
             Assert.That(view.Id, Is.Not.Null);
             Assert.That(views.EditDynamicView(view, folderId), Is.True);
-            Assert.That(new ViewService().GetViewList().Select(v => v.Name), Is.SupersetOf(new[] { "Office", "Colour 2" }));
+            var office = views.GetFolders().OfType<FolderNode>().Single(f => f.Id == folderId);
+            Assert.That(office.Nodes.Select(n => n.Name), Is.EqualTo(new[] { "Colour 2" }));
             Assert.That(new ViewService().DeleteView(view.Id.Value), Is.True);
             Assert.That(new ViewService().DeleteView(view.Id.Value), Is.False);
         }
