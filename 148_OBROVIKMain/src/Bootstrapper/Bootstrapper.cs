@@ -263,6 +263,11 @@ namespace OBROVIK.Main.Bootstrapper
                 }
             }
 
+            // The program's API gate (149) serves the web pages at its root, which the notification
+            // mails (105) link to.
+            Registry.Register(new ServiceRegistration(string.Empty, OBROVIK.Utility.DomainModel.Service.ServiceName.WebApi,
+                Array.Empty<OBROVIK.Utility.DomainModel.Service.OperationType>(), Array.Empty<OBROVIK.Utility.DomainModel.Event.ApplicationEventType>()));
+
             var features = process?.Features ?? new List<string>();
             var assemblies = new List<Assembly>();
 
