@@ -207,9 +207,10 @@ namespace VELRITIX.Service.Reports.Services
             {
                 var jsonResults = JsonConvert.DeserializeObject<OperationDetailedJSONResult>(item.jsonResult);
                 string reportAdditionalParam = SubOperationType.ReportFileId.ToString();
-                // Detail entries without a report file id, or with an empty one, are skipped. A
-                // run with no files still returns a valid zip that has no entries.
-                if (!jsonResults.AdditionalParams.ContainsKey(reportAdditionalParam))
+                // Detail entries without a report file id (a failed report has no parameters), or
+                // with an empty one, are skipped. A run with no files still returns a valid zip
+                // that has no entries.
+                if (jsonResults?.AdditionalParams?.ContainsKey(reportAdditionalParam) != true)
                 {
                     log.LogError("GetReportGenerationResult opDetails is null or empty skip it");
                     continue;
