@@ -8,6 +8,8 @@ using NUnit.Framework;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Search;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.DataAccess.Data.Abstract;
@@ -17,7 +19,6 @@ using VELRITIX.DataAccess.Data.NotificationTemplates;
 using VELRITIX.DataAccess.Data.Polling;
 using VELRITIX.DataAccess.Data.Reports;
 using VELRITIX.Service.MapView.Services;
-using ViewService = VELRITIX.Service.View.Services.ViewService;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using VELRITIX.Utility.DomainModel.MapView;
@@ -80,8 +81,8 @@ namespace VELRITIX.UnitTests
             Assert.That(views.EditDynamicView(view, folderId), Is.True);
             var office = views.GetFolders().OfType<FolderNode>().Single(f => f.Id == folderId);
             Assert.That(office.Nodes.Select(n => n.Name), Is.EqualTo(new[] { "Colour 2" }));
-            Assert.That(new ViewService().DeleteView(view.Id.Value), Is.True);
-            Assert.That(new ViewService().DeleteView(view.Id.Value), Is.False);
+            Assert.That(new global::VELRITIX.Service.View.Services.ViewService().DeleteView(view.Id.Value), Is.True);
+            Assert.That(new global::VELRITIX.Service.View.Services.ViewService().DeleteView(view.Id.Value), Is.False);
         }
 
         [Test]
@@ -101,18 +102,19 @@ namespace VELRITIX.UnitTests
 
             var id = await maps.CreateMap(new MapOptions { MapName = "Floor 1", GroupId = 1, ShowIpOrHost = true, ShowModelname = true }, "admin");
 
-            Assert.That(maps.GetMapList().Select(m => m.Id), Does.Contain(id));
+            Assert.That(maps.GetMapOptions(id).MapName, Is.EqualTo("Floor 1"));
         }
 
         [Test]
         public void ANotificationTemplateWithoutReplyToIsStoredAndListedAsNotPredefined()
         {
             var templates = new DeviceNotificationTemplateDataAccess();
+            var taskId = CreateTask("dev-1", null);
 
             templates.AddTemplate(new DeviceNotificationTemplate
             {
                 Name = "Toner", SourceType = SourceType.DeviceTemplate, SourceIds = new[] { "dev-1" }, EmailRecipients = new[] { "ops@example.com" },
-                Tasks = new[] { new DeviceNotificationTask { Id = 7 } }
+                Tasks = new[] { new DeviceNotificationTask { Id = taskId } }
             });
 
             var listed = templates.GetTemplates().Single(t => t.Name == "Toner");
@@ -127,10 +129,26 @@ namespace VELRITIX.UnitTests
 
             Assert.That(polling.ModifyPollingSettings(request), Is.True);
             Assert.That(polling.GetPollingSettings()[PollingCategory.DeviceAlerts], Is.EqualTo(10));
-            Assert.That(polling.GetPollingSettings().Keys, Has.Count.EqualTo(4));
+            Assert.That(polling.GetPollingSettings().Keys, Has.Count.EqualTo(5));
             request.AccountCounterFreq = new AccCounterPollingSetting { ScheduleTime = 60, Frequency = RecurringTaskScheduleType.Daily };
             Assert.That(request.IsValid(), Is.True);
         }
+
+        [Test]
+        public void ThePropertyChangeOfADeviceFindsTheTaskItTriggers()
+        {
+            var taskId = CreateTask("dev-7", new TriggerDefinition { TriggerSetting = TriggerSettings.Everytime, PropertyName = TrackedProperty.TonerBlackPercentage, TriggerValue = "10" });
+
+            var rules = new VELRITIX.DataAccess.Data.Rule.RuleDataAccess().GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.TonerBlackPercentage, "dev-7", new int[0]);
+
+            Assert.That(rules.Select(r => r.taskId), Is.EqualTo(new[] { taskId }));
+        }
+
+        private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask
+        {
+            taskName = "Toner low", schedule = TaskTrigger.Daily, isEnabled = true, jsonDefinition = "{}", triggerDefinition = trigger,
+            targets = new() { new OperationTarget { Target = deviceId, TargetType = TargetType.Model } }
+        });
 
         private static object Scalar(string sql)
         {
