@@ -145,7 +145,7 @@ public class NotificationsWorkerService : INotificationsWorkerService
             var emailModel = new EmailModel
             {
                 SendToAddresses = template.Recipients.ToArray(),
-                ReplyToAddresses = template.ReplyTo.ToArray(),
+                ReplyToAddresses = template.ReplyTo?.ToArray(),
                 Subject = subject,
                 Body = body,
                 IsBodyHtml = true
