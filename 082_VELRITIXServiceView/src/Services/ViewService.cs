@@ -115,7 +115,7 @@ namespace VELRITIX.Service.View.Services
         /// <returns>True when the operation success</returns>
         public bool DeleteView(int viewId)
         {
-            return _viewDataAccess.IsViewExists(viewId) && _viewDataAccess.DeleteView(viewId);
+            return _viewDataAccess.DeleteView(viewId);
         }
 
         /// <summary>

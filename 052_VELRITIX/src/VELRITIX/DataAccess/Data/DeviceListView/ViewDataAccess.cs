@@ -542,6 +542,13 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
 
         public bool DeleteView(int viewId)
         {
+            // The delete block reports no count of the rows it removed, so a missing view is
+            // found here.
+            if (!IsViewExists(viewId))
+            {
+                return false;
+            }
+
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parametersViewId = ViewParameterBuilder.IdParams(controller, viewId);
