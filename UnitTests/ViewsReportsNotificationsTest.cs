@@ -62,7 +62,7 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
-        public void AFolderAtTheEmptyRootAndItsViewAreStoredEditedListedAndDeleted()
+        public void AFolderAtTheRootAndItsViewAreStoredEditedListedAndDeleted()
         {
             var views = new ViewDataAccess();
             var folderId = views.AddFolder("Office", null);
@@ -76,7 +76,8 @@ namespace VELRITIX.UnitTests
             view.Id = views.AddView(view, folderId);
             view.Name = "Colour 2";
 
-            Assert.That(Scalar("SELECT \"position\" FROM \"ViewTree\" WHERE \"folder_id\" = " + folderId), Is.EqualTo(1));
+            // After the root folder of the default view.
+            Assert.That(Scalar("SELECT \"position\" FROM \"ViewTree\" WHERE \"folder_id\" = " + folderId), Is.EqualTo(2));
             Assert.That(view.Id, Is.Not.Null);
             Assert.That(views.EditDynamicView(view, folderId), Is.True);
             var office = views.GetFolders().OfType<FolderNode>().Single(f => f.Id == folderId);

@@ -12,3 +12,19 @@ INSERT INTO "PollingIntervals" ("polling_category_id", "high_priority_time") VAL
 INSERT INTO "PollingIntervals" ("polling_category_id", "high_priority_time") VALUES (2, 60);
 INSERT INTO "PollingIntervals" ("polling_category_id", "high_priority_time") VALUES (3, 720);
 INSERT INTO "PollingIntervals" ("polling_category_id", "high_priority_time", "recurring_settings") VALUES (7, 15, '{"scheduleTime":0,"frequency":1}');
+
+-- A generated report's result is its GenerationStatus, a number that the report list reads back.
+ALTER TABLE "Reports" DROP "result";
+ALTER TABLE "Reports" ADD "result" INTEGER;
+
+-- The root folder and in it the default view of all devices (the first folder and view, id 1 on a
+-- new database), which the view list, the device list and the maps' root group start from; its
+-- columns: model name, serial number, IP address.
+INSERT INTO "DeviceListFolder" ("is_custom_folder") VALUES (0);
+INSERT INTO "ViewTree" ("folder_id", "name", "position") SELECT MAX("folder_id"), 'All devices', 1 FROM "DeviceListFolder";
+INSERT INTO "DeviceListView" ("view_id", "view_type") VALUES (NEXT VALUE FOR "GEN_DeviceListView_ID", 1);
+INSERT INTO "ViewTree" ("view_id", "parent_folder_id", "name", "position")
+    SELECT MAX("view_id"), (SELECT MAX("folder_id") FROM "DeviceListFolder"), 'All devices', 1 FROM "DeviceListView";
+INSERT INTO "ViewColumns" ("view_id", "column_id", "column_order") SELECT MAX("view_id"), 3, 1 FROM "DeviceListView";
+INSERT INTO "ViewColumns" ("view_id", "column_id", "column_order") SELECT MAX("view_id"), 5, 2 FROM "DeviceListView";
+INSERT INTO "ViewColumns" ("view_id", "column_id", "column_order") SELECT MAX("view_id"), 6, 3 FROM "DeviceListView";
