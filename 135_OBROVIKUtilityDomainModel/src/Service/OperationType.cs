@@ -267,8 +267,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         UpdateDeviceCertificates,
         LoginControllerDeviceInfoPolling,
         ExportDevicesWithColumns,
-        ExportDeviceList,
-        ExportViewDevices,
         SendFromDocumentBox,
         SendAddToDocumentBox,
         BodyDownload,
@@ -498,5 +496,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportAddressBookIndividualContacts = EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualGroups = EXPORT_GROUP_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualKeys = EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
+        // The view service's (082) names for the exports it schedules and 097's worker runs.
+        ExportDeviceList = ExportDevicesWithColumns,
+        ExportViewDevices = ExportView,
     }
 }
