@@ -379,7 +379,7 @@ WHERE v.""view_id"" = @id";
         public static string EditView = @"EXECUTE BLOCK (
                                    viewName varchar(128) = @viewName,
                                    view_type integer = @view_type,
-                                   constraintsJson blob = @constraintsJson,
+                                   constraintsJson blob sub_type text = @constraintsJson,
                                    viewId integer = @viewId,
                                    parentFolderId INT = @parentFolderId)
                                    AS
@@ -409,7 +409,7 @@ WHERE v.""view_id"" = @id";
         public static string EditDynamicView = @"EXECUTE BLOCK (
                                    viewName varchar(128) = @viewName,
                                    view_type integer = @view_type,
-                                   constraintsJson blob = @constraintsJson,
+                                   constraintsJson blob sub_type text = @constraintsJson,
                                    viewId integer = @viewId,
                                    parentFolderId INT = @parentFolderId)
                                    AS
