@@ -94,6 +94,9 @@ namespace Stubs.DordalixCloud
                     return 404;
                 if (isAgent)
                 {
+                    // The fleet puts a new agent in a group, named after the account that registered it.
+                    if (item.Element("agent_configuration")?.Element("group_information") == null)
+                        item.Add(new XElement("agent_configuration", new XElement("group_information", new XElement("group_name", client))));
                     Agents[id] = item;
                     return 200;
                 }

@@ -1590,6 +1590,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private NETWORK_SETTING_ENTRY informationField;
 
+        // NETWORK_SETTING_ENTRY reaches 55 enum types that name no values, which the XML
+        // serializer refuses (the whole response could not be read): it is not read, the result is.
+        [System.Xml.Serialization.XmlIgnore]
         public NETWORK_SETTING_ENTRY information {
             get {
                 return informationField;
