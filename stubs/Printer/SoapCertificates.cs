@@ -8,7 +8,8 @@ namespace Stubs.Printer
     /// The device certificate areas DEVICE_1..DEVICE_5: an import (PKCS#12 and its password) is read
     /// as a certificate with its key and kept in the area it names; the status lists every area,
     /// ACTIVE where one is kept, and the view gives its certificate. There are no root certificates.
-    /// Each needs a signed-in session.
+    /// The device asks for no authentication (get_authentication_status answers OFF), so these calls
+    /// need no session.
     /// </summary>
     internal sealed partial class SoapServer
     {
@@ -17,22 +18,15 @@ namespace Stubs.Printer
 
         private void AddCertificateOperations()
         {
-            Operations["setting/device_setting/get_network_setting"] = (request, token) =>
-                Answer(request, ("result", Signed(token) ? "OK" : "ACCESS_ERROR"));
+            Operations["setting/device_setting/get_network_setting"] = (request, token) => Answer(request, ("result", "OK"));
             Operations["setting/certificate_management/get_device_certificate_status"] = (request, token) => CertificateStatus(request, token);
-            Operations["setting/certificate_management/get_root_certificate_status"] = (request, token) =>
-                Answer(request, ("result", Signed(token) ? "OK" : "ACCESS_ERROR"));
+            Operations["setting/certificate_management/get_root_certificate_status"] = (request, token) => Answer(request, ("result", "OK"));
             Operations["setting/certificate_management/import_ca_issued_certificate"] = (request, token) => ImportCertificate(request, token);
             Operations["setting/certificate_management/get_ca_issued_certificate_view_data"] = (request, token) => ViewCertificate(request, token);
         }
 
         private IEnumerable<XElement> CertificateStatus(XElement request, string token)
         {
-            if (!Signed(token))
-            {
-                return Answer(request, ("result", "ACCESS_ERROR"));
-            }
-
             var ns = request.Name.Namespace;
             lock (_certificates)
             {
@@ -44,11 +38,6 @@ namespace Stubs.Printer
 
         private IEnumerable<XElement> ImportCertificate(XElement request, string token)
         {
-            if (!Signed(token))
-            {
-                return Answer(request, ("result", "ACCESS_ERROR"));
-            }
-
             var area = Child(request, "installation_area");
             if (!DeviceAreas.Contains(area))
             {
@@ -85,10 +74,7 @@ namespace Stubs.Printer
             X509Certificate2 certificate = null;
             lock (_certificates)
             {
-                if (Signed(token))
-                {
-                    _certificates.TryGetValue(Child(request, "installation_area") ?? string.Empty, out certificate);
-                }
+                _certificates.TryGetValue(Child(request, "installation_area") ?? string.Empty, out certificate);
             }
 
             return certificate == null

@@ -335,9 +335,12 @@ namespace VELRITIX.Worker.CertificateManagement.Services
 
         #region Helpers
 
+        /// <summary>
+        /// Success, or STATUS_OPERATION_OK, which 036's controller answers for its import calls.
+        /// </summary>
         private static bool IsSuccess(OperationStatusInfo status)
         {
-            return status == OperationStatusInfo.Success;
+            return status == OperationStatusInfo.Success || status == OperationStatusInfo.STATUS_OPERATION_OK;
         }
 
         /// <summary>
