@@ -7,7 +7,8 @@ namespace Stubs.Printer
     /// <summary>
     /// The device certificate areas DEVICE_1..DEVICE_5: an import (PKCS#12 and its password) is read
     /// as a certificate with its key and kept in the area it names; the status lists every area,
-    /// ACTIVE where one is kept, and the view gives its certificate. There are no root certificates.
+    /// ACTIVE where one is kept, and the view gives its certificate. The root areas ROOT_1..ROOT_5 hold
+    /// none (INACTIVE).
     /// The device asks for no authentication (get_authentication_status answers OFF), so these calls
     /// need no session.
     /// </summary>
@@ -20,7 +21,7 @@ namespace Stubs.Printer
         {
             Operations["setting/device_setting/get_network_setting"] = (request, token) => Answer(request, ("result", "OK"));
             Operations["setting/certificate_management/get_device_certificate_status"] = (request, token) => CertificateStatus(request, token);
-            Operations["setting/certificate_management/get_root_certificate_status"] = (request, token) => Answer(request, ("result", "OK"));
+            Operations["setting/certificate_management/get_root_certificate_status"] = (request, token) => RootStatus(request);
             Operations["setting/certificate_management/import_ca_issued_certificate"] = (request, token) => ImportCertificate(request, token);
             Operations["setting/certificate_management/get_ca_issued_certificate_view_data"] = (request, token) => ViewCertificate(request, token);
         }
@@ -34,6 +35,13 @@ namespace Stubs.Printer
                     new XElement(ns + "installation_area", area),
                     new XElement(ns + "status", _certificates.ContainsKey(area) ? "ACTIVE" : "INACTIVE")))).ToList();
             }
+        }
+
+        private static IEnumerable<XElement> RootStatus(XElement request)
+        {
+            var ns = request.Name.Namespace;
+            return Answer(request, ("result", "OK")).Concat(Enumerable.Range(1, 5).Select(i => new XElement(ns + "information",
+                new XElement(ns + "installation_area", "ROOT_" + i), new XElement(ns + "status", "INACTIVE")))).ToList();
         }
 
         private IEnumerable<XElement> ImportCertificate(XElement request, string token)

@@ -17,10 +17,18 @@ namespace OBROVIK.Utility.Communication.Clients
         private readonly object sync = new object();
         private AuthenticationHeaderValue authorization;
 
-        /// <summary>Gets and reads the XML reply.</summary>
+        /// <summary>
+        /// Gets and reads the XML reply; nothing (default) when the server does not know the item
+        /// (404), which the callers take as "not registered".
+        /// </summary>
         public async Task<T> Get<T>(string url, TProxy proxy = null, Func<Task> tokenRefreshCallback = null)
         {
             using var response = await Send(() => new HttpRequestMessage(HttpMethod.Get, url), proxy, tokenRefreshCallback).ConfigureAwait(false);
+            if (response.StatusCode == HttpStatusCode.NotFound)
+            {
+                return default;
+            }
+
             response.EnsureSuccessStatusCode();
             return FromXml<T>(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
         }

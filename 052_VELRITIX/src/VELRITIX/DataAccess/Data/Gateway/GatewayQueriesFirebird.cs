@@ -2,7 +2,8 @@ namespace VELRITIX.DataAccess.Data.Gateway
 {
     /// <summary>
     /// The Firebird form of the SQL that GatewayDataAccess runs (quoted names, COALESCE, FIRST,
-    /// RETURNING); the same columns and parameters as its SQL Server text.
+    /// RETURNING); the same columns and parameters as its SQL Server text. color_mono, kept as text
+    /// ('1'/'0') in Firebird, is read as a number, since the converter reads it as a flag.
     /// </summary>
     internal static class GatewayQueriesFirebird
     {
@@ -35,7 +36,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
             dni.""ip_address"", dni.""sys_description"", dev.""brand_name"", dev.""oem_brand_name"", dni.""mac_address"", dni.""host_name"",
             dev.""asset_number"", dev.""toner_container_name_black"", dev.""toner_container_name_cyan"", dev.""toner_container_name_magenta"",
             dev.""toner_container_name_yellow"", dev.""toner_container_name_waste"", dev.""print_speed"", dc.""support_duplexer"",
-            dc.""color_mono"", dev.""subnet_mask"", df.""system_firmware"", df.""scanner_firmware"", df.""fax_firmware_port1"",
+            CAST(dc.""color_mono"" AS SMALLINT) AS ""color_mono"", dev.""subnet_mask"", df.""system_firmware"", df.""scanner_firmware"", df.""fax_firmware_port1"",
             df.""fax_firmware_port2"", df.""panel_firmware"", dni.""nic_firmware"", df.""hypas_emd_firmware"", df.""browser_firmware"",
             df.""engine_firmware"", df.""enhancement_package"", df.""color1_firmware"", df.""color2_firmware"", df.""fax_system_firmware"",
             df.""motor_firmware"", df.""highvolt_firmware"", df.""mailbox3000_firmware"", df.""finisher1000_firmware"",
