@@ -14,3 +14,6 @@ CREATE TABLE "Agent"
     "access_token" VARCHAR(4096),
     "refresh_token" VARCHAR(4096)
 );
+-- A device's certificates as 052's device worker data access writes them after a certificate
+-- refresh: their status, SCEP enrolment status and subject.
+ALTER TABLE "DeviceCertificates" ADD "status" INTEGER, ADD "scep_status" INTEGER, ADD "subject" VARCHAR(1024);
