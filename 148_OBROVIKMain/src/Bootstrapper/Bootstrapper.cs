@@ -460,6 +460,7 @@ namespace OBROVIK.Main.Bootstrapper
             services.TryAddSingleton<IAuditLogManager, AuditLogManager>();
             services.TryAddSingleton<ISystemDataAccess, SystemDataAccess>();
             services.TryAddSingleton<ICommonDataAccess, CommonDataAccess>();
+            services.TryAddSingleton<ILicenseFeatureDataAccess, LicenseFeatureDataAccess>();
             services.TryAddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
             services.TryAddSingleton<IDataCollector, DataCollector>();
             services.TryAddSingleton<VELRITIX.DataAccess.Data.Abstract.IMsteDataAccess, VELRITIX.DataAccess.Data.Mste.MsteDataAccess>();
