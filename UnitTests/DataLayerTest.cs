@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.DependencyInjection;
+using Moq;
 using NUnit.Framework;
 using OBROVIK.DataAccess.Data.AuditLog;
 using OBROVIK.DataAccess.Data.AuditLog.Models;
@@ -14,6 +15,9 @@ using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
+using OBROVIK.Utility.AuditLogCore.Abstract;
+using OBROVIK.Utility.AuditLogCore.Factory;
+using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Notifications;
 using OBROVIK.Utility.DomainModel.Notifications.Service;
@@ -121,6 +125,20 @@ namespace VELRITIX.UnitTests
             Assert.That(window[0].timeStamp, Is.EqualTo(start));
             Assert.That(auditLog.DeleteAuditLogs(start), Is.EqualTo(1));
             Assert.That(auditLog.GetAuditLogs(start.AddDays(1)).Select(l => l.description ?? l.userName), Is.EqualTo(new[] { "at start", "at end" }));
+        }
+
+        [Test]
+        public void AuditEventsAreReadUnderTheNamesTheyWereWrittenWith()
+        {
+            var auditLog = new AuditLogDataAccess();
+            var manager = new AuditLogManager(auditLog, null, Mock.Of<IAuditEmailSender>());
+
+            manager.WriteEvent("admin", AuditEventType.CreateUser, AuditOutcome.Success, "first");
+            manager.WriteEvent("admin", AuditEventType.DeleteUser, AuditOutcome.Failure, "second");
+
+            var read = auditLog.GetAuditLogs(DateTime.UtcNow.AddMinutes(1)).OrderBy(l => l.description).ToList();
+            Assert.That(read.Select(l => (l.eventType.ToString(), l.outcome, l.userName, l.description)),
+                Is.EqualTo(new[] { ("CreateUser", Outcome.SUCCESS, "admin", "first"), ("DeleteUser", Outcome.FAILURE, "admin", "second") }));
         }
 
         [Test]

@@ -131,8 +131,8 @@ namespace VELRITIX.Service.AuditLog.Controllers
                 this.logger.LogDebug("UpdateAuditLogSettings(): Setting Audit Log Settings");
                 AuditLogSettings existingSettings = this.auditLogService.GetAuditLogSettings();
                 
-                // Validating settings
-                if (existingSettings.Equals(newSettings))
+                // Validating settings (none are stored before the first save)
+                if (existingSettings != null && existingSettings.Equals(newSettings))
                 {
                     this.logger.LogDebug("UpdateAuditLogSettings(): No settings were changed");
                     return new OkResult();
@@ -143,15 +143,15 @@ namespace VELRITIX.Service.AuditLog.Controllers
                 // service reported a successful update.
                 if (IoC.Instance().Get<IFeatureStateProvider>().GetFeatureState().FeatureSet != FeatureSet.AZURE && settingsUpdateResult)
                 {
-                    // The path resolves to <parent of assembly
-                    // directory>\conf\AuditLog\audit_log_error.json, using Windows separators. For
-                    // example, an assembly in C:\app\bin gives C:\app\conf\AuditLog.
-                    var logFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetFullPath(System.IO.Path.Combine(AssemblyDirectory.ToString(), @"..\")), "conf")) + @"\AuditLog";
-                    var logFileName = logFilePath + @"\audit_log_error.json";
+                    // The path resolves to <parent of assembly directory>/conf/AuditLog/audit_log_error.json.
+                    // For example, an assembly in /app/bin gives /app/conf/AuditLog.
+                    var logFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(AssemblyDirectory.ToString(), "..", "conf", "AuditLog"));
+                    var logFileName = System.IO.Path.Combine(logFilePath, "audit_log_error.json");
+                    System.IO.Directory.CreateDirectory(logFilePath);
                     System.IO.File.WriteAllText(logFileName, JsonConvert.SerializeObject(newSettings));
                     // Only a shorter storage period triggers immediate deletion. A longer one
                     // keeps the existing records and leaves them to the scheduled job.
-                    if (newSettings.StoragePeriod < existingSettings.StoragePeriod)
+                    if (existingSettings != null && newSettings.StoragePeriod < existingSettings.StoragePeriod)
                     {
                         this.logger.LogDebug("UpdateAuditLogSettings(): Shorter duration period was set, deleting expired logs according to new setting.");
                         // Deletion uses the new settings, so the export flag that applies is the

@@ -263,7 +263,9 @@ namespace VELRITIX.Service.AuditLog.Services
             if (emailSettings != null)
             {
                 var xmlSerializer = new XmlSerializer(typeof(EmailSettings));
-                using (var writer = File.Create(Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(AssemblyDirectory.ToString(), "..\\")), "conf")), "AuditLog")) + $"//CachedEmailSettings.xml"))
+                var folder = Path.GetFullPath(Path.Combine(AssemblyDirectory.ToString(), "..", "conf", "AuditLog"));
+                Directory.CreateDirectory(folder);
+                using (var writer = File.Create(Path.Combine(folder, "CachedEmailSettings.xml")))
                 {
                     xmlSerializer.Serialize(writer, emailSettings);
                 }
@@ -341,6 +343,13 @@ namespace VELRITIX.Service.AuditLog.Services
         private string GetValueFromTranslation(EventType eventType, CultureInfo culture)
         {
             var param = eventType.ToString();
+            // An event stored by a number that has no name is shown as that number, not as the
+            // string key of the same number.
+            if (!Enum.IsDefined(typeof(EventType), eventType))
+            {
+                return param;
+            }
+
             try
             {
                 var key = (StringKey)Enum.Parse(typeof(StringKey), param);
