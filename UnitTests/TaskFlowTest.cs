@@ -51,6 +51,13 @@ using OBROVIK.Worker.Manager;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Manager.Rule.Activation;
+using VELRITIX.Service.DataCleaner;
+using VELRITIX.Service.DataCleaner.Activation;
+using VELRITIX.Service.DataCleaner.Controllers;
+using VELRITIX.Service.DataCleaner.Service.Abstract;
+using VELRITIX.Utility.DomainModel.DataCleaner;
+using OBROVIK.Utility.DomainModel.AuditLog;
+using OBROVIK.Utility.FileStorage;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.SCEPCertificates;
 using VELRITIX.Worker.DeviceList.Controllers;
@@ -106,7 +113,7 @@ namespace VELRITIX.UnitTests
 
         private sealed class OnlyControllers : ControllerFeatureProvider
         {
-            private static readonly Type[] Served = { typeof(TaskManagerController), typeof(DeviceListController), typeof(RuleEventController), typeof(BackupRestoreEventController) };
+            private static readonly Type[] Served = { typeof(TaskManagerController), typeof(DeviceListController), typeof(RuleEventController), typeof(BackupRestoreEventController), typeof(DataCleanerController) };
 
             protected override bool IsController(TypeInfo typeInfo) => Served.Contains(typeInfo.AsType());
         }
@@ -163,6 +170,10 @@ namespace VELRITIX.UnitTests
             scep.Setup(s => s.GetCertificateCounters(It.IsAny<string[]>())).Returns(new SCEPCounters());
             services.AddSingleton(scep.Object);
 
+            // The data cleaner (063's module and 007's worker); no stored file is due for deletion.
+            new DataCleanerServiceActivator().Initialize(services);
+            services.AddSingleton(Mock.Of<IFileStorage>());
+
             services.AddMemoryCache();
             ObrovikAuthentication.AddObrovikAuthentication(services);
             services.AddControllers()
@@ -187,6 +198,7 @@ namespace VELRITIX.UnitTests
             Bootstrapper.Registry.Register(new OBROVIK.Manager.Task.TaskManagerServiceDescriptor());
             Bootstrapper.Registry.Register(new DeviceListTestDescriptor());
             Bootstrapper.Registry.Register(new RuleManagerServiceDescriptor());
+            Bootstrapper.Registry.Register(new DataCleanerServiceDescriptor());
             backupRestore.Activate(IoC.Instance());
             foreach (var registration in backupRestore.RegisteredServices)
                 Bootstrapper.Registry.Register(registration);
@@ -319,10 +331,31 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ACleanupTaskRemovesTheRowsOlderThanItsPeriod()
+        {
+            using (var connection = new FbConnection(connectionString))
+            {
+                connection.Open();
+                foreach (var days in new[] { 40, 10 })
+                    new FbCommand($"INSERT INTO \"DeviceCounter\" (\"device_id\", \"added_time\") VALUES ('kept-{days}', DATEADD(-{days} DAY TO CURRENT_TIMESTAMP))", connection).ExecuteNonQuery();
+            }
+
+            // As the cleanup route schedules it: one operation per kind of data, on no device.
+            int? taskId = IoC.Instance().Get<IDataCleanerService>()
+                .CreateDataCleanupTask(new DataCleanupOperationParams(LogStoragePeriod.Retain30Days, false), "admin").GetAwaiter().GetResult();
+
+            Assert.That(WaitForEnd(taskId.Value), Is.EqualTo(Status.Completed));
+            Assert.That(Scalar<int>("SELECT COUNT(*) FROM \"Operations\" WHERE \"task_id\" = @id", taskId.Value), Is.EqualTo(9));
+            using var check = new FbConnection(connectionString);
+            check.Open();
+            Assert.That(new FbCommand("SELECT LIST(\"device_id\") FROM \"DeviceCounter\" WHERE \"device_id\" STARTING WITH 'kept-'", check).ExecuteScalar(), Is.EqualTo("kept-10"));
+        }
+
+        [Test]
         public void CancellingARunningTaskDropsItsWaitingOperations()
         {
             // An operation type no service descriptor names waits for a worker to ask for it.
-            const OperationType unserved = OperationType.A_DDT_DataCleanupAlert;
+            const OperationType unserved = OperationType.NoOperation;
             Assume.That(OperationServiceLocator.GetService(unserved), Is.Null);
             int taskId = Schedule(unserved, null);
             var until = DateTime.UtcNow.AddSeconds(20);

@@ -18,11 +18,22 @@ namespace VELRITIX.Service.DataCleaner
         /// <summary>
         /// Provides the names of the DataCleaner service operations.
         /// </summary>
-        public override IEnumerable<OperationType> Operations => new List<OperationType>();
+        public override IEnumerable<OperationType> Operations => new List<OperationType>
+        {
+            OperationType.A_DDT_DataCleanupGrpDataCleanup,
+            OperationType.A_DDT_DataCleanupAlert,
+            OperationType.A_DDT_DataCleanupCounter,
+            OperationType.A_DDT_DataCleanupTonerCartridge,
+            OperationType.A_DDT_DataCleanupNotification,
+            OperationType.A_DDT_DataCleanupReport,
+            OperationType.A_DDT_DataCleanupTaskManager,
+            OperationType.A_DDT_DataCleanupClearBrokenQuartzJobs,
+            OperationType.A_DDT_DataCleanupEventTracker,
+            OperationType.A_DDT_DataCleanupFileStorage
+        };
 
         /// <summary>
-        /// Route segment under which this service's endpoints are exposed. The operations list is
-        /// always empty, so no operation types are advertised here.
+        /// Route segment under which this service's endpoints are exposed.
         /// </summary>
         public override string UriName => "data-cleaner";
     }

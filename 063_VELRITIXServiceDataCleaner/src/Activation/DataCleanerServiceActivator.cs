@@ -7,6 +7,7 @@ using VELRITIX.Worker.DataCleaner.Services.Abstract;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.Ioc;
 
 namespace VELRITIX.Service.DataCleaner.Activation;
 
@@ -32,6 +33,14 @@ public class DataCleanerServiceActivator : ServiceActivator
 
         // Worker services
         services.AddSingleton<IDataCleanerWorkerService, DataCleanerWorkerService>();
+    }
+
+    /// <summary>
+    /// Schedules the daily cleanup job.
+    /// </summary>
+    protected override void ActivateInternal(IDependencyInjection dependencyContainer)
+    {
+        dependencyContainer.Get<IDataCleanerService>().ScheduleJob();
     }
 
     /// <summary>

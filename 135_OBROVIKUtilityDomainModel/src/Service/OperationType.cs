@@ -352,26 +352,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         SubmitAddressBook,
         RegisterDevice,
         PostDeviceData,
-        [Category(OperationCategory.DataCleanup)]
-        SingleCleanDataOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanAlertsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanCountersOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanTonersOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanQuartzJobsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanNotificationsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanReportsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanFinishedTasksOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanEventTrackingOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanFileStorageOperation,
         RefreshDeviceAuthenticationSettings,
         RefreshDevicePasswordPolicySettings,
         RefreshDeviceAccountLockoutSettings,
@@ -498,5 +478,26 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportAddressBookIndividualContacts = EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualGroups = EXPORT_GROUP_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualKeys = EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
+        // The data cleaner service's (063) names for the cleanups its worker (007) runs.
+        [Category(OperationCategory.DataCleanup)]
+        SingleCleanDataOperation = A_DDT_DataCleanupGrpDataCleanup,
+        [Category(OperationCategory.DataCleanup)]
+        CleanAlertsOperation = A_DDT_DataCleanupAlert,
+        [Category(OperationCategory.DataCleanup)]
+        CleanCountersOperation = A_DDT_DataCleanupCounter,
+        [Category(OperationCategory.DataCleanup)]
+        CleanTonersOperation = A_DDT_DataCleanupTonerCartridge,
+        [Category(OperationCategory.DataCleanup)]
+        CleanQuartzJobsOperation = A_DDT_DataCleanupClearBrokenQuartzJobs,
+        [Category(OperationCategory.DataCleanup)]
+        CleanNotificationsOperation = A_DDT_DataCleanupNotification,
+        [Category(OperationCategory.DataCleanup)]
+        CleanReportsOperation = A_DDT_DataCleanupReport,
+        [Category(OperationCategory.DataCleanup)]
+        CleanFinishedTasksOperation = A_DDT_DataCleanupTaskManager,
+        [Category(OperationCategory.DataCleanup)]
+        CleanEventTrackingOperation = A_DDT_DataCleanupEventTracker,
+        [Category(OperationCategory.DataCleanup)]
+        CleanFileStorageOperation = A_DDT_DataCleanupFileStorage,
     }
 }

@@ -35,7 +35,9 @@ namespace OBROVIK.Manager.Task.Service
 
             foreach (var target in targets.Where(t => t != null))
             {
-                if (IsDeviceSet(target.TargetType))
+                // "Devices" with no value names no device but the whole system (a data cleanup),
+                // so it stays one target.
+                if (IsDeviceSet(target.TargetType) && !(target.TargetType == TargetType.Devices && string.IsNullOrEmpty(target.Target)))
                 {
                     result.AddRange(ToDeviceIds(target).Select(id => new OperationTarget { Target = id, TargetType = TargetType.Device }));
                 }
