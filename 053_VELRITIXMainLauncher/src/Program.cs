@@ -180,7 +180,7 @@ namespace VELRITIX.Main.Launcher
             RestoreJobSettings restoreJobSettings;
             if (args.ProcessId.Equals(MASTER_PROCESS) && IsRestoreDatabaseRequired(out restoreJobSettings))
             {
-                RunRestore(restoreJobSettings, dbConfig.DatabaseType);
+                RunRestore(restoreJobSettings, dbConfig.DatabaseType, bootstrapper.GetConnectionString());
             }
 
             if (dbConfig.DatabaseType == DatabaseType.Internal)
@@ -1060,7 +1060,7 @@ namespace VELRITIX.Main.Launcher
             return result;
         }
 
-        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType)
+        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType, string connectionString)
         {
             logger.LogInformation("Restore is started.");
 
@@ -1085,9 +1085,9 @@ namespace VELRITIX.Main.Launcher
                     //Rename existing file
                     System.IO.File.Move(restoreJobSettings.TargetFile, tmpDB);
 
-                    var unzippedDB = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.TargetFile));
-                    //Move restored data
-                    System.IO.File.Move(unzippedDB, restoreJobSettings.TargetFile);
+                    var unzippedDB = Path.Combine(tmpUnzipDir, OBROVIK.Worker.BackupRestore.BackupRestoreWorkerService.DatabaseFileName);
+                    //The server creates the database anew from the engine's copy (gbak) in the package
+                    OBROVIK.Worker.BackupRestore.Assets.Helper.RunGbak(connectionString, "-c", unzippedDB);
                 }
 
                 var unzippedData = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.UserDataDir));

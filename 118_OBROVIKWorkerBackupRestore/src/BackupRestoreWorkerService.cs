@@ -3,9 +3,11 @@ using System.IO;
 using System.IO.Compression;
 using System.Reflection;
 
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.Logging;
 
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.DbController;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
@@ -58,8 +60,8 @@ namespace OBROVIK.Worker.BackupRestore
         private ISystemDataAccess SystemDataAccess => this.systemDataAccess.Value;
 
         /// <summary>
-        /// Builds one archive: user files first, then the Firebird database file only when that is
-        /// the active type. Any failure deletes the partial archive and maps the exception to a
+        /// Builds one archive: user files first, then the Firebird database (the engine's copy, see
+        /// <see cref="WriteFileToZip"/>) only when that is the active engine. Any failure deletes the partial archive and maps the exception to a
         /// status.
         /// </summary>
         public OperationStatusInfo BackupDatabase()
@@ -87,9 +89,7 @@ namespace OBROVIK.Worker.BackupRestore
 
                 if (this.GetDatabaseType() == DatabaseType.Firebird)
                 {
-                    string databasePath = Path.Combine(startupPath, "..", "database", "Firebird", DatabaseFileName);
-
-                    this.WriteFileToZip(databasePath, temporaryZipPath, startupPath);
+                    this.WriteFileToZip(DatabaseFileName, temporaryZipPath, startupPath);
                 }
             }
             catch (DirectoryNotFoundException ex)
@@ -187,8 +187,9 @@ namespace OBROVIK.Worker.BackupRestore
 
                 if (databaseType == DatabaseType.Firebird)
                 {
-                    string databasePath = Path.Combine(basePath, "..", "database", "Firebird", DatabaseFileName);
-                    targetFile = Path.Combine(databasePath);
+                    // The database file of the Firebird server (112's path), which the launcher
+                    // creates anew from the package.
+                    targetFile = new FbConnectionStringBuilder(ConnectionStringProvider.ConnectionString()).Database;
                 }
 
                 RestoreJobSettings restoreInput = new ()
@@ -280,8 +281,9 @@ namespace OBROVIK.Worker.BackupRestore
         }
 
         /// <summary>
-        /// Zips a copy, not the live file, under the original file name so restore validation finds
-        /// that entry name. The copy is always deleted afterwards.
+        /// Zips the engine's consistent copy of the database in use (gbak), not the live file,
+        /// under the name <paramref name="stringSource"/> so restore validation finds that entry
+        /// name. The copy is always deleted afterwards.
         /// </summary>
         private void WriteFileToZip(string stringSource, string zipPath, string startupPath)
         {
@@ -289,7 +291,7 @@ namespace OBROVIK.Worker.BackupRestore
 
             try
             {
-                File.Copy(stringSource, renamedDatabasePath, true);
+                Helper.RunGbak(ConnectionStringProvider.ConnectionString(), "-b", renamedDatabasePath);
 
                 var originalFilename = Path.GetFileName(stringSource);
                 // Update appends to the archive made by WriteDirectoryToZip; Create is used only
@@ -370,12 +372,12 @@ namespace OBROVIK.Worker.BackupRestore
         }
 
         /// <summary>
-        /// Returns database type
+        /// Returns database type (Firebird for the Firebird engine)
         /// </summary>
         /// <returns>Database type</returns>
         private DatabaseType GetDatabaseType()
         {
-            return this.SystemDataAccess.GetSystemInformation().DatabaseType;
+            return Helper.GetDatabaseType(this.SystemDataAccess.GetSystemInformation());
         }
     }
 }

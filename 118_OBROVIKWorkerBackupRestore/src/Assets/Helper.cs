@@ -1,10 +1,13 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 
+using FirebirdSql.Data.FirebirdClient;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 
@@ -17,6 +20,50 @@ namespace OBROVIK.Worker.BackupRestore.Assets
         /// Hour uses H without padding, so 9:05:07 on 3 Jan 2024 gives "01-03-2024_9-05-07".
         /// </summary>
         public const string DateTimeFormat = "MM-dd-yyyy_H-mm-ss";
+
+        /// <summary>
+        /// The database type a backup is made and a package checked for: Firebird for the Firebird
+        /// engine (the program's own test), whatever name the settings give it (such as Internal).
+        /// </summary>
+        public static DatabaseType GetDatabaseType(SystemInformation systemInformation)
+        {
+            return systemInformation.IsFirebirdDatabaseEngine() ? DatabaseType.Firebird : systemInformation.DatabaseType;
+        }
+
+        /// <summary>
+        /// Runs Firebird's gbak (Debian's firebird3.0-utils) on the database of the connection
+        /// string, through its server: "-b" writes the engine's consistent copy of the database in
+        /// use to <paramref name="file"/>, "-c" creates the database (which must not exist) from
+        /// such a copy. The user and password go through the environment, not the command line.
+        /// </summary>
+        /// <exception cref="IOException">gbak failed; the message holds what it wrote</exception>
+        public static void RunGbak(string connectionString, string option, string file)
+        {
+            var builder = new FbConnectionStringBuilder(connectionString);
+            string database = $"{builder.DataSource}/{builder.Port}:{builder.Database}";
+            var startInfo = new ProcessStartInfo("gbak")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            startInfo.ArgumentList.Add(option);
+            startInfo.ArgumentList.Add(option == "-b" ? database : file);
+            startInfo.ArgumentList.Add(option == "-b" ? file : database);
+            startInfo.Environment["ISC_USER"] = builder.UserID;
+            startInfo.Environment["ISC_PASSWORD"] = builder.Password;
+
+            using (var process = Process.Start(startInfo))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new IOException($"gbak {option} failed ({process.ExitCode}): {error}{output.Result}");
+                }
+            }
+        }
 
         public static string GenerateFileName()
         {

@@ -97,7 +97,7 @@ namespace OBROVIK.Service.BackupRestore.Services
 
             try
             {
-                Helper.ValidatePackageFile(filePath, _systemDataAccess.GetSystemInformation().DatabaseType);
+                Helper.ValidatePackageFile(filePath, Helper.GetDatabaseType(_systemDataAccess.GetSystemInformation()));
             }
             catch (ArgumentException ex)
             {
