@@ -79,9 +79,20 @@ namespace VELRITIX.Worker.RemoteServicesSettings.Helpers
 
         public DeviceRemoteServicesSettings ImportFromTemplateFile(Stream templateFile)
         {
+            // The file must end with the checksum that ExportToTemplateFile writes, so an edited
+            // file is refused like a malformed one.
+            var content = new MemoryStream();
+            templateFile.CopyTo(content);
+            content.Position = 0;
+            if (!XmlChecksumUtility.ValidateChecksumSha256(content))
+            {
+                throw new System.Xml.XmlException("The checksum of the remote services template does not match");
+            }
+
+            content.Position = 0;
             // Malformed XML throws here instead of returning null, and so do the bool, int and
             // Enum.Parse calls below on bad values.
-            var importDoc = XDocument.Load(templateFile);
+            var importDoc = XDocument.Load(content);
             if (importDoc?.Root == null)
             {
                 Logger.LogError(@"ImportFromTemplateFile(): Importing document doesn't contain root element");
