@@ -181,12 +181,20 @@ namespace VELRITIX.Service.SnmpTrap.Service
 
         private void RefreshDevice(string ipAddress)
         {
-            var uri = DeviceRoutes.DeviceRouteHelper(
-                registryClient.Value.GetService(ServiceName.DeviceServiceName).Result.ServiceEndpoint.ToString(),
-                "devices/refresh", null);
-            var request = new RefreshDeviceRequest
-                {Categories = new List<OperationType> {OperationType.Refresh, OperationType.ConvergedRefresh, OperationType.RegionalRefresh}, TargetIds = new List<string> {ipAddress}, TargetType = TargetType.Device};
-            PostHelper.PostRequest(uri, request);
+            try
+            {
+                var uri = DeviceRoutes.DeviceRouteHelper(
+                    registryClient.Value.GetService(ServiceName.DeviceService).Result.ServiceEndpoint.ToString(),
+                    "devices/refresh", null);
+                var request = new RefreshDeviceRequest
+                    {Categories = new List<OperationType> {OperationType.Refresh, OperationType.ConvergedRefresh, OperationType.RegionalRefresh}, TargetIds = new List<string> {ipAddress}, TargetType = TargetType.Ip};
+                using var response = PostHelper.PostRequest(uri, request).Result;
+                logger.Value.LogDebug("RefreshDevice({0}): {1} {2}", ipAddress, (int)response.StatusCode, response.Content.ReadAsStringAsync().Result);
+            }
+            catch (Exception ex)
+            {
+                logger.Value.LogError(ex, "RefreshDevice({0}) failed", ipAddress);
+            }
         }
     }
 }
