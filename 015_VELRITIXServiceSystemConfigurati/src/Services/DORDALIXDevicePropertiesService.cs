@@ -45,9 +45,9 @@ namespace VELRITIX.Service.SystemConfiguration.Services
                 throw new ArgumentException("Dordalix url invalid (expected http/s url without path)");
             }
 
-            // The raw input string is stored as given, not the normalized Uri text, under the same
-            // key that GetSiteUrl reads.
-            dataAccess.SetValue(DordalixUrlGenerator.UrlKey, url);
+            // The input is stored without its trailing "/", since the URL templates add the path
+            // with its own "/", under the same key that GetSiteUrl reads.
+            dataAccess.SetValue(DordalixUrlGenerator.UrlKey, url.TrimEnd('/'));
         }
 
         /// <summary>

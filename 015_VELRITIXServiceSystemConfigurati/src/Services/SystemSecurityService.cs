@@ -38,7 +38,11 @@ namespace VELRITIX.Service.SystemConfiguration.Services
         static IEncryption LdapEncryption = EncryptWithRijndaelAlgorithm.Instance;
         private readonly ISystemConfigurationDataAccess dataAccess;
         
-        private string ldapFileName = Path.Combine("conf", "ProfileMain.json");
+        /// <summary>
+        /// The profile holding the directory settings (adLdap, adGroups,
+        /// disableWindowsAuthentication): the program's settings file.
+        /// </summary>
+        private string ldapFileName = OBROVIK.Main.Bootstrapper.Configuration.GetDefaultFilePath();
         
         private ILogger<ISystemSecurityService> _Logger;
         public static SystemSecurityService Create(DatabaseSettings dbSettings, string connectionString, ILogger<ISystemSecurityService> logger)

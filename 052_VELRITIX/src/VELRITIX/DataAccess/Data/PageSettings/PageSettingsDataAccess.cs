@@ -31,6 +31,13 @@ namespace VELRITIX.DataAccess.Data.PageSettings
             {
                 try
                 {
+                    // A signed-in user with no row of its own (one of the directory, or the
+                    // program's own services) has stored nothing, so it gets the defaults.
+                    if (!db.Select(_queryProvider.SelectUserIdByLoginQuery(), PageSettingsParameters.CreateLoginParameters(db, userLogin), reader => reader.Read()))
+                    {
+                        return VELRITIX.Utility.DomainModel.SystemConfiguration.PageSettings.GetDefaulSettings(feature);
+                    }
+
                     var userId = GetUserIdByLogin(db, userLogin);
                     var parameters = PageSettingsParameters.CreateFeatureUserParameters(db, feature, userId);
 
