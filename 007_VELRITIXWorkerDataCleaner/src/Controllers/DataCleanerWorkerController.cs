@@ -142,8 +142,10 @@ namespace VELRITIX.Worker.DataCleaner.Controllers
             try
             {
                 statusInfo = this.dataCleanerWorkerService.CleanData(logStoragePeriod, operationType);
-                // NotSet is also counted as success, besides a normal finish.
-                return statusInfo == OperationStatusInfo.OperationFinishedSuccessfully || statusInfo == OperationStatusInfo.NotSet;
+                // NotSet is also counted as success, besides a normal finish and the data cleaner
+                // data access's own success code.
+                return statusInfo == OperationStatusInfo.OperationFinishedSuccessfully || statusInfo == OperationStatusInfo.NotSet
+                    || statusInfo == OperationStatusInfo.TaskManagerOperation_DataCollecting_DataCleaner_Successfull;
             }
             catch (Exception e)
             {

@@ -14,10 +14,11 @@ namespace OBROVIK.Utility.DomainModel.AuditLog
         Quarter,
         Year,
         Disable,
-        Retain30Days,
-        OneWeek,
-        OneMonth,
-        ThreeMonths,
-        OneYear,
+        // The data cleaner's (052, 063) names for the same periods.
+        Retain30Days = Month,
+        OneWeek = Week,
+        OneMonth = Month,
+        ThreeMonths = Quarter,
+        OneYear = Year,
     }
 }
