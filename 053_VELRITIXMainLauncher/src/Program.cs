@@ -589,6 +589,8 @@ namespace VELRITIX.Main.Launcher
                 logger.LogInformation($"Stopped {description} process id: {procId}, pid: {Process.GetCurrentProcess().Id}, urls: {urls}");
             };
 
+            // Taken now: the host's services (IoC) are disposed when Run returns, before a restart.
+            var processController = IoC.Instance().Get<IProcessController>();
             try
             {
                 if (databaseReady)
@@ -608,8 +610,7 @@ namespace VELRITIX.Main.Launcher
                 if (restarter.RestartRequested && !args.IsStartedByService)
                 {
                     logger.LogInformation("RestartRequested: Execute MASTER_PROCESS...");
-                    var controller = IoC.Instance().Get<IProcessController>();
-                    controller.Execute(MASTER_PROCESS);
+                    processController.Execute(MASTER_PROCESS);
                 }
 
                 Console.ForegroundColor = ConsoleColor.Magenta;

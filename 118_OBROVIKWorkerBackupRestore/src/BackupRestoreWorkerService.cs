@@ -75,7 +75,8 @@ namespace OBROVIK.Worker.BackupRestore
             try
             {
                 string startupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                string userDataDir = Path.Combine(startupPath, "..", UserFilesStorageDir);
+                // The folder of 133's FileStorage (relative to the working directory).
+                string userDataDir = Path.GetFullPath(UserFilesStorageDir);
 
                 // Called with throwIfError true, so this also creates the backup folder before
                 // anything is written there.
@@ -180,7 +181,7 @@ namespace OBROVIK.Worker.BackupRestore
                 }
 
                 string basePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                string userDataDir = Path.Combine(basePath, "..", UserFilesStorageDir);
+                string userDataDir = Path.GetFullPath(UserFilesStorageDir);
                 // Stays null for MsSql, so the job file then names no database target and only
                 // user files are described.
                 string targetFile = null;
@@ -344,8 +345,8 @@ namespace OBROVIK.Worker.BackupRestore
                     // entries keep their prefix.
                     if (filePaths == null || filePaths.Length == 0)
                     {
-                        logger.LogDebug("WriteDirectoryToZip() path:[{0}] does not contains any files, inserting empty directory {1}\\ into backup file", zipPath, folderName);
-                        archive.CreateEntry($"{folderName}\\");
+                        logger.LogDebug("WriteDirectoryToZip() path:[{0}] does not contains any files, inserting empty directory {1}/ into backup file", zipPath, folderName);
+                        archive.CreateEntry($"{folderName}/");
                         return;
                     }
 
@@ -356,15 +357,15 @@ namespace OBROVIK.Worker.BackupRestore
                         var parentFolder = Path.GetFileName(Path.GetDirectoryName(filePath));
                         var filename = Path.GetFileName(filePath);
 
-                        // Files directly in the root get "file_storage\name"; files in a subfolder
-                        // get "file_storage\sub\name".
+                        // Files directly in the root get "file_storage/name"; files in a subfolder
+                        // get "file_storage/sub/name".
                         if (parentFolder.Equals(folderName))
                         {
-                            archive.CreateEntryFromFile(filePath, $"{parentFolder}\\{filename}");
+                            archive.CreateEntryFromFile(filePath, $"{parentFolder}/{filename}");
                         }
                         else
                         {
-                            archive.CreateEntryFromFile(filePath, $"{folderName}\\{parentFolder}\\{filename}");
+                            archive.CreateEntryFromFile(filePath, $"{folderName}/{parentFolder}/{filename}");
                         }
                     }
                 }
