@@ -40,9 +40,23 @@ namespace OBROVIK.Service.Users.Service
             memoryCache?.Remove(ExistingUserLoginsCacheKey);
         }
 
-        public IEnumerable<User> GetUsers() => _dataAccess.Get();
+        /// <summary>
+        /// Users are handed out without their stored password: one sent back to UpdateUser with it
+        /// would count as a password change.
+        /// </summary>
+        public IEnumerable<User> GetUsers() => _dataAccess.Get()?.Select(WithoutPassword).ToList();
 
-        public User GetUserById(int userId) => _dataAccess.Get(userId);
+        public User GetUserById(int userId) => WithoutPassword(_dataAccess.Get(userId));
+
+        private static User WithoutPassword(User user)
+        {
+            if (user != null)
+            {
+                user.Pass = null;
+            }
+
+            return user;
+        }
 
         public int CreateUser(User user)
         {
