@@ -274,6 +274,32 @@ namespace VELRITIX.UnitTests
             Assert.That(Call(admin, HttpMethod.Get, "/apidocs/alpha/ndmapi.json").StatusCode, Is.EqualTo(HttpStatusCode.OK));
         }
 
+        [Test, Order(4)]
+        public void AnAdministratorManagesUsersWhoSignInAndTheAuditLogNamesWhatWasDone()
+        {
+            var adminCookies = new CookieContainer();
+            using var admin = CookieClient(adminCookies);
+            Assert.That(Login(admin, "admin", "Adm1n-pass", null), Is.EqualTo(UILoginResult.Success));
+            var csrf = adminCookies.GetCookies(new Uri($"https://localhost:{mainHttps}"))["csrf_token"].Value;
+
+            var first = Body(Call(admin, HttpMethod.Put, "/users-service/create", @"{ ""login"": ""first"", ""pass"": ""F1rst-pass"", ""role"": 0 }", csrf));
+            var second = Body(Call(admin, HttpMethod.Put, "/users-service/create", @"{ ""login"": ""second"", ""pass"": ""S2cond-pass"", ""role"": 1 }", csrf));
+            Assert.That(Call(admin, HttpMethod.Post, "/users-service/update", $@"{{ ""userId"": {first}, ""login"": ""first"", ""role"": 0, ""firstName"": ""First"" }}", csrf).StatusCode, Is.EqualTo(HttpStatusCode.OK));
+            Assert.That(Call(admin, HttpMethod.Delete, $"/users-service/delete?userIds={second}", null, csrf).StatusCode, Is.EqualTo(HttpStatusCode.OK));
+
+            var users = JArray.Parse(Body(Call(admin, HttpMethod.Get, "/users-service/user-list")));
+            Assert.That(users.Select(u => ((string)u["login"], (string)u["firstName"], (string)u["pass"])), Does.Contain(("first", "First", (string)null)));
+            Assert.That(users.Select(u => (string)u["login"]), Does.Not.Contain("second"));
+            Assert.That(Login(CookieClient(new CookieContainer()), "first", "F1rst-pass", null), Is.EqualTo(UILoginResult.Success));
+
+            using var zip = new System.IO.Compression.ZipArchive(Call(admin, HttpMethod.Get, "/audit-log-service/download").Content.ReadAsStream());
+            var lines = new StreamReader(zip.Entries.Single().Open()).ReadToEnd();
+            Assert.That(lines, Does.Contain("\"CreateUser\",\"SUCCESS\",\"admin\",\"second\"").And.Contain("\"EditUser\",\"SUCCESS\",\"admin\",\"first\"")
+                .And.Contain("\"DeleteUser\",\"SUCCESS\",\"admin\",\"second\""));
+            Assert.That(Call(admin, HttpMethod.Put, "/audit-log-service/settings", @"{ ""storagePeriod"": ""Month"" }", csrf).StatusCode, Is.EqualTo(HttpStatusCode.OK));
+            Assert.That(Body(Call(admin, HttpMethod.Get, "/audit-log-service/settings")), Does.Contain("\"storagePeriod\":4"));
+        }
+
         private HttpClient CookieClient(CookieContainer cookies)
         {
             return new HttpClient(new HttpClientHandler { CookieContainer = cookies, ServerCertificateCustomValidationCallback = (_, _, _, _) => true })
@@ -314,7 +340,7 @@ namespace VELRITIX.UnitTests
             Assert.That(failures, Is.Empty);
         }
 
-        [Test, Order(4)]
+        [Test, Order(5)]
         public void StoppingTheMainProcessStopsItsSubProcesses()
         {
             // SIGTERM, as a service manager stops the program: the host stops, and the
