@@ -52,18 +52,24 @@ namespace OBROVIK.Service.Maintenance.Scheduler
 			try
 			{
 				var maintenanceLevels = Enum.GetValues(typeof(MaintenanceLevel)).Cast<MaintenanceLevel>();
+				var scheduledJobIds = this.clusteredScheduler.GetJobIds<MaintenanceJob>();
 				foreach (var level in maintenanceLevels)
 				{
-					// A level with any recorded job row is skipped, so restarts and other cluster
-					// nodes don't add duplicate jobs; a level missing from MaintenanceLevelMap
-					// throws KeyNotFoundException here.
-					if (this.commonDataAccess.GetSystemLevelQuartzJobCount(MaintenanceSchedulerConstants.MaintenanceLevelMap[level]) > 0)
+					// A level whose recorded job the scheduler holds is skipped, so restarts and
+					// other cluster nodes don't add duplicate jobs; a level missing from
+					// MaintenanceLevelMap throws KeyNotFoundException here.
+					var jobType = MaintenanceSchedulerConstants.MaintenanceLevelMap[level];
+					if (this.commonDataAccess.GetSystemLevelQuartzJobs(jobType)?.Any(job => scheduledJobIds.Contains(job?.QuartzJobID)) == true)
 					{
 						logger.LogDebug("InitializeMaintenanceJob(): Found a job for level " + level.ToString() + ", skipping this level in initialization");
 						continue;
 					}
 
+					// Rows of jobs the scheduler no longer holds (a store that did not keep them)
+					// are dropped, and the level is scheduled anew.
+					this.commonDataAccess.RemoveSystemLevelQuartzJob(jobType);
 					ScheduleMaintenanceJob(level);
+					scheduledJobIds = this.clusteredScheduler.GetJobIds<MaintenanceJob>();
 				}
 			}
 			catch (InvalidOperationException)
