@@ -61,8 +61,8 @@ namespace OBROVIK.Worker.BackupRestore
 
         /// <summary>
         /// Builds one archive: user files first, then the Firebird database (the engine's copy, see
-        /// <see cref="WriteFileToZip"/>) only when that is the active engine. Any failure deletes the partial archive and maps the exception to a
-        /// status.
+        /// <see cref="WriteFileToZip"/>) only when that is the active engine. Any failure deletes
+        /// the partial archive and maps the exception to a status.
         /// </summary>
         public OperationStatusInfo BackupDatabase()
         {
