@@ -199,8 +199,9 @@ namespace VELRITIX.Service.RemoteServicesSettings.Services
             var controller = DeviceRemoteSettingsController.GetController(addaptorParams);
 
             // Constraints are looked up by the device's base model name, so devices sharing a base
-            // model get the same allowed values.
-            return controller.GetConstraints(addaptorParams.BaseModelName);
+            // model get the same allowed values; a device without one by its model name, as the
+            // controller itself is chosen.
+            return controller.GetConstraints(addaptorParams.BaseModelName ?? addaptorParams.ModelName);
         }
     }
 }
