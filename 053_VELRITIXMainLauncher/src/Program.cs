@@ -68,9 +68,26 @@ namespace VELRITIX.Main.Launcher
             var args = new ObrovikStartupArgs(commandLine);
             string procId = args.ProcessId;
 
-            LogConfigurator.Configure(procId);
-
             logger = Logger.Create<Program>();
+
+            if (args.IsStartedViaNativeWarpper)
+            {
+                var defaultForegroundColor = Console.ForegroundColor;
+                Console.ForegroundColor = ConsoleColor.Yellow;
+                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
+                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
+                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
+                {
+                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
+                    Directory.SetCurrentDirectory(newWorkingDirectory);
+                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
+                }
+                Console.ForegroundColor = defaultForegroundColor;
+            }
+
+            // The log goes to logs/ of the folder the program runs in, where the other processes
+            // it starts log too and the log download reads.
+            LogConfigurator.Configure(procId);
 
             string obrovikAssemblyVersion = "";
 
@@ -93,21 +110,6 @@ namespace VELRITIX.Main.Launcher
                 ("Process " + procId) + Environment.NewLine +
                 ("Current directory: " + Directory.GetCurrentDirectory()));
 
-            if (args.IsStartedViaNativeWarpper)
-            {
-                var defaultForegroundColor = Console.ForegroundColor;
-                Console.ForegroundColor = ConsoleColor.Yellow;
-                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
-                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
-                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
-                {
-                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
-                    Directory.SetCurrentDirectory(newWorkingDirectory);
-                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
-                }
-                Console.ForegroundColor = defaultForegroundColor;
-            }
-
             logger.LogInformation($"Process ID: {procId}");
 
             var databaseManagerFactory = new VelritixDatabaseManagerFactory();
@@ -116,6 +118,7 @@ namespace VELRITIX.Main.Launcher
             var description = configuration.GetDescription(procId);
 
             var featureSet = bootstrapper.GetFeatureSet();
+            databaseManagerFactory.FeatureSet = featureSet;
             Console.WriteLine();
             Console.WriteLine();
             Console.ForegroundColor = ConsoleColor.Cyan;
