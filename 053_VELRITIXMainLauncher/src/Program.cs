@@ -183,7 +183,7 @@ namespace VELRITIX.Main.Launcher
             RestoreJobSettings restoreJobSettings;
             if (args.ProcessId.Equals(MASTER_PROCESS) && IsRestoreDatabaseRequired(out restoreJobSettings))
             {
-                RunRestore(restoreJobSettings, dbConfig.DatabaseType);
+                RunRestore(restoreJobSettings, dbConfig.DatabaseType, bootstrapper.GetConnectionString());
             }
 
             if (dbConfig.DatabaseType == DatabaseType.Internal)
@@ -592,6 +592,8 @@ namespace VELRITIX.Main.Launcher
                 logger.LogInformation($"Stopped {description} process id: {procId}, pid: {Process.GetCurrentProcess().Id}, urls: {urls}");
             };
 
+            // Taken now: the host's services (IoC) are disposed when Run returns, before a restart.
+            var processController = IoC.Instance().Get<IProcessController>();
             try
             {
                 if (databaseReady)
@@ -611,8 +613,7 @@ namespace VELRITIX.Main.Launcher
                 if (restarter.RestartRequested && !args.IsStartedByService)
                 {
                     logger.LogInformation("RestartRequested: Execute MASTER_PROCESS...");
-                    var controller = IoC.Instance().Get<IProcessController>();
-                    controller.Execute(MASTER_PROCESS);
+                    processController.Execute(MASTER_PROCESS);
                 }
 
                 Console.ForegroundColor = ConsoleColor.Magenta;
@@ -1063,7 +1064,7 @@ namespace VELRITIX.Main.Launcher
             return result;
         }
 
-        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType)
+        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType, string connectionString)
         {
             logger.LogInformation("Restore is started.");
 
@@ -1088,9 +1089,9 @@ namespace VELRITIX.Main.Launcher
                     //Rename existing file
                     System.IO.File.Move(restoreJobSettings.TargetFile, tmpDB);
 
-                    var unzippedDB = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.TargetFile));
-                    //Move restored data
-                    System.IO.File.Move(unzippedDB, restoreJobSettings.TargetFile);
+                    var unzippedDB = Path.Combine(tmpUnzipDir, OBROVIK.Worker.BackupRestore.BackupRestoreWorkerService.DatabaseFileName);
+                    //The server creates the database anew from the engine's copy (gbak) in the package
+                    OBROVIK.Worker.BackupRestore.Assets.Helper.RunGbak(connectionString, "-c", unzippedDB);
                 }
 
                 var unzippedData = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.UserDataDir));
