@@ -13,8 +13,8 @@ namespace VELRITIX.UnitTests
     /// <summary>
     /// Issue 23's jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
     /// program's Firebird schema (a database of this fixture's own), and the operations that the
-    /// registration, Minezo import, gateway and certificate services schedule, each handed to the
-    /// service whose worker runs it.
+    /// registration, Minezo import, gateway, certificate and optional functions services schedule,
+    /// each handed to the service whose worker runs it.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class GatewayAgentTest
@@ -24,7 +24,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void CreateDatabase()
         {
-            var connectionString = TestDatabase.Create("ndmdb_gw");
+            var connectionString = TestDatabase.Create("ndmdb_agent");
             var services = new ServiceCollection();
             services.Configure<AppSettings>(settings =>
             {
@@ -82,6 +82,7 @@ namespace VELRITIX.UnitTests
                 Assert.That(OperationServiceLocator.GetService(OperationType.ImportCertificate), Is.EqualTo(ServiceName.CertificateManagement));
                 Assert.That(OperationServiceLocator.GetService(OperationType.ImportCertificatePackage), Is.EqualTo(ServiceName.SCEPServiceFramework));
                 Assert.That(OperationServiceLocator.GetService(OperationType.UnenrollCertificatesFromSystem), Is.EqualTo(ServiceName.SCEPServiceFramework));
+                Assert.That(OperationServiceLocator.GetService(OperationType.GetListOF), Is.EqualTo(ServiceName.OptionalFunctions));
             });
         }
     }
