@@ -536,7 +536,7 @@ namespace VELRITIX.Main.Launcher
                 })
             .Build();
 
-            IoC.CreateIoC(InversionOfControl.Instance(serviceCollection.BuildServiceProvider()));
+            IoC.CreateIoC(InversionOfControl.Instance(host_1.Services));
             ServiceRequestWorkerManager.Instance.StartWorkerEngine(IoC.Instance().Get<ILogger<IWorkerManager>>());
             bootstrapper.ActivateServices(IoC.Instance());
             bootstrapper.StartSchedulers(IoC.Instance());
