@@ -20,7 +20,13 @@ public class DeviceSettingsDescriptor : ApplicationServiceDescriptor
                 OperationType.Create,
                 OperationType.ExecuteAction,
                 OperationType.GlobalRead,
-                OperationType.GlobalCreate
+                OperationType.GlobalCreate,
+                // The operations 093's worker (this service's controller's base) runs.
+                OperationType.SetDeviceSettings,
+                OperationType.GetDeviceSettings,
+                OperationType.GetAdvancedSettings,
+                OperationType.RefreshMessageBoard,
+                OperationType.MessageBoard
             };
         }
     }

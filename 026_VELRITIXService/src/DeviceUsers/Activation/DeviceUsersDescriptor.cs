@@ -22,7 +22,18 @@ namespace VELRITIX.Service.DeviceUsers.Activation
             OperationType.ExportDeviceUsers,
             OperationType.UploadMapFile,
             OperationType.UploadParseFile,
-            OperationType.GetDeviceUsersParsingResult
+            OperationType.GetDeviceUsersParsingResult,
+            // The operations of 094's worker (this service's controller's base).
+            OperationType.SubmitDeviceUserManagementConfiguration,
+            OperationType.GetPasswordPolicy,
+            OperationType.GetNetworkGroups,
+            OperationType.RefreshNetworkGroups,
+            OperationType.GetAccountLockoutSettings,
+            OperationType.RefreshUserList,
+            OperationType.GetDeviceUserList,
+            OperationType.ExportUserConfiguration,
+            OperationType.DeviceSubmitUserValidation,
+            OperationType.GetAuthenticationSettings
         };
 
         /// <summary>

@@ -14,9 +14,14 @@ namespace VELRITIX.Service.MediaCatalog
         {
             get 
             {
-                // A new empty list is returned on each read, so callers get no operations and
-                // cannot alter a shared collection.
-                return new List<OperationType>();
+                // The operations 104's worker (this service's controller's base) admits.
+                return new List<OperationType>
+                {
+                    OperationType.OP_Export_Size_Profile, OperationType.OP_Import_Size_Profile,
+                    OperationType.OP_Export_Import_Size_Profile, OperationType.OP_Export_Media_Catalog,
+                    OperationType.OP_Import_Media_Catalog, OperationType.OP_Export_Import_Media_Catalog,
+                    OperationType.OP_Delete_Media_Catalog
+                };
             }
         }
         public override string UriName

@@ -16,9 +16,17 @@ namespace VELRITIX.Manager.JobAccounting
         {
             get
             {
-                // A fresh empty list on every read, so the service lists no operations and callers
-                // cannot share or alter one instance.
-                return new List<OBROVIK.Utility.DomainModel.Service.OperationType>();
+                // The operations 102's worker (this service's controller's base) runs.
+                return new List<OBROVIK.Utility.DomainModel.Service.OperationType>
+                {
+                    OBROVIK.Utility.DomainModel.Service.OperationType.GetDeviceAccountSettingsOperation, OBROVIK.Utility.DomainModel.Service.OperationType.SetDeviceAccountSettingsOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.UpdateDeviceAccountsOperation, OBROVIK.Utility.DomainModel.Service.OperationType.GetDeviceAccountsListOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.UpdateDeviceAccountPoperties, OBROVIK.Utility.DomainModel.Service.OperationType.CreateDeviceAccountOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.DeleteDeviceAccountOperation, OBROVIK.Utility.DomainModel.Service.OperationType.UpdateDeviceAccountOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.ResetCountersOperation, OBROVIK.Utility.DomainModel.Service.OperationType.ExportAccountsPropertiesOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.ExportAccountsOperation, OBROVIK.Utility.DomainModel.Service.OperationType.ExportCountersOperation,
+                    OBROVIK.Utility.DomainModel.Service.OperationType.ExportInformationOperation, OBROVIK.Utility.DomainModel.Service.OperationType.SetMultiSetAccountsList, OBROVIK.Utility.DomainModel.Service.OperationType.ManageAccountDevice
+                };
             }
         }
 

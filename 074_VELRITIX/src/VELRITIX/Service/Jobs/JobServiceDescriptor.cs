@@ -18,9 +18,14 @@ public class JobServiceDescriptor
     {
         get
         {
-            // A fresh empty list is returned on each read, so this service declares no operations
-            // of its own.
-            return new List<OperationType>();
+            // The operations 103's worker (this service's controller's base) admits.
+            return new List<OperationType>
+            {
+                OperationType.GetDevicePrintJobs, OperationType.GetDeviceSendJobs, OperationType.GetDeviceJobConfirmation,
+                OperationType.GetDeviceCopyJobs, OperationType.GetDeviceStoredJobs, OperationType.GetDeviceJobHold,
+                OperationType.GetDeviceJobIntegrated, OperationType.GetDeviceJobIntegratedCCK, OperationType.GetDeviceJobDBB,
+                OperationType.ExportDevicePrintJobs, OperationType.ExportDeviceSendJobs, OperationType.ExportDeviceStoreJobs
+            };
 
         }
     }

@@ -116,6 +116,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
                 result = this.ExtractAndSavePasswordPolicySettings(deviceController, deviceId, deviceAdaptorParams.IpAddress, operationProgressUpdateCallback);
                 break;
             case OperationType.GetNetworkGroups:
+            case OperationType.RefreshNetworkGroups:
                 // The device generation is resolved only for the operations that need it. It
                 // selects which network group controller implementation is built.
                 DeviceGeneration generation = deviceController.GetDeviceGeneration(deviceAdaptorParams.ModelName, logger);
