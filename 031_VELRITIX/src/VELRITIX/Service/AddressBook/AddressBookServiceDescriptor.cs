@@ -9,10 +9,13 @@ namespace VELRITIX.Service.AddressBook
         public override ServiceName Name { get { return ServiceName.AddressBook; } }
 
         /// <summary>
-        /// A new empty list is returned on each access, so this service advertises no operations
-        /// and callers cannot share or mutate one instance.
+        /// The operations 087's worker (the base of this service's controller) runs.
         /// </summary>
-        public override IEnumerable<OperationType> Operations { get { return new List<OperationType>(); } }
+        public override IEnumerable<OperationType> Operations { get { return new List<OperationType>
+        {
+            OperationType.AddressBookAdd, OperationType.AddressBookExportPersonal, OperationType.AddressBookExportGroup,
+            OperationType.AddressBookExportOneTouchKey, OperationType.AddressBookGet, OperationType.AddressBookSubmit
+        }; } }
 
         /// <summary>
         /// Fixed route segment for this service.
