@@ -266,55 +266,9 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Controllers
         [Produces(typeof(PredictionOutput))]
         public IActionResult FullModePredict([FromQuery] string deviceId, [FromQuery] string tonerColor, [FromBody] FullInput fullInput)
         {
-            // Unlike the debug action, this conversion runs outside the try block, so a level
-            // outside the ushort range or a null history escapes to the exception filter.
-            var predictionOutput = new PredictionOutput();
-
-            var tonerHistory = new List<Tuple<DateTime, ushort>>();
-            var counterHistory = new List<Tuple<DateTime, uint>>();
-            foreach (var history in fullInput.DeviceHistory)
-            {
-                tonerHistory.Add(new Tuple<DateTime, ushort>(history.Timestamp, Convert.ToUInt16(history.TonerLevel)));
-                // Readings without a counter still feed the toner history but are left out of the
-                // counter history.
-                if (history.DeviceCounter.HasValue) counterHistory.Add(new Tuple<DateTime, uint>(history.Timestamp, history.DeviceCounter.Value));
-            }
-
-            predictionOutput.Result = "Success";
-
-            try
-            {
-                var model = new TonerReplacementCyclicPredictionModel();
-                model.TonerLowSetting = fullInput.TonerLowSetting.HasValue ? fullInput.TonerLowSetting.Value : (ushort)5;
-                Tuple<DateTime, int, int> timeToLowAndEmpty = model.Calculate(tonerHistory, counterHistory);
-
-                predictionOutput.DateOfEmpty = model.DateOfEmpty;
-                predictionOutput.DateOfLow = model.DateOfLow;
-                if (model.PagesToEmpty.HasValue) predictionOutput.PagesToEmpty = Convert.ToInt32(model.PagesToEmpty.Value);
-
-                var lastReplacement = model.TonerReplacementHistoryFromAdjustedInput.LastOrDefault();
-                predictionOutput.LastTonerReplacementDate = lastReplacement == null ? (DateTime?)null : lastReplacement.Item4;
-
-                OutputHelper.BuildConfidenceInterval(predictionOutput, timeToLowAndEmpty);
-
-                OutputHelper.BuildTonerReplacementHistory(
-                    predictionOutput,
-                    model.AdjustedTonerHistory,
-                    fullInput.DeviceHistory.Select(t => new Tuple<DateTime, uint?>(t.Timestamp, (uint?)t.DeviceCounter)).ToList(),
-                    model.TonerReplacementHistoryFromAdjustedInput,
-                    model.TonerNameAndSerialNumberHistory);
-                OutputHelper.BuildTonerReplacementStats(predictionOutput);
-                OutputHelper.BuildInputSummary(predictionOutput, model.InitialReading, model.LastReading, model.NoiseRatio, model.DataPointDensity, model.MissingDataPoints);
-
-                predictionOutput.Message = model.Message;
-            }
-            catch (Exception ex)
-            {
-                predictionOutput.Result = "Failure";
-                predictionOutput.Message = ex.Message;
-            }
-
-            return new ObjectResult(predictionOutput);
+            // The model's Predict reads the levels and counters and records the toner name and
+            // serial number of each reading, which its output's replacement history carries.
+            return new ObjectResult(new TonerReplacementCyclicPredictionModel().Predict(deviceId, tonerColor, fullInput));
         }
 
         /// <summary>
