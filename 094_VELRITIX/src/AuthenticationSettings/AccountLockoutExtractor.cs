@@ -34,8 +34,8 @@ namespace AuthenticationSettings
             passwordSettings.Retries = controller.GetIntegerProperty(result, 30201);
             passwordSettings.Duration = controller.GetIntegerProperty(result, 30202);
             string accountLockoutTarget = controller.GetStringProperty(result, 30203);
-            // A target string that is not in the map leaves Target unset rather than failing.
-            if (VelritixAccountLockoutTargetDictionary.ContainsKey(accountLockoutTarget))
+            // A target string that is not in the map, or none read, leaves Target unset rather than failing.
+            if (accountLockoutTarget != null && VelritixAccountLockoutTargetDictionary.ContainsKey(accountLockoutTarget))
             {
                 passwordSettings.Target = VelritixAccountLockoutTargetDictionary[accountLockoutTarget];
             }

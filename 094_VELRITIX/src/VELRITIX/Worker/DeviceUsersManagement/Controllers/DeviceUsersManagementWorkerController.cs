@@ -139,16 +139,13 @@ public abstract class DeviceUsersManagementWorkerController<T>(
                 break;
             case OperationType.GetAuthenticationSettings:
                 DeviceGeneration deviceGeneration = deviceController.GetDeviceGeneration(deviceAdaptorParams.ModelName, logger);
-                // The result of this property read is either an ErrorResult or a RequestResult.
-                // Only a readable value equal to "on", ignoring case, sets the flag; a read error
-                // leaves it false.
+                // Only a readable value equal to "on", ignoring case, sets the flag; a read error,
+                // or no value where the model has no such property, leaves it false.
                 object adminUser = deviceController.GetProperty(60171);
                 
                 bool isDeviceNotManagedByAdminUser = false;
-                // The cast on the next line assumes any non-ErrorResult is a RequestResult with a
-                // non-null StringValue.
                 if (!(adminUser is ErrorResult) &&
-                    (adminUser as RequestResult).StringValue.ToLower() == "on")
+                    (adminUser as RequestResult)?.StringValue?.ToLower() == "on")
                 {
                     isDeviceNotManagedByAdminUser = true;
                 }
