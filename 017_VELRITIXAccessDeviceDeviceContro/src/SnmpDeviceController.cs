@@ -125,7 +125,16 @@ namespace VELRITIX.AccessDevice.DeviceController
             {
                 Hashtable param = null;
                 additionalParams?.TryGetValue(prop.Key, out param);
-                results.Add(SetProperty(prop.Key, prop.Value, param));
+                // The callers (the set result converters) read each write's outcome as a
+                // ResultEventArgs: the property, whether it was set, and the error text.
+                var result = SetProperty(prop.Key, prop.Value, param) as RequestResult;
+                results.Add(new ResultEventArgs
+                {
+                    DeviceID = DeviceID,
+                    ProperyID = prop.Key,
+                    Result = result != null && !result.isError(),
+                    Reason = result?.ErrorString
+                });
             }
             return results;
         }

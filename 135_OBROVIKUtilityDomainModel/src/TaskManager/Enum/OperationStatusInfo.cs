@@ -7,7 +7,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
     {
         Success,
         UnknownError,
-        NoError,
         Failed,
         OK,
         None,
@@ -782,5 +781,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         UnzipError,
         FilePathError,
         NoFileData,
+        // The device settings worker (093) takes a read for a success when its status is NoError;
+        // its extractor starts the read as Success and keeps the first error met.
+        NoError = Success,
     }
 }

@@ -143,13 +143,13 @@ public class SetDeviceSettingResultConverter : DeviceSettingResultConverter, ISe
     }
 
     /// <summary>
-    /// Logs a warning for any status other than Undefined, which is the success status.
+    /// Logs a warning for any status other than NoError, which is the success status.
     /// </summary>
     private KeyValuePair<int?, OperationStatusInfo> GetUnsupportedConverterResult(object response)
     {
         var convertedResult = Convert(response);
 
-        if (convertedResult.Value != OperationStatusInfo.Undefined)
+        if (convertedResult.Value != OperationStatusInfo.NoError)
         {
             _logger.Value.LogWarning("SetDeviceSettings(). Set setting on device was failed. Property id - {0}, Error - {1}", convertedResult.Key, convertedResult.Value);
         }
@@ -173,7 +173,7 @@ public class SetDeviceSettingResultConverter : DeviceSettingResultConverter, ISe
             convertedResult = Convert(settingProperty, false, "Not supported");
         }
 
-        if (convertedResult.Value != OperationStatusInfo.Undefined)
+        if (convertedResult.Value != OperationStatusInfo.NoError)
         {
             _logger.Value.LogWarning("SetDeviceSettings(). Set setting on device was failed. Property id - {0}, Error - {1}", convertedResult.Key, convertedResult.Value);
         }
@@ -194,7 +194,7 @@ public class SetDeviceSettingResultConverter : DeviceSettingResultConverter, ISe
             convertedResult = Convert(settingProperty, false, response.ErrorString);
         }
 
-        if (convertedResult.Value != OperationStatusInfo.Undefined)
+        if (convertedResult.Value != OperationStatusInfo.NoError)
         {
             _logger.Value.LogWarning("SetDeviceSettings(). Set setting on device was failed. Property id - {0}, Error - {1}", convertedResult.Key, convertedResult.Value);
         }

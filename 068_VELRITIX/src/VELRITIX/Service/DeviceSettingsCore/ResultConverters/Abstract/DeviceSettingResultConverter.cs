@@ -54,13 +54,14 @@ namespace VELRITIX.Service.DeviceSettingsCore.ResultConverters.Abstract
         }
 
         /// <summary>
-        /// A true result always maps to Undefined, whatever the message says.
+        /// A true result always maps to NoError (the success its callers read), whatever the
+        /// message says.
         /// </summary>
         public KeyValuePair<int?, OperationStatusInfo> Convert(int? propertyId, bool result, string errorMessage)
         {
             if (result)
             {
-                return new KeyValuePair<int?, OperationStatusInfo>(propertyId, OperationStatusInfo.Undefined);
+                return new KeyValuePair<int?, OperationStatusInfo>(propertyId, OperationStatusInfo.NoError);
             }
 
             // A failure without a message is InvalidValue.

@@ -1210,17 +1210,23 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
             AddValue(values, id, uiValue);
         }
 
+        // The property map files a setting under DEFAULT, NETWORK, SYSTEM or ADVANCED, the
+        // template under the same category's *Settings name.
         private static string GetRootElementName(DeviceSettingsUICategory category)
         {
             switch (category)
             {
                 case DeviceSettingsUICategory.AdvancedSettings:
+                case DeviceSettingsUICategory.ADVANCED:
                     return AdvancedSettingsRoot;
                 case DeviceSettingsUICategory.SystemSettings:
+                case DeviceSettingsUICategory.SYSTEM:
                     return SystemSettingsRoot;
                 case DeviceSettingsUICategory.NetworkSettings:
+                case DeviceSettingsUICategory.NETWORK:
                     return NetworkSettingsRoot;
                 case DeviceSettingsUICategory.DefaultSettings:
+                case DeviceSettingsUICategory.DEFAULT:
                     return DefaultSettingsRoot;
             }
             return null;
@@ -1231,12 +1237,16 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
             switch (category)
             {
                 case DeviceSettingsUICategory.AdvancedSettings:
+                case DeviceSettingsUICategory.ADVANCED:
                     return AdvancedSettingsFileName;
                 case DeviceSettingsUICategory.SystemSettings:
+                case DeviceSettingsUICategory.SYSTEM:
                     return SystemSettingsFileName;
                 case DeviceSettingsUICategory.NetworkSettings:
+                case DeviceSettingsUICategory.NETWORK:
                     return NetworkSettingsFileName;
                 case DeviceSettingsUICategory.DefaultSettings:
+                case DeviceSettingsUICategory.DEFAULT:
                     return DefaultSettingsFileName;
             }
             return null;
