@@ -121,7 +121,7 @@ namespace VELRITIX.UnitTests
         /// The stand-in printer built beside the tests (Backend.slnx builds it); built here when
         /// missing.
         /// </summary>
-        private static string PrinterDll()
+        internal static string PrinterDll()
         {
             var root = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
             while (root != null && !File.Exists(Path.Combine(root.FullName, "Backend.slnx")))

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.Service.DeviceSettingsCore.ResultConverters;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Worker.DeviceSettings.Services.Mste;
+using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
+using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
+using VELRITIX.Worker.DeviceSettings.Services.Validation;
+using VELRITIX.Worker.DeviceSettings.Services.Validation.Abstract;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// A device setting of the program's property map (the location, 5002) as the device settings
+    /// worker handles it: written to the stand-in printer (stubs/Printer, SNMP v2c on a free loopback
+    /// port) through the device controller and reported by 068's set result converter, and written
+    /// to a settings template and read back from it.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DeviceSettingsJobTest
+    {
+        private const int Location = 5002;
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            _port = FreeUdpPort();
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [SetUp]
+        public void SetUp()
+        {
+            var injection = new Mock<IDependencyInjection>();
+            injection.Setup(i => i.GetLazy<IPropertyMapManager>()).Returns(new Lazy<IPropertyMapManager>(() => new PropertyMapManager()));
+            injection.Setup(i => i.GetLazy<IValuesValidator>()).Returns(new Lazy<IValuesValidator>(() => new ValuesValidator(NullLogger<IValuesValidator>.Instance)));
+            IoC.CreateIoC(injection.Object);
+        }
+
+        [Test]
+        public void ASetSettingIsKeptByThePrinterAndReportedAsDone()
+        {
+            var values = new Dictionary<int, object> { [Location] = "Room 101" };
+
+            var results = Controller().SetProperties(values);
+
+            Assert.That(new SetDeviceSettingResultConverter().Convert(values.Keys.ToList(), results),
+                Is.EqualTo(new Dictionary<int, OperationStatusInfo> { [Location] = OperationStatusInfo.NoError }));
+            Assert.That(((RequestResult)Controller().GetProperty(Location)).StringValue, Is.EqualTo("Room 101"));
+        }
+
+        [Test]
+        public void ATemplateOfAMappedSettingComesBackAsSaved()
+        {
+            var converter = new MsteValuesConverter();
+            var file = converter.Serialize(new DeviceSettingsValues { [Location] = "Room 12" });
+
+            var values = converter.Deserialize(file.Stream, file.Type, out var additional);
+
+            Assert.That((file.FileName, values[Location], additional.Count), Is.EqualTo(("DeviceSystemSettings.xml", (object)"Room 12", 0)));
+        }
+
+        private IDeviceController Controller()
+        {
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
+        }
+
+        private static int FreeUdpPort()
+        {
+            using var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        }
+    }
+}

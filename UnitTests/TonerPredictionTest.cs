@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging.Abstractions;
+using NUnit.Framework;
+using VELRITIX.Service.TonerReplacementPrediction.Controllers;
+using VELRITIX.Utility.DomainModel.TonerReplacementPrediction;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// 081's full prediction through its controller, on a history of three cartridges.
+    /// </summary>
+    [TestFixture]
+    public class TonerPredictionTest
+    {
+        [Test]
+        public void TheReplacementHistoryNamesTheCartridgesOfTheReadings()
+        {
+            // A level falling 2 a day from 100; a new cartridge (TK-n, serial TSN-n) when it reaches 4.
+            var history = new List<FullMetrics>();
+            ushort level = 100;
+            int cartridge = 1;
+            for (int day = 0; day < 140; day++)
+            {
+                history.Add(new FullMetrics
+                {
+                    Timestamp = new DateTime(2026, 6, 1, 9, 0, 0).AddDays(day), TonerLevel = level, TonerCapacity = 100,
+                    DeviceCounter = (uint)(10000 + 120 * day), TonerName = "TK-" + cartridge, TonerSerialNumber = "TSN-" + cartridge
+                });
+                level -= 2;
+                if (level < 4)
+                {
+                    level = 100;
+                    cartridge++;
+                }
+            }
+
+            var controller = new TonerReplacementPredictionServiceController(NullLogger<TonerReplacementPredictionServiceController>.Instance);
+            var output = (PredictionOutput)((ObjectResult)controller.FullModePredict("dev-1", "Black", new FullInput { DeviceHistory = history })).Value;
+
+            Assert.That(output.Result, Is.EqualTo("Success"), output.Message);
+            Assert.That(output.TonerReplacementHistory.Select(r => (r.MetricsBeforeReplacement.TonerName, r.MetricsAtReplacement.TonerName, r.MetricsAtReplacement.TonerSerialNumber)),
+                Is.EqualTo(new[] { ("TK-1", "TK-2", "TSN-2"), ("TK-2", "TK-3", "TSN-3") }));
+        }
+    }
+}
