@@ -68,9 +68,26 @@ namespace VELRITIX.Main.Launcher
             var args = new ObrovikStartupArgs(commandLine);
             string procId = args.ProcessId;
 
-            LogConfigurator.Configure(procId);
-
             logger = Logger.Create<Program>();
+
+            if (args.IsStartedViaNativeWarpper)
+            {
+                var defaultForegroundColor = Console.ForegroundColor;
+                Console.ForegroundColor = ConsoleColor.Yellow;
+                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
+                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
+                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
+                {
+                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
+                    Directory.SetCurrentDirectory(newWorkingDirectory);
+                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
+                }
+                Console.ForegroundColor = defaultForegroundColor;
+            }
+
+            // The log goes to logs/ of the folder the program runs in, where the other processes
+            // it starts log too and the log download reads.
+            LogConfigurator.Configure(procId);
 
             string obrovikAssemblyVersion = "";
 
@@ -93,21 +110,6 @@ namespace VELRITIX.Main.Launcher
                 ("Process " + procId) + Environment.NewLine +
                 ("Current directory: " + Directory.GetCurrentDirectory()));
 
-            if (args.IsStartedViaNativeWarpper)
-            {
-                var defaultForegroundColor = Console.ForegroundColor;
-                Console.ForegroundColor = ConsoleColor.Yellow;
-                ConsoleLogInfo($"Starting OBROVIK via native executable wrapper. PID: [{Process.GetCurrentProcess().Id}]");
-                ConsoleLogInfo($"Current working directory: [{Directory.GetCurrentDirectory()}]");
-                if (!Directory.EnumerateDirectories(Directory.GetCurrentDirectory()).ToList().Contains(Path.Combine(Directory.GetCurrentDirectory(), "lib")))
-                {
-                    var newWorkingDirectory = Path.Combine(Directory.GetCurrentDirectory(), "..");
-                    Directory.SetCurrentDirectory(newWorkingDirectory);
-                    ConsoleLogInfo($"Adjusting the directory to: [{Directory.GetCurrentDirectory()}]");
-                }
-                Console.ForegroundColor = defaultForegroundColor;
-            }
-
             logger.LogInformation($"Process ID: {procId}");
 
             var databaseManagerFactory = new VelritixDatabaseManagerFactory();
@@ -116,6 +118,7 @@ namespace VELRITIX.Main.Launcher
             var description = configuration.GetDescription(procId);
 
             var featureSet = bootstrapper.GetFeatureSet();
+            databaseManagerFactory.FeatureSet = featureSet;
             Console.WriteLine();
             Console.WriteLine();
             Console.ForegroundColor = ConsoleColor.Cyan;
@@ -180,7 +183,7 @@ namespace VELRITIX.Main.Launcher
             RestoreJobSettings restoreJobSettings;
             if (args.ProcessId.Equals(MASTER_PROCESS) && IsRestoreDatabaseRequired(out restoreJobSettings))
             {
-                RunRestore(restoreJobSettings, dbConfig.DatabaseType);
+                RunRestore(restoreJobSettings, dbConfig.DatabaseType, bootstrapper.GetConnectionString());
             }
 
             if (dbConfig.DatabaseType == DatabaseType.Internal)
@@ -589,6 +592,8 @@ namespace VELRITIX.Main.Launcher
                 logger.LogInformation($"Stopped {description} process id: {procId}, pid: {Process.GetCurrentProcess().Id}, urls: {urls}");
             };
 
+            // Taken now: the host's services (IoC) are disposed when Run returns, before a restart.
+            var processController = IoC.Instance().Get<IProcessController>();
             try
             {
                 if (databaseReady)
@@ -608,8 +613,7 @@ namespace VELRITIX.Main.Launcher
                 if (restarter.RestartRequested && !args.IsStartedByService)
                 {
                     logger.LogInformation("RestartRequested: Execute MASTER_PROCESS...");
-                    var controller = IoC.Instance().Get<IProcessController>();
-                    controller.Execute(MASTER_PROCESS);
+                    processController.Execute(MASTER_PROCESS);
                 }
 
                 Console.ForegroundColor = ConsoleColor.Magenta;
@@ -1060,7 +1064,7 @@ namespace VELRITIX.Main.Launcher
             return result;
         }
 
-        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType)
+        private static void RunRestore(RestoreJobSettings restoreJobSettings, DatabaseType dbType, string connectionString)
         {
             logger.LogInformation("Restore is started.");
 
@@ -1085,9 +1089,9 @@ namespace VELRITIX.Main.Launcher
                     //Rename existing file
                     System.IO.File.Move(restoreJobSettings.TargetFile, tmpDB);
 
-                    var unzippedDB = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.TargetFile));
-                    //Move restored data
-                    System.IO.File.Move(unzippedDB, restoreJobSettings.TargetFile);
+                    var unzippedDB = Path.Combine(tmpUnzipDir, OBROVIK.Worker.BackupRestore.BackupRestoreWorkerService.DatabaseFileName);
+                    //The server creates the database anew from the engine's copy (gbak) in the package
+                    OBROVIK.Worker.BackupRestore.Assets.Helper.RunGbak(connectionString, "-c", unzippedDB);
                 }
 
                 var unzippedData = Path.Combine(tmpUnzipDir, Path.GetFileName(restoreJobSettings.UserDataDir));

@@ -3,9 +3,11 @@ using System.IO;
 using System.IO.Compression;
 using System.Reflection;
 
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.Logging;
 
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.DbController;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.BackupRestore;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
@@ -58,9 +60,9 @@ namespace OBROVIK.Worker.BackupRestore
         private ISystemDataAccess SystemDataAccess => this.systemDataAccess.Value;
 
         /// <summary>
-        /// Builds one archive: user files first, then the Firebird database file only when that is
-        /// the active type. Any failure deletes the partial archive and maps the exception to a
-        /// status.
+        /// Builds one archive: user files first, then the Firebird database (the engine's copy, see
+        /// <see cref="WriteFileToZip"/>) only when that is the active engine. Any failure deletes
+        /// the partial archive and maps the exception to a status.
         /// </summary>
         public OperationStatusInfo BackupDatabase()
         {
@@ -73,7 +75,8 @@ namespace OBROVIK.Worker.BackupRestore
             try
             {
                 string startupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                string userDataDir = Path.Combine(startupPath, "..", UserFilesStorageDir);
+                // The folder of 133's FileStorage (relative to the working directory).
+                string userDataDir = Path.GetFullPath(UserFilesStorageDir);
 
                 // Called with throwIfError true, so this also creates the backup folder before
                 // anything is written there.
@@ -87,9 +90,7 @@ namespace OBROVIK.Worker.BackupRestore
 
                 if (this.GetDatabaseType() == DatabaseType.Firebird)
                 {
-                    string databasePath = Path.Combine(startupPath, "..", "database", "Firebird", DatabaseFileName);
-
-                    this.WriteFileToZip(databasePath, temporaryZipPath, startupPath);
+                    this.WriteFileToZip(DatabaseFileName, temporaryZipPath, startupPath);
                 }
             }
             catch (DirectoryNotFoundException ex)
@@ -180,15 +181,16 @@ namespace OBROVIK.Worker.BackupRestore
                 }
 
                 string basePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                string userDataDir = Path.Combine(basePath, "..", UserFilesStorageDir);
+                string userDataDir = Path.GetFullPath(UserFilesStorageDir);
                 // Stays null for MsSql, so the job file then names no database target and only
                 // user files are described.
                 string targetFile = null;
 
                 if (databaseType == DatabaseType.Firebird)
                 {
-                    string databasePath = Path.Combine(basePath, "..", "database", "Firebird", DatabaseFileName);
-                    targetFile = Path.Combine(databasePath);
+                    // The database file of the Firebird server (112's path), which the launcher
+                    // creates anew from the package.
+                    targetFile = new FbConnectionStringBuilder(ConnectionStringProvider.ConnectionString()).Database;
                 }
 
                 RestoreJobSettings restoreInput = new ()
@@ -280,8 +282,9 @@ namespace OBROVIK.Worker.BackupRestore
         }
 
         /// <summary>
-        /// Zips a copy, not the live file, under the original file name so restore validation finds
-        /// that entry name. The copy is always deleted afterwards.
+        /// Zips the engine's consistent copy of the database in use (gbak), not the live file,
+        /// under the name <paramref name="stringSource"/> so restore validation finds that entry
+        /// name. The copy is always deleted afterwards.
         /// </summary>
         private void WriteFileToZip(string stringSource, string zipPath, string startupPath)
         {
@@ -289,7 +292,7 @@ namespace OBROVIK.Worker.BackupRestore
 
             try
             {
-                File.Copy(stringSource, renamedDatabasePath, true);
+                Helper.RunGbak(ConnectionStringProvider.ConnectionString(), "-b", renamedDatabasePath);
 
                 var originalFilename = Path.GetFileName(stringSource);
                 // Update appends to the archive made by WriteDirectoryToZip; Create is used only
@@ -342,8 +345,8 @@ namespace OBROVIK.Worker.BackupRestore
                     // entries keep their prefix.
                     if (filePaths == null || filePaths.Length == 0)
                     {
-                        logger.LogDebug("WriteDirectoryToZip() path:[{0}] does not contains any files, inserting empty directory {1}\\ into backup file", zipPath, folderName);
-                        archive.CreateEntry($"{folderName}\\");
+                        logger.LogDebug("WriteDirectoryToZip() path:[{0}] does not contains any files, inserting empty directory {1}/ into backup file", zipPath, folderName);
+                        archive.CreateEntry($"{folderName}/");
                         return;
                     }
 
@@ -354,15 +357,15 @@ namespace OBROVIK.Worker.BackupRestore
                         var parentFolder = Path.GetFileName(Path.GetDirectoryName(filePath));
                         var filename = Path.GetFileName(filePath);
 
-                        // Files directly in the root get "file_storage\name"; files in a subfolder
-                        // get "file_storage\sub\name".
+                        // Files directly in the root get "file_storage/name"; files in a subfolder
+                        // get "file_storage/sub/name".
                         if (parentFolder.Equals(folderName))
                         {
-                            archive.CreateEntryFromFile(filePath, $"{parentFolder}\\{filename}");
+                            archive.CreateEntryFromFile(filePath, $"{parentFolder}/{filename}");
                         }
                         else
                         {
-                            archive.CreateEntryFromFile(filePath, $"{folderName}\\{parentFolder}\\{filename}");
+                            archive.CreateEntryFromFile(filePath, $"{folderName}/{parentFolder}/{filename}");
                         }
                     }
                 }
@@ -370,12 +373,12 @@ namespace OBROVIK.Worker.BackupRestore
         }
 
         /// <summary>
-        /// Returns database type
+        /// Returns database type (Firebird for the Firebird engine)
         /// </summary>
         /// <returns>Database type</returns>
         private DatabaseType GetDatabaseType()
         {
-            return this.SystemDataAccess.GetSystemInformation().DatabaseType;
+            return Helper.GetDatabaseType(this.SystemDataAccess.GetSystemInformation());
         }
     }
 }

@@ -232,8 +232,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         UpdateDeviceCertificates,
         LoginControllerDeviceInfoPolling,
         ExportDevicesWithColumns,
-        ExportDeviceList,
-        ExportViewDevices,
         SendFromDocumentBox,
         SendAddToDocumentBox,
         BodyDownload,
@@ -304,26 +302,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         SubmitAddressBook,
         RegisterDevice,
         PostDeviceData,
-        [Category(OperationCategory.DataCleanup)]
-        SingleCleanDataOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanAlertsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanCountersOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanTonersOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanQuartzJobsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanNotificationsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanReportsOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanFinishedTasksOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanEventTrackingOperation,
-        [Category(OperationCategory.DataCleanup)]
-        CleanFileStorageOperation,
         RefreshDeviceAuthenticationSettings,
         RefreshDevicePasswordPolicySettings,
         RefreshDeviceAccountLockoutSettings,
@@ -439,6 +417,30 @@ namespace OBROVIK.Utility.DomainModel.Service
         ExportAddressBookIndividualContacts = EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualGroups = EXPORT_GROUP_ADDRESS_BOOK_INDIVIDUAL,
         ExportAddressBookIndividualKeys = EXPORT_ONE_TOUCH_ADDRESS_BOOK_INDIVIDUAL,
+        // The view service's (082) names for the exports it schedules and 097's worker runs.
+        ExportDeviceList = ExportDevicesWithColumns,
+        ExportViewDevices = ExportView,
+        // The data cleaner service's (063) names for the cleanups its worker (007) runs.
+        [Category(OperationCategory.DataCleanup)]
+        SingleCleanDataOperation = A_DDT_DataCleanupGrpDataCleanup,
+        [Category(OperationCategory.DataCleanup)]
+        CleanAlertsOperation = A_DDT_DataCleanupAlert,
+        [Category(OperationCategory.DataCleanup)]
+        CleanCountersOperation = A_DDT_DataCleanupCounter,
+        [Category(OperationCategory.DataCleanup)]
+        CleanTonersOperation = A_DDT_DataCleanupTonerCartridge,
+        [Category(OperationCategory.DataCleanup)]
+        CleanQuartzJobsOperation = A_DDT_DataCleanupClearBrokenQuartzJobs,
+        [Category(OperationCategory.DataCleanup)]
+        CleanNotificationsOperation = A_DDT_DataCleanupNotification,
+        [Category(OperationCategory.DataCleanup)]
+        CleanReportsOperation = A_DDT_DataCleanupReport,
+        [Category(OperationCategory.DataCleanup)]
+        CleanFinishedTasksOperation = A_DDT_DataCleanupTaskManager,
+        [Category(OperationCategory.DataCleanup)]
+        CleanEventTrackingOperation = A_DDT_DataCleanupEventTracker,
+        [Category(OperationCategory.DataCleanup)]
+        CleanFileStorageOperation = A_DDT_DataCleanupFileStorage,
         // 094's (device users worker) names for the operations that 026's service schedules.
         GetPasswordPolicy = RefreshDevicePasswordPolicySettings,
         GetAccountLockoutSettings = RefreshDeviceAccountLockoutSettings,

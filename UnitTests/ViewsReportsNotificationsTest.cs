@@ -1,0 +1,162 @@
+using System.Linq;
+using System.Threading.Tasks;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.Communication.Clients.Abstract;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Search;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.DeviceListView;
+using VELRITIX.DataAccess.Data.MapView;
+using VELRITIX.DataAccess.Data.NotificationTemplates;
+using VELRITIX.DataAccess.Data.Polling;
+using VELRITIX.DataAccess.Data.Reports;
+using VELRITIX.Service.MapView.Services;
+using VELRITIX.Utility.DomainModel.DeviceList;
+using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
+using VELRITIX.Utility.DomainModel.MapView;
+using VELRITIX.Utility.DomainModel.Notifications.Device;
+using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
+using VELRITIX.Utility.DomainModel.Polling;
+using VELRITIX.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Reports.Templates;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Views (082 over 052), custom report templates (077), maps (027), notification templates
+    /// (075) and polling settings (057) on a database of this fixture's own that the program's
+    /// database manager creates with its scripts and migrations.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ViewsReportsNotificationsTest
+    {
+        private static string connectionString;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            connectionString = TestDatabase.Create("ndmdb_i21");
+        }
+
+        [SetUp]
+        public void InstallContainer()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            services.AddSingleton<IViewDataAccess, ViewDataAccess>();
+            services.AddSingleton(new Mock<ITaskManagerClient>().Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+        }
+
+        [Test]
+        public void AFolderAtTheRootAndItsViewAreStoredEditedListedAndDeleted()
+        {
+            var views = new ViewDataAccess();
+            var folderId = views.AddFolder("Office", null);
+            var view = new DynamicViewModel
+            {
+                Name = "Colour",
+                Columns = new[] { ColumnsTypes.IPAddress },
+                Constraint = new Constraint { Filters = new[] { new Filter<ColumnsTypes> { Property = ColumnsTypes.Modelname, Condition = Condition.Equal, Value = "M" } } }
+            };
+
+            view.Id = views.AddView(view, folderId);
+            view.Name = "Colour 2";
+
+            // After the root folder of the default view.
+            Assert.That(Scalar("SELECT \"position\" FROM \"ViewTree\" WHERE \"folder_id\" = " + folderId), Is.EqualTo(2));
+            Assert.That(view.Id, Is.Not.Null);
+            Assert.That(views.EditDynamicView(view, folderId), Is.True);
+            var office = views.GetFolders().OfType<FolderNode>().Single(f => f.Id == folderId);
+            Assert.That(office.Nodes.Select(n => n.Name), Is.EqualTo(new[] { "Colour 2" }));
+            Assert.That(new global::VELRITIX.Service.View.Services.ViewService().DeleteView(view.Id.Value), Is.True);
+            Assert.That(new global::VELRITIX.Service.View.Services.ViewService().DeleteView(view.Id.Value), Is.False);
+        }
+
+        [Test]
+        public void ACustomReportTemplateIsStoredUnderItsNewId()
+        {
+            var reports = new ReportsDataAccess();
+
+            var id = reports.AddCustomTemplate(new CustomReportTemplate { Name = "Counters", Columns = new() });
+
+            Assert.That(reports.GetCustomTemplate(id).Name, Is.EqualTo("Counters"));
+        }
+
+        [Test]
+        public async Task AMapWithoutABackgroundIsCreated()
+        {
+            var maps = new MapViewService(NullLogger<MapViewService>.Instance, new MapViewDataAccess(), new ViewDataAccess());
+
+            var id = await maps.CreateMap(new MapOptions { MapName = "Floor 1", GroupId = 1, ShowIpOrHost = true, ShowModelname = true }, "admin");
+
+            Assert.That(maps.GetMapOptions(id).MapName, Is.EqualTo("Floor 1"));
+        }
+
+        [Test]
+        public void ANotificationTemplateWithoutReplyToIsStoredAndListedAsNotPredefined()
+        {
+            var templates = new DeviceNotificationTemplateDataAccess();
+            var taskId = CreateTask("dev-1", null);
+
+            templates.AddTemplate(new DeviceNotificationTemplate
+            {
+                Name = "Toner", SourceType = SourceType.DeviceTemplate, SourceIds = new[] { "dev-1" }, EmailRecipients = new[] { "ops@example.com" },
+                Tasks = new[] { new DeviceNotificationTask { Id = taskId } }
+            });
+
+            var listed = templates.GetTemplates().Single(t => t.Name == "Toner");
+            Assert.That(listed.IsPredefined, Is.False);
+        }
+
+        [Test]
+        public void PollingIntervalsAreChangedAndReadBackAndADailyScheduleIsValid()
+        {
+            var polling = new PollingDataAccess();
+            var request = new ModifyPollingSettingsRequest { AlertsFrequency = 10, CounterFrequency = 120, TonerLevelFrequency = 90, DeviceInformationFrequency = 600 };
+
+            Assert.That(polling.ModifyPollingSettings(request), Is.True);
+            Assert.That(polling.GetPollingSettings()[PollingCategory.DeviceAlerts], Is.EqualTo(10));
+            Assert.That(polling.GetPollingSettings().Keys, Has.Count.EqualTo(5));
+            request.AccountCounterFreq = new AccCounterPollingSetting { ScheduleTime = 60, Frequency = RecurringTaskScheduleType.Daily };
+            Assert.That(request.IsValid(), Is.True);
+        }
+
+        [Test]
+        public void ThePropertyChangeOfADeviceFindsTheTaskItTriggers()
+        {
+            var taskId = CreateTask("dev-7", new TriggerDefinition { TriggerSetting = TriggerSettings.Everytime, PropertyName = TrackedProperty.TonerBlackPercentage, TriggerValue = "10" });
+
+            var rules = new VELRITIX.DataAccess.Data.Rule.RuleDataAccess().GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.TonerBlackPercentage, "dev-7", new int[0]);
+
+            Assert.That(rules.Select(r => r.taskId), Is.EqualTo(new[] { taskId }));
+        }
+
+        private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask
+        {
+            taskName = "Toner low", schedule = TaskTrigger.Daily, isEnabled = true, jsonDefinition = "{}", triggerDefinition = trigger,
+            targets = new() { new OperationTarget { Target = deviceId, TargetType = TargetType.Model } }
+        });
+
+        private static object Scalar(string sql)
+        {
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand(sql, connection);
+            return command.ExecuteScalar();
+        }
+    }
+}
