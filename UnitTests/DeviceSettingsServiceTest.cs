@@ -141,7 +141,8 @@ namespace VELRITIX.UnitTests
             var collector = new DataCollector();
 
             Assert.That(collector.GetSettingProperties(DeviceSettingsType.NETWORK), Does.Contain(PasswordId));
-            Assert.That(collector.GetSettingProperties(DeviceSettingsType.SYSTEM), Is.Empty);
+            // The device's location (5002), the one system setting the map lists.
+            Assert.That(collector.GetSettingProperties(DeviceSettingsType.SYSTEM), Is.EqualTo(new[] { 5002 }));
             Assert.That(collector.GetSettingProperties(DeviceSettingsType.ADVANCED), Is.Empty);
         }
     }
