@@ -68,7 +68,7 @@ namespace VELRITIX.Service.ImportMinezo.Service
         public async Task<int?> StartImport(string fileId, string createdByUserLogin)
         {
             ScheduleTaskRequest request = ScheduleTaskRequestHelper.CreateScheduleTaskRequest(
-            new[] { OBROVIK.Utility.DomainModel.Service.OperationType.TASK_IMPORT_MINEZO },
+            new[] { OBROVIK.Utility.DomainModel.Service.OperationType.ImportMinezoDevices },
             TargetType.ALL_DEVICES,
             fileId,
             TaskType.IMPORT_MINEZO,
@@ -138,7 +138,7 @@ namespace VELRITIX.Service.ImportMinezo.Service
 
         public async Task<Stream?> GenerateResult(int taskId, string userLanguage)
         {
-            ImportResult importResult = await taskManagerClient.GetResultForOperation<ImportResult>(taskId, SubOperationType.IMPORT_MINEZO);
+            ImportResult importResult = await taskManagerClient.GetResultForOperation<ImportResult>(taskId, SubOperationType.ImportMinezoConfiguration);
             // A task with no stored result yields null, which the controller answers with 404.
             if (importResult == null)
             {
