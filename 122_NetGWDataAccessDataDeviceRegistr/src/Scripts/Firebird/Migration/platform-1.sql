@@ -1,4 +1,4 @@
--- "Agent" is VELRITIX's table too (its platform-23.sql), made by whichever script runs first.
+-- "Agent" is VELRITIX's table too (its platform-7.sql), made by whichever script runs first.
 SET TERM ^ ;
 EXECUTE BLOCK AS
 BEGIN
