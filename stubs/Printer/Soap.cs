@@ -39,6 +39,7 @@ namespace Stubs.Printer
                 ["information/device_control/restart_network"] = (request, token) => Restart(request, token, "restart_network"),
             };
             AddCertificateOperations();
+            AddOptionKitOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

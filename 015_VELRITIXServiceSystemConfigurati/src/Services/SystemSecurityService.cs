@@ -262,7 +262,7 @@ namespace VELRITIX.Service.SystemConfiguration.Services
         public void CreateScepConectionFailedNotification(ScepSettings scepsettings)
         {
             // The data access is resolved from the container at call time rather than injected.
-            OBROVIK.DataAccess.Data.Abstract.INotificationDataAccess notificationDataAccess = IoC.Instance().Get<OBROVIK.DataAccess.Data.Abstract.INotificationDataAccess>();
+            OBROVIK.DataAccess.Data.Abstract.INotificationDataAccess notificationDataAccess = IoC.Instance().Get<VELRITIX.DataAccess.Data.Abstract.INotificationDataAccess>();
 
             MessageArg serverType = null;
             //predefined value - resourceKey

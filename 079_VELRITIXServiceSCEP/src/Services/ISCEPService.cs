@@ -24,7 +24,7 @@ namespace VELRITIX.Service.SCEP.Services
         /// Item1 is the error text (empty on success), Item2 the zip of the test certificates.
         /// </summary>
         Task<Tuple<string, Stream>> TestEnrollCertificate(ScepSettings scepSettings);
-        Task<bool> SaveCaCertificate(ScepSettings scepSettings);
+        Task<string> SaveCaCertificate(ScepSettings scepSettings);
         HttpStatusCode UnenrollCertificatesAndDropScepConfiguration(string userLogin);
         HttpStatusCode UnenrollCertificates(string userLogin);
         HttpStatusCode CleanCertificates();

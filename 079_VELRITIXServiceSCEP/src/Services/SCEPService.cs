@@ -148,25 +148,26 @@ namespace VELRITIX.Service.SCEP.Services
         }
 
         /// <summary>
-        /// Keeps the CA chain of the server the settings name, when it is valid.
+        /// Keeps the CA chain of the server the settings name, when it is valid; empty when kept,
+        /// else the reason (015's settings save takes a non-empty answer as a failed validation).
         /// </summary>
-        public async Task<bool> SaveCaCertificate(ScepSettings scepSettings)
+        public async Task<string> SaveCaCertificate(ScepSettings scepSettings)
         {
             try
             {
                 var chain = await GetValidCaChain(scepSettings);
                 if (chain == null)
                 {
-                    return false;
+                    return "The SCEP server's CA chain is not valid.";
                 }
 
                 IoC.Instance().Get<ISystemSecurityService>().SaveScepCaChain(chain);
-                return true;
+                return string.Empty;
             }
             catch (Exception ex)
             {
                 logger.LogWarning($"SaveCaCertificate(): {ex.Message}");
-                return false;
+                return ex.Message;
             }
         }
 
@@ -279,7 +280,8 @@ namespace VELRITIX.Service.SCEP.Services
         /// </summary>
         public void AdjustScepPollingSchedule(ScepPollingAction action, int interval)
         {
-            var oldJobs = scepDataAccess.GetOldJobIds().Select(j => j.jobId).ToArray();
+            // The data access gives null, not an empty list, when no job is kept.
+            var oldJobs = scepDataAccess.GetOldJobIds()?.Select(j => j.jobId).ToArray() ?? new string[0];
             if (oldJobs.Length > 0)
             {
                 pollingScheduler.CancelPollingJobs(oldJobs);

@@ -823,15 +823,25 @@ public enum OPTION_KIT_TYPE {
     /// <remarks/>
     FIPS140_2_IPSEC_KIT,
     CARD_READER,
+    // The names 045's KitTypeMapper sends; the device takes the kit names above.
+    [System.Xml.Serialization.XmlEnumAttribute("DOCUMENT_GUARD_KIT")]
     DocumentGuard,
+    [System.Xml.Serialization.XmlEnumAttribute("FIPS140_2_IPSEC_KIT")]
     Fips1402Ipsec,
     IC_CARD_AUTHENTICATOIN_KIT,
+    [System.Xml.Serialization.XmlEnumAttribute("IC_CARD_AUTHENTICATION_KIT")]
     IcCardAuthentication,
+    [System.Xml.Serialization.XmlEnumAttribute("IFAX_KIT")]
     Ifax,
+    [System.Xml.Serialization.XmlEnumAttribute("PRINTER_EMULATION_KIT")]
     PrinterEmulation,
+    [System.Xml.Serialization.XmlEnumAttribute("SEARCHABLE_PDF_KIT")]
     SearchablePdf,
+    [System.Xml.Serialization.XmlEnumAttribute("SECURITY_KIT")]
     Security,
+    [System.Xml.Serialization.XmlEnumAttribute("SECURITY_KIT_F")]
     SecurityF,
+    [System.Xml.Serialization.XmlEnumAttribute("THINPRINT_KIT")]
     ThinPrint,
 }
 

@@ -63,7 +63,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Authentication
                 throw new DeviceRegistrationException(DeviceRegistrationError.Wsdl_Authorization_Failed);
             }
 
-            if (response.result != RESULT_CODE_TYPE.Item0)
+            if (response.result != RESULT_CODE_TYPE.OK)
             {
                 _logger.Value.LogDebug($"GetToken() failed: Device:{Device.Id}, response.result={response.result}");
                 throw new DeviceRegistrationException(ErrorConverter.Convert(response.result));
