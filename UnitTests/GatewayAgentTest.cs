@@ -4,8 +4,11 @@ using OBROVIK.Manager.Task.Service;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.DataAccess.Data.Gateway;
 using VELRITIX.DataAccess.Data.Gateway.Model;
+using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Gateway;
 
 namespace VELRITIX.UnitTests
@@ -14,7 +17,7 @@ namespace VELRITIX.UnitTests
     /// Issue 23's jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
     /// program's Firebird schema (a database of this fixture's own), and the operations that the
     /// registration, Minezo import, gateway, certificate and optional functions services schedule,
-    /// each handed to the service whose worker runs it.
+    /// each handed to the service whose worker runs it, and the option kits a model lists.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class GatewayAgentTest
@@ -84,6 +87,18 @@ namespace VELRITIX.UnitTests
                 Assert.That(OperationServiceLocator.GetService(OperationType.UnenrollCertificatesFromSystem), Is.EqualTo(ServiceName.SCEPServiceFramework));
                 Assert.That(OperationServiceLocator.GetService(OperationType.GetListOF), Is.EqualTo(ServiceName.OptionalFunctions));
             });
+        }
+
+        [Test]
+        public void TheModelTablesListTheOptionKitsThatARefreshReadsFromTheDevice()
+        {
+            // 2147152 (0x200000 + 50000) is read from the model's tables; no device is asked.
+            var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            var kits = (RequestResult)DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName).GetProperty(2147152);
+
+            Assert.That(kits.VectorValue, Is.EqualTo(new[] { "Internet FAX Kit", "Card Authentication Kit" }));
         }
     }
 }
