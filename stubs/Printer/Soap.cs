@@ -20,6 +20,11 @@ namespace Stubs.Printer
 
         private readonly PrinterMib _mib;
         private readonly HashSet<string> _sessions = new HashSet<string>();
+        // The settings entries the device holds at its start: remote maintenance off.
+        private readonly Dictionary<string, XElement> _settings = new Dictionary<string, XElement>
+        {
+            ["remote_maintenance_setting"] = new XElement("remote_maintenance_setting", new XElement("remote_maintenance_mode", "off")),
+        };
         private readonly Dictionary<string, Func<XElement, string, IEnumerable<XElement>>> Operations;
 
         public SoapServer(PrinterMib mib)
@@ -37,6 +42,9 @@ namespace Stubs.Printer
                 // Device control: a restart needs a session.
                 ["information/device_control/restart_device"] = (request, token) => Restart(request, token, "restart_device"),
                 ["information/device_control/restart_network"] = (request, token) => Restart(request, token, "restart_network"),
+                // Device settings: each setting entry (a child of information) is kept as it was last set.
+                ["setting/device_setting/get_system_setting"] = (request, token) => GetSetting(request),
+                ["setting/device_setting/set_system_setting"] = (request, token) => SetSetting(request),
             };
             AddCertificateOperations();
         }
@@ -140,6 +148,34 @@ namespace Stubs.Printer
             }
 
             return Answer(request, ("result", "NORMAL"));
+        }
+
+        private IEnumerable<XElement> GetSetting(XElement request)
+        {
+            var ns = request.Name.Namespace;
+            lock (_settings)
+            {
+                return _settings.TryGetValue(Child(request, "type") ?? string.Empty, out var entry)
+                    ? new[] { new XElement(ns + "result", "normal"), new XElement(ns + "information", Qualify(entry, ns)) }
+                    : Answer(request, ("result", "non_support"));
+            }
+        }
+
+        private IEnumerable<XElement> SetSetting(XElement request)
+        {
+            var entries = request.Elements().FirstOrDefault(e => e.Name.LocalName == "information")?.Elements().ToList() ?? new List<XElement>();
+            lock (_settings)
+            {
+                entries.ForEach(entry => _settings[entry.Name.LocalName] = new XElement(entry));
+            }
+
+            Console.WriteLine($"set {string.Join(", ", entries.Select(e => e.ToString(SaveOptions.DisableFormatting)))}");
+            return Answer(request, ("result", entries.Count > 0 ? "normal" : "invalid_type"));
+        }
+
+        private static XElement Qualify(XElement element, XNamespace ns)
+        {
+            return new XElement(ns + element.Name.LocalName, element.HasElements ? element.Elements().Select(e => Qualify(e, ns)) : (object)element.Value);
         }
 
         private bool Signed(string token)

@@ -7,7 +7,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    // Read in the namespace the device setting service answers in (DeviceSettingService.@namespace), as SYSTEM_SETTING_ENTRY.
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public partial class REMOTE_MAINTENANCE_SETTING_ENTRY
     {
         public ON_OFF_TYPE remote_maintenance_mode { get; set; }

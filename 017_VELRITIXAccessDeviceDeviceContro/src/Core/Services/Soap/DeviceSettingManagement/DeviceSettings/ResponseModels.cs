@@ -273,7 +273,8 @@ public class get_system_settingRequest {
 [global::System.SerializableAttribute()]
 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-[global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+// Read in the namespace the device setting service is called and answers in (DeviceSettingService.@namespace).
+[global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
 [global::System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
 public class get_system_settingResponse {
     
@@ -341,7 +342,8 @@ public class set_system_settingRequest {
 [global::System.SerializableAttribute()]
 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-[global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+// Read in the namespace the device setting service is called and answers in (DeviceSettingService.@namespace).
+[global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
 [global::System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
 public class set_system_settingResponse {
     

@@ -2,6 +2,8 @@ using System.Xml.Serialization;
 
 namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings
 {
+    // The entries that reach enum types naming no values (which the XML serializer refuses, so no
+    // get_system_setting answer could be read) are not read: no caller reads them.
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.SerializableAttribute()]
@@ -145,6 +147,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ADJUSTMENT_SETTING_ENTRY adjustment_setting {
             get {
                 return this.adjustment_settingField;
@@ -195,6 +198,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public DATE_TIME_SETTING_ENTRY date_time_setting {
             get {
                 return this.date_time_settingField;
@@ -205,6 +209,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public TIMER_SETTING_ENTRY timer_setting {
             get {
                 return this.timer_settingField;
@@ -215,6 +220,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SECURITY_KIT_SETTING_ENTRY security_kit_setting {
             get {
                 return this.security_kit_settingField;
@@ -225,6 +231,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public CENTI_INCH_SWITCH_SETTING_ENTRY centi_inch_switch_setting {
             get {
                 return this.centi_inch_switch_settingField;
@@ -235,6 +242,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public KEY_BOARD_SETTING_ENTRY full_key_board_setting {
             get {
                 return this.full_key_board_settingField;
@@ -245,6 +253,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SOUND_SETTING_ENTRY sound_setting {
             get {
                 return this.sound_settingField;
@@ -255,6 +264,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SCAN_ORIGINAL_SETTING_ENTRY scan_original_setting {
             get {
                 return this.scan_original_settingField;
@@ -275,6 +285,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public PAPER_HANDLING_SETTING_ENTRY paper_handling_setting {
             get {
                 return this.paper_handling_settingField;
@@ -285,6 +296,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SEND_SETTING_ENTRY send_setting {
             get {
                 return this.send_settingField;
@@ -295,6 +307,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public REPORT_SETTING_ENTRY report_setting {
             get {
                 return this.report_settingField;
@@ -325,6 +338,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public FILE_SETTING_ENTRY file_setting {
             get {
                 return this.file_settingField;
@@ -335,6 +349,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public JOB_LOG_SETTING_ENTRY job_log_setting {
             get {
                 return this.job_log_settingField;
@@ -385,6 +400,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IC_CARD_SETTING_ENTRY ic_card_setting {
             get {
                 return this.ic_card_settingField;
@@ -405,6 +421,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public STORE_SENDING_ORIGINAL_IMAGE_SETTING_ENTRY store_sending_original_image_setting {
             get {
                 return this.store_sending_original_image_settingField;
@@ -415,6 +432,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public BATES_STAMP_SETTING_ENTRY stamp_setting {
             get {
                 return this.stamp_settingField;
@@ -425,6 +443,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public FINISHER_SETTING_ENTRY finisher_setting {
             get {
                 return this.finisher_settingField;
@@ -536,6 +555,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public FAX_SERVER_LINKAGE_ENTRY fax_server_setting {
             get {
                 return this.fax_server_settingField;
@@ -546,6 +566,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public JOB_DIVISION_SETTING_ENTRY job_division_setting {
             get {
                 return this.job_division_settingField;
@@ -636,6 +657,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public FW_UPDATE_SETTING_ENTRY fw_update_setting {
             get {
                 return this.fw_update_settingField;
@@ -656,6 +678,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public PAUSE_RESUME_PERMISSION_SETTING_ENTRY pause_resume_permission_setting {
             get {
                 return this.pause_resume_permission_settingField;
@@ -686,6 +709,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IMPORT_EXPORT_SETTING_ENTRY import_export_setting {
             get {
                 return this.import_export_settingField;
@@ -706,6 +730,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SECURE_PRINT_BEHAVIOR_SETTING_ENTRY secure_print_behavior_setting {
             get {
                 return this.secure_print_behavior_settingField;
@@ -716,6 +741,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public CONFIDENTIAL_DOCUMENT_DETECTION_SETTING_ENTRY confidential_document_detection_setting {
             get {
                 return this.confidential_document_detection_settingField;
@@ -726,6 +752,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         [System.Xml.Serialization.XmlElementAttribute()]
         public FW_UPDATE_TOOL_SETTING_ENTRY fw_update_tool_setting {
             get {
