@@ -1,9 +1,11 @@
 using System.IO;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 using Microsoft.Extensions.DependencyInjection;
 using NUnit.Framework;
 using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using VELRITIX.AccessDevice.RemoteServicesSettingsController;
 using VELRITIX.Utility.DomainModel.DeviceRemoteSettings;
 using VELRITIX.Worker.RemoteServicesSettings.Helpers;
@@ -12,7 +14,8 @@ namespace VELRITIX.UnitTests
 {
     /// <summary>
     /// The remote services settings of a model (046's model table, embedded in the program) and
-    /// their template file (107's converter, which 014's import and export routes use).
+    /// their template file (107's converter, which 014's import and export routes use), and a device's
+    /// answer to the settings read (017's SOAP contracts).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class RemoteServicesTemplateTest
@@ -22,6 +25,21 @@ namespace VELRITIX.UnitTests
         {
             Assert.That(DeviceRemoteSettingsController.CheckSupportedModel("Stand-in Printer 4000"), Is.True);
             Assert.That(DeviceRemoteSettingsController.CheckSupportedModel("Another Printer"), Is.False);
+        }
+
+        [Test]
+        public void ADevicesRemoteMaintenanceSettingIsRead()
+        {
+            // A device's answer to get_system_setting (its body's response element, children in the
+            // namespace the service is called in) as 017's SOAP client reads it: 046's settings read
+            // takes the result and the remote maintenance entry.
+            var answer = "<get_system_settingResponse xmlns:ns1=\"" + DeviceSettingService.@namespace + "\"><ns1:result>normal</ns1:result>" +
+                "<ns1:information><ns1:remote_maintenance_setting><ns1:remote_maintenance_mode>on</ns1:remote_maintenance_mode>" +
+                "</ns1:remote_maintenance_setting></ns1:information></get_system_settingResponse>";
+            var response = (get_system_settingResponse)new XmlSerializer(typeof(get_system_settingResponse)).Deserialize(new StringReader(answer));
+
+            Assert.That(response.result, Is.EqualTo(RESULT_CODE_TYPE.normal));
+            Assert.That(response.information.remote_maintenance_setting.remote_maintenance_mode, Is.EqualTo(ON_OFF_TYPE.on));
         }
 
         [Test]
