@@ -47,6 +47,7 @@ namespace Stubs.Printer
                 ["setting/device_setting/set_system_setting"] = (request, token) => SetSetting(request),
             };
             AddCertificateOperations();
+            AddOptionKitOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
