@@ -48,6 +48,8 @@ namespace Stubs.Printer
             };
             AddCertificateOperations();
             AddOptionKitOperations();
+            AddMediaProfileOperations();
+            AddCloudAccessOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog.ModelHandling
             if (document == null)
             {
                 FileInfo assemblyFileInfo = new FileInfo(Assembly.GetExecutingAssembly().Location);
-                FileInfo configFileInfo = new FileInfo(assemblyFileInfo.Directory.FullName + "\\" + HANDLER_FILENAME);
+                FileInfo configFileInfo = new FileInfo(Path.Combine(assemblyFileInfo.Directory.FullName, HANDLER_FILENAME));
                 if (!configFileInfo.Exists)
                 {
                     throw new FileNotFoundException("Media catalog Models file located at '" + configFileInfo.FullName + "' not found.");

@@ -124,7 +124,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog.ModelHandling
         {
             this.modelMap = new Dictionary<string, MediaCatalogModel>();
             // Relative to the assembly directory; the name is set before Init is called.
-            this.HANDLER_FILENAME = "Conf\\MediaCatalogModelGroup.xml";
+            this.HANDLER_FILENAME = System.IO.Path.Combine("Conf", "MediaCatalogModelGroup.xml");
         }
 
         /// <summary>
