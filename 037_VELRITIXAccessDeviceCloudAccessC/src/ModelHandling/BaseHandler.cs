@@ -17,10 +17,10 @@ namespace VELRITIX.AccessDevice.CloudAccessController.ModelHandling {
 
             if(document == null) {
                 FileInfo callingAssemblyInfo = new FileInfo(Assembly.GetExecutingAssembly().Location);
-                // The file is looked up next to the executing assembly, using a backslash
-                // separator. HANDLER_FILENAME must be set by the subclass before Init is called.
+                // The file is looked up next to the executing assembly. HANDLER_FILENAME must be
+                // set by the subclass before Init is called.
                 // If it is left empty, the lookup points at the directory itself.
-                FileInfo handlerModelInfo = new FileInfo(callingAssemblyInfo.Directory.FullName + "\\" + HANDLER_FILENAME);
+                FileInfo handlerModelInfo = new FileInfo(Path.Combine(callingAssemblyInfo.Directory.FullName, HANDLER_FILENAME));
                 if(!handlerModelInfo.Exists) {
                     throw new FileNotFoundException("Cloud Accesss Models file located at '" + handlerModelInfo.FullName + "' not found.");
                 } else {

@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.CloudAccessController.ModelHandling
         public CloudAccessModelGroupHandler()
         {
             models = new Dictionary<string, CloudAccessModel>();
-            HANDLER_FILENAME = "Conf\\CloudAccessModelGroup.xml";
+            HANDLER_FILENAME = System.IO.Path.Combine("Conf", "CloudAccessModelGroup.xml");
         }
 
         /// <summary>

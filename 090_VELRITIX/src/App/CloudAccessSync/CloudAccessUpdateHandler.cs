@@ -30,8 +30,8 @@ internal class CloudAccessUpdateHandler : OperationHandlerBase
 	}
 
 	/// <summary>
-	/// Progress is reported as FinishedSuccessfully, yet the returned status is Pending, not a
-	/// finished state.
+	/// Progress is reported as FinishedSuccessfully and the operation completes once the read
+	/// entries are stored.
 	/// </summary>
 	public override OperationExecutionResult Execute(string data)
 	{
@@ -42,7 +42,7 @@ internal class CloudAccessUpdateHandler : OperationHandlerBase
 			ReportProgress(OperationProgressState.FinishedSuccessfully);
 			return new OperationExecutionResult
 			{
-				Status = OperationExecutionStatus.Pending
+				Status = OperationExecutionStatus.Completed
 			};
 		}
 		catch (Exception ex)
