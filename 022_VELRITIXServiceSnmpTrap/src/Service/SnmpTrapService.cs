@@ -187,7 +187,7 @@ namespace VELRITIX.Service.SnmpTrap.Service
                     registryClient.Value.GetService(ServiceName.DeviceService).Result.ServiceEndpoint.ToString(),
                     "devices/refresh", null);
                 var request = new RefreshDeviceRequest
-                    {Categories = new List<OperationType> {OperationType.Refresh, OperationType.ConvergedRefresh, OperationType.RegionalRefresh}, TargetIds = new List<string> {ipAddress}, TargetType = TargetType.Ip};
+                    {Categories = new List<OperationType> {OperationType.GetFunctionalityPolling, OperationType.AlertsPollingForced, OperationType.CountersPollingForced, OperationType.TonerCountersPollingForced}, TargetIds = new List<string> {ipAddress}, TargetType = TargetType.Ip};
                 using var response = PostHelper.PostRequest(uri, request).Result;
                 logger.Value.LogDebug("RefreshDevice({0}): {1} {2}", ipAddress, (int)response.StatusCode, response.Content.ReadAsStringAsync().Result);
             }

@@ -477,7 +477,7 @@ namespace VELRITIX.Worker.Device.Services
             // prediction service; when any is missing the toners are left unchanged.
             if (toners == null) return;
 
-            var tonersLevelsHistory = deviceDa.Value.GetTonerHistory(deviceId, DataRange.Last30Days);
+            var tonersLevelsHistory = deviceDa.Value.GetTonerHistory(deviceId, DataRange.Month);
             if (tonersLevelsHistory == null || !tonersLevelsHistory.Any()) return;
             var countersHistory = deviceDa.Value.GetDeviceCountersTotalHistory(deviceId);
             if (countersHistory == null || !countersHistory.Any()) return;
