@@ -396,6 +396,62 @@ namespace VELRITIX.UnitTests
             Assert.That(DiscoveryTaskCount(), Is.GreaterThan(before), "the stored weekly discovery started a task");
         }
 
+        [Test, Order(5)]
+        public void ATrapFromAPrintersAddressRefreshesThatDevice()
+        {
+            // The stand-in printer on the port the program asks, discovered; its location is then
+            // changed behind the program and a v2c trap is sent from its address.
+            using var printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" 161") { RedirectStandardOutput = true });
+            try
+            {
+                Assert.That(printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+                Assert.That(TaskEnd(ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Body), Is.EqualTo(2), "discovery Completed");
+                using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } };
+                var community = new Lextm.SharpSnmpLib.OctetString("public");
+                var location = new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.1.6.0"), new Lextm.SharpSnmpLib.OctetString("Room 7"));
+                var set = new Lextm.SharpSnmpLib.Messaging.SetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, community, [location]).ToBytes();
+                udp.Send(set, set.Length, new IPEndPoint(IPAddress.Loopback, 161));
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                udp.Receive(ref from);
+                Assert.That(ServiceCall(HttpMethod.Get, "/snmp-trap-service/start", null).Body, Is.EqualTo("true"));
+                var trap = new Lextm.SharpSnmpLib.Messaging.TrapV2Message(2, Lextm.SharpSnmpLib.VersionCode.V2, community, []).ToBytes();
+                udp.Send(trap, trap.Length, new IPEndPoint(IPAddress.Loopback, 162));
+
+                // The refresh task is named after its first operation.
+                using var connection = new FbConnection(new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString());
+                connection.Open();
+                using var query = new FbCommand(@"SELECT MAX(""task_id"") FROM ""Tasks"" WHERE ""task_name"" = @name", connection);
+                query.Parameters.AddWithValue("name", nameof(OperationType.GetFunctionalityPolling));
+                object refresh = DBNull.Value;
+                for (var until = DateTime.UtcNow.AddSeconds(30); refresh is DBNull && DateTime.UtcNow < until; Thread.Sleep(500))
+                {
+                    refresh = query.ExecuteScalar();
+                }
+                Assert.That(TaskEnd(refresh.ToString()), Is.EqualTo(2), "refresh Completed");
+                var device = JArray.Parse(ServiceCall(HttpMethod.Get, "/device-service/devices/baseinfo/all", null).Body).Single();
+                var info = JObject.Parse(ServiceCall(HttpMethod.Get, $"/device-service/devices/{device["deviceId"]}/general-info", null).Body);
+                Assert.That((string)info["baseInfo"]["sysLocation"], Is.EqualTo("Room 7"));
+            }
+            finally
+            {
+                printer.Kill();
+            }
+        }
+
+        /// <summary>Waits until the task leaves Scheduled and InProgress; its status then.</summary>
+        private int TaskEnd(string taskId)
+        {
+            var until = DateTime.UtcNow.AddSeconds(60);
+            int status;
+            do
+            {
+                Thread.Sleep(500);
+                status = (int)JObject.Parse(ServiceCall(HttpMethod.Get, $"/task-manager/tasks/{taskId}/details", null).Body)["taskDetails"]["statusId"];
+            }
+            while (status is 0 or 1 && DateTime.UtcNow < until);
+            return status;
+        }
+
         [Test, Order(6)]
         public void StoppingTheMainProcessStopsItsSubProcesses()
         {

@@ -167,7 +167,7 @@ namespace VELRITIX.Service.Device.Controllers
             var sw = new Stopwatch();
             sw.Start();
             logger.LogDebug("RefreshCounters. DeviceId - {0}, Start time - {1}", LogProtector.Hash(deviceId), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"));
-            var taskId = await hc.CreateDevicePropertiesPollingTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.RefreshCounters);
+            var taskId = await hc.CreateDevicePropertiesPollingTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.CountersPollingForced);
             logger.LogDebug("RefreshCounters. taskId - {0}, Finish time - {1}", taskId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"));
             sw.Stop(); logger.LogDebug($"RefreshCounters time={sw.Elapsed.TotalSeconds}");
             return new ObjectResult(taskId);
