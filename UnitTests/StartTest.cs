@@ -405,7 +405,14 @@ namespace VELRITIX.UnitTests
             try
             {
                 Assert.That(printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
-                Assert.That(TaskEnd(ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Body), Is.EqualTo(2), "discovery Completed");
+                // The second discovery of the test before may still run (409 with its task id).
+                var (status, discovery) = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
+                if (status == HttpStatusCode.Conflict)
+                {
+                    TaskEnd(discovery);
+                    (_, discovery) = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
+                }
+                Assert.That(TaskEnd(discovery), Is.EqualTo(2), "discovery Completed");
                 using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } };
                 var community = new Lextm.SharpSnmpLib.OctetString("public");
                 var location = new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.1.6.0"), new Lextm.SharpSnmpLib.OctetString("Room 7"));
