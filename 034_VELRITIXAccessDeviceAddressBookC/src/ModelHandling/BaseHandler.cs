@@ -17,8 +17,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.ModelHandling
         {
             if (document == null)
             {
-                // Resolved against the process working directory, not the assembly location, so
-                // launching from elsewhere fails to find the file.
+                // Resolved against the process working directory first, then beside the program.
                 var docFileInfo = new FileInfo(
                     Path.Combine(
                         Directory.GetCurrentDirectory(),
@@ -26,6 +25,12 @@ namespace VELRITIX.AccessDevice.AddressBookController.ModelHandling
                         "Conf",
                         "AddressBook",
                         HANDLER_FILENAME));
+
+                // lib/Conf of the installation is Conf beside the program, where the build puts the file.
+                if (!docFileInfo.Exists)
+                {
+                    docFileInfo = new FileInfo(Path.Combine(AppContext.BaseDirectory, "Conf", "AddressBook", HANDLER_FILENAME));
+                }
 
                 if (!docFileInfo.Exists)
                 {

@@ -825,9 +825,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.ModelHandling
             {
                 // Init config file              
                 FileInfo configAsmLocation = new FileInfo(Assembly.GetExecutingAssembly().Location);
-                // The path is resolved from the directory of the executing assembly, using the
-                // backslash separator written into the relative file name.
-                FileInfo fi = new FileInfo(configAsmLocation.Directory.FullName + "\\" + HANDLER_FILENAME);
+                // The path is resolved from the directory of the executing assembly, with the
+                // platform's separator in place of the backslashes written into the file name.
+                FileInfo fi = new FileInfo(Path.Combine(configAsmLocation.Directory.FullName, HANDLER_FILENAME.Replace('\\', Path.DirectorySeparatorChar)));
                 if (!fi.Exists)
                 {
                     throw new FileNotFoundException(String.Format("ab_models_file_not_found", fi.FullName));
