@@ -48,6 +48,7 @@ namespace Stubs.Printer
             };
             AddCertificateOperations();
             AddOptionKitOperations();
+            AddAddressBookOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

@@ -136,7 +136,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
                 {
                     Logger.LogWarning("GetAddressBookIndividual(): the departmental address book was not saved. DeviceId - {0}", LogProtector.Hash(deviceId));
                 }
-                statusInfo = OperationStatusInfo.OK;
+                statusInfo = OperationStatusInfo.Success;
                 return book;
             }
             catch (IndvAddressBookControllerException ex)
@@ -166,7 +166,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
             IAddressBookIndividualController controller, string userLanguage, ref OperationStatusInfo statusInfo)
         {
             var book = GetAddressBookIndividual(deviceId, controller, ref statusInfo);
-            if (statusInfo != OperationStatusInfo.OK || book == null)
+            if (statusInfo != OperationStatusInfo.Success || book == null)
             {
                 return null;
             }
@@ -327,7 +327,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
         /// </summary>
         private void RefreshDatabase(string deviceId)
         {
-            var statusInfo = OperationStatusInfo.OK;
+            var statusInfo = OperationStatusInfo.Success;
             try
             {
                 var deviceAdaptorParams = GetAddaptorsParams(deviceId);
@@ -339,7 +339,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Services
                 Logger.LogError(ex, "RefreshDatabase(): error. DeviceId - {0}", LogProtector.Hash(deviceId));
                 statusInfo = OperationStatusInfo.GENERAL_ERROR;
             }
-            if (statusInfo != OperationStatusInfo.OK)
+            if (statusInfo != OperationStatusInfo.Success)
             {
                 Logger.LogWarning("RefreshDatabase(): the departmental address book was not read back ({0}). DeviceId - {1}", statusInfo, LogProtector.Hash(deviceId));
             }

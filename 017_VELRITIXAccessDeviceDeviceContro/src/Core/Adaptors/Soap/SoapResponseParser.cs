@@ -166,9 +166,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             {
                 return rootAttribute.Namespace ?? string.Empty;
             }
-            // Without a root attribute the serializer reads the root in the type's namespace.
+            // Without a root attribute the serializer reads the root in the type's namespace, and
+            // an anonymous type's root in none.
             var typeAttribute = retType.GetCustomAttribute<XmlTypeAttribute>();
-            return typeAttribute == null || typeAttribute.Namespace == null ? string.Empty : typeAttribute.Namespace;
+            return typeAttribute == null || typeAttribute.Namespace == null || typeAttribute.AnonymousType ? string.Empty : typeAttribute.Namespace;
         }
 
         private static XmlElement FindChild(XmlNode parent, string localName)
