@@ -1,43 +1,57 @@
-// Stand-in printer: the address book on its SOAP side (the individual address book accounts the address book service adds and lists), kept in memory.
+// Stand-in printer: the individual address book on its SOAP side (accounts, and their personal and group addresses, as the address book service adds and lists them), kept in memory.
 using System.Xml.Linq;
 
 namespace Stubs.Printer
 {
     /// <summary>
-    /// The individual address book accounts, kept as they were added. A list is read through an
-    /// enumeration: create_..._enumeration takes a snapshot and the page size (number),
-    /// get_..._list answers the next page with OK, or END with the last one, and
-    /// destroy_..._enumeration forgets it. No session is needed (the device asks for no
-    /// authentication).
+    /// The individual address book: the accounts (departments) and, per account, its personal and
+    /// group addresses, each kept as it was added (an entry's content as the program sent it). A
+    /// list is read through an enumeration: create_..._enumeration takes a snapshot (of one
+    /// account's entries when it names individual_id) and the page size (number),
+    /// get_..._list answers the next page, and the last one with the list's end word, and
+    /// destroy_..._enumeration forgets it. Each list answers with the words its reader takes
+    /// (accounts OK/END, personal addresses Ok/EndOfList, groups OK/NOT_FOUND). No session is
+    /// needed (the device asks for no authentication).
     /// </summary>
     internal sealed partial class SoapServer
     {
-        private const string Accounts = "individual_address_book_account_information";
-        private readonly Dictionary<string, List<XElement>> _addressBook = new Dictionary<string, List<XElement>> { [Accounts] = new List<XElement>() };
+        private static readonly (string Operations, string Entry, string Ok, string End)[] AddressLists =
+        {
+            ("individual_address_book_account_information", "individual_address_book_account_information", "OK", "END"),
+            ("individual_personal_address", "personal_address", "Ok", "EndOfList"),
+            ("individual_group_address", "group_address", "OK", "NOT_FOUND"),
+        };
+
+        private readonly List<(string Entry, string Individual, XElement Content)> _addressBook = new List<(string, string, XElement)>();
         private readonly Dictionary<string, (Queue<XElement> Left, int Page)> _enumerations = new Dictionary<string, (Queue<XElement>, int)>();
         private int _lastEnumeration;
 
         private void AddAddressBookOperations()
         {
-            Operations["setting/address_book/create_" + Accounts + "_enumeration"] = (request, token) => CreateEnumeration(request, Accounts);
-            Operations["setting/address_book/get_" + Accounts + "_list"] = (request, token) => NextPage(request, Accounts);
-            Operations["setting/address_book/destroy_" + Accounts + "_enumeration"] = (request, token) =>
-                Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? "OK" : "INVALID_VALUE_ERROR"));
-            Operations["setting/address_book/add_" + Accounts] = (request, token) => AddEntries(request, Accounts);
+            foreach (var list in AddressLists)
+            {
+                Operations["setting/address_book/create_" + list.Operations + "_enumeration"] = (request, token) => CreateEnumeration(request, list.Entry, list.Ok);
+                Operations["setting/address_book/get_" + list.Operations + "_list"] = (request, token) => NextPage(request, list.Ok, list.End);
+                Operations["setting/address_book/destroy_" + list.Operations + "_enumeration"] = (request, token) =>
+                    Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? list.Ok : "INVALID_VALUE_ERROR"));
+                Operations["setting/address_book/add_" + list.Operations] = (request, token) => AddEntries(request, list.Entry);
+            }
         }
 
-        private IEnumerable<XElement> CreateEnumeration(XElement request, string list)
+        private IEnumerable<XElement> CreateEnumeration(XElement request, string entry, string ok)
         {
+            var individual = Child(request, "individual_id");
             lock (_addressBook)
             {
                 var id = (++_lastEnumeration).ToString();
                 int.TryParse(Child(request, "number"), out var page);
-                _enumerations[id] = (new Queue<XElement>(_addressBook[list].Select(e => new XElement(e))), Math.Max(page, 1));
-                return Answer(request, ("result", "OK"), ("enumeration", id));
+                var entries = _addressBook.Where(e => e.Entry == entry && (individual == null || e.Individual == individual)).Select(e => new XElement(e.Content));
+                _enumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
+                return Answer(request, ("result", ok), ("enumeration", id));
             }
         }
 
-        private IEnumerable<XElement> NextPage(XElement request, string list)
+        private IEnumerable<XElement> NextPage(XElement request, string ok, string end)
         {
             lock (_addressBook)
             {
@@ -50,10 +64,11 @@ namespace Stubs.Printer
                 var page = new List<XElement>();
                 while (page.Count < enumeration.Page && enumeration.Left.Count > 0)
                 {
-                    page.Add(Qualify(enumeration.Left.Dequeue(), ns));
+                    var entry = enumeration.Left.Dequeue();
+                    page.Add(new XElement(ns + entry.Name.LocalName, entry.Nodes()));
                 }
 
-                return Answer(request, ("result", enumeration.Left.Count > 0 ? "OK" : "END")).Concat(page).ToList();
+                return Answer(request, ("result", enumeration.Left.Count > 0 ? ok : end)).Concat(page).ToList();
             }
         }
 
@@ -65,15 +80,16 @@ namespace Stubs.Printer
             }
         }
 
-        private IEnumerable<XElement> AddEntries(XElement request, string list)
+        private IEnumerable<XElement> AddEntries(XElement request, string entry)
         {
-            var entries = request.Elements().Where(e => e.Name.LocalName == list).ToList();
+            var individual = Child(request, "individual_id");
+            var entries = request.Elements().Where(e => e.Name.LocalName == entry).ToList();
             lock (_addressBook)
             {
-                _addressBook[list].AddRange(entries.Select(e => new XElement(e)));
+                _addressBook.AddRange(entries.Select(e => (entry, individual, new XElement(e))));
             }
 
-            Console.WriteLine($"add {string.Join(", ", entries.Select(e => e.ToString(SaveOptions.DisableFormatting)))}");
+            Console.WriteLine($"add {string.Join(", ", entries.Select(e => e.ToString(SaveOptions.DisableFormatting)))}{(individual == null ? string.Empty : " to " + individual)}");
             return Answer(request, ("result", entries.Count > 0 ? "OK" : "INVALID_VALUE_ERROR"));
         }
     }
