@@ -1,16 +1,18 @@
-// Stand-in printer: the individual address book on its SOAP side (accounts, and their personal and group addresses, as the address book service adds and lists them), kept in memory.
+// Stand-in printer: the address book on its SOAP side (personal and group addresses, individual address book accounts and theirs, as the address book services add and list them), kept in memory.
 using System.Xml.Linq;
 
 namespace Stubs.Printer
 {
     /// <summary>
-    /// The individual address book: the accounts (departments) and, per account, its personal and
-    /// group addresses, each kept as it was added (an entry's content as the program sent it). A
+    /// The address book: its personal and group addresses, and the individual address book's
+    /// accounts (departments) with, per account, its personal and group addresses, each kept as it
+    /// was added (an entry's content as the program sent it). A
     /// list is read through an enumeration: create_..._enumeration takes a snapshot (of one
     /// account's entries when it names individual_id) and the page size (number),
     /// get_..._list answers the next page, and the last one with the list's end word, and
     /// destroy_..._enumeration forgets it. Each list answers with the words its reader takes
-    /// (accounts OK/END, personal addresses Ok/EndOfList, groups OK/NOT_FOUND). No session is
+    /// (accounts OK/END, an account's personal addresses Ok/EndOfList and groups OK/NOT_FOUND, the
+    /// address book's OK/END_OF_LIST). No session is
     /// needed (the device asks for no authentication).
     /// </summary>
     internal sealed partial class SoapServer
@@ -20,6 +22,8 @@ namespace Stubs.Printer
             ("individual_address_book_account_information", "individual_address_book_account_information", "OK", "END"),
             ("individual_personal_address", "personal_address", "Ok", "EndOfList"),
             ("individual_group_address", "group_address", "OK", "NOT_FOUND"),
+            ("personal_address", "personal_address", "OK", "END_OF_LIST"),
+            ("group_address", "group_address", "OK", "END_OF_LIST"),
         };
 
         private readonly List<(string Entry, string Individual, XElement Content)> _addressBook = new List<(string, string, XElement)>();
@@ -45,7 +49,7 @@ namespace Stubs.Printer
             {
                 var id = (++_lastEnumeration).ToString();
                 int.TryParse(Child(request, "number"), out var page);
-                var entries = _addressBook.Where(e => e.Entry == entry && (individual == null || e.Individual == individual)).Select(e => new XElement(e.Content));
+                var entries = _addressBook.Where(e => e.Entry == entry && e.Individual == individual).Select(e => new XElement(e.Content));
                 _enumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
                 return Answer(request, ("result", ok), ("enumeration", id));
             }

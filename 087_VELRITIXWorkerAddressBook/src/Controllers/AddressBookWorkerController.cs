@@ -351,7 +351,7 @@ namespace VELRITIX.Worker.AddressBook.Controllers
 
                 if (res != null && res.VectorValue != null && res.VectorValue.Count > 0)
                 {
-                    soapParams.SetRequestVersion(SoapParams.FeatureList.SystemVersion, (string)res.VectorValue[0]);
+                    soapParams.SetRequestVersion(SoapParams.FeatureList.AddressBook, (string)res.VectorValue[0]);
                 }
             }
 

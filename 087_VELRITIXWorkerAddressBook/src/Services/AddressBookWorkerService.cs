@@ -299,6 +299,8 @@ namespace VELRITIX.Worker.AddressBook.Services
         /// </summary>
         private static VELRITIX.Utility.DomainModel.AddressBook.AddressBook ReadAddressBook(IDeviceAddressBookController controller)
         {
+            // The controller answers from what it has loaded from the device.
+            controller.LoadDataViaCallBack(null);
             var contacts = new List<PersonalAddressValue>();
             for (var index = 1; index <= controller.GetPersonalRecordsCount(); index++)
             {
@@ -398,13 +400,14 @@ namespace VELRITIX.Worker.AddressBook.Services
         }
 
         /// <summary>
-        /// The failures the controller reports come first, then an OK entry for every other item,
-        /// so the result's status is the first failure, or OK.
+        /// The failures the controller reports come first (it reports every item, a done one with
+        /// Success), then an OK entry for every other item, so the result's status is the first
+        /// failure, or OK.
         /// </summary>
         private static SubmitResultModel CreateResult(IDeviceAddressBookController controller, IEnumerable<PersonalAddressValue> contacts, IEnumerable<GroupAddressValue> groups,
             IEnumerable<OneTouchKeyValue> keys, SubOperationType contactType, SubOperationType groupType, SubOperationType keyType)
         {
-            var results = (controller.Results ?? new List<SubOperation>()).ToList();
+            var results = (controller.Results ?? new List<SubOperation>()).Where(r => r.StatusInfo != OperationStatusInfo.Success).ToList();
             bool Failed(SubOperationType type, int id) => results.Any(r => r.Type == type && r.ItemId == id);
 
             var done = new List<SubOperation>();
