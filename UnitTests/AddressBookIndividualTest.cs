@@ -129,7 +129,7 @@ namespace VELRITIX.UnitTests
             device.Setup(c => c.GetAvailableEncryptionKeys()).Returns(new List<int> { 3, 5 });
             var status = OperationStatusInfo.None;
             _provider.GetRequiredService<IAddressBookIndividualWorkerService>().GetAddressBookIndividual("dev-1", device.Object, ref status);
-            Assert.That(status, Is.EqualTo(OperationStatusInfo.OK));
+            Assert.That(status, Is.EqualTo(OperationStatusInfo.Success));
 
             var stored = (Book)((OkObjectResult)_controller.GetAddressBookResult("dev-1")).Value;
             Assert.That(stored.Properties.Select(p => (p.IndvID, p.DisplayName)), Is.EqualTo(new[] { (4, "Sales") }));

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.AddressBookController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.Utility.DomainModel.AddressBook;
+using VELRITIX.Worker.AddressBook.Services;
+using Book = VELRITIX.Utility.DomainModel.AddressBook.AddressBook;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The address books read from a device: 087's worker service over 034's device controller (a
+    /// stand-in, reading a device needs a printer), and a device's SOAP answer as 017's SOAP client
+    /// reads it for 035.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class AddressBookWorkerTest
+    {
+        private Book stored;
+
+        [SetUp]
+        public void SetUp()
+        {
+            var dataAccess = new Mock<IAddressBookDataAccess>();
+            dataAccess.Setup(d => d.RefreshAddressBook("dev-1", It.IsAny<Book>(), It.IsAny<IEnumerable<int>>()))
+                .Callback((string id, Book book, IEnumerable<int> keys) => stored = book).Returns(true);
+            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(dataAccess.Object)
+                .AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>())).BuildServiceProvider()));
+        }
+
+        [Test]
+        public void AContactSubmittedIsReportedDoneAndReadBackFromTheDevice()
+        {
+
+            // The controller reports each item it submitted, a done one with Success, and answers
+            // from what it has loaded from the device.
+            var ann = new PersonalAddressValue { Id = 1, DisplayName = "Ann", MailAddress = "ann@example.invalid" };
+            var loaded = 0;
+            var device = new Mock<IDeviceAddressBookController> { DefaultValue = DefaultValue.Empty };
+            device.Setup(c => c.Results).Returns(new List<SubOperation> { new SubOperation(SubOperationType.AddContact, OperationStatusInfo.Success, 1, "Ann") });
+            device.Setup(c => c.GetUnusedIndexes(true, true)).Returns(new List<int> { 1 });
+            device.Setup(c => c.LoadDataViaCallBack(null)).Callback(() => loaded = 1);
+            device.Setup(c => c.GetPersonalRecordsCount()).Returns(() => loaded);
+            device.Setup(c => c.GetPersonalTOCRecord(1)).Returns(ann);
+            device.Setup(c => c.GetPersonalRecord(1)).Returns(ann);
+
+            var data = new AddressBookSubmittingData
+            {
+                Contacts = new SubmittingData<PersonalAddressValue> { AddedItems = new[] { ann }, EditedItems = new PersonalAddressValue[0], DeletedItems = new PersonalAddressValue[0] },
+                Groups = new SubmittingData<GroupAddressValue> { AddedItems = new GroupAddressValue[0], EditedItems = new GroupAddressValue[0], DeletedItems = new GroupAddressValue[0] },
+                Keys = new SubmittingData<OneTouchKeyValue> { AddedItems = new OneTouchKeyValue[0], EditedItems = new OneTouchKeyValue[0], DeletedItems = new OneTouchKeyValue[0] },
+            };
+            var result = new AddressBookWorkerService().SubmitAddressBook("dev-1", data, device.Object, progress => { });
+
+            // 087's worker controller takes OK for a done submit.
+            Assert.That(result.OperationStatusInfo, Is.EqualTo(OperationStatusInfo.OK));
+            Assert.That(stored.Contacts, Has.Exactly(1).Matches<PersonalAddressValue>(c => c.DisplayName == "Ann"));
+        }
+
+        [Test]
+        public void ADevicesEnumerationAnswerIsRead()
+        {
+            // A device's answer to create_individual_address_book_account_information_enumeration,
+            // in the service's namespace, as 017's SOAP client reads it (an anonymous type's root).
+            var answer = "<env:Envelope xmlns:env=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:ns1=\"" + AddressBookIndividualService.@namespace + "\"><env:Body>" +
+                "<ns1:create_individual_address_book_account_information_enumerationResponse><ns1:result>OK</ns1:result><ns1:enumeration>7</ns1:enumeration>" +
+                "</ns1:create_individual_address_book_account_information_enumerationResponse></env:Body></env:Envelope>";
+            var type = typeof(create_individual_address_book_account_information_enumerationResponse);
+            var parser = new SoapResponseParser(new MemoryStream(Encoding.UTF8.GetBytes(answer)), type, null, false, null);
+            var response = (create_individual_address_book_account_information_enumerationResponse)new XmlSerializer(type).Deserialize(parser.OutputStream());
+
+            Assert.That((response.result, response.enumeration), Is.EqualTo((RESULT_CODE_TYPE.OK, 7)));
+        }
+    }
+}
