@@ -50,6 +50,7 @@ namespace Stubs.Printer
             AddOptionKitOperations();
             AddMediaProfileOperations();
             AddCloudAccessOperations();
+            AddAddressBookOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
