@@ -27,7 +27,7 @@ namespace Stubs.Printer
         };
 
         private readonly List<(string Entry, string Individual, XElement Content)> _addressBook = new List<(string, string, XElement)>();
-        private readonly Dictionary<string, (Queue<XElement> Left, int Page)> _enumerations = new Dictionary<string, (Queue<XElement>, int)>();
+        private readonly Dictionary<string, (Queue<XElement> Left, int Page)> _addressBookEnumerations = new Dictionary<string, (Queue<XElement>, int)>();
         private int _lastEnumeration;
 
         private void AddAddressBookOperations()
@@ -50,7 +50,7 @@ namespace Stubs.Printer
                 var id = (++_lastEnumeration).ToString();
                 int.TryParse(Child(request, "number"), out var page);
                 var entries = _addressBook.Where(e => e.Entry == entry && e.Individual == individual).Select(e => new XElement(e.Content));
-                _enumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
+                _addressBookEnumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
                 return Answer(request, ("result", ok), ("enumeration", id));
             }
         }
@@ -59,7 +59,7 @@ namespace Stubs.Printer
         {
             lock (_addressBook)
             {
-                if (!_enumerations.TryGetValue(Child(request, "enumeration") ?? string.Empty, out var enumeration))
+                if (!_addressBookEnumerations.TryGetValue(Child(request, "enumeration") ?? string.Empty, out var enumeration))
                 {
                     return Answer(request, ("result", "INVALID_VALUE_ERROR"));
                 }
@@ -80,7 +80,7 @@ namespace Stubs.Printer
         {
             lock (_addressBook)
             {
-                return enumeration != null && _enumerations.Remove(enumeration);
+                return enumeration != null && _addressBookEnumerations.Remove(enumeration);
             }
         }
 
