@@ -151,8 +151,8 @@ namespace VELRITIX.Manager.Discovery.Services
         }
 
         /// <summary>
-        /// The task id of the last discovery started, while the task manager has not finished it;
-        /// otherwise -1.
+        /// The task id of the last discovery started, while the task manager has not finished or
+        /// cancelled it; otherwise -1.
         /// </summary>
         public int GetActiveDiscoveryTaskId()
         {
@@ -171,7 +171,7 @@ namespace VELRITIX.Manager.Discovery.Services
             {
                 var details = IoC.Instance().Get<ITaskManagerClient>().GetTaskDetails(taskId).Result;
                 var statusId = details?.TaskDetails?.StatusId;
-                if (statusId == null || TaskManagerHelper.IsCompletedStatus((Status)statusId.Value))
+                if (statusId == null || TaskManagerHelper.IsCompletedStatus((Status)statusId.Value) || statusId == (int)Status.Cancelled)
                 {
                     ClearActiveTask(taskId);
                     return NoTaskId;
