@@ -187,11 +187,13 @@ namespace VELRITIX.UnitTests
 
         private void Listen()
         {
+            // The next test's set-up puts a new listener in the field: this thread keeps its own.
+            var listener = _listener;
             try
             {
                 while (true)
                 {
-                    var context = _listener.GetContext();
+                    var context = listener.GetContext();
                     using (var reader = new StreamReader(context.Request.InputStream))
                     {
                         var lines = reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries);
@@ -204,7 +206,7 @@ namespace VELRITIX.UnitTests
                     context.Response.Close();
                 }
             }
-            catch (Exception) when (!_listener.IsListening)
+            catch (Exception) when (!listener.IsListening)
             {
                 // Closed by the tear-down.
             }
