@@ -27,7 +27,9 @@ namespace Stubs.Printer
         };
 
         private readonly List<(string Entry, string Individual, XElement Content)> _addressBook = new List<(string, string, XElement)>();
-        private readonly Dictionary<string, (Queue<XElement> Left, int Page)> _addressBookEnumerations = new Dictionary<string, (Queue<XElement>, int)>();
+        // The open enumerations (of every list the stand-in reads out: address book lists, media
+        // profiles, cloud access accounts) by their number: what is left to answer, and the page size.
+        private readonly Dictionary<string, (Queue<XElement> Left, int Page)> _enumerations = new Dictionary<string, (Queue<XElement>, int)>();
         private int _lastEnumeration;
 
         private void AddAddressBookOperations()
@@ -45,21 +47,39 @@ namespace Stubs.Printer
         private IEnumerable<XElement> CreateEnumeration(XElement request, string entry, string ok)
         {
             var individual = Child(request, "individual_id");
+            int.TryParse(Child(request, "number"), out var page);
+            List<XElement> entries;
             lock (_addressBook)
             {
+                entries = _addressBook.Where(e => e.Entry == entry && e.Individual == individual).Select(e => new XElement(e.Content)).ToList();
+            }
+
+            return Answer(request, ("result", ok), ("enumeration", OpenEnumeration(entries, page)));
+        }
+
+        private string OpenEnumeration(IEnumerable<XElement> entries, int page)
+        {
+            lock (_enumerations)
+            {
                 var id = (++_lastEnumeration).ToString();
-                int.TryParse(Child(request, "number"), out var page);
-                var entries = _addressBook.Where(e => e.Entry == entry && e.Individual == individual).Select(e => new XElement(e.Content));
-                _addressBookEnumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
-                return Answer(request, ("result", ok), ("enumeration", id));
+                _enumerations[id] = (new Queue<XElement>(entries), Math.Max(page, 1));
+                return id;
+            }
+        }
+
+        private bool Enumerating(XElement request)
+        {
+            lock (_enumerations)
+            {
+                return _enumerations.ContainsKey(Child(request, "enumeration") ?? string.Empty);
             }
         }
 
         private IEnumerable<XElement> NextPage(XElement request, string ok, string end)
         {
-            lock (_addressBook)
+            lock (_enumerations)
             {
-                if (!_addressBookEnumerations.TryGetValue(Child(request, "enumeration") ?? string.Empty, out var enumeration))
+                if (!_enumerations.TryGetValue(Child(request, "enumeration") ?? string.Empty, out var enumeration))
                 {
                     return Answer(request, ("result", "INVALID_VALUE_ERROR"));
                 }
@@ -78,9 +98,9 @@ namespace Stubs.Printer
 
         private bool EndEnumeration(string enumeration)
         {
-            lock (_addressBook)
+            lock (_enumerations)
             {
-                return enumeration != null && _addressBookEnumerations.Remove(enumeration);
+                return enumeration != null && _enumerations.Remove(enumeration);
             }
         }
 

@@ -15,8 +15,6 @@ namespace Stubs.Printer
         {
             ("1", "Plain 80", "A4", "210", "297"),
         };
-        // The open enumerations (of media profiles, cloud access accounts) by their number.
-        private readonly HashSet<int> _enumerations = new HashSet<int>();
 
         private void AddMediaProfileOperations()
         {
@@ -27,20 +25,7 @@ namespace Stubs.Printer
 
         private IEnumerable<XElement> OpenEnumeration(XElement request, string success)
         {
-            lock (_enumerations)
-            {
-                var enumeration = _enumerations.Count == 0 ? 1 : _enumerations.Max() + 1;
-                _enumerations.Add(enumeration);
-                return Answer(request, ("result", success), ("enumeration", enumeration.ToString()));
-            }
-        }
-
-        private bool Enumerating(XElement request)
-        {
-            lock (_enumerations)
-            {
-                return _enumerations.Contains(int.TryParse(Child(request, "enumeration"), out var enumeration) ? enumeration : 0);
-            }
+            return Answer(request, ("result", success), ("enumeration", OpenEnumeration(Enumerable.Empty<XElement>(), 1)));
         }
 
         private IEnumerable<XElement> MediaProfiles(XElement request)
@@ -61,10 +46,7 @@ namespace Stubs.Printer
 
         private IEnumerable<XElement> CloseEnumeration(XElement request, string success, string unknown)
         {
-            lock (_enumerations)
-            {
-                return Answer(request, ("result", _enumerations.Remove(int.TryParse(Child(request, "enumeration"), out var enumeration) ? enumeration : 0) ? success : unknown));
-            }
+            return Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? success : unknown));
         }
     }
 }
