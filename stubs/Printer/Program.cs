@@ -19,6 +19,7 @@ namespace Stubs.Printer
             var file = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "printer.json");
             var mib = PrinterMib.Load(file);
             new SoapServer(mib).Start(args.Length > 2 ? int.Parse(args[2]) : 9090);
+            new RawPort(mib).Start(9100);
 
             using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.Bind(new IPEndPoint(IPAddress.Loopback, port));

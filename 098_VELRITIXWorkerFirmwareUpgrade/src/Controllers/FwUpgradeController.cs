@@ -140,8 +140,8 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Controllers
             });
 
             // Conflicted from the upgrade is not a failure: it becomes Ignored below, while
-            // StatusInfo still reports Successful.
-            if (fwUpgradeResult.Status != OperationStatusInfo.Successful && fwUpgradeResult.Status != OperationStatusInfo.Conflicted)
+            // StatusInfo still reports Successful. 040's upgraders report success as Success.
+            if (fwUpgradeResult.Status != OperationStatusInfo.Success && fwUpgradeResult.Status != OperationStatusInfo.Conflicted)
             {
 
                 return new OperationExecutionResult()

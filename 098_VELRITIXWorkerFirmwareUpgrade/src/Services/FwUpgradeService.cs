@@ -164,6 +164,8 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
                 // and this one waits for that stored info instead.
                 if (_fDataAccess.Value.InsertPackageId(firmwareUpgradeInfo.PackageId))
                 {
+                    // The row keeps whether the extraction started, which the waiting calls read.
+                    _fDataAccess.Value.InsertOrUpdateExtractFirmwarePackageFlag(firmwareUpgradeInfo.PackageId, true);
                     var firmwareFile = await FileStorage.RetrieveFile(firmwareUpgradeInfo.PackageId);
 
                     DirectoryInfo extractLocation;

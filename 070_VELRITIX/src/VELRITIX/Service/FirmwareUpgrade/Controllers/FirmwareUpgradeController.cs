@@ -380,9 +380,9 @@ namespace VELRITIX.Service.FirmwareUpgrade.Controllers
         /// </summary>
         protected override void HandleNotifyEventRequest(ApplicationEvent applicationEvent)
         {
-            // Only JobCompleted and JobAborted reach the service, so an aborted job is handled the
-            // same way as a finished one. Any other event type is ignored here.
-            if (applicationEvent.EventType == ApplicationEventType.JobCompleted || applicationEvent.EventType == ApplicationEventType.JobAborted)
+            // The end of a task (TaskFinish, the event the activator subscribes to), completed or
+            // aborted, reaches the service. Any other event type is ignored here.
+            if (applicationEvent.EventType == ApplicationEventType.TaskFinish)
             {
                 firmwareUpgradeService.HandleTaskFinish(applicationEvent);
             }
