@@ -236,6 +236,8 @@ SELECT
                   ,[license_type]
                   ,[remaining_counts]
                   ,[expiration_date]
+                  ,[is_key_required]
+                  ,[is_trial_activation_supported]
               FROM [OptionalFunctions]
               WHERE [device_id] = @deviceId";
 

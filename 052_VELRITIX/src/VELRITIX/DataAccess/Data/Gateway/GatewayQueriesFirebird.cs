@@ -54,7 +54,7 @@ namespace VELRITIX.DataAccess.Data.Gateway
             WHERE dev.""device_id"" = @deviceId";
 
         internal const string SelectOptionalFunctions = @"SELECT ""device_id"", ""type"", ""status"", ""license_type"", ""remaining_counts"",
-            ""expiration_date"" FROM ""OptionalFunctions"" WHERE ""device_id"" = @deviceId";
+            ""expiration_date"", ""is_key_required"", ""is_trial_activation_supported"" FROM ""OptionalFunctions"" WHERE ""device_id"" = @deviceId";
 
         internal const string SelectDeviceOptionUnits = @"SELECT ""unit_category"", ""unit_name"" FROM ""DeviceOptionUnit""
             WHERE ""device_id"" = @deviceId";
