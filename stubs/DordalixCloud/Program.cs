@@ -10,7 +10,7 @@ namespace Stubs.DordalixCloud
     /// Usage: <c>dotnet run --project stubs/DordalixCloud -- [port] [folder]</c> (defaults 18080 and
     /// ./received). Signs in any client that names itself and shows a credential (it knows no
     /// accounts) and answers other calls only with a token it issued. Keeps agents and devices in
-    /// memory, answers them back, and writes every body it receives to the folder
+    /// memory (one posted with the mode delete is forgotten), answers them back, and writes every body it receives to the folder
     /// (<c>NNNN-METHOD-path.xml</c>). Holds no packages and no reserved tasks.
     /// </summary>
     public static class Program
@@ -92,6 +92,8 @@ namespace Stubs.DordalixCloud
                 var known = isAgent ? Agents.ContainsKey(id) : Devices.ContainsKey(id);
                 if (mode == "update-only" && !known)
                     return 404;
+                if (mode == "delete")
+                    return (isAgent ? Agents.Remove(id) : Devices.Remove(id)) ? 200 : 404;
                 if (isAgent)
                 {
                     // The fleet puts a new agent in a group, named after the account that registered it.

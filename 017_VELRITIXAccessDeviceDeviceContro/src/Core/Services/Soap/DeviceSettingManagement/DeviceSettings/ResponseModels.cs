@@ -34,6 +34,9 @@ public class get_network_setting_capabilityResponse {
         }
     }
     
+    // The capability entry reaches enum types that name no values (CHARACTER_INPUT_TYPE, ...),
+    // which the XML serializer refuses, so no answer could be read; no caller reads it.
+    [global::System.Xml.Serialization.XmlIgnoreAttribute()]
     public NETWORK_SETTING_CAPABILITY_ENTRY information {
         get {
             return this.informationField;
