@@ -11,7 +11,7 @@ namespace Stubs.Printer
     /// Hex (octets in hex), Integer, Counter32, Gauge32, TimeTicks, Counter64, ObjectIdentifier, IpAddress.
     /// Objects marked "readOnly" refuse sets.
     /// </summary>
-    internal sealed class PrinterMib
+    internal sealed partial class PrinterMib
     {
         private readonly SortedDictionary<ObjectIdentifier, ISnmpData> _objects = new SortedDictionary<ObjectIdentifier, ISnmpData>();
         private readonly HashSet<ObjectIdentifier> _readOnly = new HashSet<ObjectIdentifier>();
@@ -180,6 +180,7 @@ namespace Stubs.Printer
             lock (_lock)
             {
                 _objects[variable.Id] = variable.Data;
+                SetJobObject(variable);
             }
 
             if (variable.Id.Equals(GeneralReset) && ((Integer32)variable.Data).ToInt32() >= 4)
