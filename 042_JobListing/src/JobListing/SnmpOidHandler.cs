@@ -15,7 +15,7 @@ namespace JobListing
 
         public SnmpOidHandler()
         {
-            this.HANDLER_FILENAME = "Conf\\JobSnmpOid.xml";
+            this.HANDLER_FILENAME = System.IO.Path.Combine("Conf", "JobSnmpOid.xml");
         }
 
         /// <summary>

@@ -264,11 +264,12 @@ namespace JobAdaptors
             }
             else
             {
-                // Retrieved from Log, value is already in DateTimeString
-                jobValueItem.StartTimeString = job.StartTimeString;
+                // Retrieved from Log, as the device's time text or its UNIX time: Dts gives either
+                // as a DateTimeString
+                jobValueItem.StartTimeString = job.Dts;
             }
             
-            jobValueItem.EndTimeString = job.EndTimeString;
+            jobValueItem.EndTimeString = job.EndTimeDTS;
             jobValueItem.TotalPages = job.TotalPages;
             jobValueItem.ColorMode = JobMappings.MapColorModeCode(job.ColorMode);
             jobValueItem.CompletedPages = job.CompletedPages;

@@ -25,8 +25,7 @@ namespace VELRITIX.AccessDevice.JobController.ModelHandling
             if (this.document == null)
             {
                 FileInfo fi = new FileInfo(Assembly.GetExecutingAssembly().Location);
-                // The backslash separator ties this path to Windows.
-                FileInfo file = new FileInfo(fi.Directory.FullName + @"\" + HANDLER_FILENAME);
+                FileInfo file = new FileInfo(Path.Combine(fi.Directory.FullName, HANDLER_FILENAME));
 
                 if (!file.Exists)
                 {

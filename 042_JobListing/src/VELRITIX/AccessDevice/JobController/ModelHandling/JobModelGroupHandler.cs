@@ -56,7 +56,7 @@ namespace VELRITIX.AccessDevice.JobController.ModelHandling
         public JobModelGroupHandler()
         {
             this.deviceGenerations = new Dictionary<string, JobController.DeviceGenerations>();
-            this.HANDLER_FILENAME = "Conf\\JobModelGroup.xml";
+            this.HANDLER_FILENAME = System.IO.Path.Combine("Conf", "JobModelGroup.xml");
         }
 
         public bool CheckModel(string modelName)

@@ -203,7 +203,7 @@ namespace VELRITIX.AccessDevice.JobController.ValueObjects
           DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
           // Epoch seconds are taken as UTC and shifted by the local offset at call time. For
           // example StartTime 86400 at UTC+9 gives 1970-01-02 09:00 local.
-          return dateTime.AddSeconds((double) this.StartTime).AddTicks(DateTime.Now.Ticks - DateTime.UtcNow.Ticks).ToString();
+          return dateTime.AddSeconds((double) this.StartTime).AddTicks(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).Ticks).ToString();
         }
         // Rewrites the stored string in short general format each read; an unparsable string
         // throws FormatException here, unlike EndTimeDTS.
@@ -324,7 +324,7 @@ namespace VELRITIX.AccessDevice.JobController.ValueObjects
           // Same rule as Dts: no positive epoch seconds means an empty string.
           if (this._endTime <= 0L)
             return "";
-          return epoch.AddSeconds((double) this._endTime).AddTicks(DateTime.Now.Ticks - DateTime.UtcNow.Ticks).ToString();
+          return epoch.AddSeconds((double) this._endTime).AddTicks(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).Ticks).ToString();
         }
         DateTime dateTime;
         try

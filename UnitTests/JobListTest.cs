@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using JobAdaptors;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.JobController;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Jobs;
+using JobListTypes = VELRITIX.Utility.DomainModel.Jobs.Enum.JobListTypes;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The job list as 103's worker reads it: 042's job controller, made from the model table and
+    /// the job object map of Conf/, against the stand-in printer (stubs/Printer, SNMP v2c on a free
+    /// loopback port), and 103's list adaptor, whose rows go to the job log store (a stand-in here).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class JobListTest
+    {
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                _port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
+
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [Test]
+        public void ThePrintJobStatusAndLogRowsAreStoredAndTheListsUnlocked()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            List<JobValueItem> status = null, log = null;
+            var store = new Mock<IJobLogsDataAccess>();
+            store.Setup(s => s.UpdatePrintJobStatus("SN0000TEST01", It.IsAny<List<JobValueItem>>())).Callback<string, List<JobValueItem>>((_, rows) => status = rows);
+            store.Setup(s => s.UpdatePrintJobLog("SN0000TEST01", It.IsAny<List<JobValueItem>>())).Callback<string, List<JobValueItem>>((_, rows) => log = rows);
+
+            Assert.That(Read(OperationType.GetPrintStatus, JobListTypes.PrintStatus, store.Object), Is.EqualTo(OperationExecutionStatus.Completed));
+            // The next controller refuses a device that still holds a locked list.
+            Assert.That(Read(OperationType.GetPrintLog, JobListTypes.PrintLog, store.Object), Is.EqualTo(OperationExecutionStatus.Completed));
+
+            // Status 6 and 14 are job_status_printing and job_code_ok, type 2 job_type_printer.
+            Assert.That(status.Select(j => (j.Number, j.FileName, j.UserName, j.Status, j.Type)), Is.EqualTo(new[] { (12, "quarterly-report.pdf", "alice", 6, 2) }));
+            Assert.That(log.Select(j => (j.Number, j.Status, (DateTime.Parse(j.EndTimeString) - DateTime.Parse(j.StartTimeString)).TotalSeconds)), Is.EqualTo(new[] { (11, 14, 60.0) }));
+        }
+
+        private OperationExecutionStatus Read(OperationType operation, JobListTypes list, IJobLogsDataAccess store)
+        {
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+
+            var controller = JobController.GetController(adaptorParams, device.ModelName);
+            return BaseAdaptor.CreateAdaptor(operation, "SN0000TEST01", device, controller, null, store, _ => { })
+                .Execute(JsonHelpers.Serialize(new JobValueItem { JobType = (int)list })).Status;
+        }
+    }
+}
