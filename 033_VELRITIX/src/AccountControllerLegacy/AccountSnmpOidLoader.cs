@@ -13,7 +13,7 @@ namespace AccountControllerLegacy
 
 		public AccountSnmpOidLoader() : base()
 		{
-			HANDLER_FILENAME = "Conf\\AccountSnmpOids.xml";
+			HANDLER_FILENAME = System.IO.Path.Combine("Conf", "AccountSnmpOids.xml");
 		}
 
 		/// <summary>

@@ -25,32 +25,33 @@ namespace VELRITIX.Worker.JobAccounting.Helper
     /// </summary>
     protected void SetLocalGeneration()
     {
-      // The first, fourth and fifth generations are split into MFP and LP by Model.IsMFP. Second
-      // and third have one category each, and sixth always maps to the LP category.
+      // The generations in their order, SF, WC1, WC2, WC3, WC4 and GDI3, are the first to the sixth.
+      // The first, fourth and fifth are split into MFP and LP by Model.IsMFP. Second and third
+      // have one category each, and sixth always maps to the LP category.
       switch (Model.DeviceGeneration)
       {
-        case AccountModel.DeviceGenerations.First:
+        case AccountModel.DeviceGenerations.SF:
           LocalGeneration = Model.IsMFP
             ? LocalDeviceGeneration.FirstGenerationMFP
             : LocalDeviceGeneration.FirstGenerationLP;
           break;
-        case AccountModel.DeviceGenerations.Second:
+        case AccountModel.DeviceGenerations.WC1:
           LocalGeneration = LocalDeviceGeneration.SecondGeneration;
           break;
-        case AccountModel.DeviceGenerations.Third:
+        case AccountModel.DeviceGenerations.WC2:
           LocalGeneration = LocalDeviceGeneration.ThirdGeneration;
           break;
-        case AccountModel.DeviceGenerations.Fourth:
+        case AccountModel.DeviceGenerations.WC3:
           LocalGeneration = Model.IsMFP
             ? LocalDeviceGeneration.FourthGenerationMFP
             : LocalDeviceGeneration.FourthGenerationLP;
           break;
-        case AccountModel.DeviceGenerations.Fifth:
+        case AccountModel.DeviceGenerations.WC4:
           LocalGeneration = Model.IsMFP
             ? LocalDeviceGeneration.FifthGenerationMFP
             : LocalDeviceGeneration.FifthGenerationLP;
           break;
-        case AccountModel.DeviceGenerations.Sixth:
+        case AccountModel.DeviceGenerations.GDI3:
           LocalGeneration = LocalDeviceGeneration.SixthGenerationLP;
           break;
         default:

@@ -331,17 +331,17 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
 
             if (controller.UnlockSecurity())
             {
-                // Operation types other than AddUsers, ApplyUserSettings and RemoveUsers do
-                // nothing but unlock and relock the device.
-                if (type == OperationType.AddUsers)
+                // Operation types other than the account create, update and delete do nothing but
+                // unlock and relock the device.
+                if (type == OperationType.CreateDeviceAccountOperation)
                 {
                     controller.AddAccounts(accountsValues.ToArray());
                 }
-                else if (type == OperationType.ApplyUserSettings)
+                else if (type == OperationType.UpdateDeviceAccountOperation)
                 {
                     controller.EditAccounts(accountsValues.ToArray());
                 }
-                else if (type == OperationType.RemoveUsers)
+                else if (type == OperationType.DeleteDeviceAccountOperation)
                 {
                     controller.RemoveAccounts(accountsValues.ToArray());
                 }
@@ -775,15 +775,15 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
                 // properties are skipped.
                 if (entry.Key == accountIdProperty)
                 {
-                    // Operation types other than AddUsers and RemoveUsers keep Unknown here,
+                    // Operation types other than the account create and delete keep Unknown here,
                     // unlike GetSubTypeOperation, which falls back to ApplySettings.
                     var subTypeOperation = SubOperationType.Unknown;
 
-                    if (ops == OperationType.AddUsers)
+                    if (ops == OperationType.CreateDeviceAccountOperation)
                     {
                         subTypeOperation = SubOperationType.AddSettings;
                     }
-                    else if (ops == OperationType.RemoveUsers)
+                    else if (ops == OperationType.DeleteDeviceAccountOperation)
                     {
                         subTypeOperation = SubOperationType.RemoveSettings;
                     }
@@ -897,17 +897,17 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
     }
 
     /// <summary>
-    /// Both AddUsers and AddUsersFromUsb map to AddSettings. Every type not listed maps to
-    /// ApplySettings.
+    /// Both the account create and AddUsersFromUsb map to AddSettings. Every type not listed maps
+    /// to ApplySettings.
     /// </summary>
     private SubOperationType GetSubTypeOperation(OperationType d)
     {
         switch (d)
         {
-            case OperationType.AddUsers:
+            case OperationType.CreateDeviceAccountOperation:
             case OperationType.AddUsersFromUsb:
                 return SubOperationType.AddSettings;
-            case OperationType.RemoveUsers:
+            case OperationType.DeleteDeviceAccountOperation:
                 return SubOperationType.RemoveSettings;
             default:
                 return SubOperationType.ApplySettings;

@@ -22,7 +22,8 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
             GDI3 = 8,
             WC4 = 7,
             Nx_Generation = 9,
-            // Names the job accounting worker's helpers use; no caller fixes the numbers below.
+            // Names of the job accounting worker: First to Sixth stand for SF, WC1, WC2, WC3, WC4 and
+            // GDI3, which its helpers now name; no caller fixes the numbers below.
             First = 10,
             Second = 11,
             Third = 12,

@@ -102,7 +102,7 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
         public AccountModelGroupHandler()
         {
             accountModels = new Dictionary<string, AccountModel>();
-            HANDLER_FILENAME = @"Conf\AccountModelGroup.xml";
+            HANDLER_FILENAME = System.IO.Path.Combine("Conf", "AccountModelGroup.xml");
         }
 
         /// <summary>
