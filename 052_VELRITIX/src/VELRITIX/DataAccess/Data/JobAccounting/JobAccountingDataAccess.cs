@@ -564,10 +564,8 @@ namespace VELRITIX.DataAccess.Data.JobAccounting
                 var accountIds = new List<string>();
                 if (view.ViewType == AccountViewType.Dynamic || view.ViewType == AccountViewType.Static)
                 {
-                    // Only the first page of 15 rows is read. The arguments are passed as items
-                    // per page 1, page number 15 by position, so which value means what depends on
-                    // the parameter order of CreateQueryToGetAccounts.
-                    var queryGetAccounts = this.CreateQueryToGetAccounts(dbColumnNames, constraint, string.Empty, string.Empty, 1, 15);
+                    // Only the first page of 15 rows is read (items per page 15, page number 1).
+                    var queryGetAccounts = this.CreateQueryToGetAccounts(dbColumnNames, constraint, string.Empty, string.Empty, 15, 1);
                     accountIds = dbController.Select(queryGetAccounts, parameters.ToArray(), JobAccountingConverter.GetAccounts);
                 }
                 else

@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.AccountController;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.JobAccounting;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels.Node;
+using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
+using VELRITIX.Utility.DomainModel.JobAccounting.Params;
+using VELRITIX.Utility.DomainModel.JobAccounting.Values;
+using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels;
+using VELRITIX.Worker.JobAccounting.Helper;
+using VELRITIX.Worker.JobAccounting.Services;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Job accounting: the accounts of the stand-in printer (stubs/Printer, SNMP v2c on a free
+    /// loopback port) through 033's controller, made from the model table and the account object
+    /// map of Conf/, as 102's worker service adds, lists and deletes them (its store a stand-in
+    /// here); and the account views of 052 in a database of this fixture's own.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class JobAccountingTest
+    {
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                _port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
+
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [Test]
+        public void AnAccountIsAddedListedWithItsCountersAndDeleted()
+        {
+            var store = new Mock<IJobAccountingDataAccess>();
+            store.Setup(s => s.RefreshDeviceAccountSettings("dev-1", false, It.IsAny<AccountsDeviceValue>())).Returns(true);
+            store.Setup(s => s.RefreshDeviceAccountList("dev-1", It.IsAny<AccountsListValue>(), false, false, false, false, It.IsAny<decimal>())).Returns(true);
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(store.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            var controller = AccountController.GetController(adaptorParams, device.ModelName, "dev-1");
+            var worker = new JobAccountingWorkerService();
+            var status = OperationStatusInfo.NoError;
+            // As the worker's controller makes an account of the request.
+            var account = new DeviceAccountProperties(AccountController.GetDeviceModel(device.ModelName), false, false)
+                .GetAccountsValue(new UiAccountProp { Id = "2001", Values = new Dictionary<int, string> { [4353] = "2001" } });
+
+            var settings = worker.GetDeviceAccountSettings("dev-1", controller, ref status);
+            worker.ProcessDeviceAccounts(OperationType.JobAccountingAddDeviceAccounts, new[] { account }, controller, ref status);
+            var added = worker.GetDeviceAccountList("dev-1", settings, controller, ref status).Accounts;
+            worker.ProcessDeviceAccounts(OperationType.JobAccountingRemoveDeviceAccounts, new[] { account }, controller, ref status);
+            var left = worker.GetDeviceAccountList("dev-1", settings, controller, ref status).Accounts;
+
+            // What 065's supported functionality asks of the model table.
+            Assert.That(AccountController.CheckSupportedModel(device.ModelName), Is.True);
+            Assert.That(status, Is.EqualTo(OperationStatusInfo.NoError));
+            Assert.That(added.Select(a => (a.AccountID, a.Count_PrinterTotal, a.Count_PrinterFullColor)),
+                Is.EqualTo(new[] { ("Other", 7, 2), ("1001", 120, 45), ("1002", 30, 0), ("2001", 0, 0) }));
+            Assert.That(left.Select(a => a.AccountID), Is.EqualTo(new[] { "Other", "1001", "1002" }));
+        }
+
+        [Test]
+        public void AFolderAndAFixedViewAtTheRootAreStoredAndListedWithTheViewsAccounts()
+        {
+            var connectionString = TestDatabase.Create("ndmdb_ja");
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var accounts = new JobAccountingDataAccess();
+            accounts.RefreshDeviceAccountList("dev-1", new AccountsListValue(new List<AccountsValue> { new AccountsValue("1001"), new AccountsValue("1002") }), false, false, false, false, 0);
+
+            var folderId = accounts.AddFolder("Office", null);
+            var viewId = accounts.AddView(new StaticViewModel { Name = "Sales", Columns = new[] { AccountColumnsTypes.AccountId }, AccountsIds = new[] { "1001" } }, 0);
+
+            Assert.That(viewId, Is.Not.Null);
+            Assert.That(accounts.GetFolders().Select(n => (n.GetType(), n.Name, n.Id)),
+                Is.EqualTo(new[] { (typeof(FolderNode), "Office", folderId), (typeof(ViewNode), "Sales", viewId.Value) }));
+            Assert.That(accounts.GetAccountIdsForView(accounts.GetView(viewId.Value)), Is.EqualTo(new[] { "1001" }));
+        }
+    }
+}
