@@ -145,15 +145,15 @@ namespace AccountQueries
         public static string BuildFilteredSql(NotificationFilter filter)
         {
             var orderBy = OBROVIK.DataAccess.Data.Notifications.Queries.Queries.GetOrderBy(filter.Sort);
-            // Reads filter.Search.Column directly, so Search must not be null.
-            var where = OBROVIK.DataAccess.Data.Notifications.Queries.Queries.GetSearchWhere(filter.Search.Column);
+            // Without a search there is no WHERE.
+            var where = filter.Search == null ? string.Empty : OBROVIK.DataAccess.Data.Notifications.Queries.Queries.GetSearchWhere(filter.Search.Column);
 
             // @min and @max are 1-based inclusive row bounds: with min 21 and max 40, SKIP 20 and
-            // FIRST 20 return rows 21 to 40. The inner FIRST is page size formatted into the text,
-            // and INNER JOIN on DeviceNotifications keeps only device notifications.
+            // FIRST 20 return rows 21 to 40 of all the user's device notifications (the INNER JOIN
+            // on DeviceNotifications keeps only those).
             return $@"SELECT FIRST (@max-@min+1) SKIP (@min-1) *
                       FROM (
-                          SELECT FIRST {filter.Page.Items}
+                          SELECT
                               n.""notification_id"" AS Id,
                               n.""category"" AS Category,
                               n.""title"" AS Title,

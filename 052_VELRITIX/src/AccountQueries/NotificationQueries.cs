@@ -21,19 +21,17 @@ namespace AccountQueries
         public static string BuildPagedSelectQuery(NotificationFilter filter)
         {
             var orderBy = GetOrderBy(filter.Sort);
-            var searchWhere = GetSearchWhere(filter.Search.Column);
+            var searchWhere = filter.Search == null ? string.Empty : GetSearchWhere(filter.Search.Column);
 
-            // TOP takes the first Page.Items rows before numbering and before the search filter is
-            // applied, so the @min..@max window can only fall inside those rows. RowNumber starts
-            // at 1 and both bounds are inclusive. For example, @min=11 and @max=20 return ten
-            // rows.
+            // The @min..@max window is taken of all the searched rows. RowNumber starts at 1 and
+            // both bounds are inclusive. For example, @min=11 and @max=20 return ten rows.
             return $@"SELECT *
                       FROM
                         (
                           SELECT ROW_NUMBER() OVER ({orderBy}) AS RowNumber, t.*
                           FROM
                           (
-                            SELECT TOP {filter.Page.Items}
+                            SELECT
                               n.notification_id AS Id,
                                       n.category AS Category,
                               n.title AS Title,

@@ -28,8 +28,8 @@ namespace VELRITIX.DataAccess.Data.Notifications
         }
 
         /// <summary>
-        /// Returns at most count unread notifications for the user, newest first, skipping category
-        /// 1 rows that have no device row.
+        /// Returns at most count unread notifications for the user, newest first, skipping device
+        /// notifications that have no device row.
         /// </summary>
         public override IReadOnlyCollection<Notification> GetUnreadNotifications(int count, int userId)
         {

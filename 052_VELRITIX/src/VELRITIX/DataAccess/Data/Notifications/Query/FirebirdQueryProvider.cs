@@ -12,8 +12,8 @@ namespace VELRITIX.DataAccess.Data.Notifications.Query
     public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
     {
         /// <summary>
-        /// FIRST takes the row limit from the count parameter; the NOT clause hides category 1
-        /// notifications whose device row is missing, and the COALESCE falls back to the system
+        /// FIRST takes the row limit from the count parameter; the NOT clause hides device
+        /// notifications (category 2, NotificationCategory.Device) whose device row is missing, and the COALESCE falls back to the system
         /// notification's event type.
         /// </summary>
         public override string SelectTopNotifications => @"SELECT FIRST @count
@@ -52,7 +52,7 @@ namespace VELRITIX.DataAccess.Data.Notifications.Query
                     ON u.""user_id"" = un.""created_by_user_id""
               WHERE
                   inb.""user_id"" = @userId AND inb.""is_readen""=0
-                AND NOT(n.""category""=1 AND dn.""device_id"" IS NULL)
+                AND NOT(n.""category""=2 AND dn.""device_id"" IS NULL)
               ORDER BY
                   n.""timestamp"" DESC";
         /// <summary>
@@ -66,7 +66,7 @@ namespace VELRITIX.DataAccess.Data.Notifications.Query
                   LEFT JOIN ""DeviceNotifications"" AS dn
                     ON dn.""notification_id"" = n.""notification_id""
               WHERE inboxNotif.""user_id""=@userId AND inboxNotif.""is_readen""=0
-                  AND NOT(n.""category""=1 AND dn.""device_id"" IS NULL)";
+                  AND NOT(n.""category""=2 AND dn.""device_id"" IS NULL)";
         /// <summary>
         /// Returns one row per category; categories with no notifications produce no row.
         /// </summary>

@@ -46,7 +46,7 @@ namespace VELRITIX.DataAccess.Data.Notifications.Query
                 ON u.[user_id] = un.created_by_user_id
               WHERE
                 [in].[user_id] = @userId AND is_readen=0
-                AND NOT(n.category=1 AND dn.device_id IS NULL)
+                AND NOT(n.category=2 AND dn.device_id IS NULL)
               ORDER BY 
                   n.[timestamp] DESC";
 
@@ -61,7 +61,7 @@ namespace VELRITIX.DataAccess.Data.Notifications.Query
                   LEFT JOIN DeviceNotifications AS dn
                     ON dn.notification_id = n.notification_id
               WHERE [in].[user_id]=@userId AND [in].is_readen=0
-                  AND NOT(n.category=1 AND dn.device_id IS NULL)";
+                  AND NOT(n.category=2 AND dn.device_id IS NULL)";
         /// <summary>
         /// Counts across all users, grouped by category; empty categories are absent from the
         /// result.
