@@ -80,6 +80,7 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates
                     // source type leaves SourceIds as it was.
                     switch (template.SourceType)
                     {
+                        case SourceType.Device:
                         case SourceType.DeviceTemplate:
                             template.SourceIds = db.SelectMultiple(_queryProvider.SelectDeviceTemplateTargets,
                                 parameters, NotificationTemplateMapper.ReadTargetName).ToArray();
@@ -168,8 +169,8 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates
                     insertEmailReplyToCommand.ExecuteNonQuery();
                 }
 
-                // Every source type other than DeviceTemplate is written as a view target.
-                if (template.SourceType == SourceType.DeviceTemplate)
+                // Every source type other than ViewTemplate is written as a device target.
+                if (template.SourceType != SourceType.ViewTemplate)
                 {
                     var insertTemplateTargetParameter = db.CreateParameter($"deviceId", DBNull.Value);
                     var insertTemplateTargetCommand = db.CreateCommand(_queryProvider.InsertDeviceTemplateTarget,

@@ -22,13 +22,13 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
                       FROM ""DeviceNotificationTmplEmail""
                       WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""
                   ) AS RecipientsCount,
-                  	CASE dnt.""template_trgt""
-              		WHEN 0 THEN (
+                  	CASE
+              		WHEN dnt.""template_trgt"" <> 2 THEN (
               						SELECT COUNT(1)
               						FROM ""DeviceNotificationTmplTrg""
               						WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""
               					)
-              		WHEN 1 THEN (
+              		ELSE (
               						SELECT COUNT(1)
               						FROM ""ViewNotificationTmplTrg""
               						WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""
@@ -68,13 +68,13 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
                       FROM ""DeviceNotificationTmplEmail""
                       WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""
                   ) AS RecipientsCount,
-                  	CASE dnt.""template_trgt""
-              		WHEN 0 THEN (
+                  	CASE
+              		WHEN dnt.""template_trgt"" <> 2 THEN (
               						SELECT COUNT(1)
               						FROM ""DeviceNotificationTmplTrg""
               						WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""
               					)
-              		WHEN 1 THEN (
+              		ELSE (
               						SELECT COUNT(1)
               						FROM ""ViewNotificationTmplTrg""
               						WHERE ""device_notification_template_id"" = dnt.""device_notification_template_id""

@@ -33,13 +33,13 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
                     FROM DeviceNotificationTmplEmail
                     WHERE device_notification_template_id = dnt.device_notification_template_id
                   ) AS RecipientsCount,
-                    CASE dnt.template_trgt
-                      WHEN 0 THEN (
+                    CASE
+                      WHEN dnt.template_trgt <> 2 THEN (
                               SELECT COUNT(1)
                               FROM DeviceNotificationTmplTrg
                               WHERE device_notification_template_id = dnt.device_notification_template_id
                             )
-                      WHEN 1 THEN (
+                      ELSE (
                               SELECT COUNT(1)
                               FROM ViewNotificationTmplTrg
                               WHERE device_notification_template_id = dnt.device_notification_template_id
@@ -81,13 +81,13 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
                   FROM DeviceNotificationTmplEmail
                   WHERE device_notification_template_id = dnt.device_notification_template_id
                 ) AS RecipientsCount,
-                  CASE dnt.template_trgt
-                  WHEN 0 THEN (
+                  CASE
+                  WHEN dnt.template_trgt <> 2 THEN (
                           SELECT COUNT(1)
                           FROM DeviceNotificationTmplTrg
                           WHERE device_notification_template_id = dnt.device_notification_template_id
                         )
-                  WHEN 1 THEN (
+                  ELSE (
                           SELECT COUNT(1)
                           FROM ViewNotificationTmplTrg
                           WHERE device_notification_template_id = dnt.device_notification_template_id
