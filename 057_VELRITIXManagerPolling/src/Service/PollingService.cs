@@ -583,7 +583,12 @@ namespace VELRITIX.Manager.Polling.Service
                 model.OperationTypes.Contains(OperationType.PollForCountersNewWifi) || model.OperationTypes.Contains(OperationType.PollForCountersLegacyWifi) ||
                 model.OperationTypes.Contains(OperationType.PollForDeviceInformation) || model.OperationTypes.Contains(OperationType.PollForDeviceInformationNewWifi) ||
                 model.OperationTypes.Contains(OperationType.PollForDeviceInformationLegacyWifi) || model.OperationTypes.Contains(OperationType.PollForActivity) ||
-                model.OperationTypes.Contains(OperationType.PollForAlertsLegacyWifi) || model.OperationTypes.Contains(OperationType.PollForAlertsNewWifi))
+                model.OperationTypes.Contains(OperationType.PollForAlertsLegacyWifi) || model.OperationTypes.Contains(OperationType.PollForAlertsNewWifi) ||
+                // The device worker's (091) polling jobs and forced refreshes.
+                model.OperationTypes.Contains(OperationType.DeviceAlertsPolling) || model.OperationTypes.Contains(OperationType.AlertsPollingForced) ||
+                model.OperationTypes.Contains(OperationType.CountersPolling) || model.OperationTypes.Contains(OperationType.CountersPollingForced) ||
+                model.OperationTypes.Contains(OperationType.TonerCountersPolling) || model.OperationTypes.Contains(OperationType.TonerCountersPollingForced) ||
+                model.OperationTypes.Contains(OperationType.DevicePropertiesPolling) || model.OperationTypes.Contains(OperationType.GetFunctionalityPolling))
             {
                 // Ratings are read once before the loop. A device inserted in this loop is
                 // therefore not in the list if it appears again in the same task.
@@ -612,6 +617,13 @@ namespace VELRITIX.Manager.Polling.Service
                                 {
                                     pollingResult = JsonConvert.DeserializeObject<PollingJobResult>(result);
                                 }
+                            }
+
+                            // The device worker (091) gives its result as the value of its DevicePolling sub operation.
+                            var devicePolling = json.SubOperation?.FirstOrDefault(sub => sub.Type == SubOperationType.DevicePolling)?.Value;
+                            if (pollingResult == null && !String.IsNullOrWhiteSpace(devicePolling))
+                            {
+                                pollingResult = JsonConvert.DeserializeObject<PollingJobResult>(devicePolling);
                             }
                         }
                     }

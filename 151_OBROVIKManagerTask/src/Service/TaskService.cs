@@ -115,7 +115,7 @@ namespace OBROVIK.Manager.Task.Service
 
                 var task = DataAccess.GetTaskByTaskId(taskId);
                 var definition = ReadDefinition(task?.JsonDefinitions);
-                if (definition != null)
+                if (definition != null && definition.TriggerDefinition == null)
                     Schedule(taskId, definition.Schedule, ScheduledTime(definition), definition.RecurringTaskSettings);
             }
             return changed;
@@ -361,6 +361,10 @@ namespace OBROVIK.Manager.Task.Service
 
         private void Schedule(int taskId, CreateTask createTask)
         {
+            // A task with a trigger definition runs when the rule manager starts it for its event.
+            if (createTask.triggerDefinition != null)
+                return;
+
             var definition = ReadDefinition(createTask.jsonDefinition);
             var scheduledTime = (DateTime?)createTask.scheduledTime ?? DateTime.UtcNow;
             Schedule(taskId, createTask.schedule, scheduledTime, definition?.RecurringTaskSettings);

@@ -33,8 +33,13 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.RuleChecker
                 case TrackedProperty.FirmwareEngineFirmware:
                 case TrackedProperty.FirmwareEnhancementPackageFirmware:
                     return new StringRuleChecker();
-                // The toner percentages and the waste-toner information are grouped under one
-                // checker. Moving one of them to another group changes how its changes are judged.
+                // The toner levels, the toner percentages and the waste-toner information are
+                // grouped under one checker. Moving one of them to another group changes how its
+                // changes are judged.
+                case TrackedProperty.BlackCartridge:
+                case TrackedProperty.CyanCartridge:
+                case TrackedProperty.MagentaCartridge:
+                case TrackedProperty.YellowCartridge:
                 case TrackedProperty.TonerCyanPercentage:
                 case TrackedProperty.TonerBlackPercentage:
                 case TrackedProperty.TonerMagentaPercentage:
