@@ -24,6 +24,10 @@ namespace VELRITIX.Manager.Polling.Scheduler
         /// Categories absent here, such as AccountCounters, have no operation type.
         /// </summary>
         public static Dictionary<PollingCategory, OperationType> categoryToOperation = new Dictionary<PollingCategory, OperationType>() {
+            {PollingCategory.DeviceAlerts, OperationType.DeviceAlertsPolling},
+            {PollingCategory.Counters, OperationType.CountersPolling},
+            {PollingCategory.TonerLevel, OperationType.TonerCountersPolling},
+            {PollingCategory.DeviceInformation, OperationType.DevicePropertiesPolling},
             {PollingCategory.Standard, OperationType.DeviceStatus},
             {PollingCategory.Suppliers, OperationType.Consumables},
             {PollingCategory.JobStatus, OperationType.JobsInfo},

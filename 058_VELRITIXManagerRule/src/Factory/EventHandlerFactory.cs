@@ -27,6 +27,7 @@ namespace VELRITIX.Manager.Rule.Factory
             switch (eventType)
             {
                 case ApplicationEventType.DevicesDiscovered:
+                case ApplicationEventType.NewDevicesDiscovered:
                     // Fully qualified because another handler of the same name is in scope through
                     // the imported namespaces.
                     return new VELRITIX.Manager.Rule.EventHandler.DevicesDiscoveredHandler();
@@ -54,6 +55,7 @@ namespace VELRITIX.Manager.Rule.Factory
                 case ApplicationEventType.GWReset:
                     return new GWResetHandler();
                 case ApplicationEventType.GWPollingCompleted:
+                case ApplicationEventType.EventGWPollingCompleted:
                     return new GWPollingCompletedHandler();
                 case ApplicationEventType.GWManualRegistered:
                     return new GWManualRegisteredHandler();

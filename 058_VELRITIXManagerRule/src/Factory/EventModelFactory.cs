@@ -30,6 +30,7 @@ namespace VELRITIX.Manager.Rule.Factory
                     model = JsonConvert.DeserializeObject<UserSessionBeginEventModel>(jsonModel);
                     break;
                 case ApplicationEventType.DevicesDiscovered:
+                case ApplicationEventType.NewDevicesDiscovered:
                     model = JsonConvert.DeserializeObject<DevicesDiscoveredEventModel>(jsonModel);
                     break;
                 case ApplicationEventType.TaskFinished:
@@ -58,6 +59,7 @@ namespace VELRITIX.Manager.Rule.Factory
                     model = JsonConvert.DeserializeObject<GWResetEventModel>(jsonModel);
                     break;
                 case ApplicationEventType.GWPollingCompleted:
+                case ApplicationEventType.EventGWPollingCompleted:
                     model = JsonConvert.DeserializeObject<GWPollingCompletedEventModel>(jsonModel);
                     break;
                 case ApplicationEventType.GWManualRegistered:
