@@ -23,7 +23,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Activation
             {
             };
 
-            RegisterService(TonerReplacementPredictionServiceId, ServiceName.TonerReplacementPrediction, operations);
+            RegisterService(TonerReplacementPredictionServiceId, ServiceName.TonerReplacementPredictionService, operations);
         }
 
         protected override void InitializeInternal(IServiceCollection services)
