@@ -74,7 +74,7 @@ namespace VELRITIX.Analytics.DataCollector.SystemConfiguration
             systemConfigurationInformationModel.DBType = ByName<DatabaseType>(systemInformation.DatabaseType);
             systemConfigurationInformationModel.DBName = ByName<DatabaseName>(systemInformation.DatabaseName);
             systemConfigurationInformationModel.AdminsCount = allSystemUsers.Where(user => user.Role == UserRoles.TenantAdmin && user.UserId != 1).Count();
-            systemConfigurationInformationModel.AdminsCount = allSystemUsers.Where(user => user.Role == UserRoles.SystemAdmin).Count();
+            systemConfigurationInformationModel.UsersCount = allSystemUsers.Where(user => user.Role == UserRoles.User).Count();
 
             // Only the detected database gets its extra fields; for any other DBName the version,
             // device count and region fields stay at their defaults.

@@ -42,7 +42,7 @@ namespace VELRITIX.Utility.DomainModel.Polling.Enum
         UsbDeviceInformation = UsbDeviceInfo,
         /// <summary>Same value as AccountCounters.</summary>
         AccountingCounters = AccountCounters,
-        // Members the callers use.
-        Information = 19
+        /// <summary>Same value as DeviceInformation.</summary>
+        Information = DeviceInformation
     }
 }
