@@ -51,6 +51,10 @@ namespace Stubs.Printer
             AddMediaProfileOperations();
             AddCloudAccessOperations();
             AddAddressBookOperations();
+            AddAddressBookDeleteOperations();
+            AddNetworkSettingOperations();
+            AddCertificateRevocationOperations();
+            AddCertificateAreaOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

@@ -1,4 +1,4 @@
-// Stand-in printer: the certificate side of its SOAP services (the admin check of the device settings service and the certificate management service), keeping imported certificates in memory.
+// Stand-in printer: the certificate side of its SOAP services (the certificate management service; the device settings service's get_network_setting, which its admin check calls, is in SoapNetworkSettings.cs), keeping imported certificates in memory.
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 
@@ -7,7 +7,8 @@ namespace Stubs.Printer
     /// <summary>
     /// The device certificate areas DEVICE_1..DEVICE_5: an import (PKCS#12 and its password) is read
     /// as a certificate with its key and kept in the area it names; the status lists every area,
-    /// ACTIVE where one is kept, and the view gives its certificate. The root areas ROOT_1..ROOT_5 hold
+    /// ACTIVE where one is kept, with the protocols assigned to
+    /// it (SoapCertificateAreas.cs), and the view gives its certificate. The root areas ROOT_1..ROOT_5 hold
     /// none (INACTIVE).
     /// The device asks for no authentication (get_authentication_status answers OFF), so these calls
     /// need no session.
@@ -19,7 +20,6 @@ namespace Stubs.Printer
 
         private void AddCertificateOperations()
         {
-            Operations["setting/device_setting/get_network_setting"] = (request, token) => Answer(request, ("result", "OK"));
             Operations["setting/certificate_management/get_device_certificate_status"] = (request, token) => CertificateStatus(request, token);
             Operations["setting/certificate_management/get_root_certificate_status"] = (request, token) => RootStatus(request);
             Operations["setting/certificate_management/import_ca_issued_certificate"] = (request, token) => ImportCertificate(request, token);
@@ -33,7 +33,8 @@ namespace Stubs.Printer
             {
                 return Answer(request, ("result", "OK")).Concat(DeviceAreas.Select(area => new XElement(ns + "information",
                     new XElement(ns + "installation_area", area),
-                    new XElement(ns + "status", _certificates.ContainsKey(area) ? "ACTIVE" : "INACTIVE")))).ToList();
+                    new XElement(ns + "status", _certificates.ContainsKey(area) ? "ACTIVE" : "INACTIVE"),
+                    AssignedProtocols(area, ns)))).ToList();
             }
         }
 
