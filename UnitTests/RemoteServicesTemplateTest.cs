@@ -43,6 +43,21 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ADevicesProxySettingIsRead()
+        {
+            // A device's answer to get_network_setting for the proxy, read as 046's settings read
+            // takes it: its result and its http_proxy entry.
+            var answer = "<get_network_settingResponse xmlns:ns1=\"" + DeviceSettingService.@namespace + "\"><ns1:result>normal</ns1:result>" +
+                "<ns1:information><ns1:http_proxy><ns1:proxy_mode>off</ns1:proxy_mode><ns1:proxy_auto_configuration_script><ns1:script_enable>off</ns1:script_enable>" +
+                "</ns1:proxy_auto_configuration_script></ns1:http_proxy></ns1:information></get_network_settingResponse>";
+            var response = (get_network_settingResponse)new XmlSerializer(typeof(get_network_settingResponse)).Deserialize(new StringReader(answer));
+
+            Assert.That(response.result, Is.EqualTo(RESULT_CODE_TYPE.normal));
+            Assert.That((response.information.http_proxy.proxy_mode, response.information.http_proxy.proxy_auto_configuration_script.script_enable),
+                Is.EqualTo((PROXY_MODE_TYPE.off, ON_OFF_TYPE.off)));
+        }
+
+        [Test]
         public void AnExportedTemplateIsImportedAndAnEditedOneRefused()
         {
             IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddLogging().BuildServiceProvider()));

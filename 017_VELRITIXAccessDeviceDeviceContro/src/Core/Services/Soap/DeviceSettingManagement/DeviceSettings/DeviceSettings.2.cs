@@ -806,11 +806,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    // The entries that reach enum types naming no values (which the XML serializer refuses, so no
+    // get_network_setting answer could be read) are not read: of them only the scep entry has a
+    // reader (036's SCEP server settings), which finds none.
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public class NETWORK_SETTING_ENTRY {
 
         private OPTION_NIC_ENTRY option_nicField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public OPTION_NIC_ENTRY option_nic {
             get {
                 return option_nicField;
@@ -844,6 +848,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private SCEP_SETTING_ENTRY scepField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SCEP_SETTING_ENTRY scep {
             get {
                 return scepField;
@@ -877,6 +882,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private IPV4_ENTRY ipv4Field;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IPV4_ENTRY ipv4 {
             get {
                 return ipv4Field;
@@ -900,6 +906,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private IPV6_ENTRY ipv6Field;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IPV6_ENTRY ipv6 {
             get {
                 return ipv6Field;
@@ -934,6 +941,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private NETWARE_ENTRY netwareField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public NETWARE_ENTRY netware {
             get {
                 return netwareField;
@@ -990,6 +998,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private POP3_ENTRY pop3Field;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public POP3_ENTRY pop3 {
             get {
                 return pop3Field;
@@ -1013,6 +1022,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private SMTP_ENTRY smtpField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SMTP_ENTRY smtp {
             get {
                 return smtpField;
@@ -1024,6 +1034,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private EMAIL_ENTRY emailField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public EMAIL_ENTRY email {
             get {
                 return emailField;
@@ -1090,6 +1101,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private SNMP_V3_ENTRY snmp_v3Field;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SNMP_V3_ENTRY snmp_v3 {
             get {
                 return snmp_v3Field;
@@ -1123,6 +1135,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private SECURE_PROTOCOLS_ENTRY secure_protocolsField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SECURE_PROTOCOLS_ENTRY secure_protocols {
             get {
                 return secure_protocolsField;
@@ -1134,6 +1147,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private IEEE_802_1X_ENTRY ieee_802_1xField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IEEE_802_1X_ENTRY ieee_802_1x {
             get {
                 return ieee_802_1xField;
@@ -1145,6 +1159,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private IPSEC_ENTRY ipsecField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IPSEC_ENTRY ipsec {
             get {
                 return ipsecField;
@@ -1157,6 +1172,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         private IPSEC_RULE_ENTRY[] ipsec_rulesField;
 
         [System.Xml.Serialization.XmlElementAttribute("ipsec_rules")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public IPSEC_RULE_ENTRY[] ipsec_rules {
             get {
                 return ipsec_rulesField;
@@ -1234,6 +1250,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private DSM_ENTRY dsmField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public DSM_ENTRY dsm {
             get {
                 return dsmField;
@@ -1289,6 +1306,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private WIRELESS_LAN_ENTRY wireless_lanField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public WIRELESS_LAN_ENTRY wireless_lan {
             get {
                 return wireless_lanField;
@@ -1322,6 +1340,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private PRIORITY_NETWORK_ENTRY priority_networkField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public PRIORITY_NETWORK_ENTRY priority_network {
             get {
                 return priority_networkField;
@@ -1344,6 +1363,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private FAX_SERVER_SMTP_ENTRY fax_server_smtpField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public FAX_SERVER_SMTP_ENTRY fax_server_smtp {
             get {
                 return fax_server_smtpField;
@@ -1399,6 +1419,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private SYSLOG_ENTRY syslogField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SYSLOG_ENTRY syslog {
             get {
                 return syslogField;
@@ -1410,6 +1431,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private S_MIME_ENTRY s_mimeField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public S_MIME_ENTRY s_mime {
             get {
                 return s_mimeField;
@@ -1443,6 +1465,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private CLOUD_INTERFACE_ENTRY cloud_interfaceField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public CLOUD_INTERFACE_ENTRY cloud_interface {
             get {
                 return cloud_interfaceField;
@@ -1573,7 +1596,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.cydalio.com/ws/km-wsdl/setting/device_setting")]
+    // Read in the namespace the device setting service is called and answers in (DeviceSettingService.@namespace).
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public class get_network_settingResponse {
         
@@ -1590,9 +1614,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private NETWORK_SETTING_ENTRY informationField;
 
-        // NETWORK_SETTING_ENTRY reaches 55 enum types that name no values, which the XML
-        // serializer refuses (the whole response could not be read): it is not read, the result is.
-        [System.Xml.Serialization.XmlIgnore]
         public NETWORK_SETTING_ENTRY information {
             get {
                 return informationField;
