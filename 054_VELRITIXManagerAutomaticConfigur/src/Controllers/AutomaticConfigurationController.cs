@@ -221,9 +221,8 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Controllers
 		[Produces(typeof(int))]
 		public async Task<IActionResult> UploadData(IFormFile data)
 		{
-			// UploadData is not awaited. Whatever it returns is wrapped in the 200 response as is,
-			// and the method still runs to completion synchronously.
-			return new OkObjectResult(service.UploadData(data));
+			// Whatever UploadData returns is wrapped in the 200 response as is.
+			return new OkObjectResult(await service.UploadData(data));
 		}
 
 		#endregion

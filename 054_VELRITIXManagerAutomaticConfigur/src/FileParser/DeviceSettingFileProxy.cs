@@ -23,7 +23,7 @@ public class DeviceSettingFileProxy : DeviceSettingBaseFileProxy
 	{
 		// The ids are joined with commas, so ["a","b"] is sent as "a,b"; an empty array sends an
 		// empty string.
-		var result = PostHelper.PostFile(DeviceSettingsRoutes.DeviceSettingRouteHelper(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceSettingsService).Result.ServiceEndpoint.ToString(), "settings/template/load"), file, REQUSET_PARAM, XML_NAME, "deviceIds", string.Join(",", deviceIds)).Result;
+		var result = PostHelper.PostFile(DeviceSettingsRoutes.DeviceSettingRouteHelper(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceSettings).Result.ServiceEndpoint.ToString(), "settings/template/load"), file, REQUSET_PARAM, XML_NAME, "deviceIds", string.Join(",", deviceIds)).Result;
 
 		if (result.StatusCode != HttpStatusCode.OK)
 		{

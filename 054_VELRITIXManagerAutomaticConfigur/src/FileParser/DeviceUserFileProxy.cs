@@ -29,7 +29,7 @@ public class DeviceUserFileProxy : BaseZipFileProxy<DeviceUsersConfigurationInfo
 	/// </summary>
 	public override DeviceUsersConfigurationInfo GetFeatureModel(MemoryStream file)
 	{
-		var result = PostHelper.PostFile(UserManagementRoutes.GetRoute(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.UserManagement).Result.ServiceEndpoint.ToString(), "template/load"), file, fileParam, _fileName).Result;
+		var result = PostHelper.PostFile(UserManagementRoutes.GetRoute(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceUsers).Result.ServiceEndpoint.ToString(), "template/load"), file, fileParam, _fileName).Result;
 		if (result.StatusCode != HttpStatusCode.OK)
 		{
 			return null;
@@ -46,7 +46,7 @@ public class DeviceUserFileProxy : BaseZipFileProxy<DeviceUsersConfigurationInfo
 	/// </summary>
 	public List<Tuple<string, Stream>> GetFile(DeviceUsersConfigurationInfo model, string[] deviceIds, string replicateDeviceId, int? taskId)
 	{
-		var route = UserManagementRoutes.GetRoute(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.UserManagement).Result.ServiceEndpoint.ToString(), "template/save");
+		var route = UserManagementRoutes.GetRoute(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceUsers).Result.ServiceEndpoint.ToString(), "template/save");
 		var request = new SaveDeviceUsersConfigurationRequest()
 		{
 			DeviceIds = deviceIds,

@@ -214,7 +214,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
 
 			#region TCP Send Data
 
-			var tcpSendDataService = await m_registryService.GetService(ServiceName.TCPSendData);
+			var tcpSendDataService = await m_registryService.GetService(ServiceName.VELRITIX_Service_TCP_SendData_Title);
 			if (tcpSendDataService != null)
 			{
 				var route = TCPSendDataRoutes.TcpSendDataRouteHelper(tcpSendDataService.ServiceEndpoint.ToString(), "model");

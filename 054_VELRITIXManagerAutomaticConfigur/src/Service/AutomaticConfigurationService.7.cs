@@ -28,7 +28,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
 
             // The service registry is queried before the route is built because the route is
             // derived from the registered endpoint.
-            var serviceDefintion = await _serviceRegistry.GetService(ServiceName.DeviceSettingsConfigurationService);
+            var serviceDefintion = await _serviceRegistry.GetService(ServiceName.DeviceSettings);
 
             var restartType = DeviceSettingsRoutes.DeviceSettingRouteHelper(serviceDefintion.ServiceEndpoint.ToString(),"settings/restart/type");
 
@@ -41,7 +41,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
         /// </summary>
         public async Task<IEnumerable<Operation>> ExecuteDeviceUsersOperationAsync(DeviceUsersConfigurationInfo deviceUsersConfigurationInfo, int? userId, string userName)
         {
-            var serviceDefinition = await _serviceRegistry.GetService(ServiceName.UserManagementService);
+            var serviceDefinition = await _serviceRegistry.GetService(ServiceName.DeviceUsers);
 
             string jobAccountingHostFullName = UserManagementRoutes.GetRoute(serviceDefinition.ServiceEndpoint.ToString(), "operations");
             // Only this call passes an explicit Newtonsoft.Json serializer, along with the

@@ -41,8 +41,9 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
   {
     string address = (await _serviceRegistry.GetService(ServiceName.DeviceSettings)).ServiceEndpoint.ToString();
     string baseEndpoint = DeviceSettingsRoutes.DeviceSettingRouteHelper(address, "settings/");
-    // The device identifier travels as a query parameter named deviceId.
-    return await PostHelper.GetRequestParams<DeviceSettingsSectionsValues>
+    // The device identifier travels as a query parameter named deviceId; the service answers the
+    // device's values, which make the device settings section.
+    var deviceSettings = await PostHelper.GetRequestParams<DeviceSettingsValues>
     (
       baseEndpoint,
       new Dictionary<string, string>
@@ -52,6 +53,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
         }
       }
     );
+    return new DeviceSettingsSectionsValues { DeviceSettings = deviceSettings };
   }
 
   public Task<int> LoadAddressBookFromDevice(string deviceId) => GetAddressBookId(deviceId);
@@ -68,9 +70,8 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
 
   public async Task<IEnumerable<Operation>> TcpSendDataSend(TcpSendDataConfigurationInfo info)
   {
-    // Send-data operations are addressed through the API routing service rather than a dedicated
-    // service entry.
-    string deviceUrl = (await _serviceRegistry.GetService(ServiceName.ApiRouting)).ServiceEndpoint.ToString();
+    // Send-data operations go to the TCP send data service, under the name it registers.
+    string deviceUrl = (await _serviceRegistry.GetService(ServiceName.VELRITIX_Service_TCP_SendData_Title)).ServiceEndpoint.ToString();
     string baseEndpoint = TCPSendDataRoutes.TcpSendDataRouteHelper(deviceUrl, "operations");
 
     return await PostConfigurationAsync
@@ -118,7 +119,7 @@ public partial class AutomaticConfigurationService : IAutomaticConfigurationServ
 
   public async Task<int> UploadApplicationToDevicesThroughTcpSendData(IFormFile package)
   {
-    string address = (await _serviceRegistry.GetService(ServiceName.ApiRouting)).ServiceEndpoint.ToString();
+    string address = (await _serviceRegistry.GetService(ServiceName.VELRITIX_Service_TCP_SendData_Title)).ServiceEndpoint.ToString();
     string baseEndpoint = TCPSendDataRoutes.TcpSendDataRouteHelper(address, "upload");
 
     var memoryStream = new MemoryStream();

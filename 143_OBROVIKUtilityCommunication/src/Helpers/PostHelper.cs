@@ -94,10 +94,11 @@ namespace OBROVIK.Utility.Communication.Helpers
             return Client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
         }
 
-        /// <summary>Gets with a JSON body and query parameters; the reply is returned as is, for reading as a stream.</summary>
+        /// <summary>Posts a JSON body with query parameters (the template save routes its callers name take
+        /// POST); the reply is returned as is, for reading as a stream.</summary>
         public static Task<HttpResponseMessage> GetRequestParamsAsStream<T>(string url, T body, IDictionary<string, string> parameters)
         {
-            var request = new HttpRequestMessage(HttpMethod.Get, AddQuery(url, parameters))
+            var request = new HttpRequestMessage(HttpMethod.Post, AddQuery(url, parameters))
             {
                 Content = CreateContent(JsonHelpers.Serialize(body))
             };

@@ -25,7 +25,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.FileParser.Abstract
         {
             // Blocks on the registry lookup to build the save URL from the device-setting service
             // endpoint.
-            string route = DeviceSettingsRoutes.DeviceSettingRouteHelper(IoC.Instance().Get<OBROVIK.Utility.Communication.Clients.Abstract.IRegistryClient>().GetService(OBROVIK.Utility.DomainModel.Service.ServiceName.DeviceSetting).Result.ServiceEndpoint.ToString(),
+            string route = DeviceSettingsRoutes.DeviceSettingRouteHelper(IoC.Instance().Get<OBROVIK.Utility.Communication.Clients.Abstract.IRegistryClient>().GetService(OBROVIK.Utility.DomainModel.Service.ServiceName.DeviceSettings).Result.ServiceEndpoint.ToString(),
                 "settings/template/save");
             var result = PostHelper.GetRequestParamsAsStream(route,
                 model.DeviceSetting,
