@@ -266,7 +266,7 @@ namespace VELRITIX.AccessDevice.CertificateController
                     if (rslt == VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.RESULT_CODE_TYPE.SUCCESS)
                     {
                         logger.LogInformation( "SoapCertificateController.GetExistingDeviceCertificates(): certificateDataRequestResult.result = RESULT_CODE_TYPE.SUCCESS");
-                        KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.PEM, ToDomain(deviceCertificateStatusEntry.status), ToDomain(deviceCertificateStatusEntry.installation_area));
+                        KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.Device, ToDomain(deviceCertificateStatusEntry.status), ToDomain(deviceCertificateStatusEntry.installation_area));
                         KmUtilityDomainMapping.Models.CertificateHelper helper = new KmUtilityDomainMapping.Models.CertificateHelper(certificateData);
                         certificateWrapper.Certificate = helper.GetX509Certificate();
                         certificateWrapper.Content = helper.X64EncodedString;
@@ -308,13 +308,13 @@ namespace VELRITIX.AccessDevice.CertificateController
                     }
                     else
                     {
-                        KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.PEM, KmUtilityDomainEnumMapping.CertificateStatusType.INACTIVE, ToDomain(deviceCertificateStatusEntry.installation_area));
+                        KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.Device, KmUtilityDomainEnumMapping.CertificateStatusType.INACTIVE, ToDomain(deviceCertificateStatusEntry.installation_area));
                         existingCertificates.Add(certificateWrapper);
                     }
                 }
                 else if (!isEmailCertificate) // filter out email certificate
                 {
-                    KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.PEM, KmUtilityDomainEnumMapping.CertificateStatusType.NOT_AVAILABLE, ToDomain(deviceCertificateStatusEntry.installation_area));
+                    KmUtilityDomainMapping.Models.CertificateWrapper certificateWrapper = new KmUtilityDomainMapping.Models.CertificateWrapper(KmUtilityDomainCertificateEnumMapping.CertificateType.Device, KmUtilityDomainEnumMapping.CertificateStatusType.NOT_AVAILABLE, ToDomain(deviceCertificateStatusEntry.installation_area));
                     certificateWrapper.Expiration = null;
                     certificateWrapper.ScepStatus = GetSCEPStatus(deviceCertificateStatusEntry.scep_enrollment_status);
                     existingCertificates.Add(certificateWrapper);
