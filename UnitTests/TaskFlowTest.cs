@@ -266,6 +266,20 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheResultAnOperationEndsWithIsTheTasksStoredResult()
+        {
+            // As a worker's report of a revocation check ends its operation; 052's certificate data
+            // access reads the task's result as the certificate service does.
+            var tasks = IoC.Instance().Get<ITaskDataAccess>();
+            int taskId = tasks.CreateTask(new CreateTask { taskName = "check", createdBy = "admin" });
+            int operationId = tasks.CreateOperation(new CreateOperation { taskId = taskId, operationType = OperationType.CheckRevocationStatus, target = "dev-1" });
+            const string result = "{\"subOperation\":[{\"value\":\"VALIDATE_STATUS_OK\"}]}";
+            tasks.UpdateOperationStatus(new OperationStatusUpdate { OperationId = operationId, Status = OperationStatus.Succeeded, Result = result });
+
+            Assert.That(new VELRITIX.DataAccess.Data.Certificate.CertificateDataAccess().GetJsonResultFromOperation(taskId), Is.EqualTo(result));
+        }
+
+        [Test]
         public void TheEndOfATaskReachesTheServicesSubscribedToIt()
         {
             int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-5"));

@@ -244,7 +244,7 @@ namespace VELRITIX.Service.SCEP.Services
             var operations = (details.DeviceOperations ?? new List<DeviceOperationsDetails>())
                 .SelectMany(d => d.OperationDetails ?? new List<OperationResult>()).ToList();
             var skipped = operations.Count(o => o.ResultJson?.Contains(nameof(OperationStatusInfo.CERTIFICATE_INSTALLATION_NOT_REQUIRED)) == true);
-            var successful = operations.Count(o => o.Status == OperationStatus.Success) - skipped;
+            var successful = operations.Count(o => o.Status == OperationStatus.Succeeded) - skipped;
             return new ImportPackageStatus
             {
                 StatusResult = new TaskStatusResult { PercentageDone = details.TaskDetails.PercentageDone },

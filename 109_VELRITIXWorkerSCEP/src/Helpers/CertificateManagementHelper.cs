@@ -145,7 +145,8 @@ namespace VELRITIX.Worker.SCEP.Helpers
                 log.LogError(ex, "Install(): Unknown exception occurred during saving installed certificates to database. DeviceId - " + LogProtector.Hash(deviceIdentifier));
                 return OperationStatusInfo.Unknown;
             }
-            return OperationStatusInfo.OK;
+            // The worker controller takes SUCCESS for an installed certificate.
+            return OperationStatusInfo.SUCCESS;
         }
 
         private OperationStatusInfo CheckExitingAndTableCondition(SCEPCertificate certificate, InstallSettings installSettings)
@@ -291,7 +292,9 @@ namespace VELRITIX.Worker.SCEP.Helpers
 
         private bool TrueStatus(OperationStatusInfo statusInfo)
         {
-            return statusInfo == OperationStatusInfo.OK;
+            // The steps here report OK; the device certificate controller reports a done step as
+            // Success.
+            return statusInfo == OperationStatusInfo.OK || statusInfo == OperationStatusInfo.Success;
         }
     }
 }

@@ -735,7 +735,7 @@ namespace VELRITIX.Worker.SCEP.Services
             {
                 return result.StatusInfo;
             }
-            return OperationStatusInfo.UNKNOWN_OPERATION_STATUS;
+            return OperationStatusInfo.SUCCESS;
 
         }
 

@@ -270,13 +270,15 @@ namespace OBROVIK.DataAccess.Data.Task
 
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                return controller.ExecuteNonQuery(
+                var changed = controller.ExecuteNonQuery(
                     TaskQueries.UpdateOperationStatus,
                     controller.CreateParameter("operationStatus", Convert.ToInt32(operationStatus.Status)),
                     controller.CreateParameter("complete", (int)OperationProgress.Complete),
                     controller.CreateBlobParameter("resultJson", operationStatus.Result),
                     controller.CreateParameter("updateTime", DateTime.UtcNow),
                     controller.CreateParameter("operationId", operationStatus.OperationId));
+                controller.ExecuteNonQuery(TaskQueries.InsertTempOperation, controller.CreateParameter("operationId", operationStatus.OperationId));
+                return changed;
             }
         }
 

@@ -107,6 +107,11 @@ namespace OBROVIK.DataAccess.Data.Task.Query
                 ""result_json"" = COALESCE(@resultJson, ""result_json""), ""update_time"" = @updateTime
                 WHERE ""operation_id"" = @operationId";
 
+        // The result an operation finished with, kept for its task in "TempOperations", where the
+        // services read a task's result (052's SelectJsonResult).
+        internal const string InsertTempOperation = @"INSERT INTO ""TempOperations"" (""jsonResult"", ""task_id"")
+                SELECT ""result_json"", ""task_id"" FROM ""Operations"" WHERE ""operation_id"" = @operationId AND ""result_json"" IS NOT NULL";
+
         internal const string SelectDeviceOperations = @"SELECT ""operation_id"", ""operation_type"", ""operation_status_id"", ""operation_progress"",
                 ""retries_attempted"", ""target"", ""result_json"" FROM ""Operations"" WHERE ""task_id"" = @taskId";
 
