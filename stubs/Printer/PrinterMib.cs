@@ -1,6 +1,7 @@
 // Stand-in printer: the objects it serves, loaded from printer.json and kept in memory (sets change only the memory copy).
 using System.Globalization;
 using System.Net;
+using System.Text;
 using System.Text.Json;
 using Lextm.SharpSnmpLib;
 
@@ -25,6 +26,16 @@ namespace Stubs.Printer
 
         /// <summary>The private object the SNMP restart controller sets to 2 for a network restart.</summary>
         private static readonly ObjectIdentifier NetworkRestart = new ObjectIdentifier("1.3.6.1.4.1.1347.40.1.1.1.6.1");
+
+        /// <summary>
+        /// The user list security locks (kmUserListSecurtyLock and its extended form). A set naming
+        /// the administrator (the login message [length][login][password length][password]...)
+        /// unlocks it: it reads "F" after. Any other value is kept as set, so it reads locked.
+        /// </summary>
+        private static readonly ObjectIdentifier[] SecurityLocks = { new ObjectIdentifier("1.3.6.1.4.1.1347.42.24.1.6.0"), new ObjectIdentifier("1.3.6.1.4.1.1347.42.24.1.16.0") };
+
+        /// <summary>The administrator's id, the one login that unlocks the security locks.</summary>
+        private static readonly ObjectIdentifier AdministratorId = new ObjectIdentifier("1.3.6.1.4.1.1347.42.1.2.1.1.1.2.1");
 
         private DateTime _startedAt = DateTime.UtcNow;
 
@@ -88,6 +99,15 @@ namespace Stubs.Printer
             }
         }
 
+        /// <summary>Keeps a value the printer itself writes (read-only objects too).</summary>
+        public void Put(ObjectIdentifier oid, ISnmpData value)
+        {
+            lock (_lock)
+            {
+                _objects[oid] = value;
+            }
+        }
+
         /// <summary>
         /// Restarts the printer: its uptime starts again from 0 and a reset in progress is over.
         /// </summary>
@@ -114,6 +134,14 @@ namespace Stubs.Printer
         {
             NetworkDownUntil = DateTime.UtcNow.AddSeconds(3);
             Console.WriteLine($"network restarted ({how})");
+        }
+
+        /// <summary>Whether a login message's login (the bytes after its length byte) is the administrator's id.</summary>
+        private bool NamesAdministrator(byte[] message)
+        {
+            return message.Length > 1 && message[0] > 0 && 1 + message[0] <= message.Length
+                && _objects.TryGetValue(AdministratorId, out var administrator)
+                && Encoding.UTF8.GetString(message, 1, message[0]) == administrator.ToString();
         }
 
         /// <summary>The uptime as counted from the file's value at the (re)start.</summary>
@@ -179,7 +207,9 @@ namespace Stubs.Printer
         {
             lock (_lock)
             {
-                _objects[variable.Id] = variable.Data;
+                _objects[variable.Id] = SecurityLocks.Contains(variable.Id) && NamesAdministrator(((OctetString)variable.Data).GetRaw())
+                    ? new OctetString("F")
+                    : variable.Data;
             }
 
             if (variable.Id.Equals(GeneralReset) && ((Integer32)variable.Data).ToInt32() >= 4)

@@ -8,8 +8,9 @@ namespace Stubs.Printer
 {
     /// <summary>
     /// Usage: <c>dotnet run --project stubs/Printer -- [port] [data file] [SOAP port]</c> (defaults
-    /// 16161, the printer.json beside the program and 9090). Listens on 127.0.0.1 only; without its
-    /// SOAP port it answers SNMP alone. SNMPv3 and the v2u version are not answered.
+    /// 16161, the printer.json beside the program and 9090), and IPP over HTTPS on 443 (IppReceiver).
+    /// Listens on 127.0.0.1 only; without its SOAP port it answers SNMP alone. SNMPv3 and the v2u
+    /// version are not answered.
     /// </summary>
     public static class Program
     {
@@ -19,6 +20,7 @@ namespace Stubs.Printer
             var file = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "printer.json");
             var mib = PrinterMib.Load(file);
             new SoapServer(mib).Start(args.Length > 2 ? int.Parse(args[2]) : 9090);
+            new IppReceiver(mib).Start(443);
 
             using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
