@@ -30,9 +30,9 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters
 
             hypasApplication.LicenseType = licenseTypeConverter.GetValue(value.ApplicationState);
 
-            // License date is copied only for non-trial states. For TrialNotActivated it keeps the
-            // model's default.
-            if (hypasApplication.LicenseType != HyPASLicenseType.TrialNotActivated)
+            // License date is copied only for non-trial states. For Trial it keeps the model's
+            // default.
+            if (hypasApplication.LicenseType != HyPASLicenseType.Trial)
                 hypasApplication.LicenseDate = value.LicenseDate;
 
             hypasApplication.Type = programTypeConverter.GetValue(value.Type);

@@ -23,10 +23,9 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers.ObrovikConverters
         {
             Map.Clear();
             Map.Add(ApplicationValue.EState.eNotActivated, HyPASLicenseType.Unsupported);
-            // Trial mode maps to TrialNotActivated, which HyPASConverter uses to skip the license
-            // date.
-            Map.Add(ApplicationValue.EState.eTrialMode, HyPASLicenseType.TrialNotActivated);
-            Map.Add(ApplicationValue.EState.eActivated, HyPASLicenseType.Valid);
+            // Trial mode maps to Trial, which HyPASConverter uses to skip the license date.
+            Map.Add(ApplicationValue.EState.eTrialMode, HyPASLicenseType.Trial);
+            Map.Add(ApplicationValue.EState.eActivated, HyPASLicenseType.Official);
         }
     }
 }
