@@ -120,11 +120,12 @@ namespace VELRITIX.Service.Device.Filters.Attribute
                 return result;
             }
 
-            // One ID per entry. Entries with a null DeviceId are kept as null.
+            // One ID per device: a device may have several applications to activate. Entries with
+            // a null DeviceId are kept as null.
             var activateApplicationInfo = paramValue as IEnumerable<ActivateApplicationInfo>;
             if (activateApplicationInfo != null)
             {
-                result = activateApplicationInfo.Select(info => info.DeviceId).ToList();
+                result = activateApplicationInfo.Select(info => info.DeviceId).Distinct().ToList();
                 return result;
             }
 

@@ -297,15 +297,29 @@ public abstract class HyPASManagementWorkerController<T> : WorkerDependendContro
     {
         var activateParams = JsonHelpers.CreateFromJsonString<ActivateParameters>(operationDetails.Parameters);
 
-        // First throws InvalidOperationException if no activation record has a DeviceId equal to
-        // the target. Only the first matching record is activated, even when there are duplicates.
-        var activateHypasApplication = activateParams.ActivateApplicationRecords.First(x => x.DeviceId == operationDetails.Target);
-        var operationExecutionResult = _service.ActivateHyPAS(controller, operationDetails.Target,
-            activateHypasApplication.ApplicationId,
-            activateHypasApplication.ApplicationName,
-            activateHypasApplication.ApplicationVersion,
-            activateHypasApplication.LicenseKey,
-            activateHypasApplication.LicenseType);
+        // The task runs once per device, so every record of the target device is activated; the
+        // later results are appended to the first one's.
+        OperationExecutionResult operationExecutionResult = null;
+        foreach (var activateHypasApplication in activateParams.ActivateApplicationRecords.Where(x => x.DeviceId == operationDetails.Target))
+        {
+            var applicationResult = _service.ActivateHyPAS(controller, operationDetails.Target,
+                activateHypasApplication.ApplicationId,
+                activateHypasApplication.ApplicationName,
+                activateHypasApplication.ApplicationVersion,
+                activateHypasApplication.LicenseKey,
+                activateHypasApplication.LicenseType);
+            if (operationExecutionResult == null)
+            {
+                operationExecutionResult = applicationResult;
+                continue;
+            }
+
+            foreach (var subOperation in applicationResult.OperationOutputResult.SubOperation)
+            {
+                _logTracer.AppendSubOperation(operationExecutionResult, subOperation.Type, applicationResult.Status,
+                    applicationResult.StatusInfo, subOperation.Name, subOperation.Value);
+            }
+        }
         operationProgressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.Finished });
         // IsSingleSet decides retries. A failed single-set activation is never retried, while
         // other failures are retried only if their status info allows it.
