@@ -1,0 +1,162 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Abstractions;
+using Microsoft.AspNetCore.Mvc.Filters;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.Extensions.DependencyInjection;
+using Moq;
+using NUnit.Framework;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.Utility.Common.License.Abstract;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.HyPASController;
+using VELRITIX.AccessDevice.HyPASController.Models;
+using VELRITIX.AccessDevice.HyPASController.Types;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.Service.Device.Filters.Abstract;
+using VELRITIX.Service.Device.Filters.Attribute;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.HyPASApplications;
+using VELRITIX.Worker.HyPASManagement.Services;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// HyPAS applications on the stand-in printer (stubs/Printer: SNMP v2c on a free loopback port,
+    /// IPP over HTTPS on 443) through 041's controller as 100's worker makes it for the stand-in's
+    /// model (the legacy one) and 100's worker service: a package is installed and listed, two
+    /// applications of a device are activated; and 065's device filter of an activation request.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class HyPASApplicationsTest
+    {
+        private const string DeviceId = "PD_KYSN0000TEST01";
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                _port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
+
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [Test]
+        public void AnInstalledPackageIsListedOnTheDevice()
+        {
+            var controller = Controller();
+
+            var installed = controller.Install(Package("APP001", "Scan Helper", "1.0.0"), Service().IppPath);
+
+            var listed = Service().GetHyPASList(controller).Single(a => a.Id == "APP001");
+            Assert.That(installed.Result, Is.EqualTo(Result.SUCCESS));
+            Assert.That((listed.Name, listed.Version, listed.LicenseType), Is.EqualTo(("Scan Helper", "1.0.0", HyPASLicenseType.Unsupported)));
+        }
+
+        [Test]
+        public void TwoApplicationsOfADeviceAreActivatedOfficialAndTrial()
+        {
+            var controller = Controller();
+            var service = Service();
+            controller.Install(Package("APP001", "Scan Helper", "1.0.0"), service.IppPath);
+            controller.Install(Package("APP002", "Print Helper", "2.1.0"), service.IppPath);
+
+            // The request's license types (041's converter knew only the device's names for them).
+            var official = service.ActivateHyPAS(controller, DeviceId, "APP001", "Scan Helper", "1.0.0", "1234-5678", HyPASLicenseType.Official);
+            var trial = service.ActivateHyPAS(controller, DeviceId, "APP002", "Print Helper", "2.1.0", string.Empty, HyPASLicenseType.Trial);
+
+            Assert.That((official.Status, trial.Status), Is.EqualTo((OperationExecutionStatus.Success, OperationExecutionStatus.Success)));
+            Assert.That(service.GetHyPASList(controller).Select(a => (a.Id, a.LicenseType)),
+                Is.EquivalentTo(new[] { ("APP001", HyPASLicenseType.Official), ("APP002", HyPASLicenseType.Trial) }));
+        }
+
+        [Test]
+        public void AnActivationOfTwoApplicationsOfOneDeviceIsCheckedForTheDeviceOnce()
+        {
+            var filter = new Mock<IDeviceFilterService>();
+            var services = new ServiceCollection();
+            services.AddSingleton(filter.Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var records = new[]
+            {
+                new ActivateApplicationInfo { DeviceId = DeviceId, ApplicationId = "APP001" },
+                new ActivateApplicationInfo { DeviceId = DeviceId, ApplicationId = "APP002" },
+            };
+            var context = new ActionExecutingContext(new ActionContext(new DefaultHttpContext(), new RouteData(), new ActionDescriptor()),
+                new List<IFilterMetadata>(), new Dictionary<string, object> { ["activateApplicationRecords"] = records }, null);
+
+            new DeviceStatusAttribute("activateApplicationRecords", statusCodeMustBeOnline: true).OnActionExecuting(context);
+
+            filter.Verify(f => f.FilterDevices(It.Is<IEnumerable<string>>(ids => ids.SequenceEqual(new[] { DeviceId })), true, false, false));
+        }
+
+        /// <summary>The legacy controller, signed in as the stand-in's administrator; IoC as 100's worker service reads it.</summary>
+        private IHyPASController Controller()
+        {
+            var dataAccess = new Mock<IDeviceDataAccess>();
+            dataAccess.Setup(d => d.GetDeviceBaseInfoLight(DeviceId)).Returns(new List<DeviceBaseInfoLight> { new DeviceBaseInfoLight { SerialNumber = "SN0000TEST01" } });
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddSingleton(dataAccess.Object);
+            services.AddSingleton(new Mock<IRemoteLicenseServer>().Object);
+            services.AddSingleton(new Mock<ISystemDataAccess>().Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            return HyPASBaseController.GetController(device.ModelName, new UserValue("Admin", string.Empty), adaptorParams, 1, 10,
+                IoC.Instance().Get<Microsoft.Extensions.Logging.ILogger<HyPASApplicationsTest>>(), true);
+        }
+
+        private static HyPASManagementWorkerService Service() => new HyPASManagementWorkerService();
+
+        /// <summary>A package in the header layout 041's PackageHelper reads (big-endian, one language).</summary>
+        private static byte[] Package(string id, string name, string version)
+        {
+            var package = new MemoryStream();
+            void Write(byte[] bytes, int length) => package.Write(bytes.Concat(new byte[length]).Take(length).ToArray());
+            Write(Encoding.ASCII.GetBytes("KMC"), 24);
+            Write(new byte[] { 0, 2 }, 8);
+            Write(new byte[] { 0, 0, 0, 1 }, 4);
+            Write(Encoding.UTF8.GetBytes(name), 256 + 128);
+            Write(Encoding.ASCII.GetBytes(version), 16);
+            Write(Encoding.ASCII.GetBytes(id), 6 + 2 + 256 + 8);
+            Write(new byte[] { 0, 0, 0, 1 }, 4);
+            return package.ToArray();
+        }
+    }
+}
