@@ -51,6 +51,10 @@ namespace Stubs.Printer
             AddMediaProfileOperations();
             AddCloudAccessOperations();
             AddAddressBookOperations();
+            AddAddressBookDeleteOperations();
+            AddNetworkSettingOperations();
+            AddCertificateRevocationOperations();
+            AddCertificateAreaOperations();
             AddMaintenanceOperations();
         }
 
