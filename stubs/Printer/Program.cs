@@ -8,7 +8,8 @@ namespace Stubs.Printer
 {
     /// <summary>
     /// Usage: <c>dotnet run --project stubs/Printer -- [port] [data file] [SOAP port]</c> (defaults
-    /// 16161, the printer.json beside the program and 9090), and IPP over HTTPS on 443 (IppReceiver).
+    /// 16161, the printer.json beside the program and 9090), IPP over HTTPS on 443 (IppReceiver) and
+    /// its raw port 9100 (RawPort).
     /// Listens on 127.0.0.1 only; without its SOAP port it answers SNMP alone. SNMPv3 and the v2u
     /// version are not answered.
     /// </summary>

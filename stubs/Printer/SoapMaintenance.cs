@@ -1,4 +1,4 @@
-// Stand-in printer: the maintenance service of its SOAP side (service information, and the registration with the remote maintenance manager at the address it is given, which it makes there itself) and the device setting service's network setting capability.
+// Stand-in printer: the maintenance service of its SOAP side (service information, and the registration with the remote maintenance manager at the address it is given, which it makes there itself) and the device setting service's network setting capability and set_network_setting.
 using System.Net.Http;
 using System.Text;
 using System.Xml.Linq;
@@ -17,7 +17,9 @@ namespace Stubs.Printer
     /// deletes the entry there (mode delete) with that token. check_maintenance_manager_registration_status
     /// answers REGS_ESTABLISH while the device is registered, else REGS_NOREGI. The device asks for
     /// no authentication, so no session is needed. get_network_setting_capability answers SUCCESS
-    /// for the HTTP proxy, the one network setting entry the device holds.
+    /// for the HTTP proxy, the one network setting entry the device holds; set_network_setting keeps
+    /// the entries it holds as set, which get_network_setting (SoapNetworkSettings.cs) answers. The
+    /// system settings' remote maintenance entry is also read and set under the type REMOTE_MAINTENANCE.
     /// </summary>
     internal sealed partial class SoapServer
     {
@@ -39,6 +41,42 @@ namespace Stubs.Printer
             Operations["information/maintenance/unregister_from_maintenance_manager"] = (request, token) => UnregisterFromManager(request);
             Operations["setting/device_setting/get_network_setting_capability"] = (request, token) =>
                 Answer(request, ("result", (Child(request, "type") ?? string.Empty).Equals("http_proxy", StringComparison.OrdinalIgnoreCase) ? "SUCCESS" : "NOT_SUPPORTED_ERROR"));
+            Operations["setting/device_setting/set_network_setting"] = (request, token) => SetNetworkSetting(request);
+            // The registration names the remote maintenance entry REMOTE_MAINTENANCE and takes the
+            // result SUCCESS, where the remote services name it remote_maintenance_setting and take
+            // normal: the device answers that spelling of the type with its word.
+            foreach (var key in new[] { "setting/device_setting/get_system_setting", "setting/device_setting/set_system_setting" })
+            {
+                var answer = Operations[key];
+                Operations[key] = (request, token) => Child(request, "type") != "REMOTE_MAINTENANCE"
+                    ? answer(request, token)
+                    : answer(RemoteMaintenanceSetting(request), token).Select(e => e.Name.LocalName == "result" && e.Value == "normal" ? new XElement(e.Name, "SUCCESS") : e).ToList();
+            }
+        }
+
+        /// <summary>The request with the remote maintenance entry's type as the settings are kept under it.</summary>
+        private static XElement RemoteMaintenanceSetting(XElement request)
+        {
+            var copy = new XElement(request);
+            copy.Elements().First(e => e.Name.LocalName == "type").Value = "remote_maintenance_setting";
+            return copy;
+        }
+
+        private IEnumerable<XElement> SetNetworkSetting(XElement request)
+        {
+            var entries = request.Elements().FirstOrDefault(e => e.Name.LocalName == "information")?.Elements().ToList() ?? new List<XElement>();
+            lock (_networkSettings)
+            {
+                if (entries.Count == 0 || entries.Any(entry => !_networkSettings.ContainsKey(entry.Name.LocalName)))
+                {
+                    return Answer(request, ("result", "invalid_type"));
+                }
+
+                entries.ForEach(entry => _networkSettings[entry.Name.LocalName] = new XElement(entry));
+            }
+
+            Console.WriteLine($"set {string.Join(", ", entries.Select(e => e.ToString(SaveOptions.DisableFormatting)))}");
+            return Answer(request, ("result", "normal"));
         }
 
         private IEnumerable<XElement> RegisterToManager(XElement request)

@@ -58,7 +58,7 @@ namespace VELRITIX.Worker.DeviceRegistration.Services
 				// registration leaves the stored management status unchanged.
 				_deviceDataAccess.SetManagementStatusRegistered(deviceId, options.ServerUrl);
 
-				return OperationStatusInfo.Ok;
+				return OperationStatusInfo.Success;
 			}
 			catch (DeviceRegistrationException ex)
 			{
@@ -90,7 +90,7 @@ namespace VELRITIX.Worker.DeviceRegistration.Services
 				// inside Unregister is logged there and does not stop this update.
 				_deviceDataAccess.SetManagementStatusUnregistered(deviceId);
 
-				return OperationStatusInfo.Ok;
+				return OperationStatusInfo.Success;
 			}
 			catch (DeviceRegistrationException ex)
 			{
