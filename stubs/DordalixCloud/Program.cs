@@ -104,8 +104,10 @@ namespace Stubs.DordalixCloud
                 }
 
                 Devices[id] = (item, client);
+                // A posted device is answered 200 OK, new or known (the server's client, 085's
+                // DORDALIXClient, takes no other code for a posted device), with its own tokens.
                 reply = new XElement("response", new XElement("access-token", Issue(client)), new XElement("refresh-token", Guid.NewGuid().ToString("N")));
-                return known ? 200 : 201;
+                return 200;
             }
 
             if (method == "POST" && (path == "/api/agents/config-update" || path == "/api/devices/config-update"))

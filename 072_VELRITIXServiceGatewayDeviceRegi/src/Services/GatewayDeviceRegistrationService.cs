@@ -121,8 +121,8 @@ namespace VELRITIX.Service.GatewayDeviceRegistration.Services
         }
 
         /// <summary>
-        /// View variant: the whole view becomes one EnterpriseBlock target instead of per-device
-        /// targets.
+        /// View variant: the whole view becomes one View target (which the task manager gives the
+        /// view's devices) instead of per-device targets.
         /// </summary>
         private ScheduleTaskRequest PrepareScheduleDeviceRegistrationRequest
             (GatewayDeviceViewRegistrationRequest registerDeviceRequet, string user)
@@ -143,7 +143,7 @@ namespace VELRITIX.Service.GatewayDeviceRegistration.Services
                 {
                     // The view id is sent as its string form, for example 42 becomes "42".
                     Target = registerDeviceRequet.ViewId.ToString(),
-                    TargetType = TargetType.EnterpriseBlock
+                    TargetType = TargetType.View
                 }
             };
             scheduleTaskRequest.Targets = targets;

@@ -106,7 +106,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Controllers
             // in a final state before the result is returned.
             operationProgressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.Completed });
 
-            if (resultStatusInfo != OperationStatusInfo.Success)
+            if (resultStatusInfo != OperationStatusInfo.S_OK)
             {
                 // Service failures keep normal retry behaviour, unlike the not-connected case
                 // above.
@@ -143,7 +143,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Controllers
             // Completed is sent whatever the outcome, so the progress stream is always closed.
             operationProgressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.Completed });
 
-            if (resultStatusInfo != OperationStatusInfo.Success)
+            if (resultStatusInfo != OperationStatusInfo.S_OK)
             {
                 _auditLogManager.WriteEvent("admin", OBROVIK.Utility.AuditLogCore.Model.AuditEventType.GatewayReset, OBROVIK.Utility.AuditLogCore.Model.AuditOutcome.Failed, "Gateway");
                 return GetOperationResult(OperationExecutionStatus.Failed, resultStatusInfo);
