@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
+using FirebirdSql.Data.FirebirdClient;
 using Moq;
 using NUnit.Framework;
 using OBROVIK.Utility.DomainModel.Application;
@@ -18,10 +19,21 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using VELRITIX.DataAccess.Data.DocumentBox;
+using VELRITIX.Service.Device.Activation;
+using VELRITIX.Service.GatewayDeviceRegistration.Activation;
+using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Worker.DeviceRegistration.Services;
+using VELRITIX.Worker.GatewayDeviceRegistration.Controllers;
+using VELRITIX.Worker.GatewayDeviceRegistration.Services.Abstract;
 
 namespace VELRITIX.UnitTests
 {
@@ -29,8 +41,8 @@ namespace VELRITIX.UnitTests
     /// The device registration job (092's worker service over 038's SOAP registration controller,
     /// as the worker controller calls it) on the stand-in printer of stubs/Printer (SNMP 161, SOAP
     /// 9090), which registers itself with the maintenance manager it is given: the cloud stand-in
-    /// of stubs/DordalixCloud, and deletes itself there when unregistered. Both run as child
-    /// processes. Stand-in: the device data access.
+    /// of stubs/DordalixCloud, and deletes itself there when unregistered; and the gateway's
+    /// registration of a stored device with that cloud. Both stand-ins run as child processes.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DeviceRegistrationTest
@@ -89,6 +101,61 @@ namespace VELRITIX.UnitTests
             Assert.That(worker.UnregisterDevice("PD_KYSN0000TEST01", adaptor, settings), Is.EqualTo(OperationStatusInfo.Success));
             devices.Verify(d => d.SetManagementStatusUnregistered("PD_KYSN0000TEST01"));
             lock (standInOutput) Assert.That(standInOutput, Does.Contain("POST /api/devices?mode=delete: 200"));
+        }
+
+        /// <summary>
+        /// 072's registration of a stored device, as 099's worker controller runs it: the device
+        /// (its optional functions stored, its print speed not) is posted to the cloud with the
+        /// print speed the stand-in answers, and the task's operation ends Success.
+        /// </summary>
+        [Test]
+        public void AStoredDeviceIsRegisteredThroughTheGatewayRegistration()
+        {
+            var connectionString = TestDatabase.Create("ndmdb_gwreg", true);
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(s => { s.DatabaseSettings = TestDatabase.Settings; s.ConnectionString = connectionString; });
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
+            services.AddSingleton<IDocumentBoxDataAccess, DocumentBoxDataAccess>();
+            services.AddSingleton<OBROVIK.DataAccess.Data.Abstract.ISystemDataAccess, OBROVIK.DataAccess.Data.System.SystemDataAccess>();
+            new DeviceServiceActivator().Initialize(services);
+            new VELRITIX.Service.Gateway.Activation.GatewayServiceActivator().Initialize(services);
+            new GatewayDeviceRegistrationActivator().Initialize(services);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            provider.GetRequiredService<IDeviceDataAccess>().InsertOrUpdate(new DeviceModelExtended
+            {
+                DeviceId = "gw-reg-1", SerialNumber = "SN0000TEST01", ModelName = "Stand-in Printer 4000", BaseModelName = "Stand-in Printer 4000", IpAddress = "127.0.0.1",
+                BrandName = "JALROVIK", ConnParams = new DeviceConnectionParams { IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 3, SnmpRetries = 1 },
+                Firmware = new DeviceFirmwareExtended { SystemFirmware = "2S4_2F00.001.001", SystemFirmwareSpecified = true }
+            });
+            var workerData = provider.GetRequiredService<IDeviceWorkerDataAccess>();
+            workerData.UpdateGeneralDeviceProperties("gw-reg-1", "127.0.0.1", new GeneralDeviceExtractionProperties
+            {
+                BrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
+                OptionalFunctions = new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.HardDisk, Status = StatusType.Enable } }
+            });
+            workerData.UpdateTonersGateway("gw-reg-1", new TonersGateway { Black = 72, BlackTonerName = "Black Toner", MaxCapacityBlack = 100 });
+            using (var connection = new FbConnection(connectionString))
+            {
+                connection.Open();
+                new FbCommand("INSERT INTO \"Agent\" (\"agent_id\", \"device_rest_url\", \"refresh_token\", \"access_code\", \"access_token\", \"connection_mode\", " +
+                    $"\"device_registration_mode\") VALUES ('gw-agent-1', '{cloudUrl}', 'r', 'AC-1234', 'a', 0, 0)", connection).ExecuteNonQuery();
+            }
+
+            var worker = new GatewayRegistrationWorker(provider.GetRequiredService<IGatewayDeviceRegistrationWorkerService>());
+            var result = worker.Run(new OperationDetails { OperationType = OperationType.GatewayDeviceRegistration, Target = "gw-reg-1", TargetType = OperationTargetType.Device });
+
+            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
+            var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("print_speed_bw").Any());
+            Assert.That((device.Descendants("serial_number").First().Value, device.Descendants("print_speed_bw").First().Value), Is.EqualTo(("SN0000TEST01", "40")));
+        }
+
+        /// <summary>099's worker controller as the program serves it, run here directly.</summary>
+        private sealed class GatewayRegistrationWorker(IGatewayDeviceRegistrationWorkerService service)
+            : GatewayDeviceRegistrationWorkerController<GatewayRegistrationWorker>(new Mock<IRequestContainer>().Object, NullLogger<GatewayRegistrationWorker>.Instance, service, new Mock<IAuditLogManager>().Object)
+        {
+            public OperationExecutionResult Run(OperationDetails operation) => ExecuteRequestedOperation(operation, _ => { });
         }
 
         private IEnumerable<XElement> Kept() => Directory.GetFiles(cloudFolder).OrderBy(f => f).Select(XElement.Load);
