@@ -256,7 +256,7 @@ namespace VELRITIX.Service.MediaCatalog.Services
         /// <inheritdoc />
         public async Task<FileEntry> ExportSizeListFile(int taskId)
         {
-            string resultfilePath = await _taskManagerClient.GetResultForTempOperation(taskId,SubOperationType.MediaCatalog_CreateSizeListXML);
+            string resultfilePath = await _taskManagerClient.GetResultForTempOperation(taskId,SubOperationType.ExportSizeList);
 
             return await RetrieveFile(resultfilePath);
         }
@@ -279,7 +279,7 @@ namespace VELRITIX.Service.MediaCatalog.Services
         /// <inheritdoc />
         public async Task<FileEntry> ExportMediaGroupFile(int taskId)
         {
-            string resultfilePath = await _taskManagerClient.GetResultForTempOperation(taskId, SubOperationType.MediaCatalog_CreateMediaGroupXML);
+            string resultfilePath = await _taskManagerClient.GetResultForTempOperation(taskId, SubOperationType.ExportMediaProfileViaLink);
             return await RetrieveFile(resultfilePath);
         }
 
