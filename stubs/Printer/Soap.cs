@@ -49,6 +49,7 @@ namespace Stubs.Printer
             AddCertificateOperations();
             AddOptionKitOperations();
             AddMediaProfileOperations();
+            AddMediaCatalogOperations();
             AddCloudAccessOperations();
             AddAddressBookOperations();
         }

@@ -4,22 +4,27 @@ using System.Xml.Linq;
 namespace Stubs.Printer
 {
     /// <summary>
-    /// The media profiles (media groups) the device holds: one plain paper group at its start. A
-    /// read is an enumeration: create_media_profile_enumeration opens one, each
+    /// The media profiles (media groups) the device holds: one plain paper group at its start,
+    /// each kept as its profile_information (the groups added are kept as sent, SoapMediaCatalog.cs).
+    /// A read is an enumeration: create_media_profile_enumeration opens one, each
     /// get_media_profile_information answers the profiles with the end of the sequence
     /// (success_sequence_end, the result 043 reads), destroy_media_profile_enumeration closes it.
     /// </summary>
     internal sealed partial class SoapServer
     {
-        private readonly List<(string Id, string Name, string Size, string X, string Y)> _mediaProfiles = new List<(string, string, string, string, string)>
+        private readonly List<XElement> _mediaProfiles = new List<XElement>
         {
-            ("1", "Plain 80", "A4", "210", "297"),
+            new XElement("profile_information", new XElement("id", 1),
+                new XElement("group_information", new XElement("id", 1), new XElement("attribute", new XElement("name", "Plain 80"))),
+                new XElement("size_attribute", new XElement("size_name", "A4"), new XElement("dimension_x", 210), new XElement("dimension_y", 297), new XElement("dimension_unit", "MILLI")),
+                new XElement("media_attribute", new XElement("name", "Plain 80")),
+                new XElement("engine_attribute")),
         };
 
         private void AddMediaProfileOperations()
         {
             Operations["information/device_control/create_media_profile_enumeration"] = (request, token) => OpenEnumeration(request, "success");
-            Operations["information/device_control/get_media_profile_information"] = (request, token) => MediaProfiles(request);
+            Operations["information/device_control/get_media_profile_information"] = (request, token) => Profiles(request, _mediaProfiles);
             Operations["information/device_control/destroy_media_profile_enumeration"] = (request, token) => CloseEnumeration(request, "success", "invalid_parameter");
         }
 
@@ -28,20 +33,17 @@ namespace Stubs.Printer
             return Answer(request, ("result", success), ("enumeration", OpenEnumeration(Enumerable.Empty<XElement>(), 1)));
         }
 
-        private IEnumerable<XElement> MediaProfiles(XElement request)
+        private IEnumerable<XElement> Profiles(XElement request, List<XElement> profiles)
         {
-            var ns = request.Name.Namespace;
             if (!Enumerating(request))
             {
                 return Answer(request, ("result", "invalid_parameter"));
             }
 
-            return Answer(request, ("result", "success_sequence_end")).Concat(_mediaProfiles.Select(p => new XElement(ns + "profile_information",
-                new XElement(ns + "id", p.Id),
-                new XElement(ns + "group_information", new XElement(ns + "id", p.Id), new XElement(ns + "attribute", new XElement(ns + "name", p.Name))),
-                new XElement(ns + "size_attribute", new XElement(ns + "size_name", p.Size), new XElement(ns + "dimension_x", p.X), new XElement(ns + "dimension_y", p.Y), new XElement(ns + "dimension_unit", "MILLI")),
-                new XElement(ns + "media_attribute", new XElement(ns + "name", p.Name)),
-                new XElement(ns + "engine_attribute")))).ToList();
+            lock (profiles)
+            {
+                return Answer(request, ("result", "success_sequence_end")).Concat(profiles.Select(p => Qualify(p, request.Name.Namespace))).ToList();
+            }
         }
 
         private IEnumerable<XElement> CloseEnumeration(XElement request, string success, string unknown)
