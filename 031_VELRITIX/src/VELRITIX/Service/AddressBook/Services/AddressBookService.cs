@@ -109,8 +109,8 @@ namespace VELRITIX.Service.AddressBook.Services
                 return null;
             }
 
-            var fileId = TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.ExportDevicesAddressBookCSV)
-                         ?? TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.AddressBookExport);
+            var fileId = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult)?.SubOperation?
+                .FirstOrDefault(s => s.Type == SubOperationType.AddressBookExport)?.Value;
             if (string.IsNullOrEmpty(fileId))
             {
                 return null;

@@ -118,7 +118,8 @@ namespace VELRITIX.Service.AddressBookIndividual.Services
                 return null;
             }
 
-            var fileId = TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.EXPORT_ADDRESS_BOOK_INDIVIDUAL);
+            var fileId = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult)?.SubOperation?
+                .FirstOrDefault(s => s.Type == SubOperationType.EXPORT_ADDRESS_BOOK_INDIVIDUAL)?.Value;
             if (string.IsNullOrEmpty(fileId))
             {
                 return null;
