@@ -38,7 +38,7 @@ namespace VELRITIX.Service.SmartDiscovery.Activation
         {
             // This array has to match the cases handled in the controller's switch; any other
             // event type that gets subscribed ends up in the unsupported branch.
-            var events = new ApplicationEventType[] { ApplicationEventType.EventRangeDiscoveryRequest, ApplicationEventType.EventQueryResult };
+            var events = new ApplicationEventType[] { ApplicationEventType.MaintenanceStart, ApplicationEventType.TempTaskFinished };
 
             // The route name given here is the string used to register the service, so changing it
             // changes how the service is addressed.

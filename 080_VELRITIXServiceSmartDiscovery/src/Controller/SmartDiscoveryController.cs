@@ -66,10 +66,10 @@ namespace VELRITIX.Service.SmartDiscovery.Controller
             {
                 switch (applicationEvent.EventType)
                 {
-                    case ApplicationEventType.EventQueryResult:
+                    case ApplicationEventType.TempTaskFinished:
                         _service.UpdateResults(applicationEvent);
                         break;
-                    case ApplicationEventType.EventRangeDiscoveryRequest:
+                    case ApplicationEventType.MaintenanceStart:
                         // The function settings are read again on each discovery request, so a
                         // change there applies without a restart, but it never stops query results
                         // from being recorded.

@@ -249,7 +249,7 @@ namespace VELRITIX.Service.SmartDiscovery.Service
         public void UpdateResults(ApplicationEvent appEvent)
         {
             var args = JsonConvert.DeserializeObject<TempTaskFinishedEventModel>(appEvent.EventArgs.Value);
-            if (!args.OperationTypes.Contains(OperationType.DiscoveryTask)) return;
+            if (!args.OperationTypes.Contains(OperationType.DiscoveryOfJalrovikDevices)) return;
             if (!_dataAccess.GetUnresolvedTaskIds().Contains(args.TaskId)) return;
             var offlineDeviceCount = _dataAccess.GetDisconnectedDeviceCount();
             _logger.LogDebug($"SmartDiscoveryService(): Updating task {args.TaskId} with offlineCount {offlineDeviceCount}");

@@ -10,9 +10,9 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
 	public override string AddSmartDiscovery => "INSERT INTO \"SmartDiscoveryHistory\" (\"task_id\", \"before_count\", \"before_ts\") VALUES (@taskId, @beforeCount, @beforeTs)";
 
 	/// <summary>
-	/// Counts devices whose status column equals 12.
+	/// Counts devices whose status column equals 5 (Offline).
 	/// </summary>
-	public override string DisconnectedDeviceCount => " SELECT COUNT(*) FROM \"Device\" AS D WHERE D.\"status\" = 12 ";
+	public override string DisconnectedDeviceCount => " SELECT COUNT(*) FROM \"Device\" AS D WHERE D.\"status\" = 5 ";
 
 	/// <summary>
 	/// LEFT JOIN keeps devices with no matching interface row, whose ip_address and sortable_ip

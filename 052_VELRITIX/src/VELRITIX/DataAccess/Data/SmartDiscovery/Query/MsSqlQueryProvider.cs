@@ -9,7 +9,7 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
 	/// </summary>
 	public override string AddSmartDiscovery => "\r\n                            INSERT INTO [SmartDiscoveryHistory]\r\n                            ([task_id], [before_count], [before_ts])\r\n                            VALUES\r\n                            (@taskId, @beforeCount, @beforeTs)\r\n                        ";
 
-	public override string DisconnectedDeviceCount => " \r\n                            SELECT COUNT(*) FROM Device AS D WHERE D.[status] = 12  \r\n                        ";
+	public override string DisconnectedDeviceCount => " \r\n                            SELECT COUNT(*) FROM Device AS D WHERE D.[status] = 5  \r\n                        ";
 
 	/// <summary>
 	/// Same text as the Firebird version; double-quoted identifiers are used here too.
