@@ -351,10 +351,8 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
   internal override string DeleteDeviceTags() => @"DELETE
               FROM ""DeviceTag""
               WHERE ""device_id"" = @device_id;";
-  /// <summary>
-  /// No column list is given, so the values bind by table column order: device_id first, then tag.
-  /// </summary>
   internal override string InsertDeviceTag() => @"INSERT INTO ""DeviceTag""
+              (""device_id"",""tag"")
               VALUES (@device_id,@tag)";
   /// <summary>
   /// Merges new tags into the stored tag text instead of replacing it. The stored value and the

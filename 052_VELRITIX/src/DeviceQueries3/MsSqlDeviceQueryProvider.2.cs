@@ -320,9 +320,8 @@ internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQ
 
     internal override string InsertDeviceTag()
     {
-        // The insert has no column list, so the values bind by column position. Any change to the
-        // column order or count of "DeviceTag" breaks this statement.
         return @"INSERT INTO ""DeviceTag""
+              (""device_id"",""tag"")
               VALUES (@device_id,@tag)";
     }
 
