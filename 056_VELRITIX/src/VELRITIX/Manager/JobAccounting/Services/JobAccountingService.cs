@@ -933,7 +933,7 @@ namespace VELRITIX.Manager.JobAccounting.Services
         }
 
         /// <summary>
-        /// Only Eighty (0.8) and Sixty (0.6) are accepted; null or any other level returns false
+        /// Only WarningLevel80 (0.8) and WarningLevel60 (0.6) are accepted; null or any other level returns false
         /// and stores nothing.
         /// </summary>
         public bool UpdateWarningLevel(WarningLevel? warningLevel)
@@ -942,12 +942,12 @@ namespace VELRITIX.Manager.JobAccounting.Services
 
             switch (warningLevel)
             {
-                case WarningLevel.Eighty:
+                case WarningLevel.WarningLevel80:
                     {
                         warningLevelRatio = 0.8m;
                         break;
                     }
-                case WarningLevel.Sixty:
+                case WarningLevel.WarningLevel60:
                     {
                         warningLevelRatio = 0.6m;
                         break;
