@@ -158,9 +158,9 @@ namespace VELRITIX.Service.Device.Controllers
 
             try
             {
-                // The asset number change is queued as a DeviceAssetNumber task rather than
+                // The asset number change is queued as a SetDeviceAssetNumber task rather than
                 // written directly.
-                var taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.DeviceAssetNumber, assetNumber);
+                var taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.SetDeviceAssetNumber, assetNumber);
 
                 logger.LogDebug("UpdateAssetNumber. taskId - {0}", taskId);
                 return new ObjectResult(taskId);
@@ -303,8 +303,8 @@ namespace VELRITIX.Service.Device.Controllers
 
             try
             {
-                // The location is queued as a DeviceLocation task and the task id is returned.
-                var taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.DeviceLocation, location);
+                // The location is queued as a SetDeviceLocation task and the task id is returned.
+                var taskId = await hc.CreateDevicePropertiesTask(deviceId, RequestUserService.GetUserLogin(HttpContext.User), OperationType.SetDeviceLocation, location);
 
                 logger.LogDebug("UpdateLocation. taskId - {0}", taskId);
                 return new ObjectResult(taskId);
