@@ -137,7 +137,9 @@ namespace AccountQueries
         }
 
         /// <summary>
-        /// Both dates are converted to milliseconds with DateTimeUtil, and a null date stays null.
+        /// Both dates are converted to milliseconds with DateTimeUtil, and a null date stays null. The
+        /// source count is null for a source type the query does not count (other than 1-4) and
+        /// reads as 0.
         /// </summary>
         internal static IEnumerable<ReportTemplateRow> ReadReportTemplateRows(IDataReader reader)
         {
@@ -157,7 +159,7 @@ namespace AccountQueries
                 var tmpLastReportDate = reader.GetDateTimeNullable("last_report_date");
                 reportTemplate.LastReportDate = tmpLastReportDate == null ? (long?)null : DateTimeUtil.DateTimeToMilliSec(tmpLastReportDate.Value);
 
-                reportTemplate.SourceCount = reader.GetInt32(reader.GetOrdinal("source_count"));
+                reportTemplate.SourceCount = reader.GetIntNullable("source_count") ?? 0;
                 reportTemplate.CreateBy = reader.GetString(reader.GetOrdinal("create_by"));
                 result.Add(reportTemplate);
             }
