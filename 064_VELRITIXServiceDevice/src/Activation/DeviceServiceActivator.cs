@@ -66,6 +66,7 @@ namespace VELRITIX.Service.Device.Activation
                 OperationType.UsbPolling,
                 OperationType.SetDeviceLocation,
                 OperationType.SetDeviceAssetNumber,
+                OperationType.SetDeviceProperties,
                 OperationType.UpdateDeviceCertificates,
                 OperationType.LoginControllerDeviceInfoPolling,
                 OperationType.AuditLogPolling

@@ -211,7 +211,7 @@ namespace VELRITIX.Worker.Device.Controllers
             var deviceParams = _service.GetAddaptorsParams(deviceId);
             // Protocol settings jobs return before the ping and status checks, so they never
             // update the stored device status.
-            if (operationDetails.OperationType == OperationType.DeviceProtocolSettingsPolling)
+            if (operationDetails.OperationType == OperationType.SetDeviceProperties)
             {
                 return InternalHandleSetDeviceProperties(deviceId, operationDetails.Parameters, deviceParams.IsLocalDeviceAgent, progressCallBack);
             }
