@@ -1,21 +1,26 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Extensions.Logging;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using VELRITIX.AccessDevice.DeviceController.SOAP.SoapAdapters;
 
 namespace VELRITIX.AccessDevice.DeviceController
 {
     /// <summary>
     ///     Device controller that speaks the device web service (KMWS). It answers only the
-    ///     properties registered in its property table; DeviceController sends every other
+    ///     properties registered in its property table, which it fills from the model's logic
+    ///     table (a logic entry's web service entry, e.g. message_board_list.Information): the
+    ///     SOAP adapter that has get_/set_ of the entry is called, signed in, and the value read
+    ///     from (or set in) the path that follows the entry. DeviceController sends every other
     ///     property over SNMP.
     /// </summary>
     public partial class KmwsDeviceController : IMultiSetStatefulDeviceController
     {
-        /// <summary>
-        /// Property ID whose value tells whether the device runs in KMWS mode ("On"/"Off").
-        /// </summary>
-        private const int KMWS_MODE_PROPERTY_ID = 1059575;
+        private const string SOAP_URL_PLACEHOLDER = "http://127.0.0.1:9090";
+        private static readonly ILogger<KmwsDeviceController> Log = OBROVIK.Utility.Common.Log.Logger.Create<KmwsDeviceController>();
 
         private readonly string modelName;
         private readonly AdaptorParams adaptorParams;
@@ -58,17 +63,13 @@ namespace VELRITIX.AccessDevice.DeviceController
         }
 
         /// <summary>
-        /// True when SOAP is to be used and the owning controller reports KMWS mode as "On".
+        /// True when SOAP is to be used and the device's web service port answers. The owning
+        /// controller's KMWS mode (1059575) asks this after the model's UI attribute, so this
+        /// must not ask it back.
         /// </summary>
         public bool IsKmwsMode
         {
-            get
-            {
-                if (adaptorParams?.AdaptorSoapParams == null || !adaptorParams.AdaptorSoapParams.IsUseSoap)
-                    return false;
-                return DeviceControllerProperty?.GetProperty(KMWS_MODE_PROPERTY_ID) is RequestResult res
-                    && res.IsSuccess() && "On".Equals(res.StringValue);
-            }
+            get { return IsWsdConnected(); }
         }
 
         /// <summary>
@@ -114,6 +115,10 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             lock (properties)
             {
+                if (!properties.ContainsKey(propID) && ModelHandler.getModelHandler()?.getWsdlEntry(propID, modelName) is string entry)
+                {
+                    properties[propID] = new KmwsProperty { ID = propID, TorlelinPro = entry };
+                }
                 return properties.ContainsKey(propID);
             }
         }
@@ -143,7 +148,7 @@ namespace VELRITIX.AccessDevice.DeviceController
             }
             if (!IsPropertySupported(propID))
                 return Error(Operator_Fields.OP_NOT_SUPPORTED);
-            return Error(Operator_Fields.OP_NOT_INITIALIZED);
+            return Call(properties[propID], "get_", null);
         }
 
         public object SetProperty(int propID, object val)
@@ -156,7 +161,61 @@ namespace VELRITIX.AccessDevice.DeviceController
             ClearCache();
             if (!IsPropertySupported(propID))
                 return Error(Operator_Fields.OP_NOT_SUPPORTED);
-            return Error(Operator_Fields.OP_NOT_INITIALIZED);
+            return Call(properties[propID], "set_", val);
+        }
+
+        /// <summary>
+        /// Calls get_ (value null) or set_ of the property's web service entry on the SOAP adapter
+        /// that has it, signed in to the device: a read answers the value at the path that follows
+        /// the entry, a write sets the value in the request's property of the path's last name.
+        /// Any answer other than SUCCESS, and any exception, is an error.
+        /// </summary>
+        private object Call(KmwsProperty property, string verb, object value)
+        {
+            string[] path = property.TorlelinPro.Split('.');
+            var method = typeof(KmwsDeviceController).Assembly.GetTypes()
+                .Where(type => type.Namespace == typeof(IMultisetAdjustable).Namespace && typeof(SoapClientService).IsAssignableFrom(type))
+                .Select(type => type.GetMethod(verb + path[0]))
+                .FirstOrDefault(found => found != null);
+            if (method == null)
+                return Error(Operator_Fields.OP_NOT_SUPPORTED);
+
+            var loginController = LoginController.LoginController.GetLoginController(adaptorParams, modelName, DeviceID);
+            Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY token = null;
+            try
+            {
+                token = loginController.Login().UserToken;
+                if (token == null)
+                    return Error(Operator_Fields.OP_AUTHENTICATION_ERROR);
+                var adapter = (SoapClientService)Activator.CreateInstance(method.DeclaringType);
+                adapter.Url = adapter.Url.Replace(SOAP_URL_PLACEHOLDER, adaptorParams.AdaptorSoapParams.Uri);
+                adapter.Timeout = adaptorParams.AdaptorSoapParams.SoapTimeout;
+                method.DeclaringType.GetProperty("UserToken").SetValue(adapter, token);
+                if (adapter is IMultisetAdjustable multiset)
+                    multiset.IsMultiset = MultiSetMode;
+
+                object request = Activator.CreateInstance(method.GetParameters()[0].ParameterType);
+                if (value != null)
+                    request.GetType().GetProperty(path[path.Length - 1]).SetValue(request, value);
+                object answer = method.Invoke(adapter, new[] { request });
+                if (!"SUCCESS".Equals(answer?.GetType().GetProperty("result")?.GetValue(answer)?.ToString()))
+                    return Error(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+                if (value != null)
+                    return new RequestResult(value);
+                foreach (string name in path.Skip(1))
+                    answer = answer?.GetType().GetProperty(name)?.GetValue(answer);
+                return new RequestResult(answer);
+            }
+            catch (Exception e)
+            {
+                Log.LogError(e, "Call(): {0}{1} of property {2} failed", verb, path[0], property.ID);
+                return Error(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            }
+            finally
+            {
+                if (token != null)
+                    loginController.Logout(token);
+            }
         }
 
         public List<object> SetProperties(Dictionary<int, object> props)
@@ -171,7 +230,16 @@ namespace VELRITIX.AccessDevice.DeviceController
             {
                 Hashtable param = null;
                 additionalParams?.TryGetValue(prop.Key, out param);
-                results.Add(SetProperty(prop.Key, prop.Value, param));
+                // As SnmpDeviceController's: the set result converters read each write's outcome
+                // as a ResultEventArgs.
+                var result = SetProperty(prop.Key, prop.Value, param) as RequestResult;
+                results.Add(new ResultEventArgs
+                {
+                    DeviceID = DeviceID,
+                    ProperyID = prop.Key,
+                    Result = result != null && !result.isError(),
+                    Reason = result?.ErrorString
+                });
             }
             return results;
         }

@@ -140,7 +140,8 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         /// <summary>
         /// &lt;logic id="5003" type="1" access="ro" wsdl="na"/&gt;: how a model reaches a
-        /// property; the table is keyed by the decimal property ID.
+        /// property (entry: where the web service controller finds it); the table is keyed by the
+        /// decimal property ID.
         /// </summary>
         private class LogicTableHandler : DefaultHandler
         {
@@ -156,7 +157,8 @@ namespace VELRITIX.AccessDevice.DeviceController
                 {
                     type = type,
                     access = reader.GetAttribute("access") ?? "na",
-                    WsdlAccess = reader.GetAttribute("wsdl")
+                    WsdlAccess = reader.GetAttribute("wsdl"),
+                    WsdlEntry = reader.GetAttribute("entry")
                 };
             }
         }

@@ -27,6 +27,12 @@ namespace VELRITIX.AccessDevice.DeviceController
             /// Access over the web service: "rw", "ro", "na", or null when not given.
             /// </summary>
             public string WsdlAccess { get; set; }
+
+            /// <summary>
+            /// Where the web service controller finds the value: the web service entry and the path
+            /// of the value in its answer (e.g. message_board_list.Information), or null.
+            /// </summary>
+            public string WsdlEntry { get; set; }
         }
     }
 }

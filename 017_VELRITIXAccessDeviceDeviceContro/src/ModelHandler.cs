@@ -179,6 +179,12 @@ namespace VELRITIX.AccessDevice.DeviceController
             }
         }
 
+        ///<summary>Gets where the web service controller finds the property, or null</summary>
+        public string getWsdlEntry(int propID, string modelName)
+        {
+            return getLogic(propID, modelName)?.WsdlEntry;
+        }
+
         public virtual string getLogicAttribute(int propID, string modelName)
         {
             Logic logic = getLogic(propID, modelName);

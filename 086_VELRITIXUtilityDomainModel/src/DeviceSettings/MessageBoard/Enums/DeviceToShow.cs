@@ -16,8 +16,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         // Members the callers use.
         AllOptions = 4,
         CopyAndScanAndStandardFax = 5,
-        OperationPanel = 6,
-        PanelWebServer = 7,
+        // 093's message board converters' names for the targets above.
+        OperationPanel = Panel,
+        PanelWebServer = PanelAndWebServer,
         Address = 8,
         // Members the first-commit tests name.
         All = 9

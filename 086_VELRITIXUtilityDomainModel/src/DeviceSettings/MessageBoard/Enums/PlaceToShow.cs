@@ -14,9 +14,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums
         // Members the callers use.
         AnalyzeManage = 3,
         Both = 4,
-        HomeScreen = 5,
-        LoginScreen = 6,
-        LoginScreenAndHomeScreen = 7,
+        // 093's message board converters' names for the places above.
+        HomeScreen = Home,
+        LoginScreen = Login,
+        LoginScreenAndHomeScreen = HomeAndLogin,
         Header = 8,
         // Members the first-commit tests name.
         LocalUiAndEmbeddedWebServer = 9
