@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Moq;
+using Newtonsoft.Json;
+using NUnit.Framework;
+using OBROVIK.Utility.Common.Email.Abstract;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Event;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Device;
+using VELRITIX.DataAccess.Data.DeviceSettings;
+using VELRITIX.DataAccess.Data.JobAccounting;
+using VELRITIX.DataAccess.Data.Reports;
+using VELRITIX.DataAccess.Data.SmartDiscovery;
+using VELRITIX.Manager.JobAccounting.Services;
+using VELRITIX.Service.SmartDiscovery.Service;
+using VELRITIX.Utility.DomainModel.Device.Enums;
+using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard;
+using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
+using VELRITIX.Utility.DomainModel.Reports.Templates;
+using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// What the device jobs of issue 34 store, in a database of this fixture's own made by the
+    /// program's scripts: smart discovery's history, device tags, the asset number, the warning
+    /// level, the message board history and the report template list.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DeviceEditStoreTest
+    {
+        private string _connectionString;
+        private ServiceProvider _provider;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            _connectionString = TestDatabase.Create("ndmdb_h34");
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = _connectionString;
+            });
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton<IJobAccountingDataAccess, JobAccountingDataAccess>();
+            services.AddSingleton(Mock.Of<ILocalizer>(localizer => localizer.Get(It.IsAny<string>()) == Mock.Of<ILanguageLocalizer>()));
+            _provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(_provider));
+            Execute("INSERT INTO \"Device\" (\"device_id\", \"status\") VALUES ('dev-off', 5)", "INSERT INTO \"Device\" (\"device_id\", \"status\") VALUES ('dev-on', 9)");
+        }
+
+        [OneTimeTearDown]
+        public void Dispose()
+        {
+            _provider.Dispose();
+        }
+
+        [Test]
+        public void TheEndOfASmartDiscoveryCountsTheDevicesStillOffline()
+        {
+            var dataAccess = new SmartDiscoveryDataAccess();
+            dataAccess.AddSmartDiscoveryEntry(7, 1);
+            var service = new SmartDiscoveryService(dataAccess, null, NullLogger<VELRITIX.Service.SmartDiscovery.Service.Abstract.ISmartDiscoveryService>.Instance);
+
+            service.UpdateResults(TaskFinished(8, OperationType.DiscoveryOfJalrovikDevices));
+            service.UpdateResults(TaskFinished(7, OperationType.GetFunctionalityPolling));
+            Assert.That(dataAccess.GetUnresolvedTaskIds(), Is.EqualTo(new[] { 7 }));
+            service.UpdateResults(TaskFinished(7, OperationType.DiscoveryOfJalrovikDevices));
+
+            Assert.That(dataAccess.GetUnresolvedTaskIds(), Is.Empty);
+            Assert.That(Read("SELECT \"after_count\" FROM \"SmartDiscoveryHistory\" WHERE \"task_id\" = 7"), Is.EqualTo(1));
+        }
+
+        [Test]
+        public void ReplacedTagsAreStoredUnderTheDevice()
+        {
+            var dataAccess = new DeviceDataAccess();
+
+            dataAccess.UpdateDeviceTags("dev-on", new[] { "old" }, (int)DeviceTagsOperationEnum.Replace);
+            dataAccess.UpdateDeviceTags("dev-on", new[] { "alpha", "beta" }, (int)DeviceTagsOperationEnum.Replace);
+
+            Assert.That(Read("SELECT \"tag\" FROM \"DeviceTag\" WHERE \"device_id\" = 'dev-on'"), Is.EqualTo("[\"alpha\",\"beta\"]"));
+        }
+
+        [Test]
+        public void AnAssetNumberIsStoredAsItWasSetOnTheDevice()
+        {
+            Assert.That(new DeviceWorkerDataAccess().UpdateDeviceAssetNumber("dev-on", "A-1001"), Is.True);
+
+            Assert.That(Read("SELECT \"asset_number\" FROM \"Device\" WHERE \"device_id\" = 'dev-on'"), Is.EqualTo("A-1001"));
+        }
+
+        [Test]
+        public void TheWarningLevelStartsAtEightyAndTakesTheLevelsTheControllerAccepts()
+        {
+            var service = new JobAccountingService(NullLogger<JobAccountingService>.Instance, null);
+            Assert.That(service.GetWarningLevel(), Is.EqualTo(0.8m));
+
+            Assert.That(service.UpdateWarningLevel(WarningLevel.WarningLevel60), Is.True);
+            Assert.That(service.GetWarningLevel(), Is.EqualTo(0.6m));
+            Assert.That(service.UpdateWarningLevel(WarningLevel.Unknown), Is.False);
+            Assert.That(service.GetWarningLevel(), Is.EqualTo(0.6m));
+        }
+
+        [Test]
+        public void TheMessageBoardHistoryIsReplacedAndListed()
+        {
+            var dataAccess = new MessageBoardDataAccess();
+            var sent = new DateTime(2026, 12, 14, 8, 0, 0);
+
+            dataAccess.UpdateMessageHistory(new[] { new MessageBoardHistoryItem { Title = "old", Body = "", SendTime = sent } });
+            Assert.That(dataAccess.UpdateMessageHistory(new[]
+            {
+                new MessageBoardHistoryItem { Title = "Toner order", Body = "Monday", SendTime = sent },
+                new MessageBoardHistoryItem { Title = "Maintenance", Body = "", SendTime = sent.AddMinutes(1) }
+            }), Is.True);
+
+            Assert.That(dataAccess.GetMessageHistory().Select(item => (item.Title, item.Body)), Is.EqualTo(new[] { ("Maintenance", ""), ("Toner order", "Monday") }));
+        }
+
+        [Test]
+        public void TheTemplateListAnswersATemplateOfASourceItDoesNotCount()
+        {
+            var dataAccess = new ReportsDataAccess();
+            dataAccess.AddTemplate(Template("Counters", ReportSourceType.Device));
+            dataAccess.AddTemplate(Template("No source", 0));
+
+            var page = dataAccess.GetTemplatesPage(new GetReportTemplatesRequest(), "en");
+
+            Assert.That(page.ReportTemplates.Select(row => (row.ReportName, row.SourceCount)), Is.EquivalentTo(new[] { ("Counters", 1), ("No source", 0) }));
+            Assert.That(page.TotalTemplateCount, Is.EqualTo(2));
+        }
+
+        private static ReportTemplateDbModel Template(string name, ReportSourceType source)
+        {
+            return new ReportTemplateDbModel
+            {
+                TemplateName = name, ReportName = name, ReportTemplateType = ReportTemplateType.DeviceCounters, RangeType = ReportRangeType.LatestDate,
+                RangeParameters = new ReportRangeParameters(), ReportFrequency = ReportFrequency.OnDemand, FileFormat = ReportFileFormat.CSV,
+                SourceType = source, TargetIds = new[] { "dev-on" }, Recepients = Array.Empty<string>(), IsEnabled = true, CreateBy = "admin"
+            };
+        }
+
+        private static ApplicationEvent TaskFinished(int taskId, OperationType operation)
+        {
+            var model = new TempTaskFinishedEventModel { TaskId = taskId, OperationTypes = new List<OperationType> { operation } };
+            return new ApplicationEvent { EventType = ApplicationEventType.TempTaskFinished, EventArgs = new ApplicationEventArgs { Value = JsonConvert.SerializeObject(model) } };
+        }
+
+        private void Execute(params string[] statements)
+        {
+            using var connection = new FbConnection(_connectionString);
+            connection.Open();
+            foreach (var statement in statements)
+            {
+                using var command = new FbCommand(statement, connection);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private object Read(string query)
+        {
+            using var connection = new FbConnection(_connectionString);
+            connection.Open();
+            using var command = new FbCommand(query, connection);
+            return command.ExecuteScalar();
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.Service.DeviceSettingsCore.ResultConverters;
+using VELRITIX.Service.DeviceSettingsCore.ResultConverters.Abstract;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DeviceSettings;
+using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard;
+using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums;
+using VELRITIX.Worker.DeviceSettings.Services.MessageBoard;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// The message board as 093's worker service sets and reads it: through the device
+    /// controller's web service controller (property 30601, the panel setting adapter's message
+    /// board list) on the stand-in printer's SOAP side (digital notes).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class MessageBoardTest
+    {
+        private Process _printer;
+        private int _snmpPort;
+        private int _soapPort;
+        private ServiceProvider _provider;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            _snmpPort = FreePort(SocketType.Dgram, ProtocolType.Udp);
+            _soapPort = FreePort(SocketType.Stream, ProtocolType.Tcp);
+            var dll = DeviceControllerTest.PrinterDll();
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {_snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {_soapPort}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton<ISetDeviceSettingsResultConverter, SetDeviceSettingResultConverter>();
+            services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
+            _provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(_provider));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+            _provider?.Dispose();
+        }
+
+        [Test]
+        public void MessagesSetOnThePrinterAreReadBackInTheirOrder()
+        {
+            var service = new MessageBoardWorkerService();
+            Assert.That(((RequestResult)Controller().GetProperty(2127752)).VectorValue, Is.Not.Empty, "the device has a message board (065's check)");
+
+            var result = service.ModifyMessageBoardSettings(Controller(), new MessageBoardParams
+            {
+                ModifiedMessageBoardItems = new[] { Message("Toner order", "Arrives Monday", 1, PlaceToShow.Home), Message("Maintenance", "", 2, PlaceToShow.HomeAndLogin) }
+            });
+            var read = service.GetMessageBoardSettings(Controller(), out var status);
+
+            Assert.That((result, status), Is.EqualTo((OperationStatusInfo.NoError, (OperationStatusInfo?)null)));
+            Assert.That(read.MessageBoardItems.Select(item => (item.Title, item.Body, item.Priority, item.PlaceToShow)),
+                Is.EqualTo(new[] { ("Toner order", "Arrives Monday", 1, PlaceToShow.Home), ("Maintenance", "", 2, PlaceToShow.HomeAndLogin) }));
+        }
+
+        private static MessageBoardModifiedItem Message(string title, string body, int priority, PlaceToShow place)
+        {
+            return new MessageBoardModifiedItem
+            {
+                Title = title, Body = body, Priority = priority, PlaceToShow = place, DeviceToShow = DeviceToShow.Panel, MessageType = MessageType.Normal
+            };
+        }
+
+        private IDeviceController Controller()
+        {
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin"
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _snmpPort;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = true;
+            adaptorParams.AdaptorSoapParams.SoapPort = _soapPort;
+            return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
+        }
+
+        private static int FreePort(SocketType socketType, ProtocolType protocol)
+        {
+            using var probe = new Socket(AddressFamily.InterNetwork, socketType, protocol);
+            probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            return ((IPEndPoint)probe.LocalEndPoint).Port;
+        }
+    }
+}
