@@ -88,7 +88,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         /// <summary>
         /// True when SOAP is to be used and the device's web service port accepts a connection
-        /// within the SOAP timeout (milliseconds).
+        /// within the SOAP timeout (seconds, as the SOAP clients take it).
         /// </summary>
         public bool IsWsdConnected()
         {
@@ -99,7 +99,7 @@ namespace VELRITIX.AccessDevice.DeviceController
             {
                 using (var client = new System.Net.Sockets.TcpClient())
                 {
-                    return client.ConnectAsync(soapParams.Address, soapParams.SoapPort).Wait(soapParams.SoapTimeout) && client.Connected;
+                    return client.ConnectAsync(soapParams.Address, soapParams.SoapPort).Wait(TimeSpan.FromSeconds(soapParams.SoapTimeout)) && client.Connected;
                 }
             }
             catch (Exception)
