@@ -56,6 +56,7 @@ namespace Stubs.Printer
             AddNetworkSettingOperations();
             AddCertificateRevocationOperations();
             AddCertificateAreaOperations();
+            AddMessageBoardOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
