@@ -252,7 +252,15 @@ namespace VELRITIX.UnitTests
         public void DeleteDevicesRunsFromTheHttpCallToTheStoredResult()
         {
             int audited = Scalar<int>("SELECT COUNT(*) FROM \"AuditLog\" WHERE \"user_name\" = 'admin' AND 0 < @id", 1);
-            int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-1", "dev-2"));
+            // Scheduled by the device service's devices/delete (064), which hands the ids to the worker.
+            var controller = new VELRITIX.Service.Device.Controllers.DeviceController(Mock.Of<VELRITIX.Service.Device.Services.Abstract.IDeviceService>(),
+                Mock.Of<VELRITIX.Worker.Device.Services.IDeviceWorkerService>(), Mock.Of<IRequestContainer>(),
+                Microsoft.Extensions.Logging.Abstractions.NullLogger<VELRITIX.Service.Device.Controllers.DeviceController>.Instance, Mock.Of<IAuditLogManager>(), null)
+            {
+                ControllerContext = new Microsoft.AspNetCore.Mvc.ControllerContext { HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext
+                    { User = new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity(new[] { new System.Security.Claims.Claim(System.Security.Claims.ClaimTypes.Name, "admin") }, "test")) } }
+            };
+            int taskId = (int)((Microsoft.AspNetCore.Mvc.ObjectResult)controller.DeleteDevices(new List<string> { "dev-1", "dev-2" }).GetAwaiter().GetResult()).Value;
 
             Assert.That(WaitForEnd(taskId), Is.EqualTo(Status.Completed));
             Assert.That(DeletedDevices, Is.EquivalentTo(new[] { "dev-1", "dev-2" }));

@@ -214,7 +214,9 @@ namespace VELRITIX.Service.Device.Controllers
             var user = RequestUserService.GetUserLogin(HttpContext.User);
             var parameters = Newtonsoft.Json.JsonConvert.SerializeObject(new VELRITIX.Utility.DomainModel.DeviceList.DeleteDeviceParams(deviceIds, user));
             var request = OBROVIK.Utility.Common.Common.ScheduleTaskRequestHelper.CreateScheduleTaskRequest(
-                new[] { OperationType.DeleteDevices }, TargetType.System, parameters, TaskType.MassOperationOnDevices, user, false);
+                new[] { OperationType.DeleteDevices }, TargetType.System, null, TaskType.MassOperationOnDevices, user, false);
+            // The device list worker reads the ids from the operation's parameters.
+            request.Operations.ForEach(operation => operation.Parameters = parameters);
             var taskId = await OBROVIK.Utility.Ioc.IoC.Instance().Get<OBROVIK.Utility.Communication.Clients.Abstract.ITaskManagerClient>().ScheduleTask(request);
             logger.LogDebug($"DeleteDevices. TaskId - {taskId}");
             return new ObjectResult(taskId);
