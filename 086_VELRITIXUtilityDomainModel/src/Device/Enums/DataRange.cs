@@ -16,19 +16,19 @@ public enum DataRange
     Past30Days,
 
     Past7Days,
-    // Members the callers use.
-    HalfYear = 7,
-    Last30Days = 8,
-    LastYear = 9,
-    Month = 10,
-    OneWeek = 11,
-    Quarter = 12,
-    SingleMonth = 13,
-    SixMonths = 14,
-    ThreeMonths = 15,
-    Today = 16,
-    Week = 17,
-    Year = 18,
+    // The query builders' names of the ranges above (Today reads all the records a device keeps).
+    HalfYear = Past6Months,
+    Last30Days = Past30Days,
+    LastYear = Past12Months,
+    Month = Past30Days,
+    OneWeek = Past7Days,
+    Quarter = Past3Months,
+    SingleMonth = Past30Days,
+    SixMonths = Past6Months,
+    ThreeMonths = Past3Months,
+    Today = AllAvailableData,
+    Week = Past7Days,
+    Year = Past12Months,
     // Members the first-commit tests name.
     Last24Hours = 19
 }
