@@ -23,15 +23,16 @@ using VELRITIX.Worker.DeviceSettings.Services.Validation.Abstract;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// A device setting of the program's property map (the location, 5002) as the device settings
-    /// worker handles it: written to the stand-in printer (stubs/Printer, SNMP v2c on a free loopback
-    /// port) through the device controller and reported by 068's set result converter, and written
-    /// to a settings template and read back from it.
+    /// The device settings of the program's property map (the location, 5002, and the name, 5050)
+    /// as the device settings worker handles them: written to the stand-in printer (stubs/Printer,
+    /// SNMP v2c on a free loopback port) through the device controller and reported by 068's set
+    /// result converter, and written to a settings template and read back from it.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DeviceSettingsJobTest
     {
         private const int Location = 5002;
+        private const int Name = 5050;
         private Process _printer;
         private int _port;
 
@@ -69,13 +70,14 @@ namespace VELRITIX.UnitTests
         [Test]
         public void ASetSettingIsKeptByThePrinterAndReportedAsDone()
         {
-            var values = new Dictionary<int, object> { [Location] = "Room 101" };
+            var values = new Dictionary<int, object> { [Location] = "Room 101", [Name] = "printer-101" };
 
             var results = Controller().SetProperties(values);
 
             Assert.That(new SetDeviceSettingResultConverter().Convert(values.Keys.ToList(), results),
-                Is.EqualTo(new Dictionary<int, OperationStatusInfo> { [Location] = OperationStatusInfo.NoError }));
+                Is.EqualTo(new Dictionary<int, OperationStatusInfo> { [Location] = OperationStatusInfo.NoError, [Name] = OperationStatusInfo.NoError }));
             Assert.That(((RequestResult)Controller().GetProperty(Location)).StringValue, Is.EqualTo("Room 101"));
+            Assert.That(((RequestResult)Controller().GetProperty(Name)).StringValue, Is.EqualTo("printer-101"));
         }
 
         [Test]

@@ -141,8 +141,8 @@ namespace VELRITIX.UnitTests
             var collector = new DataCollector();
 
             Assert.That(collector.GetSettingProperties(DeviceSettingsType.NETWORK), Does.Contain(PasswordId));
-            // The device's location (5002), the one system setting the map lists.
-            Assert.That(collector.GetSettingProperties(DeviceSettingsType.SYSTEM), Is.EqualTo(new[] { 5002 }));
+            // The device's location (5002) and name (5050), the system settings the map lists.
+            Assert.That(collector.GetSettingProperties(DeviceSettingsType.SYSTEM), Is.EqualTo(new[] { 5002, 5050 }));
             Assert.That(collector.GetSettingProperties(DeviceSettingsType.ADVANCED), Is.Empty);
         }
     }
