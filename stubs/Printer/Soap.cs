@@ -108,6 +108,9 @@ namespace Stubs.Printer
             var body = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
             context.Response.StatusCode = response.Name == Envelope + "Fault" ? 500 : 200;
             context.Response.ContentType = "application/soap+xml; charset=utf-8";
+            // The listener drops a kept-alive connection after a few idle seconds, so each answer says
+            // it closes its connection (Connection: close), and the client opens a new one for its next call.
+            context.Response.KeepAlive = false;
             context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.Close();
         }
