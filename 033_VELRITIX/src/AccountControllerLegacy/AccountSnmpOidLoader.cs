@@ -5,7 +5,7 @@ using global:: VELRITIX.AccessDevice.AccountController.ModelHandling;
 namespace AccountControllerLegacy
 {
 	/// <summary>
-	/// Loads the name-to-OID map from Conf\AccountSnmpOids.xml.
+	/// Loads the name-to-OID map from Conf/AccountSnmpOids.xml.
 	/// </summary>
 	internal class AccountSnmpOidLoader : BaseHandler
 	{
@@ -13,7 +13,7 @@ namespace AccountControllerLegacy
 
 		public AccountSnmpOidLoader() : base()
 		{
-			HANDLER_FILENAME = "Conf\\AccountSnmpOids.xml";
+			HANDLER_FILENAME = System.IO.Path.Combine("Conf", "AccountSnmpOids.xml");
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using VELRITIX.AccessDevice.AccountController.Exceptions;
 namespace VELRITIX.AccessDevice.AccountController.ModelHandling
 {
     /// <summary>
-    /// Reads the "model-list" section of Conf\AccountModelGroup.xml and builds an AccountModel for
+    /// Reads the "model-list" section of Conf/AccountModelGroup.xml and builds an AccountModel for
     /// each name asked for. Results are memoised by exact, case-sensitive model name.
     /// </summary>
     public class AccountModelGroupHandler : BaseHandler
@@ -102,7 +102,7 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
         public AccountModelGroupHandler()
         {
             accountModels = new Dictionary<string, AccountModel>();
-            HANDLER_FILENAME = @"Conf\AccountModelGroup.xml";
+            HANDLER_FILENAME = Path.Combine("Conf", "AccountModelGroup.xml");
         }
 
         /// <summary>
@@ -115,8 +115,9 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
                 ThrowNotInitedException(this);
             }
 
+            // An entry of the model list named so, as GetAccountModel matches it.
             return document.SelectSingleNode(
-                string.Format(elementModelList,
+                string.Format("{0}/*[@{1}='{2}']", elementModelList, attrModelName,
                 modeName
                 )) != null;
         }

@@ -28,10 +28,9 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
             {
                 System.IO.FileInfo assemblyInfo = new FileInfo(
                     Assembly.GetExecutingAssembly().Location);
-                // The path is joined with a backslash, so HANDLER_FILENAME must be relative to the
-                // assembly folder.
+                // HANDLER_FILENAME must be relative to the assembly folder.
                 FileInfo fileInfo = new FileInfo(
-                    assemblyInfo.Directory.FullName + @"\" + HANDLER_FILENAME);
+                    Path.Combine(assemblyInfo.Directory.FullName, HANDLER_FILENAME));
                 if (!fileInfo.Exists)
                 {
                     // A missing file throws instead of returning false. As a result, the shown
