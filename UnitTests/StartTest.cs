@@ -405,13 +405,15 @@ namespace VELRITIX.UnitTests
             try
             {
                 Assert.That(printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
-                // The second discovery of the test before may still run (409 with its task id).
-                var (status, discovery) = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
-                if (status == HttpStatusCode.Conflict)
+                // The last discovery of the tests before (the weekly one, only just stored as a task:
+                // the manager answers 409 only once the task manager has answered it) ends first;
+                // two discoveries of one new printer both store it, and one fails on the other's
+                // update of the same rows.
+                if (LastDiscoveryTaskId() is int last)
                 {
-                    TaskEnd(discovery);
-                    (_, discovery) = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null));
+                    TaskEnd(last.ToString());
                 }
+                var discovery = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Body;
                 Assert.That(TaskEnd(discovery), Is.EqualTo(2), "discovery Completed");
                 using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } };
                 var community = new Lextm.SharpSnmpLib.OctetString("public");
@@ -589,6 +591,15 @@ namespace VELRITIX.UnitTests
             using var command = new FbCommand(@"SELECT COUNT(*) FROM ""Tasks"" WHERE ""task_name"" = @name", connection);
             command.Parameters.AddWithValue("name", OperationType.DeviceDiscovery.ToString());
             return Convert.ToInt32(command.ExecuteScalar());
+        }
+
+        private static int? LastDiscoveryTaskId()
+        {
+            using var connection = new FbConnection(new VelritixDatabaseManagerFactory().CreateManager(DbSettings).GetConnectionString());
+            connection.Open();
+            using var command = new FbCommand(@"SELECT MAX(""task_id"") FROM ""Tasks"" WHERE ""task_name"" = @name", connection);
+            command.Parameters.AddWithValue("name", OperationType.DeviceDiscovery.ToString());
+            return command.ExecuteScalar() as int?;
         }
 
         private string Get(int port, string path, params (string Name, string Value)[] headers)
