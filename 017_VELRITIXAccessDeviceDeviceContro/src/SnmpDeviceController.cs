@@ -210,9 +210,12 @@ namespace VELRITIX.AccessDevice.DeviceController
             }
         }
 
+        /// <summary>
+        /// A failure as the operators answer one (an ErrorResult, which the callers test for).
+        /// </summary>
         private static RequestResult Error(int error)
         {
-            var result = new RequestResult();
+            var result = new ErrorResult();
             result.setError(error);
             return result;
         }

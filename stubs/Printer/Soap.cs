@@ -51,6 +51,7 @@ namespace Stubs.Printer
             AddMediaProfileOperations();
             AddCloudAccessOperations();
             AddAddressBookOperations();
+            AddUserOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

@@ -36,11 +36,20 @@ namespace OBROVIK.Utility.Common.Security
             return new EncryptionDesHelper(true).Protect(value, true);
         }
 
+        /// <summary>
+        /// The protected form of a value; no value (a password a device does not tell, an OAuth2
+        /// password of a model without one) stays none, as the user readers hand every one over.
+        /// </summary>
         public string Protect(string value, bool addSalt = false)
         {
+            if (value == null)
+            {
+                return null;
+            }
+
             try
             {
-                var text = Encoding.UTF8.GetBytes(value ?? throw new ArgumentNullException(nameof(value)));
+                var text = Encoding.UTF8.GetBytes(value);
                 byte[] plain;
                 if (addSalt)
                 {
@@ -68,9 +77,10 @@ namespace OBROVIK.Utility.Common.Security
         {
             try
             {
+                // No value (a user imported without a password) stays none, as Protect leaves it.
                 if (string.IsNullOrEmpty(value))
                 {
-                    throw new ArgumentException("Source string cannot be null or empty");
+                    return value;
                 }
 
                 var data = Convert.FromHexString(value);

@@ -212,9 +212,9 @@ namespace VELRITIX.Service.DeviceUsers.Services
 
         public async Task<Stream> ExportDeviceUser(int taskId)
         {
-            // Reads the stored file id from the finished export task and returns that file's
-            // stream.
-            var fileId = await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.CreatedCsvFileString);
+            // Reads the stored file id from the finished export task (its DataExport sub-operation,
+            // which 094's worker writes) and returns that file's stream.
+            var fileId = await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.DataExport);
             var fileEntry = await _fileStorage.Value.RetrieveFile(fileId);
             return fileEntry.FileStream;
         }
@@ -433,10 +433,10 @@ namespace VELRITIX.Service.DeviceUsers.Services
 
         public async Task<List<EditDeviceUser>> ImportDeviceUsersParseFileResult(int taskId)
         {
-            // The parse result is read from the CreatedCsvFileString sub-operation, the same key
-            // the export download uses. A missing or empty result yields null rather than an empty
-            // list.
-            string resultString = await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.CreatedCsvFileString);
+            // The parse result is read from the DataExport sub-operation, which 094's worker writes,
+            // the same key the export download uses. A missing or empty result yields null rather
+            // than an empty list.
+            string resultString = await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.DataExport);
             if (string.IsNullOrEmpty(resultString))
             {
                 return null;

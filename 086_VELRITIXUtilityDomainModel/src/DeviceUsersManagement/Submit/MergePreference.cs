@@ -21,8 +21,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
         /// </summary>
         SmartMerge = 2,
         // Members the callers use.
-        AppendToCurrent = 3,
-        DefaultMerge = 4,
+        // The submit's preference (026's AppendToCurrent: the device keeps its data) is the merge
+        // 094's user and network group workers run as DefaultMerge: both are Default (they had
+        // numbers of their own, so no worker ran a submit).
+        AppendToCurrent = Default,
+        DefaultMerge = Default,
         FullOverwriteMerge = 5,
         FullyReplace = 6,
         Merge = 7,

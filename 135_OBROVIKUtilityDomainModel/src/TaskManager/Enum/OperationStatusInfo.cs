@@ -8,9 +8,13 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Success,
         UnknownError,
         Failed,
-        OK,
-        None,
-        Ok,
+        // The user controllers (049) report a user's success as OK, and 094's submit results
+        // take None as it and read a list without failures as default (FirstOrDefault of the
+        // reasons other than None): one reason, the default; the members after them keep their
+        // numbers.
+        OK = Success,
+        None = Success,
+        Ok = 5,
         ACCOUNT_CONTROLLER_TIMEOUT,
         TimeOut,
         ErrorFrameworkInternal,

@@ -281,6 +281,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private PANEL_SHORTCUT_SETTING_ENTRY private_shortcut_informationField;
 
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SHORTCUT_TYPE shortcut_type { get => this.shortcut_typeField; set => this.shortcut_typeField = value; }
 
         public PANEL_SHORTCUT_SETTING_ENTRY private_shortcut_information { get => private_shortcut_informationField; set => private_shortcut_informationField = value; }
@@ -343,6 +346,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         [System.Xml.Serialization.XmlElementAttribute("parameter")]
         public SHORTCUT_SETTING_PARAMETER_ENTRY[] parameter { get => parameterField; set => parameterField = value; }
 
+        // No file names the values of this type, and the XML serializer writes an enum by name
+        // only: it is not written (a type without names would fail the whole request).
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public SHORTCUT_FUNCTION_TYPE function { get => functionField; set => functionField = value; }
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]

@@ -6,7 +6,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
     public enum USER_TYPE
     {
         /// <remarks/>
-        administrator,
+        // user_type is optional and its readers compare it without user_typeSpecified: a user the
+        // device sends without a type reads as 0, which is no type (it read as administrator, and
+        // the user list left every such user out).
+        administrator = 1,
 
         /// <remarks/>
         client_setting,
