@@ -57,8 +57,17 @@ public static partial class DeviceControllerExtensions
         return result != null && result.IsSuccess() && result is not ErrorResult ? result : null;
     }
 
+    /// <summary>
+    /// The text of a result; a list (such as the supported values of a property, which the callers
+    /// search for "Yes") reads as its entries joined by commas.
+    /// </summary>
     private static string ToStringValue(RequestResult result)
     {
+        if (result?.VectorValue != null)
+        {
+            return string.Join(",", result.VectorValue.Cast<object>());
+        }
+
         return result == null ? null : RequestResultHelper.GetString(result);
     }
 
