@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+using Microsoft.Extensions.DependencyInjection;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
+using VELRITIX.AccessDevice.DeviceController.Extensions;
+using VELRITIX.AccessDevice.NetworkGroupsController;
+using VELRITIX.AccessDevice.UserController;
+using VELRITIX.DataAccess.Data.DeviceUserManagement;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
+using VELRITIX.Worker.DeviceUsersManagement.Services.Helper;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Device users of the stand-in printer's model: its user list answer as 017's SOAP client and
+    /// 049's user controller read it, the users 094 stores (in Firebird, a database of this
+    /// fixture's own) read back with their ids, a submit whose users the controller reports done,
+    /// the model tables the user, authentication settings and network group routes read, and the
+    /// document box check of the model's tables.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DeviceUsersTest
+    {
+        private const string Model = "Stand-in Printer 4000";
+
+        private static string connectionString;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            connectionString = TestDatabase.Create("ndmdb_h32b");
+        }
+
+        [SetUp]
+        public void SetUp()
+        {
+            Environment.SetEnvironmentVariable("OBROVIK_SECRET_DesHelperPassword", "device-users-test");
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+        }
+
+        [Test]
+        public void AUserListAnswerIsReadWithTheUsersTheDeviceSendsWithoutAType()
+        {
+            // The device's last page: its administrator (left out of the list) and a user it sends
+            // without user_type, in the user list service's namespace.
+            var answer = "<env:Envelope xmlns:env=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:ns1=\"" + UserListService.@namespace + "\"><env:Body>" +
+                "<ns1:get_user_information_listResponse><ns1:result>END</ns1:result>" +
+                "<ns1:user_information><ns1:id>1</ns1:id><ns1:login_user_name>Admin</ns1:login_user_name><ns1:user_type>administrator</ns1:user_type></ns1:user_information>" +
+                "<ns1:user_information><ns1:id>2</ns1:id><ns1:login_user_name>jsmith</ns1:login_user_name><ns1:email_address>jsmith@printer.test</ns1:email_address></ns1:user_information>" +
+                "</ns1:get_user_information_listResponse></env:Body></env:Envelope>";
+            var type = typeof(get_user_information_listResponse);
+            var parser = new SoapResponseParser(new MemoryStream(Encoding.UTF8.GetBytes(answer)), type, null, false, null);
+            var response = (get_user_information_listResponse)new XmlSerializer(type).Deserialize(parser.OutputStream());
+
+            Assert.That(response.result, Is.EqualTo(RESULT_CODE_TYPE.END));
+            Assert.That(response.user_information.Where(u => u.user_type != USER_TYPE.administrator).Select(u => (u.id, u.login_user_name, u.email_address)),
+                Is.EqualTo(new[] { (2, "jsmith", "jsmith@printer.test") }));
+        }
+
+        [Test]
+        public void StoredUsersAreReadBackWithTheirIds()
+        {
+            var users = new DeviceUsersDataAccess();
+            users.ReplaceDeviceUsers(new List<NewDeviceUser>
+            {
+                new NewDeviceUser { UserLogin = "jsmith", UserName = "John Smith" },
+                new NewDeviceUser { UserLogin = "mbrown", UserName = "Mary Brown" },
+            }, "dev-users");
+
+            var stored = users.GetUsers("dev-users").Result.ToList();
+
+            Assert.That(stored.Select(u => u.UserLogin), Is.EquivalentTo(new[] { "jsmith", "mbrown" }));
+            Assert.That(stored.Select(u => u.UserId).Distinct().Count(), Is.EqualTo(2));
+            Assert.That(users.GetUsers("dev-users", stored.Where(u => u.UserLogin == "mbrown").Select(u => u.UserId.ToString()).ToList()).Select(u => u.UserLogin), Is.EqualTo(new[] { "mbrown" }));
+        }
+
+        [Test]
+        public void ASubmitIsDoneWhenTheControllerReportsItsUsersOkAndFailsOnAnError()
+        {
+            var done = new MergeOperationResults(SubmitOperationTypeResult.SubmitStarted);
+            done.AddOperationDetail(SubOperationType.DeviceUserCreate, "jsmith", "jsmith", OperationStatusInfo.OK);
+            var failed = new MergeOperationResults(SubmitOperationTypeResult.SubmitStarted);
+            failed.AddOperationDetail(SubOperationType.DeviceUserCreate, "jsmith", "jsmith", OperationStatusInfo.OK);
+            failed.AddOperationDetail(SubOperationType.DeviceUserCreate, "mbrown", "mbrown", OperationStatusInfo.UserLoginRegistered);
+
+            Assert.That(MergeOperationResults.GetMergedResult(new[] { done }).Status, Is.EqualTo(OperationExecutionStatus.Success));
+            var result = MergeOperationResults.GetMergedResult(new[] { failed });
+            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Failed, OperationStatusInfo.UserLoginRegistered)));
+        }
+
+        [Test]
+        public void TheModelTablesKnowTheStandInsUsersAndAuthenticationButNoNetworkGroups()
+        {
+            // 044 reads conf/ of the folder the program runs in (053_VELRITIXMainLauncher).
+            var previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
+            try
+            {
+                Assert.That(UserController.CheckSupportedModel(Model), Is.True);
+                Assert.That(UserController.CheckSupportedModel("Another Printer"), Is.False);
+                Assert.That(SnmpAuthenticationSettingsController.GetSecurityModel(Model).AllowLocalAuthentication, Is.True);
+                Assert.That(SnmpPACController.CheckSupportedModel(Model), Is.False);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+        }
+
+        [Test]
+        public void TheModelTablesSayTheStandInKeepsDocumentBoxes()
+        {
+            // 065 searches the supported values of 7172 (2104324) for "Yes".
+            var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, BrandName = DeviceController.GeneralController };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+
+            Assert.That(DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName).GetStringProperty(2104324), Does.Contain("Yes"));
+        }
+    }
+}
