@@ -57,6 +57,7 @@ namespace Stubs.Printer
             AddCertificateRevocationOperations();
             AddCertificateAreaOperations();
             AddMessageBoardOperations();
+            AddUserOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
