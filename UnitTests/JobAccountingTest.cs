@@ -17,6 +17,7 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.JobAccounting;
+using VELRITIX.Manager.JobAccounting.Services;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels.Node;
 using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
@@ -110,7 +111,36 @@ namespace VELRITIX.UnitTests
         [Test]
         public void AFolderAndAFixedViewAtTheRootAreStoredAndListedWithTheViewsAccounts()
         {
-            var connectionString = TestDatabase.Create("ndmdb_ja");
+            var accounts = Accounts("ndmdb_ja");
+
+            var folderId = accounts.AddFolder("Office", null);
+            var viewId = accounts.AddView(new StaticViewModel { Name = "Sales", Columns = new[] { AccountColumnsTypes.AccountId }, AccountsIds = new[] { "1001" } }, 0);
+
+            Assert.That(viewId, Is.Not.Null);
+            Assert.That(accounts.GetFolders().Select(n => (n.GetType(), n.Name, n.Id)),
+                Is.EqualTo(new[] { (typeof(FolderNode), "All accounts", 1), (typeof(FolderNode), "Office", folderId), (typeof(ViewNode), "Sales", viewId.Value) }));
+            Assert.That(accounts.GetAccountIdsForView(accounts.GetView(viewId.Value)), Is.EqualTo(new[] { "1001" }));
+        }
+
+        [Test]
+        public void AViewInTheFirstFolderMadeIsListedAndTheDefaultViewOnlyWhenAsked()
+        {
+            Accounts("ndmdb_f1");
+            var service = new JobAccountingService(NullLogger<JobAccountingService>.Instance, null);
+
+            var folderId = service.AddFolder("Office", null);
+            service.AddView(new StaticViewModel { Name = "Sales", Columns = new[] { AccountColumnsTypes.AccountId }, AccountsIds = new[] { "1001", "1002" } }, folderId);
+
+            Assert.That(service.GetViewList().Select(v => (v.Name, v.AccountCount)), Is.EqualTo(new[] { ("Sales", 2) }));
+            Assert.That(service.GetViewList(true).Select(v => (v.Name, v.AccountCount)), Is.EqualTo(new[] { ("All accounts", 2), ("Sales", 2) }));
+        }
+
+        /// <summary>
+        /// A database of its own with two accounts of a device, its data access in the container.
+        /// </summary>
+        private static JobAccountingDataAccess Accounts(string database)
+        {
+            var connectionString = TestDatabase.Create(database);
             var services = new ServiceCollection();
             services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
             services.Configure<AppSettings>(settings =>
@@ -118,18 +148,11 @@ namespace VELRITIX.UnitTests
                 settings.DatabaseSettings = TestDatabase.Settings;
                 settings.ConnectionString = connectionString;
             });
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            services.AddSingleton<IJobAccountingDataAccess>(_ => new JobAccountingDataAccess());
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
             var accounts = new JobAccountingDataAccess();
             accounts.RefreshDeviceAccountList("dev-1", new AccountsListValue(new List<AccountsValue> { new AccountsValue("1001"), new AccountsValue("1002") }), false, false, false, false, 0);
-
-            var folderId = accounts.AddFolder("Office", null);
-            var viewId = accounts.AddView(new StaticViewModel { Name = "Sales", Columns = new[] { AccountColumnsTypes.AccountId }, AccountsIds = new[] { "1001" } }, 0);
-
-            Assert.That(viewId, Is.Not.Null);
-            Assert.That(accounts.GetFolders().Select(n => (n.GetType(), n.Name, n.Id)),
-                Is.EqualTo(new[] { (typeof(FolderNode), "Office", folderId), (typeof(ViewNode), "Sales", viewId.Value) }));
-            Assert.That(accounts.GetAccountIdsForView(accounts.GetView(viewId.Value)), Is.EqualTo(new[] { "1001" }));
+            return accounts;
         }
     }
 }
