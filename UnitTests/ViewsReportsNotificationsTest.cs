@@ -19,6 +19,7 @@ using VELRITIX.DataAccess.Data.NotificationTemplates;
 using VELRITIX.DataAccess.Data.Polling;
 using VELRITIX.DataAccess.Data.Reports;
 using VELRITIX.Service.MapView.Services;
+using VELRITIX.Service.Notifications.Services;
 using VELRITIX.Utility.DomainModel.DeviceList;
 using VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node;
 using VELRITIX.Utility.DomainModel.MapView;
@@ -143,6 +144,28 @@ namespace VELRITIX.UnitTests
             var rules = new VELRITIX.DataAccess.Data.Rule.RuleDataAccess().GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.TonerBlackPercentage, "dev-7", new int[0]);
 
             Assert.That(rules.Select(r => r.taskId), Is.EqualTo(new[] { taskId }));
+        }
+
+        [Test]
+        public async Task ATemplateOfAViewTriggersItsTaskForTheDevicesOfThatView()
+        {
+            // As 151 stores the task that 075 schedules.
+            var taskManager = new Mock<ITaskManagerClient>();
+            taskManager.Setup(t => t.ScheduleTask(It.IsAny<ScheduleTaskRequest>())).ReturnsAsync((ScheduleTaskRequest r) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask
+            {
+                taskName = r.TaskName, schedule = r.Schedule, isEnabled = r.IsEnabled, jsonDefinition = "{}", targets = r.Targets, triggerDefinition = r.TriggerDefinition
+            }));
+            var trigger = new TriggerDefinition { TriggerSetting = TriggerSettings.Everytime, PropertyName = TrackedProperty.CyanCartridge, TriggerValue = "20" };
+
+            await new NotificationTemplatesService(new DeviceNotificationTemplateDataAccess(), taskManager.Object, NullLogger<NotificationTemplatesService>.Instance).CreateTemplate(new DeviceNotificationTemplate
+            {
+                Name = "Cyan low", SourceType = SourceType.ViewTemplate, SourceIds = new[] { "1" }, EmailRecipients = new[] { "ops@example.com" },
+                Tasks = new[] { new DeviceNotificationTask { IsEnabled = true, Trigger = trigger } }
+            });
+
+            var rules = new VELRITIX.DataAccess.Data.Rule.RuleDataAccess();
+            Assert.That(rules.GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.CyanCartridge, "dev-8", new[] { 1 }), Has.Count.EqualTo(1), "dev-8 in view 1");
+            Assert.That(rules.GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.CyanCartridge, "dev-8", new[] { 2 }), Is.Empty, "dev-8 only in view 2");
         }
 
         private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask

@@ -109,12 +109,13 @@ namespace VELRITIX.Service.Notifications.Services
 
         private ScheduleTaskRequest CreateRequest(DeviceNotificationTemplate template, DeviceNotificationTask task)
         {
-            // Device sources are sent as group targets and every other source type as model
-            // targets.
+            // Device sources are sent as group targets, view sources as view targets (the rule
+            // manager finds their task through the views of the device) and device templates as
+            // model targets.
             var targets = template.SourceIds.Select(id => new OperationTarget
             {
                 Target = id,
-                TargetType = template.SourceType == SourceType.Device ? TargetType.Group : TargetType.Model
+                TargetType = template.SourceType == SourceType.ViewTemplate ? TargetType.View : template.SourceType == SourceType.Device ? TargetType.Group : TargetType.Model
             })
             .ToList();
 
