@@ -7,6 +7,7 @@ using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using Newtonsoft.Json;
 using NUnit.Framework;
+using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -41,6 +42,8 @@ namespace VELRITIX.UnitTests
                 .Returns((int id, SubOperationType type) => Task.FromResult(_result.OperationOutputResult.SubOperation.Single(s => s.Type == type).Value));
             taskManager.Setup(t => t.GetTempOpDetails(TaskId))
                 .Returns(() => Task.FromResult<IEnumerable<TempOperationResult>>(new[] { new TempOperationResult { jsonResult = JsonConvert.SerializeObject(_result.OperationOutputResult) } }));
+            taskManager.Setup(t => t.GetResultFromJsonResult(It.IsAny<string>(), It.IsAny<SubOperationType>()))
+                .Returns((string json, SubOperationType type) => new TaskManagerClient(Mock.Of<IRegistryClient>()).GetResultFromJsonResult(json, type));
             IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddLogging().AddSingleton(taskManager.Object)
                 .AddSingleton<IFileStorage>(new FileStorage(Path.Combine(Path.GetTempPath(), "export-download-files"))).BuildServiceProvider()));
         }

@@ -109,8 +109,8 @@ namespace VELRITIX.Service.AddressBook.Services
                 return null;
             }
 
-            var fileId = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult)?.SubOperation?
-                .FirstOrDefault(s => s.Type == SubOperationType.AddressBookExport)?.Value;
+            var fileId = TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.ExportDevicesAddressBookCSV)
+                         ?? TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.AddressBookExport);
             if (string.IsNullOrEmpty(fileId))
             {
                 return null;

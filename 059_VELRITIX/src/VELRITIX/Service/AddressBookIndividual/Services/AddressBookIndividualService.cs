@@ -118,8 +118,7 @@ namespace VELRITIX.Service.AddressBookIndividual.Services
                 return null;
             }
 
-            var fileId = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult)?.SubOperation?
-                .FirstOrDefault(s => s.Type == SubOperationType.EXPORT_ADDRESS_BOOK_INDIVIDUAL)?.Value;
+            var fileId = TaskManagerClient.GetResultFromJsonResult(jsonResult, SubOperationType.EXPORT_ADDRESS_BOOK_INDIVIDUAL);
             if (string.IsNullOrEmpty(fileId))
             {
                 return null;
