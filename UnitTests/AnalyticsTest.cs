@@ -56,7 +56,7 @@ namespace VELRITIX.UnitTests
             _listener = new HttpListener();
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/collect/");
             _listener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
+            new Thread(() => Listen(_listener)) { IsBackground = true }.Start();
 
             // The activator reads conf/OBROVIKAnalytics.json of the current folder.
             _previousDirectory = Directory.GetCurrentDirectory();
@@ -185,10 +185,11 @@ namespace VELRITIX.UnitTests
             }
         }
 
-        private void Listen()
+        private void Listen(HttpListener listener)
         {
-            // The next test's set-up puts a new listener in the field: this thread keeps its own.
-            var listener = _listener;
+            // The listener is handed in at the start, since the next test's set-up puts a new one
+            // in the field. The tear-down's Close fails the waiting GetContext before the listener
+            // reports that it no longer listens, so that exception ends the thread whatever it says.
             try
             {
                 while (true)
@@ -206,7 +207,7 @@ namespace VELRITIX.UnitTests
                     context.Response.Close();
                 }
             }
-            catch (Exception) when (!listener.IsListening)
+            catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
             {
                 // Closed by the tear-down.
             }
