@@ -29,6 +29,10 @@ using VELRITIX.DataAccess.Data.DocumentBox;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Service.GatewayDeviceRegistration.Activation;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
+using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade;
+using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Worker.DeviceRegistration.Services;
@@ -38,14 +42,15 @@ using VELRITIX.Worker.GatewayDeviceRegistration.Services.Abstract;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// The device registration job (092's worker service over 038's SOAP registration controller,
-    /// as the worker controller calls it) on the stand-in printer of stubs/Printer (SNMP 161, SOAP
-    /// 9090), which registers itself with the maintenance manager it is given: the cloud stand-in
-    /// of stubs/DordalixCloud, and deletes itself there when unregistered; and the gateway's
-    /// registration of a stored device with that cloud. Both stand-ins run as child processes.
+    /// Jobs on the stand-in printer of stubs/Printer (SNMP 161, SOAP 9090, raw port 9100): the
+    /// device registration (092's worker service over 038's SOAP registration controller, as the
+    /// worker controller calls it), in which the printer registers itself with the maintenance
+    /// manager it is given, the cloud stand-in of stubs/DordalixCloud, and deletes itself there when
+    /// unregistered; the gateway's registration of a stored device with that cloud; and a firmware
+    /// upgrade. Both stand-ins run as child processes.
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class DeviceRegistrationTest
+    public class StandInPrinterJobsTest
     {
         private readonly List<Process> processes = new List<Process>();
         private readonly List<string> standInOutput = new List<string>();
@@ -149,6 +154,47 @@ namespace VELRITIX.UnitTests
             Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
             var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("print_speed_bw").Any());
             Assert.That((device.Descendants("serial_number").First().Value, device.Descendants("print_speed_bw").First().Value), Is.EqualTo(("SN0000TEST01", "40")));
+        }
+
+        /// <summary>
+        /// 040's upgrade of the stand-in printer's system firmware, as 098's worker starts it: the
+        /// printer takes the command on its raw port, fetches the descriptor from the file server
+        /// (here the test's), restarts and reports the new version, which the upgrader reads back.
+        /// </summary>
+        [Test]
+        public void AFirmwareUpgradeEndsWithTheNewVersionReadBack()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using var server = new HttpListener();
+            server.Prefixes.Add($"http://127.0.0.1:{port}/");
+            server.Start();
+            _ = System.Threading.Tasks.Task.Run(() =>
+            {
+                var context = server.GetContext();
+                var body = System.Text.Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath == "/pkg/2S4_NWDL.txt" ? "VER_CTRL 2S4_2F00.001.002\n" : string.Empty);
+                context.Response.OutputStream.Write(body);
+                context.Response.Close();
+            });
+            var device = new FirmwareUpgradeModel
+            {
+                DeviceId = "fw-1", IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = "JALROVIK",
+                DiscoveryParams = new FirmwareUpgradeModel.CommunicationParams { TcpIpPort = 9100, CommunicationTimeout = 3, SnmpRetries = 1, ReadCommunity = "public", WriteCommunity = "public" }
+            };
+            var firmware = new Firmware { Version = "2S4_2F00.001.002", Category = "System", Type = Firmware.FIRMWARE_TYPE_WISECORE3, FirmwareFileInfoName = "2S4_NWDL.txt", Status = FirmwareStatus.Ok };
+
+            var result = new FirmwareUpgradeService().UpgradeDevice(device, firmware, new ServerAgentInfo { ServerUrl = $"127.0.0.1:{port}", FilePath = "/pkg", ServerType = ServerType.Http });
+
+            // 098's worker controller takes an upgrade for done with Success.
+            Assert.That(result.Result, Is.EqualTo(OperationStatusInfo.Success), result.Message);
+            Assert.That(firmware.Results.Values.Single().DeviceVersion, Is.EqualTo("2S4_2F00.001.002"));
         }
 
         /// <summary>099's worker controller as the program serves it, run here directly.</summary>
