@@ -34,23 +34,38 @@ namespace VELRITIX.UnitTests
         {
             IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().BuildServiceProvider()));
             _port = FreeUdpPort();
-            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{PrinterDll()}\" {_port}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            // The printer writes one line once its data is loaded and its SNMP port is bound.
-            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            _printer = StartStandInPrinter($"{_port}");
         }
 
         [OneTimeTearDown]
         public void StopPrinter()
         {
-            if (_printer is { HasExited: false })
+            StopStandInPrinter(_printer);
+        }
+
+        /// <summary>
+        /// Starts the stand-in printer with these arguments (its SNMP port, then its data file and
+        /// SOAP port where given) and waits until it answers.
+        /// </summary>
+        internal static Process StartStandInPrinter(string arguments)
+        {
+            var printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{PrinterDll()}\" {arguments}")
             {
-                _printer.Kill();
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            // The printer writes one line once its data is loaded and its SNMP port is bound.
+            Assert.That(printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            return printer;
+        }
+
+        internal static void StopStandInPrinter(Process printer)
+        {
+            if (printer is { HasExited: false })
+            {
+                printer.Kill();
             }
-            _printer?.Dispose();
+            printer?.Dispose();
         }
 
         [Test]
@@ -111,7 +126,7 @@ namespace VELRITIX.UnitTests
             return result;
         }
 
-        private static int FreeUdpPort()
+        internal static int FreeUdpPort()
         {
             using var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
             return ((IPEndPoint)probe.Client.LocalEndPoint).Port;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
@@ -39,23 +37,14 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartPrinter()
         {
-            _port = FreeUdpPort();
-            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            _port = DeviceControllerTest.FreeUdpPort();
+            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
         }
 
         [OneTimeTearDown]
         public void StopPrinter()
         {
-            if (_printer is { HasExited: false })
-            {
-                _printer.Kill();
-            }
-            _printer?.Dispose();
+            DeviceControllerTest.StopStandInPrinter(_printer);
         }
 
         [SetUp]
@@ -102,12 +91,6 @@ namespace VELRITIX.UnitTests
             adaptorParams.AdaptorSnmpParams.Port = _port;
             adaptorParams.AdaptorSoapParams.IsUseSoap = false;
             return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
-        }
-
-        private static int FreeUdpPort()
-        {
-            using var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
     }
 }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -44,27 +42,14 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartPrinter()
         {
-            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-            {
-                _port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-            }
-
-            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            _port = DeviceControllerTest.FreeUdpPort();
+            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
         }
 
         [OneTimeTearDown]
         public void StopPrinter()
         {
-            if (_printer is { HasExited: false })
-            {
-                _printer.Kill();
-            }
-            _printer?.Dispose();
+            DeviceControllerTest.StopStandInPrinter(_printer);
         }
 
         [Test]

@@ -47,12 +47,7 @@ namespace VELRITIX.UnitTests
                 soapPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             }
             var dll = DeviceControllerTest.PrinterDll();
-            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {soapPort}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            _printer = DeviceControllerTest.StartStandInPrinter($"{snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {soapPort}");
 
             var device = new DeviceAdaptorParams
             {
@@ -68,11 +63,7 @@ namespace VELRITIX.UnitTests
         [OneTimeTearDown]
         public void StopPrinter()
         {
-            if (_printer is { HasExited: false })
-            {
-                _printer.Kill();
-            }
-            _printer?.Dispose();
+            DeviceControllerTest.StopStandInPrinter(_printer);
         }
 
         [Test]

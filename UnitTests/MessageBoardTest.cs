@@ -43,12 +43,7 @@ namespace VELRITIX.UnitTests
             _snmpPort = FreePort(SocketType.Dgram, ProtocolType.Udp);
             _soapPort = FreePort(SocketType.Stream, ProtocolType.Tcp);
             var dll = DeviceControllerTest.PrinterDll();
-            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {_snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {_soapPort}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+            _printer = DeviceControllerTest.StartStandInPrinter($"{_snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {_soapPort}");
 
             var services = new ServiceCollection();
             services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
@@ -61,11 +56,7 @@ namespace VELRITIX.UnitTests
         [OneTimeTearDown]
         public void StopPrinter()
         {
-            if (_printer is { HasExited: false })
-            {
-                _printer.Kill();
-            }
-            _printer?.Dispose();
+            DeviceControllerTest.StopStandInPrinter(_printer);
             _provider?.Dispose();
         }
 

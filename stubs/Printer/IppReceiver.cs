@@ -40,17 +40,6 @@ namespace Stubs.Printer
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
         public bool Start(int port)
         {
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            try
-            {
-                listener.Start();
-            }
-            catch (SocketException e)
-            {
-                Console.WriteLine($"IPP on 127.0.0.1:{port} not started: {e.Message}");
-                return false;
-            }
-
             using (var key = RSA.Create(2048))
             {
                 var request = new CertificateRequest("CN=localhost", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
@@ -58,15 +47,7 @@ namespace Stubs.Printer
                 _certificate = X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pfx), null);
             }
 
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    var client = listener.AcceptTcpClient();
-                    ThreadPool.QueueUserWorkItem(_ => Serve(client));
-                }
-            }) { IsBackground = true }.Start();
-            return true;
+            return RawPort.Accept(port, "IPP", Serve);
         }
 
         private void Serve(TcpClient client)

@@ -40,6 +40,15 @@ namespace Stubs.Printer
         /// <summary>Serves connections until the process ends; false when the port cannot be had.</summary>
         public bool Start(int port)
         {
+            return Accept(port, "raw port", Take);
+        }
+
+        /// <summary>
+        /// Listens on 127.0.0.1:port and hands each connection to <paramref name="serve"/> on a pool
+        /// thread until the process ends; false (and says so) when the port cannot be had.
+        /// </summary>
+        internal static bool Accept(int port, string name, Action<TcpClient> serve)
+        {
             var listener = new TcpListener(IPAddress.Loopback, port);
             try
             {
@@ -47,7 +56,7 @@ namespace Stubs.Printer
             }
             catch (SocketException e)
             {
-                Console.WriteLine($"raw port 127.0.0.1:{port} not started: {e.Message}");
+                Console.WriteLine($"{name} on 127.0.0.1:{port} not started: {e.Message}");
                 return false;
             }
 
@@ -56,7 +65,7 @@ namespace Stubs.Printer
                 while (true)
                 {
                     var client = listener.AcceptTcpClient();
-                    ThreadPool.QueueUserWorkItem(_ => Take(client));
+                    ThreadPool.QueueUserWorkItem(_ => serve(client));
                 }
             }) { IsBackground = true }.Start();
             return true;
