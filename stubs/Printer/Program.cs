@@ -8,8 +8,8 @@ namespace Stubs.Printer
 {
     /// <summary>
     /// Usage: <c>dotnet run --project stubs/Printer -- [port] [data file] [SOAP port]</c> (defaults
-    /// 16161, the printer.json beside the program and 9090), IPP over HTTPS on 443 (IppReceiver) and
-    /// its raw port 9100 (RawPort).
+    /// 16161, the printer.json beside the program and 9090), IPP over HTTPS on 443 (IppReceiver),
+    /// its raw port 9100 (RawPort) and its command center over HTTP on 80 (CommandCenter).
     /// Listens on 127.0.0.1 only; without its SOAP port it answers SNMP alone. SNMPv3 and the v2u
     /// version are not answered.
     /// </summary>
@@ -23,6 +23,7 @@ namespace Stubs.Printer
             new SoapServer(mib).Start(args.Length > 2 ? int.Parse(args[2]) : 9090);
             new IppReceiver(mib).Start(443);
             new RawPort(mib).Start(9100);
+            new CommandCenter(mib).Start(80);
 
             using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
