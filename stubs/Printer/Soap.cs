@@ -59,6 +59,7 @@ namespace Stubs.Printer
             AddMessageBoardOperations();
             AddUserOperations();
             AddMaintenanceOperations();
+            AddDocumentBoxOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>

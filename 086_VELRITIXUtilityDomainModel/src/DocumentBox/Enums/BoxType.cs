@@ -40,8 +40,8 @@ namespace VELRITIX.Utility.DomainModel.DocumentBox.Enums
         TemporaryBox = 32,
         user_box = 33,
         User = 34,
-        UserBox = 35,
         fax_box = FaxBox,
-        stamp_box = StampBox
+        stamp_box = StampBox,
+        UserBox = user_box
     }
 }

@@ -13,10 +13,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         all_user,
 
-        /// <remarks/>
-        @private,
+        /// <summary>The name the box readers use; the same value, written as "only_owner".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        @private = only_owner,
 
-        /// <remarks/>
-        @public,
+        /// <summary>The name the box readers use; the same value, written as "all_user".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        @public = all_user,
     }
 }

@@ -14,13 +14,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         /// <remarks/>
         STAMP_BOX,
 
-        /// <remarks/>
-        fax_box,
+        /// <summary>The lower-case name the box readers use; the same value, written as "FAX_BOX".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        fax_box = FAX_BOX,
 
-        /// <remarks/>
-        stamp_box,
+        /// <summary>The lower-case name the box readers use; the same value, written as "STAMP_BOX".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        stamp_box = STAMP_BOX,
 
-        /// <remarks/>
-        user_box,
+        /// <summary>The lower-case name the box readers use; the same value, written as "USER_BOX".</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        user_box = USER_BOX,
     }
 }

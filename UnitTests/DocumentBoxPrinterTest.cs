@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Extensions.DependencyInjection;
+using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.Ioc;
+using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DocumentBoxController;
+using VELRITIX.AccessDevice.DocumentBoxController.ValueObjects;
+using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
+using LoginController = VELRITIX.AccessDevice.DeviceController.LoginController.LoginController;
+
+namespace VELRITIX.UnitTests
+{
+    /// <summary>
+    /// Document boxes on the stand-in printer (stubs/Printer: SNMP v2c on a free loopback port, SOAP
+    /// on 9090, its command center on 80) through 039's controller as 096's worker makes it: the
+    /// generic models' generation (WC3) takes the SOAP box service. And the login the restart,
+    /// address book and device user jobs make first, which for a WC3 device without users' login
+    /// parameters goes to the device's command center.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DocumentBoxPrinterTest
+    {
+        private const string Model = "Stand-in Printer 4000";
+        private Process _printer;
+        private int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                _port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
+
+            _printer = Process.Start(new ProcessStartInfo("dotnet", $"\"{DeviceControllerTest.PrinterDll()}\" {_port}")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            Assert.That(_printer.StandardOutput.ReadLine(), Does.StartWith("Stand-in printer"));
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            if (_printer is { HasExited: false })
+            {
+                _printer.Kill();
+            }
+            _printer?.Dispose();
+        }
+
+        [Test]
+        public void AUserBoxAddedIsListedWithItsSettingsAndDeleted()
+        {
+            var controller = DocumentBoxController.GetController(Model, AdaptorParams());
+            Assert.That(controller.login("Admin", string.Empty, false), Is.True);
+            controller.setServer(Model, "127.0.0.1");
+            // The box as 096's submit worker hands it on: of the user box type DocumentBoxHelper offers.
+            var box = ModelConverter.DocumentBoxToBoxValue(new Utility.DomainModel.DocumentBox.DocumentBox
+            {
+                Name = "Invoices", Type = BoxType.UserBox, Owner = "Admin", IsShared = true, Capacity = 100
+            });
+
+            controller.createBox(box.BoxType, box.BoxName, box.BoxName, box.BoxNumber.ToString(), box.BoxOwner, box.BoxPermission, box.BoxPassword,
+                box.BoxFileDeletion, box.BoxCapacity, box.OverWrite, box.BoxOwnerType, box.SubAddress, box.BoxDeleteAfterPrint, box.BoxDeleteAfterPrintSpecified, box.NWDomain);
+
+            var listed = controller.getBoxList().Boxes.Single(b => b.BoxName == "Invoices");
+            Assert.That((listed.BoxType, listed.BoxNumber, listed.BoxPermission), Is.EqualTo((BoxKind.user_box, 2, BoxSecurity.@public)));
+            Assert.That(controller.getBoxAttribute(listed.BoxType, listed.BoxNumber.ToString(), null).BoxCapacity, Is.EqualTo(100));
+            Assert.That(controller.removeBox(new BoxListValue(new List<BoxValue> { listed })).RemoveInfo, Is.Null);
+            Assert.That(controller.getBoxList().Boxes.Select(b => b.BoxName), Is.EqualTo(new[] { "Scans" }));
+        }
+
+        [Test]
+        public void TheLoginOfAGenericModelIsTakenByTheCommandCenter()
+        {
+            var login = LoginController.GetLoginController(AdaptorParams(), Model, string.Empty);
+
+            Assert.That(login.Login(LoginController.LoginLevel.Level1), Is.True);
+        }
+
+        private AdaptorParams AdaptorParams()
+        {
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = Model, BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            return adaptorParams;
+        }
+    }
+}
