@@ -16,7 +16,7 @@ namespace VELRITIX.UnitTests
     /// the stand-in printer of stubs/Printer (its printer.json) over SNMP v2c on a free loopback port.
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class DeviceControllerTest
+    public class DeviceControllerTest : StandInPrinterFixture
     {
         private const int SysLocation = 5002;
         private const int ModelName = 5003;
@@ -26,21 +26,10 @@ namespace VELRITIX.UnitTests
         private const int TonerNames = 5552;
         private const int AlertTable = 5803;
 
-        private Process _printer;
-        private int _port;
-
         [OneTimeSetUp]
-        public void StartPrinter()
+        public void CreateIoC()
         {
             IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().BuildServiceProvider()));
-            _port = FreeUdpPort();
-            _printer = StartStandInPrinter($"{_port}");
-        }
-
-        [OneTimeTearDown]
-        public void StopPrinter()
-        {
-            StopStandInPrinter(_printer);
         }
 
         /// <summary>
@@ -155,6 +144,29 @@ namespace VELRITIX.UnitTests
                 dll = Directory.GetFiles(Path.Combine(project, "bin"), "Printer.dll", SearchOption.AllDirectories).First();
             }
             return dll;
+        }
+    }
+
+    /// <summary>
+    /// A fixture whose tests talk to the stand-in printer, started once on a free loopback UDP port
+    /// (its SNMP port, _port) and stopped after the last test.
+    /// </summary>
+    public abstract class StandInPrinterFixture
+    {
+        private Process _printer;
+        protected int _port;
+
+        [OneTimeSetUp]
+        public void StartPrinter()
+        {
+            _port = DeviceControllerTest.FreeUdpPort();
+            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
+        }
+
+        [OneTimeTearDown]
+        public void StopPrinter()
+        {
+            DeviceControllerTest.StopStandInPrinter(_printer);
         }
     }
 }

@@ -27,26 +27,10 @@ namespace VELRITIX.UnitTests
     /// result converter, and written to a settings template and read back from it.
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class DeviceSettingsJobTest
+    public class DeviceSettingsJobTest : StandInPrinterFixture
     {
         private const int Location = 5002;
         private const int Name = 5050;
-        private Process _printer;
-        private int _port;
-
-        [OneTimeSetUp]
-        public void StartPrinter()
-        {
-            _port = DeviceControllerTest.FreeUdpPort();
-            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
-        }
-
-        [OneTimeTearDown]
-        public void StopPrinter()
-        {
-            DeviceControllerTest.StopStandInPrinter(_printer);
-        }
-
         [SetUp]
         public void SetUp()
         {

@@ -36,25 +36,9 @@ namespace VELRITIX.UnitTests
     /// applications of a device are activated; and 065's device filter of an activation request.
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class HyPASApplicationsTest
+    public class HyPASApplicationsTest : StandInPrinterFixture
     {
         private const string DeviceId = "PD_KYSN0000TEST01";
-        private Process _printer;
-        private int _port;
-
-        [OneTimeSetUp]
-        public void StartPrinter()
-        {
-            _port = DeviceControllerTest.FreeUdpPort();
-            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
-        }
-
-        [OneTimeTearDown]
-        public void StopPrinter()
-        {
-            DeviceControllerTest.StopStandInPrinter(_printer);
-        }
-
         [Test]
         public void AnInstalledPackageIsListedOnTheDevice()
         {

@@ -34,24 +34,8 @@ namespace VELRITIX.UnitTests
     /// here); and the account views of 052 in a database of this fixture's own.
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class JobAccountingTest
+    public class JobAccountingTest : StandInPrinterFixture
     {
-        private Process _printer;
-        private int _port;
-
-        [OneTimeSetUp]
-        public void StartPrinter()
-        {
-            _port = DeviceControllerTest.FreeUdpPort();
-            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
-        }
-
-        [OneTimeTearDown]
-        public void StopPrinter()
-        {
-            DeviceControllerTest.StopStandInPrinter(_printer);
-        }
-
         [Test]
         public void AnAccountIsAddedListedWithItsCountersAndDeleted()
         {

@@ -28,24 +28,8 @@ namespace VELRITIX.UnitTests
     /// loopback port), and 103's list adaptor, whose rows go to the job log store (a stand-in here).
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class JobListTest
+    public class JobListTest : StandInPrinterFixture
     {
-        private Process _printer;
-        private int _port;
-
-        [OneTimeSetUp]
-        public void StartPrinter()
-        {
-            _port = DeviceControllerTest.FreeUdpPort();
-            _printer = DeviceControllerTest.StartStandInPrinter($"{_port}");
-        }
-
-        [OneTimeTearDown]
-        public void StopPrinter()
-        {
-            DeviceControllerTest.StopStandInPrinter(_printer);
-        }
-
         [Test]
         public void ThePrintJobStatusAndLogRowsAreStoredAndTheListsUnlocked()
         {

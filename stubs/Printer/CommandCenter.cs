@@ -23,30 +23,7 @@ namespace Stubs.Printer
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
-        public bool Start(int port)
-        {
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            try
-            {
-                listener.Start();
-            }
-            catch (HttpListenerException e)
-            {
-                Console.WriteLine($"Command center on 127.0.0.1:{port} not started: {e.Message}");
-                return false;
-            }
-
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    var context = listener.GetContext();
-                    ThreadPool.QueueUserWorkItem(_ => Serve(context));
-                }
-            }) { IsBackground = true }.Start();
-            return true;
-        }
+        public bool Start(int port) => SoapServer.Listen(port, "Command center", Serve);
 
         private void Serve(HttpListenerContext context)
         {

@@ -63,7 +63,13 @@ namespace Stubs.Printer
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
-        public bool Start(int port)
+        public bool Start(int port) => Listen(port, "SOAP", Serve);
+
+        /// <summary>
+        /// Listens for HTTP on 127.0.0.1 at this port and hands each request to serve on a pool
+        /// thread until the process ends; false (and a line naming what) when the port cannot be had.
+        /// </summary>
+        internal static bool Listen(int port, string what, Action<HttpListenerContext> serve)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -73,7 +79,7 @@ namespace Stubs.Printer
             }
             catch (HttpListenerException e)
             {
-                Console.WriteLine($"SOAP on 127.0.0.1:{port} not started: {e.Message}");
+                Console.WriteLine($"{what} on 127.0.0.1:{port} not started: {e.Message}");
                 return false;
             }
 
@@ -82,7 +88,7 @@ namespace Stubs.Printer
                 while (listener.IsListening)
                 {
                     var context = listener.GetContext();
-                    ThreadPool.QueueUserWorkItem(_ => Serve(context));
+                    ThreadPool.QueueUserWorkItem(_ => serve(context));
                 }
             }) { IsBackground = true }.Start();
             return true;
