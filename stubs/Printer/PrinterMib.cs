@@ -199,6 +199,11 @@ namespace Stubs.Printer
                     return ErrorCode.NotWritable;
                 }
 
+                if (variable.Id.Equals(AccountCreate) && variable.Data.ToString().Length == 0)
+                {
+                    return ErrorCode.WrongValue;
+                }
+
                 return current.TypeCode == variable.Data.TypeCode ? ErrorCode.NoError : ErrorCode.WrongType;
             }
         }

@@ -15,7 +15,7 @@ namespace Stubs.Printer
         /// <summary>kmGroupEntryNumer_index: the number of accounts, the row of the other jobs ("Other") not counted.</summary>
         private static readonly ObjectIdentifier AccountCount = new ObjectIdentifier("1.3.6.1.4.1.1347.43.99.4.1.3");
 
-        /// <summary>kmGroupEntryCreate_index: setting an account code adds its row.</summary>
+        /// <summary>kmGroupEntryCreate_index: setting an account code adds its row; an empty code is refused (wrongValue).</summary>
         private static readonly ObjectIdentifier AccountCreate = new ObjectIdentifier("1.3.6.1.4.1.1347.43.99.4.1.4");
 
         /// <summary>kmGroupEntryPurge_index: setting an account code deletes its row; the rows after it move up.</summary>
