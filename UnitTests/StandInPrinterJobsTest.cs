@@ -111,7 +111,8 @@ namespace VELRITIX.UnitTests
         /// <summary>
         /// 072's registration of a stored device, as 099's worker controller runs it: the device
         /// (its optional functions stored, its print speed not) is posted to the cloud with the
-        /// print speed the stand-in answers, and the task's operation ends Success.
+        /// print speed the stand-in answers and its stored toner level, and the task's operation
+        /// ends Success.
         /// </summary>
         [Test]
         public void AStoredDeviceIsRegisteredThroughTheGatewayRegistration()
@@ -154,6 +155,9 @@ namespace VELRITIX.UnitTests
             Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
             var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("print_speed_bw").Any());
             Assert.That((device.Descendants("serial_number").First().Value, device.Descendants("print_speed_bw").First().Value), Is.EqualTo(("SN0000TEST01", "40")));
+            // The stored toner level goes with the consumables.
+            var consumables = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("toner_information").Any());
+            Assert.That(consumables.Descendants("level").First().Value, Is.EqualTo("72"));
         }
 
         /// <summary>

@@ -395,6 +395,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 if (consumables.Black.HasValue)
                 {
                     blackTonerInfo.TonerStatus.Level = consumables.Black.Value;
+                    blackTonerInfo.TonerStatus.LevelSpecified = true;
                     // A negative level is still sent as the level but is marked as not existing. A
                     // missing level is marked the same way with no level set.
                     if (consumables.Black.Value < 0)
@@ -411,6 +412,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 {
                     blackTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
                 }
+                blackTonerInfo.TonerStatus.ExistSpecified = true;
                 availableConsumables.TonerInformation.Add(blackTonerInfo);
             }
             if (!string.IsNullOrEmpty(consumables.CyanTonerName))
@@ -422,6 +424,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 if (consumables.Cyan.HasValue)
                 {
                     cyanTonerInfo.TonerStatus.Level = consumables.Cyan.Value;
+                    cyanTonerInfo.TonerStatus.LevelSpecified = true;
                     if (consumables.Cyan.Value < 0)
                     {
                         cyanTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
@@ -436,6 +439,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 {
                     cyanTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
                 }
+                cyanTonerInfo.TonerStatus.ExistSpecified = true;
                 availableConsumables.TonerInformation.Add(cyanTonerInfo);
             }
             if (!string.IsNullOrEmpty(consumables.MagentaTonerName))
@@ -447,6 +451,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 if (consumables.Magenta.HasValue)
                 {
                     magentaTonerInfo.TonerStatus.Level = consumables.Magenta.Value;
+                    magentaTonerInfo.TonerStatus.LevelSpecified = true;
                     if (consumables.Magenta.Value < 0)
                     {
                         magentaTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
@@ -461,6 +466,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 {
                     magentaTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
                 }
+                magentaTonerInfo.TonerStatus.ExistSpecified = true;
                 availableConsumables.TonerInformation.Add(magentaTonerInfo);
             }
             if (!string.IsNullOrEmpty(consumables.YellowTonerName))
@@ -472,6 +478,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 if (consumables.Yellow.HasValue)
                 {
                     yellowTonerInfo.TonerStatus.Level = consumables.Yellow.Value;
+                    yellowTonerInfo.TonerStatus.LevelSpecified = true;
                     if (consumables.Yellow.Value < 0)
                     {
                         yellowTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
@@ -486,6 +493,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 {
                     yellowTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
                 }
+                yellowTonerInfo.TonerStatus.ExistSpecified = true;
                 availableConsumables.TonerInformation.Add(yellowTonerInfo);
             }
             if (!string.IsNullOrEmpty(consumables.WasteTonerName))
@@ -497,6 +505,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 if (consumables.Waste.HasValue)
                 {
                     wasteTonerInfo.TonerStatus.Level = consumables.Waste.Value;
+                    wasteTonerInfo.TonerStatus.LevelSpecified = true;
                     if (consumables.Waste.Value < 0)
                     {
                         wasteTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
@@ -511,6 +520,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                 {
                     wasteTonerInfo.TonerStatus.Exist = VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.Enum.TonerExistType.None;
                 }
+                wasteTonerInfo.TonerStatus.ExistSpecified = true;
                 availableConsumables.TonerInformation.Add(wasteTonerInfo);
             }
             return new VELRITIX.Utility.DomainModel.Consumables.VELVIRELConsumableDefinition.PostConsumablesRequest
