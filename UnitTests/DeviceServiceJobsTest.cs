@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Security.Claims;
 using System.Threading.Tasks;
@@ -16,6 +17,9 @@ using OBROVIK.Utility.FeatureSupport.Models;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.NetworkGroupsController;
+using VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Service.Device.Controllers;
 using VELRITIX.Service.Device.Services.Abstract;
@@ -26,7 +30,8 @@ namespace VELRITIX.UnitTests
 {
     /// <summary>
     /// The device jobs of 064's device controller as its activator registers them and its worker
-    /// (091) runs them: the asset number, the location and the connection settings.
+    /// (091) runs them: the asset number, the location and the connection settings (set, and read
+    /// with the device's authentication mode).
     /// </summary>
     [TestFixture]
     public class DeviceServiceJobsTest
@@ -42,6 +47,7 @@ namespace VELRITIX.UnitTests
             featureState.Setup(provider => provider.GetFeatureState()).Returns(new FeatureState());
             var services = new ServiceCollection();
             services.AddSingleton(featureState.Object);
+            services.AddLogging();
             IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
 
             var deviceService = new Mock<IDeviceService>();
@@ -85,6 +91,33 @@ namespace VELRITIX.UnitTests
 
             Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Success));
             _worker.Verify(worker => worker.UpdateDeviceProperties("dev-1", It.Is<SetDevicePropertiesRequest>(set => set.ConnectionParams.SnmpRetries == 2), false));
+        }
+
+        [Test]
+        public void TheConnectionSettingsReadFindsTheStandInsLocalAuthentication()
+        {
+            // GET connection-settings runs LoginControllerDeviceInfoPolling, which reads the
+            // authentication mode through 044's settings controller (no operator serves 32000);
+            // the controller reads its model table from conf/ of the folder the program runs in.
+            int port = DeviceControllerTest.FreeUdpPort();
+            var printer = DeviceControllerTest.StartStandInPrinter($"{port}");
+            var previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
+            try
+            {
+                var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
+                var adaptorParams = new AdaptorParams(device);
+                adaptorParams.AdaptorSnmpParams.Port = port;
+                var controller = SnmpAuthenticationSettingsController.GetController(adaptorParams.AdaptorSnmpParams, device.ModelName, device.ModelName,
+                    new[] { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword }, false, adaptorParams);
+
+                Assert.That(controller.GetSettingsValue().AuthenticationType, Is.EqualTo(AuthenticationType.Local));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+                DeviceControllerTest.StopStandInPrinter(printer);
+            }
         }
     }
 }
