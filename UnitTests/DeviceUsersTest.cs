@@ -4,8 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using NUnit.Framework;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
@@ -23,8 +26,10 @@ using VELRITIX.AccessDevice.UserController;
 using VELRITIX.DataAccess.Data.DeviceUserManagement;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
 using VELRITIX.Worker.DeviceUsersManagement.Services.Helper;
+using VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.FileReaders.CSV;
 
 namespace VELRITIX.UnitTests
 {
@@ -32,8 +37,8 @@ namespace VELRITIX.UnitTests
     /// Device users of the stand-in printer's model: its user list answer as 017's SOAP client and
     /// 049's user controller read it, the users 094 stores (in Firebird, a database of this
     /// fixture's own) read back with their ids, a submit whose users the controller reports done,
-    /// the model tables the user, authentication settings and network group routes read, and the
-    /// document box check of the model's tables.
+    /// the model tables the user, authentication settings and network group routes read, a user
+    /// file mapped and read for an import, and the document box check of the model's tables.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DeviceUsersTest
@@ -54,6 +59,7 @@ namespace VELRITIX.UnitTests
             Environment.SetEnvironmentVariable("OBROVIK_SECRET_DesHelperPassword", "device-users-test");
             var services = new ServiceCollection();
             services.AddLogging();
+            services.AddSingleton<ILocalizer>(new Localizer());
             services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
             services.Configure<AppSettings>(settings =>
             {
@@ -125,6 +131,33 @@ namespace VELRITIX.UnitTests
                 Assert.That(UserController.CheckSupportedModel("Another Printer"), Is.False);
                 Assert.That(SnmpAuthenticationSettingsController.GetSecurityModel(Model).AllowLocalAuthentication, Is.True);
                 Assert.That(SnmpPACController.CheckSupportedModel(Model), Is.False);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+        }
+
+        [Test]
+        public void AUserFileIsMappedByItsHeadersAndReadWithItsAdministratorColumn()
+        {
+            // The columns of an exported file that 094's mapper titles under other names than the
+            // enum's (UserAuthority, IsDefaultAdmin, the restrictions) map to their own column types.
+            var file = Encoding.UTF8.GetBytes("\"UserName\",\"UserLogin\",\"UserAuthority\",\"IsDefaultAdmin\",\"RestrCombine\"\n\"John Smith\",\"jsmith\",\"1\",\"\",\"\"\n\"Mary Brown\",\"mbrown\",\"0\",\"\",\"\"\n");
+            var previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
+            try
+            {
+                var userModel = UserController.GetDeviceUserModel(Model);
+                var importer = new UsersImporter(userModel, "en");
+                var map = importer.GetMapExample(new FormFile(new MemoryStream(file), 0, file.Length, "file", "users.csv")).Map;
+                // The page sends back the columns the file has, as the map names them.
+                var mapping = map.Where(m => m.Value != DeviceUserCsvColumnType.Unknown).ToDictionary(m => m.Key, m => (int)m.Value);
+
+                var users = importer.ReadUsers(new MemoryStream(file), mapping, true, userModel);
+
+                Assert.That(mapping.Keys, Is.EquivalentTo(new[] { DeviceUserCsvColumnType.UserName, DeviceUserCsvColumnType.UserLogin, DeviceUserCsvColumnType.UserAuthority, DeviceUserCsvColumnType.IsDefaultAdmin, DeviceUserCsvColumnType.RestrCombine }.Select(t => (int)t)));
+                Assert.That(users.Select(u => (u.UserLogin, u.AllowAdministratorAccess)), Is.EqualTo(new[] { ("jsmith", true), ("mbrown", false) }));
             }
             finally
             {

@@ -41,49 +41,49 @@ namespace AuthenticationSettings
             { "OAuth2Password", DeviceUserCsvColumnType.OAuth2Password },
             { "UserAccountCode", DeviceUserCsvColumnType.UserAccountCode},
             { "UserAccountId", DeviceUserCsvColumnType.UserAccountId},
-            { "UserAuthority", DeviceUserCsvColumnType.UserAllowAdministratorAccess},
+            { "UserAuthority", DeviceUserCsvColumnType.UserAuthority},
             { "UserIdCardInformation", DeviceUserCsvColumnType.UserIdCardInformation},
             { "UserDefaultOperation", DeviceUserCsvColumnType.UserDefaultOperation},
             { "UserDefaultAddressBook", DeviceUserCsvColumnType.UserDefaultAddressBook},
             { "UserDefaultExternalAddressBook", DeviceUserCsvColumnType.UserDefaultExternalAddressBook},
             { "UserSendDefaultOperation", DeviceUserCsvColumnType.UserSendDefaultOperation},
             { "UserDefaultApplication", DeviceUserCsvColumnType.UserDefaultApplication},
-            { "RestrPrintBlackAndWhite", DeviceUserCsvColumnType.UserRestrictionPrintBlackAndWhite},
-            { "RestrCopySingleColor", DeviceUserCsvColumnType.UserRestrictionCopySingleColor},
-            { "RestrCopyFullColor", DeviceUserCsvColumnType.UserRestrictionCopyFullColor},
-            { "RestrDuplex", DeviceUserCsvColumnType.UserRestrictionDuplex},
-            { "RestrCombine", DeviceUserCsvColumnType.UserRestrictionCombine},
-            { "RestrEcoPrint", DeviceUserCsvColumnType.UserRestrictionEcoPrint},
-            { "RestrFaxTX", DeviceUserCsvColumnType.UserRestrictionFaxTX},
-            { "RestrSend", DeviceUserCsvColumnType.UserRestrictionSend},
-            { "RestrStoreInBox", DeviceUserCsvColumnType.UserRestrictionStoreInBox},
-            { "RestrStoringInMemory", DeviceUserCsvColumnType.UserRestrictionStoringInMemory},
-            { "IsDefaultAdmin", DeviceUserCsvColumnType.UserIsDefaultAdmin},
-            { "IsChangePassword", DeviceUserCsvColumnType.UserChangePassword},
+            { "RestrPrintBlackAndWhite", DeviceUserCsvColumnType.RestrPrintBlackAndWhite},
+            { "RestrCopySingleColor", DeviceUserCsvColumnType.RestrCopySingleColor},
+            { "RestrCopyFullColor", DeviceUserCsvColumnType.RestrCopyFullColor},
+            { "RestrDuplex", DeviceUserCsvColumnType.RestrDuplex},
+            { "RestrCombine", DeviceUserCsvColumnType.RestrCombine},
+            { "RestrEcoPrint", DeviceUserCsvColumnType.RestrEcoPrint},
+            { "RestrFaxTX", DeviceUserCsvColumnType.RestrFaxTX},
+            { "RestrSend", DeviceUserCsvColumnType.RestrSend},
+            { "RestrStoreInBox", DeviceUserCsvColumnType.RestrStoreInBox},
+            { "RestrStoringInMemory", DeviceUserCsvColumnType.RestrStoringInMemory},
+            { "IsDefaultAdmin", DeviceUserCsvColumnType.IsDefaultAdmin},
+            { "IsChangePassword", DeviceUserCsvColumnType.IsChangePassword},
             { "UserLanguage", DeviceUserCsvColumnType.UserLanguage},
             { "UserKeyboardLanguage", DeviceUserCsvColumnType.UserKeyboardLanguage},
-            { "RestrPrintFullColor", DeviceUserCsvColumnType.UserRestrictionPrintFullColor},
-            { "RestrCopyBlackAndWhite", DeviceUserCsvColumnType.UserRestrictionCopyBlackAndWhite},
-            { "RestrPowerUserPaperSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserPaperSetting},
-            { "RestrPowerUserAddressBook", DeviceUserCsvColumnType.UserRestrictionPowerUserAddressBook},
-            { "RestrPowerUserAuthJobAccDocBox", DeviceUserCsvColumnType.UserRestrictionPowerUserAuthJobAccDocBox},
-            { "RestrPowerUserNetworkSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserNetworkSetting},
-            { "RestrPowerUserBasicSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserBasicSetting},
-            { "RestrPowerUserAdvanceSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserAdvanceSetting},
+            { "RestrPrintFullColor", DeviceUserCsvColumnType.RestrPrintFullColor},
+            { "RestrCopyBlackAndWhite", DeviceUserCsvColumnType.RestrCopyBlackAndWhite},
+            { "RestrPowerUserPaperSetting", DeviceUserCsvColumnType.RestrPowerUserPaperSetting},
+            { "RestrPowerUserAddressBook", DeviceUserCsvColumnType.RestrPowerUserAddressBook},
+            { "RestrPowerUserAuthJobAccDocBox", DeviceUserCsvColumnType.RestrPowerUserAuthJobAccDocBox},
+            { "RestrPowerUserNetworkSetting", DeviceUserCsvColumnType.RestrPowerUserNetworkSetting},
+            { "RestrPowerUserBasicSetting", DeviceUserCsvColumnType.RestrPowerUserBasicSetting},
+            { "RestrPowerUserAdvanceSetting", DeviceUserCsvColumnType.RestrPowerUserAdvanceSetting},
             // Typo column variant, maintain as of backwards csv compatibility
             { "UserGroupID", DeviceUserCsvColumnType.UserGroupId},
             //Typo column variant, maintain as of backwards csv compatibility
-            { "RestPowerUserPaperSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserPaperSetting},
+            { "RestPowerUserPaperSetting", DeviceUserCsvColumnType.RestrPowerUserPaperSetting},
             //Typo column variant, maintain as of backwards csv compatibility
-            {"RestPowerUserAddressBook", DeviceUserCsvColumnType.UserRestrictionPowerUserAddressBook},
+            {"RestPowerUserAddressBook", DeviceUserCsvColumnType.RestrPowerUserAddressBook},
             //Typo column variant, maintain as of backwards csv compatibility
-            {"RestPowerUserAuthJobAccDocBox", DeviceUserCsvColumnType.UserRestrictionPowerUserAuthJobAccDocBox},
+            {"RestPowerUserAuthJobAccDocBox", DeviceUserCsvColumnType.RestrPowerUserAuthJobAccDocBox},
             //Typo column variant, maintain as of backwards csv compatibility
-            {"RestPowerUserNetworkSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserNetworkSetting},
+            {"RestPowerUserNetworkSetting", DeviceUserCsvColumnType.RestrPowerUserNetworkSetting},
             //Typo column variant, maintain as of backwards csv compatibility
-            {"RestPowerUserBasicSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserBasicSetting},
+            {"RestPowerUserBasicSetting", DeviceUserCsvColumnType.RestrPowerUserBasicSetting},
             //Typo column variant, maintain as of backwards csv compatibility
-            {"RestPowerUserAdvanceSetting", DeviceUserCsvColumnType.UserRestrictionPowerUserAdvanceSetting},
+            {"RestPowerUserAdvanceSetting", DeviceUserCsvColumnType.RestrPowerUserAdvanceSetting},
         };
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace AuthenticationSettings
 
         /// <summary>
         /// Copies one cell's text into the user field chosen by columnType. Types without a case,
-        /// such as UserDefaultExternalAddressBook, UserChangePassword and Unknown, leave the user
+        /// such as UserDefaultExternalAddressBook, IsChangePassword and Unknown, leave the user
         /// unchanged. Parse failures in the cases below are not caught and reach the caller.
         /// </summary>
         internal void AssignColumnValue(DeviceUserCsvColumnType columnType, EditDeviceUser deviceUser, string csvValue, bool checkIdCardSupport)
@@ -267,7 +267,7 @@ namespace AuthenticationSettings
                 case DeviceUserCsvColumnType.UserAccountId: 
                     deviceUser.UserAccountId = csvValue; 
                     break;
-                case DeviceUserCsvColumnType.UserAllowAdministratorAccess: 
+                case DeviceUserCsvColumnType.UserAuthority: 
                     // An empty cell keeps the existing value. Only the exact text "1" grants
                     // access, so "0", "true" or " 1" all set it to false.
                     if (!string.IsNullOrEmpty(csvValue)) 
@@ -321,7 +321,7 @@ namespace AuthenticationSettings
                         deviceUser.DefaultApplication = csvValue; 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPrintBlackAndWhite: 
+                case DeviceUserCsvColumnType.RestrPrintBlackAndWhite: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // bool.Parse accepts "true" or "false" in any letter case, with
@@ -330,31 +330,31 @@ namespace AuthenticationSettings
                         deviceUser.RestrPrintBlackAndWhite = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPrintFullColor: 
+                case DeviceUserCsvColumnType.RestrPrintFullColor: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrPrintFullColor = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionCopyBlackAndWhite: 
+                case DeviceUserCsvColumnType.RestrCopyBlackAndWhite: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrCopyBlackAndWhite = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionCopySingleColor: 
+                case DeviceUserCsvColumnType.RestrCopySingleColor: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrCopySingleColor = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionCopyFullColor: 
+                case DeviceUserCsvColumnType.RestrCopyFullColor: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrCopyFullColor = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionDuplex: 
+                case DeviceUserCsvColumnType.RestrDuplex: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // The text is turned into the duplex restriction through an extension
@@ -362,7 +362,7 @@ namespace AuthenticationSettings
                         deviceUser.RestrDuplex = csvValue.ToDuplexRestrictionEnum(); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionCombine: 
+                case DeviceUserCsvColumnType.RestrCombine: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // Converted through an extension in the same way as the duplex
@@ -370,7 +370,7 @@ namespace AuthenticationSettings
                         deviceUser.RestrCombine = csvValue.ToCombineRestrictionEnum(); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionEcoPrint: 
+                case DeviceUserCsvColumnType.RestrEcoPrint: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // Converted through an extension in the same way as the duplex
@@ -378,31 +378,31 @@ namespace AuthenticationSettings
                         deviceUser.RestrEcoPrint = csvValue.ToEcoPrintRestrictionEnum(); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionFaxTX: 
+                case DeviceUserCsvColumnType.RestrFaxTX: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrFaxTX = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionSend: 
+                case DeviceUserCsvColumnType.RestrSend: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrSend = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionStoreInBox: 
+                case DeviceUserCsvColumnType.RestrStoreInBox: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrStoreInBox = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionStoringInMemory: 
+                case DeviceUserCsvColumnType.RestrStoringInMemory: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.RestrStoringInMemory = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserPaperSetting: 
+                case DeviceUserCsvColumnType.RestrPowerUserPaperSetting: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // The power-user flags follow the same rule as the restrictions: an empty
@@ -410,37 +410,37 @@ namespace AuthenticationSettings
                         deviceUser.PwrUserPaperSetting = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserAddressBook: 
+                case DeviceUserCsvColumnType.RestrPowerUserAddressBook: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.PwrUserAddressBook = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserAuthJobAccDocBox: 
+                case DeviceUserCsvColumnType.RestrPowerUserAuthJobAccDocBox: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.PwrUserAuthJobAccInfo = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserNetworkSetting: 
+                case DeviceUserCsvColumnType.RestrPowerUserNetworkSetting: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.PwrUserNetworkSetting = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserBasicSetting: 
+                case DeviceUserCsvColumnType.RestrPowerUserBasicSetting: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.PwrUserBasicSetting = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserRestrictionPowerUserAdvanceSetting: 
+                case DeviceUserCsvColumnType.RestrPowerUserAdvanceSetting: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         deviceUser.PwrUserAdvancedSetting = bool.Parse(csvValue); 
                     } 
                     break;
-                case DeviceUserCsvColumnType.UserIsDefaultAdmin: 
+                case DeviceUserCsvColumnType.IsDefaultAdmin: 
                     if (!string.IsNullOrEmpty(csvValue)) 
                     { 
                         // Same bool rule. An empty cell leaves the default-admin flag unchanged.

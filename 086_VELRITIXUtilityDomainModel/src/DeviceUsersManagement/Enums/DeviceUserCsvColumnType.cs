@@ -54,30 +54,6 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums
         /// to keep existing numbers.
         /// </summary>
         OAuth2Password,
-        Unknown = 100,
-        // Members the callers use.
-        IdCardInformation = 101,
-        NONE = 102,
-        UserAllowAdministratorAccess = 103,
-        UserChangePassword = 104,
-        UserIsDefaultAdmin = 105,
-        UserRestrictionCombine = 106,
-        UserRestrictionCopyBlackAndWhite = 107,
-        UserRestrictionCopyFullColor = 108,
-        UserRestrictionCopySingleColor = 109,
-        UserRestrictionDuplex = 110,
-        UserRestrictionEcoPrint = 111,
-        UserRestrictionFaxTX = 112,
-        UserRestrictionPowerUserAddressBook = 113,
-        UserRestrictionPowerUserAdvanceSetting = 114,
-        UserRestrictionPowerUserAuthJobAccDocBox = 115,
-        UserRestrictionPowerUserBasicSetting = 116,
-        UserRestrictionPowerUserNetworkSetting = 117,
-        UserRestrictionPowerUserPaperSetting = 118,
-        UserRestrictionPrintBlackAndWhite = 119,
-        UserRestrictionPrintFullColor = 120,
-        UserRestrictionSend = 121,
-        UserRestrictionStoreInBox = 122,
-        UserRestrictionStoringInMemory = 123
+        Unknown = 100
     }
 }

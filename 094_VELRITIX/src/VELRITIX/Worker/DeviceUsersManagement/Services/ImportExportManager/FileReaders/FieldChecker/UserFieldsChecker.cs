@@ -125,7 +125,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             }
             // The key is the IdCardInformation column type, which differs in name from the model
             // property UserIdCardInformation.
-            fieldCheckerPerFieldName.Add(DeviceUserCsvColumnType.IdCardInformation, checker);
+            fieldCheckerPerFieldName.Add(DeviceUserCsvColumnType.UserIdCardInformation, checker);
 
             return fieldCheckerPerFieldName;
         }

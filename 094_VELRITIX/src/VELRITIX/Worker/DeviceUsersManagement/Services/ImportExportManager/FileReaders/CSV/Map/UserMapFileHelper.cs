@@ -32,21 +32,21 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             var map = new Dictionary<int, DeviceUserCsvColumnType>();
 
             // The enum's value count minus one is the number of real column types, so this relies
-            // on NONE being the only extra member. If a value is added to the enum without a
+            // on Unknown being the only extra member. If a value is added to the enum without a
             // matching column, the count shifts.
             int totalColumn = Enum.GetValues(typeof(DeviceUserCsvColumnType)).Cast<DeviceUserCsvColumnType>().ToList().Count - 1;
 
             for (int i = 0; i < totalColumn; i++)
             {
-                // Positions past the end of the file's header list are marked NONE. For example,
+                // Positions past the end of the file's header list are marked Unknown. For example,
                 // with 3 headers the keys 0, 1 and 2 map to the types 0, 1 and 2, and every later
-                // key maps to NONE.
-                var mapIndex = i < csvHeaderListCount ? i : (int)DeviceUserCsvColumnType.NONE;
+                // key maps to Unknown.
+                var mapIndex = i < csvHeaderListCount ? i : (int)DeviceUserCsvColumnType.Unknown;
                 map.Add(i, (DeviceUserCsvColumnType)mapIndex);
             }
-            // This drops only the entry whose key equals NONE's numeric value, and it has no
-            // effect if that key was never added. Entries whose value is NONE stay in the map.
-            map.Remove((int)DeviceUserCsvColumnType.NONE);
+            // This drops only the entry whose key equals Unknown's numeric value, and it has no
+            // effect if that key was never added. Entries whose value is Unknown stay in the map.
+            map.Remove((int)DeviceUserCsvColumnType.Unknown);
 
             return map;
         }
@@ -65,7 +65,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             var csvHeaderMapCache = new Dictionary<DeviceUserCsvColumnType, int>();
             var csvHeaderList = csvHeaders.ToList();
             // The enum's name count minus one is taken as the number of real column types, which
-            // assumes NONE is the one extra entry. The loop below only reaches types whose numeric
+            // assumes Unknown is the one extra entry. The loop below only reaches types whose numeric
             // value is below this count.
             int totalCount = Enum.GetNames(typeof(DeviceUserCsvColumnType)).Length - 1;
 
@@ -76,7 +76,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 var type = GetColumnType(csvHeaderList[i]);
                 // Only the first header that resolves to a given type is kept, so a duplicated
                 // header, or two spellings of one type such as "UserGroupId" and "UserGroupID",
-                // map to the leftmost column. Every unknown header resolves to NONE, and only the
+                // map to the leftmost column. Every unknown header resolves to Unknown, and only the
                 // first of those is recorded.
                 if (!csvHeaderMapCache.ContainsKey(type))
                 {
@@ -84,7 +84,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 }
             }
 
-            // Every real type gets exactly one entry, and NONE is used where no header matched, so
+            // Every real type gets exactly one entry, and Unknown is used where no header matched, so
             // the map always has totalCount keys even when nothing matched.
             for (int propIndex = 0; propIndex < totalCount; propIndex++)
             {
@@ -101,7 +101,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 }
                 else
                 {
-                    map.Add(propIndex, DeviceUserCsvColumnType.NONE);
+                    map.Add(propIndex, DeviceUserCsvColumnType.Unknown);
                 }
             }
 
@@ -115,7 +115,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 // First takes the first matching entry in the dictionary's enumeration order. For
                 // types with two spellings, such as the group id or the power-user restrictions,
                 // this gives whichever name is enumerated first. If a type has no name, such as
-                // NONE, First throws InvalidOperationException.
+                // Unknown, First throws InvalidOperationException.
                 var (columnName, _) = columnTypeMapping.First(m => m.Value == columnType);
                 return columnName;
             }
@@ -135,7 +135,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             if (!columnTypeMapping.TryGetValue(propertyName, out var type))
             {
                 log.LogInformation("GetColumnType column is unknown {0}", propertyName);
-                return DeviceUserCsvColumnType.NONE;
+                return DeviceUserCsvColumnType.Unknown;
             }
             return type;
         }
@@ -449,7 +449,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                         user.IsDefaultAdmin = bool.Parse(value);
                     }
                     break;
-                // Types without a case here, including NONE, are ignored, so unmapped or unknown
+                // Types without a case here, including Unknown, are ignored, so unmapped or unknown
                 // columns never change the user.
                 default:
                     break;
