@@ -11,7 +11,7 @@ namespace VELRITIX.Utility.DomainModel.SnmpTrap
 		Stopped = 0,
 		Running = 1,
 		// Members the callers use.
-		Run = 2,
-		Stop = 3
+		Run = Running,
+		Stop = Stopped
 	}
 }
