@@ -22,9 +22,9 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		[LocalizationKey("LBL_REPORTS_ONSCHEDULEDTIME")]
 		OnScheduledTime = 5,
 		// Members the callers use.
-		Daily = 6,
-		Manually = 7,
-		Monthly = 8,
-		Weekly = 9
+		Daily = OnScheduledIntervalsDaily,
+		Manually = OnScheduledTime,
+		Monthly = OnScheduledIntervalsMonthly,
+		Weekly = OnScheduledIntervalsWeekly
 	}
 }
