@@ -30,9 +30,9 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// </summary>
 		DateRange = 5,
 		// Members the callers use.
-		Custom = 6,
-		FromDays = 7,
-		LastMonth = 8,
+		Custom = DateRange,
+		FromDays = LastXDAys,
+		LastMonth = PreviousMonth,
 		NoRange = 9
 	}
 }
