@@ -13,10 +13,10 @@ public enum Category
     AccountsList = 5,
     // Members the callers use.
     Base = 6,
-    CommonReport = 7,
+    CommonReport = Common,
     Counter = 8,
-    CounterReport = 9,
+    CounterReport = Counters,
     Toner = 10,
-    TonersReport = 11,
-    Unknown = 12
+    TonersReport = Consumables,
+    Unknown = Ignore
 }
