@@ -41,10 +41,10 @@ namespace VELRITIX.Utility.DomainModel.SCEPCertificates.Client
 		[EnumMember]
 		FQDN = 4,
 		// Members the callers use.
-		DEVICE_FULLY_QUALIFIED_DOMAIN_NAME = 5,
-		DEVICE_HOST_NAME = 6,
-		DEVICE_IP_ADDRESS = 7,
-		DEVICE_MAC_ADDRESS = 8,
+		DEVICE_FULLY_QUALIFIED_DOMAIN_NAME = FQDN,
+		DEVICE_HOST_NAME = HostName,
+		DEVICE_IP_ADDRESS = IpAddress,
+		DEVICE_MAC_ADDRESS = MAC,
 		NONE = None
 
 
