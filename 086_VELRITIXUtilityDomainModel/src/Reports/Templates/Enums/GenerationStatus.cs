@@ -16,5 +16,5 @@ public enum GenerationStatus
     [LocalizationKey("LBL_REPORTS_FAILED")]
     Failed = 3,
     // Members the callers use.
-    Queued = 4
+    Queued = OnHold
 }
