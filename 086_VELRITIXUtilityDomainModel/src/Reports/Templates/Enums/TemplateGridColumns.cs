@@ -38,21 +38,21 @@ namespace VELRITIX.Utility.DomainModel.Reports.Templates.Enums
 		/// </summary>
 		IsEnabled = 7,
 		// Members the callers use.
-		CreatedBy = 8,
-		Default = 9,
+		CreatedBy = CreateBy,
+		Default = None,
 		Empty = 10,
 		Enabled = 11,
-		LastReport = 12,
+		LastReport = NextReports,
 		LastReportDate = 13,
 		LastStatus = 14,
 		LatestStatus = 15,
-		Name = 16,
+		Name = ReportName,
 		NextReportDate = 17,
 		ReportFrequency = 18,
 		ReportTemplateId = 19,
-		Source = 20,
+		Source = SourceCount,
 		SourceType = 21,
-		Status = 22,
+		Status = Results,
 		Str_NoColumn = 23,
 		Type = 24
 	}
