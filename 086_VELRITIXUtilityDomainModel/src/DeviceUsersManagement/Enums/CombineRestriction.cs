@@ -22,8 +22,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums
         // Members the callers use.
         Custom = 3,
         None = 4,
-        Permit2in1and4in1only = 5,
-        Permit4in1only = 6,
+        // 049's names for the restrictions above (the device's texts it reads and writes).
+        Permit2in1and4in1only = Permit2InOneAnd4InOneOnly,
+        Permit4in1only = Permit4InOneOnly,
         Role = 7
     }
 }

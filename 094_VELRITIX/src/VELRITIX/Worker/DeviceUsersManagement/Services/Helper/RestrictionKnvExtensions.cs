@@ -29,10 +29,8 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.Helper
                 case CombineRestriction.Off:
                     return "Off";
                 case CombineRestriction.Permit2InOneAnd4InOneOnly:
-                case CombineRestriction.Permit2in1and4in1only:
                     return "Permit 2 in 1 and 4 in 1 only";
                 case CombineRestriction.Permit4InOneOnly:
-                case CombineRestriction.Permit4in1only:
                     return "Permit 4 in 1 only";
                 default:
                     return null;
