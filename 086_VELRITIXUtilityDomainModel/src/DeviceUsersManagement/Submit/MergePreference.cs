@@ -26,10 +26,12 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit
         // numbers of their own, so no worker ran a submit).
         AppendToCurrent = Default,
         DefaultMerge = Default,
-        FullOverwriteMerge = 5,
-        FullyReplace = 6,
+        // The full overwrite (026's import: FullyReplace) is the one 094's user and network group
+        // workers run as FullOverwriteMerge and its simple login key worker as Overwrite.
+        FullOverwriteMerge = FullOverwrite,
+        FullyReplace = FullOverwrite,
         Merge = 7,
-        Overwrite = 8,
+        Overwrite = FullOverwrite,
         ReplacementDefaultMerge = 9,
         TemplateOnly = 10
     }
