@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Moq;
 using NUnit.Framework;
 using OBROVIK.Utility.Common.Email;
 using OBROVIK.Utility.Common.Email.Abstract;
@@ -23,11 +24,17 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.AccessDevice.NetworkGroupsController;
 using VELRITIX.AccessDevice.UserController;
+using VELRITIX.AccessDevice.UserController.ModelHandling;
+using VELRITIX.AccessDevice.UserController.ValueObjects;
 using VELRITIX.DataAccess.Data.DeviceUserManagement;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enum;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Enums;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Groups;
+using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Submit;
 using VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users;
+using VELRITIX.Worker.DeviceUsersManagement.Assets.Converters;
+using VELRITIX.Worker.DeviceUsersManagement.Services;
 using VELRITIX.Worker.DeviceUsersManagement.Services.Helper;
 using VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.FileReaders.CSV;
 
@@ -163,6 +170,38 @@ namespace VELRITIX.UnitTests
             {
                 Directory.SetCurrentDirectory(previous);
             }
+        }
+
+        [Test]
+        public void AFullyReplacingSubmitClearsTheDeviceAndWritesItsUsersWithTheirCombineRestriction()
+        {
+            // 026's configuration import submits with FullyReplace; the user's combine restriction
+            // is given as the API gives it (1, 2-in-1 and 4-in-1 only).
+            var controller = new Mock<IUserController>();
+            controller.Setup(c => c.GetUserModel()).Returns(new UserModel());
+            UserValue[] written = null;
+            controller.Setup(c => c.AddOrUpdateUser(It.IsAny<UserValue[]>())).Callback<UserValue[]>(users => written = users).Returns(new List<UserOperationResult>());
+            var model = new SubmitUserModel { NewUsers = new List<EditDeviceUser> { new EditDeviceUser { UserLogin = "jsmith", RestrCombine = CombineRestriction.Permit2InOneAnd4InOneOnly } } };
+
+            new DeviceUsersManagementWorkerService().Submit(controller.Object, model, MergePreference.FullyReplace);
+
+            controller.Verify(c => c.ClearUsers(), Times.Once);
+            Assert.That(written.Select(u => (u.UserLogin, u.RestrCombine)), Is.EqualTo(new[] { ("jsmith", "Permit 2 in 1 and 4 in 1 only") }));
+        }
+
+        [Test]
+        public void StoredNetworkGroupsAreSubmittedBackWithTheirAdministratorRight()
+        {
+            var groups = new NetworkGroupDataAccess();
+            groups.SaveNetworkGroups("dev-groups", new[]
+            {
+                new NetworkGroup { GroupId = 1, Name = "admins", AccessLevel = AccessLevel.Administrator },
+                new NetworkGroup { GroupId = 2, Name = "staff", AccessLevel = AccessLevel.User },
+            });
+
+            var stored = groups.SelectNetworkGroups("dev-groups");
+
+            Assert.That(stored.Select(g => (g.Name, NetworkGroupConverter.Instance.Convert(g).IsAdministrator)), Is.EqualTo(new[] { ("admins", true), ("staff", false) }));
         }
 
         [Test]

@@ -7,10 +7,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceUsersManagement.Groups
     {
         User = 0,
         Administrator = 1,
-        // Members the callers use.
-        Detailed = 2,
-        Open = 3,
-        Restrict = 4,
-        Simplified = 5
+        // Members the callers use: 052's readers' names for the stored access level (true is
+        // Administrator, as 094 writes it).
+        Detailed = Administrator,
+        Open = Administrator,
+        Restrict = User,
+        Simplified = User
     }
 }
