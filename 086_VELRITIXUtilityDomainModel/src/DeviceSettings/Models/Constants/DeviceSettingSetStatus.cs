@@ -9,10 +9,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants
         Succeed = 1,
         Failed = 2,
         Skipped = 3,
-        // Members the callers use.
-        Error = 4,
+        // Members the callers use (044's PAC operator writes Success and Error for the results above).
+        Error = Failed,
         FormattingCompleted = 5,
         Notsupported = 6,
-        Success = 7
+        Success = Succeed
     }
 }
