@@ -45,6 +45,7 @@ using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Main.Launcher;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 using VELRITIX.Utility.DomainModel.Discovery;
 using VELRITIX.Utility.DomainModel.Discovery.Enums;
 
@@ -200,6 +201,12 @@ namespace VELRITIX.UnitTests
             var toners = provider.GetRequiredService<IDeviceDataAccess>().GetLatestTonersGateway(registration.Value);
             var consumables = Kept($"POST-api-devices-{registration.Value}-consumable.xml");
             Assert.That(consumables.Descendants("level").First().Value, Is.EqualTo((toners.Black ?? 0).ToString()));
+
+            // A discovery setting of the program with SNMPv3 privacy AES goes to the cloud as AES.
+            var snmpV3 = new DiscoveryDetails { DeviceConnectionParams = new DeviceConnectionParams { SnmpV3IsEncryption = true, SnmpV3EncryptionType = PrivProtocol.AES } };
+            Assert.That(gateway.SaveGWDiscoverySettingsToDORDALIX(new List<DiscoveryDetails> { snmpV3 }), Is.True);
+            Assert.That(Directory.GetFiles(cloudFolder, "*-POST-api-agents-config-update.xml").SelectMany(f => System.Xml.Linq.XElement.Load(f).Descendants("snmp_privacy_type")).Select(e => e.Value),
+                Is.EqualTo(new[] { "AES" }));
         }
 
         private static string Encrypt(string text) => OBROVIK.Utility.Common.Security.EncryptWithRijndaelAlgorithm.Instance.Encrypt(text);

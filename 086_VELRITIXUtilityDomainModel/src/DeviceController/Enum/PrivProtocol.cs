@@ -17,7 +17,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceController.Enum
         AES128 = AES,
         /// <summary>Same value as AES.</summary>
         Aes128 = AES,
-        // Members the callers use.
-        CFB128_AES = 3
+        // Members the callers use: 123's gateway's name of AES (AES-128 in CFB mode).
+        CFB128_AES = AES
     }
 }
