@@ -14,6 +14,7 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.AccessDevice.AddressBookController;
+using VELRITIX.AccessDevice.AddressBookController.BRAVALIA;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual;
 using VELRITIX.DataAccess.Data.Abstract;
@@ -70,6 +71,19 @@ namespace VELRITIX.UnitTests
             // 087's worker controller takes OK for a done submit.
             Assert.That(result.OperationStatusInfo, Is.EqualTo(OperationStatusInfo.OK));
             Assert.That(stored.Contacts, Has.Exactly(1).Matches<PersonalAddressValue>(c => c.DisplayName == "Ann"));
+        }
+
+        [Test]
+        public void AContactsFaxAndInternetFaxSettingsGoToTheDeviceAndComeBackAsSet()
+        {
+            // 034's SOAP path sends a contact's settings as the device's values and reads them
+            // back into the values the contact's ranges allow (fax speed 0..2, send mode 0..1).
+            Assert.That(DeviceAddressBookBRAVALIAController.ConvertFaxStartSpeedToInt(PersonalAddressValue.FaxStartSpeed.BPS_33600), Is.EqualTo(33600));
+            Assert.That(DeviceAddressBookBRAVALIAController.ConvertIntToFaxStartSpeed(14400), Is.EqualTo(PersonalAddressValue.FaxStartSpeed.BPS_14400));
+            Assert.That(DeviceAddressBookBRAVALIAController.ConvertSENDINGMODETYPEToIFaxSENDINGMode(
+                DeviceAddressBookBRAVALIAController.ConvertIFaxSENDINGModeToSENDING_MODE_TYPE(PersonalAddressValue.SENDINGMODETYPE.DIRECT_SMTP)), Is.EqualTo(PersonalAddressValue.SENDINGMODETYPE.DIRECT_SMTP));
+            Assert.That(DeviceAddressBookBRAVALIAController.ConvertIFAX_IMAGE_FILE_FORMAT_TYPEToIFaxFileFormat(
+                DeviceAddressBookBRAVALIAController.ConvertIFaxFileFormatToIFAX_IMAGE_FILE_FORMAT_TYPE(PersonalAddressValue.IFaxFileFormat.TIFF_MMR)), Is.EqualTo(PersonalAddressValue.IFaxFileFormat.TIFF_MMR));
         }
 
         [Test]

@@ -413,9 +413,9 @@ public class PersonalAddressValue : IAddressBookItem
         BPS_14400,
         BPS_9600,
         // Members the callers use.
-        Speed14400 = 3,
-        Speed33600 = 4,
-        Speed9600 = 5
+        Speed14400 = BPS_14400,
+        Speed33600 = BPS_33600,
+        Speed9600 = BPS_9600
     }
 
     public enum IFaxFileFormat
@@ -426,10 +426,10 @@ public class PersonalAddressValue : IAddressBookItem
         TIFF_MH,
         TIFF_JBIG,
         // Members the callers use.
-        Jbig = 5,
-        Mh = 6,
-        Mmr = 7,
-        Mr = 8,
+        Jbig = TIFF_JBIG,
+        Mh = TIFF_MH,
+        Mmr = TIFF_MMR,
+        Mr = TIFF_MR,
         TIFF_S = 9
     }
 
@@ -490,8 +490,8 @@ public class PersonalAddressValue : IAddressBookItem
         IFAX = 0,
         DIRECT_SMTP = 1,
         // Members the callers use.
-        Direct = 2,
-        ViaServer = 3
+        Direct = DIRECT_SMTP,
+        ViaServer = IFAX
     }
 
     #endregion

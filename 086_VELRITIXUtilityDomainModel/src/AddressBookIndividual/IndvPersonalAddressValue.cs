@@ -512,9 +512,9 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             BPS_14400 = 1,
             BPS_9600 = 2,
             // Members the callers use.
-            V33_14400 = 3,
-            V33_9600 = 4,
-            V34_33600 = 5
+            V33_14400 = BPS_14400,
+            V33_9600 = BPS_9600,
+            V34_33600 = BPS_33600
         }
 
         public enum IFaxFileFormat
@@ -592,10 +592,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             Default = Res_200x100 | Res_200x200,
             // Members the callers use.
             Best = 32,
-            R200x200 = 64,
-            R200x400 = 128,
-            R400x400 = 256,
-            R600x600 = 512,
+            R200x200 = Res_200x200,
+            R200x400 = Res_200x400,
+            R400x400 = Res_400x400,
+            R600x600 = Res_600x600,
             None = Res_Empty
         }
     }
