@@ -156,7 +156,7 @@ namespace VELRITIX.UnitTests
         public async System.Threading.Tasks.Task AnUploadedContactsFileIsImportedByItsColumnMapping()
         {
             var service = _provider.GetRequiredService<IAddressBookIndividualService>();
-            var csv = System.Text.Encoding.UTF8.GetBytes("Type,Name,Id\nContact,Anna,7\nContact,,8\n");
+            var csv = System.Text.Encoding.UTF8.GetBytes("Type,Name,Id,Department,Mail\nContact,Anna,7,4,anna@example.com\nContact,,8,4,\n");
 
             var upload = await service.UploadContacts(new FormFile(new System.IO.MemoryStream(csv), 0, csv.Length, "file", "contacts.csv"));
             var contacts = service.ImportContacts(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties>
@@ -165,13 +165,89 @@ namespace VELRITIX.UnitTests
                 Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties, int>
                 {
                     [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.DisplayName] = 1,
-                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.Id] = 2
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.Id] = 2,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.DepartmentID] = 3,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.MailAddress] = 4
                 }
             });
 
-            Assert.That((upload.Example, upload.IdExist), Is.EqualTo((new List<string> { "Type", "Name", "Id" }, true)));
+            Assert.That((upload.Example, upload.IdExist), Is.EqualTo((new List<string> { "Type", "Name", "Id", "Department", "Mail" }, true)));
             // The row without a display name is left out (the first column is always the entry type).
-            Assert.That(contacts.Select(c => (c.Id, c.DisplayName)), Is.EqualTo(new[] { (7, "Anna") }));
+            Assert.That(contacts.Select(c => (c.Id, c.DisplayName, c.IndvID, c.MailAddress)), Is.EqualTo(new[] { (7, "Anna", "4", "anna@example.com") }));
+        }
+
+        [Test]
+        public async System.Threading.Tasks.Task UploadedDepartmentGroupAndKeyFilesAreImportedByTheirColumnMappings()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            async System.Threading.Tasks.Task<string> Upload(Func<IFormFile, System.Threading.Tasks.Task<UploadFileModel>> upload, string text)
+            {
+                var bytes = System.Text.Encoding.UTF8.GetBytes(text);
+                return (await upload(new FormFile(new System.IO.MemoryStream(bytes), 0, bytes.Length, "file", "book.csv"))).TableName;
+            }
+
+            var properties = service.ImportProperties(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties>
+            {
+                TableName = await Upload(service.UploadProperties, "Type,Department,Name,Accounts,Users\nProperty,4,Sales,acc1,ann\n"),
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.DepartmentID] = 1,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.DisplayName] = 2,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.AccountList] = 3,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.UserList] = 4
+                }
+            });
+            var groups = service.ImportGroups(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties>
+            {
+                TableName = await Upload(service.UploadGroups, "Type,Department,Id,Name,Mail\nGroup,4,3,Team,1\n"),
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.DepartmentID] = 1,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.Id] = 2,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.DisplayName] = 3,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.IdMail] = 4
+                }
+            });
+            var keys = service.ImportKeys(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties>
+            {
+                TableName = await Upload(service.UploadKeys, "Type,Department,Id,Name,Address,Address type\nOneTouchKey,4,1,Anna key,7,EMAIL\n"),
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties.DepartmentID] = 1,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties.Id] = 2,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties.DisplayName] = 3,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties.AddressId] = 4,
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.OneTouchKeyProperties.AddressType] = 5
+                }
+            });
+
+            Assert.That(properties.Select(p => (p.IndvID, p.DisplayName, string.Join(",", p.IdAccounts), string.Join(",", p.UserList.Users.Select(u => u.UserLogin)))),
+                Is.EqualTo(new[] { (4, "Sales", "acc1", "ann") }));
+            Assert.That(groups.Select(g => (g.IndvID, g.Id, g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { (4, 3, "Team", "1") }));
+            Assert.That(keys.Select(k => (k.IndvID, k.Id, k.DisplayName, k.AddressId, k.AddressType)), Is.EqualTo(new[] { (4, 1, "Anna key", 7, OneTouchAddressType.EMAIL) }));
+        }
+
+        [Test]
+        public void AContactsFaxSettingsReachTheDeviceAsSetAndAKeyFindsItsMailAddress()
+        {
+            // 035's SOAP path: the contact's fax speed and internet fax resolution as the device
+            // takes them and reads them back.
+            Assert.That(VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA.IndvAddressBookBRAVALIAController.ConvertFaxStartSpeedToInt(IndvPersonalAddressValue.FaxStartSpeed.BPS_33600), Is.EqualTo(33600));
+            Assert.That(VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA.IndvAddressBookBRAVALIAController.ConvertFAX_MODE_TYPEToIFaxResolutionMode(
+                VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA.IndvAddressBookBRAVALIAController.ConvertIFaxResolutionModeToFAX_MODE_TYPE(IndvPersonalAddressValue.IFaxResolution.Res_400x400)),
+                Is.EqualTo(IndvPersonalAddressValue.IFaxResolution.Res_400x400));
+
+            // 088's submitter lets a key point at a stored contact's mail address.
+            var device = new Mock<IAddressBookIndividualController>();
+            device.Setup(c => c.GetIndvPersonalRecordsCountbyID(4)).Returns(1);
+            device.Setup(c => c.GetIndvPersonalRecord(0, 4)).Returns(new IndvPersonalAddressValue { IndvID = "4", Id = 7, DisplayName = "Anna", MailAddress = "anna@example.com" });
+            var key = new IndvOneTouchKeyValue { IndvID = 4, Id = 1, DisplayName = "Anna key", AddressId = 7, AddressType = OneTouchAddressType.EMAIL };
+            var targets = new VELRITIX.Worker.AddressBookIndividual.Helpers.DataSubmitter(device.Object).GetAvailableKeyTargets(new AddressBookIndividualSubmittingData
+            {
+                Keys = new SubmittingData<IndvOneTouchKeyValue> { AddedItems = new[] { key } }
+            });
+
+            Assert.That(targets, Does.Contain(new KeyValuePair<(int, int), OneTouchAddressType>((4, 7), key.AddressType)));
         }
 
         [Test]

@@ -39,6 +39,6 @@ namespace VELRITIX.Utility.DomainModel.AddressBook.Enums
         InetFAXResolutionEnum,
         InetFAXPaperSizeEnum,
         // Members the callers use.
-        InetFAXSendMode = 33
+        InetFAXSendMode = IFaxSendModeType
     }
 }

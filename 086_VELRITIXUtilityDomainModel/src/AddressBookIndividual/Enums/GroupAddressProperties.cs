@@ -12,14 +12,14 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         DisplayNameKana,
         IdFTP = 33,IdSMB,IdFAX,IdMail,IdIFax,
         // Members the callers use.
-        FAX_ID = 38,
-        FTP_ID = 39,
-        IFAX_ID = 40,
-        IND_ID = 41,
-        MAIL_ID = 42,
-        PRIVATE_NAME_KANA = 43,
-        PRIVATE_NAME = 44,
-        SMB_ID = 45,
+        FAX_ID = IdFAX,
+        FTP_ID = IdFTP,
+        IFAX_ID = IdIFax,
+        IND_ID = DepartmentID,
+        MAIL_ID = IdMail,
+        PRIVATE_NAME_KANA = DisplayNameKana,
+        PRIVATE_NAME = DisplayName,
+        SMB_ID = IdSMB,
         ID = Id
     }
 }

@@ -10,10 +10,10 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         DisplayName,
         AddressId = 38,AddressType,
         // Members the callers use.
-        ADR_ID = 40,
-        ADR_TYPE = 41,
-        IND_ID = 42,
-        PRIVATE_NAME = 43,
+        ADR_ID = AddressId,
+        ADR_TYPE = AddressType,
+        IND_ID = DepartmentID,
+        PRIVATE_NAME = DisplayName,
         ID = Id
     }
 }

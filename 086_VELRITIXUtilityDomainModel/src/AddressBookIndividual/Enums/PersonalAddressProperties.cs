@@ -40,9 +40,9 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         InetFAXResolutionEnum,
         InetFAXPaperSizeEnum,
         // Members the callers use.
-        EMailAddress = 34,
-        GroupId = 35,
-        InetFaxAddress = 36,
+        EMailAddress = MailAddress,
+        GroupId = DepartmentID,
+        InetFaxAddress = InetFAXAddr,
         FaxEcm = FaxECM,
         FaxEncryptBoxId = FaxEncryptBoxID,
         InetFaxDataSize = InetFAXDataSize,

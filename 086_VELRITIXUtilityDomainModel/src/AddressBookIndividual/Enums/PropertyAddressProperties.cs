@@ -12,11 +12,11 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums
         AccountList,
         UserList,
         // Members the callers use.
-        ACCOUNT_NAME = 7,
-        AUTH_USER = 8,
-        IND_ID = 9,
-        KANA = 10,
-        NAME = 11,
+        ACCOUNT_NAME = AccountList,
+        AUTH_USER = UserList,
+        IND_ID = DepartmentID,
+        KANA = DisplayNameKana,
+        NAME = DisplayName,
         SHARING = Sharing
     }
 }
