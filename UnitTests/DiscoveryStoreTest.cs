@@ -49,6 +49,21 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void DiscoverySignsInAndStoresTheAuthenticationModeAsTheDevicesOwnValues()
+        {
+            // 095's adaptor parameters for a discovery set to the device's setting sign in as 017's
+            // adaptor parameters of the stored device do, and its SNMP engine's authentication
+            // mode is stored under the number the connection settings read (091) stores.
+            var login = App.Adaptors.AdaptorParamsFactory.CreateAdaptorParams(new VELRITIX.Utility.DomainModel.Device.DeviceConnectionParams
+            {
+                AuthenticationType = VELRITIX.Utility.DomainModel.Device.Enums.AuthenticateModeValues.DeviceSetting
+            }, System.Net.IPAddress.Loopback).AdaptorLoginParams;
+
+            Assert.That(login.AuthenticationMode, Is.EqualTo("DeviceSetting"));
+            Assert.That(App.Adaptors.AdaptorParamsFactory.ParseAuthenticateMode("LocalAuthentication"), Is.EqualTo(VELRITIX.Utility.DomainModel.Device.Enums.AuthenticateMode.Local));
+        }
+
+        [Test]
         public void LicensedFeaturesAreStoredOncePerFeatureAndDeactivated()
         {
             string connectionString = TestDatabase.Create("ndmdb_lf");

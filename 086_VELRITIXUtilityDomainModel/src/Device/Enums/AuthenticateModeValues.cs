@@ -16,6 +16,6 @@ public enum AuthenticateModeValues
     Basic = 2,
     CommandCenter = 3,
     Default = 4,
-    DevicePolicy = 5,
+    DevicePolicy = DeviceSetting,
     User = 6        // Corresponds to HSDK AuthenticateMode::Off (Value = 0)
 }   
