@@ -86,6 +86,27 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void EachBoxTypeTheBoxJobsOfferIsTheTypeReadFromTheDevicesBoxKind()
+        {
+            // The types DocumentBoxHelper (the save) and 096's box operations (load, add items,
+            // refresh) offer and compare, against the type ModelConverter reads from each box kind.
+            var offered = new[]
+            {
+                (BoxKind.user_box, false, new[] { BoxType.UserBox, BoxType.PublicBox }),
+                (BoxKind.fax_box, false, new[] { BoxType.FaxRxBox, BoxType.PublicMonoFaxRx }),
+                (BoxKind.fax_box, true, new[] { BoxType.SubAddressBox, BoxType.PublicColorFaxRx }),
+                (BoxKind.fax_polling_box, false, new[] { BoxType.PollingBox, BoxType.PollingTxBox, BoxType.Polling }),
+                (BoxKind.fax_confirmation_box, false, new[] { BoxType.FaxRxMemoryBox, BoxType.FaxRxMemory })
+            };
+
+            foreach (var (kind, isSubAddressSupported, types) in offered)
+            {
+                Assert.That(types, Has.All.EqualTo(ModelConverter.GetBoxType(kind, isSubAddressSupported)), kind.ToString());
+                Assert.That(types.Select(type => type.GetBoxKind()), Has.All.EqualTo(kind));
+            }
+        }
+
+        [Test]
         public void TheLoginOfAGenericModelIsTakenByTheCommandCenter()
         {
             var login = LoginController.GetLoginController(AdaptorParams(), Model, string.Empty);
