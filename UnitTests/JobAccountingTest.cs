@@ -6,7 +6,9 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
@@ -104,6 +106,25 @@ namespace VELRITIX.UnitTests
             Assert.That(service.GetViewList(true).Select(v => (v.Name, v.AccountCount)), Is.EqualTo(new[] { ("All accounts", 2), ("Sales", 2) }));
         }
 
+        [Test]
+        public void AnAllColumnsSearchOfTheDefaultViewFindsTheAccountByItsId()
+        {
+            Accounts("ndmdb_v4");
+            var service = new JobAccountingService(NullLogger<JobAccountingService>.Instance, null);
+            // The search on all columns as the enum numbers it (0), for the id of one of the two accounts.
+            var request = new GetAccountsParamsRequest
+            {
+                Columns = { AccountColumnsTypes.AccountId }, SortColumn = AccountColumnsTypes.AccountId,
+                SearchExpression = new SearchExpression<AccountSearchColumnTypes>
+                {
+                    ExpressionType = ExpressionType.And,
+                    Criterias = { new Filter<AccountSearchColumnTypes> { Property = AccountSearchColumnTypes.AllColumns, Condition = Condition.EQ, Value = "1002" } }
+                }
+            };
+
+            Assert.That(service.GetAccounts(1, request, "en").Rows.Select(r => r.AccountId), Is.EqualTo(new[] { "1002" }));
+        }
+
         /// <summary>
         /// A database of its own with two accounts of a device, its data access in the container.
         /// </summary>
@@ -118,6 +139,7 @@ namespace VELRITIX.UnitTests
                 settings.ConnectionString = connectionString;
             });
             services.AddSingleton<IJobAccountingDataAccess>(_ => new JobAccountingDataAccess());
+            services.AddSingleton(Mock.Of<ILocalizer>(localizer => localizer.Get(It.IsAny<string>()) == Mock.Of<ILanguageLocalizer>()));
             IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
             var accounts = new JobAccountingDataAccess();
             accounts.RefreshDeviceAccountList("dev-1", new AccountsListValue(new List<AccountsValue> { new AccountsValue("1001"), new AccountsValue("1002") }), false, false, false, false, 0);

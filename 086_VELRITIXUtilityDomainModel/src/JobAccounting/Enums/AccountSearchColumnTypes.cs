@@ -35,7 +35,7 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         FaxTransmissionTime   = 23,
         CounterLimit        = 24,
         // Members the callers use.
-        All = 25,
-        RetentionTime = 26
+        RetentionTime = 26,
+        All = AllColumns
     }
 }
