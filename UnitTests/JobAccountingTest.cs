@@ -19,6 +19,7 @@ using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.JobAccounting;
 using VELRITIX.Manager.JobAccounting.Services;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.JobAccounting;
 using VELRITIX.Utility.DomainModel.JobAccounting.ViewModels.Node;
 using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
 using VELRITIX.Utility.DomainModel.JobAccounting.Params;
@@ -104,6 +105,19 @@ namespace VELRITIX.UnitTests
 
             Assert.That(service.GetViewList().Select(v => (v.Name, v.AccountCount)), Is.EqualTo(new[] { ("Sales", 2) }));
             Assert.That(service.GetViewList(true).Select(v => (v.Name, v.AccountCount)), Is.EqualTo(new[] { ("All accounts", 2), ("Sales", 2) }));
+        }
+
+        [Test]
+        public void TheAccountModeAndPrintPermissionReadFromABravaliaDeviceAreShown()
+        {
+            // As 033's BRAVALIA controller reads a device with account management on that lets
+            // unknown codes print.
+            var read = new AccountsDeviceValue { AccountModeMain = accountModesMain.Restricted, PrintPermission = printPermissions.PermitPrint };
+
+            var shown = AccountUtilities.GetDeviceAccountSettingsUIValues(read);
+
+            Assert.That((shown[(int)AccountsDevicesValuesFieldEnum.accountModeMain], shown[(int)AccountsDevicesValuesFieldEnum.printPermissions]),
+                Is.EqualTo(("ENABLE", "PERMIT_ACCOUNTS")));
         }
 
         [Test]

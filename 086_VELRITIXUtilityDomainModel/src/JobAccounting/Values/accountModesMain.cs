@@ -9,8 +9,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         ON = 1,
         Unknown = -1,
         // Members the callers use.
-        NotRestricted = 2,
         Other = 3,
-        Restricted = 4
+        NotRestricted = OFF,
+        Restricted = ON
     }
 }

@@ -9,8 +9,8 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Values
         Permit = 1,
         Unknown = -1,
         // Members the callers use.
-        NotPermit = 2,
         Other = 3,
-        PermitPrint = 4
+        NotPermit = Prohibit,
+        PermitPrint = Permit
     }
 }
