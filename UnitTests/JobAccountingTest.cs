@@ -108,6 +108,29 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheAccountSettingsOfAModelWithTheAccountModeSwitchAreGivenBySection()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            // As 056's settings constraints ask 102 for the account settings of the stand-in's
+            // model, had its table entry the account mode switch (the general section's first setting).
+            var model = AccountController.GetDeviceModel("Stand-in Printer 4000");
+            model.Support_AccountModeMain = true;
+            try
+            {
+                var settings = new DeviceAccountSettingsProperties(model, false, false, true);
+
+                Assert.That(settings.GetDeviceAccountSettingsProperties()[DeviceAccountSettingsUISection.GENERAL].SupportedSettings.Keys, Is.EqualTo(new[] { 513 }));
+            }
+            finally
+            {
+                model.Support_AccountModeMain = false;
+            }
+        }
+
+        [Test]
         public void TheAccountModeAndPrintPermissionReadFromABravaliaDeviceAreShown()
         {
             // As 033's BRAVALIA controller reads a device with account management on that lets

@@ -101,30 +101,30 @@ namespace VELRITIX.Worker.JobAccounting.Helper
 
             // General
             if (Model.Support_AccountModeMain)
-                AddProperty(513, DeviceAccountSettingsUISection.General, false, OPTION_PROP_TYPE, 1, values: enableDisableValues);
+                AddProperty(513, DeviceAccountSettingsUISection.GENERAL, false, OPTION_PROP_TYPE, 1, values: enableDisableValues);
             if (Model.Support_JobAccountAccess)
-                AddProperty(519, DeviceAccountSettingsUISection.General, false, OPTION_PROP_TYPE, 2, values: managementTypeValues);
+                AddProperty(519, DeviceAccountSettingsUISection.GENERAL, false, OPTION_PROP_TYPE, 2, values: managementTypeValues);
 
             // The generation decides which per-function switches appear and whether they are
             // editable; on A3 only scan and fax depend on device support, elsewhere
             // copy/print/scan/fax are shown read-only.
             if (LocalGeneration is LocalDeviceGeneration.A3)
             {
-                AddProperty(514, DeviceAccountSettingsUISection.General, false, OPTION_PROP_TYPE, 3, values: enableDisableValues);
-                AddProperty(515, DeviceAccountSettingsUISection.General, false, OPTION_PROP_TYPE, 4, values: enableDisableValues);
-                AddProperty(516, DeviceAccountSettingsUISection.General, isScanSupported is false, OPTION_PROP_TYPE, 5, values: enableDisableValues);
-                AddProperty(517, DeviceAccountSettingsUISection.General, isFaxSupported is false, OPTION_PROP_TYPE, 6, values: enableDisableValues);
+                AddProperty(514, DeviceAccountSettingsUISection.GENERAL, false, OPTION_PROP_TYPE, 3, values: enableDisableValues);
+                AddProperty(515, DeviceAccountSettingsUISection.GENERAL, false, OPTION_PROP_TYPE, 4, values: enableDisableValues);
+                AddProperty(516, DeviceAccountSettingsUISection.GENERAL, isScanSupported is false, OPTION_PROP_TYPE, 5, values: enableDisableValues);
+                AddProperty(517, DeviceAccountSettingsUISection.GENERAL, isFaxSupported is false, OPTION_PROP_TYPE, 6, values: enableDisableValues);
             }
             else if (LocalGeneration is LocalDeviceGeneration.BW_Basic or LocalDeviceGeneration.BW or LocalDeviceGeneration.HP)
-                AddProperty(515, DeviceAccountSettingsUISection.General, false, OPTION_PROP_TYPE, 3, values: enableDisableValues);
+                AddProperty(515, DeviceAccountSettingsUISection.GENERAL, false, OPTION_PROP_TYPE, 3, values: enableDisableValues);
             else if (LocalGeneration is LocalDeviceGeneration.FC or LocalDeviceGeneration.FC_Plus or LocalDeviceGeneration.BW_Plus or LocalDeviceGeneration.Kodak)
             {
-                AddProperty(514, DeviceAccountSettingsUISection.General, true, OPTION_PROP_TYPE, 3, values: enableDisableValues);
-                AddProperty(515, DeviceAccountSettingsUISection.General, true, OPTION_PROP_TYPE, 4, values: enableDisableValues);
-                AddProperty(516, DeviceAccountSettingsUISection.General, true, OPTION_PROP_TYPE, 5, values: enableDisableValues);
+                AddProperty(514, DeviceAccountSettingsUISection.GENERAL, true, OPTION_PROP_TYPE, 3, values: enableDisableValues);
+                AddProperty(515, DeviceAccountSettingsUISection.GENERAL, true, OPTION_PROP_TYPE, 4, values: enableDisableValues);
+                AddProperty(516, DeviceAccountSettingsUISection.GENERAL, true, OPTION_PROP_TYPE, 5, values: enableDisableValues);
                 // Fax switch appears only when the model has at least one fax port.
                 if (Model.MaxFaxPortNum > 0)
-                    AddProperty(517, DeviceAccountSettingsUISection.General, true, OPTION_PROP_TYPE, 6, values: enableDisableValues);
+                    AddProperty(517, DeviceAccountSettingsUISection.GENERAL, true, OPTION_PROP_TYPE, 6, values: enableDisableValues);
             }
 
             // Media

@@ -14,7 +14,6 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
         Error = 5,
         External = 6,
         Media = 7,
-        Other = 8,
-        General = GENERAL
+        Other = 8
     }
 }
