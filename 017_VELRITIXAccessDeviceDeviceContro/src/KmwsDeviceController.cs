@@ -225,23 +225,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         public List<object> SetProperties(Dictionary<int, object> props, Dictionary<int, Hashtable> additionalParams)
         {
-            var results = new List<object>();
-            foreach (KeyValuePair<int, object> prop in props)
-            {
-                Hashtable param = null;
-                additionalParams?.TryGetValue(prop.Key, out param);
-                // As SnmpDeviceController's: the set result converters read each write's outcome
-                // as a ResultEventArgs.
-                var result = SetProperty(prop.Key, prop.Value, param) as RequestResult;
-                results.Add(new ResultEventArgs
-                {
-                    DeviceID = DeviceID,
-                    ProperyID = prop.Key,
-                    Result = result != null && !result.isError(),
-                    Reason = result?.ErrorString
-                });
-            }
-            return results;
+            return SnmpDeviceController.SetEach(DeviceID, props, additionalParams, SetProperty);
         }
 
         public void ClearCache()

@@ -120,17 +120,26 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         public List<object> SetProperties(Dictionary<int, object> props, Dictionary<int, Hashtable> additionalParams)
         {
+            return SetEach(DeviceID, props, additionalParams, SetProperty);
+        }
+
+        /// <summary>
+        /// Sets each property with its additional parameters through setProperty. The callers (the
+        /// set result converters) read each write's outcome as a ResultEventArgs: the property,
+        /// whether it was set, and the error text.
+        /// </summary>
+        internal static List<object> SetEach(string deviceId, Dictionary<int, object> props, Dictionary<int, Hashtable> additionalParams,
+            Func<int, object, Hashtable, object> setProperty)
+        {
             var results = new List<object>();
             foreach (KeyValuePair<int, object> prop in props)
             {
                 Hashtable param = null;
                 additionalParams?.TryGetValue(prop.Key, out param);
-                // The callers (the set result converters) read each write's outcome as a
-                // ResultEventArgs: the property, whether it was set, and the error text.
-                var result = SetProperty(prop.Key, prop.Value, param) as RequestResult;
+                var result = setProperty(prop.Key, prop.Value, param) as RequestResult;
                 results.Add(new ResultEventArgs
                 {
-                    DeviceID = DeviceID,
+                    DeviceID = deviceId,
                     ProperyID = prop.Key,
                     Result = result != null && !result.isError(),
                     Reason = result?.ErrorString
