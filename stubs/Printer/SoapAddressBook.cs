@@ -38,8 +38,7 @@ namespace Stubs.Printer
             {
                 Operations["setting/address_book/create_" + list.Operations + "_enumeration"] = (request, token) => CreateEnumeration(request, list.Entry, list.Ok);
                 Operations["setting/address_book/get_" + list.Operations + "_list"] = (request, token) => NextPage(request, list.Ok, list.End);
-                Operations["setting/address_book/destroy_" + list.Operations + "_enumeration"] = (request, token) =>
-                    Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? list.Ok : "INVALID_VALUE_ERROR"));
+                Operations["setting/address_book/destroy_" + list.Operations + "_enumeration"] = (request, token) => CloseEnumeration(request, list.Ok, "INVALID_VALUE_ERROR");
                 Operations["setting/address_book/add_" + list.Operations] = (request, token) => AddEntries(request, list.Entry);
             }
         }

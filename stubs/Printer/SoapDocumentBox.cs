@@ -36,8 +36,7 @@ namespace Stubs.Printer
             const string service = "setting/box_information/";
             Operations[service + "create_box_enumeration"] = (request, token) => BoxEnumeration(request);
             Operations[service + "get_box_information"] = (request, token) => NextPage(request, "SUCCESS", "SUCCESS");
-            Operations[service + "destroy_box_enumeration"] = (request, token) =>
-                Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? "SUCCESS" : "INVALID_VALUE_ERROR"));
+            Operations[service + "destroy_box_enumeration"] = (request, token) => CloseEnumeration(request, "SUCCESS", "INVALID_VALUE_ERROR");
             Operations[service + "get_detail_box_information"] = (request, token) => BoxDetails(request);
             Operations[service + "add_box"] = (request, token) => AddBox(request);
             Operations[service + "delete_box"] = (request, token) => DeleteBoxes(request);
@@ -45,8 +44,7 @@ namespace Stubs.Printer
                 Answer(request, ("result", "SUCCESS"), ("size", UserBoxMaximumQuota.ToString()));
             Operations[service + "create_document_enumeration"] = (request, token) => DocumentEnumeration(request);
             Operations[service + "get_document_information"] = (request, token) => NextPage(request, "SUCCESS", "SUCCESS");
-            Operations[service + "destroy_document_enumeration"] = (request, token) =>
-                Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? "SUCCESS" : "INVALID_VALUE_ERROR"));
+            Operations[service + "destroy_document_enumeration"] = (request, token) => CloseEnumeration(request, "SUCCESS", "INVALID_VALUE_ERROR");
         }
 
         private IEnumerable<XElement> BoxEnumeration(XElement request)

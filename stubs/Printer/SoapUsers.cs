@@ -36,8 +36,7 @@ namespace Stubs.Printer
             const string service = "setting/user_list/";
             Operations[service + "create_user_information_enumeration"] = (request, token) => UserEnumeration(request);
             Operations[service + "get_user_information_list"] = (request, token) => NextPage(request, "OK", "END");
-            Operations[service + "destroy_user_information_enumeration"] = (request, token) =>
-                Answer(request, ("result", EndEnumeration(Child(request, "enumeration")) ? "OK" : "INVALID_VALUE_ERROR"));
+            Operations[service + "destroy_user_information_enumeration"] = (request, token) => CloseEnumeration(request, "OK", "INVALID_VALUE_ERROR");
             Operations[service + "get_user_information_count"] = (request, token) => Answer(request, ("result", "OK"), ("count", UserCount()));
             Operations[service + "search_user_information_by_login_user_name"] = (request, token) => SearchUser(request);
             Operations[service + "add_user_information"] = (request, token) => AddUsers(request);
