@@ -101,21 +101,21 @@ namespace VELRITIX.UnitTests
             // the controller reads its model table from conf/ of the folder the program runs in.
             int port = DeviceControllerTest.FreeUdpPort();
             var printer = DeviceControllerTest.StartStandInPrinter($"{port}");
-            var previous = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
             try
             {
-                var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
-                var adaptorParams = new AdaptorParams(device);
-                adaptorParams.AdaptorSnmpParams.Port = port;
-                var controller = SnmpAuthenticationSettingsController.GetController(adaptorParams.AdaptorSnmpParams, device.ModelName, device.ModelName,
-                    new[] { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword }, false, adaptorParams);
+                DeviceUsersTest.InLauncherFolder(() =>
+                {
+                    var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
+                    var adaptorParams = new AdaptorParams(device);
+                    adaptorParams.AdaptorSnmpParams.Port = port;
+                    var controller = SnmpAuthenticationSettingsController.GetController(adaptorParams.AdaptorSnmpParams, device.ModelName, device.ModelName,
+                        new[] { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword }, false, adaptorParams);
 
-                Assert.That(controller.GetSettingsValue().AuthenticationType, Is.EqualTo(AuthenticationType.Local));
+                    Assert.That(controller.GetSettingsValue().AuthenticationType, Is.EqualTo(AuthenticationType.Local));
+                });
             }
             finally
             {
-                Directory.SetCurrentDirectory(previous);
                 DeviceControllerTest.StopStandInPrinter(printer);
             }
         }

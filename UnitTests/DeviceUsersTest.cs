@@ -126,18 +126,17 @@ namespace VELRITIX.UnitTests
             Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Failed, OperationStatusInfo.UserLoginRegistered)));
         }
 
-        [Test]
-        public void TheModelTablesKnowTheStandInsUsersAndAuthenticationButNoNetworkGroups()
+        /// <summary>
+        /// Runs the test in the folder the program runs in (053_VELRITIXMainLauncher), whose conf/
+        /// the model tables of 044 and 049 are read from, and goes back to the folder it was in.
+        /// </summary>
+        internal static void InLauncherFolder(Action test)
         {
-            // 044 reads conf/ of the folder the program runs in (053_VELRITIXMainLauncher).
             var previous = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
             try
             {
-                Assert.That(UserController.CheckSupportedModel(Model), Is.True);
-                Assert.That(UserController.CheckSupportedModel("Another Printer"), Is.False);
-                Assert.That(SnmpAuthenticationSettingsController.GetSecurityModel(Model).AllowLocalAuthentication, Is.True);
-                Assert.That(SnmpPACController.CheckSupportedModel(Model), Is.False);
+                test();
             }
             finally
             {
@@ -146,14 +145,25 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheModelTablesKnowTheStandInsUsersAndAuthenticationButNoNetworkGroups()
+        {
+            // 044 reads conf/ of the folder the program runs in (053_VELRITIXMainLauncher).
+            InLauncherFolder(() =>
+            {
+                Assert.That(UserController.CheckSupportedModel(Model), Is.True);
+                Assert.That(UserController.CheckSupportedModel("Another Printer"), Is.False);
+                Assert.That(SnmpAuthenticationSettingsController.GetSecurityModel(Model).AllowLocalAuthentication, Is.True);
+                Assert.That(SnmpPACController.CheckSupportedModel(Model), Is.False);
+            });
+        }
+
+        [Test]
         public void AUserFileIsMappedByItsHeadersAndReadWithItsAdministratorColumn()
         {
             // The columns of an exported file that 094's mapper titles under other names than the
             // enum's (UserAuthority, IsDefaultAdmin, the restrictions) map to their own column types.
             var file = Encoding.UTF8.GetBytes("\"UserName\",\"UserLogin\",\"UserAuthority\",\"IsDefaultAdmin\",\"RestrCombine\"\n\"John Smith\",\"jsmith\",\"1\",\"\",\"\"\n\"Mary Brown\",\"mbrown\",\"0\",\"\",\"\"\n");
-            var previous = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "053_VELRITIXMainLauncher"));
-            try
+            InLauncherFolder(() =>
             {
                 var userModel = UserController.GetDeviceUserModel(Model);
                 var importer = new UsersImporter(userModel, "en");
@@ -165,11 +175,7 @@ namespace VELRITIX.UnitTests
 
                 Assert.That(mapping.Keys, Is.EquivalentTo(new[] { DeviceUserCsvColumnType.UserName, DeviceUserCsvColumnType.UserLogin, DeviceUserCsvColumnType.UserAuthority, DeviceUserCsvColumnType.IsDefaultAdmin, DeviceUserCsvColumnType.RestrCombine }.Select(t => (int)t)));
                 Assert.That(users.Select(u => (u.UserLogin, u.AllowAdministratorAccess)), Is.EqualTo(new[] { ("jsmith", true), ("mbrown", false) }));
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-            }
+            });
         }
 
         [Test]
