@@ -125,7 +125,13 @@ namespace VELRITIX.UnitTests
         /// The stand-in printer built beside the tests (Backend.slnx builds it); built here when
         /// missing.
         /// </summary>
-        internal static string PrinterDll()
+        internal static string PrinterDll() => StubDll("Printer");
+
+        /// <summary>
+        /// The stand-in of stubs/ of this name, built beside the tests (Backend.slnx builds it);
+        /// built here when missing.
+        /// </summary>
+        internal static string StubDll(string name)
         {
             var root = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
             while (root != null && !File.Exists(Path.Combine(root.FullName, "Backend.slnx")))
@@ -133,15 +139,15 @@ namespace VELRITIX.UnitTests
                 root = root.Parent;
             }
             Assert.That(root, Is.Not.Null, "repository root not found");
-            string project = Path.Combine(root.FullName, "stubs", "Printer");
+            string project = Path.Combine(root.FullName, "stubs", name);
             string dll = Directory.Exists(Path.Combine(project, "bin"))
-                ? Directory.GetFiles(Path.Combine(project, "bin"), "Printer.dll", SearchOption.AllDirectories).FirstOrDefault()
+                ? Directory.GetFiles(Path.Combine(project, "bin"), name + ".dll", SearchOption.AllDirectories).FirstOrDefault()
                 : null;
             if (dll == null)
             {
                 using var build = Process.Start("dotnet", $"build \"{project}\" -v:q -nologo");
                 build.WaitForExit();
-                dll = Directory.GetFiles(Path.Combine(project, "bin"), "Printer.dll", SearchOption.AllDirectories).First();
+                dll = Directory.GetFiles(Path.Combine(project, "bin"), name + ".dll", SearchOption.AllDirectories).First();
             }
             return dll;
         }

@@ -227,7 +227,7 @@ namespace VELRITIX.UnitTests
         private void Start(string stub, string firstLine, params string[] args)
         {
             var startInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            startInfo.ArgumentList.Add(StubDll(stub));
+            startInfo.ArgumentList.Add(DeviceControllerTest.StubDll(stub));
             foreach (var arg in args)
             {
                 startInfo.ArgumentList.Add(arg);
@@ -236,29 +236,6 @@ namespace VELRITIX.UnitTests
             var process = Process.Start(startInfo);
             processes.Add(process);
             Assert.That(process.StandardOutput.ReadLine(), Does.StartWith(firstLine));
-        }
-
-        /// <summary>
-        /// A stand-in built beside the tests (Backend.slnx builds it); built here when missing.
-        /// </summary>
-        private static string StubDll(string name)
-        {
-            var root = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
-            while (!File.Exists(Path.Combine(root.FullName, "Backend.slnx")))
-            {
-                root = root.Parent;
-            }
-
-            var project = Path.Combine(root.FullName, "stubs", name);
-            string Find() => Directory.Exists(Path.Combine(project, "bin"))
-                ? Directory.GetFiles(Path.Combine(project, "bin"), name + ".dll", SearchOption.AllDirectories).FirstOrDefault()
-                : null;
-            if (Find() == null)
-            {
-                Process.Start("dotnet", $"build \"{project}\"").WaitForExit();
-            }
-
-            return Find();
         }
 
         private static T Until<T>(Func<T> read, Func<T, bool> done, string what)

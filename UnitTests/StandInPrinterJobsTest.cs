@@ -212,24 +212,8 @@ namespace VELRITIX.UnitTests
 
         private void Start(string stub, params string[] args)
         {
-            var root = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
-            while (!File.Exists(Path.Combine(root.FullName, "Backend.slnx")))
-            {
-                root = root.Parent;
-            }
-
-            // A stand-in built beside the tests (Backend.slnx builds it); built here when missing.
-            var project = Path.Combine(root.FullName, "stubs", stub);
-            string Find() => Directory.Exists(Path.Combine(project, "bin"))
-                ? Directory.GetFiles(Path.Combine(project, "bin"), stub + ".dll", SearchOption.AllDirectories).FirstOrDefault()
-                : null;
-            if (Find() == null)
-            {
-                Process.Start("dotnet", $"build \"{project}\"").WaitForExit();
-            }
-
             var startInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            startInfo.ArgumentList.Add(Find());
+            startInfo.ArgumentList.Add(DeviceControllerTest.StubDll(stub));
             args.ToList().ForEach(startInfo.ArgumentList.Add);
             var process = Process.Start(startInfo);
             processes.Add(process);
