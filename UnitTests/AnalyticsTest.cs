@@ -52,7 +52,7 @@ namespace VELRITIX.UnitTests
         {
             var connectionString = TestDatabase.Create("ndmdb_analytics");
             _hits.Clear();
-            var port = FreePort();
+            var port = DeviceControllerTest.FreeTcpPort();
             _listener = new HttpListener();
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/collect/");
             _listener.Start();
@@ -211,15 +211,6 @@ namespace VELRITIX.UnitTests
             {
                 // Closed by the tear-down.
             }
-        }
-
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
     }
 }

@@ -47,10 +47,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartDeviceSettingsService()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            address = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/device-settings/";
-            probe.Stop();
+            address = $"http://127.0.0.1:{DeviceControllerTest.FreeTcpPort()}/device-settings/";
             deviceSettings = new HttpListener();
             deviceSettings.Prefixes.Add(address);
             deviceSettings.Start();

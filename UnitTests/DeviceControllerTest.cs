@@ -121,6 +121,15 @@ namespace VELRITIX.UnitTests
             return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
 
+        internal static int FreeTcpPort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         /// <summary>
         /// The stand-in printer built beside the tests (Backend.slnx builds it); built here when
         /// missing.

@@ -69,7 +69,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartCloud()
         {
-            var port = FreePort();
+            var port = DeviceControllerTest.FreeTcpPort();
             cloudUrl = $"http://127.0.0.1:{port}";
             cloudFolder = Path.Combine(Path.GetTempPath(), "gw-cloud-" + Guid.NewGuid().ToString("N"));
             Start("DordalixCloud", "Stand-in cloud", port.ToString(), cloudFolder);
@@ -100,7 +100,7 @@ namespace VELRITIX.UnitTests
         {
             var folder = Path.Combine(Path.GetTempPath(), "gw-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "lib"));
-            var ports = new[] { FreePort(), FreePort() };
+            var ports = new[] { DeviceControllerTest.FreeTcpPort(), DeviceControllerTest.FreeTcpPort() };
             var settings = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), Configuration.FileName)));
             settings["featureSet"] = "Mn";
             settings["processes"]["proc_main"]["port"] = ports[0];
@@ -256,15 +256,6 @@ namespace VELRITIX.UnitTests
         {
             using var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             return reader.ReadToEnd();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

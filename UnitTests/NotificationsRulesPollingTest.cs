@@ -79,10 +79,7 @@ namespace VELRITIX.UnitTests
         [SetUp]
         public void SetUp()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            _endpoint = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-            probe.Stop();
+            _endpoint = $"http://127.0.0.1:{DeviceControllerTest.FreeTcpPort()}/";
             _listener = new HttpListener();
             _listener.Prefixes.Add(_endpoint);
             _listener.Start();

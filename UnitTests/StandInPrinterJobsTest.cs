@@ -60,10 +60,7 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartStandIns()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            cloudUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
-            listener.Stop();
+            cloudUrl = $"http://127.0.0.1:{DeviceControllerTest.FreeTcpPort()}";
             cloudFolder = Path.Combine(Path.GetTempPath(), "reg-cloud-" + Guid.NewGuid().ToString("N"));
             Start("DordalixCloud", new Uri(cloudUrl).Port.ToString(), cloudFolder);
             Start("Printer", "161");
@@ -173,10 +170,7 @@ namespace VELRITIX.UnitTests
             services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
             using var provider = services.BuildServiceProvider();
             IoC.CreateIoC(InversionOfControl.Instance(provider));
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            var port = DeviceControllerTest.FreeTcpPort();
             using var server = new HttpListener();
             server.Prefixes.Add($"http://127.0.0.1:{port}/");
             server.Start();

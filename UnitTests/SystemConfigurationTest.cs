@@ -86,7 +86,7 @@ namespace VELRITIX.UnitTests
         public void SmtpSettingsAreStoredWithTheirPasswordHiddenAndAServerThatDoesNotAnswerIsReported()
         {
             var controller = SystemConfiguration(new Mock<ILicensedFeatureSupport>().Object);
-            var port = FreePort();
+            var port = DeviceControllerTest.FreeTcpPort();
             var settings = new SmtpServerSettings { Address = "127.0.0.1", Port = port, SenderAddress = "ndm@example.com", AuthenticationUserName = "mailer", AuthenticationPassword = "S3cret!" };
 
             Assert.That(controller.SetSmtpServerSettings(settings, true), Is.InstanceOf<OkObjectResult>());
@@ -154,15 +154,6 @@ namespace VELRITIX.UnitTests
                 HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "admin") }, "test")) }
             };
             return controller;
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

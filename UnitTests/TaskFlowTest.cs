@@ -102,10 +102,7 @@ namespace VELRITIX.UnitTests
         {
             connectionString = TestDatabase.Create("ndmdb_fl");
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = DeviceControllerTest.FreeTcpPort();
             var url = $"http://127.0.0.1:{port}";
 
             var builder = WebApplication.CreateBuilder();
