@@ -35,6 +35,8 @@ using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device.Alerts;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using VELRITIX.Worker.DeviceRegistration.Services;
 using VELRITIX.Worker.GatewayDeviceRegistration.Controllers;
 using VELRITIX.Worker.GatewayDeviceRegistration.Services.Abstract;
@@ -108,11 +110,51 @@ namespace VELRITIX.UnitTests
         /// <summary>
         /// 072's registration of a stored device, as 099's worker controller runs it: the device
         /// (its optional functions stored, its print speed not) is posted to the cloud with the
-        /// print speed the stand-in answers and its stored toner level, and the task's operation
+        /// print speed the stand-in answers and its stored toner levels, and the task's operation
         /// ends Success.
         /// </summary>
         [Test]
         public void AStoredDeviceIsRegisteredThroughTheGatewayRegistration()
+        {
+            var result = RegisterStoredDevice("gw-reg-1", new TonersGateway { Black = 72, Cyan = 45, Magenta = 18, Yellow = 90, BlackTonerName = "Black Toner", MaxCapacityBlack = 100 });
+
+            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
+            var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("print_speed_bw").Any());
+            Assert.That((device.Descendants("serial_number").First().Value, device.Descendants("print_speed_bw").First().Value), Is.EqualTo(("SN0000TEST01", "40")));
+            // The stored toner level goes with the consumables, all four with the alerts.
+            var consumables = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("toner_information").Any());
+            Assert.That(consumables.Descendants("level").First().Value, Is.EqualTo("72"));
+            var alerts = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("current_toner_level").Any());
+            Assert.That(alerts.Descendants("current_toner_level").Single().Elements().Select(e => e.Name + "=" + e.Value), Is.EqualTo(new[] { "black=72", "cyan=45", "magenta=18", "yellow=90" }));
+        }
+
+        /// <summary>
+        /// The same registration of a device with stored alerts: the alert that 086's table names
+        /// goes to the cloud with its status identifier and category, the one no row names with
+        /// none and category NORMAL, and the operation still ends Success.
+        /// </summary>
+        [Test]
+        public void StoredAlertsGoWithTheGatewayRegistration()
+        {
+            DeviceAlert Alert(AlertCode code) => new DeviceAlert
+            {
+                SeverityLevel = AlertSeverityLevel.Warning, TrainingLevel = AlertTrainingLevel.Untrained, Group = AlertGroup.MarkerSupplies, GroupIndex = 2, Code = code,
+                Description = "Magenta toner", ReceiveTime = DateTime.Now
+            };
+            var result = RegisterStoredDevice("gw-reg-2", new TonersGateway { Black = 72 }, Alert(AlertCode.MarkerTonerAlmostEmpty), Alert(AlertCode.MarkerTonerEmpty));
+
+            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
+            var alerts = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-2") && e.Descendants("detected_errors").Any());
+            Assert.That(alerts.Descendants("alert_information").Select(e => (e.Element("alert_code_name").Value, e.Element("status_identifier")?.Value, e.Element("type").Value)),
+                Is.EquivalentTo(new[] { ("MarkerTonerAlmostEmpty", "markerTonerAlmostEmpty", "WARNING"), ("MarkerTonerEmpty", null, "NORMAL") }));
+        }
+
+        /// <summary>
+        /// Stores the stand-in printer as a device with the given toner levels and alerts, and the
+        /// gateway's registration pointing at the cloud stand-in, then runs 099's worker controller
+        /// on the device's registration.
+        /// </summary>
+        private OperationExecutionResult RegisterStoredDevice(string deviceId, TonersGateway toners, params DeviceAlert[] alerts)
         {
             var connectionString = TestDatabase.Create("ndmdb_gwreg", true);
             var services = new ServiceCollection();
@@ -128,17 +170,18 @@ namespace VELRITIX.UnitTests
             IoC.CreateIoC(InversionOfControl.Instance(provider));
             provider.GetRequiredService<IDeviceDataAccess>().InsertOrUpdate(new DeviceModelExtended
             {
-                DeviceId = "gw-reg-1", SerialNumber = "SN0000TEST01", ModelName = "Stand-in Printer 4000", BaseModelName = "Stand-in Printer 4000", IpAddress = "127.0.0.1",
+                DeviceId = deviceId, SerialNumber = "SN0000TEST01", ModelName = "Stand-in Printer 4000", BaseModelName = "Stand-in Printer 4000", IpAddress = "127.0.0.1",
                 BrandName = "JALROVIK", ConnParams = new DeviceConnectionParams { IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 3, SnmpRetries = 1 },
                 Firmware = new DeviceFirmwareExtended { SystemFirmware = "2S4_2F00.001.001", SystemFirmwareSpecified = true }
             });
             var workerData = provider.GetRequiredService<IDeviceWorkerDataAccess>();
-            workerData.UpdateGeneralDeviceProperties("gw-reg-1", "127.0.0.1", new GeneralDeviceExtractionProperties
+            workerData.UpdateGeneralDeviceProperties(deviceId, "127.0.0.1", new GeneralDeviceExtractionProperties
             {
                 BrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
                 OptionalFunctions = new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.HardDisk, Status = StatusType.Enable } }
             });
-            workerData.UpdateTonersGateway("gw-reg-1", new TonersGateway { Black = 72, BlackTonerName = "Black Toner", MaxCapacityBlack = 100 });
+            workerData.UpdateTonersGateway(deviceId, toners);
+            provider.GetRequiredService<IDeviceAlertDataAccess>().MergeAlerts(deviceId, new MergeAlertResult { NewCurrentAlerts = alerts.ToList() });
             using (var connection = new FbConnection(connectionString))
             {
                 connection.Open();
@@ -147,14 +190,7 @@ namespace VELRITIX.UnitTests
             }
 
             var worker = new GatewayRegistrationWorker(provider.GetRequiredService<IGatewayDeviceRegistrationWorkerService>());
-            var result = worker.Run(new OperationDetails { OperationType = OperationType.GatewayDeviceRegistration, Target = "gw-reg-1", TargetType = OperationTargetType.Device });
-
-            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OperationExecutionStatus.Success, OperationStatusInfo.S_OK)));
-            var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("print_speed_bw").Any());
-            Assert.That((device.Descendants("serial_number").First().Value, device.Descendants("print_speed_bw").First().Value), Is.EqualTo(("SN0000TEST01", "40")));
-            // The stored toner level goes with the consumables.
-            var consumables = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-1") && e.Descendants("toner_information").Any());
-            Assert.That(consumables.Descendants("level").First().Value, Is.EqualTo("72"));
+            return worker.Run(new OperationDetails { OperationType = OperationType.GatewayDeviceRegistration, Target = deviceId, TargetType = OperationTargetType.Device });
         }
 
         /// <summary>

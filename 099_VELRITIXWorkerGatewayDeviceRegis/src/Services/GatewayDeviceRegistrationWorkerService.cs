@@ -808,14 +808,17 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
             if (currentDeviceConsumables.Cyan.HasValue)
             {
                 alertDetails.CurrentTonerLevel.Cyan = currentDeviceConsumables.Cyan.Value;
+                alertDetails.CurrentTonerLevel.CyanSpecified = true;
             }
             if (currentDeviceConsumables.Yellow.HasValue)
             {
                 alertDetails.CurrentTonerLevel.Yellow = currentDeviceConsumables.Yellow.Value;
+                alertDetails.CurrentTonerLevel.YellowSpecified = true;
             }
             if (currentDeviceConsumables.Magenta.HasValue)
             {
                 alertDetails.CurrentTonerLevel.Magenta = currentDeviceConsumables.Magenta.Value;
+                alertDetails.CurrentTonerLevel.MagentaSpecified = true;
             }
             return new VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.PostAlertRequest
             {
@@ -1651,20 +1654,23 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
 
         private AlertStatusIdentifierCategory GetStatusIdentifierBasedOnAlertCode(CurrentDeviceAlert alert)
         {
-            // The alert table is read from a "conf" folder that sits beside the assembly's folder,
-            // one level up. The file is loaded again for every alert.
-            string pathTofileToAssemblyDirectory = Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(AssemblyDirectory.ToString(), @"..\")), "conf"));
+            // The alert table is 086's embedded resource. It is loaded again for every alert.
             // An entry matches only when all five fields (severity, training level, group,
             // location and code) equal the alert's values. If several entries match, the first one
             // in document order is used. Each of those elements must hold an integer, or the
             // explicit (int) cast throws.
-            XElement foundItem = XDocument.Load(pathTofileToAssemblyDirectory + @"\AlertStatusIdentifier.xml")
+            XElement foundItem = XDocument.Load(typeof(AlertStatusIdentifierCategory).Assembly.GetManifestResourceStream(ALERTSTATUSINDETIFIERXMLFILE))
                 .Descendants("alert")
                 .Where(item => (int)item.Element("severity_level") == (int)alert.SeverityLevel &&
                 (int)item.Element("training_level") == (int)alert.TrainingLevel &&
                 (int)item.Element("group") == (int)alert.Group &&
                 (int)item.Element("location") == (int)alert.Location &&
                 (int)item.Element("code") == (int)alert.Code).ToList().FirstOrDefault();
+            // An alert that no entry names goes with no status identifier and category NORMAL.
+            if (foundItem == null)
+            {
+                return new AlertStatusIdentifierCategory { Category = (int)VELRITIX.Utility.DomainModel.Alerts.VELVIRELAlertDefinition.Enum.AlertType.NORMAL };
+            }
             return new AlertStatusIdentifierCategory
             {
                 StatusIdentifier = foundItem.Element("statusIdentifier").Value.ToString(),
