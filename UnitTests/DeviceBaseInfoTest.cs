@@ -62,6 +62,22 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void GeneralInfoOfADeviceThatDoesNotAnswerIsTheStoredOne()
+        {
+            // Nothing answers on 127.0.0.1 (SNMP 161, SOAP 9090): the controller is chosen by the
+            // stored brand, as the device gives none.
+            var stored = new DeviceProperties { BaseInfo = new DeviceBaseInfo { BaseModelName = "Stand-in Printer 4000", BrandName = "Jalrovik" },
+                ConnectionParams = new DeviceConnectionParams(), Capability = new DeviceCapability() };
+            _deviceData.Setup(data => data.GetDeviceProperties("d1")).Returns(stored);
+            _deviceData.Setup(data => data.GetDeviceAdaptorParams("d1")).Returns(new DeviceAdaptorParams { IpAddress = "127.0.0.1", BaseModelName = "Stand-in Printer 4000",
+                BrandName = "Jalrovik", IsUseSnmpv1v2 = true, ReadCommunity = "public", SnmpTimeout = 1, SnmpRetries = 0 });
+
+            var result = _controller.GetGeneralInfo("d1").Result;
+
+            Assert.That(((ObjectResult)result).Value, Is.SameAs(stored));
+        }
+
+        [Test]
         public void NoContentWhenNoDeviceIsFound()
         {
             _deviceData.Setup(data => data.GetDeviceBaseInfoLight(It.IsAny<string[]>())).Returns(new List<DeviceBaseInfoLight>());

@@ -61,20 +61,22 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
 
         private readonly AdaptorParams adaptorParams;
         private readonly string modelName;
+        private readonly string brandName;
         private LoginStyle loginStyle;
         private string commandCenterPassword;
         private string generation;
         private bool notFound404;
 
-        public static ILoginController GetLoginController(AdaptorParams adaptorParams, string modelName, string deviceID)
+        public static ILoginController GetLoginController(AdaptorParams adaptorParams, string modelName, string deviceID, string brandName = null)
         {
-            return new LoginController(adaptorParams, modelName, deviceID);
+            return new LoginController(adaptorParams, modelName, deviceID, brandName);
         }
 
-        private LoginController(AdaptorParams adaptorParams, string modelName, string deviceID)
+        private LoginController(AdaptorParams adaptorParams, string modelName, string deviceID, string brandName)
         {
             this.adaptorParams = adaptorParams;
             this.modelName = modelName;
+            this.brandName = brandName;
             this.loginStyle = LoginStyle.SF;
         }
 
@@ -1303,7 +1305,7 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
 
         private string[] GetAllHttpUrls()
         {
-            var reqResult = (RequestResult)DeviceController.GetController(modelName, adaptorParams).GetProperty(KMDevicePropertyID.XML_HTTP_ADDRESS_PARAM);
+            var reqResult = (RequestResult)DeviceController.GetController(modelName, adaptorParams, brandName).GetProperty(KMDevicePropertyID.XML_HTTP_ADDRESS_PARAM);
             Log.LogDebug("LoginController.GetAllHttpUrls(): reqResult.ErrorString = {0}", reqResult.ErrorString);
             if (!reqResult.isError() && reqResult.VectorValue != null && reqResult.VectorValue.Count > 0)
             {

@@ -166,7 +166,7 @@ namespace VELRITIX.Service.Device.Services
             deviceInfo.ConnectionParams.SnmpV3AuthenticationMethodValues = GetSupportedSnmpV3AuthMethods(10152, deviceInfo.BaseInfo.BaseModelName);
 
             var deviceConfig = new DeviceAdaptorParamsProvider().GetAdaptorParams(deviceId);
-            var loginController = LoginController.GetLoginController(new AdaptorParams(deviceConfig), deviceConfig.BaseModelName ?? deviceConfig.ModelName, deviceId);
+            var loginController = LoginController.GetLoginController(new AdaptorParams(deviceConfig), deviceConfig.BaseModelName ?? deviceConfig.ModelName, deviceId, deviceConfig.BrandName);
             deviceInfo.Capability.IsCcrxPwEnabled = !loginController.IsCCPasswordNotSupported();
 
             deviceInfo.Capability.IsWasteTonerBoxSupported = IsOfficeDevice(deviceInfo.BaseInfo.BaseModelName);
