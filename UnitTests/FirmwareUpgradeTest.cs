@@ -33,12 +33,15 @@ using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources;
 using OBROVIK.Worker.Base.RequestProcessing;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.DeviceListView;
 using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Service.Device.Controllers;
+using VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors;
+using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Service.FirmwareUpgrade;
 using VELRITIX.Service.FirmwareUpgrade.Services;
 using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
@@ -167,6 +170,34 @@ namespace VELRITIX.UnitTests
             _ = _host.Services.GetRequiredService<IFwUpgradeService>().UpgradeFirmware("fw-dev-2", info, _ => { }).Result;
 
             lock (_requests) Assert.That(_requests, Has.Some.StartsWith("POST /device-service/devices/properties "));
+        }
+
+        [Test]
+        public void TheDeviceDetailsReadTheSystemFirmwareOfThePrinter()
+        {
+            var port = DeviceControllerTest.FreeUdpPort();
+            var printer = DeviceControllerTest.StartStandInPrinter($"{port}");
+            try
+            {
+                var device = new DeviceAdaptorParams
+                {
+                    IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = AccessDevice.DeviceController.DeviceController.GeneralController,
+                    IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+                };
+                var adaptorParams = new AdaptorParams(device);
+                adaptorParams.AdaptorSnmpParams.Port = port;
+                adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+                var controller = AccessDevice.DeviceController.DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
+
+                // As 068's general properties extractor reads the firmware of the device details.
+                var firmware = new FirmwareExtractor(controller, device.IpAddress).ExtractProperties(pollingJobOperation: null);
+
+                Assert.That((firmware.SystemFirmware, firmware.ControllerFirmwarePackage), Is.EqualTo(("2S4_2F00.001.001", "2S4_2F00.001.001")));
+            }
+            finally
+            {
+                DeviceControllerTest.StopStandInPrinter(printer);
+            }
         }
     }
 }

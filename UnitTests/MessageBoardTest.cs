@@ -77,6 +77,19 @@ namespace VELRITIX.UnitTests
                 Is.EqualTo(new[] { ("Toner order", "Arrives Monday", 1, PlaceToShow.Home), ("Maintenance", "", 2, PlaceToShow.HomeAndLogin) }));
         }
 
+        [Test]
+        public void TheMessageBoardIsTurnedOnAndOffOnThePrinter()
+        {
+            var service = new MessageBoardWorkerService();
+
+            var on = service.ModifyMessageBoardSettings(Controller(), new MessageBoardParams { MessageBoardEnabled = true });
+            var readOn = service.GetMessageBoardSettings(Controller(), out _).MessageBoardEnabled;
+            var off = service.ModifyMessageBoardSettings(Controller(), new MessageBoardParams { MessageBoardEnabled = false });
+
+            Assert.That((on, readOn, off, service.GetMessageBoardSettings(Controller(), out _).MessageBoardEnabled),
+                Is.EqualTo((OperationStatusInfo.NoError, (bool?)true, OperationStatusInfo.NoError, (bool?)false)));
+        }
+
         private static MessageBoardModifiedItem Message(string title, string body, int priority, PlaceToShow place)
         {
             return new MessageBoardModifiedItem
