@@ -24,6 +24,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.AccessDevice.DeviceController.Extensions;
 using VELRITIX.AccessDevice.NetworkGroupsController;
 using VELRITIX.AccessDevice.UserController;
+using VELRITIX.AccessDevice.UserController.BRAVALIAUserController;
 using VELRITIX.AccessDevice.UserController.ModelHandling;
 using VELRITIX.AccessDevice.UserController.ValueObjects;
 using VELRITIX.DataAccess.Data.DeviceUserManagement;
@@ -45,7 +46,8 @@ namespace VELRITIX.UnitTests
     /// 049's user controller read it, the users 094 stores (in Firebird, a database of this
     /// fixture's own) read back with their ids, a submit whose users the controller reports done,
     /// the model tables the user, authentication settings and network group routes read, a user
-    /// file mapped and read for an import, and the document box check of the model's tables.
+    /// file mapped and read for an import, the account codes the stand-in offers its users, and the
+    /// document box check of the model's tables.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DeviceUsersTest
@@ -208,6 +210,34 @@ namespace VELRITIX.UnitTests
             var stored = groups.SelectNetworkGroups("dev-groups");
 
             Assert.That(stored.Select(g => (g.Name, NetworkGroupConverter.Instance.Convert(g).IsAdministrator)), Is.EqualTo(new[] { ("admins", true), ("staff", false) }));
+        }
+
+        [Test]
+        public void TheUsersAreOfferedTheAccountsOfTheStandInsAccountTable()
+        {
+            // 049's controller reads the account codes through the account management service;
+            // the stand-in answers its job accounting table (1001, 1002 and its row OTHER).
+            int snmpPort = DeviceControllerTest.FreeUdpPort(), soapPort = DeviceControllerTest.FreeTcpPort();
+            var printer = DeviceControllerTest.StartStandInPrinter($"{snmpPort} \"{Path.Combine(Path.GetDirectoryName(DeviceControllerTest.PrinterDll()), "printer.json")}\" {soapPort}");
+            try
+            {
+                InLauncherFolder(() =>
+                {
+                    var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, BrandName = DeviceController.GeneralController, IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
+                    var adaptorParams = new AdaptorParams(device);
+                    adaptorParams.AdaptorSnmpParams.Port = snmpPort;
+                    adaptorParams.AdaptorSoapParams.SoapPort = soapPort;
+                    adaptorParams.AdaptorSoapParams.SetFeatureList(Model);
+
+                    var controller = BRAVALIAUserController.Create(new UserValue("Admin", ""), adaptorParams, Model, false, "dev-users");
+
+                    Assert.That(controller.GetAccountCodes().Select(a => (a.Code, a.Name)), Is.EqualTo(new[] { ("1001", "1001"), ("1002", "1002"), ("Other", "Other") }));
+                });
+            }
+            finally
+            {
+                DeviceControllerTest.StopStandInPrinter(printer);
+            }
         }
 
         [Test]

@@ -60,6 +60,7 @@ namespace Stubs.Printer
             AddUserOperations();
             AddMaintenanceOperations();
             AddDocumentBoxOperations();
+            AddAccountOperations();
         }
 
         /// <summary>Serves requests until the process ends; false when the port cannot be had.</summary>
