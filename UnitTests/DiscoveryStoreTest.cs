@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
@@ -11,6 +13,7 @@ using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.Ioc;
+using VELRITIX.DataAccess.Data.Device;
 using DiscoveryManagerService = VELRITIX.Manager.Discovery.Services.DiscoveryManager;
 using VELRITIX.Utility.DomainModel.LicenseActivation;
 using VELRITIX.Utility.DomainModel.Restart.Enums;
@@ -83,6 +86,28 @@ namespace VELRITIX.UnitTests
             Assert.That(features.DeactivateLicensedFeature("SCEP"), Is.EqualTo(0));
             Assert.That(features.GetSpecificLicensedFeatureInfo("SCEP"), Is.Null);
             Assert.That(features.GetSpecificLicensedFeatureInfo("RemoteServices").CompanyName, Is.EqualTo("Example Ltd"));
+        }
+
+        [Test]
+        public void TheDevicesAtTheAddressesOfADiscoveryOfARangeAreFoundOnFirebird()
+        {
+            string connectionString = TestDatabase.Create("ndmdb_dr");
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings => (settings.DatabaseSettings, settings.ConnectionString) = (TestDatabase.Settings, connectionString));
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            using (var connection = new FbConnection(connectionString))
+            {
+                connection.Open();
+                new FbCommand(@"EXECUTE BLOCK AS BEGIN
+                    INSERT INTO ""DeviceNetworkInterfaces"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST01', '127.0.0.1');
+                    INSERT INTO ""DeviceNetworkInterfaces"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST02', '127.0.0.2');
+                END", connection).ExecuteNonQuery();
+            }
+
+            // A range of 250 addresses, more than one Firebird statement takes as parameters.
+            var addresses = Enumerable.Range(1, 250).Select(i => "127.0.0." + i).ToList();
+
+            Assert.That(new DeviceDataAccess().GetDeviceIds(addresses, false), Is.EquivalentTo(new[] { "PD_KYSN0000TEST01", "PD_KYSN0000TEST02" }));
         }
 
         [Test]

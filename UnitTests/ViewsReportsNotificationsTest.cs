@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using FirebirdSql.Data.FirebirdClient;
@@ -5,6 +6,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Search;
@@ -27,6 +30,8 @@ using VELRITIX.Utility.DomainModel.Notifications.Device;
 using VELRITIX.Utility.DomainModel.Notifications.Device.Enum;
 using VELRITIX.Utility.DomainModel.Polling;
 using VELRITIX.Utility.DomainModel.Polling.Enum;
+using VELRITIX.Utility.DomainModel.Reports;
+using VELRITIX.Utility.DomainModel.Reports.Enums;
 using VELRITIX.Utility.DomainModel.Reports.Templates;
 
 namespace VELRITIX.UnitTests
@@ -59,6 +64,7 @@ namespace VELRITIX.UnitTests
             });
             services.AddSingleton<IViewDataAccess, ViewDataAccess>();
             services.AddSingleton(new Mock<ITaskManagerClient>().Object);
+            services.AddSingleton<ILocalizer>(new Localizer());
             IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
         }
 
@@ -166,6 +172,25 @@ namespace VELRITIX.UnitTests
             var rules = new VELRITIX.DataAccess.Data.Rule.RuleDataAccess();
             Assert.That(rules.GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.CyanCartridge, "dev-8", new[] { 1 }), Has.Count.EqualTo(1), "dev-8 in view 1");
             Assert.That(rules.GetTriggerSettingForPropertyChangedEvent((int)TrackedProperty.CyanCartridge, "dev-8", new[] { 2 }), Is.Empty, "dev-8 only in view 2");
+        }
+
+        [Test]
+        public void TheTonerReportOfAColourDeviceWithoutSecondContainersHoldsItsFourToners()
+        {
+            // The stand-in printer as discovery stores it: its four toners and four empty second containers.
+            Scalar(@"EXECUTE BLOCK AS DECLARE c INT = 0; BEGIN
+                INSERT INTO ""Device"" (""device_id"", ""is_local_device_agent"") VALUES ('dev-toner', 0);
+                INSERT INTO ""DeviceBaseInfo"" (""device_id"", ""model_name"") VALUES ('dev-toner', 'Stand-in Printer 4000');
+                INSERT INTO ""DeviceCapability"" (""device_id"", ""color_mono"", ""support_dual_container"") VALUES ('dev-toner', '1', 0);
+                WHILE (c < 8) DO BEGIN
+                    INSERT INTO ""TonerPredictionInfo"" (""device_id"", ""toner_color"", ""toner_level"") VALUES ('dev-toner', :c, DECODE(:c, 0, 72, 1, 45, 2, 90, 3, 18));
+                    c = c + 1;
+                END
+            END");
+
+            var report = new ReportsDataAccess().GetTonersReportProperties(new[] { "dev-toner" }, new GetEntriesFromDatabaseParameters(null, null, SelectedDayOfWeek.None, TimeSpan.Zero, TimeSpan.Zero));
+
+            Assert.That(report.Select(r => (r.Toner, r.Level)), Is.EquivalentTo(new[] { ("RPT_COLUMN_BLACK", "72%"), ("RPT_COLUMN_CYAN", "45%"), ("RPT_COLUMN_YELLOW", "90%"), ("RPT_COLUMN_MAGENTA", "18%") }));
         }
 
         private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask

@@ -36,8 +36,17 @@ public class DataAccessUnlimitedHelper : BaseUnlimitedHelper
         // SELECT list.
         var tableName = CreateTemporaryTable<T>();
 
-        using (var bulkCopy = new System.Data.SqlClient.SqlBulkCopy((
-            System.Data.SqlClient.SqlConnection)_dbController.GetConnection()))
+        if (_dbController.GetConnection() is not System.Data.SqlClient.SqlConnection sqlConnection)
+        {
+            // No bulk copy on other databases: each row goes in through the controller.
+            foreach (var row in parameters)
+            {
+                _dbController.ExecuteNonQuery($"INSERT INTO {tableName} ({string.Join(",", _properties.Select(p => p.Name))}) VALUES ({string.Join(",", _properties.Select(p => "@" + p.Name))})",
+                    _properties.Select(p => _dbController.CreateParameter(p.Name, p.GetValue(row))).ToArray());
+            }
+        }
+        else
+        using (var bulkCopy = new System.Data.SqlClient.SqlBulkCopy(sqlConnection))
         {
             bulkCopy.DestinationTableName = tableName;
             
@@ -70,6 +79,8 @@ public class DataAccessUnlimitedHelper : BaseUnlimitedHelper
             {
                 if (!string.IsNullOrWhiteSpace(replaceableParameter))
                 {
+                    // A plain IN list takes the SELECT in place of its parameter.
+                    query = query.Replace("IN (" + replaceableParameter + ")", "IN (" + replaceToPart + ")");
                     query = query
                         .Replace("(" + replaceableParameter + ")", "");
                     // The first character of the replaceable name is dropped, and the remainder is

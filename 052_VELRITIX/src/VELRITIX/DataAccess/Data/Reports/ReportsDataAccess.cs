@@ -462,7 +462,7 @@ namespace VELRITIX.DataAccess.Data.Reports
 
                     if (deviceInfo != null)
                     {
-                        bool isSoftDeleted = deviceInfo.Item3 ?? false;
+                        bool supportsDualContainer = deviceInfo.Item3 ?? false;
                         bool isMono = deviceInfo.Item2 == null || deviceInfo.Item2 == false;
 
                         bool isBrightOnlyMonoPictoral = columnPictorialSetting.Contains(tonerReport.Toner);
@@ -470,12 +470,10 @@ namespace VELRITIX.DataAccess.Data.Reports
 
                         // A toner row is kept only through this branch or the unmatched-device
                         // branch below; rows reaching neither are dropped. Item2 of the tuple is
-                        // read as colour support (null or false means mono) and Item3 as a
-                        // soft-delete flag (null means not deleted). Because of operator
-                        // precedence this condition is (!deleted && !pictorial) || deleted, so a
-                        // soft-deleted device always enters and a live device enters only when the
-                        // toner name is outside the pictorial list.
-                        if (!isSoftDeleted && !isBrightOnlyMonoPictoral || isSoftDeleted)
+                        // read as colour support (null or false means mono) and Item3 as support
+                        // of second containers (null means none), so the second containers of
+                        // the pictorial list enter only for a device that has them.
+                        if (supportsDualContainer || !isBrightOnlyMonoPictoral)
                         {
                             // Mono devices keep only toners whose localized names are in the line
                             // list; colour devices keep every toner that reached this point.
@@ -560,8 +558,8 @@ namespace VELRITIX.DataAccess.Data.Reports
         }
 
         /// <summary>
-        /// Fills the two name lists once per instance. Black is in both lists. Whether a toner row
-        /// is kept depends on these exact localized strings.
+        /// Fills the two name lists once per instance: the second containers, and the black ones a
+        /// mono device keeps. Whether a toner row is kept depends on these exact localized strings.
         /// </summary>
         private void InitBrightOnlyMonoColumns()
         {
@@ -570,15 +568,15 @@ namespace VELRITIX.DataAccess.Data.Reports
 
             if (columnPictorialSetting.Count() == 0)
             {
-                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Black.ToString().ToUpper()));
-                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Blue.ToString().ToUpper()));
-                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Magenta.ToString().ToUpper()));
-                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Yellow.ToString().ToUpper()));
+                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Black2.ToString().ToUpper()));
+                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Cyan2.ToString().ToUpper()));
+                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Magenta2.ToString().ToUpper()));
+                columnPictorialSetting.Add(localizer.Localize(key + TonerColor.Yellow2.ToString().ToUpper()));
             }
 
             if (columnLineSetting.Count() == 0)
             {
-                columnLineSetting.Add(localizer.Localize(key + TonerColor.Cyan.ToString().ToUpper()));
+                columnLineSetting.Add(localizer.Localize(key + TonerColor.Black2.ToString().ToUpper()));
                 columnLineSetting.Add(localizer.Localize(key + TonerColor.Black.ToString().ToUpper()));
             }
         }
