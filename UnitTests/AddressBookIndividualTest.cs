@@ -228,6 +228,37 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public async System.Threading.Tasks.Task ExportedPropertiesAreImportedBackWithTheirAccountsAndUsers()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            var department = new IndvAddressValue
+            {
+                IndvID = 1, DisplayName = "Sales",
+                IndvAccountList = new List<IndvAddressValue.AccountContent> { new() { AccountId = "1001" }, new() { AccountId = "1002" } },
+                UserList = new UsersListValue(new List<UsersValue> { new() { UserLogin = "ann" }, new() { UserLogin = "bob" } })
+            };
+            // The CSV 088's worker stores for export-properties, uploaded and imported as it is.
+            var csv = System.Text.Encoding.UTF8.GetBytes(new VELRITIX.AccessDevice.AddressBookIndividualController.Helpers.Export.PropertiesExporter("en").Export(new[] { department }));
+            var upload = await service.UploadProperties(new FormFile(new System.IO.MemoryStream(csv), 0, csv.Length, "file", "departments.csv"));
+            var columns = upload.Example.ToList();
+
+            var imported = service.ImportProperties(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties>
+            {
+                TableName = upload.TableName,
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.DepartmentID] = columns.IndexOf("IndvID"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.DisplayName] = columns.IndexOf("DisplayName"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.AccountList] = columns.IndexOf("IdAccounts"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PropertyAddressProperties.UserList] = columns.IndexOf("IdUsers")
+                }
+            });
+
+            Assert.That(imported.Select(p => (p.IndvID, p.DisplayName, string.Join(",", p.IdAccounts), string.Join(",", p.IdUsers))),
+                Is.EqualTo(new[] { (1, "Sales", "1001,1002", "ann,bob") }));
+        }
+
+        [Test]
         public void AContactsFaxSettingsReachTheDeviceAsSetAndAKeyFindsItsMailAddress()
         {
             // 035's SOAP path: the contact's fax speed and internet fax resolution as the device

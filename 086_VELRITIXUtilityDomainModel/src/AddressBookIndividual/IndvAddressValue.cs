@@ -104,7 +104,7 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         private const AddressBookIndividualEntryType EntryType = AddressBookIndividualEntryType.Property;
  
         [LocalizationKey("LBL_GRID_ADDRESS_BOOK-TYPE_HEADING")]
-        public static AddressBookIndividualEntryType Type { get; set; }
+        public AddressBookIndividualEntryType Type { get; set; } = EntryType;
 
         /// <summary>
         /// Id is plain and has no data contract member, while IndvID carries the serialized

@@ -14,6 +14,9 @@ public class PropertiesExporter : OBROVIK.Utility.Common.ImportExport.Exporter<I
     /// <param name="userLanguage">user language</param>
     public PropertiesExporter(string userLanguage) : base(userLanguage)
     {
+        // Accounts and users comma separated, as PropertiesParser reads them back.
+        ColumnFormaters.Add(nameof(IndvAddressValue.IdAccounts), new OBROVIK.Utility.Common.ImportExport.ColumnFormater.FormulaFormater<List<string>>(ids => string.Join(",", ids)));
+        ColumnFormaters.Add(nameof(IndvAddressValue.IdUsers), new OBROVIK.Utility.Common.ImportExport.ColumnFormater.FormulaFormater<List<string>>(ids => string.Join(",", ids)));
     }
 
     ///<inheritdoc />
