@@ -67,6 +67,30 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnEmptyTargetListAndAnEmptyCertificateDeviceIdAreRefusedWithABadRequest()
+        {
+            // 065's device filter as 054's submit and 061's certificate export declare it, on the
+            // arguments "targets":[] and "?deviceId=" bind to.
+            IActionResult Filter(Type controller, string action, Dictionary<string, object> arguments)
+            {
+                var context = new Microsoft.AspNetCore.Mvc.Filters.ActionExecutingContext(
+                    new ActionContext(new DefaultHttpContext(), new Microsoft.AspNetCore.Routing.RouteData(), new Microsoft.AspNetCore.Mvc.Abstractions.ActionDescriptor()),
+                    new List<Microsoft.AspNetCore.Mvc.Filters.IFilterMetadata>(), arguments, null);
+                System.Reflection.CustomAttributeExtensions.GetCustomAttribute<VELRITIX.Service.Device.Filters.Attribute.DeviceStatusAttribute>(controller.GetMethod(action)).OnActionExecuting(context);
+                return context.Result;
+            }
+
+            var submit = Filter(typeof(AutomaticConfigurationController), nameof(AutomaticConfigurationController.ApplyConfigurationToDevices), new Dictionary<string, object>
+            {
+                ["automaticConfigurationTemplate"] = OBROVIK.Utility.Communication.Helpers.JsonHelpers.CreateFromJsonString<VELRITIX.Utility.DomainModel.AutomaticConfiguration.AutomaticConfigurationTemplate>("{\"taskDefinitionInfo\":{\"taskDefinition\":{\"targets\":[]}}}")
+            });
+            var export = Filter(typeof(VELRITIX.Service.CertificateManagement.Controllers.CertificateManagementController), "ExportCertificate",
+                new Dictionary<string, object> { ["certificateNumber"] = "1", ["deviceId"] = null });
+
+            Assert.That(new[] { submit, export }, Is.All.TypeOf<BadRequestObjectResult>());
+        }
+
+        [Test]
         public void ADeviceSettingsTemplateIsSavedAndLoadedThroughTheDeviceSettingsService()
         {
             var saved = new DeviceSettingFileProxy().GetFile(new DeviceSettingsConfigurationInfo { DeviceSetting = new DeviceSettingsValues { [5002] = "Room 42" } }, null, null);

@@ -105,7 +105,7 @@ namespace VELRITIX.Service.Device.Filters.Attribute
                     result = target.TaskDefinitionInfo.TaskDefinition.Targets.Select(a => a.Target).ToList();
                     // The type of the first target decides it for all targets. Anything other than
                     // Device makes OnActionExecuting skip the check.
-                    operationTargetType = target.TaskDefinitionInfo.TaskDefinition.Targets.FirstOrDefault().TargetType;
+                    operationTargetType = target.TaskDefinitionInfo.TaskDefinition.Targets.FirstOrDefault()?.TargetType ?? operationTargetType;
                 }
                 return result;
             }
@@ -153,7 +153,7 @@ namespace VELRITIX.Service.Device.Filters.Attribute
             bool hasAttributeInList(object obj)
             {
                 // The property name must match exactly, with the same case.
-                return obj.GetType().GetProperties()
+                return obj != null && obj.GetType().GetProperties()
                     .Any(prop => prop.Name == attributeNameInList);
             }
 
