@@ -285,6 +285,25 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheUserConstraintsAUserListRefreshEndsWithAreReadForItsTask()
+        {
+            // As 094's worker ends a user list refresh: the constraints under its RefreshUserList key;
+            // 026's service reads them back by the task's id for the user page.
+            var tasks = IoC.Instance().Get<ITaskDataAccess>();
+            int taskId = tasks.CreateTask(new CreateTask { taskName = "refresh", createdBy = "admin" });
+            int operationId = tasks.CreateOperation(new CreateOperation { taskId = taskId, operationType = OperationType.RefreshUserList, target = "dev-1" });
+            var result = new OperationDetailedJSONResult
+            {
+                SubOperation = new[] { new SubOperationDetailedJSONResult { Type = SubOperationType.RefreshUserList, Result = OperationStatus.Success } },
+                AdditionalParams = new Dictionary<string, string> { { SubOperationType.RefreshUserList.ToString(), JsonConvert.SerializeObject(new VELRITIX.Utility.DomainModel.DeviceUsersManagement.Users.DeviceUserConstrains { MaxUsers = 7 }) } }
+            };
+            tasks.UpdateOperationStatus(new OperationStatusUpdate { OperationId = operationId, Status = OperationStatus.Succeeded, Result = JsonConvert.SerializeObject(result) });
+
+            var user = new VELRITIX.Service.DeviceUsers.Services.DeviceUserManagementService().GetUser("dev-1", "", taskId, null).GetAwaiter().GetResult();
+            Assert.That(user.Constrains.MaxUsers, Is.EqualTo(7));
+        }
+
+        [Test]
         public void TheEndOfATaskReachesTheServicesSubscribedToIt()
         {
             int taskId = Schedule(OperationType.DeleteDevices, DeleteParams("dev-5"));

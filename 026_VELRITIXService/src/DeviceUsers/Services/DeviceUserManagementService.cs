@@ -246,7 +246,7 @@ namespace VELRITIX.Service.DeviceUsers.Services
         private async Task<DeviceUserConstrains> GetDeviceUserConstrains(int taskId)
         {
             string constrainsString =
-                await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.ConstrainsForUserCreation);
+                await _taskManagerClient.Value.GetResultForTempOperation(taskId, SubOperationType.RefreshUserList);
 
             // A task with no constraints result yields null rather than an empty constraints
             // object.
