@@ -259,6 +259,55 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public async System.Threading.Tasks.Task ExportedContactsAreImportedBackWhateverTheirDepartment()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            var contact = new IndvPersonalAddressValue { IndvID = "3", Id = 1, DisplayName = "Carl", MailAddress = "carl@example.com" };
+            // The CSV 088's worker stores for export-contacts, uploaded and imported by its own header.
+            var csv = System.Text.Encoding.UTF8.GetBytes(new VELRITIX.AccessDevice.AddressBookIndividualController.Helpers.Export.ContactsExporter("en").Export(new[] { contact }));
+            var upload = await service.UploadContacts(new FormFile(new System.IO.MemoryStream(csv), 0, csv.Length, "file", "contacts.csv"));
+            var columns = upload.Example.ToList();
+
+            var imported = service.ImportContacts(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties>
+            {
+                TableName = upload.TableName,
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.DepartmentID] = columns.IndexOf("IndvID"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.Id] = columns.IndexOf("Id"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.DisplayName] = columns.IndexOf("DisplayName"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.PersonalAddressProperties.MailAddress] = columns.IndexOf("MailAddress")
+                }
+            });
+
+            Assert.That(imported.Select(c => (c.IndvID, c.Id, c.DisplayName, c.MailAddress)), Is.EqualTo(new[] { ("3", 1, "Carl", "carl@example.com") }));
+        }
+
+        [Test]
+        public async System.Threading.Tasks.Task ExportedGroupsAreImportedBackWithTheirMembers()
+        {
+            var service = _provider.GetRequiredService<IAddressBookIndividualService>();
+            var group = new IndvGroupAddressValue { IndvID = 4, Id = 3, DisplayName = "Team", IdMail = new[] { 1, 2 } };
+            var csv = System.Text.Encoding.UTF8.GetBytes(new VELRITIX.AccessDevice.AddressBookIndividualController.Helpers.Export.GroupsExporter("en").Export(new[] { group }));
+            var upload = await service.UploadGroups(new FormFile(new System.IO.MemoryStream(csv), 0, csv.Length, "file", "groups.csv"));
+            var columns = upload.Example.ToList();
+
+            var imported = service.ImportGroups(new ImportMappingInfo<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties>
+            {
+                TableName = upload.TableName,
+                Mapper = new Dictionary<VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties, int>
+                {
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.DepartmentID] = columns.IndexOf("IndvID"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.Id] = columns.IndexOf("Id"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.DisplayName] = columns.IndexOf("DisplayName"),
+                    [VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums.GroupAddressProperties.IdMail] = columns.IndexOf("IdMail")
+                }
+            });
+
+            Assert.That(imported.Select(g => (g.IndvID, g.Id, g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { (4, 3, "Team", "1,2") }));
+        }
+
+        [Test]
         public void AContactsFaxSettingsReachTheDeviceAsSetAndAKeyFindsItsMailAddress()
         {
             // 035's SOAP path: the contact's fax speed and internet fax resolution as the device

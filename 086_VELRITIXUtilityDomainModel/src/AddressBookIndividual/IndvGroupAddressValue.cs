@@ -20,7 +20,7 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         private const AddressBookIndividualEntryType EntryType = AddressBookIndividualEntryType.Group;
 
         [LocalizationKey("LBL_GRID_ADDRESS_BOOK-TYPE_HEADING")]
-        public static AddressBookIndividualEntryType Type { get; set; } = AddressBookIndividualEntryType.Group;
+        public AddressBookIndividualEntryType Type { get; set; } = EntryType;
 
 
         [LocalizationKey("LBL_WIZARD_MULTISET-STEP_OVERLAY_MAPPING_DEPARTMENTID_LABEL")]

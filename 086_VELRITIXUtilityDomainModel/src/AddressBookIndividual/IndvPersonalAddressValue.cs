@@ -39,12 +39,12 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         #region PROPERTIES
 
         /// <summary>
-        /// Type is static and shared by all instances. Setting it changes the type reported for
-        /// every entry, and it is not serialized.
+        /// Type is the entry's own, so the export writes it first, where ContactsParser reads the
+        /// entry type; it is not serialized.
         /// </summary>
         [IgnoreDataMember]
         [LocalizationKey("LBL_GRID_ADDRESS_BOOK-TYPE_HEADING")]
-        public static AddressBookIndividualEntryType Type { get; set; } = AddressBookIndividualEntryType.Contact;
+        public AddressBookIndividualEntryType Type { get; set; } = AddressBookIndividualEntryType.Contact;
 
         [DataMember(Name = "propertyId")]
         [Required]
@@ -471,8 +471,7 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         public object Clone()
         {
             // This is a shallow copy. Every instance field is a string, int, bool or enum, so the
-            // clone shares no mutable state with the source. The static Type property is not per
-            // instance and is not copied.
+            // clone shares no mutable state with the source.
             return MemberwiseClone();
         }
 

@@ -14,6 +14,9 @@ public class GroupsExporter : OBROVIK.Utility.Common.ImportExport.Exporter<IndvG
     /// <param name="userLanguage">user language</param>
     public GroupsExporter(string userLanguage) : base(userLanguage)
     {
+        // Member ids comma separated, as GroupsParser reads them back.
+        foreach (var ids in new[] { nameof(IndvGroupAddressValue.IdFTP), nameof(IndvGroupAddressValue.IdSMB), nameof(IndvGroupAddressValue.IdFAX), nameof(IndvGroupAddressValue.IdMail), nameof(IndvGroupAddressValue.IdIFax) })
+            ColumnFormaters.Add(ids, new OBROVIK.Utility.Common.ImportExport.ColumnFormater.FormulaFormater<int[]>(id => string.Join(",", id)));
     }
 
     ///<inheritdoc />
