@@ -124,7 +124,10 @@ namespace VELRITIX.UnitTests
             {
                 [4] = new List<IndvPersonalAddressValue> { new IndvPersonalAddressValue { IndvID = "4", Id = 2, DisplayName = "Ann", MailAddress = "ann@example.invalid" } }
             });
-            device.Setup(c => c.GetAllGroups()).Returns(new Dictionary<int, List<IndvGroupAddressValue>>());
+            device.Setup(c => c.GetAllGroups()).Returns(new Dictionary<int, List<IndvGroupAddressValue>>
+            {
+                [4] = new List<IndvGroupAddressValue> { new IndvGroupAddressValue { IndvID = 4, Id = 3, DisplayName = "Team", IdMail = new[] { 2 } } }
+            });
             device.Setup(c => c.IsFaxEncriptionVisible()).Returns(true);
             device.Setup(c => c.GetAvailableEncryptionKeys()).Returns(new List<int> { 3, 5 });
             var status = OperationStatusInfo.None;
@@ -134,6 +137,7 @@ namespace VELRITIX.UnitTests
             var stored = (Book)((OkObjectResult)_controller.GetAddressBookResult("dev-1")).Value;
             Assert.That(stored.Properties.Select(p => (p.IndvID, p.DisplayName)), Is.EqualTo(new[] { (4, "Sales") }));
             Assert.That(stored.Contacts.Select(c => (c.IndvID, c.Id, c.DisplayName, c.MailAddress)), Is.EqualTo(new[] { ("4", 2, "Ann", "ann@example.invalid") }));
+            Assert.That(stored.Groups.Select(g => (g.IndvID, g.Id, g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { (4, 3, "Team", "2") }));
             Assert.That(((OkObjectResult)_controller.GetFaxEncryptionKeys("dev-1")).Value, Is.EquivalentTo(new[] { 3, 5 }));
         }
 
@@ -343,6 +347,74 @@ namespace VELRITIX.UnitTests
             Assert.That(operation.Type, Is.EqualTo(OperationType.EXPORT_PERSONAL_ADDRESS_BOOK_INDIVIDUAL));
             Assert.That(OperationServiceLocator.GetService(operation.Type), Is.EqualTo(ServiceName.AddressBookIndividual));
             Assert.That(JsonHelpers.CreateFromJsonString<ExportAddressBookIndividualParameters>(operation.Parameters).SelectedIds[4], Is.EqualTo(new[] { 2 }));
+        }
+    }
+
+    /// <summary>
+    /// The individual address book on the stand-in printer, through 035's controller as 088's
+    /// data submitter drives it (a fixture of its own: 035's and 017's classes keep the services
+    /// of the first container they meet, which this one does not dispose).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class AddressBookIndividualStandInTest
+    {
+        [OneTimeSetUp]
+        public void CreateIoC()
+        {
+            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddLogging()
+                .AddSingleton<OBROVIK.Utility.FeatureSupport.IFeatureStateProvider>(new OBROVIK.Utility.FeatureSupport.FeatureManager("OBROVIK", OBROVIK.Utility.DomainModel.FeatureSupport.FeatureSet.Standard, OBROVIK.Utility.DomainModel.FeatureSupport.Brand.KYO, Enumerable.Empty<OBROVIK.Utility.FeatureSupport.Models.Internal.SysCapability>())).BuildServiceProvider()));
+        }
+
+        /// <summary>
+        /// A department with two contacts and a group "Team" of their mail addresses, submitted
+        /// through 088's data submitter over 035's controller for the stand-in printer; the check
+        /// gets the controller's results and a new controller that has read the book back.
+        /// </summary>
+        private static void SubmitTeamToTheStandIn(Action<IList<SubOperation>, IAddressBookIndividualController> check)
+        {
+            int snmpPort = DeviceControllerTest.FreeUdpPort(), soapPort = DeviceControllerTest.FreeTcpPort();
+            var printer = DeviceControllerTest.StartStandInPrinter($"{snmpPort} \"{System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DeviceControllerTest.PrinterDll()), "printer.json")}\" {soapPort}");
+            try
+            {
+                DeviceUsersTest.InLauncherFolder(() =>
+                {
+                    const string model = "Stand-in Printer 4000";
+                    var device = new VELRITIX.Utility.DomainModel.Device.DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = model, BaseModelName = model, BrandName = VELRITIX.AccessDevice.DeviceController.DeviceController.GeneralController, IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
+                    var adaptorParams = new VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams(device);
+                    adaptorParams.AdaptorSnmpParams.Port = snmpPort;
+                    adaptorParams.AdaptorSoapParams.SoapPort = soapPort;
+                    adaptorParams.AdaptorSoapParams.SetFeatureList(model);
+                    var controller = VELRITIX.AccessDevice.AddressBookIndividualController.AddressBookIndividualController.GetNecessaryController(device, adaptorParams);
+                    new VELRITIX.Worker.AddressBookIndividual.Helpers.DataSubmitter(controller).SubmitData(new AddressBookIndividualSubmittingData(
+                        new[] { new IndvAddressValue { IndvID = 1, DisplayName = "Sales" } },
+                        new[] { new IndvPersonalAddressValue { IndvID = "1", Id = 1, DisplayName = "Ann", MailAddress = "ann@example.invalid" }, new IndvPersonalAddressValue { IndvID = "1", Id = 2, DisplayName = "Ben", MailAddress = "ben@example.invalid" } },
+                        new[] { new IndvGroupAddressValue { IndvID = 1, DisplayName = "Team", IdMail = new[] { 1, 2 } } },
+                        new IndvOneTouchKeyValue[0]), _ => { });
+
+                    var reader = VELRITIX.AccessDevice.AddressBookIndividualController.AddressBookIndividualController.GetNecessaryController(device, adaptorParams);
+                    reader.LoadIndividualDataViaCallBack(null, false);
+                    check(controller.Results, reader);
+                });
+            }
+            finally
+            {
+                DeviceControllerTest.StopStandInPrinter(printer);
+            }
+        }
+
+        [Test]
+        public void AGroupTheDeviceAddsIsReportedDone()
+        {
+            // An item the device took carries no failure (None), as the contacts added with it.
+            SubmitTeamToTheStandIn((results, reader) =>
+                Assert.That(results.Where(r => r.Type == SubOperationType.AddNewIndvGroupRecord).Select(r => (r.ItemName, r.StatusInfo)), Is.EqualTo(new[] { ("Team", OperationStatusInfo.None) })));
+        }
+
+        [Test]
+        public void AGroupsMailMembersComeBackFromTheDevice()
+        {
+            SubmitTeamToTheStandIn((results, reader) =>
+                Assert.That(reader.GetAllGroups()[1].Select(g => (g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { ("Team", "1,2") })));
         }
     }
 }

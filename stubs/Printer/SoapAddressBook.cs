@@ -12,18 +12,19 @@ namespace Stubs.Printer
     /// get_..._list answers the next page, and the last one with the list's end word, and
     /// destroy_..._enumeration forgets it. Each list answers with the words its reader takes
     /// (accounts OK/END, an account's personal addresses Ok/EndOfList and groups OK/NOT_FOUND, the
-    /// address book's OK/END_OF_LIST). No session is
+    /// address book's OK/END_OF_LIST), and each add the word its caller takes (OK, an account's
+    /// groups SUCCESS_RESULT). No session is
     /// needed (the device asks for no authentication).
     /// </summary>
     internal sealed partial class SoapServer
     {
-        private static readonly (string Operations, string Entry, string Ok, string End)[] AddressLists =
+        private static readonly (string Operations, string Entry, string Ok, string End, string Added)[] AddressLists =
         {
-            ("individual_address_book_account_information", "individual_address_book_account_information", "OK", "END"),
-            ("individual_personal_address", "personal_address", "Ok", "EndOfList"),
-            ("individual_group_address", "group_address", "OK", "NOT_FOUND"),
-            ("personal_address", "personal_address", "OK", "END_OF_LIST"),
-            ("group_address", "group_address", "OK", "END_OF_LIST"),
+            ("individual_address_book_account_information", "individual_address_book_account_information", "OK", "END", "OK"),
+            ("individual_personal_address", "personal_address", "Ok", "EndOfList", "OK"),
+            ("individual_group_address", "group_address", "OK", "NOT_FOUND", "SUCCESS_RESULT"),
+            ("personal_address", "personal_address", "OK", "END_OF_LIST", "OK"),
+            ("group_address", "group_address", "OK", "END_OF_LIST", "OK"),
         };
 
         private readonly List<(string Entry, string Individual, XElement Content)> _addressBook = new List<(string, string, XElement)>();
@@ -39,7 +40,7 @@ namespace Stubs.Printer
                 Operations["setting/address_book/create_" + list.Operations + "_enumeration"] = (request, token) => CreateEnumeration(request, list.Entry, list.Ok);
                 Operations["setting/address_book/get_" + list.Operations + "_list"] = (request, token) => NextPage(request, list.Ok, list.End);
                 Operations["setting/address_book/destroy_" + list.Operations + "_enumeration"] = (request, token) => CloseEnumeration(request, list.Ok, "INVALID_VALUE_ERROR");
-                Operations["setting/address_book/add_" + list.Operations] = (request, token) => AddEntries(request, list.Entry);
+                Operations["setting/address_book/add_" + list.Operations] = (request, token) => AddEntries(request, list.Entry, list.Added);
             }
         }
 
@@ -103,7 +104,7 @@ namespace Stubs.Printer
             }
         }
 
-        private IEnumerable<XElement> AddEntries(XElement request, string entry)
+        private IEnumerable<XElement> AddEntries(XElement request, string entry, string added)
         {
             var individual = Child(request, "individual_id");
             var entries = request.Elements().Where(e => e.Name.LocalName == entry).ToList();
@@ -113,7 +114,7 @@ namespace Stubs.Printer
             }
 
             Console.WriteLine($"add {string.Join(", ", entries.Select(e => e.ToString(SaveOptions.DisableFormatting)))}{(individual == null ? string.Empty : " to " + individual)}");
-            return Answer(request, ("result", entries.Count > 0 ? "OK" : "INVALID_VALUE_ERROR"));
+            return Answer(request, ("result", entries.Count > 0 ? added : "INVALID_VALUE_ERROR"));
         }
     }
 }

@@ -71,17 +71,17 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             foreach (int eachId in gav.IdSMB)
             {
-                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.Smb, eachId, individualId));
+                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.SMB, eachId, individualId));
             }
 
             foreach (int eachId in gav.IdFTP)
             {
-                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.Ftp, eachId, individualId));
+                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.FTP, eachId, individualId));
             }
 
             foreach (int eachId in gav.IdMail)
             {
-                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.Mail, eachId, individualId));
+                reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.EMAIL, eachId, individualId));
             }
 
             // Fax and internet-fax members are sent only when the device supports those features;
@@ -90,7 +90,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 foreach (int eachId in gav.IdFAX)
                 {
-                    reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.Fax, eachId, individualId));
+                    reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.FAX, eachId, individualId));
                 }
             }
 
@@ -98,7 +98,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 foreach (int eachId in gav.IdIFax)
                 {
-                    reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.IFax, eachId, individualId));
+                    reginfs.Add(CreateRegistrationEntry(ID.ADDRESS_TYPE.IFAX, eachId, individualId));
                 }
             }
 

@@ -386,17 +386,17 @@ namespace AddressBookSql
                 // The final row gets a semicolon in place of UNION ALL. With zero groups, the
                 // block has no row source after the column list.
                 query.Append(index == groupsCount ? "; " : " UNION ALL ");
-                // The five id_ columns are declared as BLOB(80), not varchar. Each group adds nine
+                // The five id_ columns are declared as text blobs, not varchar. Each group adds nine
                 // declarations, so the count is 1 + 9 × groupsCount.
                 parameters.Append($@", property_id{index} INTEGER = @property_id{index}
                                     , group_id{index} INTEGER = @group_id{index}
                                     , display_name{index} varchar(64) = @display_name{index}
                                     , display_name_kana{index} varchar(64) = @display_name_kana{index}
-                                    , id_ftp{index} BLOB(80) = @id_ftp{index}
-                                    , id_smb{index} BLOB(80) = @id_smb{index}
-                                    , id_fax{index} BLOB(80) = @id_fax{index}
-                                    , id_mail{index} BLOB(80) = @id_mail{index}
-                                    , id_ifax{index} BLOB(80) = @id_ifax{index}");
+                                    , id_ftp{index} BLOB SUB_TYPE TEXT = @id_ftp{index}
+                                    , id_smb{index} BLOB SUB_TYPE TEXT = @id_smb{index}
+                                    , id_fax{index} BLOB SUB_TYPE TEXT = @id_fax{index}
+                                    , id_mail{index} BLOB SUB_TYPE TEXT = @id_mail{index}
+                                    , id_ifax{index} BLOB SUB_TYPE TEXT = @id_ifax{index}");
             }
 
             // The placeholder is substituted only after the declarations for every row have been
