@@ -9,6 +9,7 @@ using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
@@ -20,7 +21,6 @@ using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMan
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.AddressBook;
 using VELRITIX.Worker.AddressBook.Services;
-using Book = VELRITIX.Utility.DomainModel.AddressBook.AddressBook;
 
 namespace VELRITIX.UnitTests
 {
@@ -32,15 +32,21 @@ namespace VELRITIX.UnitTests
     [TestFixture, NonParallelizable]
     public class AddressBookWorkerTest
     {
-        private Book stored;
+        private static string connectionString;
+
+        [OneTimeSetUp]
+        public void CreateDatabase()
+        {
+            connectionString = TestDatabase.Create("ndmdb_ab");
+        }
 
         [SetUp]
         public void SetUp()
         {
-            var dataAccess = new Mock<IAddressBookDataAccess>();
-            dataAccess.Setup(d => d.RefreshAddressBook("dev-1", It.IsAny<Book>(), It.IsAny<IEnumerable<int>>()))
-                .Callback((string id, Book book, IEnumerable<int> keys) => stored = book).Returns(true);
-            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(dataAccess.Object)
+            // The book read is stored by the program's data access, in Firebird (a database of this fixture's own).
+            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>))
+                .Configure<AppSettings>(settings => { settings.DatabaseSettings = TestDatabase.Settings; settings.ConnectionString = connectionString; })
+                .AddSingleton<IAddressBookDataAccess, VELRITIX.DataAccess.Data.AddressBook.AddressBookDataAccess>()
                 .AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>())).BuildServiceProvider()));
         }
 
@@ -59,6 +65,10 @@ namespace VELRITIX.UnitTests
             device.Setup(c => c.GetPersonalRecordsCount()).Returns(() => loaded);
             device.Setup(c => c.GetPersonalTOCRecord(1)).Returns(ann);
             device.Setup(c => c.GetPersonalRecord(1)).Returns(ann);
+            var team = new GroupAddressValue { Id = 2, DisplayName = "Team", IdMail = new[] { 1 } };
+            device.Setup(c => c.GetGroupRecordsCount()).Returns(() => loaded);
+            device.Setup(c => c.GetGroupTOCRecord(1)).Returns(team);
+            device.Setup(c => c.GetGroupRecord(2)).Returns(team);
 
             var data = new AddressBookSubmittingData
             {
@@ -70,7 +80,9 @@ namespace VELRITIX.UnitTests
 
             // 087's worker controller takes OK for a done submit.
             Assert.That(result.OperationStatusInfo, Is.EqualTo(OperationStatusInfo.OK));
+            var stored = IoC.Instance().Get<IAddressBookDataAccess>().GetAddressBook("dev-1");
             Assert.That(stored.Contacts, Has.Exactly(1).Matches<PersonalAddressValue>(c => c.DisplayName == "Ann"));
+            Assert.That(stored.Groups.Select(g => (g.Id, g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { (2, "Team", "1") }));
         }
 
         [Test]

@@ -258,9 +258,9 @@ namespace DeviceQueries2
                 query.Append($":id_ifax{index}");
                 query.Append(" FROM RDB$DATABASE");
                 query.Append(index != count ? " UNION ALL " : "; ");
-                // The five member id lists are declared as BLOB(80). Each one receives the
+                // The five member id lists are declared as text blobs. Each one receives the
                 // comma-separated text built by AddressBookParameters.JoinIds.
-                parameters.Append($", group_id{index} INTEGER = @group_id{index}\r\n      , display_name{index} varchar(64) = @display_name{index}\r\n                                    , display_name_kana{index} varchar(64) = @display_name_kana{index}\r\n                                    , id_ftp{index} BLOB(80) = @id_ftp{index}\r\n                                    , id_smb{index} BLOB(80) = @id_smb{index}\r\n                                    , id_fax{index} BLOB(80) = @id_fax{index}\r\n                                    , id_mail{index} BLOB(80) = @id_mail{index}\r\n                                    , id_ifax{index} BLOB(80) = @id_ifax{index}");
+                parameters.Append($", group_id{index} INTEGER = @group_id{index}\r\n      , display_name{index} varchar(64) = @display_name{index}\r\n                                    , display_name_kana{index} varchar(64) = @display_name_kana{index}\r\n                                    , id_ftp{index} BLOB SUB_TYPE TEXT = @id_ftp{index}\r\n                                    , id_smb{index} BLOB SUB_TYPE TEXT = @id_smb{index}\r\n                                    , id_fax{index} BLOB SUB_TYPE TEXT = @id_fax{index}\r\n                                    , id_mail{index} BLOB SUB_TYPE TEXT = @id_mail{index}\r\n                                    , id_ifax{index} BLOB SUB_TYPE TEXT = @id_ifax{index}");
             }
             query.Replace("@params", parameters.ToString());
             query.Append("end");
