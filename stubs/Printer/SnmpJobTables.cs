@@ -85,6 +85,6 @@ namespace Stubs.Printer
 
         private static bool IsAccountCell(ObjectIdentifier oid) => oid.ToNumerical().Length == AccountEntry.Length + 2 && oid.ToNumerical().Take(AccountEntry.Length).SequenceEqual(AccountEntry);
 
-        private static ObjectIdentifier AccountCell(uint column, int row) => new ObjectIdentifier(AccountEntry.Concat(new[] { column, (uint)row }).ToArray());
+        internal static ObjectIdentifier AccountCell(uint column, int row) => new ObjectIdentifier(AccountEntry.Concat(new[] { column, (uint)row }).ToArray());
     }
 }

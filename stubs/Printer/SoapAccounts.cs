@@ -1,6 +1,5 @@
 // Stand-in printer: the accounts on its SOAP side (the account management service, whose account codes 049's user controller offers its device users), read from the job accounting's account table (SnmpJobTables.cs).
 using System.Xml.Linq;
-using Lextm.SharpSnmpLib;
 
 namespace Stubs.Printer
 {
@@ -14,8 +13,6 @@ namespace Stubs.Printer
     /// </summary>
     internal sealed partial class SoapServer
     {
-        private const string AccountCodes = "1.3.6.1.4.1.1347.43.99.4.5.1.";
-
         private void AddAccountOperations()
         {
             const string service = "setting/account_management/";
@@ -28,7 +25,7 @@ namespace Stubs.Printer
         {
             int.TryParse(Child(request, "number"), out var page);
             var accounts = new List<XElement>();
-            for (var row = 1; _mib.Get(new ObjectIdentifier(AccountCodes + row)) is { } code; row++)
+            for (var row = 1; _mib.Get(PrinterMib.AccountCell(1, row)) is { } code; row++)
             {
                 var account = code.ToString() == "Other" ? "OTHER" : code.ToString();
                 accounts.Add(Qualify(new XElement("account_information", new XElement("group", new XElement("name", account), new XElement("code", account))), request.Name.Namespace));
