@@ -137,12 +137,8 @@ namespace OBROVIK.Utility.Communication.Clients
                 return null;
             }
 
-            // An additional parameter of that name, else the value of the sub operation of that type
-            // (where the workers' results, e.g. 087's and 088's exports, put it).
             var result = JsonHelpers.CreateFromJsonString<OperationDetailedJSONResult>(jsonResult);
-            return result?.AdditionalParams != null && result.AdditionalParams.TryGetValue(subOperationType.ToString(), out var value)
-                ? value
-                : result?.SubOperation?.FirstOrDefault(s => s.Type == subOperationType)?.Value;
+            return result != null && result.TryGetResult(subOperationType, out var value) ? value : null;
         }
 
         private static string Query(string url, SubOperationType subOperationType)

@@ -235,13 +235,8 @@ namespace OBROVIK.Manager.Task.Service
                     continue;
                 }
 
-                // An additional parameter of that name, else the value of the sub operation of that
-                // type, as the task manager's client reads a result (GetResultFromJsonResult).
-                if (detailed?.AdditionalParams != null && detailed.AdditionalParams.TryGetValue(subOperationType.ToString(), out var value))
+                if (detailed != null && detailed.TryGetResult(subOperationType, out var value))
                     return value;
-                var subOperation = detailed?.SubOperation?.FirstOrDefault(s => s.Type == subOperationType);
-                if (subOperation != null)
-                    return subOperation.Value;
             }
             return null;
         }
