@@ -372,17 +372,12 @@ namespace VELRITIX.UnitTests
         /// </summary>
         private static void SubmitTeamToTheStandIn(Action<IList<SubOperation>, IAddressBookIndividualController> check)
         {
-            int snmpPort = DeviceControllerTest.FreeUdpPort(), soapPort = DeviceControllerTest.FreeTcpPort();
-            var printer = DeviceControllerTest.StartStandInPrinter($"{snmpPort} \"{System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DeviceControllerTest.PrinterDll()), "printer.json")}\" {soapPort}");
+            const string model = "Stand-in Printer 4000";
+            var printer = DeviceControllerTest.StartStandInPrinterWithSoap(model, out var device, out var adaptorParams);
             try
             {
                 DeviceUsersTest.InLauncherFolder(() =>
                 {
-                    const string model = "Stand-in Printer 4000";
-                    var device = new VELRITIX.Utility.DomainModel.Device.DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = model, BaseModelName = model, BrandName = VELRITIX.AccessDevice.DeviceController.DeviceController.GeneralController, IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
-                    var adaptorParams = new VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams(device);
-                    adaptorParams.AdaptorSnmpParams.Port = snmpPort;
-                    adaptorParams.AdaptorSoapParams.SoapPort = soapPort;
                     adaptorParams.AdaptorSoapParams.SetFeatureList(model);
                     var controller = VELRITIX.AccessDevice.AddressBookIndividualController.AddressBookIndividualController.GetNecessaryController(device, adaptorParams);
                     new VELRITIX.Worker.AddressBookIndividual.Helpers.DataSubmitter(controller).SubmitData(new AddressBookIndividualSubmittingData(

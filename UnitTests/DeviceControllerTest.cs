@@ -48,6 +48,21 @@ namespace VELRITIX.UnitTests
             return printer;
         }
 
+        /// <summary>
+        /// Starts the stand-in printer with its data file on free SNMP and SOAP ports, and gives its
+        /// device (the model named, under the generic controller) and the adaptor params that reach both.
+        /// </summary>
+        internal static Process StartStandInPrinterWithSoap(string model, out DeviceAdaptorParams device, out AdaptorParams adaptorParams)
+        {
+            int snmpPort = FreeUdpPort(), soapPort = FreeTcpPort();
+            var printer = StartStandInPrinter($"{snmpPort} \"{System.IO.Path.Combine(System.IO.Path.GetDirectoryName(PrinterDll()), "printer.json")}\" {soapPort}");
+            device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = model, BaseModelName = model, BrandName = DeviceController.GeneralController, IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
+            adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = snmpPort;
+            adaptorParams.AdaptorSoapParams.SoapPort = soapPort;
+            return printer;
+        }
+
         internal static void StopStandInPrinter(Process printer)
         {
             if (printer is { HasExited: false })

@@ -217,16 +217,11 @@ namespace VELRITIX.UnitTests
         {
             // 049's controller reads the account codes through the account management service;
             // the stand-in answers its job accounting table (1001, 1002 and its row OTHER).
-            int snmpPort = DeviceControllerTest.FreeUdpPort(), soapPort = DeviceControllerTest.FreeTcpPort();
-            var printer = DeviceControllerTest.StartStandInPrinter($"{snmpPort} \"{Path.Combine(Path.GetDirectoryName(DeviceControllerTest.PrinterDll()), "printer.json")}\" {soapPort}");
+            var printer = DeviceControllerTest.StartStandInPrinterWithSoap(Model, out _, out var adaptorParams);
             try
             {
                 InLauncherFolder(() =>
                 {
-                    var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, BrandName = DeviceController.GeneralController, IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
-                    var adaptorParams = new AdaptorParams(device);
-                    adaptorParams.AdaptorSnmpParams.Port = snmpPort;
-                    adaptorParams.AdaptorSoapParams.SoapPort = soapPort;
                     adaptorParams.AdaptorSoapParams.SetFeatureList(Model);
 
                     var controller = BRAVALIAUserController.Create(new UserValue("Admin", ""), adaptorParams, Model, false, "dev-users");
