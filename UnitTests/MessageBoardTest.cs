@@ -1,8 +1,6 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -40,8 +38,8 @@ namespace VELRITIX.UnitTests
         [OneTimeSetUp]
         public void StartPrinter()
         {
-            _snmpPort = FreePort(SocketType.Dgram, ProtocolType.Udp);
-            _soapPort = FreePort(SocketType.Stream, ProtocolType.Tcp);
+            _snmpPort = DeviceControllerTest.FreeUdpPort();
+            _soapPort = DeviceControllerTest.FreeTcpPort();
             var dll = DeviceControllerTest.PrinterDll();
             _printer = DeviceControllerTest.StartStandInPrinter($"{_snmpPort} \"{Path.Combine(Path.GetDirectoryName(dll), "printer.json")}\" {_soapPort}");
 
@@ -110,13 +108,6 @@ namespace VELRITIX.UnitTests
             adaptorParams.AdaptorSoapParams.IsUseSoap = true;
             adaptorParams.AdaptorSoapParams.SoapPort = _soapPort;
             return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
-        }
-
-        private static int FreePort(SocketType socketType, ProtocolType protocol)
-        {
-            using var probe = new Socket(AddressFamily.InterNetwork, socketType, protocol);
-            probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
-            return ((IPEndPoint)probe.LocalEndPoint).Port;
         }
     }
 }
