@@ -185,10 +185,11 @@ namespace VELRITIX.UnitTests
             };
             var request = new DiscoveryTaskRequest { DiscoveryType = DiscoveryType.ManualDiscovery };
             request.DiscoveryDetailsToTargets.Add(new KeyValuePair<DiscoveryDetails, List<string>>(details, new List<string> { "127.0.0.1" }));
-            var result = new Worker(new Mock<IRequestContainer>().Object).Run(new OperationDetails
+            OperationExecutionResult Discover() => new Worker(new Mock<IRequestContainer>().Object).Run(new OperationDetails
             {
                 OperationType = OperationType.Discovery, Target = "127.0.0.1", TargetType = OperationTargetType.Device, Parameters = JsonConvert.SerializeObject(request)
             });
+            var result = Discover();
 
             Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Success), JsonConvert.SerializeObject(result));
             var registration = result.OperationOutputResult.SubOperation.Single(s => s.Type == SubOperationType.DeviceRegistration);
@@ -201,6 +202,21 @@ namespace VELRITIX.UnitTests
             var toners = provider.GetRequiredService<IDeviceDataAccess>().GetLatestTonersGateway(registration.Value);
             var consumables = Kept($"POST-api-devices-{registration.Value}-consumable.xml");
             Assert.That(consumables.Descendants("level").First().Value, Is.EqualTo((toners.Black ?? 0).ToString()));
+
+            // Discovered again, the stored device (found by its serial number, at the address it
+            // was stored with) is stored and posted again, with its cyan toner level of now.
+            var cyan = new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.43.11.1.1.9.1.1"), new Lextm.SharpSnmpLib.Integer32(30));
+            var set = new Lextm.SharpSnmpLib.Messaging.SetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, new Lextm.SharpSnmpLib.OctetString("public"), [cyan]).ToBytes();
+            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } })
+            {
+                udp.Send(set, set.Length, new IPEndPoint(IPAddress.Loopback, 161));
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                udp.Receive(ref from);
+            }
+            var again = Discover();
+            Assert.That(again.Status, Is.EqualTo(OperationExecutionStatus.Success), JsonConvert.SerializeObject(again));
+            var posted = System.Xml.Linq.XElement.Load(Directory.GetFiles(cloudFolder, $"*-POST-api-devices-{registration.Value}-consumable.xml").Max());
+            Assert.That(posted.Descendants("toner_information").Single(t => t.Element("name").Value == "Cyan Toner").Descendants("level").Single().Value, Is.EqualTo("30"));
 
             // A discovery setting of the program with SNMPv3 privacy AES goes to the cloud as AES.
             var snmpV3 = new DiscoveryDetails { DeviceConnectionParams = new DeviceConnectionParams { SnmpV3IsEncryption = true, SnmpV3EncryptionType = PrivProtocol.AES } };

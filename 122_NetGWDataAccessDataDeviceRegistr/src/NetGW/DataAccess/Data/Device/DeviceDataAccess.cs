@@ -20,7 +20,7 @@ namespace NetGW.DataAccess.Data.Device
     /// </summary>
     public class DeviceDataAccess : BaseDataAccess, IDeviceDataAccess
     {
-        private const string SelectBySnOrMac = @"SELECT b.""device_id"", b.""description"", b.""ip_address"", b.""model_name"", b.""serial_number"",
+        private const string SelectBySnOrMac = @"SELECT b.""device_id"", b.""description"", d.""ip_address"", b.""model_name"", b.""serial_number"",
                 b.""base_model_name"", d.""is_local_device_agent"", d.""brand_name""
             FROM ""DeviceBaseInfo"" b INNER JOIN ""Device"" d ON d.""device_id"" = b.""device_id""
             WHERE b.""serial_number"" = @serialNumber OR d.""mac_address"" = @macAddress";
