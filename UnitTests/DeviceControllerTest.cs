@@ -136,6 +136,16 @@ namespace VELRITIX.UnitTests
             return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
 
+        /// <summary>Sets one object of the stand-in printer at the port over SNMP v2c (community public) and waits for its answer.</summary>
+        internal static void SnmpSet(int port, Lextm.SharpSnmpLib.Variable variable)
+        {
+            var set = new Lextm.SharpSnmpLib.Messaging.SetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, new Lextm.SharpSnmpLib.OctetString("public"), [variable]).ToBytes();
+            using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } };
+            udp.Send(set, set.Length, new IPEndPoint(IPAddress.Loopback, port));
+            var from = new IPEndPoint(IPAddress.Any, 0);
+            udp.Receive(ref from);
+        }
+
         internal static int FreeTcpPort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

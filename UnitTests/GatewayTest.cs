@@ -206,13 +206,7 @@ namespace VELRITIX.UnitTests
             // Discovered again, the stored device (found by its serial number, at the address it
             // was stored with) is stored and posted again, with its cyan toner level of now.
             var cyan = new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.43.11.1.1.9.1.1"), new Lextm.SharpSnmpLib.Integer32(30));
-            var set = new Lextm.SharpSnmpLib.Messaging.SetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, new Lextm.SharpSnmpLib.OctetString("public"), [cyan]).ToBytes();
-            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } })
-            {
-                udp.Send(set, set.Length, new IPEndPoint(IPAddress.Loopback, 161));
-                var from = new IPEndPoint(IPAddress.Any, 0);
-                udp.Receive(ref from);
-            }
+            DeviceControllerTest.SnmpSet(161, cyan);
             var again = Discover();
             Assert.That(again.Status, Is.EqualTo(OperationExecutionStatus.Success), JsonConvert.SerializeObject(again));
             var posted = System.Xml.Linq.XElement.Load(Directory.GetFiles(cloudFolder, $"*-POST-api-devices-{registration.Value}-consumable.xml").Max());

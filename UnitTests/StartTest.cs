@@ -415,13 +415,9 @@ namespace VELRITIX.UnitTests
                 }
                 var discovery = ServiceCall(HttpMethod.Post, "/discovery-service/discover", Discovery(null)).Body;
                 Assert.That(TaskEnd(discovery), Is.EqualTo(2), "discovery Completed");
-                using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { Client = { ReceiveTimeout = 5000 } };
+                DeviceControllerTest.SnmpSet(161, new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.1.6.0"), new Lextm.SharpSnmpLib.OctetString("Room 7")));
+                using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
                 var community = new Lextm.SharpSnmpLib.OctetString("public");
-                var location = new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.2.1.1.6.0"), new Lextm.SharpSnmpLib.OctetString("Room 7"));
-                var set = new Lextm.SharpSnmpLib.Messaging.SetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, community, [location]).ToBytes();
-                udp.Send(set, set.Length, new IPEndPoint(IPAddress.Loopback, 161));
-                var from = new IPEndPoint(IPAddress.Any, 0);
-                udp.Receive(ref from);
                 Assert.That(ServiceCall(HttpMethod.Get, "/snmp-trap-service/start", null).Body, Is.EqualTo("true"));
                 var trap = new Lextm.SharpSnmpLib.Messaging.TrapV2Message(2, Lextm.SharpSnmpLib.VersionCode.V2, community, []).ToBytes();
                 udp.Send(trap, trap.Length, new IPEndPoint(IPAddress.Loopback, 162));
