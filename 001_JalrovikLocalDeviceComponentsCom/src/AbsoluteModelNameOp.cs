@@ -46,7 +46,7 @@ namespace Jalrovik.LocalDeviceComponents.CommandCodec.Operators
 					return resultString.Substring(resultString.Length - fromRightReturn);
 				}
 
-				if (fromStartLenReturn > 0 && resultString.Length > (fromStartIndexReturn + fromStartLenReturn))
+				if (fromStartLenReturn > 0 && resultString.Length >= (fromStartIndexReturn + fromStartLenReturn))
 				{
 					resultString = resultString.Substring(fromStartIndexReturn, fromStartLenReturn);
 				}
