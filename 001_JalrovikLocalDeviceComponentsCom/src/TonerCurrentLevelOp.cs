@@ -76,6 +76,9 @@ namespace Jalrovik.LocalDeviceComponents.CommandCodec.Operators {
 					case 5:
 						// Missing waste toner gives an empty string, so index 0 stops and returns
 						// it empty.
+						if (!responseData.ContainsKey(WASTE_TONER_LEVEL_MARKER)) {
+							return string.Empty;
+						}
 						result = responseData.ContainsKey(WASTE_TONER_LEVEL_MARKER) ? responseData[WASTE_TONER_LEVEL_MARKER] : string.Empty;
 						break;
 					default:
@@ -104,6 +107,9 @@ namespace Jalrovik.LocalDeviceComponents.CommandCodec.Operators {
 						result = responseData.ContainsKey(BLACK_TONER_LEVEL_MARKER) ? responseData[BLACK_TONER_LEVEL_MARKER] : UNKNOWN;
 						break;
 					case 2:
+						if (!responseData.ContainsKey(WASTE_TONER_LEVEL_MARKER)) {
+							return string.Empty;
+						}
 						result = responseData.ContainsKey(WASTE_TONER_LEVEL_MARKER) ? responseData[WASTE_TONER_LEVEL_MARKER] : string.Empty;
 						break;
 					default:
