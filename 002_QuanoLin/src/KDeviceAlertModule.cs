@@ -58,7 +58,7 @@ namespace QuanoLin
             targetAbsoluteModelName = modelinfo.absolutemodelname;
             string key;
             string target_xml_file;
-            if (modelinfo.options == null)
+            if (modelinfo.options == null || modelinfo.options.Length == 0)
             {
                 // "none" is the combination key used when no options are given.
                 key = "none";
@@ -81,8 +81,7 @@ namespace QuanoLin
                 // Ordinal sorting makes the key independent of the order the options arrive in and
                 // of culture. The key is the sorted names joined with "_", for example "A_B".
                 Array.Sort(optionnames, StringComparer.Ordinal);
-                // An options array that is present but empty has no element 0, and this throws
-                // outside any try block.
+                // The options array is not empty here, so element 0 exists.
                 key = optionnames[0];
                 for (int i = 1; i < optionnames.Count(); i++)
                 {
@@ -346,9 +345,10 @@ namespace QuanoLin
                                 }
                                 // The last three characters are read as a decimal number but used
                                 // as a bit mask. For example, "42012" gives 12, which is bits 4
-                                // and 8, which adds "42004" and "42008". Non-digit characters make
-                                // Int32.Parse throw, and nothing here catches that.
-                                int additional_hex3to5columns = Int32.Parse(ustatus_3to5columns);
+                                // and 8, which adds "42004" and "42008". Non-digit characters give
+                                // 0, so nothing is added.
+                                int additional_hex3to5columns;
+                                Int32.TryParse(ustatus_3to5columns, out additional_hex3to5columns);
                                 if (additional_hex3to5columns > 0)
                                 {
                                     GartedorAlert[] add_alerts = new GartedorAlert[8];
@@ -390,7 +390,8 @@ namespace QuanoLin
                                      (ustatus_2column == "311" && alerts.alert[status_index].ustatus != "31100") ||
                                      (ustatus_2column == "312" && alerts.alert[status_index].ustatus != "31200"))
                             {
-                                int additional_hex3to5columns = Int32.Parse(ustatus_3to5columns);
+                                int additional_hex3to5columns;
+                                Int32.TryParse(ustatus_3to5columns, out additional_hex3to5columns);
                                 if (additional_hex3to5columns > 0)
                                 {
                                     GartedorAlert[] add_alerts = new GartedorAlert[4];
