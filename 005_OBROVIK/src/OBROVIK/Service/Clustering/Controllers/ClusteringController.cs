@@ -107,7 +107,7 @@ public class ClusteringController : Controller {
     [HttpGet, Route("download-logs-instance")]
     [Produces(typeof(FileStreamResult))]
     [Versions(new[] { "v0.9" })]
-    [AllowAnonymous]
+    [Authorize]
     public IActionResult DownloadCurrentInstanceLogs([FromQuery] int lastNLogs) {
         _log.LogDebug($"ClusteringController.DownloadCurrentInstance last {lastNLogs} logs");
         FileStreamResult zip = clusteringService.DownloadCurrentInstanceLogs(lastNLogs);
