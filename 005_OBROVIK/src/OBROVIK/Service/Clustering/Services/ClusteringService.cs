@@ -91,7 +91,10 @@ public class ClusteringService : IClusteringService {
                     throw new Exception($"Bad request from {requestUrl}");
                 }
                 streamResult = response.Content.ReadAsStreamAsync().Result;
-            } catch (Exception) {  }
+            } catch (Exception ex) {
+                logger.LogError(ex, $"ClusteringService.DownloadInstanceLogs failed to retrieve logs for instance {instance.InstanceId}");
+                continue;
+            }
 
             zippedLogs.Add(new LogZip() { InstanceId = instance.InstanceId, ZippedLogs = streamResult });
             logger.LogDebug($"ClusteringService.DownloadInstanceLogs logs retrieved for instance {instance.InstanceId}");
