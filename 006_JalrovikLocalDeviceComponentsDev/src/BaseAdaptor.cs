@@ -1652,6 +1652,17 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                 // Set under instanceLocker, so it waits for any SendReceive in progress.
                 IsDisposed = true;
             }
+            lock (connectionLocker)
+            {
+                if (printingTimeoutThread != null)
+                {
+                    printingTimeoutThread.Abort();
+                }
+            }
+            lock (timeoutDetectionLocker)
+            {
+                Monitor.PulseAll(timeoutDetectionLocker);
+            }
             // A second Dispose runs this cleanup again, so overrides must tolerate being called
             // more than once.
             CleanupUnmanagedResources();
