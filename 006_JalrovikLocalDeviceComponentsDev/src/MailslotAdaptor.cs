@@ -49,6 +49,11 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
         private readonly Object initializationTimer = new Object();
 
         /// <summary>
+        /// Set under initializationTimer once the write slot has been renamed.
+        /// </summary>
+        private bool writeSlotRenamed;
+
+        /// <summary>
         /// Locker to prevent concurrent access to the same slot
         /// </summary>
         private readonly Object writeLocker = new Object();
@@ -127,11 +132,10 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
 
             Debug("CONSTRUCTOR(): After writing initialization command. Waiting for response");
             // Monitor.Wait gives up the lock while waiting, so RenameWriteSlot can take it and
-            // pulse. A pulse that comes before this lock is taken is lost and the wait runs out
-            // after 5 seconds.
+            // pulse. A rename that comes before this lock is taken is seen through writeSlotRenamed.
             lock (initializationTimer)
             {
-                if (!Monitor.Wait(initializationTimer, 5000)) // IF maslot was not renamed
+                if (!writeSlotRenamed && !Monitor.Wait(initializationTimer, 5000)) // IF maslot was not renamed
                 {
                     // On timeout the half-built adaptor is disposed before throwing, so the read
                     // thread and slot handle are not left behind.
@@ -441,12 +445,12 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                                 }
                             }
 
-                            // Status and job checks look only at the latest packet's bytes, not at
-                            // the whole collected response.
+                            // The status update gets the whole collected response; the job check
+                            // looks only at the latest packet's bytes.
                             if (partialResponse.StartsWith("@PJL USTATUS"))
                             {
                                 Debug("ReadCallback(): Updating status");
-                                ThreadPool.QueueUserWorkItem(UpdateStatus, data);
+                                ThreadPool.QueueUserWorkItem(UpdateStatus, Encoding.UTF8.GetBytes(partialResponse));
                             }
                             else
                             {
@@ -484,6 +488,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                     writeSlotName = MAILSLOT_ROOT + slotName;
                     lock (initializationTimer)
                     {
+                        writeSlotRenamed = true;
                         Debug("RenameWriteSlot(): Pulsing initializationTimer");
                         // Wakes the wait in Init. A rename that comes later, outside
                         // initialization, pulses with no waiter and has no effect.
