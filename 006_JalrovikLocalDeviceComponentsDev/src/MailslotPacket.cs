@@ -15,6 +15,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
     class MailslotPacket
     {
         private const uint MB_PRECOMPOSED = 1;
+        private const uint CP_UTF8 = 65001;
 
         private readonly byte[] bytes;
 
@@ -87,11 +88,10 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                 }
 
                 tmp = new byte[2*(portName.Length + 1)];
-                // Code page 0 is the system ANSI page, but the input bytes are UTF-8, so only
-                // ASCII names are sure to convert as given. A non-ASCII name makes more UTF-8
-                // bytes than the buffer sized from Length can take, and the string may be cut
-                // short.
-                MultiByteToWideChar(0, MB_PRECOMPOSED, Encoding.UTF8.GetBytes(portName), -1, tmp, 2*(portName.Length + 1));
+                // The input bytes are UTF-8 with a NUL, decoded with the UTF-8 code page. Each
+                // name gives Length UTF-16 units plus the NUL, which fits the buffer sized from
+                // Length.
+                MultiByteToWideChar(CP_UTF8, 0, Encoding.UTF8.GetBytes(portName + "\0"), -1, tmp, portName.Length + 1);
                 foreach (byte value in tmp)
                 {
                     bytes[position++] = value;
@@ -104,7 +104,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                 }
 
                 tmp = new byte[2 * (mailslotName.Length + 1)];
-                MultiByteToWideChar(0, MB_PRECOMPOSED, Encoding.UTF8.GetBytes(mailslotName), -1, tmp, 2 * (mailslotName.Length + 1));
+                MultiByteToWideChar(CP_UTF8, 0, Encoding.UTF8.GetBytes(mailslotName + "\0"), -1, tmp, mailslotName.Length + 1);
                 foreach (byte value in tmp)
                 {
                     bytes[position++] = value;
@@ -117,7 +117,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
                 }
 
                 tmp = new byte[2*(printerName.Length + 1)];
-                MultiByteToWideChar(0, MB_PRECOMPOSED, Encoding.UTF8.GetBytes(printerName), -1, tmp, 2*(printerName.Length + 1));
+                MultiByteToWideChar(CP_UTF8, 0, Encoding.UTF8.GetBytes(printerName + "\0"), -1, tmp, printerName.Length + 1);
                 foreach (byte value in tmp)
                 {
                     bytes[position++] = value;
