@@ -205,9 +205,9 @@ namespace VELRITIX.Service.SystemConfiguration.Services
                 ["userRole"] = ldapSettings.adGroups.UserGroup,
                 ["readOnlyRole"] = ldapSettings.adGroups.ReadonlyGroup
             };
-            // The flag is written inverted and as the string "true" or "false", not as a JSON
+            // The flag is written as the string "true" or "false", not as a JSON
             // boolean.
-            jsonObject["disableWindowsAuthentication"] = (!ldapSettings.disableWindowsAuthentication).ToString().ToLower();
+            jsonObject["disableWindowsAuthentication"] = ldapSettings.disableWindowsAuthentication.ToString().ToLower();
             //write back to the file
             var path = Path.Combine(Directory.GetCurrentDirectory(), ldapFileName);
             try
