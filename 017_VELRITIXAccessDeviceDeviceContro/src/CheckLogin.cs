@@ -194,6 +194,8 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             SnmpTarget target = new SnmpTarget(parameters.ToHashtable());
             bool initialState = IsSecurityUnlocked(target);
+            if (initialState)
+                LockSecurity(target);
             UnLockSecurity(target, userLogin, userPassword);
             bool currentState = IsSecurityUnlocked(target);
 
