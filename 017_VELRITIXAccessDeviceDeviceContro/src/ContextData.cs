@@ -421,14 +421,12 @@ namespace VELRITIX.AccessDevice.DeviceController
 
             /// <summary>
             /// _lastPoint counts the steps taken on this storage, not on the enumerator passed in.
-            /// Two enumerators used in turn share the count, and running out of the list gives
-            /// null.
+            /// The enumerator passed in decides when the list runs out, which gives null.
             /// </summary>
             public override ContextData.CxsNode getNext(System.Collections.IEnumerator e)
             {
-                if (this.hasNext())
+                if (e.MoveNext())
                 {
-                    e.MoveNext();
                     ++(_lastPoint);
                     return (ContextData.CxsNode)e.Current;
                 }
@@ -619,14 +617,14 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         /// <summary>
         /// A null enumerator reads the single value. Otherwise the next node is taken through the
-        /// storage's own counter. A list that is used up returns -1, which a stored -1 cannot be
+        /// enumerator passed in. A list that is used up returns -1, which a stored -1 cannot be
         /// told apart from.
         /// </summary>
         public virtual int getInteger(System.Collections.IEnumerator e)
         {
             if (e == null)
             {
-                return (int)_content.Value;
+                return getInteger();
             }
 
             ContextData.CxsNode element = _content.getNext(e);
@@ -709,7 +707,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             if (e == null)
             {
-                return (System.String)_content.Value;
+                return getString();
             }
 
             ContextData.CxsNode element = _content.getNext(e);
@@ -962,14 +960,13 @@ namespace VELRITIX.AccessDevice.DeviceController
         }
 
         /// <summary>
-        /// The first call creates list storage but stores through Value, which CxStorage ignores.
-        /// The string is not kept, and later string getters find no entries.
+        /// The first call creates single-value storage, and the string is stored through Value.
         /// </summary>
         public virtual void addString(System.String value)
         {
             if (_content == null && _processor == null)
             {
-                System.Object const_Renamed = new ContextData.CxsArray(this);
+                System.Object const_Renamed = new ContextData.CxsNode(this);
                 System.Object tmpObject;
                 tmpObject = new ContextData.StringProcess(this);
 
