@@ -200,7 +200,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
                     // The index still advances when the property is absent, so the next item keeps
                     // its position.
-                    if (propertyInfo == null)
+                    if (propertyInfo == null || item == null)
                     {
                         i++;
                         continue;
