@@ -253,11 +253,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     var propertyName = "";
                     var propertyNameSpecified = "";
 
-                    // The UI value must be a List<string>; any other type, such as the ArrayList
-                    // Vo2Ui returns, throws InvalidCastException here.
-                    var list = (List<string>)value;
+                    // The UI value may be any list of strings, such as a List<string> or the
+                    // ArrayList Vo2Ui returns.
+                    var list = (IEnumerable)value;
 
-                    foreach (var l in list)
+                    foreach (string l in list)
                     {
                         // Unknown labels are ignored, and a label listed twice just sets ON again.
                         switch (l)
