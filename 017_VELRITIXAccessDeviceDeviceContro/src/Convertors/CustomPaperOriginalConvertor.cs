@@ -156,16 +156,21 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 var customPaperListBoxVal = prop2 as Types.CustomPaperOriginalSetting;
                 if (customPaperListBoxVal != null)
                 {
+                    if (customPaperPropVAl.enabledList?.Count() != customPaperListBoxVal.enabledList?.Count() ||
+                        customPaperPropVAl.sizeList?.Count() != customPaperListBoxVal.sizeList?.Count())
+                        return false;
                     bool isEqualValue = true;
                     int i = 0;
                     // The loops walk the second object's lists and index into the first one by
-                    // position. If the first list is shorter the indexing throws, and extra
-                    // entries in the first list are never checked.
+                    // position. Lists that differ in presence or length are already reported as
+                    // different.
+                    if (customPaperListBoxVal.enabledList != null)
                     foreach (var enabledVal in customPaperListBoxVal.enabledList)
                     {
                         isEqualValue = isEqualValue && enabledVal.Equals(customPaperPropVAl.enabledList[i++]);
                     }
                     i = 0;
+                    if (customPaperListBoxVal.sizeList != null)
                     foreach (var sizeVal in customPaperListBoxVal.sizeList)
                     {
                         // Only dimensions flagged as specified on the second object are compared.
