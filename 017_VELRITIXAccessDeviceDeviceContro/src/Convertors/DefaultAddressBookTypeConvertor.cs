@@ -210,9 +210,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                                 break;
                         }
 
-                        // The external type is set here, but default_address_bookSpecified is not
-                        // set on this path, unlike the machine and departmental cases.
+                        // The external type is set here, and default_address_bookSpecified is
+                        // set on this path, as in the machine and departmental cases.
                         addressBookType.default_address_book = DEFAULT_ADDRESS_BOOK_TYPE.EXTERNAL_ADDRESS_BOOK;
+                        addressBookType.default_address_bookSpecified = true;
                         addressBookType.default_external_address_bookSpecified = true;
                         break;
                 }
