@@ -113,7 +113,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             var results = Enumerable.Repeat(string.Empty, this.column + 1).ToArray();
 
             // Get the VO representation
-            string vo = this.UI2VoDict[list[this.column].ToString()];
+            string ui = list[this.column].ToString();
+            string vo = this.UI2VoDict.ContainsKey(ui) ? this.UI2VoDict[ui] : string.Empty;
             // The result keeps the same layout as in Vo2Ui, with only this column filled and
             // earlier positions empty.
             results[this.column] = vo;
