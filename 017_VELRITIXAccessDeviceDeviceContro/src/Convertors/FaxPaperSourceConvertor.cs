@@ -105,7 +105,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       {
         FaxPaperSourceConvertor.Log.LogDebug("FaxPaperSource(): Returned Value == null!");
         result.Add(VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.NONE);
-        return (object) result;
+        return (object) result.ToArray();
       }
       try
       {
