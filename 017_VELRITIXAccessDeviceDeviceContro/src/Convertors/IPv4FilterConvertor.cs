@@ -251,9 +251,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                                 else if (((bool?)pi.GetValue(entry, null) == null) && (pi.Name != "IsDeletedAndNetworkSupported"))
                                 {
                                     isAllFilterPropertyNull = false;
-                                    // The break also skips any true flags that come later in
-                                    // property order, so those protocols are not added.
-                                    break;
+                                    // Later flags are still checked, so true flags that come
+                                    // after it in property order are added.
+                                    continue;
                                 }
                             }
 
