@@ -233,7 +233,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                                 else if (((bool?)pi.GetValue(entry, null) == null) && (pi.Name != "IsDeletedAndNetworkSupported"))
                                 {
                                     isAllFilterPropertyNull = false;
-                                    break;
+                                    continue;
                                 }
                             }
 
