@@ -203,14 +203,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 switch (selectedProtocol)
                 {
                     case "Monthly":
-                        // Reading the month or week block assumes it is present whenever the type
-                        // says monthly or weekly; a device reply without it would throw here.
-                        if (device.interval_for_month.mail_sending_timeSpecified)
+                        // The month or week block can be absent even when the type says monthly or
+                        // weekly; then the time stays 0.
+                        if (device.interval_for_month != null && device.interval_for_month.mail_sending_timeSpecified)
                             value = (uint)device.interval_for_month.mail_sending_time;
                         break;
 
                     case "Weekly":
-                        if (device.interval_for_week.mail_sending_timeSpecified)
+                        if (device.interval_for_week != null && device.interval_for_week.mail_sending_timeSpecified)
                             value = (uint)device.interval_for_week.mail_sending_time;
                         break;
 
