@@ -51,9 +51,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         public object Vo2Ui(object o)
         {
-            // A null input or an entry of another type leaves this null, and the dereference on
-            // the next call then throws NullReferenceException.
+            // A null input or an entry of another type leaves this null, and null is then returned.
             ORIGINAL_SIZE_TYPE_CAPABILITY_ENTRY orinal_size_type_capability_entry = o as ORIGINAL_SIZE_TYPE_CAPABILITY_ENTRY;
+            if (orinal_size_type_capability_entry == null)
+            {
+                return null;
+            }
             List<string> retVal = new List<string>();
             return getList_ofAvailablePaperSizes(orinal_size_type_capability_entry.original_size);
         }
