@@ -184,10 +184,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                                 }
                             }
                             // Only the certificate fields are copied onto the user already in the
-                            // list; the temporary uiEntry is dropped.
-                            object2Ui[i].CertificateVerification = uiEntry.CertificateVerification;
-                            object2Ui[i].CertificateSigning = uiEntry.CertificateSigning;
-                            object2Ui[i].UserRevocationMode = uiEntry.UserRevocationMode;
+                            // list at that position, if any; the temporary uiEntry is dropped.
+                            if (i < object2Ui.Count && object2Ui[i] != null)
+                            {
+                                object2Ui[i].CertificateVerification = uiEntry.CertificateVerification;
+                                object2Ui[i].CertificateSigning = uiEntry.CertificateSigning;
+                                object2Ui[i].UserRevocationMode = uiEntry.UserRevocationMode;
+                            }
                             i++;
                         }
                     }
