@@ -12,10 +12,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Ftp
         private string user;
         private string pass;
         /// <summary>
-        /// Defaults when not given: port 20 and a timeout of 60000, which is 60 seconds if the unit
+        /// Defaults when not given: port 21 and a timeout of 60000, which is 60 seconds if the unit
         /// is milliseconds.
         /// </summary>
-        private int port = 20;
+        private int port = 21;
         private long timeout = 60000L;
 
         public FtpParams(string address) : base(address)
