@@ -209,6 +209,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 							// Unlisted privacy protocols fall back to sending without encryption
 							// while keeping authentication.
 							default:
+								_logger.LogError("SendRequest: Undefined SNMPv3 PrivProtocol type: " + target.PrivProtocol);
 								privProvider = new DefaultPrivacyProvider(authProvider);
 								break;
 						}
@@ -260,7 +261,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 				// ***
 				// SNMPv1 & 2
 
-				var version = target.Protocol == ProtocolVersion.SNMPv1 ? VersionCode.V2 : target.Protocol == ProtocolVersion.SNMPv2 ? VersionCode.V2U : VersionCode.V1;
+				var version = target.Protocol == ProtocolVersion.SNMPv1 ? VersionCode.V2 : target.Protocol == ProtocolVersion.SNMPv2 ? VersionCode.V2 : VersionCode.V1;
 				// SET uses the write community and reads use the read community, so a read-only
 				// community cannot be used to change settings.
 				var community = operation == Command.SET ? new OctetString(target.WriteCommunity) : new OctetString(target.ReadCommunity);
@@ -293,9 +294,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 			var stopWatch = Stopwatch.StartNew();
 			try
 			{
-				// Blocking on Result wraps failures in AggregateException, which is why the
-				// general handler below looks at the inner exception.
-				response0 = SnmpSend(message, target.InetAddress, target.Port, target.Timeout, target.Retry).Result;
+				// Blocking with GetAwaiter().GetResult() rethrows the original exception, so a
+				// socket timeout reaches the SocketException handler below.
+				response0 = SnmpSend(message, target.InetAddress, target.Port, target.Timeout, target.Retry).GetAwaiter().GetResult();
 
 				// A v3 agent can answer with a Report instead of a response; only a "not in time
 				// window" report is recovered by resending with the fresh engine boots and time
@@ -377,7 +378,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 
 					// A second report from this resend is not inspected again and is returned as
 					// if it were a normal response.
-					response0 = SnmpSend(message, target.InetAddress, target.Port, target.Timeout, target.Retry).Result;
+					response0 = SnmpSend(message, target.InetAddress, target.Port, target.Timeout, target.Retry).GetAwaiter().GetResult();
 
 				}
 			}
@@ -576,7 +577,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
 					// Each attempt gets its own timeout window; the token source and timeout scope
 					// are disposed before the next attempt starts.
 					using var cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(timeout));
-					var socket = endpoint.GetSocket();
+					using var socket = endpoint.GetSocket();
 					using var restorer = socket.CreateTimeoutScope(cts);
 
 					return await request.GetResponseAsync(endpoint, socket).ConfigureAwait(false);
