@@ -541,8 +541,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
           r += GetHashCode(octets);
           break;
         case IPADDRESS:
-          // Throws NullReferenceException when the type is IPADDRESS but no address was set.
-          r += inetAddress.GetHashCode();
+          // Adds nothing when the type is IPADDRESS but no address was set.
+          r += inetAddress?.GetHashCode() ?? 0;
           break;
         case OBJECTID:
           r += GetHashCode(oid);
@@ -612,9 +612,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
             result = Equals(Octet, sv.Octet);
             break;
           case IPADDRESS:
-            // Throws when this value has no address set. When the other value has none, the
-            // comparison gives false.
-            result = inetAddress.Equals(sv.InetAddress);
+            // Two values with no address set compare equal; one with and one without do not.
+            result = object.Equals(inetAddress, sv.InetAddress);
             break;
           case OBJECTID:
             result = Equals(Oid, sv.Oid);
@@ -626,9 +625,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
           case TIMETICKS:
             result = (Num == sv.Num);
             break;
-          // Two NULL values, or two values of any type not listed, never compare equal even though
-          // their hash codes match.
+          // Two values of any type not listed never compare equal even though their hash codes
+          // match.
           case NULL:
+            result = true;
             break;
         }
 
