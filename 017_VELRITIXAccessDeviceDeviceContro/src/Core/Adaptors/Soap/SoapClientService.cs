@@ -129,6 +129,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 
 			try
 			{
+				bool sslModeChanged = false;
 				try
 				{
 					if (httpResponce.StatusCode == HttpStatusCode.RedirectKeepVerb)
@@ -146,7 +147,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 								Url = responceLocation.ToString();
 								GlobalEventArgs param = new GlobalEventArgs(SSL_MODE_HAS_CHANGED);
 								param["ip-address"] = responceLocation.Host;
-								return Invoke(request, retType, rootName);
+								sslModeChanged = true;
 							}
 						}
 					}
@@ -154,6 +155,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 				catch (Exception ex)
 				{
 					log.LogError("Invoke: Exception occured during check SSL connection: " + ex.Message);
+				}
+
+				if (sslModeChanged)
+				{
+					return Invoke(request, retType, rootName);
 				}
 
 				responseStream = httpResponce.Content.ReadAsStreamAsync().Result;
