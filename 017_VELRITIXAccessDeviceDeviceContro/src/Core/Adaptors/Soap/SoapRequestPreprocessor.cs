@@ -695,6 +695,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             else
             {
                 var bb = ReadFully(ret);
+                ret.Seek(0, SeekOrigin.Begin);
                 LogProtectResponse(methodName, bb); // Logging extracted protected response.
             }
 
