@@ -77,6 +77,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             catch (Exception ex)
             {
                 SoapLog.Write("SoapClientException", ex.Message, SaveOptions.None);
+                throw;
             }
         }
 
