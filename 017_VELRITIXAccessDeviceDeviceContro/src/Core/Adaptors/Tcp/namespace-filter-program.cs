@@ -68,6 +68,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp
                 CloseSocket();
                 return 1;
             }
+            catch (AggregateException ex)
+            {
+                logger.LogError("Connect(): Exception caught:", ex);
+                CloseSocket();
+                return 1;
+            }
             return 0;
         }
 
@@ -198,10 +204,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp
                     }
                     catch (IOException ex)
                     {
-                        logger.LogError("WriteRead(): IOException caught: ", ex);
-                        result.ErrorStatus = TcpData.TCP_UNKNOWNERROR;
-                        CloseSocket();
-                        return result;
+                        if (buffer.Length == 0)
+                        {
+                            logger.LogError("WriteRead(): IOException caught: ", ex);
+                            result.ErrorStatus = TcpData.TCP_UNKNOWNERROR;
+                            CloseSocket();
+                            return result;
+                        }
+                        response = buffer.ToString().Trim();
                     }
                     result.Data = response;
                 }
@@ -377,10 +387,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Tcp
 
         public TcpTarget(Hashtable targetinfo) : base(targetinfo)
         {
-            int tcpPort = (int)targetinfo["tcp-port"];
-            port = tcpPort;
-            long tcpTimeout = (long)targetinfo["tcp-timeout"];
-            timeout = tcpTimeout;
+            object tcpPort = targetinfo["tcp-port"];
+            if (tcpPort != null)
+            {
+                port = (int)tcpPort;
+            }
+            object tcpTimeout = targetinfo["tcp-timeout"];
+            if (tcpTimeout != null)
+            {
+                timeout = (long)tcpTimeout;
+            }
         }
 
         public virtual int Port
