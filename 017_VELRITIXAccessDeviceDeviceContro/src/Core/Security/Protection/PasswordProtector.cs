@@ -46,6 +46,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Security.Protection
         {
             try
             {
+                var algorithm = TripleDES.Create();
+
                 using (var pdb = new Rfc2898DeriveBytes(pwd, salt))
                 {
                     algorithm.KeySize = keylen;
