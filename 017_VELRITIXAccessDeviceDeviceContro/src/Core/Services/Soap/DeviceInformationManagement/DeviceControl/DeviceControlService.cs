@@ -131,6 +131,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
         public update_cloud_access_account_informationResponse update_cloud_access_account_information([System.Xml.Serialization.XmlArrayAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/information/device_control")]
         [System.Xml.Serialization.XmlArrayItemAttribute("cloud_access_account_information", IsNullable=false)] CLOUD_ACCESS_ACCOUNT_ENTRY[] update_cloud_access_account_informationRequest) {
             SoapRequest s16_c = new SoapRequest(Prefix, "update_cloud_access_account_information",  @namespace, UserToken.token);
+            s16_c.CheckAndSetEncryptionSupport(1, true, false, Prefix, @namespace);
             foreach(CLOUD_ACCESS_ACCOUNT_ENTRY cloud_access_account_informationRequestItem in update_cloud_access_account_informationRequest) {
                 s16_c.addParam(Prefix, @namespace, "cloud_access_account_information", cloud_access_account_informationRequestItem);
             }
