@@ -29,6 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
             set
             {
                 this.idField = value;
+                this.idFieldSpecified = value != null;
             }
         }
 
