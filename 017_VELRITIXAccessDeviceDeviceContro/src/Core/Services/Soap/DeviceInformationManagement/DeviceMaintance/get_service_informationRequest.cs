@@ -11,7 +11,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "http://www.cydalio.com/ws/km-wsdl/information/maintenance")]
-    public class get_service_informationRequest
+    public partial class get_service_informationRequest
     {
     }
 }
