@@ -303,7 +303,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
                     @namespace, 
                     "enumeration", 
                     get_group_address_listRequest.enumeration);
-            invokeRequest.CheckAndSetEncryptionSupport(this.ChainId, false, false, AddressBookService.Prefix, @namespace);
+            invokeRequest.CheckAndSetEncryptionSupport(this.ChainId, false, true, AddressBookService.Prefix, @namespace);
             return (get_group_address_listResponse)(this.Invoke(invokeRequest, typeof(get_group_address_listResponse)));
         }
 
