@@ -182,7 +182,7 @@ public class AddressBookIndividualService : SoapClientService, IAddressBookIndiv
     public get_group_address_listResponse get_group_address_list([XmlElement(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/address_book")] get_group_address_listRequest get_group_address_listRequest) {
         var c = new SoapRequest(A, "get_group_address_list", @namespace, UserToken.token);
         c.addParam(A, @namespace, "enumeration", get_group_address_listRequest.enumeration);
-        c.CheckAndSetEncryptionSupport(ChainId, false, false, A, @namespace);
+        c.CheckAndSetEncryptionSupport(ChainId, false, true, A, @namespace);
 		return (get_group_address_listResponse)Invoke(c, typeof(get_group_address_listResponse));
 	}
 
