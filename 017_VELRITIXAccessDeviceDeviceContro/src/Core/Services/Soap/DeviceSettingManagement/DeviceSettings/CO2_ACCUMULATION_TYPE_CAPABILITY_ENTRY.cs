@@ -15,6 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         
         private READ_WRITE_TYPE read_writeField;
         
+        [System.Xml.Serialization.XmlElementAttribute("co2_accumulation")]
         public CO2_ACCUMULATION_TYPE[] co2_accumulation {
             get {
                 return this.co2_accumulationField;
