@@ -122,6 +122,7 @@ public class DORDALIX_ENTRY {
         }
     }
     
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
     public bool dordalix_communication_protocolSpecified {
         get {
             return this.dordalix_communication_protocolFieldSpecified;
@@ -189,6 +190,7 @@ public class O_AUTH2_ENTRY {
     
     private O_AUTH2_EXCHANGE_ONLINE_TRANSMISSION_SETTING_ENTRY exchange_online_transmission_settingField;
     
+    [System.Xml.Serialization.XmlElementAttribute(Order=2)]
     public O_AUTH2_EXCHANGE_ONLINE_TRANSMISSION_SETTING_ENTRY exchange_online_transmission_setting {
         get {
             return this.exchange_online_transmission_settingField;
@@ -198,6 +200,7 @@ public class O_AUTH2_ENTRY {
         }
     }
     
+    [System.Xml.Serialization.XmlElementAttribute(Order=1)]
     public O_AUTH2_EXCHANGE_ONLINE_RECEPTION_SETTING_ENTRY exchange_online_reception_setting {
         get {
             return this.exchange_online_reception_settingField;
@@ -207,6 +210,7 @@ public class O_AUTH2_ENTRY {
         }
     }
     
+    [System.Xml.Serialization.XmlElementAttribute(Order=0)]
     public O_AUTH2_PREFERENCE_SETTING_ENTRY o_auth2_preference_setting {
         get {
             return this.o_auth2_preference_settingField;
