@@ -478,6 +478,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         private READ_WRITE_TYPE read_writeField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("id_card_copy_layout")]
         public ID_CARD_COPY_LAYOUT_TYPE[] id_card_copy_layout {
             get {
                 return this.id_card_copy_layoutField;
