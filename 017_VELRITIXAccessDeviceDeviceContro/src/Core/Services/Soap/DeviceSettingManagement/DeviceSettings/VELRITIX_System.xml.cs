@@ -911,6 +911,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
 
         private int max_occurrenceField;
 
+        [System.Xml.Serialization.XmlElementAttribute("available_network")]
         public string[] available_network {
             get {
                 return this.available_networkField;
