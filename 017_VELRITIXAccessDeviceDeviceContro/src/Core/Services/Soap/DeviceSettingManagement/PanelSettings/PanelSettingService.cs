@@ -312,8 +312,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
             SoapRequest request = new SoapRequest(NS_Prefix, "delete_workflow_information", @namespace, UserToken.token);
             foreach (WORKFLOW_IDENTIFICATION_INFORMATION_ENTRY param in delete_workflow_informationRequest)
             {
-                request.addParam(NS_Prefix, @namespace, "identification", param.id); // BH-150
-                request.addParam(NS_Prefix, @namespace, "information", param.password); // BH-150
+                request.addParam(NS_Prefix, @namespace, "id", param.id); // BH-150
+                request.addParam(NS_Prefix, @namespace, "password", param.password); // BH-150
             }
             request.CheckAndSetEncryptionSupport(ChainId, true, false, NS_Prefix, @namespace);
             return (delete_workflow_informationResponse)base.Invoke(request, typeof(delete_workflow_informationResponse));
