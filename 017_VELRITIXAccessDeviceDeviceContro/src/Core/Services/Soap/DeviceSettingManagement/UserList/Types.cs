@@ -141,6 +141,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettin
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool ldap_fullnameSpecified { get => ldap_full_nameFieldSpecified; set => ldap_full_nameFieldSpecified = value; }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ldap_full_nameSpecified { get => ldap_full_nameFieldSpecified; set => ldap_full_nameFieldSpecified = value; }
+
         public CLOUD_USER_INFORMATION_ENTRY cloud_user_information { get => cloud_user_informationField; set => cloud_user_informationField = value; }
 
         public DATE_TIME_ENTRY password_registration_time { get => password_registration_timeField; set => password_registration_timeField = value; }
