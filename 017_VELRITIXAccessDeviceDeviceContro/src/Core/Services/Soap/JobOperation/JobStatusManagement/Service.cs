@@ -17,7 +17,7 @@ private VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.Authentication
 		set { this.userTokenField = value;}
 	}
 
-	public JobManagementService () : base ("http://127.0.0.1:9090/ws/km-wsdl/log/job_management") {
+	public JobManagementService () : base ("http://127.0.0.1:9090/ws/km-wsdl/job/job_management") {
 	
 	}
 
