@@ -671,8 +671,8 @@ namespace VELRITIX.AccessDevice.DeviceController
                 if (additionalParams == null)
                 {
                     // The alias IDs 10000002, 900000, 900001 and 900002 are routed and stored as
-                    // 30000, 10321, 10420 and 10442. With explicit parameters, no aliasing
-                    // happens.
+                    // 30000, 10321, 10420 and 10442. With explicit parameters, routing uses
+                    // the key as given.
                     if (pair.Key == 10000002)
                     {
                         controller = ChooseController(30000, null);
@@ -756,7 +756,8 @@ namespace VELRITIX.AccessDevice.DeviceController
                 }
                 else
                 {
-                    controllerAdditionalParamsMap[controller].Add(pair.Key, additionalParams[pair.Key]);
+                    int mappedKey = pair.Key == 10000002 ? 30000 : pair.Key == 900000 ? 10321 : pair.Key == 900001 ? 10420 : pair.Key == 900002 ? 10442 : pair.Key;
+                    controllerAdditionalParamsMap[controller].Add(mappedKey, additionalParams[pair.Key]);
                 }
 
             }
