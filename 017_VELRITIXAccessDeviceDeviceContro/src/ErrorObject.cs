@@ -113,7 +113,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
 		private void Convert()
 		{
-			this.code = this.value + (this.severity << 24) + (this.location << 16) + (this.type << 12);
+			this.code = this.value + (this.severity << 24) + ((this.location & 0xff) << 16) + (this.type << 12);
 		}
 
 		public virtual sbyte getType()
