@@ -380,16 +380,23 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
             this.adaptorParams.AdaptorLoginParams.CommandCenterLogin = userName;
             this.adaptorParams.AdaptorLoginParams.CommandCenterPassword = password;
             this.adaptorParams.AdaptorLoginParams.AccountAdministrationCode = password;
-            var loginResult = this.Login(loginLevel, wsdlLoginLevel);
-            this.adaptorParams.AdaptorFtpParams.User = savedFtpLogin;
-            this.adaptorParams.AdaptorFtpParams.Pass = savedFtpPassword;
-            this.adaptorParams.AdaptorSoapParams.User = savedSoapUserName;
-            this.adaptorParams.AdaptorSoapParams.Password = savedSoapPassword;
-            this.adaptorParams.AdaptorLoginParams.UserAccessLogin = savedLoginParamsUserAccessName;
-            this.adaptorParams.AdaptorLoginParams.UserAccessPassword = savedLoginParamsUserAccessPassword;
-            this.adaptorParams.AdaptorLoginParams.CommandCenterLogin = savedLoginParamsUserCCName;
-            this.adaptorParams.AdaptorLoginParams.CommandCenterPassword = savedLoginParamsUserCCPassword;
-            this.adaptorParams.AdaptorLoginParams.AccountAdministrationCode = savedAccPass;
+            bool loginResult;
+            try
+            {
+                loginResult = this.Login(loginLevel, wsdlLoginLevel);
+            }
+            finally
+            {
+                this.adaptorParams.AdaptorFtpParams.User = savedFtpLogin;
+                this.adaptorParams.AdaptorFtpParams.Pass = savedFtpPassword;
+                this.adaptorParams.AdaptorSoapParams.User = savedSoapUserName;
+                this.adaptorParams.AdaptorSoapParams.Password = savedSoapPassword;
+                this.adaptorParams.AdaptorLoginParams.UserAccessLogin = savedLoginParamsUserAccessName;
+                this.adaptorParams.AdaptorLoginParams.UserAccessPassword = savedLoginParamsUserAccessPassword;
+                this.adaptorParams.AdaptorLoginParams.CommandCenterLogin = savedLoginParamsUserCCName;
+                this.adaptorParams.AdaptorLoginParams.CommandCenterPassword = savedLoginParamsUserCCPassword;
+                this.adaptorParams.AdaptorLoginParams.AccountAdministrationCode = savedAccPass;
+            }
             
             return loginResult;
         }
@@ -413,8 +420,15 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
         {
             var backupAuthenticationMode = adaptorParams.AdaptorLoginParams.AuthenticationMode;
             adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var res = Login(loginLevel, userName, password);
-            adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
+            bool res;
+            try
+            {
+                res = Login(loginLevel, userName, password);
+            }
+            finally
+            {
+                adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
+            }
             return res;
         }
 
@@ -434,8 +448,15 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
         {
             var backupAuthenticationMode = adaptorParams.AdaptorLoginParams.AuthenticationMode;
             adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var res = Login(loginLevel, wsdlLoginLevel, userName, password);
-            adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
+            bool res;
+            try
+            {
+                res = Login(loginLevel, wsdlLoginLevel, userName, password);
+            }
+            finally
+            {
+                adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
+            }
             return res;
         }
 
@@ -547,7 +568,7 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
                     {
                         dataString = "okhtmfile=%2Fbasic%2FBasicApply.htm&failhtmfile=%2Fbasic%2FBasicError.htm&func=setAccount&arg01=";
                     }
-                    dataString += this.commandCenterPassword + "&arg02=" + newPassword + "&arg03=" + newPassword + "&submit001=Submit";
+                    dataString += WebUtility.UrlEncode(this.commandCenterPassword) + "&arg02=" + WebUtility.UrlEncode(newPassword) + "&arg03=" + WebUtility.UrlEncode(newPassword) + "&submit001=Submit";
 
                     var encoding = new UTF8Encoding();
                     var data = encoding.GetBytes(dataString);
@@ -1664,7 +1685,7 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
                     request.Method = "POST";
                     request.ContentType = "application/x-www-form-urlencoded";
 
-                    string dataString = "CTX1802__0000=" + commandCenterPassword + "&NEWPASS=" + newPassword + "&PASSWORD=" + newPassword + "&CTX180B__0000=1";
+                    string dataString = "CTX1802__0000=" + WebUtility.UrlEncode(commandCenterPassword) + "&NEWPASS=" + WebUtility.UrlEncode(newPassword) + "&PASSWORD=" + WebUtility.UrlEncode(newPassword) + "&CTX180B__0000=1";
 
                     var encoding = new UTF8Encoding();
                     var data = encoding.GetBytes(dataString);
