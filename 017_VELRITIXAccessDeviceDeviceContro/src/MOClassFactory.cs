@@ -198,9 +198,9 @@ namespace VELRITIX.AccessDevice.DeviceController
                     MOClassFactory_Info info = null;
 
                     // Cached MO info entries whose physical MOID equals the type name are dropped
-                    // and cleared. Removing from the map while enumerating its keys throws
-                    // InvalidOperationException once a match is removed and the loop continues.
-                    for (IEnumerator e = _moid_moinfo_map.Keys.GetEnumerator(); e.MoveNext();)
+                    // and cleared. The keys are copied first, so entries can be removed from the
+                    // map while the loop continues.
+                    for (IEnumerator e = new ArrayList(_moid_moinfo_map.Keys).GetEnumerator(); e.MoveNext();)
                     {
                         moid = (String)e.Current;
                         info = (MOClassFactory_Info)_moid_moinfo_map[moid];
