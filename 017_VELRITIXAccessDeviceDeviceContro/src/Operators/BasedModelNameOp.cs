@@ -72,10 +72,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         case LogicalType.ProOldKMnetcsLaterProOld:
           er = sendMessage(INDEX_BASEDMODELNAME, (Hashtable)idparam, target);
 
-          // The fallback runs only on error. A failed first send still stores its data, so the
-          // BasedModelName getter may pick that slot over the fallback result.
+          // The fallback runs only on error. A failed first send's data is discarded, so the
+          // BasedModelName getter uses the fallback result.
           if (er != null)
           {
+            cxDataArray[INDEX_BASEDMODELNAME] = null;
             er = sendMessage(INDEX_RICOHBASEDMODELNAME, (Hashtable)idparam, target);
 
             if (er != null)
