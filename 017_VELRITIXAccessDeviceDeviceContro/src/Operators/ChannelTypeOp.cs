@@ -90,6 +90,7 @@ public class ChannelTypeOp : OperatorImpl
                             res = OPT_NETWORK;
                             break;
                         case 3:
+                            subValue = (int)cxData.getSubAt(i);
                             if (TYPE_OPTNETWORK.Equals(subValue))
                             {
                                 res = OPT_NETWORK;
@@ -135,8 +136,8 @@ public class ChannelTypeOp : OperatorImpl
         }
         cxDataArray = new ContextData[keyArray.Length];
         RequestResult rr = null;
-        // Only the presence of the "index" key matters, not its value. containsIndex stays true
-        // for later calls on this instance.
+        // Only the presence of the "index" key matters, not its value.
+        containsIndex = false;
         if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
         {
             containsIndex = true;
