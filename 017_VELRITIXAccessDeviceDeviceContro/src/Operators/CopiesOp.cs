@@ -180,9 +180,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             int intValue;
             if (value is string)
             {
-                // A string that is not numeric throws here; it is not turned into
+                // A string that is not numeric, or is out of the int range, is turned into
                 // OP_INVALID_PARAMETER.
-                intValue = Convert.ToInt32(value);
+                if (!int.TryParse((string)value, out intValue))
+                {
+                    reqRetErr = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
+                    return reqRetErr;
+                }
             }
             else
             {
