@@ -120,6 +120,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             RequestResult reqRet = null;
 
+            containsIndex = false;
             reqRet = SendMessage(
                 INDEX_DEFAULTINDEX,
                 (Hashtable)idparam,
@@ -183,8 +184,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             RequestResult reqRet = null;
 
-            // The path-type read here is made with containsIndex still false on a new instance, so
+            // The path-type read here is made with containsIndex false, so
             // the whole table is fetched.
+            containsIndex = false;
             reqRet = SendMessage(
                 INDEX_PATHTYPE,
                 (Hashtable)idparam,
