@@ -199,8 +199,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return null;
             }
 
-            // The path type is taken from StringList at that row and then turned into a name.
-            int val = (int)cxDataArray[INDEX_VALUES].StringList[index];
+            // The path type is taken from IntegerList at that row and then turned into a name.
+            int val = (int)cxDataArray[INDEX_VALUES].IntegerList[index];
             string mode;
             return duplexModes.TryGetValue(val, out mode) ? mode : null;
         }
