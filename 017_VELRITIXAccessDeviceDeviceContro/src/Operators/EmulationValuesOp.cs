@@ -26,15 +26,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 foreach (string obj in emulToRemove)
                 {
                     // Matching is exact and case-sensitive against the upper-case names, and
-                    // Remove drops only the first occurrence of each.
+                    // only the first occurrence of each is dropped.
                     if (EmulationValues.Contains(obj.ToUpper()))
                     {
-                        EmulationValues.Remove(obj.ToUpper());
+                        int pos = EmulationValues.IndexOf(obj.ToUpper());
+                        EmulationValues.RemoveAt(pos);
+                        if (Index != null && pos < Index.Count)
+                        {
+                            Index.RemoveAt(pos);
+                        }
                     }
                 }
 
-                // Index is taken from SubList unchanged, so after removals it may no longer line
-                // up one-to-one with the returned names.
+                // Index is taken from SubList with the entry at each removed name's position
+                // dropped as well, so it lines up with the returned names.
                 result = new RequestResult(EmulationValues);
                 result.Index = Index;
             }
