@@ -87,9 +87,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 {
                     foreach (object op in outputParams)
                     {
-                        // Brackets are not stripped here, unlike the comparison side, so entries
-                        // holding "[" or "]" never match.
-                        usableValues.Add (op.ToString ().Replace (" ", "").Replace ("(", "").Replace (")", "").Replace ("-", "").ToUpper ());
+                        // Brackets are stripped here, as on the comparison side, so entries
+                        // holding "[" or "]" still match.
+                        usableValues.Add (op.ToString ().Replace (" ", "").Replace ("(", "").Replace (")", "").Replace ("-", "").Replace ("[", "").Replace ("]", "").ToUpper ());
                     }
                 }
             }
