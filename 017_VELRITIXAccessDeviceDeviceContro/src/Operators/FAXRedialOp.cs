@@ -21,6 +21,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             ContextData data = null;
             RequestResult rr = sendMessage(ref data, deviceInfoKey, null, (Hashtable)idparam, target, null);
+            if (rr != null)
+            {
+                return rr;
+            }
             if (rr == null)
             {
                 sbyte[] infos = data.getBytesAt(0);
