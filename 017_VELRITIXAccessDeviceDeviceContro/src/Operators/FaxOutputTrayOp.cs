@@ -118,7 +118,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 {
                     foreach (object op in outputParams)
                     {
-                        _usableValues.Add(op.ToString().Replace(" ", "").Replace("(", "").Replace(")", "").Replace("-", "").ToUpper());
+                        _usableValues.Add(op.ToString().Replace(" ", "").Replace("(", "").Replace(")", "").Replace("-", "").Replace("[", "").Replace("]", "").ToUpper());
                     }
                 }
             }
