@@ -32,7 +32,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 // The prefix test runs in key order, so "Off" is checked before "On" and a label
                 // starting "Off" never matches "On".
-                if (text.StartsWith(pair.Value))
+                if (text != null && text.StartsWith(pair.Value))
                 {
                     o = pair.Key;
                     break;
