@@ -40,7 +40,7 @@ class FuncBasePrintedPageMonoCountOp : TemplateIntOp
                 setSnmpIndex(i);
                 rr = base.GetProperty(idparam);
                 // returns null if the printer is not consuming this operator
-                if (rr != null && rr.isError())
+                if (rr == null || rr.isError())
                 {
                     return rr;
                 }
