@@ -65,9 +65,8 @@ public class IPv4FiltersOp : OperatorImpl {
 				return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
 			}
 			ContextData contextData = cxData[key];
-			// The filters array is sized by the first column only and is kept on the instance
-			// after a read.
-			if (filters == null) {
+			// The filters array is made anew on each read, sized by the first column only.
+			if (i == 0) {
 				filters = new IPv4Filter[contextData.Count];
 			}
 			if (contextData.Count != filters.Length) {
