@@ -77,9 +77,10 @@ public class IPv6AddrStatelessPrefixesOp : OperatorImpl {
 	private new RequestResult SendMessage(int index, Hashtable idparam, Core.Adaptors.Target dt, object value) {
 		AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 		adaptorMessage.Key = key;
-		// A read adds no index, so every one of the five calls sends the same request; only writes
-		// add the 1.index instance.
+		// Reads and writes both add the 1.index instance, so each of the five calls sends its own request.
 		if (value == null) {
+			adaptorMessage.addIndex(1);
+			adaptorMessage.addIndex(index);
 			adaptorMessage.setType(1);
 			adaptorMessage.setParameter(idparam);
 		}
