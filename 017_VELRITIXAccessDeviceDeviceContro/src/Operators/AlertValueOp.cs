@@ -80,6 +80,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
       ErrorResult er = null;
 
       // -- Does App-IF specify Index ? -- //
+      _containsIndex = false;
       if ((idparam != null) && (((Hashtable)idparam).ContainsKey(PARAM_INDEX)))
       {
         // When index is supplied, every request is narrowed to hrDevice index 1.

@@ -84,12 +84,8 @@ public class InputCurrentLevelOp : OperatorImpl
         }
         cxDataArray = new ContextData[keyArray.Length];
         RequestResult ret = null;
-        // Once set, containsIndex stays true on this instance for every later call, even one made
-        // without an index.
-        if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
-        {
-            containsIndex = true;
-        }
+        // containsIndex is set on each call from whether that call passes an index.
+        containsIndex = idparam != null && ((Hashtable)idparam).ContainsKey("index");
         // The three columns are fetched in order and the first failure is returned at once, so
         // toRequestResult only runs when all three arrived.
         ret = sendMessage(0, (Hashtable)idparam, target);

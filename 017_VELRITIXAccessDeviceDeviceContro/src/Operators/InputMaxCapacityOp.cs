@@ -64,7 +64,7 @@ public class InputMaxCapacityOp : OperatorImpl
         }
         cxDataArray = new ContextData[keyArray.Length];
         RequestResult ret = null;
-        // Once set, containsIndex stays true for later calls on this instance.
+        containsIndex = false;
         if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
 	    {
 		    containsIndex = true;

@@ -43,8 +43,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.cxDataArray = new ContextData[this._keyArray.Length];
             RequestResult result = null;
 
-            // Once an "index" parameter has been seen, containsIndex stays true for every later
-            // call on this instance.
+            this.containsIndex = false;
             if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 this.containsIndex = true;

@@ -195,8 +195,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     return null;
                 // Reset on every call so no data from an earlier device read leaks into this one.
                 cxDataArray = new ContextData[keyArray.Length];
-                // containsIndex is never reset to false, so once a call passes "index" every later
-                // call on this instance adds the device index.
+                containsIndex = false;
                 if(idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
                     containsIndex = true;
                 RequestResult res;

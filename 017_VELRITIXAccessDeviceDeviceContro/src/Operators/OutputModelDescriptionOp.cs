@@ -49,6 +49,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.cxDataArray = new ContextData[this.keyArray.Length];
             RequestResult result = null;
             // idparam must be a Hashtable or null; any other type throws on the cast.
+            this.containsIndex = false;
             if ((idparam != null) && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 this.containsIndex = true;

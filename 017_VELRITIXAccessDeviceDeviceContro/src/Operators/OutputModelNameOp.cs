@@ -45,6 +45,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             this.cxDataArray = new ContextData[this.keyArray.Length];
             RequestResult result = null;
             // idparam must be null or a Hashtable, or the cast throws.
+            this.containsIndex = false;
             if ((idparam != null) && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 this.containsIndex = true;

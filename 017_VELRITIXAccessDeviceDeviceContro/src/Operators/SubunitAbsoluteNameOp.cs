@@ -93,8 +93,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             cxDataArray = new ContextData[keyArray.Length];
             RequestResult err_result = null;
 
-            // containsIndex is never reset, so once a request carries "index", every later request
-            // on this instance also queries row 1.
+            containsIndex = false;
             if (idparam != null && ((System.Collections.Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 containsIndex = true;

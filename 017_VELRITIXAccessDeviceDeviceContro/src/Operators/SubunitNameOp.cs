@@ -68,8 +68,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return null;
             }
 
-            // Set once and never cleared: after any request with "index", every later request also
-            // uses row 1.
+            containsIndex = false;
             if (idparam != null && ((Hashtable) idparam).ContainsKey(PARAM_INDEX))
             {
                 containsIndex = true;

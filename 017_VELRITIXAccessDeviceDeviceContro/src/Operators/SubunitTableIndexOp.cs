@@ -54,7 +54,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				return null;
 			}
 			
-			// containsIndex is sticky: once set, every later call on this instance queries row 1.
+			containsIndex = false;
 			if(idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
 			{
 				containsIndex = true;

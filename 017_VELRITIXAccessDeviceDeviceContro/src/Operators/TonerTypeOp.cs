@@ -50,9 +50,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             // Any non-null idparam is cast to Hashtable, so another type throws here rather than
             // being ignored.
+            containsIndex = false;
             if (idparam != null && ((System.Collections.Hashtable)idparam).ContainsKey(PARAM_INDEX)) {
-                // The flag is never reset, so once a call passes an index every later call on this
-                // instance adds one too.
                 containsIndex = true;
             }
 
