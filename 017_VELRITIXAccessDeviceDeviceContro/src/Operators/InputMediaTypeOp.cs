@@ -212,6 +212,10 @@ public class InputMediaTypeOp : TemplateIntArrayOp
                 inputModelName.SetAdaptor(adaptor);
                 inputModelName.SetTarget(target);
                 RequestResult tray = inputModelName.GetProperty(idparam);
+                if (tray.isError())
+                {
+                    return tray;
+                }
 
                 if (!IsSupportedMediaTypeForSet(tray.VectorValue, value))
                 {
@@ -232,8 +236,8 @@ public class InputMediaTypeOp : TemplateIntArrayOp
 			        ilist[d] = null;
 		        }
 
-				// Drops empty strings and compacts the list, so later names move to lower tray
-				// positions; nulled entries are kept.
+				// Replaces empty strings with null so each name keeps its tray position; nulled
+				// entries are kept.
 				value = GetNormalizedValue(ilist);
 	        }
         }
@@ -297,7 +301,7 @@ public class InputMediaTypeOp : TemplateIntArrayOp
     }
 
 	/// <summary>
-	/// Example: ["A", "", "B"] becomes ["A", "B"].
+	/// Example: ["A", "", "B"] becomes ["A", null, "B"].
 	/// </summary>
 	private string[] GetNormalizedValue(IList list)
 	{
@@ -309,6 +313,10 @@ public class InputMediaTypeOp : TemplateIntArrayOp
 			{
 				trays.Add(s);
 				counter++;
+			}
+			else
+			{
+				trays.Add(null);
 			}
 		}
 		return trays.ToArray();
