@@ -207,6 +207,10 @@ public class InputMediaTypedvOP : TemplateIntArrayOp
 				inputModelName.SetAdaptor(adaptor);
 				inputModelName.SetTarget(target);
 				RequestResult tray = inputModelName.GetProperty(idparam);
+				if (tray == null || tray.isError() || tray.VectorValue == null)
+				{
+					return (tray != null && tray.isError()) ? tray : new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+				}
 
 				if (!IsSupportedMediaTypeForSet(tray.VectorValue, value))
 				{
