@@ -58,10 +58,7 @@ public class InputModelNameOp : OperatorImpl
         }
         cxDataArray = new ContextData[keyArray.Length];
         RequestResult ret = null;
-        if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
-        {
-            containsIndex = true;
-        }
+        containsIndex = idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX);
         // Model strings are tried first; names are fetched only when a model entry is empty, and
         // the last list fetched is returned.
         for (int i = 0; i < keyArray.Length; i++)
@@ -111,14 +108,11 @@ public class InputModelNameOp : OperatorImpl
                 }
                 // The local flag comes from this list and the field from the tray-name operator;
                 // both conditions must hold, along with the caller check.
-                if (!this.hasCassette5 & hasCassette5 && isMultisetFromDevice(st_string))
+                if (!this.hasCassette5 & hasCassette5 && isMultisetFromDevice(st_string) && inputList.Count >= 7)
                 {
-                    // Grows the list by one and shifts entries 5 and 6 up to make room for
-                    // "Cassette 5" at position 5; this needs at least 7 entries to start with.
-                    inputList.Add("-1");
-                    inputList[7] = inputList[6];
-                    inputList[6] = inputList[5];
-                    inputList[5] = "Cassette 5";
+                    // Inserts "Cassette 5" at position 5, shifting later entries up; this needs
+                    // at least 7 entries to start with.
+                    inputList.Insert(5, "Cassette 5");
                 }
             }
             
@@ -139,7 +133,7 @@ public class InputModelNameOp : OperatorImpl
          inputModelName.SetAdaptor(adaptor);
          inputModelName.SetTarget(target);
          var tray = inputModelName.GetProperty(idparam);
-         if (tray.VectorValue.Contains("Cassette 5"))
+         if (tray?.VectorValue != null && tray.VectorValue.Contains("Cassette 5"))
          {
              hasCassette5 = true;
          }
