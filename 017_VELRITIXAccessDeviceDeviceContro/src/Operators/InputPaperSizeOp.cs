@@ -289,7 +289,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                                         temp = checkRotatebyString(temp);
                                     }
                                     //（V5機の場合）用紙サイズが「A5」の場合に「A5-R」と表示されるので切り替えを行う
-                                    if ((inputSupportRes.VectorValue[0]).ToString().ToLower().Equals("gdi2") && paperSize == 68)
+                                    if (inputSupportRes.VectorValue != null && (inputSupportRes.VectorValue[0]).ToString().ToLower().Equals("gdi2") && paperSize == 68)
                                     {
                                         temp = "A5-R";
                                     }
@@ -410,7 +410,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                                         temp = checkRotatebyString(temp);
                                     }
                                     //（V5機の場合）用紙サイズが「A5」の場合に「A5-R」と表示されるので切り替えを行う
-                                    if ((inputSupportRes5.VectorValue[0]).ToString().ToLower().Equals("gdi2") && paperSize == 68)
+                                    if (inputSupportRes5.VectorValue != null && (inputSupportRes5.VectorValue[0]).ToString().ToLower().Equals("gdi2") && paperSize == 68)
                                     {
                                         temp = "A5-R";
                                     }
@@ -495,6 +495,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             result = null;
 
             // パラメータにindexが含まれるか判定
+            containsIndex = false;
             if ((idparam != null) && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 containsIndex = true;
@@ -660,8 +661,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         // The select mode is written first. Then both keys are read back, so
                         // cxDataArray holds current values for building the returned names.
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, (int)inputSelectMode);
+                        if (result != null) return result;
 
-                        // Each assignment replaces the one before it, so only the last request's
+                        // Each read replaces the one before it, so only the last read's
                         // error reaches the check below.
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, null);
 
@@ -672,6 +674,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         // A fixed size is written as its code, and the select mode is then re-read
                         // so the result can show whether the device still reports an auto mode.
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, paperSizeCode);
+                        if (result != null) return result;
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, null);
                     }
 
@@ -692,6 +695,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         //引数に渡す紙サイズが「自動（インチ）」と「自動（メトリック）」の時
                         decimal inputSelectMode = Math.Abs(paperSizeCode);
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, (int)inputSelectMode);
+                        if (result != null) return result;
 
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, null);
 
@@ -700,6 +704,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     else
                     {
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, paperSizeCode);
+                        if (result != null) return result;
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, null);
                     }
 
@@ -712,6 +717,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         //引数に渡す紙サイズが「自動（インチ）」と「自動（メトリック）」の時
                         decimal inputSelectMode = Math.Abs(paperSizeCode);
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, (int)inputSelectMode);
+                        if (result != null) return result;
 
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, null);
 
