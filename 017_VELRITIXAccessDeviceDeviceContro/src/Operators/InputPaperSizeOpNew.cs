@@ -377,6 +377,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             cxDataArray = new ContextData[keyArray.Length];
 
             RequestResult requestResult = null;
+            containsIndex = false;
             if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 containsIndex = true;
@@ -583,12 +584,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 case LOGIC3:    //Type3
                     // An Auto choice is written as the select mode on key 6 (Abs gives 2 for
                     // Metric and 1 for Inch). Both keys are then read back so that the status
-                    // reflects the device. Only the last call's error is returned.
+                    // reflects the device. A failed write returns its error; otherwise only the
+                    // last read's error is returned.
                     if ((seq.Equals(AUTO) || seq.Equals(AUTOINCH)))
                     {
                         decimal getAppropriatedMedia = Math.Abs(seq);
 
                         ret = getProperty(6, (Hashtable)idparam, target, (int)getAppropriatedMedia);
+                        if (ret != null) { return ret; }
                         ret = getProperty(5, (Hashtable)idparam, target, null);
                         ret = getProperty(6, (Hashtable)idparam, target, null);
                     }
@@ -596,6 +599,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     else
                     {
                         ret = getProperty(5, (Hashtable)idparam, target, seq);
+                        if (ret != null) { return ret; }
                         ret = getProperty(6, (Hashtable)idparam, target, null);
                     }
                     if (ret != null)
@@ -620,6 +624,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         decimal getAppropriatedMedia = Math.Abs(seq);
 
                         ret = getProperty(6, (Hashtable)idparam, target, (int)getAppropriatedMedia);
+                        if (ret != null) { return ret; }
                         ret = getProperty(5, (Hashtable)idparam, target, null);
                         ret = getProperty(6, (Hashtable)idparam, target, null);
                     }
@@ -627,6 +632,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     else
                     {
                         ret = getProperty(5, (Hashtable)idparam, target, seq);
+                        if (ret != null) { return ret; }
                         ret = getProperty(6, (Hashtable)idparam, target, null);
                     }
                     if (ret != null)
@@ -642,6 +648,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         decimal getAppropriatedMedia = Math.Abs(seq);
 
                         ret = getProperty(6, (Hashtable)idparam, target, (int)getAppropriatedMedia);
+                        if (ret != null) { return ret; }
                         ret = getProperty(5, (Hashtable)idparam, target, null);
                         ret = getProperty(6, (Hashtable)idparam, target, null);
                     }
