@@ -76,13 +76,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         // Under logic 2, zero bytes stand for empty slots and are kept as
                         // "Value_Holder". Their keys are offset by a running multiple of 100 so
                         // that repeated zeros don't clash. A nonzero code that is not in
-                        // TypeValues throws here, and so does one repeated within a tray.
+                        // TypeValues is skipped; one repeated within a tray throws here.
                         if (logicType == 2)
                         {
                             if (index != 0x00)
                             {
-                                traySupportValue.Add(MediaNameOp.TypeValues[(int)index]);
-                                dic.Add(index, MediaNameOp.TypeValues[(int)index]);
+                                if (MediaNameOp.TypeValues.ContainsKey((int)index))
+                                {
+                                    traySupportValue.Add(MediaNameOp.TypeValues[(int)index]);
+                                    dic.Add(index, MediaNameOp.TypeValues[(int)index]);
+                                }
                             }
                             else
                             {
