@@ -64,6 +64,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             cxDataArray = new ContextData[keyArray.Length];
 
             RequestResult requestResult = null;
+            containsIndex = false;
             if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
                 containsIndex = true;
