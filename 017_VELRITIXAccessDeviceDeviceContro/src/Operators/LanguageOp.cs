@@ -135,12 +135,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             RequestResult ret = null;
 
-            // Any "index" key in the parameters turns on the hrDevice index for every later
-            // request. Note that the flag is never reset back to false.
-            if (null != idparam && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
-            {
-                containsIndex = true;
-            }
+            // An "index" key in the parameters turns on the hrDevice index for this request
+            // only; the flag is set again on every call.
+            containsIndex = (null != idparam && ((Hashtable)idparam).ContainsKey(PARAM_INDEX));
 
             //-- SendMessage
             ret = sendMessage(INDEX_LOCALIZATIONLANGUAGE, (Hashtable)idparam, target);
