@@ -10,14 +10,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators {
 	/// </summary>
 	public class MFPFirmwareVersionsOp : OperatorImpl { 
 		/// <summary>
-		/// These arrays are static, so every instance uses the same key list and the same read
-		/// results.
+		/// The key list is static, so every instance uses the same key list. Each instance
+		/// keeps its own read results.
 		/// </summary>
 		protected static string[] keyArray; 
-		protected static ContextData[] cxDataArray;
+		protected ContextData[] cxDataArray;
 
 		/// <summary>
-		/// The arrays are only created when still null, so later instances reuse them.
+		/// The arrays are only created when still null, so later instances reuse the key list.
 		/// </summary>
 		public MFPFirmwareVersionsOp() { 
 			if(keyArray == null) {
