@@ -184,7 +184,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
                 if (listInterface.Count == 1)
                 {
-                    return new RequestResult(addrStringList[0]);
+                    return new RequestResult(getMacAddress(physAddr.getBytesAt(Convert.ToInt32(listInterface[0].Value) - 1)));
                 }
             }
             catch (Exception e)
@@ -194,7 +194,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             if (index != -1)
             {
-                return new RequestResult(addrStringList[index]);
+                return new RequestResult(getMacAddress(physAddr.getBytesAt(index)));
             }
 
             return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
