@@ -212,6 +212,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 if(matrixRes is ErrorResult)
                 {
                     logger.LogError("MediaNameOp.GetProperty(): sendMessage(INDEX_MEDIATYPEVALUE, (Hashtable)idparam, target) returned error: {0}", matrixRes.getError());
+                    this.isMediaTypeValuesAvailable = false;
                 }
                 else
                     this.isMediaTypeValuesAvailable = true;
@@ -229,6 +230,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
                     names = this.cxDataArray[INDEX_MEDIANAME].SubList;
                     nameList = this.MediaName;
+                    if(matrixRes is ErrorResult)
+                        return matrixRes;
                     paperMatrixTrayName = matrixRes.VectorValue[0] as ArrayList;
                     obj = new ArrayList();
                     customMatrixTrayName = new ArrayList();
@@ -308,12 +311,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 if(matrixList != null && isMediaTypeValuesAvailable)
                 {
                     ArrayList typedValues = new ArrayList();
+                    ArrayList knownNames = new ArrayList();
                     foreach(var i in matrixList)
                     {
                         // Names not in TypeValues, such as user-renamed custom entries, get no
                         // code and are left out of typedValues.
                         if(TypeValues.ContainsValue(i.ToString()))
                         {
+                            knownNames.Add(i);
                             foreach(KeyValuePair<int, string> d in TypeValues)
                             {
                                 if(d.Value.Equals(i))
@@ -328,7 +333,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     // ascending.
                     if(this.logicType == 3)
                     {
-                        ArrayList names2 = SortIndicesNewStyle(names, matrixList);
+                        ArrayList names2 = SortIndicesNewStyle(names, knownNames);
                         ArrayList typedValuesCopy = new ArrayList();
                         typedValuesCopy.AddRange(typedValues);
                         ArrayList convertedTypedValues = new ArrayList();
@@ -347,16 +352,6 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         var realValues2 = realValues.GetProperty(null);
                         if(realValues2 != null && realValues2.VectorValue != null)
                         {
-                            indexes.Clear();
-                            // Positions are 1-based indexes into the real type value table whose
-                            // code is in typedValues.
-                            for(int i = 0; i < realValues2.VectorValue.Count; i++)
-                            {
-                                if(typedValues.Contains(realValues2.VectorValue[i]))
-                                {
-                                    indexes.Add(i + 1);
-                                }
-                            }
                             ArrayList typedValuesCopy2 = new ArrayList(typedValues);
                             int shift = 0;
                             // shift counts the removals so far, keeping i - shift aligned with the
@@ -372,12 +367,22 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                                     shift++;
                                 }
                             }
+                            indexes.Clear();
+                            // Positions are 1-based indexes into the real type value table whose
+                            // code is in typedValues.
+                            for(int i = 0; i < realValues2.VectorValue.Count; i++)
+                            {
+                                if(typedValues.Contains(realValues2.VectorValue[i]))
+                                {
+                                    indexes.Add(i + 1);
+                                }
+                            }
                         }
                         res = new RequestResult(result);
                     }
                     else
                     {
-                        ArrayList names2 = SortIndexesNewStyle(names, matrixList);
+                        ArrayList names2 = SortIndexesNewStyle(names, knownNames);
                         ArrayList typedValuesCopy = new ArrayList();
                         typedValuesCopy.AddRange(typedValues);
                         typedValuesCopy.Sort();
@@ -394,15 +399,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         var realValues2 = realValues.GetProperty(null);
                         if(realValues2 != null && realValues2.VectorValue != null)
                         {
-                            indexes.Clear();
-                            for(int i = 0; i < realValues2.VectorValue.Count; i++)
-                            {
-                                if(typedValues.Contains(realValues2.VectorValue[i]))
-                                {
-                                    indexes.Add(i + 1);
-                                }
-                            }
                             ArrayList typedValuesCopy2 = new ArrayList(typedValues);
+                            typedValuesCopy2.Sort();
                             int shift = 0;
                             for(int i = 0; i < typedValuesCopy2.Count; i++)
                             {
@@ -412,6 +410,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                                     names2.RemoveAt(i - shift);
                                     typedValuesCopy.RemoveAt(i - shift);
                                     shift++;
+                                }
+                            }
+                            indexes.Clear();
+                            for(int i = 0; i < realValues2.VectorValue.Count; i++)
+                            {
+                                if(typedValues.Contains(realValues2.VectorValue[i]))
+                                {
+                                    indexes.Add(i + 1);
                                 }
                             }
                         }
