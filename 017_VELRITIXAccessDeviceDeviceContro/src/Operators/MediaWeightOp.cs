@@ -339,9 +339,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 instanceCount = (optionalMatrixResponse.VectorValue[0] as ArrayList).Count;
                 requestedValues = value as ArrayList;
                 // Pads at the front with null placeholder rows, so the requested rows line up with
-                // the last matrix instances. A count equal to the instance count, or zero, is
+                // the last matrix instances. A count of zero is
                 // rejected.
-                if(requestedValues.Count != instanceCount && requestedValues.Count > 0 && instanceCount > 0)
+                if(requestedValues.Count > 0 && instanceCount > 0)
                 {
                     emptyRowsInstanceCount = instanceCount - requestedValues.Count;
                     for(i = 0; i < emptyRowsInstanceCount; i++)
