@@ -61,8 +61,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         else
                         {
                             // Example: 4096-byte units times 2000 used is 8192000, divided by 1024
-                            // gives 8000. The int multiplication can overflow for large disks.
-                            returnValue = (returnValue * units) / 1024;
+                            // gives 8000. The multiplication is done in long so large disks do not overflow.
+                            returnValue = (int)(((long)returnValue.Value * units.Value) / 1024);
                             indexList = cxDataArray[1].SubList;
                         }
                         break;
