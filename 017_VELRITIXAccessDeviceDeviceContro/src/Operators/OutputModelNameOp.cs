@@ -77,8 +77,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     ArrayList items = new ArrayList();
                     foreach (object pair in output)
                     {
-                        // A null entry would throw here, unlike the description operator, which
-                        // skips nulls.
+                        // A null entry is kept as null so the list stays aligned with the index.
+                        if (pair == null)
+                        {
+                            items.Add(null);
+                            continue;
+                        }
                         string item = pair.ToString();
                         item = item.Replace("Job Separator", "Right");
                         items.Add(item);
