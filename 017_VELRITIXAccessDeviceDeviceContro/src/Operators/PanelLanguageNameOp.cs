@@ -94,6 +94,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return null;
             }
             cxDataArray = new ContextData[keyArray.Length];
+            prtLocalizationIndex = 0;
 
             RequestResult ret = null;
             // Read Design Priority 
@@ -153,7 +154,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             adMsg.Key = keyArray[index];
 
             adMsg.setType(AdaptorMessage.SNMP_GET);
-            // On the first request this is 0 or the value left from the previous call, so the
+            // On the first request this is 0, so the
             // console entry is read without an index. After that, the language read is addressed
             // by hrDeviceIndex and the localization index.
             if (prtLocalizationIndex != 0)
