@@ -147,10 +147,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     try
                     {
                         // Encoding.GetEncoding throws ArgumentException for an unknown name, and
-                        // that exception is not caught by this IOException handler.
+                        // that exception is handled by the fallback below.
                         converted_char = Encoding.GetEncoding(charset).GetString(bmsg.ToByteArray());
                     }
-                    catch (System.IO.IOException ex)
+                    catch (Exception ex) when (ex is System.IO.IOException || ex is ArgumentException)
                     {
                         // The fallback widens each byte to a char, which is the same as Latin-1
                         // decoding.
@@ -177,6 +177,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // Reset before the first two reads so they carry no localization index; only the
             // charset read uses the value fetched here.
             this.prtLocalizationIndex = 0;
+            this.containsIndex = false;
             if ((idparam != null) && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
 
             {
