@@ -45,9 +45,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             RequestResult totalSizeRequestResult = requestResults[TOTAL_SIZE_REQUEST_RESULT_INDEX];
             RequestResult usedSizeRequestResult = requestResults[USED_SIZE_REQUEST_RESULT_INDEX];
 
-            // When only one of the two results is null, it gets past these checks and the
-            // subtraction then fails with a null reference.
-            if (totalSizeRequestResult == null && usedSizeRequestResult == null)
+            // When either of the two results is null, no value can be derived and an
+            // error result is returned.
+            if (totalSizeRequestResult == null || usedSizeRequestResult == null)
             {
                 return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
             }
