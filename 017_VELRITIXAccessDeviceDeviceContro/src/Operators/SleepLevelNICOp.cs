@@ -73,9 +73,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             try
             {
-                // Any non-null current value blocks the set.
+                // A current value that cannot be read blocks the set.
                 var nicSettingRequestResult = GetProperty(idparam);
-                if (nicSettingRequestResult != null && nicSettingRequestResult.StringValue != null)
+                if (nicSettingRequestResult == null || nicSettingRequestResult.StringValue == null)
                 {
                     return false;
                 }
