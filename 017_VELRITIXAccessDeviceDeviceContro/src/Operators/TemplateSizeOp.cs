@@ -38,7 +38,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				ContextData cx = null;
 
-				RequestResult req = this.sendMessage(ref cx, this.unitKey, AdaptorMessage.TypeSet, null, (Hashtable)idparam, this.target, null );
+				RequestResult req = this.sendMessage(ref cx, this.unitKey, this.deviceIndex, null, (Hashtable)idparam, this.target, null );
 				if ( null == req || false == req.isError() )
 				{
 					// Only the value 4 selects mm. Every other reply leaves isUnitInMM false.
