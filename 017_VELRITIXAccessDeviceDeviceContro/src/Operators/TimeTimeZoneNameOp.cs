@@ -153,7 +153,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             logger.LogDebug("TimeTimeZoneNameOp.TimezoneIndex(Value to SET): {TimezoneIndex}", timezoneIndex);
 
             // Check input
-            if (string.Empty.Equals(timezoneKey))
+            if (!timezoneKey.Equals(GetTimezoneName(timezoneIndex)))
             {
                 RequestResult result = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
                 return result;
