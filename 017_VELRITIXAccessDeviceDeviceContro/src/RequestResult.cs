@@ -227,7 +227,9 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				if (type >= VALUE_LIST)
 				{
-					return ((ArrayList)value_Renamed);
+					if (value_Renamed == null || value_Renamed is ArrayList)
+						return ((ArrayList)value_Renamed);
+					return ArrayList.Adapter((IList)value_Renamed);
 				}
 				return null;
 			}
