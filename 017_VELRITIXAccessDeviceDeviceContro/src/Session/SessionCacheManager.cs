@@ -107,17 +107,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         /// </returns>
         private SessionRecord UpdateExistedSession(string address, string token, EncodingType encode, uint retries = SessionRecord.LoginRetries)
         {
-            // The update changes the token in place on the existing TokenRecord, so CreationTime
-            // is not reset and the 30-second expiry still counts from the first creation.
-            SessionRecord session = this.GetSession(address);
-
-            session.UserToken.Access = token;
-            session.UserToken.EncodingType = encode;
+            // The update builds a fresh record with the new token and retries, so CreationTime
+            // is reset and the 30-second expiry counts from this update.
+            SessionRecord session = SessionRecord.CreateSession(token, encode, retries);
             
             lock (this._sessionSyncer)
             {
-                // Stores the same reference again; the entry for the address does not change
-                // identity.
+                // Replaces the entry for the address with the fresh record.
                 _sessionDict[address] = session;                
             }
 
@@ -169,9 +165,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
             {
                 // A null address makes ContainsKey throw; the catch below turns that into a logged
                 // error and an Empty result.
-                if (this.SessionExists(address))
+                lock (this._sessionSyncer)
                 {
-                    sessionRec = _sessionDict[address];
+                    if (this.SessionExists(address))
+                    {
+                        sessionRec = _sessionDict[address];
+                    }
                 }
             }
             catch (Exception ex)
@@ -228,7 +227,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         {
             // Iterates a snapshot of the keys because DestroySession removes entries during the
             // loop.
-            foreach (var ipAddress in this._sessionDict.Keys.ToList())
+            foreach (var ipAddress in this.GetAddresses())
             {
                 if (!this.SessionExists(ipAddress))
                 {
@@ -259,8 +258,23 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         /// <returns><c>true</c> if session exists and otherwise  - <c>false</c></returns>
         public bool SessionExists(string address)
         {
-            bool exists = _sessionDict.ContainsKey(address);
+            bool exists;
+            lock (this._sessionSyncer)
+            {
+                exists = _sessionDict.ContainsKey(address);
+            }
             return exists;
+        }
+
+        /// <summary>
+        /// A snapshot of the cached addresses, taken under the lock.
+        /// </summary>
+        private List<string> GetAddresses()
+        {
+            lock (this._sessionSyncer)
+            {
+                return this._sessionDict.Keys.ToList();
+            }
         }
 
         /// <summary>
@@ -305,7 +319,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         public void RefreshCache()
         {
             // Iterates a snapshot of the keys, since expired entries are removed inside the loop.
-            foreach (var ipAddress in this._sessionDict.Keys.ToList())
+            foreach (var ipAddress in this.GetAddresses())
             {
                 SessionRecord session = this.GetSession(ipAddress);
                 if (session.Equals(SessionRecord.Empty))
@@ -329,7 +343,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         {
             // Expired sessions are closed here but left in the cache, so a later call fires their
             // Logout handlers again.
-            foreach (var ipAddress in this._sessionDict.Keys.ToList())
+            foreach (var ipAddress in this.GetAddresses())
             {
                 if (!this.SessionExists(ipAddress))
                 {
