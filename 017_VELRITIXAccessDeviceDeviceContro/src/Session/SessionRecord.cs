@@ -202,7 +202,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
         /// </summary>
         public override string ToString()
         {
-            return $"UserName = {(UserName != null ? UserName : "<null>")}; UserPassword = {(UserPassword != null ? UserPassword : "<null>")}; UserToken = {(UserToken != null ? UserToken.ToString() : "<null>")}; RetriesCount = {RetriesCount}; CreationTime = {CreationTime}; TimeToLive = {TimeToLive};";
+            return $"UserName = {(UserName != null ? UserName : "<null>")}; UserPassword = {(UserPassword != null ? "***" : "<null>")}; UserToken = {(UserToken != null ? UserToken.ToString() : "<null>")}; RetriesCount = {RetriesCount}; CreationTime = {CreationTime}; TimeToLive = {TimeToLive};";
         }
         #endregion
     }
