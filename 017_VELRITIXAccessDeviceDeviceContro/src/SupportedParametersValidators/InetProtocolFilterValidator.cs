@@ -100,7 +100,7 @@ namespace VELRITIX.AccessDevice.DeviceController.SupportedParametersValidators
                 bool validXjmfTls = this.ValidPortList.Contains(InetProtocolFilterValidator.XJMF_TLS);
                 bool validWsd = this.ValidPortList.Contains(InetProtocolFilterValidator.WSD);
 
-                if (value is IPv4Filter)
+                if (value is IEnumerable<IPv4Filter>)
                 {
                     foreach (IPv4Filter ipProtocol in ips)
                     {
@@ -137,7 +137,7 @@ namespace VELRITIX.AccessDevice.DeviceController.SupportedParametersValidators
                         break;
                     }
                 }
-                else if (value is IPv6Filter)
+                else if (value is IEnumerable<IPv6Filter>)
                 {
                     foreach (IPv6Filter ipProtocol in ips)
                     {
