@@ -735,6 +735,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
 
                 retVal = retVal && ((this.AES_GMAC_256 == null || ike2.AES_GMAC_256 == null || this.AES_GMAC_256.Value == ike2.AES_GMAC_256.Value));
 
+                retVal = retVal && (this.ProtocolMode == "AH" || (this.NONE == null || ike2.NONE == null || this.NONE.Value == ike2.NONE.Value));
+
                 // LifetimeMeasurement is compared in its own right here, even though it also gates
                 // the session data size check above.
                 retVal = retVal && (this.LifetimeMeasurement == null || ike2.LifetimeMeasurement == null || this.LifetimeMeasurement == ike2.LifetimeMeasurement);
