@@ -1,6 +1,7 @@
 using OBROVIK.Utility.Common.Log;
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Xml;
 using System.Xml.Linq;
 using Microsoft.Extensions.Logging;
@@ -191,6 +192,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
         public bool CompareIPv6Logic(string pv_ipv6,string dv_ipv6) {
             if (pv_ipv6.Equals(dv_ipv6))
                 return true;
+            string pv_orig = pv_ipv6;
 
             // Worked example: "fe80:0000:0000:0001" becomes "fe80:::1". Each of the first three
             // zero groups adds a bare ":".
@@ -240,7 +242,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
             string[] addrSplit = pv_ipv6.Split(_splitIPv6Char);
             if (ipaddrSplit.Length == 8)
             {
-                return true;
+                return IPAddress.TryParse(dv_ipv6, out IPAddress dvAddr) && IPAddress.TryParse(pv_orig, out IPAddress pvAddr) && dvAddr.Equals(pvAddr);
             }
             else
             {
@@ -260,14 +262,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
                     }
                     int ipaddrOmit = 0;
                     int addrOmit = 0;
-                    // This loop has no bounds check. If dv ends in empty or "0" groups, it can
-                    // index past the end and throw IndexOutOfRangeException.
-                    while (ipaddrSplit[ipaddrStart] == "" || ipaddrSplit[ipaddrStart] == "0")
+                    // Both loops stop at the end of their group arrays.
+                    while (ipaddrStart < ipaddrSplit.Length && (ipaddrSplit[ipaddrStart] == "" || ipaddrSplit[ipaddrStart] == "0"))
                     {
                         ipaddrOmit++;
                         ipaddrStart++;
                     }
-                    while (addrSplit[addrStart] == "")
+                    while (addrStart < addrSplit.Length && addrSplit[addrStart] == "")
                     {
                         addrOmit++;
                         addrStart++;
