@@ -136,9 +136,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
                     || secondPOP3User.UserRevocationMode == firstPOP3User.UserRevocationMode)
                     && (secondPOP3User.CertificateSigning == null
                     || secondPOP3User.CertificateSigning.Count == 0
-                    || CompareList(
+                    || (firstPOP3User.CertificateSigning != null
+                    && CompareList(
                     secondPOP3User.CertificateSigning,
-                    firstPOP3User.CertificateSigning)))
+                    firstPOP3User.CertificateSigning))))
                 {
                     result = true;
                 }
