@@ -49,7 +49,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
         protected override void Init()
         {
             savePropertiesNames.Add("Cassette");
-            savePropertiesNames.Add("PaperConfirmation");
+            savePropertiesNames.Add("Paperconfirmation");
         }
     }
 
