@@ -18,15 +18,35 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
         /// <returns>return true if Proxy account is successfully compared</returns>
         public static bool Compare(IList firstCollection, IList secondCollection)
         {
-            // Only the first element of the second collection is checked, through Contains, which
-            // uses ProxyAccount.Equals. The second collection must be non-null and non-empty, or
-            // indexing throws. Every other element is ignored.
+            // Elements are matched through Contains, which uses ProxyAccount.Equals. The second
+            // collection must be non-null and non-empty, or indexing throws.
             if (!firstCollection.Contains(secondCollection[0]))
             {
                 return false;
             }
 
-            // A true result doesn't mean the collections hold the same accounts.
+            if (firstCollection.Count != secondCollection.Count)
+            {
+                return false;
+            }
+
+            foreach (object account in secondCollection)
+            {
+                if (!firstCollection.Contains(account))
+                {
+                    return false;
+                }
+            }
+
+            foreach (object account in firstCollection)
+            {
+                if (!secondCollection.Contains(account))
+                {
+                    return false;
+                }
+            }
+
+            // A true result means both collections hold the same accounts.
             return true;
         }
     }
