@@ -196,10 +196,9 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				optionFlagTable = loadFlagGroup(mname);
 			}
-			// The requested options are normalized with insertFirst true, while the pattern keys
-			// were built with false. Only the order of the feeder entries can differ between the
-			// two.
-			System.Collections.ArrayList temp = ParseFlagGroupXmlHandler.sortOptionList(optionList, true);
+			// The requested options are normalized with insertFirst false, as the pattern keys
+			// were, so the feeder entries keep the same order in both.
+			System.Collections.ArrayList temp = ParseFlagGroupXmlHandler.sortOptionList(optionList, false);
 			{
 				foreach (System.Collections.ArrayList key in optionFlagTable.Keys)
 				{
