@@ -60,12 +60,25 @@ namespace OBROVIK.Service.Notifications.Services
 
             // Tasks are scheduled before the template is stored, so the ids returned by the task
             // manager are saved with the template.
-            foreach (var task in template.Tasks)
+            var scheduledTasks = new List<DeviceNotificationTask>();
+            try
             {
-                var taskRequest = BuildScheduleTaskRequest(template, task);
-                // This overwrites any Id the caller supplied. It means a template passed in from
-                // an update gets fresh task ids rather than reusing the old ones.
-                task.Id = await this._taskManagerClient.ScheduleTask(taskRequest);
+                foreach (var task in template.Tasks)
+                {
+                    var taskRequest = BuildScheduleTaskRequest(template, task);
+                    // This overwrites any Id the caller supplied. It means a template passed in from
+                    // an update gets fresh task ids rather than reusing the old ones.
+                    task.Id = await this._taskManagerClient.ScheduleTask(taskRequest);
+                    scheduledTasks.Add(task);
+                }
+            }
+            catch (Exception)
+            {
+                if (scheduledTasks.Count > 0)
+                {
+                    await this._taskManagerClient.DeleteTasks(scheduledTasks.Select(t => t.Id));
+                }
+                throw;
             }
 
             try
