@@ -164,6 +164,7 @@ namespace VELRITIX.Service.DeviceRegistration.Controllers
                 
                 if (request.ModifyTask)
                 {
+                    deviceRegistrationService.FillPasswords(request.TaskId, request.RegistrationSettings, OperationType.DeviceUnregistration);
                     var _scheduleTaskRequest = deviceRegistrationService.Convert (request, deviceIds, TaskType.RegisterDevices, OperationType.DeviceUnregistration, RequestUserService.GetUserLogin(HttpContext.User));
                     return await ModifyTask (_scheduleTaskRequest, request.TaskId);
                 } else
@@ -197,6 +198,7 @@ namespace VELRITIX.Service.DeviceRegistration.Controllers
             {
                 if (request.ModifyTask)
                 {
+                    deviceRegistrationService.FillPasswords(request.TaskId, request.RegistrationSettings, OperationType.DeviceUnregistration);
                     var _scheduleTaskRequest = deviceRegistrationService.Convert(request, viewId, TaskType.RegisterDevices, OperationType.DeviceUnregistration, RequestUserService.GetUserLogin(HttpContext.User));
                     return await ModifyTask(_scheduleTaskRequest, request.TaskId);
                 }
