@@ -156,10 +156,10 @@ namespace VELRITIX.Service.DeviceRegistration.Services
                             info.Password = encryptor.Decrypt(taskRegDevice.Password);
                         }
 
-                        if (info.Proxy != null && !info.Proxy.PasswordChanged)
+                        if (info.Proxy != null && !info.Proxy.PasswordChanged && taskRegDevice.Proxy != null)
                         {
-                            // Assumes the stored task also had a proxy; a stored definition
-                            // without one makes this line throw.
+                            // A stored definition without a proxy has no proxy password to
+                            // restore.
                             info.Proxy.Password = encryptor.Decrypt(taskRegDevice.Proxy.Password);
                         }
                     }
