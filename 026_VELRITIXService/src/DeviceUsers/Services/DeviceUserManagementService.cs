@@ -144,8 +144,9 @@ namespace VELRITIX.Service.DeviceUsers.Services
                 // RX box on a device without fax memory reception, or cloud access while cloud
                 // access mode is off, falls back to "Use device setting" where the model supports
                 // it, otherwise to the device's own default screen.
-                if ((!information.Constrains.SupportFaxMemoryReception && userData.DefaultScreen.Equals(FaxMemoryReceptionBox))
-                    || !information.Constrains.IsCloudAccessModeOn && userData.DefaultScreen.Equals(CloudAccess))
+                if (information.Constrains != null
+                    && ((!information.Constrains.SupportFaxMemoryReception && userData.DefaultScreen.Equals(FaxMemoryReceptionBox))
+                    || !information.Constrains.IsCloudAccessModeOn && userData.DefaultScreen.Equals(CloudAccess)))
                 {
                     userData.DefaultScreen = information.Constrains.IsDefaultScreenUseDeviceSettingSupported
                         ? DeviceUserDefaultScreenUseDeviceSetting
