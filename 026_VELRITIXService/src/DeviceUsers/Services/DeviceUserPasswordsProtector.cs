@@ -110,7 +110,7 @@ namespace VELRITIX.Service.DeviceUsers.Services
 
         private void _FillSimpleLoginPasswords(IEnumerable<SimpleLoginValue> values, IEnumerable<SimpleLoginValue> valuesWithPasswords)
         {
-            if (values == null)
+            if (values == null || valuesWithPasswords == null)
                 return;
 
             foreach (var value in values)
@@ -128,17 +128,20 @@ namespace VELRITIX.Service.DeviceUsers.Services
 
         private void _FillUserPasswords(IEnumerable<DeviceUser> users, IEnumerable<DeviceUser> usersWithPasswords)
         {
-            if (users == null)
+            if (users == null || usersWithPasswords == null)
                 return;
 
             foreach (var user in users)
             {
-                if (user.UserPassword == null)
+                if (user.UserPassword == null || user.OAuth2Password == null)
                 {
                     var userWithPasswords = usersWithPasswords.FirstOrDefault(u => u.UserLogin == user.UserLogin);
                     if (userWithPasswords != null)
                     {
-                        user.UserPassword = userWithPasswords.UserPassword;
+                        if (user.UserPassword == null)
+                            user.UserPassword = userWithPasswords.UserPassword;
+                        if (user.OAuth2Password == null)
+                            user.OAuth2Password = userWithPasswords.OAuth2Password;
                     }
                 }
             }
