@@ -19,7 +19,7 @@ namespace MediaCatalog.Startup
     /// </summary>
     internal sealed class MediaCatalogImporter
     {
-        private readonly ILogger<MediaCatalogService> logger;
+        private readonly ILogger<MediaCatalogService> logger = IoC.Instance().GetLazy<ILogger<MediaCatalogService>>().Value;
 
         /// <summary>
         /// The storage is resolved through the container on first access of FileStorage, not when
