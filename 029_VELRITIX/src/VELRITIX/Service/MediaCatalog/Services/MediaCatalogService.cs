@@ -457,6 +457,11 @@ namespace VELRITIX.Service.MediaCatalog.Services
                     }
                 }
 
+                foreach (var fs in fileList.Values)
+                {
+                    fs.Dispose();
+                }
+
                 // The writer has been disposed at this point, so the archive is complete. The
                 // stream is rewound so the caller reads from the start.
                 ms.Position = 0;
