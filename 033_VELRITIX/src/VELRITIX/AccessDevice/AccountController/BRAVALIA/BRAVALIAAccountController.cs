@@ -524,7 +524,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 						{
 							request.account_management.media_counter_setting[num].paper_size = (ACCOUNT_PAPER_SIZE_TYPE)Enum.Parse(request.account_management.media_counter_setting[num].paper_size.GetType(), mediaNameItem.ToString());
 						}
-						else if (getResponse1.account_management.media_counter_setting != null)
+						else if ((getResponse1.account_management.media_counter_setting != null) && (num < getResponse1.account_management.media_counter_setting.Length))
 						{
 							// Otherwise the slot copies the size the device currently holds at the
 							// same index.
@@ -1788,7 +1788,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 			// constructors' defaults.
 			accountsValue.BalItemValue = new AccountsBalanceItemValue(accountsValue.AccountIndex);
 			accountsValue.BalLimitValue = new AccountsBalanceLimitValue(accountsValue.AccountIndex);
-			foreach (RESTRICTION_SETTING_ENTRY entry in getobject.limit.limit_setting)
+			foreach (RESTRICTION_SETTING_ENTRY entry in (getobject.limit != null ? getobject.limit.limit_setting : new RESTRICTION_SETTING_ENTRY[0]))
 			{
 				switch (entry.kind)
 				{
