@@ -327,6 +327,7 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
                     if (account.BalLimitValue != null)
                     {
                         if (accountModel.DeviceGeneration.Equals(AccountModel.DeviceGenerations.WC3) ||
+                                accountModel.DeviceGeneration.Equals(AccountModel.DeviceGenerations.GDI3) ||
                                 accountModel.DeviceGeneration.Equals(AccountModel.DeviceGenerations.WC4))
                         {
                             if (!SetAccountBalanceLimit(account.BalLimitValue, account.AccountIndex))
@@ -1234,7 +1235,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
             {
                 // SF returns the caption as raw bytes, decoded with the platform default encoding.
                 // The retry below reads through the string path instead.
-                result = Encoding.Default.GetString(SendGetBytesMessage(CAPTION, index));
+                byte[] captionBytes = SendGetBytesMessage(CAPTION, index);
+                result = captionBytes == null ? null : Encoding.Default.GetString(captionBytes);
             }
             else
             {
@@ -1330,7 +1332,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
 
             if (accountModel.DeviceGeneration == AccountModel.DeviceGenerations.SF)
             {
-                result = Encoding.Default.GetString(SendGetBytesMessage(SUB_CAPTION, index));
+                byte[] subCaptionBytes = SendGetBytesMessage(SUB_CAPTION, index);
+                result = subCaptionBytes == null ? null : Encoding.Default.GetString(subCaptionBytes);
             }
             else
             {
@@ -3017,7 +3020,7 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
                     {
                         BitConverter.GetBytes(-1).CopyTo(att, i * 4);
                     }
-                    for (int i = 0; i < num - 1; i++)
+                    for (int i = 0; i < num; i++)
                     {
                         ID = 0;
                         ID = BitConverter.ToUInt32(IDdata, i * 4);
