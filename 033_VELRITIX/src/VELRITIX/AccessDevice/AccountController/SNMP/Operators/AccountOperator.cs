@@ -220,9 +220,9 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
             string oid = mibDictionary[ENTRY_ACCOUNT_NUM_I];
 
             LogWriter.LogDebug("GetAccountCount() called...");
-            // The entry count is fetched before security mode is changed, so the value returned is
-            // the one read while the mode could still be 1.
-            SnmpData data = GetSnmpAdaptor().SendGet( (SnmpTarget)target, oid );
+            // The entry count is fetched after security mode is changed, so the read is not
+            // restricted by mode 1.
+            SnmpData data;
 
             bool pedestalAcc = false;
             // Only set when the lock was actually lifted, so the finally block puts security mode
@@ -244,6 +244,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
                     SendSetMessage(SECURITY_LOCK_I, System.Text.Encoding.ASCII.GetBytes(
                         mParent.adaptorParams.AdaptorLoginParams.AccountAdministrationCode));
                 }
+
+                data = GetSnmpAdaptor().SendGet( (SnmpTarget)target, oid );
 
                 if (data.ErrorStatus == 0)
                 {
@@ -531,9 +533,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
             if (data.ErrorStatus == 0)
             {
                 UTF8Encoding encoding = new UTF8Encoding();
-                // A value that is null or has no octets is skipped, not added as a placeholder.
-                // The result can then be shorter than keys, and positions no longer match keys
-                // past the first gap.
+                // A value that is null or has no octets is added as an empty placeholder, so
+                // positions in the result match keys.
                 for (int i = 0; i < keys.Count; i++)
                 {
                     SnmpValue val = data.ToValue(i);
@@ -556,6 +557,10 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
                                 resultList.Add(str);
                             }
                         }
+                    }
+                    if (resultList.Count == i)
+                    {
+                        resultList.Add(string.Empty);
                     }
                 }
             }
