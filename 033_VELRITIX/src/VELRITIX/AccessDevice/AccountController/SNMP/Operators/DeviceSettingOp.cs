@@ -207,9 +207,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
 				}
 				
 					
-				// This condition tests MediaSize, not MediaType, so MediaType is written only when
-				// MediaSize is non-empty.
-				if ((value.MediaSize != null) && (value.MediaSize.Count > 0) && (handlerResult.IsMFP))
+				// An empty list skips the write; SetMediaType's false return is not checked here.
+				if ((value.MediaType != null) && (value.MediaType.Count > 0) && (handlerResult.IsMFP))
 				{
 					SetMediaType(value.MediaType);
 				}
@@ -708,9 +707,8 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
 				{
 					break;
 				}//end of if
-				// Unlike the size lookup, there is no range check; an index past Media_Type
-				// throws.
-				if (iResult == 0)
+				// As in the size lookup, indexes outside the model table fall back to entry 0.
+				if ((iResult == 0) || (handlerResult.Media_Type.Count <= iResult))
 				{
 					mediaTypeIndex.Add(handlerResult.Media_Type[0]);
 				}
