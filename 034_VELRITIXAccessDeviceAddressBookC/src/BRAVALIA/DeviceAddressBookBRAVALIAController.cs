@@ -943,7 +943,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
                             if (person.Id < 0)
                             {
                                 // Shares the pool and cursor with SubmitCasheAddGroups, so
-                                // contacts continue from where the group numbers stopped.
+                                // groups continue from where the contact numbers stopped.
                                 person.Id = this._unusedIndexes[this._unusedIndexPosition++];
                             }
                             PERSONAL_ADDRESS_ENTRY entry = GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(person, false);
@@ -1891,8 +1891,8 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
             this._unusedIndexPosition = 0;
             // Adds run before edits, edits before removes, and one-touch keys run last. This order
             // also sets what the device sees when two of these touch the same number.
-            SubmitCasheAddGroups();
             SubmitCasheAddPersons();
+            SubmitCasheAddGroups();
             SubmitCasheEditGroups();
             SubmitCasheEditPersons();
             SubmitCasheRemoveGroups();
@@ -3057,7 +3057,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.BRAVALIA
         public List<int> GetContactIds()
         {
             List<int> ids = new List<int>();
-            int count = GetPersonalRecordsCount();
+            int count = this._contacts.Length;
             for (int index = 1; index <= count; index++)
             {
                 int id = GetPersonalTOCRecord(index).Id;
