@@ -740,7 +740,12 @@ namespace VELRITIX.AccessDevice.AddressBookController
 				{
 					if (this.CheckSecurity())
 					{
-						this.addrBook.SetGroupAddress(group);
+						if (!this.addrBook.SetGroupAddress(group))
+						{
+							throw new AddressBookControllerException(
+								"Error editing group. Unexpected response from the device.",
+								OperationStatusInfo.Failed);
+						}
 					}
 					else
 					{

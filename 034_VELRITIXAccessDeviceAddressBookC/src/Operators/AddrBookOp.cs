@@ -295,18 +295,18 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
 
                 for (int i = 1; i <= count; i++)
                 {
-                    // The recalculated index is not used. The OIDs below are built from the raw
-                    // sequence number i.
+                    // The OIDs below are built from the in-page index returned for the sequence
+                    // number i.
                     int num = recalculateContactIndex(i);
 
                     // FTP password
-                    if (!SendSetMessage(OID_kmAddrFTPLoginPasswd(i), "1"))
+                    if (!SendSetMessage(OID_kmAddrFTPLoginPasswd(num), "1"))
                     {
                         error++;
                     }
 
                     // SMB password
-                    if (!SendSetMessage(OID_kmAddrSMBLoginPasswd(i), "1"))
+                    if (!SendSetMessage(OID_kmAddrSMBLoginPasswd(num), "1"))
                     {
                         error++;
                     }
@@ -763,8 +763,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
         }
 
         /// <summary>
-        /// SetGroupByIndex's result is ignored, so this always returns true when the group is
-        /// known.
+        /// Returns SetGroupByIndex's result when the group is known.
         /// </summary>
         public bool SetGroupAddress(GroupAddressValue ag)
         {
@@ -772,8 +771,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
             {
                 Log.LogTrace("AddrBookOp.SetGroupAddress(): Try to set group by index {0}", dictGroupIndexes[ag.Id]);
                 Log.LogTrace("AddrBookOp.SetGroupAddress(): Person contact to set:", ag);
-                SetGroupByIndex(dictGroupIndexes[ag.Id], ag);
-                return true;
+                return SetGroupByIndex(dictGroupIndexes[ag.Id], ag);
             }
             Log.LogTrace("AddrBookOp.SetGroupAddress(): Cannot find group to set by ID {0}", ag.Id);
             throw new AddressBookControllerException(
@@ -821,8 +819,8 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
                 dictGroupIndexes.Add(id, index);
                 Log.LogTrace("AddrBookOp.AddGroupAddress(): Try to set other settings to newly created record...");
                 Log.LogTrace("AddrBookOp.AddGroupAddress(): Group record to set:", ag);
-                // On WC1 the final result comes from SetGroupAddress, which always returns true.
-                // Member write failures are therefore not reported here.
+                // On WC1 the final result comes from SetGroupAddress, which reports name and
+                // member write failures.
                 result = SetGroupAddress(ag);
             }
             else  //WC2/WC3/GDI2/GDI3
@@ -2603,11 +2601,13 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
                 // dropped. With a 100-byte buffer, 250 bytes go out as 100, 100 and 50, and the
                 // last block is zero-padded. If m_ByteArrayLength is 0, the inner loop copies
                 // nothing while np still advances.
+                int usedBlocks = 1;
                 if (temp_vals3.Length > m_ByteArrayLength && Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.WC1 && Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.GDI2
                     && Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.GDI3)
                 {
                     for (int i = 0, np = 1; i < temp_vals3.Length && np <= 4; np++)
                     {
+                        usedBlocks = np;
                         byte[] temp_vals3_p = new byte[m_ByteArrayLength];
                         for (int j = 0; j < m_ByteArrayLength && i < temp_vals3.Length; j++, i++)
                         {
@@ -2619,6 +2619,17 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
                 }
                 else
                     res &= SendSetMessage(OID_kmAddrGrpMbrFaxId(index), temp_vals3);
+                // On WC2/WC3, later blocks that still hold members are zeroed.
+                if (Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.WC1 && Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.GDI2
+                    && Parent.GetDeviceGeneration() != AddressBookModel.DeviceGenerations.GDI3)
+                {
+                    for (int np = usedBlocks + 1; np <= 4; np++)
+                    {
+                        byte[] oldBlock = SendGetBytesMessage(OID_kmAddrGrpMbrFaxId(index, np));
+                        if (oldBlock != null && Array.Exists(oldBlock, b => b != 0))
+                            res &= SendSetMessage(OID_kmAddrGrpMbrFaxId(index, np), new byte[oldBlock.Length]);
+                    }
+                }
             }
 
             if (isIFaxSupported && SendCheckGetMessage(OID_kmAddrGrpMbrIFaxId(index)))
