@@ -160,7 +160,7 @@ namespace VELRITIX.AccessDevice.AddressBookController.Operators
                 result = outData.Length != 0 && SendSetMessage(OID_kmAddrSecurityLock, outData);
                 if (!result)
                 {
-                    outData = GenerateSecurityMessageExt(credentials, false);
+                    outData = GenerateSecurityMessageExt(credentials, true);
                     result = SendSetMessage(OID_kmAddrSecurityLockExt, outData);
                 }
             }
