@@ -56,6 +56,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 var result = new GroupOperationResultDescription(OperationType.DeleteIndvOneTouchKey);
                 foreach (var pair in _resultsToDeleteDictionary)
                 {
+                    var batchResults = new List<OperationResultDescription>();
                     try
                     {
                         while (pair.Value.Count > 0)
@@ -70,6 +71,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
 
                             var tempDictionary = new Dictionary<int, OperationResultDescription>(pairsCountPerOperationConst);
+                            batchResults.Clear();
                             var itemsToSubmit = new List<IndvOneTouchKeyValue>(pairsCountPerOperationConst);
                             // Each pass takes at most pairsCountPerOperationConst keys out of the
                             // cached list, so the while loop ends once the list is drained; for
@@ -82,6 +84,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 var taskResult = new OperationResultDescription(item.Id, item.DisplayName, OperationResult.OK, string.Empty);
                                 result.Results.Add(taskResult);
                                 tempDictionary.Add(item.Id, taskResult);
+                                batchResults.Add(taskResult);
                                 ids.Add(item.Id);
                             }
 
@@ -142,10 +145,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                         $"Exception caught:");
                         Exception exception = ConvertException(e);
-                        // This marks every result collected so far in the group, including keys of
-                        // earlier individuals and earlier batches that had already succeeded, not
-                        // only the batch that failed.
-                        foreach (var operationResult in result.Results)
+                        // This marks only the results of the batch that was being submitted when
+                        // the exception occurred.
+                        foreach (var operationResult in batchResults)
                         {
                             operationResult.SetException(exception);
                         }
