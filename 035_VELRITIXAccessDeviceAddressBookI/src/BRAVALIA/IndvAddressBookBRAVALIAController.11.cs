@@ -92,8 +92,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             try
             {
-                // Signs in a second time; the token this returns replaces the one from
-                // InitInternal on cz.
+                // Ends the session from InitInternal, then signs in a second time; the token
+                // this returns replaces the one from InitInternal on cz.
+                LogoutUser();
                 LoginUser();
 
                 return this.GetUsersCountNoLogin();
