@@ -36,9 +36,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 countTemp = dp[indvID].Length;
             }
-            // Only this user's device entries are counted, but the queued additions and the
-            // removals for every user still enter the sum.
-            int count = countTemp + this.dd.Count - this.dl.Sum(kv => kv.Value.Count);
+            // Only this user's device entries, queued additions and queued removals are counted.
+            int count = countTemp + this.dd.Count(p => p.IndvID == indvID.ToString()) - (this.dl.ContainsKey(indvID) ? this.dl[indvID].Count : 0);
 
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCountbyID(): Started");
             this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", countTemp, this.dd.Count, this.dk.Count, count);
