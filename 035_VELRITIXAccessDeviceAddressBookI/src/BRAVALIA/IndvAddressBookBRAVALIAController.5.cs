@@ -239,8 +239,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
 
                             // Results are reported for each batch. When a batch fails, its results
-                            // get the exception in the catch below, but CheckResult is not called
-                            // for that batch.
+                            // get the exception in the catch below and are reported there.
                             this.CheckResult(operationResult);
                         }
                         catch (Exception ex)
@@ -251,6 +250,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             {
                                 opRes.SetException(ex1);
                             }
+
+                            this.CheckResult(operationResult);
                         }
                     }
 
