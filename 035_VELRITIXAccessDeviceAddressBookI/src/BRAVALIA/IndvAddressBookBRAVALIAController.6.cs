@@ -138,6 +138,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 				foreach (var pair in dl)
 				{
+					var batchResults = new List<OperationResultDescription>();
 					try
 					{
 						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): departmentId = {0}, cacheRemoveIndvPersons.Count = {1}, maxRemoveContactsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveContactsAtATime);
@@ -150,6 +151,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 								break;
 							}
 							var mapIdToResult = new Dictionary<int, OperationResultDescription>(maxAddGroupsAtATime);
+							batchResults = new List<OperationResultDescription>();
 
 							List<IndvPersonalAddressValue> iavs;
 							List<int> idsToRemove;
@@ -162,6 +164,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 								{
 									OperationResultDescription resultOfRemoveGroup = new OperationResultDescription(aav.Id, aav.DisplayName, OperationResult.OK, string.Empty);
 									resultOfGroup.Results.Add(resultOfRemoveGroup);
+									batchResults.Add(resultOfRemoveGroup);
 									// The device id is built from the department key together with
 									// the contact id. The same contact id in two departments
 									// therefore maps to different device ids.
@@ -218,10 +221,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					{
 						A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Exception caught:", ex);
 						Exception wrappedException = A(ex);
-						// resultOfGroup is shared across all departments, so an exception here
-						// also overwrites results already reported OK for earlier departments and
-						// batches.
-						foreach (var result in resultOfGroup.Results)
+						// resultOfGroup is shared across all departments, so only the results of
+						// the current batch are marked failed here.
+						foreach (var result in batchResults)
 						{
 							result.SetException(wrappedException);
 						}
@@ -253,6 +255,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 				foreach (var pair in dm)
 				{
+					var batchResults = new List<OperationResultDescription>();
 					try
 					{
 						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): individual id = {0}, cacheRemoveIndvGroups.Count = {1}, maxRemoveGroupsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveGroupsAtATime);
@@ -265,6 +268,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 								break;
 							}
 							var mapIdToResult = new Dictionary<int, OperationResultDescription>(maxAddGroupsAtATime);
+							batchResults = new List<OperationResultDescription>();
 
 							List<IndvGroupAddressValue> iavs;
 							List<int> idsToRemove;
@@ -277,6 +281,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 							    {
 							        OperationResultDescription resultOfRemoveGroup = new OperationResultDescription(aav.Id, aav.DisplayName, OperationResult.OK, "");
 							        resultOfGroup.Results.Add(resultOfRemoveGroup);
+							        batchResults.Add(resultOfRemoveGroup);
 							        int devID = ConvertID(pair.Key, aav.Id);
 							        mapIdToResult.Add(devID, resultOfRemoveGroup);
                                     idsToRemove.Add(devID);
@@ -328,7 +333,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					{
 						A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Exception caught:", ex);
 						Exception wrappedException = A(ex);
-						foreach (var result in resultOfGroup.Results)
+						foreach (var result in batchResults)
 						{
 							result.SetException(wrappedException);
 						}
