@@ -58,10 +58,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         int fromDevice = 0;
         if (ep.ContainsKey(indvID))
             fromDevice = ep[indvID].Length;
-        // er.Count counts every queued add for all residents, and es.Count counts the residents
-        // that have queued removals, not the keys. For example, 5 keys on the device, 2 queued
-        // adds and removals queued for one resident give 5 + 2 - 1 = 6.
-        int count = fromDevice + er.Count - es.Count;
+        // Only the queued adds and the queued key removals of this resident are counted.
+        int count = fromDevice + er.Count(k => k.IndvID == indvID) - (es.ContainsKey(indvID) ? es[indvID].Count : 0);
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): Started");
         GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, er.Count, es.Count, count);
         return count;
@@ -292,6 +290,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         {
                             result4.SetException(exception);
                         }
+                        SubmitSubOperation(description);
                     }
                 }
 
@@ -348,10 +347,12 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
 
             foreach (var kvPair in dictionary)
             {
+                int batchStart = description.Results.Count();
                 try
                 {
                     while (kvPair.Value.Count > 0)
                     {
+                        batchStart = description.Results.Count();
                         if (dy)
                         {
                             GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Cancelled");
@@ -417,7 +418,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                 {
                     GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex5);
                     Exception exception = CreateException(ex5);
-                    foreach (OperationResultDescription result in description.Results)
+                    foreach (OperationResultDescription result in description.Results.Skip(batchStart))
                     {
                         result.SetException(exception);
                     }
@@ -435,8 +436,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     }
 
     /// <summary>
-    /// Queues a removal under the key's resident. The count projection counts each resident in this
-    /// map once, whatever number of keys it holds.
+    /// Queues a removal under the key's resident. The count projection counts each key queued for
+    /// that resident.
     /// </summary>
     public void RemoveIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
     {
