@@ -10,10 +10,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.IndvExceptions
         }
 
         /// <summary>
-        /// statusInfo is accepted but not passed to the base, so the status is lost.
+        /// statusInfo is passed to the base, so the status is kept.
         /// </summary>
         public IndvAddressBookAuthenticationException(string message, OperationStatusInfo statusInfo)
-            : base(message)
+            : base(message, statusInfo)
         {
         }
     }
