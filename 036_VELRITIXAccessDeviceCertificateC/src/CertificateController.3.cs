@@ -73,6 +73,10 @@ namespace VELRITIX.AccessDevice.CertificateController
                 {
                     return false;
                 }
+                if (e.Message == "Connection error")
+                {
+                    throw new ProtocolViolationException();
+                }
                 throw;
             }
             catch (Exception e)
