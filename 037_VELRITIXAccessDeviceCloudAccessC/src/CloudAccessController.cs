@@ -92,6 +92,7 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
 
             IEventManager eventManager = EventManagerFactory.GetEventManager();
             List<CloudAccessObj> retList = new List<CloudAccessObj>();
+            int? enumerationHandle = null;
 
             try {
                 // A login also happens in the constructor. Each operation logs in again because
@@ -119,11 +120,13 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
                 // This handle ties the list requests below to the enumeration the device just
                 // created. The same value must be passed to the destroy request.
                 int acEnumaration = (int)getCloudListEnum.enumeration;
+                enumerationHandle = acEnumaration;
 
                 int retry = 0;
                 cloudAccess.get_cloud_access_account_information_listResponse resp = new cloudAccess.get_cloud_access_account_information_listResponse();
                 cloudAccess.RESULT_CODE_TYPE resultCode = cloudAccess.RESULT_CODE_TYPE.UNKNOWN;
-                // Poll until the device reports the last record. Each pass sleeps one second, and
+                List<cloudAccess.CLOUD_ACCESS_ACCOUNT_ENTRY> allEntries = new List<cloudAccess.CLOUD_ACCESS_ACCOUNT_ENTRY>();
+                // Poll until the device reports the last record or no records. Each pass sleeps one second, and
                 // on the tenth pass the method throws, so it makes at most ten requests and waits
                 // about ten seconds. A null response keeps the previous result code, so it counts
                 // as a retry and does not end the loop.
@@ -131,6 +134,9 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
                     resp = GetCloudAccessConnectionList(acEnumaration);
                     if(resp != null) {
                         resultCode = resp.result;
+                        if(resp.cloud_access_account_information != null) {
+                            allEntries.AddRange(resp.cloud_access_account_information);
+                        }
                         
                     }
                     System.Threading.Thread.Sleep(1000);
@@ -139,22 +145,16 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
                     if(retry == 10) {
                         throw new DeviceControllerException("UNEXPECTED_RESPONSE");
                     }
-                } while(resultCode != cloudAccess.RESULT_CODE_TYPE.SUCCESS_LAST_RECORD);
+                } while(resultCode != cloudAccess.RESULT_CODE_TYPE.SUCCESS_LAST_RECORD &&
+                    resultCode != cloudAccess.RESULT_CODE_TYPE.SUCCESS_NO_RECORDS);
 
-                // Only the entries from the final response are turned into objects. Entries
-                // returned by earlier passes of the loop are discarded.
-                if(resp.cloud_access_account_information != null) {
-                    foreach(cloudAccess.CLOUD_ACCESS_ACCOUNT_ENTRY entry in resp.cloud_access_account_information) {
+                // The entries collected from every response of the loop are turned into objects.
+                if(allEntries.Count > 0) {
+                    foreach(cloudAccess.CLOUD_ACCESS_ACCOUNT_ENTRY entry in allEntries) {
                         CloudAccessObj cloud = this.GetCloudAccessEntryDoc(entry);
                         retList.Add(cloud);
                     }
                 }
-
-                // The enumeration is released only on the success path. If anything above throws,
-                // the handle created on the device is not destroyed here.
-                cloudAccess.destroy_cloud_access_account_information_enumerationRequest destroyCloudListRequest = new cloudAccess.destroy_cloud_access_account_information_enumerationRequest();
-                destroyCloudListRequest.enumeration = acEnumaration;
-                this.service.destroy_cloud_access_account_information_enumeration(destroyCloudListRequest);
 
                 return retList;
 
@@ -165,6 +165,16 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
                 _logger.LogError("CloudAccessController.GetCloudAccessConnections(): Exception caught:", e);
                 throw new DeviceControllerException("UNEXPECTED_RESPONSE");
             } finally {
+                // The enumeration is released whenever it was created, before the session ends.
+                if(enumerationHandle.HasValue) {
+                    try {
+                        cloudAccess.destroy_cloud_access_account_information_enumerationRequest destroyCloudListRequest = new cloudAccess.destroy_cloud_access_account_information_enumerationRequest();
+                        destroyCloudListRequest.enumeration = enumerationHandle.Value;
+                        this.service.destroy_cloud_access_account_information_enumeration(destroyCloudListRequest);
+                    } catch(Exception dex) {
+                        _logger.LogError("CloudAccessController.GetCloudAccessConnections(): Exception caught:", dex);
+                    }
+                }
                 Logout();
             }
         }
@@ -356,13 +366,17 @@ namespace VELRITIX.AccessDevice.CloudAccessController {
         /// </summary>
         /// <returns>the number of Cloud Access Accounts configured on the machine.</returns>
         public  int GetCloudAccessCount() {
-            Login();
-            cloudAccess.get_cloud_access_account_information_countRequest reqDoc = new cloudAccess.get_cloud_access_account_information_countRequest();
-            cloudAccess.get_cloud_access_account_information_countResponse respDoc = this.service.get_cloud_access_account_information_count(reqDoc);
-            if(respDoc.result != cloudAccess.RESULT_CODE_TYPE.SUCCESS) {
-                return 0;
+            try {
+                Login();
+                cloudAccess.get_cloud_access_account_information_countRequest reqDoc = new cloudAccess.get_cloud_access_account_information_countRequest();
+                cloudAccess.get_cloud_access_account_information_countResponse respDoc = this.service.get_cloud_access_account_information_count(reqDoc);
+                if(respDoc.result != cloudAccess.RESULT_CODE_TYPE.SUCCESS) {
+                    return 0;
+                }
+                return respDoc.count;
+            } finally {
+                Logout();
             }
-            return respDoc.count;
         }
 
         /// <summary>
