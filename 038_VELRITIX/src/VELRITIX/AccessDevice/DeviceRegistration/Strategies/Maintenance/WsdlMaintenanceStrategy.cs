@@ -60,7 +60,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
                 EnableMaintenanceMode();
                 // Polls status every 2 seconds up to 15 times, about 30 seconds, after the set
                 // call.
-                return Common.RetryInvoker.InvokeOperation(IsMaintenanceModeEnabled, TimeSpan.FromSeconds(2), 15, result => true);
+                return Common.RetryInvoker.InvokeOperation(IsMaintenanceModeEnabled, TimeSpan.FromSeconds(2), 15, result => result);
             }
             catch (DeviceRegistrationException) { throw; }
             catch (Exception ex)
