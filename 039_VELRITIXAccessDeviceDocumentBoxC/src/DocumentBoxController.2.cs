@@ -136,7 +136,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                         {
                                             if ((ri.BoxBaseInfo.BoxKind == bvl.BoxType))
                                             {
-                                                if (ri.BoxBaseInfo.BoxNumber.Equals(bvl.BoxNumber.ToString()))
+                                                if (int.Parse(ri.BoxBaseInfo.BoxNumber) == bvl.BoxNumber)
                                                 {
                                                     removeBoxList.Addbox(bvl);
                                                 }
@@ -199,7 +199,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                     {
                                         if ((ri.BoxBaseInfo.BoxKind == bvl.BoxType))
                                         {
-                                            if (ri.BoxBaseInfo.BoxNumber.Equals(bvl.BoxNumber.ToString()))
+                                            if (int.Parse(ri.BoxBaseInfo.BoxNumber) == bvl.BoxNumber)
                                             {
                                                 removeBoxList.Addbox(bvl);
                                             }
