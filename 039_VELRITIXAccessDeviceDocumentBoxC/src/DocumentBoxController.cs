@@ -2255,6 +2255,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                     #region Remaining Part
                                     // Remaining part
                                     stream.Read(long4, 0, 4);
+                                    curIFD = 0x00;
                                     for (int n = 0; n < 4; n++)
                                     {
                                         long bit = (byte)long4.GetValue(n);
@@ -2267,7 +2268,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                     String index2Offset = String.Format("{0:0000}", curIndex);
                                     stream.Seek((long)IFD_Offset, SeekOrigin.Begin);
                                     stream.Read(body, 0, IFD_DataLen);
-                                    StreamWriter sw = new StreamWriter(new FileStream(DownloadPath + index2Offset + ".jpg", FileMode.OpenOrCreate));
+                                    StreamWriter sw = new StreamWriter(new FileStream(DownloadPath + index2Offset + ".jpg", FileMode.Create));
                                     sw.BaseStream.Write(body, 0, body.Length);
                                     sw.Dispose();
                                     #endregion
@@ -2309,7 +2310,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                 DownloadPath = DownloadPath.Remove(DownloadPath.Length - ext2.Length, ext2.Length);
                             }
 
-                            StreamWriter tmpStream = new StreamWriter(new FileStream(DownloadPath + ext2, FileMode.OpenOrCreate));
+                            StreamWriter tmpStream = new StreamWriter(new FileStream(DownloadPath + ext2, FileMode.Create));
                             byte[] body = new byte[stream.Length];
                             stream.Seek(0, SeekOrigin.Begin);
                             stream.Read(body, 0, (int)stream.Length);
@@ -2440,6 +2441,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
                     object fileStoredLock = new object();
                     int fileStoredLockInt = 0;
+                    object downloadLock = new object();
 
                     GlobalEventHandler fileStoredEventHandler = null;
                     fileStoredEventHandler = delegate(Object sender, GlobalEventArgs e)
@@ -2452,7 +2454,10 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                             }
                             LoggerProvider.Value.LogDebug("fileStoredEventHandler enter {0}", fileStoredLockInt);
 
-                            startDownload(req_start, req_prepare, DownloadPath, tmpExt, multiPage, ref curIndex, documentName, boxNumber, boxKind, retVal, fileStoredEventHandler);
+                            lock (downloadLock)
+                            {
+                                startDownload(req_start, req_prepare, DownloadPath, tmpExt, multiPage, ref curIndex, documentName, boxNumber, boxKind, retVal, fileStoredEventHandler);
+                            }
 
                             Thread.Sleep(1000);
 
@@ -2472,7 +2477,10 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
                     do
                     {
-                        resultType = startDownload(req_start, req_prepare, DownloadPath, tmpExt, multiPage, ref curIndex, documentName, boxNumber, boxKind, retVal, fileStoredEventHandler);
+                        lock (downloadLock)
+                        {
+                            resultType = startDownload(req_start, req_prepare, DownloadPath, tmpExt, multiPage, ref curIndex, documentName, boxNumber, boxKind, retVal, fileStoredEventHandler);
+                        }
                     }
                     while (resultType != StoredDataOperation.RESULT_CODE_TYPE.DATA_DOES_NOT_EXIST && resultType == StoredDataOperation.RESULT_CODE_TYPE.SUCCESS);
 
@@ -2570,12 +2578,12 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             {
                 string filePath = Encoding.UTF8.GetString(res_start.data.binary_data.Value);
                 FileInfo fileInfo = new FileInfo(filePath);
-                fileInfo.CopyTo(tmpFile);
+                fileInfo.CopyTo(tmpFile, true);
                 File.Delete(filePath);
             }
             catch (Exception)
             {
-                StreamWriter tmpStream = new StreamWriter(new FileStream(tmpFile, FileMode.OpenOrCreate));
+                StreamWriter tmpStream = new StreamWriter(new FileStream(tmpFile, FileMode.Create));
                 tmpStream.BaseStream.Write(res_start.data.binary_data.Value, 0, res_start.data.binary_data.Value.Length);
                 tmpStream.Dispose();
             }
@@ -3265,21 +3273,20 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                     {
                                         LoggerProvider.Value.LogError("Failed to generate thumbnail task: Box Id: " + boxNumber + " Document: " + item.document_name);
                                     }
+                                }
 
-                                    WhenAll(taskList.Values);
+                                WhenAll(taskList.Values);
 
 
-                                    foreach (DocumentValue i in documentList.Documents)
+                                foreach (DocumentValue i in documentList.Documents)
+                                {
+                                    Task<string> thumbnailUri;
+                                    if (taskList.TryGetValue(i.DocumentName, out thumbnailUri))
                                     {
-                                        Task<string> thumbnailUri;
-                                        if (taskList.TryGetValue(i.DocumentName, out thumbnailUri))
-                                        {
-                                            i.Thumbnail = thumbnailUri.Result.ToString();
-                                            ThumbnailValue tmp = new ThumbnailValue(thumbnailUri.Result.ToString(), string.Empty);
-                                            retVal.Thumbnails.Add(tmp);
-                                        }
+                                        i.Thumbnail = thumbnailUri.Result.ToString();
+                                        ThumbnailValue tmp = new ThumbnailValue(thumbnailUri.Result.ToString(), string.Empty);
+                                        retVal.Thumbnails.Add(tmp);
                                     }
-
                                 }
                             }
 
@@ -3323,18 +3330,18 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                     {
                                         LoggerProvider.Value.LogError("Failed to generate thumbnail task: Box Id: " + boxNumber + " Document: " + item.document_name);
                                     }
+                                }
 
-                                    WhenAll(taskList.Values);
+                                WhenAll(taskList.Values);
 
-                                    foreach (DocumentValue i in documentList.Documents)
+                                foreach (DocumentValue i in documentList.Documents)
+                                {
+                                    Task<string> thumbnailUri;
+                                    if (taskList.TryGetValue(i.DocumentName, out thumbnailUri))
                                     {
-                                        Task<string> thumbnailUri;
-                                        if (taskList.TryGetValue(i.DocumentName, out thumbnailUri))
-                                        {
-                                            i.Thumbnail = thumbnailUri.Result.ToString();
-                                            ThumbnailValue tmp = new ThumbnailValue(thumbnailUri.Result.ToString(), string.Empty);
-                                            retVal.Thumbnails.Add(tmp);
-                                        }
+                                        i.Thumbnail = thumbnailUri.Result.ToString();
+                                        ThumbnailValue tmp = new ThumbnailValue(thumbnailUri.Result.ToString(), string.Empty);
+                                        retVal.Thumbnails.Add(tmp);
                                     }
                                 }
                             }
@@ -3527,6 +3534,8 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                 downloadFileValue.FilePath = tmpFile;
                             }
 
+                            previewsList.Add(new DownloadFileValue(boxKind, boxNumber, documentName, downloadFileValue.FilePath));
+
                             m_DocBoxC2.finishDownload(m_devUser, m_devPasswd, downloadStatus.JobInfo.JobID, JobResult.finish);
                         }
                         else if (downloadStatus.JobInfo.JobStatus == JobStatus.cancel)
@@ -3592,9 +3601,9 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
                                     string strDocPage = p.ToString();
 
-                                    tempPreviews.Add(documentName);
+                                    tempPreviews.Add(documentName + "_page_" + strDocPage);
 
-                                    SaveTemporaryImage(streamPrev, documentName, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
+                                    SaveTemporaryImage(streamPrev, documentName + "_page_" + strDocPage, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
                                 }
                                 catch (Exception)
                                 {
@@ -3609,10 +3618,11 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                             {
                                 if (taskList.TryGetValue(item, out previewUri))
                                 {
+                                    downloadFileValue = new DownloadFileValue();
                                     downloadFileValue.FilePath = previewUri.Result.ToString();
                                     downloadFileValue.BoxType = boxKind;
                                     downloadFileValue.BoxNumber = boxNumber;
-                                    downloadFileValue.DocumentName = item;
+                                    downloadFileValue.DocumentName = documentName;
                                     previewsList.Add(downloadFileValue);
                                 }
                             }
@@ -3649,9 +3659,9 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
                                     string strDocPage = p.ToString();
 
-                                    tempPreviews.Add(documentName);
+                                    tempPreviews.Add(documentName + "_page_" + strDocPage);
 
-                                    SaveTemporaryImage(streamPrev, documentName, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
+                                    SaveTemporaryImage(streamPrev, documentName + "_page_" + strDocPage, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
                                 }
                                 catch (Exception)
                                 {
@@ -3666,10 +3676,11 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                             {
                                 if (taskList.TryGetValue(item, out previewUriConf))
                                 {
+                                    downloadFileValue = new DownloadFileValue();
                                     downloadFileValue.FilePath = previewUriConf.Result.ToString();
                                     downloadFileValue.BoxType = boxKind;
                                     downloadFileValue.BoxNumber = boxNumber;
-                                    downloadFileValue.DocumentName = item;
+                                    downloadFileValue.DocumentName = documentName;
                                     previewsList.Add(downloadFileValue);
                                 }
                             }
@@ -3706,9 +3717,9 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
 
                                     string strDocPage = p.ToString();
 
-                                    tempPreviews.Add(documentName);
+                                    tempPreviews.Add(documentName + "_page_" + strDocPage);
 
-                                    SaveTemporaryImage(streamPrev, documentName, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
+                                    SaveTemporaryImage(streamPrev, documentName + "_page_" + strDocPage, taskList, FileType.Preview, false, "page_" + strDocPage + ".png", fileId + "_page_" + strDocPage);
                                 }
                                 catch (Exception)
                                 {
@@ -3723,10 +3734,11 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                                 Task<string> previewUriPol;
                                 if (taskList.TryGetValue(item, out previewUriPol))
                                 {
+                                    downloadFileValue = new DownloadFileValue();
                                     downloadFileValue.FilePath = previewUriPol.Result.ToString();
                                     downloadFileValue.BoxType = boxKind;
                                     downloadFileValue.BoxNumber = boxNumber;
-                                    downloadFileValue.DocumentName = item;
+                                    downloadFileValue.DocumentName = documentName;
                                     previewsList.Add(downloadFileValue);
                                 }
                             }
@@ -3752,9 +3764,16 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             tasks.Add(fileName, FileStorageServiceHelper.SaveAsync(ms, docPage, fileType, newFile, newName));
         }
 
-        async void WhenAll(IEnumerable<Task<string>> tasks)
+        void WhenAll(IEnumerable<Task<string>> tasks)
         {
-            await Task.WhenAll(tasks);
+            try
+            {
+                Task.WaitAll(tasks.ToArray());
+            }
+            catch (AggregateException ex)
+            {
+                LoggerProvider.Value.LogError("Failed to save temporary image: " + ex.Message);
+            }
         }
 
         public RESULT_CODE_TYPE get_result_code(int errorCode)
