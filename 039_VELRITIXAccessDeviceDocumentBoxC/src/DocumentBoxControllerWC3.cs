@@ -70,10 +70,10 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             if (this.Url.Contains("https"))
             {
 
-                this.boxInformationService.Url = this.boxInformationService.Url.Replace("http", "https");
-                this.storedDataOperationService.Url = this.storedDataOperationService.Url.Replace("http", "https");
-                this.userListService.Url = this.userListService.Url.Replace("http", "https");
-                this.deviceControlService.Url = this.deviceControlService.Url.Replace("http", "https");
+                this.boxInformationService.Url = this.boxInformationService.Url.Replace("http://", "https://");
+                this.storedDataOperationService.Url = this.storedDataOperationService.Url.Replace("http://", "https://");
+                this.userListService.Url = this.userListService.Url.Replace("http://", "https://");
+                this.deviceControlService.Url = this.deviceControlService.Url.Replace("http://", "https://");
             }
         }
 
@@ -261,7 +261,10 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
         public update_pollingbox_document_informationResponse update_pollingbox_document_information([System.Xml.Serialization.XmlArrayAttribute(Namespace = "http://www.cydalio.com/ws/km-wsdl/setting/box_information")] update_pollingbox_document_informationRequest update_pollingbox_document_informationRequest)
         {
             VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap.SoapRequest soapRequest = new VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap.SoapRequest("ns1", "update_pollingbox_document_information", "http://www.cydalio.com/ws/km-wsdl/setting/box_information", identity);
-            soapRequest.addParam("ns1", "http://www.cydalio.com/ws/km-wsdl/setting/box_information", "document_update_information", update_pollingbox_document_informationRequest.document_update_information[0]);
+            foreach (var updateInformation in update_pollingbox_document_informationRequest.document_update_information)
+            {
+                soapRequest.addParam("ns1", "http://www.cydalio.com/ws/km-wsdl/setting/box_information", "document_update_information", updateInformation);
+            }
             return (update_pollingbox_document_informationResponse)Invoke(soapRequest, typeof(update_pollingbox_document_informationResponse));
         }
 
