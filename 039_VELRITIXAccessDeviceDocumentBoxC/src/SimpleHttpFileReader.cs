@@ -68,12 +68,19 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
                             startIndex = sdata.IndexOf("\r\n\r\n") + 4;
                             bytes_received = bytes_received - startIndex;
 
-                            // This assumes the header block arrived in one chunk and contains
-                            // Content-Length. Without it the index is -1 and the parse throws.
+                            // This assumes the header block arrived in one chunk. Without
+                            // Content-Length the body is read until the peer closes.
                             int lengTagIndex = sdata.IndexOf(CONTENT_LENGTH);
-                            int lengEndTagIndex = sdata.IndexOf("\r\n", lengTagIndex);
+                            if (lengTagIndex != -1)
+                            {
+                                int lengEndTagIndex = sdata.IndexOf("\r\n", lengTagIndex);
 
-                            totalContentByte = int.Parse(sdata.Substring(lengTagIndex + CONTENT_LENGTH.Length, (lengEndTagIndex - lengTagIndex) - CONTENT_LENGTH.Length));
+                                totalContentByte = int.Parse(sdata.Substring(lengTagIndex + CONTENT_LENGTH.Length, (lengEndTagIndex - lengTagIndex) - CONTENT_LENGTH.Length));
+                            }
+                            else
+                            {
+                                totalContentByte = -1;
+                            }
 
                             isGetContentLeng = true;
                         }
