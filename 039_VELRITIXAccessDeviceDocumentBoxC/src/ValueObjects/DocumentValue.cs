@@ -505,7 +505,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
         /// <returns>
         /// True or false.
         /// </returns>
-        public bool Equals(object o)
+        public override bool Equals(object o)
         {
             // Throws if o is null; a subclass instance is never equal because exact runtime types
             // must match.
@@ -525,6 +525,25 @@ namespace VELRITIX.AccessDevice.DocumentBoxController.ValueObjects
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Gets the hash code from the fields compared in Equals.
+        /// </summary>
+        /// <returns>
+        /// The hash code.
+        /// </returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = (hash * 31) + (this.documentName != null ? this.documentName.GetHashCode() : 0);
+                hash = (hash * 31) + (this.documentCreated != null ? this.documentCreated.GetHashCode() : 0);
+                hash = (hash * 31) + this.documentPage;
+                hash = (hash * 31) + (int)this.documentSize;
+                return hash;
+            }
         }
 
         #endregion
