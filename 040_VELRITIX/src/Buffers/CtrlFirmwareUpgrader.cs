@@ -87,6 +87,10 @@ namespace Buffers
                         {
                             int tmpIndex1 = readData.IndexOf("<CODE>");
                             startIndex = readData.IndexOf("</CODE>");
+                            if (tmpIndex1 < 0 || startIndex < 0)
+                            {
+                                break;
+                            }
                             // In this class, unlisted codes (2000 included) map to empty and are
                             // skipped. Scanning stops only at a listed error code.
                             status = ConvertErrorCode(readData.Substring(tmpIndex1 + 6, startIndex - (tmpIndex1 + 6)));
