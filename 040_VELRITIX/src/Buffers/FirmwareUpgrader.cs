@@ -192,7 +192,8 @@ namespace Buffers
                     proceedWithFirmwareDownload = false;
                     address = IPAddress.Any;
                 }
-                Socket s = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                using (Socket s = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp))
+                {
                 s.SendTimeout = asynchTcpParams2.Timeout;
                 s.ReceiveTimeout = asynchTcpParams2.Timeout;
 
@@ -378,6 +379,7 @@ namespace Buffers
                     {
                         break;
                     }
+                }
                 }
             }
 

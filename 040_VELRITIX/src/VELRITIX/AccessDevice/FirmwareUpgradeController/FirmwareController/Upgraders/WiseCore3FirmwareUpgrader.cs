@@ -233,7 +233,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                 }
                 // The socket family follows the parsed address and falls back to IPv4 when none
                 // was parsed.
-                Socket socket = new Socket(remoteIpAddress?.AddressFamily ?? AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                using Socket socket = new Socket(remoteIpAddress?.AddressFamily ?? AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 socket.SendTimeout = tp.Timeout;
                 socket.ReceiveTimeout = tp.Timeout;
 
