@@ -48,6 +48,7 @@ namespace Buffers
             public long Family;          // Address family
             [MarshalAs(UnmanagedType.ByValArray, SizeConst=16)]
             public byte[] Address;          // IPv6 address
+            public uint ScopeId;            // Scope id
         }
 
         public static IPAddress GetBestLocalAddress(IPAddress destIPAddress)
@@ -74,7 +75,8 @@ namespace Buffers
                     case System.Net.Sockets.AddressFamily.InterNetworkV6:
                         var dest6 = new SockAddrIn6() {
                             Family  = 23, // AF_INET6
-                            Address = destIPAddress.GetAddressBytes()
+                            Address = destIPAddress.GetAddressBytes(),
+                            ScopeId = (uint)destIPAddress.ScopeId
                         };
                         IntPtr ptrToDest = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(SockAddrIn6)));
                         Marshal.StructureToPtr(dest6, ptrToDest, true);
@@ -152,7 +154,7 @@ namespace Buffers
                                     {
                                         foreach (UnicastIPAddressInformation IpInfo in ipProps.UnicastAddresses)
                                         {
-                                            if (IpInfo.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                                            if (IpInfo.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
                                             {
                                                 result = IpInfo.Address;
                                                 return result;

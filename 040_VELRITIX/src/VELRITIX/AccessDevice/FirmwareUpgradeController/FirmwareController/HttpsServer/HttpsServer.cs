@@ -53,6 +53,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
             public Int64 sa_family;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public byte[] sa_data;
+            public uint sa_scope_id;
         }
 
         public HttpsServer(HttpServerBindingParams parameters, X509Certificate cert)
@@ -141,7 +142,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                         retVal = GetBestInterface(BitConverter.ToUInt32(destination.GetAddressBytes(), 0), out InterfaceToDestIndex);
                         break;
                     case AddressFamily.InterNetworkV6:
-                        SOCKADDRIPV6 sin = new SOCKADDRIPV6() { sa_family = (Int64)AddressFamily.InterNetworkV6, sa_data = destination.GetAddressBytes() };
+                        SOCKADDRIPV6 sin = new SOCKADDRIPV6() { sa_family = (Int64)AddressFamily.InterNetworkV6, sa_data = destination.GetAddressBytes(), sa_scope_id = (uint)destination.ScopeId };
                         IntPtr sinptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(SOCKADDRIPV6)));
                         Marshal.StructureToPtr(sin, sinptr, true);
                         retVal = GetBestInterfaceEx(sinptr, out InterfaceToDestIndex);
