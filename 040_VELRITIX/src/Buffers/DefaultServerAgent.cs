@@ -109,7 +109,7 @@ namespace Buffers
                 if (file.StartsWith(repoPath))
                 {
                     var result = file.Substring(repoPath.Length);
-                    result = result.Substring(0, result.LastIndexOf(Path.DirectorySeparatorChar));
+                    result = result.Substring(0, Math.Max(0, result.LastIndexOf(Path.DirectorySeparatorChar)));
                     return result.Replace(Path.DirectorySeparatorChar, '/');
                 }
             }

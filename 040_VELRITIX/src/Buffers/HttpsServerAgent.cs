@@ -233,11 +233,17 @@ namespace Buffers
             var address = IPAddress.Parse(
                 (Listener.LocalEndpoint as IPEndPoint).Address.ToString());
             serverURL = address.ToString();
-            // IPv6 link-local addresses carry a scope id after '%'. It is stripped so the result
-            // is a plain host:port, e.g. fe80::1%3 on port 8443 gives fe80::1:8443.
+            // IPv6 link-local addresses carry a scope id after '%'. It is stripped and IPv6 hosts
+            // are bracketed so the result is host:port, e.g. fe80::1%3 on port 8443 gives
+            // [fe80::1]:8443.
             if (serverURL.Contains("%"))
             {
                 serverURL = serverURL.Substring(0, serverURL.LastIndexOf("%"));
+            }
+
+            if (address.AddressFamily == AddressFamily.InterNetworkV6)
+            {
+                serverURL = "[" + serverURL + "]";
             }
 
             serverURL = serverURL + ":" + (Listener.LocalEndpoint as IPEndPoint).Port.ToString();
@@ -309,7 +315,7 @@ namespace Buffers
                 if (file.StartsWith(path))
                 {
                     retVal = file.Substring(path.Length);
-                    retVal = retVal.Substring(0, retVal.LastIndexOf("\\"));
+                    retVal = retVal.Substring(0, Math.Max(0, retVal.LastIndexOf("\\")));
                     retVal = retVal.Replace(@"\", @"/");
                     return retVal;
                 }

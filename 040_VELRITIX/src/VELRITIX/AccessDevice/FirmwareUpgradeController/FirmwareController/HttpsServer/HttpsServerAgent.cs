@@ -352,7 +352,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                 string relative = file.Substring(prefixUrl.Length);
 
                 // remove file name
-                relative = relative.Substring(0, relative.LastIndexOf(@"\"));
+                relative = relative.Substring(0, Math.Max(0, relative.LastIndexOf(@"\")));
 
                 return relative.Replace(@"\", "/");
             }
