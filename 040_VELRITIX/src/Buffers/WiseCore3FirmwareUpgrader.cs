@@ -689,8 +689,8 @@ namespace Buffers
 
 						// The first six characters of both versions must map to the same firmware
 						// entry. Otherwise the device does not support this package.
-						FirmwareItem firmwareItemFromDevice = ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, 6), false);
-						FirmwareItem firmwareItemFromMaster = ModelHandler.Instance.GetFirmwareByKey(data.Substring(0, 6), false);
+						FirmwareItem firmwareItemFromDevice = ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, Math.Min(6, firmwareVersion.Length)), false);
+						FirmwareItem firmwareItemFromMaster = ModelHandler.Instance.GetFirmwareByKey(data.Substring(0, Math.Min(6, data.Length)), false);
 						if (firmwareItemFromDevice == null || firmwareItemFromMaster == null || !firmwareItemFromDevice.Key.Equals(firmwareItemFromMaster.Key))
 						{
 							this.Log(target, $"CheckResult: Failed: Not supported firmware for {firmwareType}: Master {firmwareVersion} vs Device {data}", false);
