@@ -214,7 +214,7 @@ namespace Buffers
                     isTcpUpgradeSucceeded = false;
                 }
 
-                Socket s = new Socket(deviceIp.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                Socket s = new Socket(deviceIp?.AddressFamily ?? AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 s.SendTimeout = _tcpParams.Timeout;
                 s.ReceiveTimeout = _tcpParams.Timeout;
                 int iConnCount = 0;
@@ -739,7 +739,7 @@ namespace Buffers
                     isTcpUpgradeSucceeded = false;
                 }
 
-                Socket s = new Socket(deviceIp.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                Socket s = new Socket(deviceIp?.AddressFamily ?? AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 s.SendTimeout = _tcpParams.Timeout;
                 s.ReceiveTimeout = _tcpParams.Timeout;
                 int iConnCount = 0;
