@@ -220,6 +220,10 @@ namespace Buffers
             {
                 url = url.Substring(0, url.LastIndexOf("%"));
             }
+            if (localEndPoint.AddressFamily == AddressFamily.InterNetworkV6)
+            {
+                url = "[" + url + "]";
+            }
             url = url + ":" + localEndPoint.Port.ToString();
             return url;
         }

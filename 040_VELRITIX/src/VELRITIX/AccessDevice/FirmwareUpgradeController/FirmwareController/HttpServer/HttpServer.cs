@@ -66,6 +66,11 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                 serverUrl = serverUrl.Substring(0, serverUrl.LastIndexOf("%"));
             }
 
+            if (((IPEndPoint)this.listener.LocalEndPoint).AddressFamily == AddressFamily.InterNetworkV6)
+            {
+                serverUrl = "[" + serverUrl + "]";
+            }
+
             serverUrl = serverUrl + ":" + ((IPEndPoint)this.listener.LocalEndPoint).Port.ToString();
 
             return serverUrl;
@@ -100,7 +105,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                 if (this.parameters.Address.Equals("localhost"))
                 {                    
                     IPAddress serverAddress = null;
-                    if(!target.Equals(IPAddress.Loopback))
+                    if(target != null && !target.Equals(IPAddress.Loopback))
                     { 
                         try
                         {
@@ -456,7 +461,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
 
                     if (fi != null && fi.Exists)
                     {
-                        FileStream fs = fi.OpenRead();
+                        using FileStream fs = fi.OpenRead();
                         byte[] file = new byte[fs.Length];
                         fs.Read(file, 0, file.Length);
 
