@@ -206,7 +206,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                                     {
                                         foreach (UnicastIPAddressInformation ip in nicprop.UnicastAddresses)
                                         {
-                                            if (ip.Address.AddressFamily == AddressFamily.InterNetwork)
+                                            if (ip.Address.AddressFamily == AddressFamily.InterNetworkV6)
                                                 return ip.Address;
                                         }
                                     }
