@@ -268,6 +268,10 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
             }
             // The port comes from the bound endpoint, so it reflects any port chosen during the
             // search.
+            if (((System.Net.IPEndPoint)_listener.LocalEndpoint).AddressFamily == AddressFamily.InterNetworkV6)
+            {
+                ip = "[" + ip + "]";
+            }
             ip = ip + ":" + ((System.Net.IPEndPoint)_listener.LocalEndpoint).Port.ToString();
             return ip;
         }
