@@ -12,6 +12,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
         private object _lock;
         private System.Threading.AutoResetEvent _dataAvailable;
         private Task _backgroundReaderTask;
+        private volatile bool _endOfStream;
+        private volatile Exception _readerException;
 
         public NetworkCacheStream(NetworkStream baseStream) {
             _baseStream = baseStream;
@@ -85,9 +87,12 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
             _dataAvailable.WaitOne();
             
             lock(_lock) {
+                if(_readerException != null && _bufferStream.Position >= _bufferStream.Length) {
+                    throw new IOException(_readerException.Message, _readerException);
+                }
                 result = _bufferStream.Read(buffer, offset, count);
 
-                if(_bufferStream.Position >= _bufferStream.Length) {
+                if(_bufferStream.Position >= _bufferStream.Length && !_endOfStream) {
                     _dataAvailable.Reset();
                 }
                 else {
@@ -117,25 +122,30 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
         private void BackgroundReaget() {
             while(_bufferStream != null) {
                 try {
-                    if(_baseStream.DataAvailable) {
-                        var cacheBuffer = new byte[CACHE_SIZE];
-                        var readBytes = _baseStream.Read(cacheBuffer, 0, cacheBuffer.Length);
-                        if(readBytes > 0 && _bufferStream != null) {
-                            _dataAvailable.Reset();
-                            lock(_lock) {
-                                var oldPosition = _bufferStream.Position;
+                    var cacheBuffer = new byte[CACHE_SIZE];
+                    var readBytes = _baseStream.Read(cacheBuffer, 0, cacheBuffer.Length);
+                    if(readBytes == 0) {
+                        lock(_lock) { _endOfStream = true; }
+                        _dataAvailable.Set();
+                        break;
+                    }
+                    if(_bufferStream != null) {
+                        _dataAvailable.Reset();
+                        lock(_lock) {
+                            var oldPosition = _bufferStream.Position;
 
-                                _bufferStream.Position = _bufferStream.Length;
-                                _bufferStream.Write(cacheBuffer, 0, readBytes);
+                            _bufferStream.Position = _bufferStream.Length;
+                            _bufferStream.Write(cacheBuffer, 0, readBytes);
 
-                                _bufferStream.Position = oldPosition;
-                            }
-                            _dataAvailable.Set();
+                            _bufferStream.Position = oldPosition;
                         }
+                        _dataAvailable.Set();
                     }
                 }
-                catch(Exception) {
-                    
+                catch(Exception ex) {
+                    lock(_lock) { _readerException = ex; _endOfStream = true; }
+                    _dataAvailable.Set();
+                    break;
                 }
             }
         }
