@@ -72,6 +72,9 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
         /// files using the TFTP server.
         private Dictionary<IPEndPoint, ClientContext> _clients;
 
+        /// Guards every access to the client table.
+        private readonly object _clientsLock = new object();
+
         #endregion Data members
 
         /// <summary>
@@ -360,8 +363,11 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
                 log.LogDebug("TftpServer.ProcessReadRequest()");
                 // A second request from an endpoint that already has a transfer running is dropped
                 // instead of starting a parallel transfer.
-                if (_clients.ContainsKey(client.ClientEndPoint))
-                    return;
+                lock (_clientsLock)
+                {
+                    if (_clients.ContainsKey(client.ClientEndPoint))
+                        return;
+                }
 
                 // An RRQ is opcode, filename, NUL, mode, NUL. Splitting on NUL with empty entries
                 // removed gives [filename, mode]; a missing field throws and is logged by the
@@ -410,7 +416,12 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
                     }
 
                     // add client to the active list
-                    _clients[client.ClientEndPoint] = client;
+                    lock (_clientsLock)
+                    {
+                        if (_clients.ContainsKey(client.ClientEndPoint))
+                            return;
+                        _clients[client.ClientEndPoint] = client;
+                    }
 
                     // process the request
                     log.LogDebug("TftpServer.ProcessReadRequest() Start sending file " + filename + " to client " + (client.ClientEndPoint as IPEndPoint) + " using " + mode);
@@ -469,7 +480,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
                         log.LogDebug("TftpServer.ProcessReadRequest() retry = " + r + ". Send error to client " + (client.ClientEndPoint as IPEndPoint) + " and stop processing it.");
                         block = MakeErrorBuffer(ErrorCode.Not_defined, "Timeout expired.");
                         senderSock.SendTo(block, SocketFlags.None, client.ClientEndPoint);   // tell the client about it (don't wait for ACK)
-                        _clients.Remove(client.ClientEndPoint);                              // remove the client
+                        lock (_clientsLock) _clients.Remove(client.ClientEndPoint);          // remove the client
                         return;
                     }
 
@@ -499,7 +510,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
                             ErrorCode errorCode = (ErrorCode)(lastAck[3] + lastAck[2] * 256);
                             string errorMessage = Encoding.ASCII.GetString(lastAck, 4, bytesReceived - 4);
                             log.LogDebug("TftpServer.ProcessReadRequest() Client " + (client.ClientEndPoint as IPEndPoint) + " returned error code " + (int)errorCode + " with message \"" + errorMessage + "\". Stop processing it.");
-                            _clients.Remove(client.ClientEndPoint); // remove the client
+                            lock (_clientsLock) _clients.Remove(client.ClientEndPoint); // remove the client
                             return;
                         }
                         else if (opcode != OperationCode.ACK)
@@ -528,7 +539,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
                     log.LogDebug("TftpServer.ProcessReadRequest() Sending error to client " + (client.ClientEndPoint as IPEndPoint) + " and stop processing it because of server shutdown.");
                     block = MakeErrorBuffer(ErrorCode.Not_defined, "Server shutdown.");
                     senderSock.SendTo(block, SocketFlags.None, client.ClientEndPoint);   // tell the client about it (don't wait for ACK)
-                    _clients.Remove(client.ClientEndPoint);                              // remove the client
+                    lock (_clientsLock) _clients.Remove(client.ClientEndPoint);          // remove the client
                     return;
                 }
 
@@ -538,7 +549,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
 
             log.LogDebug("TftpServer.ProcessReadRequest() Client " + (client.ClientEndPoint as IPEndPoint) + " was successfully processeed.");
             // client received the file successfully...
-            _clients.Remove(client.ClientEndPoint); // remove the client
+            lock (_clientsLock) _clients.Remove(client.ClientEndPoint); // remove the client
         }
 
         /// <summary>
