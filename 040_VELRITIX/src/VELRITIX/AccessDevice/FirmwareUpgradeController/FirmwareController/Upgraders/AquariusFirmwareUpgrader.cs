@@ -317,6 +317,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                                 catch (Exception e)
                                 {
                                     WriteLog(target, "Caught exception: Reason: " + e.Message);
+                                    s.Close();
                                     return Finish(target, new UpgradeResult(OperationStatusInfo.UNKNOWN_ERROR, "Unknown Error"));
                                 }
                             }
@@ -331,6 +332,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     {
                         WriteLog(target, "Upgrade failed. Reason: " + failedReason);
 
+                        s.Close();
                         return Finish(target, new UpgradeResult(OperationStatusInfo.UNKNOWN_ERROR, failedReason));
                     }
                     if (isFinished) break;
@@ -385,6 +387,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         break;
                     }
                 }
+                s.Close();
             } else {
                 bExitWithoutConfirmation = true;
             }
@@ -677,8 +680,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         // Both versions need at least 6 characters. The first 6 characters are the
                         // lookup key, and the expected and device keys must resolve to the same
                         // firmware entry before the versions are compared.
-                        FirmwareItem firmwareFromMasterTable = ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, 6), false);
-                        FirmwareItem firmwareFromDevice = ModelHandler.Instance.GetFirmwareByKey(FwVer.Substring(0, 6), false);
+                        FirmwareItem firmwareFromMasterTable = ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, Math.Min(6, firmwareVersion.Length)), false);
+                        FirmwareItem firmwareFromDevice = ModelHandler.Instance.GetFirmwareByKey(FwVer.Substring(0, Math.Min(6, FwVer.Length)), false);
 
                         if (firmwareFromMasterTable == null || firmwareFromDevice == null || firmwareFromMasterTable.Key.Equals(firmwareFromDevice.Key) == false)
                         {
