@@ -410,9 +410,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         updateResult.Id = startCardReaderFirmwareUpdateResponse.id;
                         updateResult.Result2 = startCardReaderFirmwareUpdateResponse.result;
                     }
-                    else if (startCardReaderFirmwareUpdateResponse
-                        .ToString()
-                        .Equals(FirmwareResultCode.failed.ToString()))
+                    else if (startCardReaderFirmwareUpdateResponse.result == FirmwareResultCode.failed)
                     {
                         updateResult.Result2 = FirmwareResultCode.failed;
                     }
