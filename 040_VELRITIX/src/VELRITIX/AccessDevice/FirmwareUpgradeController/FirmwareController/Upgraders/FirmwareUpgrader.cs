@@ -450,7 +450,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			} else if (result.Contains(firmwareVersion)) {
 				findCheck = true;
 			} else {
-				if (!compare) {
+				if (compare) {
 					findCheck = false;
 				}
 			}
@@ -465,7 +465,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			if (this.preUpgradeVersions.ContainsKey(firmwareType)) {
 				if (string.IsNullOrEmpty(newVersion)) {
 					return false;
-				} else if (firmwareType.StartsWith("Optional Language")) {
+				} else if (firmwareType.StartsWith("Optional Language") && this.preUpgradeVersions[firmwareType] != null) {
 					return CheckOptionalLanguages(this.preUpgradeVersions[firmwareType], newVersion);
 				}
 				return (this.preUpgradeVersions[firmwareType] != newVersion);
