@@ -54,11 +54,12 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 					}
 				}
 
-				// Set only after a successful transfer. On an exception it stays false, the
-				// polling loop is skipped and the empty default result is finished.
+				// Set only after a successful transfer. On an exception the upgrade is
+				// finished with an error result.
 				uploaded = true;
 			} catch (Exception ex) {
 				WriteLog(target, "Caught exception: Reason: " + ex.Message, false);
+				return Finish(target, new UpgradeResult(OperationStatusInfo.UnknownError, "Unknown Error"));
 			}
 
 			WriteLog(target, "FTP transfer of the firmware file completed. Waiting while device is upgrading...", false);
