@@ -168,6 +168,10 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         {
                             isCommandSuccessfullySent = true;
                         }
+                        else
+                        {
+                            isCommandSuccessfullySent = false;
+                        }
 
                         Thread.Sleep(800);
                         WriteLog(target, "Waiting while firmware is written", 40);
