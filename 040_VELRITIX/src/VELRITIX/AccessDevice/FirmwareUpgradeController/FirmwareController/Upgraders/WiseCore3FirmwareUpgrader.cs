@@ -751,11 +751,11 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                             };
                         }
 
-                        // Both versions must be at least 6 characters long, or Substring throws.
+                        // A version shorter than 6 characters is treated as unsupported.
                         // Their 6-character prefixes must map to the same known firmware family
                         // for the check to continue.
-                        var firmwareItem = ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, 6));
-                        var firmwareDevice = ModelHandler.Instance.GetFirmwareByKey(deviceVersion.Substring(0, 6));
+                        var firmwareItem = firmwareVersion.Length >= 6 ? ModelHandler.Instance.GetFirmwareByKey(firmwareVersion.Substring(0, 6)) : null;
+                        var firmwareDevice = deviceVersion.Length >= 6 ? ModelHandler.Instance.GetFirmwareByKey(deviceVersion.Substring(0, 6)) : null;
                         if ((firmwareItem == null) || (firmwareDevice == null))
                         {
                             WriteLog(target, $"CheckResult: Failed: Not supported firmware for {firmwareType}: Master {firmwareVersion} vs Device {deviceVersion}", false);
