@@ -76,8 +76,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						var num2 = 0;
 						var num3 = text2.Length;
 						// Same tag scan as the fax upgrader: take the first <CODE>…</CODE>, then
-						// drop text up to just past that '<'; a missing tag throws into the outer
-						// catch.
+						// drop text up to just past that '<'. The scan ends when no <CODE> is left; a
+						// reply without tags throws into the outer catch.
 						while (num2 < num3)
 						{
 							var num4 = text2.IndexOf("<CODE>");
@@ -91,6 +91,10 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 							}
 							text2 = text2.Substring(num2 + 1, num3 - (num2 + 1));
 							num3 = text2.Length;
+							if (text2.IndexOf("<CODE>") < 0)
+							{
+								break;
+							}
 						}
 						// With no known error code in the first reply the command counts as
 						// accepted, even if a code appeared that the table does not know.
