@@ -31,7 +31,7 @@ namespace Common
 				string path = Path.Combine(entryFileInfo.Directory.FullName, configFileName);
 				if (!File.Exists(path))
 				{
-					Logger.LogError("BaseHandler.Init(): HyPAS BaseHandler config file not exist");
+					Logger?.LogError("BaseHandler.Init(): HyPAS BaseHandler config file not exist");
 					throw new FileNotFoundException("exc_user_file_not_found", path);
 				}
 				using (FileStream fs = File.OpenRead(path))
