@@ -431,10 +431,9 @@ namespace Common
                             }
 
                             // The entry is replaced by the polling result, not updated in place.
-                            // The dictionary keeps the original object, so a failed poll still
-                            // leaves that application's entry in whatever state it had before;
-                            // only the progress step is skipped.
-                            actionError = IsApplicationInstalled(applicationId, installed: false);
+                            // The dictionary entry is replaced too, so a failed poll is reported
+                            // for that application and the progress step is skipped.
+                            actionError = results[applicationId] = IsApplicationInstalled(applicationId, installed: false);
                             if (actionError.Result != Result.SUCCEED)
                             {
                                 continue;
