@@ -201,6 +201,33 @@ namespace VELRITIX.UnitTests
         [Test]
         public void AFirmwareUpgradeEndsWithTheNewVersionReadBack()
         {
+            var (result, firmware) = UpgradeWithThePackageVersion("2S4_2F00.001.002");
+
+            // 098's worker controller takes an upgrade for done with Success.
+            Assert.That(result.Result, Is.EqualTo(OperationStatusInfo.Success), result.Message);
+            Assert.That(firmware.Results.Values.Single().DeviceVersion, Is.EqualTo("2S4_2F00.001.002"));
+        }
+
+        /// <summary>
+        /// 040's upgrade of the stand-in printer whose package names a system version shorter than
+        /// six characters: the printer reports it after its restart, and the verification ends with
+        /// a result for the target (the firmware is not one the device supports).
+        /// </summary>
+        [Test]
+        public void AFirmwareUpgradeWhoseDeviceVersionIsShorterThanSixCharactersEndsWithAResult()
+        {
+            var (_, firmware) = UpgradeWithThePackageVersion("2S4_2");
+
+            var result = firmware.Results.Values.Single();
+            Assert.That((result.Result, result.DeviceVersion), Is.EqualTo((OperationStatusInfo.InvalidFirmwareFileVersion, "2S4_2")));
+        }
+
+        /// <summary>
+        /// 040's upgrade of the stand-in printer to firmware 2S4_2F00.001.002, the test's file server
+        /// serving a package descriptor that names the given version.
+        /// </summary>
+        private static (UpgradeResult Result, Firmware Firmware) UpgradeWithThePackageVersion(string version)
+        {
             var services = new ServiceCollection();
             services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
             services.AddSingleton<IFeatureStateProvider>(new FeatureManager("OBROVIK", FeatureSet.Standard, Brand.KYO, Enumerable.Empty<SysCapability>()));
@@ -213,7 +240,7 @@ namespace VELRITIX.UnitTests
             _ = System.Threading.Tasks.Task.Run(() =>
             {
                 var context = server.GetContext();
-                var body = System.Text.Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath == "/pkg/2S4_NWDL.txt" ? "VER_CTRL 2S4_2F00.001.002\n" : string.Empty);
+                var body = System.Text.Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath == "/pkg/2S4_NWDL.txt" ? $"VER_CTRL {version}\n" : string.Empty);
                 context.Response.OutputStream.Write(body);
                 context.Response.Close();
             });
@@ -224,11 +251,7 @@ namespace VELRITIX.UnitTests
             };
             var firmware = new Firmware { Version = "2S4_2F00.001.002", Category = "System", Type = Firmware.FIRMWARE_TYPE_WISECORE3, FirmwareFileInfoName = "2S4_NWDL.txt", Status = FirmwareStatus.Ok };
 
-            var result = new FirmwareUpgradeService().UpgradeDevice(device, firmware, new ServerAgentInfo { ServerUrl = $"127.0.0.1:{port}", FilePath = "/pkg", ServerType = ServerType.Http });
-
-            // 098's worker controller takes an upgrade for done with Success.
-            Assert.That(result.Result, Is.EqualTo(OperationStatusInfo.Success), result.Message);
-            Assert.That(firmware.Results.Values.Single().DeviceVersion, Is.EqualTo("2S4_2F00.001.002"));
+            return (new FirmwareUpgradeService().UpgradeDevice(device, firmware, new ServerAgentInfo { ServerUrl = $"127.0.0.1:{port}", FilePath = "/pkg", ServerType = ServerType.Http }), firmware);
         }
 
         /// <summary>099's worker controller as the program serves it, run here directly.</summary>
