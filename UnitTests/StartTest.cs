@@ -153,7 +153,7 @@ namespace VELRITIX.UnitTests
             Assert.That(notRegistered, Is.Empty, "descriptors missing from the service registry");
 
             SetEulaAccepted(true);
-            using (var response = Send(mainHttps, HttpMethod.Get, "/clustering/download-logs-instance?lastNLogs=1"))
+            using (var response = Send(mainHttps, HttpMethod.Get, "/clustering/download-logs-instance?lastNLogs=1", (ServiceIdentity.HeaderName, ServiceIdentity.Secret)))
             {
                 Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK), Body(response));
                 Assert.That(response.Content.Headers.ContentType?.MediaType, Is.EqualTo("application/zip"));
