@@ -198,6 +198,38 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public async System.Threading.Tasks.Task AnEditedSubmitTaskKeepsTheHiddenPasswordsOfItsUsers()
+        {
+            // The task as stored: one edited user with both passwords (as FillPasswords encrypted
+            // them), no new users. The page sends it back with the passwords hidden, a user added.
+            var stored = new SubmitModelParams { SubmitModel = new SubmitModel { SubmitUserModel = new SubmitUserModel
+            {
+                EditUser = new List<EditDeviceUser> { new EditDeviceUser { UserLogin = "jsmith", UserPassword = "user-secret", OAuth2Password = "oauth2-secret" } }
+            } } };
+            var definition = new OBROVIK.Utility.DomainModel.TaskManager.ScheduleTaskRequest();
+            definition.Operations.Add(new OBROVIK.Utility.DomainModel.TaskManager.Operation { Type = OBROVIK.Utility.DomainModel.Service.OperationType.DeviceUsersManagement_Submit, Parameters = Newtonsoft.Json.JsonConvert.SerializeObject(stored) });
+            var taskManager = new Mock<OBROVIK.Utility.Communication.Clients.Abstract.ITaskManagerClient>();
+            taskManager.Setup(t => t.GetTaskDetails(7)).ReturnsAsync(new OBROVIK.Utility.DomainModel.TaskManager.TaskDetailsResult
+            {
+                TaskDetails = new OBROVIK.Utility.DomainModel.TaskManager.TaskListResult { JsonDefinitions = Newtonsoft.Json.JsonConvert.SerializeObject(definition) }
+            });
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddSingleton(taskManager.Object);
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var edited = new SubmitModel { SubmitUserModel = new SubmitUserModel
+            {
+                NewUsers = new List<EditDeviceUser> { new EditDeviceUser { UserLogin = "mbrown", UserPassword = "typed" } },
+                EditUser = new List<EditDeviceUser> { new EditDeviceUser { UserLogin = "jsmith" } }
+            } };
+
+            await new VELRITIX.Service.DeviceUsers.Services.DeviceUserPasswordsProtector().FillPasswords(edited, null, 7);
+
+            var user = edited.SubmitUserModel.EditUser.Single();
+            Assert.That((user.UserPassword, user.OAuth2Password), Is.EqualTo(("user-secret", "oauth2-secret")));
+        }
+
+        [Test]
         public void StoredNetworkGroupsAreSubmittedBackWithTheirAdministratorRight()
         {
             var groups = new NetworkGroupDataAccess();
