@@ -144,6 +144,31 @@ namespace VELRITIX.UnitTests
             Assert.That(((FeatureActivationInfo)((OkObjectResult)controller.GetSpecificFeatureActivationInfo("SCEP Manager")).Value).isActivated, Is.False);
         }
 
+        [Test]
+        public void LdapSettingsSavedWithWindowsAuthenticationDisabledAreReadBackSo()
+        {
+            // 015's service keeps them in the program's settings file of the folder it runs in.
+            var folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, OBROVIK.Main.Bootstrapper.Configuration.FileName), "{ \"adLdap\": [], \"adGroups\": {} }");
+            var previous = System.IO.Directory.GetCurrentDirectory();
+            System.IO.Directory.SetCurrentDirectory(folder);
+            try
+            {
+                var service = new VELRITIX.Service.SystemConfiguration.Services.SystemSecurityService(null, NullLogger<VELRITIX.Service.SystemConfiguration.Services.Abstract.ISystemSecurityService>.Instance);
+
+                Assert.That(service.SetLdapSettings(new VELRITIX.Utility.DomainModel.SystemConfiguration.LdapSettings
+                {
+                    adLdap = new System.Collections.Generic.List<AdLdapSettings>(), adGroups = new AdGroupsSettings(), disableWindowsAuthentication = true
+                }), Is.Null);
+                Assert.That(service.GetLdapSettings().disableWindowsAuthentication, Is.True);
+            }
+            finally
+            {
+                System.IO.Directory.SetCurrentDirectory(previous);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         private static SystemConfigurationServiceController SystemConfiguration(ILicensedFeatureSupport featureSupport)
         {
             var controller = new SystemConfigurationServiceController(NullLogger<SystemConfigurationServiceController>.Instance, new DatabaseConfigurationService(),
