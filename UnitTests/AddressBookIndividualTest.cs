@@ -406,6 +406,16 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ADepartmentsContactCountLeavesOutAnotherDepartmentsQueuedContact()
+        {
+            SubmitTeamToTheStandIn((results, reader) =>
+            {
+                reader.AddIndvPersonalRecord(new IndvPersonalAddressValue { IndvID = "2", Id = 1, DisplayName = "Cid", MailAddress = "cid@example.invalid" });
+                Assert.That(reader.GetIndvPersonalRecordsCountbyID(1), Is.EqualTo(2));
+            });
+        }
+
+        [Test]
         public void AGroupsMailMembersComeBackFromTheDevice()
         {
             SubmitTeamToTheStandIn((results, reader) =>

@@ -86,6 +86,31 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheStandInsContactIdsAreListedWhileAContactAddIsQueued()
+        {
+            // 034's controller for the stand-in printer (SOAP) lists the ids of the contacts it
+            // has read, whatever adds are queued for the next submit.
+            const string model = "Stand-in Printer 4000";
+            var printer = DeviceControllerTest.StartStandInPrinterWithSoap(model, out var device, out var adaptorParams);
+            try
+            {
+                DeviceUsersTest.InLauncherFolder(() =>
+                {
+                    adaptorParams.AdaptorSoapParams.SetFeatureList(model);
+                    var controller = DeviceAddressBookController.GetNecessaryController(device, adaptorParams);
+                    controller.LoadDataViaCallBack(null);
+                    var ids = controller.GetContactIds();
+                    controller.AddPersonalRecord(new PersonalAddressValue { Id = -1, DisplayName = "Ann", MailAddress = "ann@example.invalid" });
+                    Assert.That(controller.GetContactIds(), Is.EqualTo(ids));
+                });
+            }
+            finally
+            {
+                DeviceControllerTest.StopStandInPrinter(printer);
+            }
+        }
+
+        [Test]
         public void AContactsFaxAndInternetFaxSettingsGoToTheDeviceAndComeBackAsSet()
         {
             // 034's SOAP path sends a contact's settings as the device's values and reads them
