@@ -102,7 +102,16 @@ namespace VELRITIX.UnitTests
             Assert.That(Read(Controller(), SysLocation).StringValue, Is.EqualTo("Room 101"));
         }
 
-        private IDeviceController Controller()
+        [Test]
+        public void TheReachabilityProbeTimesOutWhenThePrinterDoesNotAnswer()
+        {
+            // Nothing listens on a free port, so no SNMP reply comes.
+            IDeviceController controller = Controller(FreeUdpPort());
+
+            Assert.Throws<DeviceControllerTimeoutException>(() => controller.GetProperty(10997));
+        }
+
+        private IDeviceController Controller(int? port = null)
         {
             var device = new DeviceAdaptorParams
             {
@@ -118,7 +127,7 @@ namespace VELRITIX.UnitTests
             // The stored connection settings name no SNMP port, and the stand-in serves no web
             // service: the port and "no SOAP" are set on the adaptor parameters the program builds.
             var adaptorParams = new AdaptorParams(device);
-            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSnmpParams.Port = port ?? _port;
             adaptorParams.AdaptorSoapParams.IsUseSoap = false;
             return DeviceController.GetController(device.GetModelName(), adaptorParams, device.BrandName);
         }
