@@ -632,8 +632,7 @@ namespace Common
 
 
 		/// <summary>
-		/// Unlike the other operations, this overload never logs out. The session token stays on
-		/// the service until the next Logout or Login.
+		/// Like the other operations, this overload logs out when it finishes.
 		/// </summary>
 		public override HyPasResult Uninstall(string applicationId, string ippPath)
 		{
@@ -718,6 +717,7 @@ namespace Common
 			finally
 			{
 				this.OnProgressChanged(100);
+				this.Logout(this._service.UserToken);
 			}
 
 			this.Logger.LogDebug($"Uninstall(\"{applicationId}\", \"{ippPath}\") operation returns {result}");
@@ -881,9 +881,9 @@ namespace Common
 				var enumerationResult = this._service.get_hypas_application_list(request);
 
 				// HYPAS_OPERATION_END marks the last page, and that page may still carry entries,
-				// so its entries are collected as well. Any other code neither ends the loop nor
-				// adds entries, so a device that never returns END keeps this loop running.
-				isEnd = enumerationResult.result == RESULT_CODE_TYPE.HYPAS_OPERATION_END;
+				// so its entries are collected as well. Any other code adds no entries and also
+				// ends the loop.
+				isEnd = enumerationResult.result != RESULT_CODE_TYPE.HYPAS_OPERATION_COMPLETED;
 
 				if (enumerationResult.result == RESULT_CODE_TYPE.HYPAS_OPERATION_COMPLETED
 				   || enumerationResult.result == RESULT_CODE_TYPE.HYPAS_OPERATION_END)
@@ -1022,6 +1022,10 @@ namespace Common
 							else if (maxApps == 0)
 							{
 								result.MobileApplicationExceedInstallLimitError();
+							}
+							else
+							{
+								result.MaximumApplicationReachedError();
 							}
 						}
 					}
@@ -1264,6 +1268,7 @@ namespace Common
 			// This initial value is what gets mapped when PollingTimeout is zero or negative and
 			// the loop never executes.
 			RESULT_CODE_TYPE resultCode = RESULT_CODE_TYPE.HYPAS_OPERATION_COMPLETED;
+			bool finished = this.PollingTimeout <= 0;
 			// Polling runs until the device reports a finish or PollingTimeout elapses. The
 			// counter goes up by PollingInterval and the sleep is PollingInterval seconds, so both
 			// values are in seconds. Example: timeout 60 with interval 5 gives at most 12 status
@@ -1273,6 +1278,7 @@ namespace Common
 			{
 				if (this.HasOperationFinished(id, notInserted, out resultCode))
 				{
+					finished = true;
 					break;
 				}
 
@@ -1280,6 +1286,10 @@ namespace Common
 			}
 
 			ResultCodeMapper.HandleResult(resultCode, result);
+			if (!finished && notInserted && resultCode == RESULT_CODE_TYPE.HYPAS_OPERATION_COMPLETED)
+			{
+				result.UnknownError();
+			}
 
 			// A generic operation failure is reported as an external storage error only when the
 			// device has neither an SD card nor a hard disk.
