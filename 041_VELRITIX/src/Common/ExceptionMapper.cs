@@ -99,7 +99,7 @@ namespace Common
 			{
 				hyPasResult.TimeoutError();
 			}
-			else if (ex?.InnerException is TaskCanceledException || string.CompareOrdinal(ex.Message, "exc_timeout") == 0)
+			else if (ex?.InnerException is TaskCanceledException || string.CompareOrdinal(ex.Message, "ab_timeout") == 0)
 			{
 				hyPasResult.TimeoutError();
 			}

@@ -71,7 +71,7 @@ internal sealed class Helper
             result.HttpsError();
         else if (e is WebException ||
                  string.CompareOrdinal(e.Message, "exc_timeout") == 0 || //NOTE: Timeout
-                 (e?.InnerException is TaskCanceledException || string.CompareOrdinal(e.Message, "exc_timeout") == 0))
+                 (e?.InnerException is TaskCanceledException || string.CompareOrdinal(e.Message, "ab_timeout") == 0))
             result.TimeoutError();
         else if (string.CompareOrdinal(e.Message, "auth_fail") == 0) result.AuthenticationError();
         else result.UnknownError();
