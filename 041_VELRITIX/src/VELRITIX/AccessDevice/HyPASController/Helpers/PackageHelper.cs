@@ -327,17 +327,17 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
         public override string ToString()
         {
             var str = new StringBuilder();
-            // Values are concatenated into the format string, so a name or path containing braces
-            // makes AppendFormat throw FormatException.
-            str.AppendFormat(" ID: " + ApplicationID);
-            str.AppendFormat(" Name: " + ApplicationName);
-            str.AppendFormat(" Version: " + ApplicationVersion);
+            // Values read from the package or path are appended as plain text, so braces in them
+            // are kept as they are.
+            str.Append(" ID: " + ApplicationID);
+            str.Append(" Name: " + ApplicationName);
+            str.Append(" Version: " + ApplicationVersion);
             str.AppendFormat($" Is activation required: {IsActivationRequired}");
             str.AppendFormat($" Is peckage valid: {IsPeckageValid}");
             str.AppendFormat($" Is KMC: {IsKMC}");
             str.AppendFormat($" Is HyPAS: {IsHyPas}");
             str.AppendFormat($" Is mobile: {IsMobile}");
-            str.AppendFormat(" File name: " + FileName);
+            str.Append(" File name: " + FileName);
             str.AppendFormat($" Header 1: {Header1MajorVersion}.{Header1MinorVersion}");
             str.AppendFormat($" Header 2: {Header2MajorVersion}.{Header2MinorVersion}");
 
