@@ -641,8 +641,7 @@ namespace VELRITIX.AccessDevice.HyPASController
                     application_number = applicationId,
                 };
 
-                // This single-id overload logs in but never logs out, so the token stays set on
-                // the service.
+                // The token set by Login stays on the service until the finally below logs out.
                 var response = _managementService.uninstall_hypas_application(request);
                 if (response != null)
                 {
@@ -668,6 +667,7 @@ namespace VELRITIX.AccessDevice.HyPASController
             finally
             {
                 OnProgressChanged(100);
+                Logout(_managementService.UserToken);
             }
             Logger.LogDebug($@"{nameof(Uninstall)}(""{applicationId}"", ""{ippPath}"") operation returns {result}");
             return result;
@@ -795,9 +795,8 @@ namespace VELRITIX.AccessDevice.HyPASController
 
                 var listResponse = _managementService.get_hypas_application_list(listRequest);
                 // Item1 marks the last page of the enumeration; Item0 means more pages follow. Any
-                // other code neither adds entries nor ends the loop, so a device that keeps
-                // returning it keeps this loop requesting pages.
-                finish = listResponse.result == RESULT_CODE_TYPE.Item1;
+                // other code ends the loop without adding entries.
+                finish = listResponse.result != RESULT_CODE_TYPE.Item0;
                 if (listResponse.result == RESULT_CODE_TYPE.Item0 || listResponse.result == RESULT_CODE_TYPE.Item1)
                 {
                     if (listResponse.hypas_application != null)
@@ -920,6 +919,10 @@ namespace VELRITIX.AccessDevice.HyPASController
                     else if (maxHyPas == 0)
                     {
                         installValidationResult.MobileApplicationExceedInstallLimitError();
+                    }
+                    else
+                    {
+                        installValidationResult.MaximumApplicationReachedError();
                     }
 
                     Logger.LogDebug($"ValidateInstallPackage(). Current apps count: {currentCount}, normal HyPAS count: {hyPasCount}, normal HyPAS max count: {maxHyPas} HyPAS for mobile count: {hyPasForMobileCount}, HyPAS for mobile max count: {maxHyPasForMobile}");
@@ -1142,14 +1145,22 @@ namespace VELRITIX.AccessDevice.HyPASController
             // seconds, so PollingTimeout must be in seconds too; for example interval 5 and
             // timeout 60 give at most 12 status checks. If PollingInterval is zero or negative the
             // loop never ends while the operation stays pending.
+            var pending = false;
             for (var elapsedTime = 0; elapsedTime < PollingTimeout; elapsedTime += PollingInterval)
             {
-                if (IsOperationCompleted(operationId, checkInstallStatus, out resultCode))
+                pending = !IsOperationCompleted(operationId, checkInstallStatus, out resultCode);
+                if (!pending)
                 {
                     break;
                 }
 
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(PollingInterval));
+            }
+
+            if (pending)
+            {
+                Logger.LogError($@"{nameof(CheckOperationResult)}(""{operationId}"", {checkInstallStatus}) operation has not completed before polling timeout");
+                throw new HyPASControllerException("exc_timeout");
             }
 
             SoapConverterHelper.ToHyPasResult(resultCode, result);
