@@ -131,7 +131,11 @@ namespace JobListing {
 
                 jobv.JobStatus = GetJobStatus(statusInt, typeInt);
 
-                jobv.StartTime = SendGetIntMessage(KM_PRINT_JOB_STATUS_START_TIME, index);
+                if (devGeneration == JobController.DeviceGenerations.WC1) {
+                    jobv.StartTimeString = SendGetMessage(KM_PRINT_JOB_STATUS_START_TIME, index);
+                } else {
+                    jobv.StartTime = SendGetIntMessage(KM_PRINT_JOB_STATUS_START_TIME, index);
+                }
 
                 jobv.UserName = SendGetMessage(KM_PRINT_JOB_STATUS_USER_NAME, index);
             }

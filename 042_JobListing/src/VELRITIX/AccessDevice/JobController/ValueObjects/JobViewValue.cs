@@ -14,6 +14,7 @@ namespace VELRITIX.AccessDevice.JobController.ValueObjects
     private readonly int _index;
     private string _jobStatus;
     private long _startTime;
+    private string _startTimeString;
     private string _scheduledTime;
     private string _type;
     private string _fileName;
@@ -71,6 +72,18 @@ namespace VELRITIX.AccessDevice.JobController.ValueObjects
       set
       {
         this._startTime = value;
+      }
+    }
+
+    public string StartTimeString
+    {
+      get
+      {
+        return this._startTimeString;
+      }
+      set
+      {
+        this._startTimeString = value;
       }
     }
 
@@ -153,6 +166,8 @@ namespace VELRITIX.AccessDevice.JobController.ValueObjects
         // 1970-01-01, not an empty string.
         if (this._jobType == JobController.JobListTypes.TimerStatus)
           return this._scheduledTime;
+        if (this._startTimeString != null)
+          return this._startTimeString;
         DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
         return dateTime.AddSeconds((double) this._startTime).ToString();
       }
