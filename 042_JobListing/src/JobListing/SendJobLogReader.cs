@@ -63,10 +63,9 @@ namespace JobListing
 
                 get_send_job_log_listResponse getListResponse = this.logService.get_send_job_log_list(getListRequest);
 
-                // AuthenticationError is retried with the same request for as long as the device
-                // returns it. No delay or retry limit is applied, so a device that keeps refusing
-                // keeps this loop running.
-                while (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
+                // AuthenticationError is retried once with the same request. If the device still
+                // returns it, the result is treated as a failure below.
+                if (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
                 {
                     getListResponse = this.logService.get_send_job_log_list(getListRequest);
                 }
@@ -318,7 +317,7 @@ namespace JobListing
 
                 get_send_job_log_listResponse getListResponse = this.logService.get_send_job_log_list(getListRequest);
 
-                while (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
+                if (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
                 {
                     getListResponse = this.logService.get_send_job_log_list(getListRequest);
                 }

@@ -61,7 +61,7 @@ namespace JobListing
                 getListRequest.enumeration = createEnumResponse.enumeration;
                 get_store_job_log_listResponse getListResponse = this.logService.get_store_job_log_list(getListRequest);
 
-                while (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
+                if (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
                 {
                     getListResponse = this.logService.get_store_job_log_list(getListRequest);
                 }
@@ -238,7 +238,7 @@ namespace JobListing
 
                 get_store_job_log_listResponse getListResponse = this.logService.get_store_job_log_list(getListRequest);
                 
-                while (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
+                if (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
                 {
                     getListResponse = this.logService.get_store_job_log_list(getListRequest);
                 }
