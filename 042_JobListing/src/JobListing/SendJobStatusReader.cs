@@ -52,6 +52,8 @@ namespace JobListing
                     create_send_job_status_enumerationRequest createEnumRequest = new create_send_job_status_enumerationRequest();
                     createEnumRequest.number = 16;
 
+                    this.DestroyEnumeration();
+
                     this.currentEnumerationResponse = this.jobService.create_send_job_status_enumeration(createEnumRequest);
                     if (this.currentEnumerationResponse.result != RESULT_CODE_TYPE.Success)
                     {
@@ -66,9 +68,8 @@ namespace JobListing
 
                 get_send_job_status_listResponse getListResponse = this.jobService.get_send_job_status_list(getListRequest);
 
-                // Retries for as long as the device returns AuthenticationError. There is no delay
-                // or limit.
-                while (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
+                // Retries once if the device returns AuthenticationError.
+                if (getListResponse.result == RESULT_CODE_TYPE.AuthenticationError)
                 {
                     getListResponse = this.jobService.get_send_job_status_list(getListRequest);
                 }
@@ -91,10 +92,13 @@ namespace JobListing
                     destroyEnumRequest.enumeration = this.currentEnumerationResponse.enumeration;
 
                     this.jobService.destroy_send_job_status_enumeration(destroyEnumRequest);
+                    this.currentEnumerationResponse = null;
                 }
             }
             catch (Exception ex)
             {
+                this.DestroyEnumeration();
+
                 if (ex is JobControllerException)
                 {
                     throw ex;
@@ -159,6 +163,26 @@ namespace JobListing
         #endregion
 
         #region Private methods
+
+        private void DestroyEnumeration()
+        {
+            if (this.currentEnumerationResponse == null)
+            {
+                return;
+            }
+
+            destroy_send_job_status_enumerationRequest destroyEnumRequest = new destroy_send_job_status_enumerationRequest();
+            destroyEnumRequest.enumeration = this.currentEnumerationResponse.enumeration;
+            this.currentEnumerationResponse = null;
+
+            try
+            {
+                this.jobService.destroy_send_job_status_enumeration(destroyEnumRequest);
+            }
+            catch
+            {
+            }
+        }
 
         /// <summary>
         /// Appends a batch of send-status entries to this.jobValues. A null batch adds nothing, and
