@@ -35,7 +35,14 @@ internal class StorageJobStatusOperator : TypedJobOperator
             job.FileName = SendGetMessage(KM_STORAGE_JOB_STATUS_FILE_NAME, devIndex);
             int result = SendGetIntMessage(KM_STORAGE_JOB_STATUS_CONDITION, devIndex);
             job.JobStatus = GetJobStatus(result, type);
-            job.StartTime = SendGetIntMessage(KM_STORAGE_JOB_STATUS_START_TIME, devIndex);
+            if (devGeneration == JobController.DeviceGenerations.WC1)
+            {
+                job.StartTimeString = SendGetMessage(KM_STORAGE_JOB_STATUS_START_TIME, devIndex);
+            }
+            else
+            {
+                job.StartTime = SendGetIntMessage(KM_STORAGE_JOB_STATUS_START_TIME, devIndex);
+            }
             job.UserName = SendGetMessage(KM_STORAGE_JOB_STATUS_USER_NAME, devIndex);
         }
         return job;
