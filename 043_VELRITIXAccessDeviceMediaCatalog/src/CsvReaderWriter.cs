@@ -3,6 +3,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -220,12 +221,12 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        // double.Parse uses the current culture, and so does the
-                                        // writer's ToString. A file reads back as written only
-                                        // under the same number format. Setting
+                                        // double.Parse uses the invariant culture, and so does the
+                                        // writer's ToString, so the value reads back as written
+                                        // under any culture. Setting
                                         // Dimension_xSupported is what makes the writer emit this
                                         // value again rather than an empty field.
-                                        mediaGroupObj.SizeProfileAttribute.Dimension_x = double.Parse(rowData);
+                                        mediaGroupObj.SizeProfileAttribute.Dimension_x = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.SizeProfileAttribute.Dimension_xSupported = true;
                                     }
                                 }
@@ -233,7 +234,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.SizeProfileAttribute.Dimension_y = double.Parse(rowData);
+                                        mediaGroupObj.SizeProfileAttribute.Dimension_y = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.SizeProfileAttribute.Dimension_ySupported = true;
                                     }
                                 }
@@ -660,7 +661,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Front_margine_adjust = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Front_margine_adjust = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Front_margine_adjustSupported = true;
                                     }
                                 }
@@ -668,7 +669,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Back_margine_adjust = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Back_margine_adjust = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Back_margine_adjustSupported = true;
                                     }
                                 }
@@ -732,7 +733,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Zoom_1_x = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Zoom_1_x = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Zoom_1_xSupported = true;
                                     }
                                 }
@@ -740,7 +741,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Zoom_1_y = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Zoom_1_y = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Zoom_1_ySupported = true;
                                     }
                                 }
@@ -748,7 +749,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Zoom_2_x = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Zoom_2_x = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Zoom_2_xSupported = true;
                                     }
                                 }
@@ -756,7 +757,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Zoom_2_y = double.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Zoom_2_y = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Zoom_2_ySupported = true;
                                     }
                                 }
@@ -916,12 +917,12 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                         // check after the quotes are removed. A field holding only
                                         // a pair of quotes becomes empty, double.Parse throws, and
                                         // the whole file fails.
-                                        sizeProfileObj.SizeProfileAttribute.Dimension_x = double.Parse(rowData);
+                                        sizeProfileObj.SizeProfileAttribute.Dimension_x = double.Parse(rowData, CultureInfo.InvariantCulture);
                                     }
 
                                     else if (csvHeadersList[readerDataIndex].Equals("Dimension_y"))
                                     {
-                                        sizeProfileObj.SizeProfileAttribute.Dimension_y = double.Parse(rowData);
+                                        sizeProfileObj.SizeProfileAttribute.Dimension_y = double.Parse(rowData, CultureInfo.InvariantCulture);
                                     }
 
                                     else if (csvHeadersList[readerDataIndex].Equals("Dimension_unit"))
@@ -1148,9 +1149,9 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                         rowData.Add(ConvertToDashIfEmpty(sizeProfileObj.Size_list));
                         if (sizeProfileObj.Dimension_xSupported)
                         {
-                            // ToString uses the current culture, matching double.Parse in the
+                            // ToString uses the invariant culture, matching double.Parse in the
                             // reader.
-                            rowData.Add(sizeProfileObj.Dimension_x.ToString());
+                            rowData.Add(sizeProfileObj.Dimension_x.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1161,7 +1162,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (sizeProfileObj.Dimension_ySupported)
                         {
-                            rowData.Add(sizeProfileObj.Dimension_y.ToString());
+                            rowData.Add(sizeProfileObj.Dimension_y.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1598,7 +1599,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Front_margine_adjustSupported)
                         {
-                            rowData.Add(engineAttribute.Front_margine_adjust.ToString());
+                            rowData.Add(engineAttribute.Front_margine_adjust.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1607,7 +1608,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Back_margine_adjustSupported)
                         {
-                            rowData.Add(engineAttribute.Back_margine_adjust.ToString());
+                            rowData.Add(engineAttribute.Back_margine_adjust.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1679,7 +1680,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Zoom_1_xSupported)
                         {
-                            rowData.Add(engineAttribute.Zoom_1_x.ToString());
+                            rowData.Add(engineAttribute.Zoom_1_x.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1688,7 +1689,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Zoom_1_ySupported)
                         {
-                            rowData.Add(engineAttribute.Zoom_1_y.ToString());
+                            rowData.Add(engineAttribute.Zoom_1_y.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1697,7 +1698,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Zoom_2_xSupported)
                         {
-                            rowData.Add(engineAttribute.Zoom_2_x.ToString());
+                            rowData.Add(engineAttribute.Zoom_2_x.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1706,7 +1707,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Zoom_2_ySupported)
                         {
-                            rowData.Add(engineAttribute.Zoom_2_y.ToString());
+                            rowData.Add(engineAttribute.Zoom_2_y.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1913,8 +1914,8 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             else
             {
-                // Any other type uses ToString, which follows the current culture for numbers.
-                return value.ToString();
+                // Any other type uses ToString with the invariant culture, as the reader parses it.
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
 
