@@ -546,6 +546,12 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 groupInformation.Back_gloss_value = groupEntry.attribute.back_gloss_value;
             }
 
+            groupInformation.Cie_lab_color_lSupported = groupEntry.attribute.cie_lab_color_lSpecified;
+            if (groupInformation.Cie_lab_color_lSupported)
+            {
+                groupInformation.Cie_lab_color_l = groupEntry.attribute.cie_lab_color_l;
+            }
+
             groupInformation.Cie_lab_color_aSupported = groupEntry.attribute.cie_lab_color_aSpecified;
             if (groupInformation.Cie_lab_color_aSupported)
             {
@@ -1326,6 +1332,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                     //<!-- Set size_profile_information_response -->
                     switch (result)
                     {
+                        case RESULT_CODE_TYPE.success:
                         case RESULT_CODE_TYPE.success_sequence_end:
                             if (response.profile_information == null)
                             {
@@ -1345,10 +1352,10 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                 }
                 //Destroy enumeration
-                destroy_media_profile_enumerationRequest destroyMediaProfileRequest = new destroy_media_profile_enumerationRequest();
-                destroyMediaProfileRequest.enumeration = enumeration;
+                destroy_size_profile_enumerationRequest destroySizeProfileRequest = new destroy_size_profile_enumerationRequest();
+                destroySizeProfileRequest.enumeration = enumeration;
 
-                service.destroy_media_profile_enumeration(destroyMediaProfileRequest);
+                service.destroy_size_profile_enumeration(destroySizeProfileRequest);
 
                 _logger.Value.LogDebug("MediaCatalogController.GetSizeProfileList(): Finished");
                 return sizeProfileValues;

@@ -9,7 +9,7 @@ namespace Stubs.Printer
     /// as it was sent, in place of a kept profile of the same id. The size profiles: one fixed A4 at
     /// the start; a read is an enumeration as for the media profiles (SoapMediaProfiles.cs):
     /// create_size_profile_enumeration, get_size_profile_information answering them all with
-    /// success_sequence_end (043 closes it through destroy_media_profile_enumeration).
+    /// success_sequence_end, destroy_size_profile_enumeration closing it.
     /// get_export_file answers the files the device holds for the category asked (one ICC colour
     /// profile file of category cht), each as file name and base64 data.
     /// </summary>
@@ -30,6 +30,7 @@ namespace Stubs.Printer
             Operations["information/device_control/add_media_profile_information"] = (request, token) => AddProfiles(request, _mediaProfiles);
             Operations["information/device_control/create_size_profile_enumeration"] = (request, token) => OpenEnumeration(request, "success");
             Operations["information/device_control/get_size_profile_information"] = (request, token) => Profiles(request, _sizeProfiles);
+            Operations["information/device_control/destroy_size_profile_enumeration"] = (request, token) => CloseEnumeration(request, "success", "invalid_parameter");
             Operations["information/device_control/add_size_profile_information"] = (request, token) => AddProfiles(request, _sizeProfiles);
             Operations["information/device_control/get_export_file"] = (request, token) => ExportFiles(request);
         }
