@@ -1,5 +1,6 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace VELRITIX.AccessDevice.MediaCatalog
@@ -115,11 +116,11 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             // another.
             if (this.SizeProfileAttribute.Dimension_xSupported)
             {
-                SetXmlAttributeValue(node, "SizeProfileAttributeDimensionX", this.SizeProfileAttribute.Dimension_x.ToString());
+                SetXmlAttributeValue(node, "SizeProfileAttributeDimensionX", this.SizeProfileAttribute.Dimension_x.ToString(CultureInfo.InvariantCulture));
             }
             if (this.SizeProfileAttribute.Dimension_ySupported)
             {
-                SetXmlAttributeValue(node, "SizeProfileAttributeDimensionY", this.SizeProfileAttribute.Dimension_y.ToString());
+                SetXmlAttributeValue(node, "SizeProfileAttributeDimensionY", this.SizeProfileAttribute.Dimension_y.ToString(CultureInfo.InvariantCulture));
             }
             if (this.SizeProfileAttribute.Dimension_unitSupported)
             {
@@ -330,11 +331,11 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             {
                 // Front and back margin are doubles, unlike most engine values, and are affected
                 // by the culture rule noted above.
-                SetXmlAttributeValue(node, "EngineAttributeFrontMargin", this.EngineAttribute.Front_margine_adjust.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeFrontMargin", this.EngineAttribute.Front_margine_adjust.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Back_margine_adjustSupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributeBackMargin", this.EngineAttribute.Back_margine_adjust.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeBackMargin", this.EngineAttribute.Back_margine_adjust.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Wrinkle_corrent_1Supported)
             {
@@ -367,19 +368,19 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             // The four zoom values are doubles and follow the same culture rule as the dimensions.
             if (this.EngineAttribute.Zoom_1_xSupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributeZoom1X", this.EngineAttribute.Zoom_1_x.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeZoom1X", this.EngineAttribute.Zoom_1_x.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Zoom_1_ySupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributeZoom1Y", this.EngineAttribute.Zoom_1_y.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeZoom1Y", this.EngineAttribute.Zoom_1_y.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Zoom_2_xSupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributeZoom2X", this.EngineAttribute.Zoom_2_x.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeZoom2X", this.EngineAttribute.Zoom_2_x.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Zoom_2_ySupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributeZoom2Y", this.EngineAttribute.Zoom_2_y.ToString());
+                SetXmlAttributeValue(node, "EngineAttributeZoom2Y", this.EngineAttribute.Zoom_2_y.ToString(CultureInfo.InvariantCulture));
             }
             if (this.EngineAttribute.Head_distanceSupported)
             {
@@ -471,14 +472,14 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                     // not a number, and OverflowException when the number is out of range for the
                     // type. Nothing here catches those exceptions. One bad attribute therefore
                     // stops the read partway, leaving earlier fields already updated.
-                    this.sizeProfileAttribute.Dimension_x = double.Parse(node.Attributes["SizeProfileAttributeDimensionX"].Value);
+                    this.sizeProfileAttribute.Dimension_x = SizeProfileObj.ParseDimension(node.Attributes["SizeProfileAttributeDimensionX"].Value);
                     // The flag is set only after the parse succeeds. A failed parse leaves the
                     // earlier flag value as it was.
                     this.sizeProfileAttribute.Dimension_xSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "SizeProfileAttributeDimensionY"))
                 {
-                    this.sizeProfileAttribute.Dimension_y = double.Parse(node.Attributes["SizeProfileAttributeDimensionY"].Value);
+                    this.sizeProfileAttribute.Dimension_y = SizeProfileObj.ParseDimension(node.Attributes["SizeProfileAttributeDimensionY"].Value);
                     this.sizeProfileAttribute.Dimension_ySupported = true;
                 }
                 if (this.IsAttributeExisted(node, "SizeProfileAttributeDimensionUnit"))
@@ -787,12 +788,12 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeFrontMargin"))
                 {
-                    this.engineAttribute.Front_margine_adjust = double.Parse(node.Attributes["EngineAttributeFrontMargin"].Value);
+                    this.engineAttribute.Front_margine_adjust = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeFrontMargin"].Value);
                     this.engineAttribute.Front_margine_adjustSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeBackMargin"))
                 {
-                    this.engineAttribute.Back_margine_adjust = double.Parse(node.Attributes["EngineAttributeBackMargin"].Value);
+                    this.engineAttribute.Back_margine_adjust = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeBackMargin"].Value);
                     this.engineAttribute.Back_margine_adjustSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeWrinkleCorrect1"))
@@ -834,22 +835,22 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeZoom1X"))
                 {
-                    this.engineAttribute.Zoom_1_x = double.Parse(node.Attributes["EngineAttributeZoom1X"].Value);
+                    this.engineAttribute.Zoom_1_x = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeZoom1X"].Value);
                     this.engineAttribute.Zoom_1_xSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeZoom1Y"))
                 {
-                    this.engineAttribute.Zoom_1_y = double.Parse(node.Attributes["EngineAttributeZoom1Y"].Value);
+                    this.engineAttribute.Zoom_1_y = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeZoom1Y"].Value);
                     this.engineAttribute.Zoom_1_ySupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeZoom2X"))
                 {
-                    this.engineAttribute.Zoom_2_x = double.Parse(node.Attributes["EngineAttributeZoom2X"].Value);
+                    this.engineAttribute.Zoom_2_x = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeZoom2X"].Value);
                     this.engineAttribute.Zoom_2_xSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeZoom2Y"))
                 {
-                    this.engineAttribute.Zoom_2_y = double.Parse(node.Attributes["EngineAttributeZoom2Y"].Value);
+                    this.engineAttribute.Zoom_2_y = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributeZoom2Y"].Value);
                     this.engineAttribute.Zoom_2_ySupported = true;
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributeHeadDistance"))

@@ -1,5 +1,6 @@
 namespace VELRITIX.AccessDevice.MediaCatalog
 {
+    using System.Globalization;
     using System.Xml;
     using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 
@@ -54,10 +55,10 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileId, this.SizeProfileId);
 
             ////Set Dimension X.
-            SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileDimensionX, this.SizeProfileAttribute.Dimension_x.ToString());
+            SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileDimensionX, this.SizeProfileAttribute.Dimension_x.ToString(CultureInfo.InvariantCulture));
 
             ////Set Dimension Y.
-            SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileDimensionY, this.SizeProfileAttribute.Dimension_y.ToString());
+            SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileDimensionY, this.SizeProfileAttribute.Dimension_y.ToString(CultureInfo.InvariantCulture));
 
             ////Set Dimension Unit.
             SetXmlAttributeValue(node, MediaCatalogConstants.SizeProfileDimensionUnit, this.SizeProfileAttribute.Dimension_unit.ToString());
@@ -98,19 +99,35 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             // A missing attribute makes the indexer return null and the Value access throw, so
             // every one of the five attributes must be present in the node.
             this.SizeProfileId = node.Attributes[MediaCatalogConstants.SizeProfileId].Value;
-            // double.Parse uses the current culture, while Serialize writes with ToString under
-            // the same culture; a file written under a comma-decimal culture, for example "210,5",
-            // will not read back the same under a dot-decimal culture.
-            this.SizeProfileAttribute.Dimension_x = double.Parse(node.Attributes[MediaCatalogConstants.SizeProfileDimensionX].Value);
+            // Dimensions are written with the invariant culture and read with it first; a value
+            // that the invariant culture cannot read, such as "210,5" from an older file, is read
+            // with the current culture.
+            this.SizeProfileAttribute.Dimension_x = ParseDimension(node.Attributes[MediaCatalogConstants.SizeProfileDimensionX].Value);
             // The support flags are not stored in the XML, so any dimension that was read
             // successfully is marked as supported.
             this.SizeProfileAttribute.Dimension_xSupported = true;
-            this.SizeProfileAttribute.Dimension_y = double.Parse(node.Attributes[MediaCatalogConstants.SizeProfileDimensionY].Value);
+            this.SizeProfileAttribute.Dimension_y = ParseDimension(node.Attributes[MediaCatalogConstants.SizeProfileDimensionY].Value);
             this.SizeProfileAttribute.Dimension_ySupported = true;
             // Enum parsing here ignores case, so "MM" and "mm" map to the same member, and a
             // numeric string is also accepted even when it names no defined member.
             this.SizeProfileAttribute.Dimension_unit = (MEDIA_PROFILE_DIMENSION_UNIT_TYPE)MEDIA_PROFILE_DIMENSION_UNIT_TYPE.Parse(typeof(MEDIA_PROFILE_DIMENSION_UNIT_TYPE), node.Attributes[MediaCatalogConstants.SizeProfileDimensionUnit].Value, true);
             this.SizeProfileAttribute.Dimension_unitSupported = true;
+        }
+
+        /// <summary>
+        /// Parse a dimension value, trying the invariant culture before the current culture.
+        /// </summary>
+        /// <param name="value"> Dimension text</param>
+        /// <returns> Parsed dimension</returns>
+        internal static double ParseDimension(string value)
+        {
+            double result;
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+            {
+                return result;
+            }
+
+            return double.Parse(value, NumberStyles.Float, CultureInfo.CurrentCulture);
         }
         #endregion
     }
