@@ -82,9 +82,9 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Operators
             bool isUnlocked = false;
 
             var value = SendGetMessage("1.3.6.1.4.1.1347.42.24.1.6.0");
-            // This throws if SendGetMessage returns null, unlike IsSecurityUnlocked, which
-            // compares against the constant.
-            if (value.Equals(UnlockMask))
+            // Compares against the constant, as IsSecurityUnlocked does, so a null value
+            // reports locked.
+            if (UnlockMask.Equals(value))
             {
             	isUnlocked = true;
             }
