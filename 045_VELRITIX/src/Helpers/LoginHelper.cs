@@ -90,6 +90,11 @@ namespace Helpers
             {
                 Log.LogError(e, "LoginHelper.Login(): Exception caught:");
 
+                if (e is OptionalFunctionException)
+                {
+                    throw;
+                }
+
                 // Any device controller error, not just an HTTPS fault, is reported as a failure
                 // to send over SSL.
                 if (e is HTTPSSoapClientException ||

@@ -77,6 +77,11 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             catch (Exception e)
             {
                 Log.LogError(e, "LoginHelper.Login(): Exception caught:");
+                if (e is OptionalFunctionException)
+                {
+                    throw;
+                }
+
                 // SOAP-over-HTTPS and controller failures are reported as a send failure over SSL,
                 // ahead of the timeout check.
                 if (e is HTTPSSoapClientException || e is DeviceControllerException)
