@@ -121,6 +121,10 @@ namespace Helpers
             // Rebuilt with Unspecified kind; wday, yday and time_zone are not read. The DateTime
             // constructor throws ArgumentOutOfRangeException if any field the device sends is out
             // of range.
+            if (soap == null)
+            {
+                return null;
+            }
             return new DateTime(soap.year + BaseYear, soap.month + StartValue, soap.day, soap.hour, soap.minute, soap.second, DateTimeKind.Unspecified);
         }
 
