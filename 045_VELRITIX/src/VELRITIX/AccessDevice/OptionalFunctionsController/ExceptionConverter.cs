@@ -93,12 +93,17 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
 
             // Results are chosen by matching the message text exactly, so the reason strings
             // thrown elsewhere must stay identical to these.
-            if (e is WebException ||
-                string.CompareOrdinal(e.Message, "OPTIONAL_FUNCTION_REASON_FAIL_TO_SEND_WITH_ENHANCED_WSD_OVER_SSL") == 0)
+            if (e is WebException)
+            {
+                e = ExceptionConverter.ConvertException(e);
+            }
+
+            if (string.CompareOrdinal(e.Message, "OPTIONAL_FUNCTION_REASON_FAIL_TO_SEND_WITH_ENHANCED_WSD_OVER_SSL") == 0)
             {
                 result.SetFailEnhancedWSDoverSSL();
             }
-            else if (string.CompareOrdinal(e.Message, "exc_timeout") == 0)
+            else if (string.CompareOrdinal(e.Message, "exc_timeout") == 0 ||
+                string.CompareOrdinal(e.Message, "ab_timeout") == 0)
             {
                 result.SetTimeoutError();
             }
@@ -106,7 +111,8 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
             {
                 result.SetAuthenticationError();
             }
-            else if (string.CompareOrdinal(e.Message, "exc_communication_error") == 0)
+            else if (string.CompareOrdinal(e.Message, "exc_communication_error") == 0 ||
+                string.CompareOrdinal(e.Message, "ab_connectionproblem") == 0)
             {
                 result.SetCommunicationError();
             }
