@@ -1217,7 +1217,7 @@ namespace VELRITIX.AccessDevice.RemoteServicesSettingsController
                     setRequestInformation.http_proxy.proxy_mode = PROXY_MODE_TYPE.off;
                 }
                 else if (settings.ProxyEnable == ProxyModeType.OnDifferent ||
-                         settings.UseSameProxyServer == false)
+                         (settings.ProxyEnable != ProxyModeType.OnSame && settings.UseSameProxyServer == false))
                 {
                     setRequestInformation.http_proxy.proxy_mode = PROXY_MODE_TYPE.on_separate;
                 }
