@@ -64,7 +64,7 @@ internal class SnmpRestartDeviceController2 : IRestartDeviceController
         HttpWebResponse response = null;
         try
         {
-            string path = "/start/login.cgi";
+            string path = "/basic/set.cgi";
             try
             {
                 var isSslConnection = _adaptorParams.AdaptorSoapParams.IsUseSSL;
@@ -79,8 +79,8 @@ internal class SnmpRestartDeviceController2 : IRestartDeviceController
                 if (isIpv6)
                 {
                     // The zone index is taken out before building the URI. This branch posts to
-                    // the login path, while the non-IPv6 branch posts to set.cgi.
-                    request = (HttpWebRequest)WebRequest.Create(new Uri($"{type}[{_adaptorParams.AdaptorSoapParams.Address.Replace("%" + ipAddress.ScopeId, "")}]{port}")?.ToString() + path);
+                    // set.cgi, as the non-IPv6 branch does.
+                    request = (HttpWebRequest)WebRequest.Create(new Uri($"{type}[{_adaptorParams.AdaptorSoapParams.Address.Replace("%" + ipAddress.ScopeId, "")}]{port}{path}"));
                 }
                 else
                 {
@@ -107,6 +107,7 @@ internal class SnmpRestartDeviceController2 : IRestartDeviceController
             {
                 // Only connection-level failures are reported as timeouts; any other error,
                 // including an HTTP error status, is treated as success.
+                if (ex is AggregateException aggregate) ex = aggregate.GetBaseException();
                 if (ex is WebException)
                 {
                     WebException ex2 = (WebException)ex;
@@ -116,6 +117,10 @@ internal class SnmpRestartDeviceController2 : IRestartDeviceController
                     {
                         throw new DeviceControllerTimeoutException("Timeout was expired.");
                     }
+                }
+                if (ex is DeviceControllerTimeoutException)
+                {
+                    throw;
                 }
                 //It is considered as the success because it cannot determined that the data does not reach certainly in HTTP server.
             }
