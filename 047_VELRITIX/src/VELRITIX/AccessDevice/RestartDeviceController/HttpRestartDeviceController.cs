@@ -130,8 +130,8 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                     {
                         // URL in case of IPv6: (https://[2001:a::aaaa]:443/basic/set.cgi)
                         req = (HttpWebRequest)WebRequest.Create(
-                            new Uri(urlPrefix + "[" + adaptorParams.AdaptorSoapParams.Address.Replace("%" + ip.ScopeId.ToString(), "") + "]" + portStr) +
-                            path);
+                            new Uri(urlPrefix + "[" + adaptorParams.AdaptorSoapParams.Address.Replace("%" + ip.ScopeId.ToString(), "") + "]" + portStr +
+                            path));
                     }
                     else
                     {
@@ -151,10 +151,10 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                     var data = enc.GetBytes(postData);
                     // The request stream is written without being disposed, and the response is
                     // only disposed, never read. No result from the device is checked.
-                    req.GetRequestStreamAsync().Result.Write(data, 0, data.Length);
+                    req.GetRequestStreamAsync().GetAwaiter().GetResult().Write(data, 0, data.Length);
 
                     // Get response
-                    res = (HttpWebResponse)req.GetResponseAsync().Result;
+                    res = (HttpWebResponse)req.GetResponseAsync().GetAwaiter().GetResult();
                     res.Dispose();
                 }
                 catch (Exception e)
@@ -172,6 +172,8 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
                             throw new DeviceControllerTimeoutException("Timeout was expired.");
                         }
                     }
+                    if (e is DeviceControllerTimeoutException)
+                        throw;
                     return;
                 }
                 finally
