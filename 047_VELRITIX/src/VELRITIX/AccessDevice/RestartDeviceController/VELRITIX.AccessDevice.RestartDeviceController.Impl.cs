@@ -93,10 +93,10 @@ namespace VELRITIX.AccessDevice.RestartDeviceController
 
             if (requestResult != null && !requestResult.isError() && requestResult.VectorValue != null)
             {
-                // Only the first element is used; Enum.Parse throws if the device reports a name
-                // not in DeviceGeneration.
+                // Only the first element is used; a name not in DeviceGeneration leaves the
+                // generation Unknown.
                 string generationString = requestResult.VectorValue[0].ToString();
-                deviceGeneration = (DeviceGeneration)Enum.Parse(typeof(DeviceGeneration), generationString);
+                deviceGeneration = Enum.TryParse(generationString, out DeviceGeneration parsedGeneration) ? parsedGeneration : DeviceGeneration.Unknown;
             }
 
             // The SOAP-capable path wins over the generation check, so a device matching both gets
