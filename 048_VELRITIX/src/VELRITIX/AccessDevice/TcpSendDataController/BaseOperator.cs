@@ -263,6 +263,10 @@ namespace VELRITIX.AccessDevice.TcpSendDataController
                             ret.Add(snmpValue.Num.ToString());
                         }
                     }
+                    if (ret.Count == i)
+                    {
+                        ret.Add(string.Empty);
+                    }
                 }
             }
             return ret.ToArray();

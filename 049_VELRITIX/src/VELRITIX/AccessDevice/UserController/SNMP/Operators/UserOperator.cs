@@ -356,8 +356,8 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
 
         /// <summary>
         /// Reads several columns of one row in a single GET. Results follow the order of keys, with
-        /// INTEGER values returned as decimal text. Null items and null octets are skipped, so the
-        /// array can be shorter than keys and later values shift left. An error status gives an
+        /// INTEGER values returned as decimal text. Null items and null octets give an empty
+        /// string, so each value stays at its key's position. An error status gives an
         /// empty array.
         /// </summary>
         protected string[] SendGetMessage(List<string> keys, int index)
@@ -403,6 +403,10 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
                                 retVal.Add(value);
                             }
                         }
+                    }
+                    if (retVal.Count == i)
+                    {
+                        retVal.Add(string.Empty);
                     }
                 }
             }
