@@ -26,8 +26,9 @@ namespace UserControllerInternal
                 {
                     throw new FileNotFoundException("exc_user_file_not_found", definitionFileInfo.FullName);
                 }
-                this.document = new XmlDocument();
-                this.document.Load(File.OpenRead(definitionFileInfo.FullName));
+                var loadedDocument = new XmlDocument();
+                loadedDocument.Load(File.OpenRead(definitionFileInfo.FullName));
+                this.document = loadedDocument;
                 return true;
             }
             else
