@@ -1301,12 +1301,14 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 var listResponse = aam.get_account_information_list(listRequest);
                 while (true)
                 {
-                    // INVALID_TOKEN retries the same request with no limit and no new login, so a
-                    // token that stays invalid keeps this loop running.
+                    // INVALID_TOKEN logs in again and retries the request once; a token that is
+                    // still invalid is then handled as an error below.
                     if (listResponse.result == AccountingManagement.RESULT_CODE_TYPE.INVALID_TOKEN)
                     {
+                        Logout();
+                        Login();
+                        aam.UserToken = _service.UserToken;
                         listResponse = aam.get_account_information_list(listRequest);
-                        continue;
                     }
 
                     if (listResponse.result != AccountingManagement.RESULT_CODE_TYPE.OK &&
@@ -1424,7 +1426,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                         }
 
                         _usersList = getListResponse.user_information;
-                        foreach (UserEntry userEntry in getListResponse.user_information)
+                        foreach (UserEntry userEntry in getListResponse.user_information ?? Array.Empty<UserEntry>())
                         {
                             // Administrator and plugin entries and the logged-in account are never
                             // removed.

@@ -1183,9 +1183,9 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                         }
 
                         _usersList = getListResponse.user_information;
-                        _tempUsers.AddRange(getListResponse.user_information);
+                        _tempUsers.AddRange(getListResponse.user_information ?? Array.Empty<UserEntry>());
 
-                        foreach (UserEntry userEntry in getListResponse.user_information)
+                        foreach (UserEntry userEntry in getListResponse.user_information ?? Array.Empty<UserEntry>())
                         {
                             // Administrator-type entries are left out of both the result and the
                             // cache that AddUsers and AddOrUpdateUser search, while _tempUsers
