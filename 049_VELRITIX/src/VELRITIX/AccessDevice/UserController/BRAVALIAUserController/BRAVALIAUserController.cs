@@ -516,7 +516,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     result.personalize.display_language = fl[temp.UserLanguage];
                     // On models that personalise network users only, a local user's language is
                     // set but marked unspecified, so it is not applied.
-                    if (userModel.SupportPersonalizationForNetworkUserOnly && temp.UserAuthType.Equals("Local"))
+                    if (userModel.SupportPersonalizationForNetworkUserOnly && (string.IsNullOrEmpty(temp.UserAuthType) || temp.UserAuthType.Equals("Local")))
                     {
                         result.personalize.display_languageSpecified = false;
                     }
@@ -538,7 +538,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 if (userModel.UserDefaultOperation != null && !string.IsNullOrEmpty(temp.UserDefaultOperation) && userModel.AllOperations.Contains(temp.UserDefaultOperation))
                 {
                     result.personalize.default_screen = ex[temp.UserDefaultOperation];
-                    if (userModel.SupportPersonalizationForNetworkUserOnly && temp.UserAuthType.Equals("Local"))
+                    if (userModel.SupportPersonalizationForNetworkUserOnly && (string.IsNullOrEmpty(temp.UserAuthType) || temp.UserAuthType.Equals("Local")))
                     {
                         result.personalize.default_screenSpecified = false;
                     }
@@ -1379,10 +1379,13 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     {
                         OperationStatusInfo res2 =
                             OperationStatusMapper.ToOperationStatusFromResult(addRespounse.result);
-                        UserOperationResult result = new UserOperationResult(false,
-                            res2,
-                            users[i].login_user_name, false);
-                        res.Add(result);
+                        foreach (UserEntry entry in tempUsers)
+                        {
+                            UserOperationResult result = new UserOperationResult(false,
+                                res2,
+                                entry.login_user_name, false);
+                            res.Add(result);
+                        }
                     }
                     else
                     {
