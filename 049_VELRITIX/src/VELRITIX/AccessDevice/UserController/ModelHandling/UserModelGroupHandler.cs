@@ -255,7 +255,7 @@ namespace VELRITIX.AccessDevice.UserController.ModelHandling
                 foreach (XmlNode child in fieldListElement.ChildNodes)
                 {
                     // Children without a name attribute, such as comments, are skipped.
-                    XmlAttribute fieldName = child.Attributes[FieldNameAttibute];
+                    XmlAttribute? fieldName = child.Attributes?[FieldNameAttibute];
                     if (fieldName != null)
                         switch (fieldName.Value)
                         {
