@@ -86,12 +86,12 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
             return usersCount;
         }
         /// <summary>
-        /// Counts only slots flagged as in use, probing each slot from 1 to the reported count.
+        /// Counts only slots flagged as in use, probing each slot from 1 to the slot count from GetUsersCount.
         /// </summary>
         public int GetRealUserCountWC1()
         {
             int usersCount;
-            usersCount = GetUserCount();
+            usersCount = GetUsersCount();
             int realCount = 0;
             for (int i = 1; i <= usersCount; i++)
             {
