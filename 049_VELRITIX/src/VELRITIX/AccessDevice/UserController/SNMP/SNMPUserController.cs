@@ -173,7 +173,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
 
                         // The logged-in user is also marked as default admin, so callers treat
                         // that account as protected in the same way.
-                        if (userValue.UserLogin.Equals(this.currentLoginUser.UserLogin))
+                        if (string.Equals(userValue.UserLogin, this.currentLoginUser.UserLogin))
                         {
                             userValue.IsDefaultAdmin = true;
                         }
@@ -441,6 +441,10 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
                     try
                     {
                         result.Reason = AddUser(user);
+                        if (result.Reason != OperationStatusInfo.OK)
+                        {
+                            throw new UserControllerException(result.Reason);
+                        }
                     }
                     catch (UserControllerException e)
                     {
@@ -576,6 +580,15 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
             try
             {
                 IsUsersAlreadyUsing();
+            }
+            catch (Exception ex)
+            {
+                log.Value.LogError("RemoveUser ex: {0}", ex);
+                return OperationStatusInfo.ERR_GENERIC;
+            }
+
+            try
+            {
                 UnlockSecurity();
                 if (IsSecurityUnlocked())
                 {
@@ -875,10 +888,9 @@ namespace VELRITIX.AccessDevice.UserController.SNMP
                         userControllerResult.Result = false;
                     }
                     log.Value.LogInformation("SNMPUserController.ClearUsers(): User successfully removed");
-                    // The lock is sent after every slot, so later slots are handled while the
-                    // table is relocked.
-                    LockSecurity();
                 }
+                // The lock is sent once, after every slot has been handled.
+                LockSecurity();
             }
             else
             {
