@@ -88,10 +88,9 @@ namespace VELRITIX.AccessDevice.UserController
         protected AdaptorParams adaptorParams;
 
         /// <summary>
-        /// Static, so every controller instance shares the last device controller built;
-        /// constructing a second controller replaces it for all.
+        /// Per instance, so each controller keeps the device controller it built for its own device.
         /// </summary>
-        protected static IDeviceController deviceController;
+        protected IDeviceController deviceController;
 
         #endregion Properties
 
