@@ -35,8 +35,12 @@ namespace VELRITIX.Analytics.Reporting.Helpers
 
             var detectedLocalTime = alertModel.Detected.ToLocalTime();
 
-            var workdayStartLocalTime = new DateTime(detectedLocalTime.Year, detectedLocalTime.Month, detectedLocalTime.Day, workingDayStartTimeLocal.Value.Hours, workingDayStartTimeLocal.Value.Minutes, workingDayStartTimeLocal.Value.Seconds, DateTimeKind.Local).ToUniversalTime();
-            var workdayEndLocalTime = new DateTime(detectedLocalTime.Year, detectedLocalTime.Month, detectedLocalTime.Day, workingDayEndTimeLocal.Value.Hours, workingDayEndTimeLocal.Value.Minutes, workingDayEndTimeLocal.Value.Seconds, DateTimeKind.Local).ToUniversalTime();
+            var workdayStartLocalTime = workingDayStartTimeLocal.HasValue
+                ? new DateTime(detectedLocalTime.Year, detectedLocalTime.Month, detectedLocalTime.Day, workingDayStartTimeLocal.Value.Hours, workingDayStartTimeLocal.Value.Minutes, workingDayStartTimeLocal.Value.Seconds, DateTimeKind.Local).ToUniversalTime()
+                : alertModel.Detected.Date.Add(workingDayStartTimeUtc);
+            var workdayEndLocalTime = workingDayEndTimeLocal.HasValue
+                ? new DateTime(detectedLocalTime.Year, detectedLocalTime.Month, detectedLocalTime.Day, workingDayEndTimeLocal.Value.Hours, workingDayEndTimeLocal.Value.Minutes, workingDayEndTimeLocal.Value.Seconds, DateTimeKind.Local).ToUniversalTime()
+                : alertModel.Detected.Date.Add(workingDayEndTimeUtc);
 
             if (workingDayStartTimeLocal.HasValue)
             {
