@@ -122,6 +122,10 @@ public static class MaintenanceHelper
 
             foreach (var group in deviceGroup.AlertGrouping)
             {
+                // A time point emptied by UpdateFinishedUsing neither counts nor closes.
+                if (group.Alerts.Count == 0)
+                    continue;
+
                 // Resolving Processed Alerts
                 for (int i = 0; i < ongoingAlerts.Count; i++)
                 {
