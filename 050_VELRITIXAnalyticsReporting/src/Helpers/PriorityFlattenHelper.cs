@@ -189,6 +189,9 @@ public static class PriorityFlattenHelper
             
                 return parts.ToArray();
             }
+
+            // A zero-length first at an end of second covers no instant, so second is kept whole.
+            return new[] { second.Clone() };
         }
         
         /* Second lies within first priority
