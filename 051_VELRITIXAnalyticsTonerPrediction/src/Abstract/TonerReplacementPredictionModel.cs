@@ -874,7 +874,7 @@ public abstract class TonerReplacementPredictionModel : IPredictTonerReplacement
 
         // A daily change of zero or more would never empty the cartridge, so it is rejected. NaN
         // also fails the check and is rejected.
-        if (!(LinearLevelChange >= 0))
+        if (LinearLevelChange < 0)
         {
             // Linear prediction calculation
 
