@@ -410,6 +410,7 @@ internal class JobQueryStrings
                                                   FROM ""JobStatusPrint"" AS s
                                                   LEFT JOIN ""JobStatusPrintSenderInfo"" AS si
                                                     ON s.""job_number"" = si.""job_number""
+                                                    AND s.""device_id"" = si.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
 
@@ -425,6 +426,7 @@ internal class JobQueryStrings
                                                   FROM ""JobStatusSend"" AS s
                                                   LEFT JOIN ""JobStatusSendDestination"" AS d
                                                     ON s.""job_number"" = d.""job_number""
+                                                    AND s.""device_id"" = d.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
 
@@ -447,6 +449,7 @@ internal class JobQueryStrings
                                                   FROM ""JobStatusScheduled"" AS s
                                                   LEFT JOIN ""JobStatusSchedDestination"" AS d
                                                     ON s.""job_number"" = d.""job_number""
+                                                    AND s.""device_id"" = d.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
 
@@ -465,6 +468,7 @@ internal class JobQueryStrings
                                                   FROM ""JobLogPrint"" AS l
                                                   LEFT JOIN ""JobLogPrintSenderInfo"" AS si
                                                     ON l.""job_number"" = si.""job_number""
+                                                    AND l.""device_id"" = si.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
 
@@ -480,6 +484,7 @@ internal class JobQueryStrings
                                                   FROM ""JobLogSend"" AS l
                                                   LEFT JOIN ""JobLogSendDestination"" AS d
                                                     ON l.""job_number"" = d.""job_number""
+                                                    AND l.""device_id"" = d.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
 
@@ -501,6 +506,7 @@ internal class JobQueryStrings
                                                   FROM ""JobLogPrint"" AS l
                                                   LEFT JOIN ""JobLogPrintSenderInfo"" AS si
                                                     ON l.""job_number"" = si.""job_number""
+                                                    AND l.""device_id"" = si.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
 
@@ -516,6 +522,7 @@ internal class JobQueryStrings
                                                   FROM ""JobLogSend"" AS l
                                                   LEFT JOIN ""JobLogSendDestination"" AS d
                                                     ON l.""job_number"" = d.""job_number""
+                                                    AND l.""device_id"" = d.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
 
