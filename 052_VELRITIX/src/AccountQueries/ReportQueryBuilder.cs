@@ -25,10 +25,9 @@ namespace AccountQueries
             var localizer = IoC.Instance().Get<ILocalizer>().Get(cultureName);
             if (string.IsNullOrEmpty(searchValue))
             {
-                // First() throws on an empty, non-null collection; the ?. only guards against
-                // null.
-                var searchColumn = request.SearchColumns?.First();
-                var searchVal = request.SearchValues?.First();
+                // An empty or null collection leaves the column null, so no filter is built.
+                var searchColumn = request.SearchColumns?.Any() == true ? request.SearchColumns.First() : (ReportGridColumn?)null;
+                var searchVal = request.SearchValues?.FirstOrDefault();
                 searchValue = this.ReportSearchQuery(searchColumn, searchVal, localizer);
             }
             var direction = request.SortOrder == SortingOrder.Descending ? "DESC" : "ASC";
@@ -70,8 +69,8 @@ namespace AccountQueries
             var localizer = IoC.Instance().Get<ILocalizer>().Get(cultureName);
             if (string.IsNullOrEmpty(searchValue))
             {
-                var searchColumn = request.SearchColumns?.First();
-                var searchVal = request.SearchValues?.First();
+                var searchColumn = request.SearchColumns?.Any() == true ? request.SearchColumns.First() : (ReportGridColumn?)null;
+                var searchVal = request.SearchValues?.FirstOrDefault();
                 searchValue = this.ReportSearchQuery(searchColumn, searchVal, localizer);
             }
 
@@ -161,11 +160,10 @@ namespace AccountQueries
                         return "priority_flag";
                     case ReportGridColumn.SourceType:
                         var filterBySourceTypeEnum = new EnumerationFilterHelper<ReportSourceType>(localizer).GetOrders();
-                        // Sorts by the raw source_type value first, then by count with the
-                        // direction and a comma, then by the localized source-type CASE. The
-                        // caller adds the direction after that CASE.
+                        // Sorts by count with the direction and a comma, then by the localized
+                        // source-type CASE. The caller adds the direction after that CASE.
                         orderBy.Append(
-                            $" [source_type],[source_count] {direction}, ");
+                            $" [source_count] {direction}, ");
                         this.CreateSortCase<ReportSourceType>(orderBy, "source_type", filterBySourceTypeEnum);
                         return orderBy.ToString();
                     case ReportGridColumn.FileFormat:
@@ -210,8 +208,8 @@ namespace AccountQueries
         }
         
         /// <summary>
-        /// Same behaviour as the templates version: an empty list removes "(" and leaves invalid
-        /// SQL.
+        /// Same behaviour as the templates version, except that an empty list writes IN (NULL),
+        /// which matches no row.
         /// </summary>
         private void AppendEnumerationFilters(StringBuilder queryBuilder, string columnName, List<int> enumValues)
         {
@@ -220,7 +218,14 @@ namespace AccountQueries
             {
                 queryBuilder.Append($"{value} ,");
             }
-            queryBuilder.Length--;
+            if (enumValues.Count > 0)
+            {
+                queryBuilder.Length--;
+            }
+            else
+            {
+                queryBuilder.Append("NULL");
+            }
             queryBuilder.Append(") ");
         }
         
