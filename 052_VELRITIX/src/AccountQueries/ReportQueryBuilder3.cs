@@ -32,10 +32,10 @@ namespace AccountQueries
             // column and value are consulted only when it is null or empty.
             if (string.IsNullOrEmpty(searchValue))
             {
-                // Only the first search column and first search value are used; an empty list
-                // makes First throw, while a null list gives a null column and so no condition.
-                var searchColumn = request.SearchColumns?.First();
-                var search = request.SearchValues?.First();
+                // Only the first search column and first search value are used; an empty or null
+                // list gives a null column and so no condition.
+                var searchColumn = request.SearchColumns?.Any() == true ? request.SearchColumns.First() : (ReportGridColumn?)null;
+                var search = request.SearchValues?.FirstOrDefault();
                 searchValue = GenerateSearchCondition(searchColumn, search, localizer);
             }
 
@@ -79,8 +79,8 @@ namespace AccountQueries
 
             if (string.IsNullOrEmpty(searchValue))
             {
-                var searchColumn = request.SearchColumns?.First();
-                var search = request.SearchValues?.First();
+                var searchColumn = request.SearchColumns?.Any() == true ? request.SearchColumns.First() : (ReportGridColumn?)null;
+                var search = request.SearchValues?.FirstOrDefault();
                 searchValue = GenerateSearchCondition(searchColumn, search, localizer);
             }
 
@@ -221,7 +221,8 @@ namespace AccountQueries
                 condition.Append($"{id} ,");
             }
 
-            // With an empty ids list this removes the "(" instead of a comma.
+            // With an empty ids list a NULL entry is written so the list never matches.
+            if (ids.Count == 0) condition.Append("NULL ,");
             condition.Length = condition.Length - 1;
             condition.Append(") ");
         }
