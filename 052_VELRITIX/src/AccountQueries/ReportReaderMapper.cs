@@ -528,9 +528,9 @@ namespace AccountQueries
                 {
                     TimeSpan ts = TimeSpan.FromSeconds((dbTransmissionTimeValue).Value);
                     // Formats the seconds as hours, minutes and seconds, with three-digit hours.
-                    // For example 3725 seconds gives "001h02m05s". Only the Hours, Minutes and
-                    // Seconds parts of the TimeSpan are used.
-                    report.FAXTransmissionTime = $"{ts.Hours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
+                    // For example 3725 seconds gives "001h02m05s". The hour part counts whole
+                    // days as well, so 90000 seconds gives "025h00m00s".
+                    report.FAXTransmissionTime = $"{(int)ts.TotalHours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
                 }
                 else
                 {
@@ -624,7 +624,7 @@ namespace AccountQueries
                     if (faxTransmissionTime.HasValue && faxTransmissionTime != -1)
                     {
                         TimeSpan ts = TimeSpan.FromSeconds((faxTransmissionTime).Value);
-                        report.FAXTransmissionTime = $"{ts.Hours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
+                        report.FAXTransmissionTime = $"{(int)ts.TotalHours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
                     }
                     else
                     {
@@ -673,13 +673,13 @@ namespace AccountQueries
                     // stands. The continue ends the row because nothing is left to merge.
                     if (prevItem.FAXTransmissionTime == null)
                     {
-                        prevItem.FAXTransmissionTime = $"{ts.Hours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
+                        prevItem.FAXTransmissionTime = $"{(int)ts.TotalHours:D3}h{ts.Minutes:D2}m{ts.Seconds:D2}s";
                         continue;
                     }
                     // The previous total is stored only as text, so it is parsed back into hours,
                     // minutes and seconds before the new seconds are added. The pattern matches
                     // the same "000h00m00s" layout that this method writes.
-                    Match m = Regex.Match(prevItem.FAXTransmissionTime, @"(?:(\d{3})h)?(?:(\d{2})m)?(?:(\d{2})s)?");
+                    Match m = Regex.Match(prevItem.FAXTransmissionTime, @"(?:(\d{3,})h)?(?:(\d{2})m)?(?:(\d{2})s)?");
                     if (m.Success)
                     {
                         int h = int.Parse(m.Groups[1].Value);
@@ -692,7 +692,7 @@ namespace AccountQueries
                         prevSpan = prevSpan.Add(ts);
                         // The sum is written back in the same three-digit-hour layout, so the next
                         // merge for the account can parse it again.
-                        prevItem.FAXTransmissionTime = $"{prevSpan.Hours:D3}h{prevSpan.Minutes:D2}m{prevSpan.Seconds:D2}s";
+                        prevItem.FAXTransmissionTime = $"{(int)prevSpan.TotalHours:D3}h{prevSpan.Minutes:D2}m{prevSpan.Seconds:D2}s";
                     }
                 }
             }
@@ -1108,7 +1108,7 @@ namespace AccountQueries
             // over anything the JSON holds.
             report.Details = reader.GetString(reader.GetOrdinal("json_details")).CreateFromJsonString<ReportDetailInformation>();
             report.Details.NextReportDate = reader.GetDateTimeNullable("next_report_date");
-            report.TemplateType = reader.GetEnum<ReportTemplateType>("template_type");
+            if (templateType.HasValue) report.TemplateType = templateType.Value;
             report.Details.RangeParameters = GetRangeParameters(reader);
 
             return report;
