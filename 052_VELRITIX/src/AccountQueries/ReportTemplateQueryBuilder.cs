@@ -193,8 +193,8 @@ namespace AccountQueries
         }
 
         /// <summary>
-        /// Emits "col IN (a ,b ,)" and then strips the final comma; an empty list removes the "("
-        /// instead.
+        /// Emits "col IN (a ,b ,)" and then strips the final comma; an empty list emits "IN (NULL)",
+        /// which matches no row.
         /// </summary>
         private void AddInCondition(StringBuilder condition, string columnName, List<int> ids)
         {
@@ -205,7 +205,14 @@ namespace AccountQueries
                 condition.Append($"{id} ,");
             }
 
-            condition.Length = condition.Length - 1;
+            if (ids.Count > 0)
+            {
+                condition.Length = condition.Length - 1;
+            }
+            else
+            {
+                condition.Append("NULL");
+            }
             condition.Append(") ");
         }
 
