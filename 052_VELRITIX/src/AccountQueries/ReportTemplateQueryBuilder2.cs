@@ -202,7 +202,7 @@ namespace AccountQueries
         }
         /// <summary>
         /// Writes "column IN (a ,b )". Removing the final character drops the trailing comma. With
-        /// an empty list it removes the "(" instead, leaving "column IN) ", which is not valid SQL.
+        /// an empty list it writes "column IN (NULL) ", which matches no row.
         /// </summary>
         private void AppendEnumerationFilters(StringBuilder queryBuilder, string columnName, List<int> enumValues)
         {
@@ -211,7 +211,10 @@ namespace AccountQueries
             {
                 queryBuilder.Append($"{value} ,");
             }
-            queryBuilder.Length--;
+            if (enumValues.Count == 0)
+                queryBuilder.Append("NULL");
+            else
+                queryBuilder.Length--;
             queryBuilder.Append(") ");
         }        
     }
