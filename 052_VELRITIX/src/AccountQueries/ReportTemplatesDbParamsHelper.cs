@@ -113,8 +113,8 @@ namespace AccountQueries
                     dBController.CreateParameter("taskId", reportTemplate.TaskId),
                     dBController.CreateParameter("nextReportDate", reportTemplate.NextReportDate.HasValue ? DateTimeUtil.MilliSecToDateTime((long)reportTemplate.NextReportDate) : (DateTime?)null),
                     dBController.CreateParameter("rangeType", reportTemplate.RangeType),
-                    dBController.CreateParameter("endDateTime", reportTemplate.RangeParameters.EndDateTime),
-                    dBController.CreateParameter("startDateTime", reportTemplate.RangeParameters.StartDateTime),
+                    dBController.CreateParameter("endDateTime", reportTemplate.RangeParameters?.EndDateTime),
+                    dBController.CreateParameter("startDateTime", reportTemplate.RangeParameters?.StartDateTime),
                     dBController.CreateParameter("startDaysBefore", reportTemplate.RangeParameters?.StartDaysBefore),
                     dBController.CreateParameter("selectedDays", reportTemplate.RangeParameters?.DaysParameters?.SelectedDays),
                     dBController.CreateParameter("dayStartTime", reportTemplate.RangeParameters?.DaysParameters?.DayStartTime),
@@ -414,10 +414,10 @@ namespace AccountQueries
 
         private static string GetFormattedFilterValue(string value, OBROVIK.Utility.DomainModel.Search.Condition condition)
         {
-            // EndsWith adds no wildcards, so it matches the lowercased value exactly; every other
-            // condition matches it as a substring.
+            // EndsWith adds only a leading wildcard, so it matches values ending with the lowercased
+            // value; every other condition matches it as a substring.
             return condition == OBROVIK.Utility.DomainModel.Search.Condition.EndsWith ?
-                value.ToLower() :
+                "%" + value.ToLower() :
                 "%" + value.ToLower() + "%";
         }
     }
