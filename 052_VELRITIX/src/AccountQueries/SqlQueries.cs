@@ -292,15 +292,15 @@ namespace AccountQueries
                                                     BEGIN
                                                 SELECT ""AccountViewTree"".""view_id""
                                                 FROM ""AccountViewTree""
-                                                INNER JOIN ""AccountListFolder"" ON ""AccountListFolder"".""folder_id"" = ""AccountViewTree"".""folder_id""
+                                                INNER JOIN ""AccountListFolder"" ON ""AccountListFolder"".""folder_id"" = ""AccountViewTree"".""parent_folder_id""
                                                 WHERE ""AccountListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                                 SELECT ""view_id""
                                                 FROM ""AccountViewTree""
-                                                WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
-                                                    IF(Result IS NOT NULL OR RootView IS NOT NULL) then DELETE FROM ""AccountViewTree"" WHERE ""view_id"" = :id;
+                                                WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                                    IF(Result IS NOT NULL OR RootView IS NOT NULL) then BEGIN DELETE FROM ""AccountViewTree"" WHERE ""view_id"" = :id;
                                                                 DELETE FROM ""AccountListView"" WHERE ""view_id"" = :id;
-                                                                DELETE FROM ""AccountViewAccounts"" WHERE ""view_id"" = :id;
+                                                                DELETE FROM ""AccountViewAccounts"" WHERE ""view_id"" = :id; END
                                                                 END;";
         internal const string PagedAccountCountersTemplate = @"
             SELECT FIRST @items-per-page SKIP @offset-by-page-number
