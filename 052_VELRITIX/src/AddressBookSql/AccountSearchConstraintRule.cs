@@ -60,8 +60,8 @@ namespace AddressBookSql
         public override string CreateQueryPart(QueryBuilderContext context, string columnName, Filter<AccountSearchColumnTypes> filter)
         {
             string searchValue;
-            // TryGetLowerValue here always returns true, so the next-rule branch is reached only
-            // through an override that rejects the value.
+            // TryGetLowerValue here returns false for a null value, so the next-rule branch is
+            // reached for a null value or through an override that rejects the value.
             if (!TryGetLowerValue(filter.Value, out searchValue))
             {
                 return GetNextRuleText();
@@ -299,10 +299,9 @@ namespace AddressBookSql
         /// </returns>
         protected virtual bool TryGetLowerValue(string originalSearchValue, out string postprocessedSearchValue)
         {
-            // A null value stays null and is still accepted; BuildConditionClause then throws when
-            // it calls Contains on it.
+            // A null value stays null and is rejected, so the filter moves to the next rule.
             postprocessedSearchValue = originalSearchValue?.ToLower();
-            return true;
+            return postprocessedSearchValue != null;
         }
 
         /// <summary>
