@@ -45,9 +45,8 @@ namespace AddressBookSql
 	           WHERE ""device_id"" = @device_id 
                 AND EXISTS(
                         SELECT *      
-                        FROM   ""SCEPCertificatesDevice"" 
-                        INNER JOIN ""SCEPCertificates""
-		                    ON ""cert_id"" = ""thumbprint""
+                        FROM   ""SCEPCertificates""
+                        WHERE  ""thumbprint"" = ""SCEPCertificatesDevice"".""cert_id""
 	                        AND ""expiration_date"" < @datetime_now_utc)";
         }
         /// <summary>
@@ -368,7 +367,7 @@ SELECT @encr_password = [encr_password] FROM @table";
             return @"SELECT DISTINCT ""sc"".""content"",""sc"".""password_hash"",""sc"".""thumbprint"",""sc"".""subject"" FROM ""SCEPCertificates"" ""sc""
               LEFT JOIN ""SCEPCertificatesDevice"" ""scd"" ON 
               ""sc"".""thumbprint"" = ""scd"".""cert_id""
-              AND ""sc"".""expiration_date"" > @datetime_now_utc";
+              WHERE ""sc"".""expiration_date"" > @datetime_now_utc";
         }
         internal override string SelectPollingJobs()
         {
