@@ -46,9 +46,8 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
             	           WHERE "device_id" = @device_id 
                             AND EXISTS(
                                     SELECT *      
-                                    FROM   "SCEPCertificatesDevice" 
-                                    INNER JOIN "SCEPCertificates"
-            		                    ON "cert_id" = "thumbprint"
+                                    FROM   "SCEPCertificates"
+                                    WHERE "thumbprint" = "SCEPCertificatesDevice"."cert_id"
             	                        AND "expiration_date" < @datetime_now_utc)
             """;
 
@@ -389,16 +388,15 @@ internal class ScepCertificateQueries : AccountQueries.ScepQueryProviderBase, IF
             """;
 
     /// <summary>
-    /// The expiry test is part of the LEFT JOIN condition, not a WHERE, so every stored certificate
-    /// is returned whatever its expiry or assignment; DISTINCT folds rows repeated by multiple
-    /// assignments.
+    /// Returns every stored certificate that has not expired, assigned or not; DISTINCT folds rows
+    /// repeated by multiple assignments.
     /// </summary>
     internal override string SelectDistinctValidCertificates() =>
         $"""
             SELECT DISTINCT "sc"."content","sc"."password_hash","sc"."thumbprint","sc"."subject" FROM "SCEPCertificates" "sc"
                           LEFT JOIN "SCEPCertificatesDevice" "scd" ON 
                           "sc"."thumbprint" = "scd"."cert_id"
-                          AND "sc"."expiration_date" > @datetime_now_utc
+                          WHERE "sc"."expiration_date" > @datetime_now_utc
             """;
 
     internal override string SelectPollingJobs() =>
