@@ -100,9 +100,9 @@ namespace DeviceQueries
         /// <summary>
         /// Averages progress per active task first, then combines the tasks. The inner join drops
         /// tasks that have no operations, so every operation_count is at least 1. With no active
-        /// tasks the sums are NULL and the division gives NULL rather than an error. Example: task
+        /// tasks the sums and the average are NULL. Example: task
         /// A has two operations averaging 50 and task B has one at 80. The result is 130 total
-        /// progress, 3 operations and 130 / 3, cast to an integer.
+        /// progress, 3 operations and an average of 130 / 2, cast to an integer.
         /// </summary>
         internal override string TaskProgressSummaryQuery()
         {
@@ -110,7 +110,7 @@ namespace DeviceQueries
                 @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",
@@ -457,8 +457,7 @@ namespace DeviceQueries
         /// <summary>
         /// Unlike the Firebird version there is no CAST, so the result types follow SQL Server's
         /// rules for SUM and AVG over the column types. Every operation_count is at least 1 because
-        /// of the inner join. With no active tasks the result is NULL rather than a divide-by-zero
-        /// error.
+        /// of the inner join. With no active tasks the result is NULL.
         /// </summary>
         internal override string TaskProgressSummaryQuery()
         {
@@ -466,7 +465,7 @@ namespace DeviceQueries
                 @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            AVG(opi.average_progress) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,
