@@ -21,10 +21,10 @@ internal class CloudAccessQueries
         @"UPDATE ""CloudAccessSettings""
               SET
                 ""name"" = @name,
-                ""host_name"" = @host_name,
-                ""port_number"" = @port_number,
-                ""subname"" = @subname,
-              WHERE ""device_id"" = @device_id;";
+                ""host_name"" = @hostName,
+                ""port_number"" = @portNumber,
+                ""subname"" = @subName
+              WHERE ""device_id"" = @deviceId;";
 
     #endregion Cloud Setting Queries
 
