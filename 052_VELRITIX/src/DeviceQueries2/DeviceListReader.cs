@@ -135,13 +135,6 @@ namespace DeviceQueries2
                             {
                                 parentFolder.Subfolders.Add(folder.Id, folder);
                             }
-
-                            // A parent found only inside another folder's Subfolders is also added
-                            // here as a top-level key.
-                            if (!folders.ContainsKey(parentFolder.Id))
-                            {
-                                folders.Add(parentFolder.Id, parentFolder);
-                            }
                         }
                         else
                         {
