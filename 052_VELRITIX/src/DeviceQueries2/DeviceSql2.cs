@@ -11,6 +11,9 @@ namespace DeviceQueries2
 
 		internal static string DeleteNetworkGroupsExcept(IEnumerable<uint> NwGroups)
 		{
+			if (!NwGroups.Any())
+				return @"DELETE FROM ""DeviceNetworkGroup""
+            WHERE ""device_id"" = @deviceId";
 			return @"DELETE FROM ""DeviceNetworkGroup""
             WHERE ""device_id"" = @deviceId AND ""network_group_id"" NOT IN (" + string.Join(@",", NwGroups.Select(x => x)) + ")";
 		}
@@ -481,7 +484,7 @@ namespace DeviceQueries2
                 ,""duplex_restriction"" = @duplexRestriction
                 ,""combine_restriction"" = @combineRestriction
                 ,""eco_print_restriction"" = @ecoPrintRestriction
-            WHERE ""network_group_id"" = @networkGroupId";
+            WHERE ""device_id"" = @deviceId AND ""network_group_id"" = @networkGroupId";
 
 		internal const string AuthenticationSettingUpdate = @"UPDATE ""DeviceAuthenticationSetting""
                SET
@@ -508,6 +511,7 @@ namespace DeviceQueries2
                   ,""name_2"" = @name_2
                   ,""email_address"" = @email_address
                   ,""domain_server_configuration"" = @domain_server_configuration
+                  ,""is_device_not_manage_by_admin"" = @is_device_not_manage_by_admin
                   ,""job_batch_output"" = @job_batch_output
                   ,""auth_status_printing"" = @auth_status_printing
                   ,""pincode_numprints"" = @pincode_numprints

@@ -222,10 +222,10 @@ namespace DeviceQueries2
         /// <summary>
         /// Builds the statement text at call time: each id is appended as a plain decimal literal.
         /// For example, ids {3, 7} give "... NOT IN (3,7)". Because the ids are uint, only digits
-        /// and commas reach the SQL. An empty sequence gives "NOT IN ()", which SQL Server rejects,
-        /// so callers must pass at least one id.
+        /// and commas reach the SQL. An empty sequence keeps no group, as DeleteNetworkGroups.
         /// </summary>
         internal static string DeleteNetworkGroupsNotIn(IEnumerable<uint> networkGroupIds) =>
+            !networkGroupIds.Any() ? DeleteNetworkGroups :
             @"DELETE FROM [DeviceNetworkGroup]
             WHERE [device_id] = @deviceId AND [network_group_id] NOT IN (" +
             string.Join(
@@ -630,8 +630,7 @@ namespace DeviceQueries2
 
         /// <summary>
         /// Plain update with no insert fallback: it changes nothing when the device has no row yet.
-        /// Unlike the insert, it does not touch is_device_not_manage_by_admin, so that column keeps
-        /// whatever was stored at insert time.
+        /// Like the insert, it writes is_device_not_manage_by_admin.
         /// </summary>
         internal const string UpdateAuthenticationSetting = @"UPDATE [DeviceAuthenticationSetting]
                SET
@@ -658,6 +657,7 @@ namespace DeviceQueries2
                   ,[name_2] = @name_2
                   ,[email_address] = @email_address
                   ,[domain_server_configuration] = @domain_server_configuration
+                  ,[is_device_not_manage_by_admin] = @is_device_not_manage_by_admin
                   ,[job_batch_output] = @job_batch_output
                   ,[auth_status_printing] = @auth_status_printing
                   ,[pincode_numprints] = @pincode_numprints
@@ -693,9 +693,8 @@ namespace DeviceQueries2
              WHERE [device_id] = @deviceId";
 
         /// <summary>
-        /// Update-then-insert for the per-device authentication row. The UPDATE half does not set
-        /// is_device_not_manage_by_admin, so that column is written only when the row is first
-        /// inserted. Later calls leave the stored value as it is. Keep this in step with
+        /// Update-then-insert for the per-device authentication row. Both halves write
+        /// is_device_not_manage_by_admin, as the Firebird upsert does. Keep this in step with
         /// UpdateAuthenticationSetting and InsertAuthenticationSetting when columns are added.
         /// </summary>
         internal static string UpsertAuthenticationSetting = @"UPDATE [DeviceAuthenticationSetting]
@@ -723,6 +722,7 @@ namespace DeviceQueries2
                   ,[name_2] = @name_2
                   ,[email_address] = @email_address
                   ,[domain_server_configuration] = @domain_server_configuration
+                  ,[is_device_not_manage_by_admin] = @is_device_not_manage_by_admin
                   ,[job_batch_output] = @job_batch_output
                   ,[auth_status_printing] = @auth_status_printing
                   ,[pincode_numprints] = @pincode_numprints
