@@ -154,7 +154,7 @@ namespace DeviceQueries2
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId
+            WHERE [device_id] = @deviceId AND [network_group_id] = @networkGroupId
             IF @@ROWCOUNT = 0
             INSERT INTO [DeviceNetworkGroup]
                ([device_id]
@@ -192,7 +192,7 @@ namespace DeviceQueries2
                ,@ecoPrintRestriction)";
 
         /// <summary>
-        /// Plain update matched on network_group_id. When no group has that id, nothing is written
+        /// Plain update matched on device_id and network_group_id. When the device has no group with that id, nothing is written
         /// and nothing is inserted.
         /// </summary>
         internal const string UpdateNetworkGroup = @"UPDATE [DeviceNetworkGroup]
@@ -211,7 +211,7 @@ namespace DeviceQueries2
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId";
+            WHERE [device_id] = @deviceId AND [network_group_id] = @networkGroupId";
 
         /// <summary>
         /// Removes all network groups of the device, regardless of id.
