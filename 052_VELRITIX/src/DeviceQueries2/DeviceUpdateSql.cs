@@ -126,7 +126,8 @@ namespace DeviceQueries2
             }
             else
             {
-                sqlInsert.Replace("@query-for-queryForDevNetInterfaces", NetworkInsertTemplate);
+                sqlInsert.Replace("@query-for-queryForDevNetInterfaces",
+                    "IF NOT EXISTS (SELECT 1 FROM \"DeviceNetworkInterfaces\" WHERE \"device_id\" = @device_id AND \"ip_address\" = @ip_address)\n" + NetworkInsertTemplate);
             }
             if (colColForDevCapability.Length > 0)
             {
