@@ -76,16 +76,16 @@ internal sealed class ReportQueries
     #region Task 내 혹은 Operation 합계 혹은 평균 진행률 조회
     /// <summary>
     /// Sums per-task averages across active tasks, so total_task_progress is a sum of averages
-    /// rather than an average. average_task_progress divides that sum by the total operation count,
-    /// not by the task count. Example: tasks with averages 50 and 100 and 2 and 3 operations give
-    /// 150 / 5 = 30. When no active task has operations, both sums are NULL and every column comes
+    /// rather than an average. average_task_progress divides that sum by the task count, not by the
+    /// total operation count. Example: tasks with averages 50 and 100 and 2 and 3 operations give
+    /// 150 / 2 = 75. When no active task has operations, both sums are NULL and every column comes
     /// back NULL.
     /// </summary>
     internal const string TaskProgressSummaryQuery =
     @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",
