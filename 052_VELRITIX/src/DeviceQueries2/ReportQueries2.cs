@@ -40,7 +40,7 @@ using System.Collections.Generic;
         /// 1, 506
         /// 2, 0
         /// </remarks>
-        internal const string DeviceStatusCounts = @"SELECT [Status], COUNT([Status]) AS Count
+        internal const string DeviceStatusCounts = @"SELECT [Status], COUNT(*) AS Count
             FROM [Device]
             GROUP BY [Status]";
 
@@ -69,7 +69,7 @@ using System.Collections.Generic;
         internal const string TaskProgressSummary = @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            SUM(opi.average_progress) / COUNT(opi.task_id) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,
