@@ -152,8 +152,8 @@ namespace DeviceQueries3
 			return $"{columnName} < {paramA}";
 		}
 		/// <summary>
-		/// The cutoff is the start of the minute, so rows at 10:42:01 or later do not match even
-		/// though they fall inside the chosen minute.
+		/// The cutoff is the start of the next minute, so all of 10:42 is included; this is the
+		/// complement of GreaterThanCutoff.
 		/// </summary>
 		protected virtual string LessOrEqualCutoff(QueryBuilderContext context
 		                                     ,string              columnName
@@ -163,6 +163,7 @@ namespace DeviceQueries3
 
 			var dateTimeValue=date.Value;
 			var result=dateTimeValue.AddSeconds(-dateTimeValue.Second);
+			result=result.AddMinutes(1);
 			var paramA=context.CreateParameter(result);
 			return $"{columnName} <= {paramA}";
 		}
