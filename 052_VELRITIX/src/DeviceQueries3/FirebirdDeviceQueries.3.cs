@@ -436,6 +436,7 @@ namespace DeviceQueries3
                       ,""is_ssl_supported"" = :is_ssl_supported
                       ,""is_ssl_enabled"" = :is_ssl_enabled
                       ,""is_wifi_connected"" = :is_wifi_connected
+                      ,""is_mfp"" = :is_mfp
                       ,""support_maintenance_kit"" = :support_maintenance_kit
                   WHERE ""device_id"" = :device_id;
                   

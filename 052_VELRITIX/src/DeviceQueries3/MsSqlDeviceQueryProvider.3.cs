@@ -281,7 +281,7 @@ namespace DeviceQueries3
             {
                 // Runs as update-then-insert: the INSERT runs only when the UPDATE matched no row
                 // for @device_id. support_finisher, support_fiery, sleep_level,
-                // is_location_writable, is_asset_number_writable and is_mfp are written by neither
+                // is_location_writable and is_asset_number_writable are written by neither
                 // part. They keep their stored values on update and take the table defaults on
                 // insert. is_wifi_connected is written here even though SelectCapabilitySql does
                 // not read it back.
@@ -307,6 +307,7 @@ namespace DeviceQueries3
                   ,""is_ssl_supported"" = @is_ssl_supported
                   ,""is_ssl_enabled"" = @is_ssl_enabled
                   ,""is_wifi_connected"" = @is_wifi_connected
+                  ,""is_mfp"" = @is_mfp
                   ,""support_maintenance_kit"" = @support_maintenance_kit
               WHERE ""device_id"" = @device_id;
               
@@ -334,6 +335,7 @@ namespace DeviceQueries3
                       ,""is_ssl_supported""
                       ,""is_ssl_enabled""
                       ,""is_wifi_connected""
+                      ,""is_mfp""
                       ,""support_maintenance_kit"")
                   VALUES
                       (@device_id
@@ -358,6 +360,7 @@ namespace DeviceQueries3
                       ,@is_ssl_supported
                       ,@is_ssl_enabled
                       ,@is_wifi_connected
+                      ,@is_mfp
                       ,@support_maintenance_kit);";
             }
 
