@@ -669,7 +669,7 @@ return
 "\r\n" +
 "                    ,\"update_time\" = @time" +
 "\r\n" +
-"                WHERE \"device_id\" = @device_id";
+"                WHERE \"device_id\" = @device_id AND \"online_time\" IS NULL";
 }
 /// <summary>
 /// Deletes by position, not by age: rows are ordered by "update_time" ascending and only positions
