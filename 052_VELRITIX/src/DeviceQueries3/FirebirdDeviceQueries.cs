@@ -547,7 +547,7 @@ namespace DeviceQueries3
         {
             return @"SELECT ""device_id""
               FROM ""DeviceBaseInfo""
-              WHERE NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
+              WHERE ""device_id"" = @device_id AND NOT EXISTS (SELECT ""Device"".""device_id"" FROM ""Device"" WHERE ""Device"".""device_id"" = ""DeviceBaseInfo"".""device_id"")";
         }
 
         /// <summary>
