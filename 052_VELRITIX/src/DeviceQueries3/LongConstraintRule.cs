@@ -174,8 +174,7 @@ namespace DeviceQueries3
          ,string rangeValue)
       {
          // Splitting on '-' rejects negative bounds: "-1-5" gives three parts and throws. Bounds
-         // are parsed with int.Parse, so values beyond the int range throw OverflowException even
-         // though single values are long.
+         // are parsed as long, like single values.
          string[] values=rangeValue.Split('-');
 
          if (values.Length!=2)
@@ -183,10 +182,10 @@ namespace DeviceQueries3
             throw new System.ArgumentException("Invalid range value "+rangeValue);
          }
 
-         var minSafeValue=int.Parse(values[0].Trim());
+         var minSafeValue=long.Parse(values[0].Trim());
          IDbDataParameter paramMin=context.GetOrCreateParameter(minSafeValue);
 
-         var maxSafeValue=int.Parse(values[1].Trim());
+         var maxSafeValue=long.Parse(values[1].Trim());
          IDbDataParameter paramMax=context.GetOrCreateParameter(maxSafeValue);
 
          // Inclusive on both ends. A reversed range such as "9-3" matches nothing.
