@@ -622,12 +622,12 @@ namespace DeviceQueries3
         internal override string SelectRecentAlertsSql()
             {
                 // The first half returns open alerts in no stated order. The second half returns
-                // the most recent completed alerts by receive_time. The same
-                // @maximum_completed_alerts value caps each half separately, so a value of 5 can
-                // yield up to 10 rows. The completed half sits inside a derived table because SQL
+                // the most recent completed alerts by receive_time. The
+                // @maximum_completed_alerts value caps only the completed half, so every open
+                // alert is returned. The completed half sits inside a derived table because SQL
                 // Server does not accept ORDER BY on one member of a UNION ALL. Both halves select
                 // *, so they share the DeviceAlerts column list.
-                return @"SELECT TOP (@maximum_completed_alerts) *
+                return @"SELECT *
               FROM ""DeviceAlerts""
               WHERE ""device_id"" = @device_id AND ""is_completed"" = 0
               
