@@ -385,7 +385,7 @@ internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQ
     {
         return @"SELECT ""device_id""
               FROM ""DeviceBaseInfo""
-              WHERE NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
+              WHERE ""device_id"" = @device_id AND NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""Device"".""device_id"" = ""DeviceBaseInfo"".""device_id"")";
     }
 
     internal override string SelectAuthenticateMode()
