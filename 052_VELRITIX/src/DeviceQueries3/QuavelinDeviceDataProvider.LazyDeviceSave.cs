@@ -115,6 +115,8 @@ namespace DeviceQueries3
                     ,""print_speed""
                     ,""is_local_device_agent""
                     ,""import_status""
+                    ,""discovered_on""
+                    ,""last_seen""
                 )
                 VALUES 
                 (
@@ -127,6 +129,8 @@ namespace DeviceQueries3
                 ,:print_speed
                 ,:is_local_device_agent
                 ,:import_status
+                ,:discovered_on
+                ,:last_seen
                 );
 
               INSERT INTO ""DeviceNetworkInterfaces""
