@@ -60,10 +60,12 @@ namespace DeviceQueries3
          {
             IEnumerable<string> parts=safeValue
                .Split(new[] { "&&" },StringSplitOptions.None)
+               .Where(part => !string.IsNullOrWhiteSpace(part))
+               .DefaultIfEmpty(string.Empty)
                .Select(part => DispatchWildcard(context,columnName,condition,part.Trim()));
 
-            // Blank parts from input such as "a&&" are dropped. With no parts left, the result is
-            // "()".
+            // Blank parts from input such as "a&&" are dropped. With no parts left, the value is
+            // matched as an empty one.
             return "(" + string.Join(") AND (",parts.Where(part => !string.IsNullOrWhiteSpace(part))) + ")";
          }
 
@@ -71,6 +73,8 @@ namespace DeviceQueries3
          {
             IEnumerable<string> parts=safeValue
                .Split(new[] { "||" },StringSplitOptions.None)
+               .Where(part => !string.IsNullOrWhiteSpace(part))
+               .DefaultIfEmpty(string.Empty)
                .Select(part => DispatchWildcard(context,columnName,condition,part.Trim()));
 
             return "(" + string.Join(") OR (",parts.Where(part => !string.IsNullOrWhiteSpace(part))) + ")";
