@@ -45,6 +45,7 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                     #region Delete
                     // Each delete gets its own parameter set built on the same controller, so no
                     // parameter object is shared between commands.
+                    dc.BeginTransaction();
                     var deleteContactsParams = AddressBookParameters.CreateDeviceParams(dc, deviceId);
 
                     var deleteContactsQuery = queryProvider.DeleteContacts;
@@ -67,8 +68,8 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                     #endregion
 
                     #region Add to DB
-                    // The inserts run in this order on one connection. Each insert helper opens
-                    // and commits its own transaction.
+                    // The inserts run in this order on one connection, in the same transaction
+                    // as the deletes, which is committed only after all of them succeed.
                     if (addressBook.Contacts != null && addressBook.Contacts.Any())
                     {
                         Insert(deviceId, addressBook.Contacts, dc);
@@ -89,6 +90,7 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                         InsertFaxEncryptionKeys(deviceId, faxEncryptionKeys, dc);
                     }
 
+                    dc.Commit();
                     #endregion
                 }
                 return true;
@@ -155,7 +157,6 @@ namespace VELRITIX.DataAccess.Data.AddressBook
         {
             var insertQueryBuilder = new StringBuilder();
             var keys = new List<OneTouchKeyValue>(oneTouchKeys);
-            dbController.BeginTransaction();
 
             for (var i = 0; i < keys.Count; i++)
             {
@@ -165,14 +166,11 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                 dbController.ExecuteNonQuery(insertQueryBuilder.ToString(), keysParams);
                 insertQueryBuilder.Clear();
             }
-
-            dbController.Commit();
         }
 
         private void InsertFaxEncryptionKeys(string deviceId, IEnumerable<int> faxEncryptionKeys, IDbController dbController)
         {
             var insertQueryBuilder = new StringBuilder();
-            dbController.BeginTransaction();
             
             for (var i = 0; i < faxEncryptionKeys.Count(); i++)
             {
@@ -187,8 +185,6 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                 dbController.ExecuteNonQuery(insertQueryBuilder.ToString(), parameters.ToArray());
                 insertQueryBuilder.Clear();
             }
-
-            dbController.Commit();
         }
 
         public IEnumerable<PersonalAddressValue> GetContacts(string deviceId, IDbController dbController)
@@ -246,12 +242,11 @@ namespace VELRITIX.DataAccess.Data.AddressBook
 
 
         /// <summary>
-        /// Writes contacts as multi-row INSERTs inside one transaction. Only non-empty input
+        /// Writes contacts as multi-row INSERTs inside the caller's transaction. Only non-empty input
         /// reaches here, so the first contact used for counting is never null.
         /// </summary>
         private void Insert(string deviceid, IEnumerable<PersonalAddressValue> personalAddressBookValues, IDbController dbController)
         {
-            dbController.BeginTransaction();
             var contacts = personalAddressBookValues.ToList();
 
             // Builds the parameters for a sample row only to count how many each row needs. The
@@ -272,8 +267,6 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                 var contactsParams = AddressBookParameters.CreateContactListParams(dbController, deviceid, itemsToInsertList.ToList());
                 dbController.ExecuteNonQuery(query, contactsParams);
             }
-
-            dbController.Commit();
         }
 
         public IEnumerable<GroupAddressValue> GetGroups(string deviceId, IDbController dbController)
@@ -300,8 +293,6 @@ namespace VELRITIX.DataAccess.Data.AddressBook
         /// </summary>
         private void Insert(string deviceid, IEnumerable<GroupAddressValue> groupAddressValues, IDbController dbController)
         {
-            dbController.BeginTransaction();
-            
             var groups = groupAddressValues.ToList();
 
             var paramsCount = AddressBookParameters.CreateGroupValueParams(dbController, string.Empty, groups.FirstOrDefault()).Count();
@@ -315,8 +306,6 @@ namespace VELRITIX.DataAccess.Data.AddressBook
                 var groupParams = AddressBookParameters.CreateGroupListParams(dbController, deviceid, itemsToInsertList.ToList());
                 dbController.ExecuteNonQuery(query, groupParams);
             }
-
-            dbController.Commit();
         }
     }
 }

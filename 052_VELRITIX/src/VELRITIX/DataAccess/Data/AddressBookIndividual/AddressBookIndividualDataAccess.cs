@@ -60,6 +60,8 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual
             {
                 using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
                 {
+                    // Deletes and inserts share one transaction; the inserts' own transactions join it.
+                    dbController.BeginTransaction();
                     // Clear current properties of user
                     var parameters = AddressBookParameterBuilder.CreateDeviceIdParameters(dbController, deviceId);
                     // Properties and account properties are cleared and rewritten before contacts,
@@ -136,6 +138,7 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual
                         InsertFaxEncryptionKeys(deviceId, faxEncryptionKeys, dbController);
                     }
 
+                    dbController.Commit();
                     return true;
                 }
             }
