@@ -153,8 +153,8 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual.Converters
                 contact.Id = dataReader.GetInt32(dataReader.GetOrdinal("contact_id"));
                 contact.DisplayName = dataReader.GetString(dataReader.GetOrdinal("display_name"));
                 contact.MailAddress = dataReader.GetString(dataReader.GetOrdinal("mail_address"));
-                contact.SmbLoginName = dataReader.GetString(dataReader.GetOrdinal("smb_host_name"));
-                contact.FtpLoginName = dataReader.GetString(dataReader.GetOrdinal("ftp_host_name"));
+                contact.SmbHostName = dataReader.GetString(dataReader.GetOrdinal("smb_host_name"));
+                contact.FtpHostName = dataReader.GetString(dataReader.GetOrdinal("ftp_host_name"));
                 contact.FaxNumber = dataReader.GetString(dataReader.GetOrdinal("fax_number"));
                 contact.InetFAXAddr = dataReader.GetString(dataReader.GetOrdinal("ifax_address"));
 
@@ -179,7 +179,8 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual.Converters
                     IdFTP = dataReader.GetString(dataReader.GetOrdinal("id_ftp")).ToIntArray(),
                     IdSMB = dataReader.GetString(dataReader.GetOrdinal("id_smb")).ToIntArray(),
                     IdMail = dataReader.GetString(dataReader.GetOrdinal("id_mail")).ToIntArray(),
-                    IdFAX = dataReader.GetString(dataReader.GetOrdinal("id_ifax")).ToIntArray()
+                    IdFAX = dataReader.GetString(dataReader.GetOrdinal("id_fax")).ToIntArray(),
+                    IdIFax = dataReader.GetString(dataReader.GetOrdinal("id_ifax")).ToIntArray()
                 };
 
                 groups.Add(group);
