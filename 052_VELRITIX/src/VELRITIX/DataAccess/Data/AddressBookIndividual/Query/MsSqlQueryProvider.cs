@@ -148,7 +148,7 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual.Query
                                                       [smb_host_name] ,
                                                       [ftp_host_name] ,
                                                       [fax_number] ,
-                                                      [inet_fax_address]
+                                                      [ifax_address]
                                               FROM    [AddressBookIndividualContacts]";
             }
         }
