@@ -24,6 +24,6 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
                 ""name"" = @name,
                 ""host_name"" = @host_name,
                 ""port_number"" = @port_number,
-                ""subname"" = @subname,
+                ""subname"" = @subname
               WHERE ""device_id"" = @device_id;";
 }
