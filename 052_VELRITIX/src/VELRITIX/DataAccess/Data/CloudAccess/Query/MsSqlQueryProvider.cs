@@ -24,7 +24,7 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
                 ""name"" = @name,
                 ""host_name"" = @host_name,
                 ""port_number"" = @port_number,
-                ""subname"" = @subname,
+                ""subname"" = @subname
               WHERE ""device_id"" = @device_id;";
 
 }
