@@ -80,9 +80,9 @@ namespace VELRITIX.DataAccess.Data.Dashboard.Query
 
         /// <summary>
         /// No CAST here, so the column types follow SQL Server's own rules: AVG over an integer
-        /// column yields an integer, and integer division truncates. For example, (50 + 80) / 3 =
-        /// 43. With no active tasks the sums are NULL, so the division yields NULL rather than an
-        /// error.
+        /// column yields an integer, and integer division truncates. The per-task averages are
+        /// divided by the task count, e.g. (50 + 80) / 2 = 65. With no active tasks the sum is
+        /// NULL, so the division yields NULL rather than an error.
         /// </summary>
         internal override string SelectActiveTasksAverageProgress
         {
@@ -91,7 +91,7 @@ namespace VELRITIX.DataAccess.Data.Dashboard.Query
                 return @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            SUM(opi.average_progress) / COUNT(opi.task_id) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,

@@ -40,7 +40,7 @@ internal class Queries
     internal const string SelectActiveTasksAverageProgress = @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            SUM(opi.average_progress) / COUNT(opi.task_id) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,
