@@ -91,11 +91,10 @@ namespace VELRITIX.DataAccess.Data.Dashboard.Query
         }
 
         /// <summary>
-        /// The inner query averages operation progress per active task. The outer query divides the
-        /// sum of those averages by the total operation count. For example, task A has 2 operations
-        /// averaging 50 and task B has 1 at 80: the result is 130 / 3 = 43 after the INTEGER cast.
-        /// With no active tasks the sums are NULL, so every column is NULL and no divide-by-zero
-        /// error occurs. The CASTs fix the result type as INTEGER for the reader.
+        /// The inner query averages operation progress per active task. The outer query averages
+        /// those per-task values. For example, task A has 2 operations averaging 50 and task B has 1
+        /// at 80: the result is 130 / 2 = 65. With no active tasks every column is NULL. The CASTs
+        /// fix the result type as INTEGER for the reader.
         /// </summary>
         internal override string SelectActiveTasksAverageProgress
         {
@@ -104,7 +103,7 @@ namespace VELRITIX.DataAccess.Data.Dashboard.Query
                 return @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",

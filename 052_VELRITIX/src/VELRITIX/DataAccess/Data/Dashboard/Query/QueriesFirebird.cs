@@ -61,16 +61,15 @@ namespace VELRITIX.DataAccess.Data.Dashboard.Query
             GROUP BY ""status""";
 
 		/// <summary>
-		/// First averages operation progress within each active task, then sums those averages and
-		/// divides by the total operation count. For example, task A has 2 operations averaging 50
-		/// and task B has 1 operation at 80. The result is (50+80)/3 = 43 after the cast, not the
-		/// plain mean of 65. With no active tasks, the sums are null and all three columns come
-		/// back null.
+		/// First averages operation progress within each active task, then averages those per-task
+		/// values. For example, task A has 2 operations averaging 50 and task B has 1 operation at
+		/// 80. The result is (50+80)/2 = 65, the mean task progress. With no active tasks, the
+		/// aggregates are null and all three columns come back null.
 		/// </summary>
 		internal const string SelectActiveTasksAverageProgress = @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",
