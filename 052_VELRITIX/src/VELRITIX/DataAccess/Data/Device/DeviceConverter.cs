@@ -178,10 +178,13 @@ namespace VELRITIX.DataAccess.Data.Device
             // The stored passwords are blanked before the properties are returned, so decrypted
             // credentials never leave this method. Callers that need them must use
             // ReadConnectionParams.
-            exists.ConnectionParams.CommandCenterPassword = string.Empty;
-            exists.ConnectionParams.LoginPassword = string.Empty;
-            exists.ConnectionParams.SnmpV3Password = string.Empty;
-            exists.ConnectionParams.SnmpV3PrivacyPassword = string.Empty;
+            if (exists.ConnectionParams != null)
+            {
+                exists.ConnectionParams.CommandCenterPassword = string.Empty;
+                exists.ConnectionParams.LoginPassword = string.Empty;
+                exists.ConnectionParams.SnmpV3Password = string.Empty;
+                exists.ConnectionParams.SnmpV3PrivacyPassword = string.Empty;
+            }
 
             return exists;
         }
@@ -335,8 +338,8 @@ namespace VELRITIX.DataAccess.Data.Device
                 // Devices are grouped by the first six characters of each firmware string. For
                 // example, "2V9000.001" and "2V9000.005" fall in the same group. A null firmware
                 // contributes an empty part, giving a key such as "/xxxxxx".
-                var systemFirmware = dataReader.GetStringNullable("system_firmware")?.Substring(0, 6);
-                var engineFirmware = dataReader.GetStringNullable("engine_firmware")?.Substring(0, 6);
+                var systemFirmware = new string((dataReader.GetStringNullable("system_firmware") ?? string.Empty).Take(6).ToArray());
+                var engineFirmware = new string((dataReader.GetStringNullable("engine_firmware") ?? string.Empty).Take(6).ToArray());
                 var key = systemFirmware + "/" + engineFirmware;
 
                 if (!modelsMap.ContainsKey(key))
@@ -834,7 +837,7 @@ namespace VELRITIX.DataAccess.Data.Device
             if (!FillConnectionParams(dataReader, deviceConnection))
             {
                 // Null connection parameters mean the device row had no settings.
-                // ReadFirstDeviceProperties dereferences this value without a null check.
+                // ReadFirstDeviceProperties skips blanking the passwords when this value is null.
                 deviceConnection = null;
             }
 
@@ -2002,7 +2005,7 @@ namespace VELRITIX.DataAccess.Data.Device
 
             // The prefix ends at the first whitespace or '-'. For example, "AB-123 x" gives "AB"
             // and "AB 12" gives "AB". A model name that starts with '-' gives an empty prefix.
-            foreach (char item in deviceModel)
+            foreach (char item in deviceModel ?? string.Empty)
             {
                 // break on any tab, whitespace or minus
                 if (Char.IsWhiteSpace(item) || item == '-')
