@@ -62,8 +62,13 @@ namespace VELRITIX.DataAccess.Data.Device.Helpers
                 connectionParams,
                 out parameters);
 
-            // At least one value must be non-null. If all are null, nothing follows SET and the
-            // statement cannot form a valid update.
+            // If all values are null, nothing would follow SET, so no update is run and false is
+            // returned.
+            if (updateConnectionParamsQuery.Length == 0)
+            {
+                return false;
+            }
+
             sb.Append(updateConnectionParamsQuery);
 
             // The leading space separates the WHERE from the last assignment, which has no
