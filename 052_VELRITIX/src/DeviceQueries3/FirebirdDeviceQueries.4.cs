@@ -186,7 +186,7 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
 
     /// <inheritdoc />
     internal override string SelectRecentAlertsSql() =>
-        @"SELECT FIRST (@maximum_completed_alerts) *
+        @"SELECT *
               FROM (
                   SELECT *
                   FROM ""DeviceAlerts""

@@ -160,7 +160,7 @@ namespace VELRITIX.DataAccess.Data.Device.Query
 
         // DeviceAlerts
         internal override string SelectDeviceAlerts =>
-            @"SELECT FIRST (@maximum_completed_alerts) *
+            @"SELECT *
               FROM (
                   SELECT *
                   FROM ""DeviceAlerts""
