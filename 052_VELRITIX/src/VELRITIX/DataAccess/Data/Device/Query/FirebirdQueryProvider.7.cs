@@ -464,6 +464,7 @@ namespace VELRITIX.DataAccess.Data.Device.Query
             // Paging works the same way as in CreateQueryToGetDevicesForPage: page 2 with 50 per
             // page gives SKIP 50.
             var skipCount = (pageNumber - 1) * devicesPerPage;
+            var viewIdValue = viewId.HasValue ? viewId.Value.ToString() : "NULL";
 
             // viewId is written into the SQL text rather than bound as a parameter. The CTE limits
             // "ViewDevices" to one view before the join, so each device matches at most the rows
@@ -472,7 +473,7 @@ namespace VELRITIX.DataAccess.Data.Device.Query
                 @"WITH ""temp_list"" AS ( " +
                 @"     SELECT * " +
                 @"     FROM ""ViewDevices"" " +
-                $@"     WHERE ""view_id""={viewId}) " +
+                $@"     WHERE ""view_id""={viewIdValue}) " +
                 $@"SELECT FIRST {devicesPerPage} SKIP {skipCount} * FROM ( " +
                 $@"   SELECT " + queryColumnsString + @" ""d"".""device_id"", ""vd"".""view_id"" " +
                 $@"   " + FromTablesQueryPart + " " +
