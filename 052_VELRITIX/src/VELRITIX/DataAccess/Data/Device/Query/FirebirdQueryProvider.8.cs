@@ -405,14 +405,13 @@ INNER JOIN ""DeviceNetworkInterfaces"" ON ""DeviceNetworkInterfaces"".""device_i
 		{
 			get
 			{
-				// The WHERE matches every log row for the device, not only the open one where
-				// "online_time" IS NULL. Running it sets the same online and update time on all of
-				// them.
+				// The WHERE matches only the device's open log rows, where "online_time" IS NULL.
+				// Closed offline periods keep their online and update times.
 				return @"UPDATE ""DeviceOfflineLog""
                 SET
                     ""online_time"" = @time
                     ,""update_time"" = @time
-                WHERE ""device_id"" = @device_id";
+                WHERE ""device_id"" = @device_id AND ""online_time"" IS NULL";
 			}
 		}
 		internal override string DeleteDeviceOfflineLog
@@ -420,10 +419,10 @@ INNER JOIN ""DeviceNetworkInterfaces"" ON ""DeviceNetworkInterfaces"".""device_i
 			get
 			{
 				// Firebird's ROWS m TO n is 1-based and inclusive, so this removes at most 10
-				// rows: the 101st to 110th in ascending "update_time" order. With 105 rows, rows
+				// rows: the 101st to 110th in descending "update_time" order. With 105 rows, rows
 				// 101 to 105 go and 100 stay. With 100 or fewer rows, nothing is deleted.
 				return @"DELETE FROM ""DeviceOfflineLog""
-                    ORDER BY ""update_time"" ROWS 101 TO 110";
+                    ORDER BY ""update_time"" DESC ROWS 101 TO 110";
 			}
 		}
 		internal override string UpdateDevicePasswords
