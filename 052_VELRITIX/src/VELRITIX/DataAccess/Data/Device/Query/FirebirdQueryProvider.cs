@@ -486,7 +486,7 @@ namespace VELRITIX.DataAccess.Data.Device.Query
 
         internal override string IsDeviceDeleted => @"SELECT ""device_id""
               FROM ""DeviceBaseInfo""
-              WHERE NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
+              WHERE ""device_id"" = @device_id AND NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
 
         internal override string GetDeviceAuthenticationMode => @"SELECT ""Device"".""authenticate_mode""
               FROM ""Device""
