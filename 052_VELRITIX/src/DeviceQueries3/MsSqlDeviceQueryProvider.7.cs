@@ -123,10 +123,10 @@ namespace DeviceQueries3
         internal override string GetOfflineLogInsert() => Shared.GetOfflineLogInsert();
 
         /// <summary>
-        /// Deletes the 101st to 110th oldest rows by update time, as the Firebird ROWS clause does.
+        /// Deletes the 101st to 110th newest rows by update time, so the newest 100 stay.
         /// </summary>
         internal override string GetOfflineLogTrimDelete() =>
-            @"WITH ""ordered"" AS (SELECT ""id"", ROW_NUMBER() OVER (ORDER BY ""update_time"") AS ""row_number"" FROM ""DeviceOfflineLog"")
+            @"WITH ""ordered"" AS (SELECT ""id"", ROW_NUMBER() OVER (ORDER BY ""update_time"" DESC) AS ""row_number"" FROM ""DeviceOfflineLog"")
               DELETE FROM ""DeviceOfflineLog""
               WHERE ""id"" IN (SELECT ""id"" FROM ""ordered"" WHERE ""row_number"" BETWEEN 101 AND 110)";
 

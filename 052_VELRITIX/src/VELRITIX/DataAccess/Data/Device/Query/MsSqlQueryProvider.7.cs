@@ -821,13 +821,13 @@ namespace VELRITIX.DataAccess.Data.Device.Query
         {
             get
             {
-                // Writes @time to both online_time and update_time. The WHERE clause matches on
-                // device_id only.
+                // Writes @time to both online_time and update_time. The WHERE clause matches the
+                // device's open entry only.
                 return "UPDATE \"DeviceOfflineLog\"\r\n                " +
                 "SET\r\n                    " +
                     "\"online_time\" = @time\r\n                    " +
                     ",\"update_time\" = @time\r\n                " +
-                "WHERE \"device_id\" = @device_id";
+                "WHERE \"device_id\" = @device_id AND \"online_time\" IS NULL";
             }
         }
 
@@ -835,8 +835,8 @@ namespace VELRITIX.DataAccess.Data.Device.Query
         {
             get
             {
-                return "DELETE FROM \"DeviceOfflineLog\"\r\n                    " +
-                    "ORDER BY \"update_time\" ROWS 101 TO 110";
+                return "WITH \"ordered_log\" AS (SELECT ROW_NUMBER() OVER(ORDER BY \"update_time\" DESC) AS \"rownumber\" FROM \"DeviceOfflineLog\")\r\n                    " +
+                    "DELETE FROM \"ordered_log\" WHERE \"rownumber\" BETWEEN 101 AND 110";
             }
         }
 
