@@ -30,10 +30,12 @@ namespace VELRITIX.DataAccess.Data.Device.Query
                                 "                    (@val-for-DevNetworkInterfaces);";
 
         /// <summary>
-        /// Used when no network columns are supplied: only the key pair is inserted, with no update
-        /// step and no row-count check.
+        /// Used when no network columns are supplied: only the key pair is inserted, and only when
+        /// that pair is not already present, with no update step and no row-count check.
         /// </summary>
-        internal const string InsertDniTemplate  = "INSERT INTO \"DeviceNetworkInterfaces\"\r\n" +
+        internal const string InsertDniTemplate  = "IF NOT EXISTS (SELECT 1 FROM \"DeviceNetworkInterfaces\"\r\n" +
+                                                "              WHERE \"device_id\" = @device_id AND \"ip_address\" = @ip_address)\r\n" +
+                                                "                INSERT INTO \"DeviceNetworkInterfaces\"\r\n" +
                                                 "                    (\"device_id\",\"ip_address\")\r\n" +
                                             "                VALUES\r\n" +
                                                 "                    (@device_id,@ip_address);";
