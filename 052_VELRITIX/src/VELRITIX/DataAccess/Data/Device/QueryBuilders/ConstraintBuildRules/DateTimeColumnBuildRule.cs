@@ -166,8 +166,8 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders.ConstraintBuildRules
         }
 
         /// <summary>
-        /// Only the minute's first instant matches: 10:15:42 gives &lt;= 10:15:00, so a row at
-        /// 10:15:30 is excluded.
+        /// Includes the whole minute: 10:15:42 gives &lt; 10:16:00, so a row at
+        /// 10:15:30 matches.
         /// </summary>
         protected virtual string CreateLessThanOrEqualQueryPart(QueryBuilderContext context,
                                                                 string columnName,
@@ -178,10 +178,11 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders.ConstraintBuildRules
 
             DateTime value = valueNullable.Value;
             value = value.AddSeconds(-value.Second);
+            value = value.AddMinutes(1);
 
             IDbDataParameter valueParameter = context.CreateParameter(value);
 
-            return $"{columnName} <= {valueParameter}";
+            return $"{columnName} < {valueParameter}";
         }
 
 
