@@ -25,8 +25,9 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders.ConstraintBuildRules.Spe
             switch (condition)
             {
                 case Condition.InRange:
-                case Condition.NotInRange:
                     return CreateInRangeIpQueryPart(context, columnName, value);
+                case Condition.NotInRange:
+                    return $@"NOT ({CreateInRangeIpQueryPart(context, columnName, value)})";
                 case Condition.MatchesNetworkCard:
                     return CreateEqualsQueryPart(context, columnName, value);
                 default:
