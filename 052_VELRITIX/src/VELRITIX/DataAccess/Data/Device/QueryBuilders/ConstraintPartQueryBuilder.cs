@@ -42,7 +42,9 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders {
 			IEnumerable<string> source = from x in viewConstraints.Filters
 				select BuildFromFilter(context, new Filter<SearchColumnTypes>{
 					Property = x.Property.GetSearchExpressionColumn(), Condition = x.Condition, Value = x.Value
-				});
+				}) into part
+				where part != ConstraintBuildRule.Empty
+				select part;
 			string text = (viewConstraints.MatchAllCriteria ? "AND " : "OR ");
 			if(source.Count() <= 0) {
 				return ConstraintBuildRule.Empty;
