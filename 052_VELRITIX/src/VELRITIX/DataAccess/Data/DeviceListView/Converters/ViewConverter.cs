@@ -98,9 +98,9 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Converters
                             }
 
                             // The parent came from the dictionary or one of its subfolders; a
-                            // nested parent is never added here because its id is not a root key
-                            // only when it is found below a root.
-                            if (!folders.ContainsKey(parentFolder.Id))
+                            // nested parent, which has its own parent id, is never added here as
+                            // a root.
+                            if (parentFolder.ParentFolder == null && !folders.ContainsKey(parentFolder.Id))
                             {
                                 folders.Add(parentFolder.Id, parentFolder);
                             }
@@ -447,7 +447,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Converters
 
         /// <summary>
         /// Only the last row counts. A position of 0 or less, or no rows, gives null.
-        /// parent_folder_id is read with GetInt32, so a null there throws.
+        /// A null parent_folder_id gives a null parent id.
         /// </summary>
         internal static Tuple<int, int?> GetCurrentPosFolder(IDataReader dataReader)
         {
@@ -456,7 +456,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Converters
             while (dataReader.Read())
             {
                 position = dataReader.GetInt32(dataReader.GetOrdinal("position"));
-                parentFolderId = dataReader.GetInt32(dataReader.GetOrdinal("parent_folder_id"));
+                parentFolderId = dataReader.GetIntNullable("parent_folder_id");
             }
 
             if (position > 0)
