@@ -28,7 +28,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
         }
 
         /// <summary>
-        /// A view is deleted only when it sits in a custom folder or has no folder row of its own;
+        /// A view is deleted only when it sits in a custom folder or at the root;
         /// otherwise both checks leave their variables NULL and nothing is removed.
         /// </summary>
         public override string DeleteView => @"EXECUTE BLOCK (id INTEGER = @id)
@@ -38,16 +38,18 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                           BEGIN
                                         SELECT ""ViewTree"".""view_id""
                                         FROM ""ViewTree""
-                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""folder_id""
+                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""parent_folder_id""
                                         WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                         SELECT ""view_id""
                                         FROM ""ViewTree""
-                                        WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                        WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then 
+                                          BEGIN
                                              DELETE FROM ""ViewTree"" WHERE ""view_id"" = :id;
                                              DELETE FROM ""DeviceListView"" WHERE ""view_id"" = :id;
                                              DELETE FROM ""ViewDevices"" WHERE ""view_id"" = :id;
+                                          END
                                         END;";
 
         public override string DeleteViewColumns
