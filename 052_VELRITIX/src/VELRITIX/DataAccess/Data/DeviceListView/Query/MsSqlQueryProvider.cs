@@ -306,7 +306,8 @@ WHERE v.[view_id]=@id"; }
 										    SET @i = @i+1;
 										    FETCH NEXT FROM nodes INTO @id;
 									    END
-									     CLOSE nodes;";
+									     CLOSE nodes;
+									     DEALLOCATE nodes;";
             }
         }
 
