@@ -11,8 +11,8 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
         /// <summary>
         /// Creates the DeviceListFolder row first so the ViewTree row can reuse its generated
         /// folder_id, captured through OUTPUT into a table variable. The new node goes after its
-        /// last sibling. At root, MAX(position)+1 has no COALESCE, so an empty root gets a NULL
-        /// position. Inside a folder an empty folder gives 1. Returns the new folder_id.
+        /// last sibling. An empty root or an empty folder gives position 1. Returns the new
+        /// folder_id.
         /// </summary>
         public const string InsertViewFolder = @"
 													DECLARE @table table (id int)                                                   
@@ -28,7 +28,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                                     @parentFolder, 
                                                     @folderName,
                                                     CASE 
-                                                        WHEN @parentFolder IS NULL THEN (SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL)
+                                                        WHEN @parentFolder IS NULL THEN COALESCE((SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL),1)
 													    ELSE COALESCE((SELECT MAX(position)+1 FROM ViewTree WHERE [parent_folder_id] = @parentFolder),1)
 													END);                                                     
                                                     SELECT id from @table
@@ -138,7 +138,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                                     @folderId, 
                                                     @viewName,
                                                      CASE 
-                                                        WHEN @folderId IS NULL THEN (SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL)
+                                                        WHEN @folderId IS NULL THEN COALESCE((SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL),1)
 													    ELSE COALESCE((SELECT MAX(position)+1 FROM ViewTree WHERE [parent_folder_id] = @folderId),1)
 													END)
                                             SELECT id from @table;                                         
@@ -447,25 +447,25 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
         public const string GetFolderName = @"SELECT [name] FROM [ViewTree] WHERE [folder_id] = @folderId"; 
 
         /// <summary>
-        /// Deletes only views at root or under a custom folder. The first EXISTS joins
-        /// ViewTree.folder_id for a view row, which is NULL for views, so only the folder_id IS
-        /// NULL branch can match. The ViewTree row and ViewColumns are not removed here, and
+        /// Deletes only views at root or under a custom folder. The first EXISTS joins the view's
+        /// parent_folder_id, and the second matches views at root. The ViewTree row and
+        /// ViewColumns are not removed here, and
         /// DeviceListView is deleted before ViewDevices, so foreign keys would decide whether this
         /// order succeeds.
         /// </summary>
         public const string DeleteView = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) 
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) 
                                         BEGIN
                                             DELETE FROM [DeviceListView] WHERE view_id = @id;
                                             DELETE FROM [ViewDevices] WHERE view_id = @id;
                                         END";
         /// <summary>
-        /// Uses the same guard as DeleteView, so it clears a view's devices only where DeleteView
-        /// would delete the view.
+        /// Clears a view's devices behind a guard that joins on ViewTree.folder_id, unlike
+        /// DeleteView, which joins on parent_folder_id.
         /// </summary>
         public const string DeleteViewDevices = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
                                 FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
@@ -475,7 +475,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                 WHERE [folder_id] IS NULL AND view_id = @id)) DELETE FROM [ViewDevices] WHERE view_id = @id";
 
         /// <summary>
-        /// Uses the same guard as DeleteView, applied to the view's columns.
+        /// Uses the same guard as DeleteViewDevices, applied to the view's columns.
         /// </summary>
         public const string DeleteViewColumns = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
                                 FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
@@ -553,11 +553,11 @@ WHERE v.[view_id]=@id";
         /// the view may be edited.
         /// </summary>
         public const string FolderIsCustom = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) ";
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) ";
 
         public const string IsViewExists = @"SELECT COUNT(*) FROM [DeviceListView] where view_id = @id";
 
