@@ -71,7 +71,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                             :folderId,
                                             :viewName,
                                              CASE 
-                                               WHEN :folderId IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
+                                               WHEN :folderId IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
 								                                               ELSE COALESCE((SELECT MAX(""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" = :folderId),1)
 							                                               END);
                                    SUSPEND;	
@@ -127,7 +127,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Query
                                                         :parentFolder,
                                                         :folderName,
                                                         CASE
-                                                            WHEN :parentFolder IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
+                                                            WHEN :parentFolder IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
 
                                                             ELSE COALESCE((SELECT (MAX(""position"")+1) FROM ""ViewTree"" WHERE ""parent_folder_id"" = :parentFolder),1)
 							                                        END	);
@@ -286,9 +286,9 @@ WHERE v.""view_id"" = @id";
                                         FROM ""ViewTree""
                                         WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then 
-                                             DELETE FROM ""ViewTree"" WHERE ""view_id"" = :id;
+                                             BEGIN DELETE FROM ""ViewTree"" WHERE ""view_id"" = :id;
                                              DELETE FROM ""DeviceListView"" WHERE ""view_id"" = :id;
-                                             DELETE FROM ""ViewDevices"" WHERE ""view_id"" = :id;
+                                             DELETE FROM ""ViewDevices"" WHERE ""view_id"" = :id; END
                                         END;";
         public const string GetParentFoldeIdByViewId = @"SELECT ""parent_folder_id"" FROM ""ViewTree"" WHERE ""view_id"" = @id";
         /// <summary>
