@@ -190,6 +190,13 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parametersView = ViewParameterBuilder.InsertViewParams(controller, view, folderId);
+                var staticView = view as StaticViewModel;
+                // The device list of a static view is checked before the view row is inserted, so
+                // returning null here leaves no row behind.
+                if (view.ViewType == ViewType.Static && (staticView.DeviceIds == null || !staticView.DeviceIds.Any() || !IsValidateDeviceExists(controller, staticView.DeviceIds, queryProvider.CheckDeviceExistance)))
+                {
+                    return null;
+                }
 
                 var scalarResult = controller.ExecuteScalar(queryProvider.InsertView, parametersView);
                 // A null or non-integer scalar means the view was not created, and null is
@@ -201,14 +208,6 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
 
                 if (view.ViewType == ViewType.Static)
                 {
-                    var staticView = view as StaticViewModel;
-                    // This check runs after the view row is inserted, so returning null here
-                    // leaves that row in place without devices or columns.
-                    if (staticView.DeviceIds == null || !staticView.DeviceIds.Any() || !IsValidateDeviceExists(controller, staticView.DeviceIds, queryProvider.CheckDeviceExistance))
-                    {
-                        return null;
-                    }
-
                     InsertViewDevices(controller, staticView.DeviceIds, viewId);
                 }
 
@@ -441,7 +440,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
                 var staticView = view as StaticViewModel;
                 // Devices are replaced only when every given id exists; otherwise the existing
                 // membership stays as it was.
-                if (staticView != null && view.Id.HasValue && this.IsValidateDeviceExists(controller, staticView.DeviceIds, queryProvider.CheckDeviceExistance))
+                if (staticView != null && view.Id.HasValue && staticView.DeviceIds != null && this.IsValidateDeviceExists(controller, staticView.DeviceIds, queryProvider.CheckDeviceExistance))
                 {
                     var parameters = ViewParameterBuilder.IdParams(controller, view.Id.Value);
                     controller.ExecuteNonQuery(queryProvider.DeleteViewDevices, parameters);
@@ -735,17 +734,16 @@ namespace VELRITIX.DataAccess.Data.DeviceListView
                 return;
             }
 
-            // The script is built for the full count, and the same text is run for each chunk of
-            // at most 1000 ids.
-            var script = queryProvider.InsertViewDevices(deviceIds.Count);
-
-            var parts = SplitIntoLimitedGroups(deviceIds);
+            // A Firebird script takes at most 255 SELECTs in its UNION, so its chunks are smaller.
+            var parts = SplitIntoLimitedGroups(deviceIds, queryProvider is FirebirdQueryProvider ? 200 : 1000);
 
             // All chunks commit together, e.g. 2500 ids run as 1000, 1000 and 500 inside one
             // transaction.
             controller.BeginTransaction();
             foreach (var part in parts)
             {
+                // The script is built for each chunk, matching the parameters bound for it.
+                var script = queryProvider.InsertViewDevices(part.Count);
                 var parameters = ViewParameterBuilder.ViewValueParams(controller, part, viewId);
                 controller.ExecuteNonQuery(script, parameters);
             }
