@@ -112,8 +112,8 @@ namespace VELRITIX.DataAccess.Data.DeviceSettings
 
         /// <summary>
         /// Replaces the whole global history: deletes every row, then inserts the given messages.
-        /// It opens no transaction, so a failure part way can leave the history empty or only
-        /// partly filled. An empty sequence just clears the history.
+        /// Both steps run in one transaction, so a failure part way leaves the old history in
+        /// place. An empty sequence just clears the history.
         /// </summary>
         public bool UpdateMessageHistory(IEnumerable<MessageBoardHistoryItem> messages)
         {
@@ -123,6 +123,7 @@ namespace VELRITIX.DataAccess.Data.DeviceSettings
             {
                 #region Delete messages
 
+                controller.BeginTransaction();
                 controller.ExecuteNonQuery(queryProvider.DeleteMessageHistorySql());
 
                 #endregion
@@ -137,6 +138,8 @@ namespace VELRITIX.DataAccess.Data.DeviceSettings
                     result &= ret == 1;
                 }
                 #endregion
+
+                controller.Commit();
             }
             return result;
         }
