@@ -247,7 +247,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement.Query
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId";
+            WHERE [device_id] = @deviceId AND [network_group_id] = @networkGroupId";
 
         /// <summary>
         /// Removes every group of the device, whatever its id.
@@ -532,6 +532,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement.Query
                   ,[name_2] = @name_2
                   ,[email_address] = @email_address
                   ,[domain_server_configuration] = @domain_server_configuration
+                  ,[is_device_not_manage_by_admin] = @is_device_not_manage_by_admin
                   ,[job_batch_output] = @job_batch_output
                   ,[auth_status_printing] = @auth_status_printing
                   ,[pincode_numprints] = @pincode_numprints
@@ -626,7 +627,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement.Query
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId
+            WHERE [device_id] = @deviceId AND [network_group_id] = @networkGroupId
             IF @@ROWCOUNT = 0
             INSERT INTO [DeviceNetworkGroup]
                ([device_id]
