@@ -174,7 +174,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement.Query
                 ,""duplex_restriction"" = @duplexRestriction
                 ,""combine_restriction"" = @combineRestriction
                 ,""eco_print_restriction"" = @ecoPrintRestriction
-            WHERE ""network_group_id"" = @networkGroupId";
+            WHERE ""device_id"" = @deviceId AND ""network_group_id"" = @networkGroupId";
 
         /// <summary>
         /// This removes all of a device's network groups. DeleteAllNetworkGroupsExceptGroupIds
