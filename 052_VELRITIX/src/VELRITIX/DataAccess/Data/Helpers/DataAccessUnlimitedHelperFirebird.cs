@@ -33,25 +33,14 @@ public class DataAccessUnlimitedHelperFirebird : BaseUnlimitedHelper
     public override string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string query, string[] replaceableParameters = null)
     {
 
-        // This call has to run first, because it fills _properties, which the column mapping and
+        // This call has to run first, because it fills _properties, which the inserts and
         // the SELECT list below both depend on.
         var tableName = CreateTemporaryTable(parameters);
 
-        using (var bulkCopy = new System.Data.SqlClient.SqlBulkCopy((
-            System.Data.SqlClient.SqlConnection)_dbController.GetConnection()))
+        foreach (var item in parameters)
         {
-
-            bulkCopy.DestinationTableName = tableName;
-            
-            foreach (var p in _properties)
-            {
-                bulkCopy.ColumnMappings.Add(p.Name, p.Name);
-            }
-            
-            using(var reader = CreateDataReader(parameters))
-            {   
-                bulkCopy.WriteToServer(reader);
-            }
+            _dbController.ExecuteNonQuery($"INSERT INTO \"{tableName}\" VALUES ({string.Join(",", _properties.Select(p => "@" + p.Name))})",
+                _properties.Select(p => _dbController.CreateParameter(p.Name, p.GetValue(item))).ToArray());
         }
 
         var propertiesDeclarationInQuery = new StringBuilder();
@@ -102,10 +91,9 @@ public class DataAccessUnlimitedHelperFirebird : BaseUnlimitedHelper
 
         listOfAllProperties.Length -= 1;
 
-        var query = $"CREATE GLOBAL TEMPORARY table \"{name}\" ({listOfAllProperties})";
+        // Each statement commits on its own, so the rows are kept on commit for the connection.
+        var query = $"CREATE GLOBAL TEMPORARY table \"{name}\" ({listOfAllProperties}) ON COMMIT PRESERVE ROWS";
         _dbController.ExecuteNonQuery(query);
-        // The table definition is committed right away, before any rows are loaded into it.
-        _dbController.ExecuteNonQuery("commit;");
         return name;
     }
 
