@@ -114,6 +114,8 @@ namespace VELRITIX.DataAccess.Data.ImportMinezo.Query
                     ,""print_speed""
                     ,""is_local_device_agent""
                     ,""import_status""
+                    ,""discovered_on""
+                    ,""last_seen""
                 )
                 VALUES 
                 (
@@ -126,6 +128,8 @@ namespace VELRITIX.DataAccess.Data.ImportMinezo.Query
                 ,:print_speed
                 ,:is_local_device_agent
                 ,:import_status
+                ,:discovered_on
+                ,:last_seen
                 );
 
               INSERT INTO ""DeviceNetworkInterfaces""
