@@ -595,10 +595,10 @@ public static class JobAccountingConverter
 							parentFolder.Subfolders.Add(folder.Id, folder);
 						}
 
-						// The parent may sit deep inside Subfolders; this also puts it into the
-						// top-level dictionary, so a nested parent ends up both at the top and
-						// under its own parent.
-						if (!retVal.ContainsKey(parentFolder.Id))
+						// The parent may sit deep inside Subfolders; only a parent without a
+						// parent of its own is put into the top-level dictionary, so a nested
+						// parent stays only under its own parent.
+						if (parentFolder.ParentFolder == null && !retVal.ContainsKey(parentFolder.Id))
 						{
 							retVal.Add(parentFolder.Id, parentFolder);
 						}
