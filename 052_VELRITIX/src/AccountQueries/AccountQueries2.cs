@@ -561,11 +561,11 @@ namespace AccountQueries
         /// delete view 
         /// </summary>
         internal const string DeleteView = @"IF (EXISTS (SELECT [AccountViewTree].[view_id]
-                                                FROM [AccountViewTree] INNER JOIN [AccountListFolder] ON [AccountListFolder].[folder_id] = [AccountViewTree].[folder_id]
+                                                FROM [AccountViewTree] INNER JOIN [AccountListFolder] ON [AccountListFolder].[folder_id] = [AccountViewTree].[parent_folder_id]
                                                 WHERE [AccountListFolder].[is_custom_folder] = 1 AND AccountViewTree.view_id = @id)
                                                 OR EXISTS(SELECT [view_id]
                                                 FROM [AccountViewTree]
-                                                WHERE [folder_id] IS NULL AND view_id = @id)) BEGIN
+                                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) BEGIN
                                                DELETE FROM [AccountViewTree] WHERE view_id = @id;
                                                DELETE FROM [AccountListView] WHERE view_id = @id;
                                                DELETE FROM [AccountViewAccounts] WHERE view_id = @id;

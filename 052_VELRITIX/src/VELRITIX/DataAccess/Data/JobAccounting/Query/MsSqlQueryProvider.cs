@@ -586,11 +586,11 @@ namespace VELRITIX.DataAccess.Data.JobAccounting.Query
                 // Uses the same guard as DeleteAccountViewColumns. When it matches, the tree row,
                 // the list-view row and the view's account list are deleted together in one batch.
                 return @$"IF (EXISTS (SELECT [AccountViewTree].[view_id]
-                                                FROM [AccountViewTree] INNER JOIN [AccountListFolder] ON [AccountListFolder].[folder_id] = [AccountViewTree].[folder_id]
+                                                FROM [AccountViewTree] INNER JOIN [AccountListFolder] ON [AccountListFolder].[folder_id] = [AccountViewTree].[parent_folder_id]
                                                 WHERE [AccountListFolder].[is_custom_folder] = 1 AND AccountViewTree.view_id = @id)
                                                 OR EXISTS(SELECT [view_id]
                                                 FROM [AccountViewTree]
-                                                WHERE [folder_id] IS NULL AND view_id = @id)) BEGIN
+                                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) BEGIN
                                                DELETE FROM [AccountViewTree] WHERE view_id = @id;
                                                DELETE FROM [AccountListView] WHERE view_id = @id;
                                                DELETE FROM [AccountViewAccounts] WHERE view_id = @id;
@@ -809,7 +809,8 @@ namespace VELRITIX.DataAccess.Data.JobAccounting.Query
                                                     SET @i = @i+1;
                                                     FETCH NEXT FROM nodes INTO @id;
                                                     END
-                                                    CLOSE nodes;";
+                                                    CLOSE nodes;
+                                                    DEALLOCATE nodes;";
             }
         }
 
@@ -1208,8 +1209,9 @@ namespace VELRITIX.DataAccess.Data.JobAccounting.Query
             // number for ordering.
             return @$"SELECT ""AccountCounters"".""account_id"" FROM ""AccountCounters"" {constraintQuery}
                         ORDER BY 
+                        CASE WHEN ""AccountCounters"".""account_id"" = 'Other' THEN 1 ELSE 0 END,
                         CASE
-                            WHEN ""AccountCounters"".""account_id"" = 'Other' THEN 'other'
+                            WHEN ""AccountCounters"".""account_id"" = 'Other' THEN NULL
                             ELSE CAST(""AccountCounters"".""account_id"" AS Numeric(10, 0))
                         END";
         }
