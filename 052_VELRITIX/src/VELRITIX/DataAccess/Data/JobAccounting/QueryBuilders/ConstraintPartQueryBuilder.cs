@@ -57,14 +57,14 @@ namespace VELRITIX.DataAccess.Data.JobAccounting.QueryBuilders
         public string Build(QueryBuilderContext context, Constraint viewConstraints, AccountViewType accountViewType = AccountViewType.Transactions)
         {
             var joinMatchType = viewConstraints.MatchAllCriteria ? "AND " : "OR ";
-            // Empty parts are not filtered out here, so a filter that produces Empty still adds
-            // "()" to the join.
+            // Empty parts are dropped so that a filter nobody handled does not add "()" to the
+            // join.
             var queryParts = viewConstraints.Filters.Select(d => BuildFromFilter(context, new Filter<AccountSearchColumnTypes>
             {
                 Property = d.Property.GetSearchExpressionColumn(),
                 Condition = d.Condition,
                 Value = d.Value
-            }, accountViewType));
+            }, accountViewType)).Where(d => d != ConstraintBuildRule.Empty).ToList();
             return queryParts.Count() > 0 ?
                 $@"({string.Join($@") {joinMatchType} (", queryParts)})" :
                 ConstraintBuildRule.Empty;
