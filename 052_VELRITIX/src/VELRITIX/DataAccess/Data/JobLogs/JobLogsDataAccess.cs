@@ -57,6 +57,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             {
                 // Clears every existing print job status row of this device before the new list is
                 // written, so the table afterwards holds only the list passed in.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearPrintJobStatusByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -66,6 +67,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, printJobStatusValues, dbController);
                 }
+                dbController.Commit();
                 // True means the clear ran and every insert was committed. Any exception is caught
                 // below and turns into false after it is logged.
                 return true;
@@ -92,6 +94,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             {
                 // Same clear-then-insert sequence as UpdatePrintJobStatus, applied to the send
                 // status table.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearSendJobStatusByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -99,6 +102,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, sendJobStatusValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -122,6 +126,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 // Same clear-then-insert sequence, applied to the store status table.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearStoreJobStatusByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -129,6 +134,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, storeJobStatusValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -152,6 +158,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 // Same clear-then-insert sequence, applied to the scheduled status table.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearScheduledJobStatusByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -159,6 +166,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, scheduledJobStatusValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -183,6 +191,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             {
                 // Logs are replaced as a whole, not appended: all existing print log rows of the
                 // device are deleted first.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearPrintJobLogByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -190,6 +199,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, printJobLogValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -213,6 +223,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 // Same replace-all behavior, applied to the send log rows of this device.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearSendJobLogByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -220,6 +231,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, sendJobLogValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -243,6 +255,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
             using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 // Same replace-all behavior, applied to the store log rows of this device.
+                dbController.BeginTransaction();
                 var parameters = JobParameterFactory.CreateClearByDeviceIdParams(dbController, deviceId);
                 var queryString = _queryProvider.ClearStoreJobLogByDeviceId;
                 dbController.ExecuteNonQuery(queryString, parameters);
@@ -250,6 +263,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                 {
                     InsertJobStatusItems(deviceId, storeJobLogValues, dbController);
                 }
+                dbController.Commit();
                 return true;
             }
         }
@@ -513,10 +527,8 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
     /// <param name="dbController">Controller instance</param>
     private void InsertJobStatusItems(string deviceId, List<JobValueItem> jobValueItems, IDbController dbController)
     {
-        // The transaction starts only here, after the caller has already run its clear statement,
-        // so the clear is not part of this transaction and stays applied even when the inserts are
-        // not committed.
-        dbController.BeginTransaction();
+        // The caller begins the transaction before its clear statement, so the clear and these
+        // inserts are committed together or not at all.
         foreach (JobValueItem item in jobValueItems)
         {
             // Each item's own JobType picks the insert statement and the detail table, not the
@@ -533,7 +545,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                         // The detail insert enumerates Destinations, not SenderInfo, so whether
                         // sender rows are written depends on what Destinations holds for this
                         // item.
-                        if (item.SenderInfo != null)
+                        if (item.SenderInfo != null && item.Destinations != null)
                         {
                             // Detail rows go in after the main row in the same transaction, so a
                             // detail row is never committed without its main row.
@@ -582,7 +594,7 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                         var parameters = JobParameterFactory.CreatePrintJobLogParams(dbController, deviceId, item);
                         dbController.ExecuteNonQuery(queryString, parameters);
 
-                        if (item.SenderInfo != null)
+                        if (item.SenderInfo != null && item.Destinations != null)
                         {
                             InsertJobStatusItemDetails(deviceId, dbController, item, _queryProvider.InsertJobLogPrintSenderInfo);
                         }
@@ -612,9 +624,8 @@ public class JobLogsDataAccess : BaseDataAccess, IJobLogsDataAccess
                     break;
             }
         }
-        // Commit happens only if every item went through. Any exception skips it, propagates to
-        // the public Update method, and is logged there, which then returns false.
-        dbController.Commit();
+        // The caller commits only if every item went through. Any exception skips that commit,
+        // propagates to the public Update method, and is logged there, which then returns false.
     }
 
     /// <summary>
