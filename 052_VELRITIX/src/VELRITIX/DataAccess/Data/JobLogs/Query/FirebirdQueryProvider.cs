@@ -25,7 +25,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   si.""job_address""
                                                   FROM ""JobStatusPrint"" AS s
                                                   LEFT JOIN ""JobStatusPrintSenderInfo"" AS si
-                                                    ON s.""job_number"" = si.""job_number""
+                                                    ON s.""job_number"" = si.""job_number"" AND s.""device_id"" = si.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
             }
@@ -48,7 +48,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   d.""job_port""
                                                   FROM ""JobStatusSend"" AS s
                                                   LEFT JOIN ""JobStatusSendDestination"" AS d
-                                                    ON s.""job_number"" = d.""job_number""
+                                                    ON s.""job_number"" = d.""job_number"" AND s.""device_id"" = d.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
             }
@@ -83,7 +83,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   d.""job_port""
                                                   FROM ""JobStatusScheduled"" AS s
                                                   LEFT JOIN ""JobStatusSchedDestination"" AS d
-                                                    ON s.""job_number"" = d.""job_number""
+                                                    ON s.""job_number"" = d.""job_number"" AND s.""device_id"" = d.""device_id""
                                                   WHERE s.""device_id"" = @deviceId
                                                   ORDER BY s.""job_number"" DESC";
             }
@@ -103,7 +103,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   si.""job_address""
                                                   FROM ""JobLogPrint"" AS l
                                                   LEFT JOIN ""JobLogPrintSenderInfo"" AS si
-                                                    ON l.""job_number"" = si.""job_number""
+                                                    ON l.""job_number"" = si.""job_number"" AND l.""device_id"" = si.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
             }
@@ -125,7 +125,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   d.""job_port""
                                                   FROM ""JobLogSend"" AS l
                                                   LEFT JOIN ""JobLogSendDestination"" AS d
-                                                    ON l.""job_number"" = d.""job_number""
+                                                    ON l.""job_number"" = d.""job_number"" AND l.""device_id"" = d.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
             }
@@ -161,7 +161,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   si.""job_address""
                                                   FROM ""JobLogPrint"" AS l
                                                   LEFT JOIN ""JobLogPrintSenderInfo"" AS si
-                                                    ON l.""job_number"" = si.""job_number""
+                                                    ON l.""job_number"" = si.""job_number"" AND l.""device_id"" = si.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
             }
@@ -184,7 +184,7 @@ namespace VELRITIX.DataAccess.Data.JobLogs.Query
                                                   d.""job_port""
                                                   FROM ""JobLogSend"" AS l
                                                   LEFT JOIN ""JobLogSendDestination"" AS d
-                                                    ON l.""job_number"" = d.""job_number""
+                                                    ON l.""job_number"" = d.""job_number"" AND l.""device_id"" = d.""device_id""
                                                   WHERE l.""device_id"" = @deviceId
                                                   ORDER BY l.""job_number"" DESC";
             }
