@@ -398,7 +398,7 @@ namespace VELRITIX.DataAccess.Data.MapView
 
         /// <inheritdoc/>
         public int GetAmountOfActivaUsers() =>
-            Execute(dbController => dbController.Select("SELECT COUNT(*) AS \"count\" FROM \"MapView\" GROUP BY \"user\"",
+            Execute(dbController => dbController.Select("SELECT COUNT(DISTINCT \"user\") AS \"count\" FROM \"MapView\"",
                 MapViewReaderMapper.ReadCount));
 
     }
