@@ -119,7 +119,7 @@ namespace VELRITIX.DataAccess.Data.MediaCatalog
                     OBROVIK.DataAccess.DbController.Models.IDbDataParameterForList parameterForList = MediaCatalogParamBuilder.MediaGroupIdListParams(database, deviceId, mediaGroupIds, queryProvider.GetMediaGroupByIds);
                     var list = parameterForList.ParametersArray.ToList();
                     list.Add(database.CreateParameter("deviceId", deviceId));
-                    return database.Select(parameterForList.Query, list.ToArray(), MediaCatalogConverter.GetMediaGroup);
+                    return MediaGroupMerger.MergeByGroupId(database.Select(parameterForList.Query, list.ToArray(), MediaCatalogConverter.GetMediaGroup));
                 }
             }
             catch (Exception ex)
