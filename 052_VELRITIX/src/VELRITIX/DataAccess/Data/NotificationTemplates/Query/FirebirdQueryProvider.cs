@@ -9,8 +9,8 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
         get
         {
             // Rows come from FIRST/SKIP, so @min and @max are 1-based inclusive positions; min 11,
-            // max 20 skips 10 rows and returns 10. There is no ORDER BY, so which rows fall on a
-            // page is not fixed by this text.
+            // max 20 skips 10 rows and returns 10. Rows are ordered by create_time, as in the full
+            // list, so pages follow that order.
             return @"SELECT FIRST (@max-@min+1) SKIP (@min-1)
                   dnt.""device_notification_template_id"" AS Id,
                   dnt.""name"" AS Name,
@@ -44,7 +44,8 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
                   INNER JOIN ""Tasks"" AS t
                       ON t.""task_id"" = dntt.""task_id""
               ) AS dt ON dt.""device_notification_template_id"" = dnt.""device_notification_template_id""
-              WHERE dt.""device_notification_template_id"" IS NOT NULL";
+              WHERE dt.""device_notification_template_id"" IS NOT NULL
+              ORDER BY dnt.""create_time""";
         }
     }
 
@@ -130,7 +131,9 @@ public class FirebirdQueryProvider : QueryProvider, IFirebirdQueryProviderType
                       (SELECT count(*)
                       FROM ""DeviceNotificationTemplateTasks"" AS dntt
                       INNER JOIN ""Tasks"" AS t
-                          ON t.""task_id"" = dntt.""task_id"")
+                          ON t.""task_id"" = dntt.""task_id""
+                      WHERE dntt.""device_notification_template_id"" = dnt.""device_notification_template_id""
+                          AND t.""isEnable"" = 1)
                   ) AS IsEnabled,
                   dnt.""is_sent_to_inbox"" AS IsSentToInbox,
                   dnt.""create_time"" AS CreateTime,
