@@ -134,8 +134,8 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
     {
         get
         {
-            // IsEnabled takes the isEnable of one arbitrary task row, with no filter on the
-            // template id and no ORDER BY.
+            // IsEnabled takes the isEnable of one task row of this template, with no
+            // ORDER BY.
             return @"SELECT
                 dnt.device_notification_template_id AS Id,
                   dnt.template_trgt as SourceType,
@@ -145,6 +145,7 @@ public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
                   FROM DeviceNotificationTemplateTasks AS dntt
                   INNER JOIN Tasks AS t
                     ON t.task_id = dntt.task_id
+                  WHERE dntt.device_notification_template_id = dnt.device_notification_template_id
                 ) AS IsEnabled,
                   dnt.is_sent_to_inbox AS IsSentToInbox,
                   dnt.create_time AS CreateTime,
