@@ -126,6 +126,7 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates.Query
                   FROM DeviceNotificationTemplateTasks AS dntt
                   INNER JOIN Tasks AS t
                     ON t.task_id = dntt.task_id
+                  WHERE dntt.device_notification_template_id = dnt.device_notification_template_id
                 ) AS IsEnabled,
                   dnt.is_sent_to_inbox AS IsSentToInbox,
                   dnt.create_time AS CreateTime,
