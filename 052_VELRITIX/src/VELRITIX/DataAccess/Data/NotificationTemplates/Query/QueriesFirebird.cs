@@ -39,7 +39,8 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates.Query
                   INNER JOIN ""Tasks"" AS t
                       ON t.""task_id"" = dntt.""task_id""
               ) AS dt ON dt.""device_notification_template_id"" = dnt.""device_notification_template_id""
-              WHERE dt.""device_notification_template_id"" IS NOT NULL";
+              WHERE dt.""device_notification_template_id"" IS NOT NULL
+              ORDER BY dnt.""create_time""";
 
         public const string SelectTemplates =
             @"SELECT
@@ -106,7 +107,9 @@ namespace VELRITIX.DataAccess.Data.NotificationTemplates.Query
                       (SELECT count(*)
                       FROM ""DeviceNotificationTemplateTasks"" AS dntt
                       INNER JOIN ""Tasks"" AS t
-                          ON t.""task_id"" = dntt.""task_id"")
+                          ON t.""task_id"" = dntt.""task_id""
+                      WHERE dntt.""device_notification_template_id"" = dnt.""device_notification_template_id""
+                          AND t.""isEnable"" = 1)
                   ) AS IsEnabled,
                   dnt.""is_sent_to_inbox"" AS IsSentToInbox,
                   dnt.""create_time"" AS CreateTime,
