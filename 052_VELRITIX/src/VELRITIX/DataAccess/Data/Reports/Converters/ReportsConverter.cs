@@ -829,9 +829,12 @@ namespace VELRITIX.DataAccess.Data.Reports.Converters
             // the JSON held for them.
             reportDetail.Details = JsonHelpers.CreateFromJsonString<ReportDetailInformation>(reader.GetString(reader.GetOrdinal("json_details")));
             reportDetail.Details.NextReportDate = reader.GetDateTimeNullable("next_report_date");
-            // Unlike the nullable read above, this uses GetEnum, so it expects template_type to be
-            // present for every row.
-            reportDetail.TemplateType = reader.GetEnum<ReportTemplateType>("template_type");
+            // Reuses the nullable read above, so a null template_type leaves TemplateType at its
+            // default value.
+            if (templateType != null)
+            {
+                reportDetail.TemplateType = templateType.Value;
+            }
             reportDetail.Details.RangeParameters = GetRangeParameters(reader);
 
             return reportDetail;
