@@ -39,9 +39,9 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
             }
 
             // Firebird ROWS positions are 1-based. For example, PageNumber 2 and ItemsPerPage 10
-            // give skip 11 and take 21.
+            // give skip 11 and take 20.
             var skip = (request.PageNumber - 1) * request.ItemsPerPage + 1;
-            var take = skip + request.ItemsPerPage;
+            var take = skip + request.ItemsPerPage - 1;
 
             var result = $@"SELECT * FROM (
                         SELECT
@@ -218,7 +218,14 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
             {
                 result.Append($@"{val} ,");
             }
-            result.Length--;
+            if (values.Count > 0)
+            {
+                result.Length--;
+            }
+            else
+            {
+                result.Append("NULL");
+            }
             result.Append(") ");            
         }
     }    
