@@ -190,7 +190,14 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
             {
                 result.Append($@"{val} ,");
             }
-            result.Length--;
+            if (values.Count > 0)
+            {
+                result.Length--;
+            }
+            else
+            {
+                result.Append("NULL");
+            }
             result.Append(") ");
         }
     }
