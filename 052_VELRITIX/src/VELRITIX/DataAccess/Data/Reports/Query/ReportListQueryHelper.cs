@@ -211,7 +211,7 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
 
         /// <summary>
         /// Writes "column IN (a ,b ,c ) ". Trimming one character removes the trailing comma. With
-        /// an empty list the result is "IN () ", which SQL Server does not accept.
+        /// an empty list the result is "IN (NULL ) ", which matches no row.
         /// </summary>
         private void AppendEnum(StringBuilder result, string columnName, List<int> values)
         {
@@ -220,6 +220,11 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
             foreach (var value in values)
             {
                 result.Append($"{value} ,");
+            }
+
+            if (values.Count == 0)
+            {
+                result.Append("NULL ,");
             }
 
             result.Length -= 1;
