@@ -158,9 +158,9 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
                     case ReportGridColumn.SourceCount:
                         var sourceTypeOrders = new EnumerationFilterHelper<ReportSourceType>(localizer)
                             .GetOrders();
-                        // Sorts first by the raw source_type, then by source_count, then by the
-                        // localized source type rank.
-                        orderByExpr.Append($" [source_type],[source_count] {ascOrDesc}, ");
+                        // Sorts first by source_count, then by the localized source type rank,
+                        // as the Firebird helper does.
+                        orderByExpr.Append($" [source_count] {ascOrDesc}, ");
                         AppendOrderBy(orderByExpr, "source_type", sourceTypeOrders);
                         return orderByExpr.ToString();
 
@@ -224,7 +224,7 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
         }
 
         /// <summary>
-        /// An empty values list produces "IN () ", which SQL Server does not accept.
+        /// An empty values list produces "IN (NULL) ", which matches no rows.
         /// </summary>
         private static void AppendEnum(StringBuilder result, string columnName, List<int> values)
         {
@@ -235,7 +235,15 @@ namespace VELRITIX.DataAccess.Data.Reports.Query
                 result.Append($"{value} ,");
             }
 
-            result.Length -= 1;
+            if (values.Count > 0)
+            {
+                result.Length -= 1;
+            }
+            else
+            {
+                result.Append("NULL");
+            }
+
             result.Append(") ");
         }
 
