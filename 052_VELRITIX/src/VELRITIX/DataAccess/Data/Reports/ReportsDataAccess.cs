@@ -216,13 +216,14 @@ namespace VELRITIX.DataAccess.Data.Reports
 
         /// <summary>
         /// The steps are the template update, then delete and reinsert of targets, then delete and
-        /// reinsert of recipients. Only the target inserts open transactions, so a failure part way
-        /// through can leave the template with old targets removed and new ones partly written.
+        /// reinsert of recipients. They run in one transaction, so a failure part way through
+        /// leaves the template and its old targets as they were.
         /// </summary>
         public void EditTemplate(ReportTemplateDbModel reportTemplate)
         {
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
+                dbController.BeginTransaction();
                 var parameters = ReportParameterHelper.CreateTemplateUpdateParams(dbController, reportTemplate);
 
                 dbController.ExecuteNonQuery(queryProvider.FilterText(), parameters);
@@ -233,6 +234,7 @@ namespace VELRITIX.DataAccess.Data.Reports
                 InsertTargets(dbController, reportTemplate.Id, reportTemplate.SourceType, reportTemplate.TargetIds, reportTemplate.DeviceIds);
                 DeleteReportRecipients(dbController, reportTemplate.Id);
                 InsertReportTemplateRecipients(dbController, reportTemplate.Id, reportTemplate);
+                dbController.Commit();
             }
         }
 
@@ -722,12 +724,13 @@ namespace VELRITIX.DataAccess.Data.Reports
         }
 
         /// <summary>
-        /// The transaction is committed in finally, so rows inserted before a failure are still
-        /// committed and the exception then propagates. Batching only splits the ids into groups;
+        /// The transaction is committed only when every insert succeeds; after a failure nothing
+        /// is committed and the exception then propagates. Batching only splits the ids into groups;
         /// each id is still one command execution.
         /// </summary>
         private void InsertDevicesTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
+            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -747,20 +750,26 @@ namespace VELRITIX.DataAccess.Data.Reports
                         command.ExecuteNonQuery();
                     }
                 }
+
+                completed = true;
             }
             finally
             {
-                dbController.Commit();
+                if (completed)
+                {
+                    dbController.Commit();
+                }
             }
         }
 
         /// <summary>
-        /// Exceptions here are logged and swallowed, then the partial work is committed, so
-        /// EditTemplate and AddTemplate continue even if some view targets failed. A non-numeric id
-        /// throws in int.Parse during enumeration, which is caught here as well.
+        /// Exceptions here are logged and rethrown, and nothing is committed unless every insert
+        /// succeeds. A non-numeric id
+        /// throws in int.Parse during enumeration, which is handled here as well.
         /// </summary>
         private void InsertDeviceViewsTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
+            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -781,25 +790,32 @@ namespace VELRITIX.DataAccess.Data.Reports
                         command.ExecuteNonQuery();
                     }
                 }
+
+                completed = true;
             }
             catch (Exception ex)
             {
                 Logger.LogError($"InsertTemplateViewsTargets() has failed. Exception details: {ex}");
+                throw;
             }
             finally
             {
-                dbController.Commit();
+                if (completed)
+                {
+                    dbController.Commit();
+                }
             }
         }
 
         /// <summary>
         /// Accounts and devices are paired by position through Zip on both the batch level and the
         /// id level. Lists of different lengths silently drop the extra items, and a null deviceIds
-        /// throws before any insert. As with device targets, the finally block commits whatever was
-        /// inserted before a failure.
+        /// throws before any insert. As with device targets, nothing is committed unless every
+        /// insert succeeds.
         /// </summary>
         private void InsertAccountsTargets(IDbController dbController, int id, IEnumerable<string> ids, IEnumerable<string> deviceIds)
         {
+            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -827,19 +843,25 @@ namespace VELRITIX.DataAccess.Data.Reports
                         command.ExecuteNonQuery();
                     }
                 }
+
+                completed = true;
             }
             finally
             {
-                dbController.Commit();
+                if (completed)
+                {
+                    dbController.Commit();
+                }
             }
         }
 
         /// <summary>
         /// Groups use the same view-id parameter name as views but a different statement. Failures
-        /// are logged under another method's name and swallowed, and the partial work is committed.
+        /// are logged under another method's name and rethrown, and nothing is committed.
         /// </summary>
         private void InsertDeviceGroupsTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
+            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -859,14 +881,20 @@ namespace VELRITIX.DataAccess.Data.Reports
                         command.ExecuteNonQuery();
                     }
                 }
+
+                completed = true;
             }
             catch (Exception ex)
             {
                 Logger.LogError($"InsertTemplateAccountViewTargets() has failed. Exception details: {ex}");
+                throw;
             }
             finally
             {
-                dbController.Commit();
+                if (completed)
+                {
+                    dbController.Commit();
+                }
             }
         }
 
