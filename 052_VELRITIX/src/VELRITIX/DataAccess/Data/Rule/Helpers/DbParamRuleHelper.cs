@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
@@ -138,8 +139,8 @@ namespace VELRITIX.DataAccess.Data.Rule.Helpers
             {
                 dbController.CreateParameter("taskId",taskId),
                 dbController.CreateParameter("deviceId",deviceId),
-                dbController.CreateParameter("now",now.ToString("yyyy/MM/dd hh:mm:ss tt")),
-                dbController.CreateParameter("pass",pass.ToString("yyyy/MM/dd hh:mm:ss tt")),
+                dbController.CreateParameter("now",now.ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture)),
+                dbController.CreateParameter("pass",pass.ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture)),
                 dbController.CreateParameter("alert",alert)
             };
         }
