@@ -24,14 +24,15 @@ namespace VELRITIX.DataAccess.Data.Scep.Query
             FROM ""SCEPCertificates""
             WHERE ""thumbprint"" = @thumbprint";
 
-        internal override string DeleteExpiredCertificatesUsedOnDevice => @"DELETE FROM ""SCEPCertificatesDevice""
+        internal override string DeleteExpiredCertificatesUsedOnDevice => @"DELETE FROM ""SCEPCertificatesDevice"" ""o""
 	           WHERE ""device_id"" = @device_id 
                 AND EXISTS(
                         SELECT *      
                         FROM   ""SCEPCertificatesDevice"" 
                         INNER JOIN ""SCEPCertificates""
 		                    ON ""cert_id"" = ""thumbprint""
-	                        AND ""expiration_date"" < @datetime_now_utc)";
+	                        AND ""expiration_date"" < @datetime_now_utc
+	                        AND ""cert_id"" = ""o"".""cert_id"")";
 
         /// <summary>
         /// Deletes certificates that no device uses as well as expired ones, whether or not a
