@@ -62,10 +62,9 @@ namespace VELRITIX.DataAccess.Data.Scep.Query
 	           WHERE ""device_id"" = @device_id 
                 AND EXISTS(
                         SELECT *      
-                        FROM   ""SCEPCertificatesDevice"" 
-                        INNER JOIN ""SCEPCertificates""
-		                    ON ""cert_id"" = ""thumbprint""
-	                        AND ""expiration_date"" < @datetime_now_utc)";
+                        FROM   ""SCEPCertificates"" 
+                        WHERE ""SCEPCertificates"".""thumbprint"" = ""SCEPCertificatesDevice"".""cert_id""
+	                        AND ""SCEPCertificates"".""expiration_date"" < @datetime_now_utc)";
             }
         }
 
