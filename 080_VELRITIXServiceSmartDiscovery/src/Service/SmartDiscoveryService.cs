@@ -82,7 +82,7 @@ namespace VELRITIX.Service.SmartDiscovery.Service
             _logger.LogInformation($"SmartDiscover: Very High Maintenance event detected, starting Smart Discovery");
 
             // Keep distinct ipv4 addresses with a valid sortable value
-            var deviceIpInfos = _dataAccess.GetDeviceIps().Where(di => !di.IpAddress.Contains(':') && di.SortableIp >= 0)
+            var deviceIpInfos = _dataAccess.GetDeviceIps().Where(di => di.IpAddress != null && !di.IpAddress.Contains(':') && di.SortableIp >= 0)
                 .DistinctBy(info => info.IpAddress);
             if (deviceIpInfos.Count() <= 0)
             {

@@ -71,8 +71,8 @@ public class SmartDiscoveryConverter
 		return new DeviceIpInfo
 		{
 			DeviceId = reader.GetString(reader.GetOrdinal("device_id")),
-			IpAddress = reader.GetString(reader.GetOrdinal("ip_address")),
-			SortableIp = IpHelper.GetSortableIp(reader.GetString(reader.GetOrdinal("sortable_ip"))),
+			IpAddress = reader.IsDBNull(reader.GetOrdinal("ip_address")) ? null : reader.GetString(reader.GetOrdinal("ip_address")),
+			SortableIp = reader.IsDBNull(reader.GetOrdinal("sortable_ip")) ? default : IpHelper.GetSortableIp(reader.GetString(reader.GetOrdinal("sortable_ip"))),
 			Status = reader.GetEnum<VELRITIX.Utility.DomainModel.Device.Enums.DeviceStatus>("status")
 		};
 	}
