@@ -1168,7 +1168,7 @@ namespace VELRITIX.Main.Launcher
                         }
                         else
                         {
-                            System.IO.File.Move(tmpDB, restoreJobSettings.TargetFile);
+                            System.IO.File.Move(tmpDB, restoreJobSettings.TargetFile, true);
                         }
                     }
 
