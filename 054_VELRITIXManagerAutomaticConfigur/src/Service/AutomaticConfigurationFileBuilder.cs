@@ -283,6 +283,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             {
                 using (ZipOutputStream zipOStream = new ZipOutputStream(outputStream))
                 {
+                    zipOStream.IsStreamOwner = false;
                     foreach (var file in fileList)
                     {
                         zipOStream.Password = zipPassword;
