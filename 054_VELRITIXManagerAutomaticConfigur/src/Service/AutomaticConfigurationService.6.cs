@@ -98,7 +98,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                 value.Operations.AddRange(enumerable);
             }
 
-            if (scheduleTaskRequest.DeviceSettings != null && scheduleTaskRequest.DeviceSettings.DeviceSettingsConfigurationInfo.DeviceType != null)
+            if (scheduleTaskRequest.DeviceSettings != null && scheduleTaskRequest.DeviceSettings.DeviceSettingsConfigurationInfo != null && scheduleTaskRequest.DeviceSettings.DeviceSettingsConfigurationInfo.DeviceType != null)
             {
                 // Only this path forwards the delay and network type; the settings operations
                 // built inside TaskDefinition get null for both.
