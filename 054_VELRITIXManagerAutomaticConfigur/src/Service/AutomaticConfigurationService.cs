@@ -335,7 +335,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                         var applyConfigurationTaskId = await this.taskManagerClient.ScheduleTask(restartRequest);
 
 
-                        return await this.ApplyConfigurationToDevices(applyConfigurationTaskId, completeConfigurationModel, loggedUser);
+                        taskId = applyConfigurationTaskId;
                     }
                 }
 
@@ -1091,6 +1091,11 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                     RegisterCloudAccessService(registrationCode);
                 }
 
+                if (response == null)
+                {
+                    return validServices.FirstOrDefault()?.ServiceId.ZeroWhenNull() ?? 0;
+                }
+
                 cas.AddProductService(response.ServerProductId, url, response.ModelName);
 
                 return response.ServiceId.ZeroWhenNull();
@@ -1138,17 +1143,24 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
         /// <param name="registerUrl">The register URL.</param>
         private async void RegisterCloudAccessService(string registerUrl)
         {
-            string url = string.Format("{0}/Register/pp-refbridger-01-0001", registerUrl);
-            string secondStage = await GetSecondStageRegistrationUrl(url);
+            try
+            {
+                string url = string.Format("{0}/Register/pp-refbridger-01-0001", registerUrl);
+                string secondStage = await GetSecondStageRegistrationUrl(url);
 
-            if (secondStage.Contains("/Login") == false)
-            {
-                this.logger.LogInformation("Second stage registration detected. Creating secondStage json object.");
-                await RegisterSecondStage(registerUrl, secondStage);
+                if (secondStage.Contains("/Login") == false)
+                {
+                    this.logger.LogInformation("Second stage registration detected. Creating secondStage json object.");
+                    await RegisterSecondStage(registerUrl, secondStage);
+                }
+                else
+                {
+                    this.logger.LogInformation("Login style registration stage detected.");
+                }
             }
-            else
+            catch (Exception ex)
             {
-                this.logger.LogInformation("Login style registration stage detected.");
+                this.logger.LogWarning(ex, "Failed to register the cloud access service.");
             }
         }
 
@@ -1166,6 +1178,10 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             request.Headers.Add("ServiceId", "XV-2a3b42-" + Base64Encoder("XV-2a3b42"));
             request.Headers.Add("AutoServiceProvisioning", "TRUE");
             var client = new HttpClient();
+            foreach (var header in request.Headers)
+            {
+                client.DefaultRequestHeaders.Add(header.Key, header.Value);
+            }
             var response = await client.PostAsJsonAsync<object>(url, postContent);
 
             var content = await response.Content.ReadAsStringAsync();
@@ -1209,6 +1225,10 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             request.Headers.Add("ServiceId", "XV-2a3b42-" + Base64Encoder("XV-2a3b42"));
 
             var client = new HttpClient();
+            foreach (var header in request.Headers)
+            {
+                client.DefaultRequestHeaders.Add(header.Key, header.Value);
+            }
             var response = await client.PostAsJsonAsync(secondStageRegisterUrl, postContent);
 
             var content = await response.Content.ReadAsStringAsync();
@@ -1424,29 +1444,32 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                 using (var stream = package.OpenReadStream())
                 {
                     // Unencrypted Zipfile integrity check
-                    using (var inputStream = new ZipInputStream(stream))
+                    using (var inputStream = new ZipInputStream(stream) { IsStreamOwner = false })
                     {
                         var entity = inputStream.GetNextEntry();
 
                         if (!entity.IsCrypted)
                         {
-                            using (var archive = new ZipArchive(stream, ZipArchiveMode.Read))
+                            using (var archive = new ZipArchive(stream, ZipArchiveMode.Read, true))
                             {
                                 foreach (var file in archive.Entries)
                                 {
                                     var s = file.Open();
                                     if (file.FullName.EndsWith(".xml"))
                                     {
-                                        ProcessChecksumStream(s, fileParser);
+                                        if (!ProcessChecksumStream(s, fileParser))
+                                        {
+                                            return null;
+                                        }
                                     }
                                 }
                             }
                         }
                         else //Encrypted (password protected) Zip
                         {
-                            using (var zf = new ICSharpCode.SharpZipLib.Zip.ZipFile(stream))
+                            using (var zf = new ICSharpCode.SharpZipLib.Zip.ZipFile(stream) { IsStreamOwner = false })
                             {
-                                using (ZipInputStream zis = new ZipInputStream(stream))
+                                using (ZipInputStream zis = new ZipInputStream(stream) { IsStreamOwner = false })
                                 {
                                     bool isValid = true;
 
@@ -1483,7 +1506,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                             {
                                 var s = file.Open();
                                 isValidVersion &= CheckIfVersionIsCompatible(s, fileParser);
-                                s.Position = 0;
+                                if (s.CanSeek) s.Position = 0;
                             }
                         }
                     }
