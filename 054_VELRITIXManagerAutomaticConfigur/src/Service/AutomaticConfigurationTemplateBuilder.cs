@@ -57,9 +57,9 @@ public partial class AutomaticConfigurationTemplateBuilder : IAutomaticConfigura
 		AddOrReplaceFile(MultiSetFeatures.DeviceSettings, new[] { MultiSetFeatures.DeviceSystemSettings, MultiSetFeatures.DeviceDefaultSettings, MultiSetFeatures.DeviceNetworkSettings, MultiSetFeatures.DeviceAdvancedSettings });
 		AddOrReplaceFile(MultiSetFeatures.DeviceUserManagement, new[] { MultiSetFeatures.DeviceUserList, MultiSetFeatures.PACGroups, MultiSetFeatures.DeviceAuthenticationSettings, MultiSetFeatures.DeviceSystemAuthenticationSettings });
 
-		// Dictionary order is not guaranteed, so the IEP_DOC and IEP_SYS flags are only set if the
-		// BoxMultiSet entry has already produced DocumentBoxInfo by the time they are reached.
-		foreach (var features in _files)
+		// Dictionary order is not guaranteed, so the BoxMultiSet entry is enumerated first and
+		// DocumentBoxInfo exists by the time the IEP_DOC and IEP_SYS flags are reached.
+		foreach (var features in _files.OrderBy(f => f.Key != MultiSetFeatures.BoxMultiSet))
 		{
 			switch (features.Key)
 			{
