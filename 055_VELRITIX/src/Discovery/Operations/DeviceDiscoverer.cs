@@ -120,7 +120,7 @@ namespace Discovery.Operations
                 // link-local multicast group.
                 tasks.Add(
                     PrinterDiscoverer.DiscoverLocalDeviceAgents(
-                        IPAddress.Parse("ff02::2"),
+                        IPAddress.Parse("ff02::1"),
                         timeout)
                 );
             }
