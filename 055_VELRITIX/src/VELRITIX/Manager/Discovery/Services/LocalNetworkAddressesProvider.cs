@@ -82,7 +82,7 @@ namespace VELRITIX.Manager.Discovery.Services
                         taskList.Add(PrinterDiscovererSNMPv3.DiscoverAllAsync(address, snmpParams));
                     }
                 }
-                taskList.Add(PrinterDiscoverer.DiscoverLocalDeviceAgents(IPAddress.Parse("ff02::2"), TimeoutMs));
+                taskList.Add(PrinterDiscoverer.DiscoverLocalDeviceAgents(IPAddress.Parse("ff02::1"), TimeoutMs));
             }
 
             // Waits for every query, so the total time is roughly the slowest query (about the
