@@ -105,12 +105,12 @@ namespace VELRITIX.Manager.Polling.Controllers
             bool result = this.m_service.ModifyPollingSettings(request);
 
 
-            // Audited as a success whatever the service returns; the result goes back to the
-            // caller only.
+            // Audited as a success or failure according to what the service returns; the result
+            // also goes back to the caller.
             _auditLogSessionManager.WriteEvent(
                     userLogin,
                     AuditEventType.PollingSettingsChange,
-                    AuditOutcome.Success, request.AlertsFrequency.ToString(), request.DeviceInformationFrequency.ToString(), request.TonerLevelFrequency.ToString(), request.CounterFrequency.ToString()
+                    result ? AuditOutcome.Success : AuditOutcome.Failure, request.AlertsFrequency.ToString(), request.DeviceInformationFrequency.ToString(), request.TonerLevelFrequency.ToString(), request.CounterFrequency.ToString()
                     );
 
 
