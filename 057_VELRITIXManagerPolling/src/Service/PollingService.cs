@@ -1048,16 +1048,23 @@ namespace VELRITIX.Manager.Polling.Service
             StreamReader reader = File.OpenText(usedPath);
             string loadLine;
             List<ProcessUsage> usageList = new List<ProcessUsage>();
-            while ((loadLine = reader.ReadLine()) != null)
+            try
             {
-                string[] Words = Regex.Split(loadLine, "\\s+").Where(c => c != string.Empty).ToArray();
-                ProcessUsage proc = new ProcessUsage();
+                while ((loadLine = reader.ReadLine()) != null)
+                {
+                    string[] Words = Regex.Split(loadLine, "\\s+").Where(c => c != string.Empty).ToArray();
+                    ProcessUsage proc = new ProcessUsage();
 
-                // Each line's second and third whitespace-separated tokens are read as name=value
-                // pairs for CPU and memory.
-                proc.cpuUsage = Double.Parse(Words[1].Substring(Words[1].IndexOf("=") + 1));
-                proc.memoryUsage = Double.Parse(Words[2].Substring(Words[2].IndexOf("=") + 1));
-                usageList.Add(proc);
+                    // Each line's second and third whitespace-separated tokens are read as name=value
+                    // pairs for CPU and memory.
+                    proc.cpuUsage = Double.Parse(Words[1].Substring(Words[1].IndexOf("=") + 1));
+                    proc.memoryUsage = Double.Parse(Words[2].Substring(Words[2].IndexOf("=") + 1));
+                    usageList.Add(proc);
+                }
+            }
+            finally
+            {
+                reader.Dispose();
             }
             double totalMemUsage = 0;
             double totalCpuUsage = 0;
