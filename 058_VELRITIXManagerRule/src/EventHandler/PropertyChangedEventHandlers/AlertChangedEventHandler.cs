@@ -86,10 +86,9 @@ namespace VELRITIX.Manager.Rule.EventHandler.PropertyChangedEventHandlers
                     foreach (var pastEvent in events)
                     {
                         var pastEventInfo = JsonConvert.DeserializeObject<PropertyChangedInfo>(pastEvent.jsonValue);
-                        // Past events are parsed without the empty check used for the current
-                        // values, so an empty stored value throws here.
-                        var pastNewValue = (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), pastEventInfo.NewValue);
-                        var pastOldValue = (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), pastEventInfo.OldValue);
+                        // Past events use the same empty check as the current values.
+                        var pastNewValue = string.IsNullOrEmpty(pastEventInfo.NewValue) ? (TrackedDeviceAlert)0 : (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), pastEventInfo.NewValue);
+                        var pastOldValue = string.IsNullOrEmpty(pastEventInfo.OldValue) ? (TrackedDeviceAlert)0 : (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), pastEventInfo.OldValue);
                         var pastChanged = pastNewValue ^ pastOldValue;
                         if ((pastNewValue & alert) != (TrackedDeviceAlert)0 && (pastChanged & alert) != (TrackedDeviceAlert)0)
                         {
