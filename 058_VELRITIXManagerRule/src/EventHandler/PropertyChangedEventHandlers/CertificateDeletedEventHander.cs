@@ -21,8 +21,8 @@ namespace VELRITIX.Manager.Rule.EventHandler.PropertyChangedEventHandlers
             // The event is logged before the null check, so it is recorded even when the handler
             // returns early.
             var logId = ruleService.TrackPropertyChangedEventData(model.Property, model.DeviceId, JsonConvert.SerializeObject(model), model.Timestamp);
-            var newValue = JsonConvert.DeserializeObject<IEnumerable<DeviceCertificate>>(model.NewValue);
-            var oldValue = JsonConvert.DeserializeObject<IEnumerable<DeviceCertificate>>(model.OldValue);
+            var newValue = model.NewValue == null ? null : JsonConvert.DeserializeObject<IEnumerable<DeviceCertificate>>(model.NewValue);
+            var oldValue = model.OldValue == null ? null : JsonConvert.DeserializeObject<IEnumerable<DeviceCertificate>>(model.OldValue);
             // Only returns when both lists are null; one side null still runs the triggers.
             if (newValue == null && oldValue == null)
                 return;
