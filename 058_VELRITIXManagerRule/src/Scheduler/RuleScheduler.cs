@@ -61,28 +61,30 @@ namespace VELRITIX.Manager.Rule.Scheduler
                 // count alone.
                 if (commonDataAccess.GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.SystemLevelRuleJob) <= 0)
                 {
+                    // The schedule type is CRON, but only a 15 minute repetition interval is given, so the
+                    // clustered scheduler has to derive the timing from that interval.
+                    var jobSchedule = new JobSchedule()
+                    {
+                        Type = ScheduleType.CRON,
+                        RepetitionInterval = TimeSpan.FromMinutes(15)
+                    };
+                    var jobArguments = new JobArguments()
+                    {
+                        Arguments = new Dictionary<string, object>()
+                    };
+                    // The marker record is written only after this call succeeds, so if scheduling
+                    // throws, a later call will try again.
+                    var jobId = _scheduler.ScheduleJob<RuleJob>(jobArguments, jobSchedule);
                     var systemLevelQuartzJob = new SystemLevelQuartzJob
                     {
                         QuartzJobType = SystemLevelQuartzJobType.SystemLevelRuleJob
                     };
                     commonDataAccess.AddSystemLevelQuartzJob(systemLevelQuartzJob);
+                    return jobId;
                 }
             }
 
-            // The schedule type is CRON, but only a 15 minute repetition interval is given, so the
-            // clustered scheduler has to derive the timing from that interval.
-            var jobSchedule = new JobSchedule()
-            {
-                Type = ScheduleType.CRON,
-                RepetitionInterval = TimeSpan.FromMinutes(15)
-            };
-            var jobArguments = new JobArguments()
-            {
-                Arguments = new Dictionary<string, object>()
-            };
-            // The marker record is written before this call, so if scheduling throws, later calls
-            // will still return empty and never retry.
-            return _scheduler.ScheduleJob<RuleJob>(jobArguments, jobSchedule);
+            return string.Empty;
         }
     }
 }
