@@ -139,6 +139,12 @@ namespace VELRITIX.Service.AuditLog.Controllers
                 }
 
                 bool settingsUpdateResult = this.auditLogService.UpdateAuditLogSettings(newSettings);
+                if (!settingsUpdateResult)
+                {
+                    this.logger.LogError("UpdateAuditLogSettings(): Audit Log Settings update failed");
+                    return this.StatusCode(StatusCodes.Status500InternalServerError);
+                }
+
                 // The settings file is only written on a non-Azure feature set, and only when the
                 // service reported a successful update.
                 if (IoC.Instance().Get<IFeatureStateProvider>().GetFeatureState().FeatureSet != FeatureSet.AZURE && settingsUpdateResult)
@@ -162,8 +168,9 @@ namespace VELRITIX.Service.AuditLog.Controllers
             }
             catch (Exception ex)
             {
+                this.logger.LogError(ex, "UpdateAuditLogSettings(): Failed to update Audit Log Settings");
                 // Administrators are only e-mailed when the inner exception message matches this
-                // exact text. Any other failure is swallowed, and the request still returns 200.
+                // exact text. Any other failure returns an error status.
                 if (ex.InnerException?.Message == "Unable to write the file using FileStorage." && IoC.Instance().Get<IFeatureStateProvider>().GetFeatureState().FeatureSet != FeatureSet.AZURE)
                 {
                     var userDataAccess = IoC.Instance().Get<IUsersDataAccess>();
@@ -181,10 +188,14 @@ namespace VELRITIX.Service.AuditLog.Controllers
                     },
                     null);
                 }
+                else
+                {
+                    return this.StatusCode(StatusCodes.Status500InternalServerError);
+                }
             }
 
-            // This returns 200 whether the update succeeded, failed or changed nothing, so the
-            // result does not show the outcome.
+            // This returns 200 when the update succeeded, changed nothing, or the file storage
+            // write failed and administrators were e-mailed.
             return new OkResult();
         }
 
