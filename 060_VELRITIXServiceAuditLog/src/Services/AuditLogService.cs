@@ -168,7 +168,8 @@ namespace VELRITIX.Service.AuditLog.Services
             }
             catch (Exception e)
             {
-                this._logger.LogError("GetAuditLogs(): failed to retrieve logs");
+                this._logger.LogError(e, "GetAuditLogs(): failed to retrieve logs");
+                auditLogs = null;
             }
 
 		    return auditLogs;
@@ -178,22 +179,24 @@ namespace VELRITIX.Service.AuditLog.Services
 		{
 		    using (var auditLogSession = this._auditLogManager.CreateAuditLogSession(user))
 		    {
-                // Removes expired entries as part of the read. Archiving afterwards works only
-                // from this in-memory list.
-                List<AuditLogInfo> auditLogs = this.GetAuditLogs(_logStoragePeriodMapper[expirationPeriod], delete: true);
-                if (auditLogs.Count <= 0)
+                // Without export, removes expired entries as part of the read. With export, they
+                // are deleted only after the archive is stored.
+                DateTime cutoff = DateTime.UtcNow - _logStoragePeriodMapper[expirationPeriod];
+                List<AuditLogInfo> auditLogs = this.GetAuditLogs(_logStoragePeriodMapper[expirationPeriod], delete: !export);
+                if (auditLogs == null || auditLogs.Count <= 0)
                 {
                     this._logger.LogDebug("DeleteOldLogs(): No expired logs were deleted");
                     return;
                 }
                 this._logger.LogDebug($"DeleteOldLogs(): Found {auditLogs.Count} old logs to be removed");
 
-                // The clean-up is recorded before the export check, so it is logged even when no
-                // archive is made.
-                auditLogSession.Write(AuditEventType.AuditLogsCleanedUp, AuditOutcome.Success);
-
+                // Without export the clean-up is recorded here; with export it is recorded after
+                // the archive is stored and the entries are deleted.
                 if(export == false)
+                {
+                    auditLogSession.Write(AuditEventType.AuditLogsCleanedUp, AuditOutcome.Success);
                     return;
+                }
                 
                 this._logger.LogDebug($"DeleteOldLogs(): Archiving {auditLogs.Count} old logs");
                 CultureInfo culture = CultureInfo.CurrentCulture;
@@ -213,6 +216,8 @@ namespace VELRITIX.Service.AuditLog.Services
                     FileType = FileType.Zip,
                     FriendlyFileName = String.Format("AuditLogArchive.zip")
                 }).Result;
+                this._auditLogDataAccess.DeleteAuditLogs(cutoff);
+                auditLogSession.Write(AuditEventType.AuditLogsCleanedUp, AuditOutcome.Success);
                 auditLogSession.Write(AuditEventType.AuditLogsArchived, AuditOutcome.Success);
 
             }
@@ -292,6 +297,12 @@ namespace VELRITIX.Service.AuditLog.Services
 
             EmailSettings emailSettings = this._auditLogDataAccess.GetCachedEmailSettings();
 
+            if (emailSettings?.CachedEmailSettings?.AdminEmailAddress == null)
+            {
+                this._logger.LogDebug("SendDailyReport(): no email settings found.");
+                return;
+            }
+
             this._logger.LogDebug($"Found list of admins {emailSettings.CachedEmailSettings.AdminEmailAddress}");
 
             _sender.Send(stream, AuditEmailType.DailyReport,emailSettings.CachedEmailSettings.AdminEmailAddress.ToArray());
@@ -326,8 +337,8 @@ namespace VELRITIX.Service.AuditLog.Services
 
 			    outputStream.Append($"\"{this.GetValueFromTranslation(innerKeyValuePair.outcome, culture)}\",");
 
-			    outputStream.Append($"\"{Convert.ToString(innerKeyValuePair.userName)}\",");
-			    outputStream.Append($"\"{Convert.ToString(innerKeyValuePair.description)}\"");
+			    outputStream.Append($"\"{Convert.ToString(innerKeyValuePair.userName)?.Replace("\"", "\"\"")}\",");
+			    outputStream.Append($"\"{Convert.ToString(innerKeyValuePair.description)?.Replace("\"", "\"\"")}\"");
 			    outputStream.Append("\r\n");
 		    }
 		    var bytes = Encoding.UTF8.GetBytes(outputStream.ToString());
