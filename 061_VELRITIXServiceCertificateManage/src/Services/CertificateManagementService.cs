@@ -725,12 +725,10 @@ namespace VELRITIX.Service.CertificateManagement.Services
                                     ScepServerSettings = workerParams.ScepServerSettings,
                                     CsrSettings = workerParams.CsrSettings
                                 };
-                                // InstallSettings is overwritten here even when it stays null
-                                // (flat shape), so an AddScepSettings operation processed after
-                                // EnrollCertificate or ImportCertificatePackage clears the install
-                                // settings those set. The result therefore depends on the order of
-                                // operations.
-                                result.EnrollConfiguration.InstallSettings = installSettings;
+                                // InstallSettings is overwritten here only when this operation
+                                // carries install settings, so a null value keeps the install
+                                // settings set by EnrollCertificate or ImportCertificatePackage.
+                                result.EnrollConfiguration.InstallSettings = installSettings ?? result.EnrollConfiguration.InstallSettings;
                             }
                         }
                         break;
