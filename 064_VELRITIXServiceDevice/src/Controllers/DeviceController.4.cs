@@ -54,7 +54,7 @@ namespace VELRITIX.Service.Device.Controllers
         /// <param name="viewId">Id of the view where displayed devices</param>
         /// <response code="200">Ok</response>
         /// <response code="400">Bad Request</response>
-        [HttpPost("~/api/v3/devices/{deviceId}/setproperties")]
+        [HttpPost("~/api/v3/devices/{viewId}/setproperties")]
         [HttpPost]
         [Versions("v0.9")]
         [Route("devices/{viewId}/general-properties")]
@@ -62,8 +62,7 @@ namespace VELRITIX.Service.Device.Controllers
         [RoleAuthorization(UserRoles.Administrator)]
         public async Task<IActionResult> SetDevicePropertiesForView(int viewId, [FromBody] SetDevicePropertiesRequest setDevicePropertiesRequest)
         {
-            // The route template names deviceId but the action binds viewId, which is not a route
-            // value, so it comes from the query string or keeps its default of zero.
+            // Both route templates name viewId, so the action binds it from the route value.
             logger.LogDebug("SetDevicePropertiesForView started. ViewId - {0}", viewId);
             try
             {
