@@ -365,26 +365,26 @@ namespace VELRITIX.Service.Device.Services
                 if (netInterface.IsNewPasswordSet == null || !netInterface.IsNewPasswordSet.IsNewLoginPasswordSet)
                 {
                     netInterface.LoginPassword = currentConnectionParams.NetworkInterfaces
-                        .First(x => x.IpAddress == netInterface.IpAddress)
-                        .LoginPassword;
+                        .FirstOrDefault(x => x.IpAddress == netInterface.IpAddress)
+                        ?.LoginPassword;
                 }
                 if (netInterface.IsNewPasswordSet == null || !netInterface.IsNewPasswordSet.IsNewSnmpv3PasswordSet)
                 {
                     netInterface.SnmpV3Password = currentConnectionParams.NetworkInterfaces
-                        .First(x => x.IpAddress == netInterface.IpAddress)
-                        .SnmpV3Password;
+                        .FirstOrDefault(x => x.IpAddress == netInterface.IpAddress)
+                        ?.SnmpV3Password;
                 }
                 if (netInterface.IsNewPasswordSet == null || !netInterface.IsNewPasswordSet.IsNewSnmpv3PrivacyPasswordSet)
                 {
                     netInterface.SnmpV3PrivacyPassword = currentConnectionParams.NetworkInterfaces
-                        .First(x => x.IpAddress == netInterface.IpAddress)
-                        .SnmpV3PrivacyPassword;
+                        .FirstOrDefault(x => x.IpAddress == netInterface.IpAddress)
+                        ?.SnmpV3PrivacyPassword;
                 }
                 if (netInterface.IsNewPasswordSet == null || !netInterface.IsNewPasswordSet.IsNewCCRXPasswordSet)
                 {
                     netInterface.CommandCenterPassword = currentConnectionParams.NetworkInterfaces
-                        .First(x => x.IpAddress == netInterface.IpAddress)
-                        .CommandCenterPassword;
+                        .FirstOrDefault(x => x.IpAddress == netInterface.IpAddress)
+                        ?.CommandCenterPassword;
                 }
             }
 
@@ -1263,7 +1263,7 @@ namespace VELRITIX.Service.Device.Services
                 ip = ip.Remove(scopeDelimiterIndex);
             }
 
-            if (System.Net.IPAddress.Parse(ip).IsIPv6LinkLocal)
+            if (System.Net.IPAddress.Parse(ip).AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
             {
                 ip = $"[{ip}]";
             }
