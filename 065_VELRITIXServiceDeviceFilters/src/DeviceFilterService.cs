@@ -219,7 +219,10 @@ namespace VELRITIX.Service.Device.Filters
             // All devices write into one shared result, so each flag means "supported by at least
             // one device". USB-attached and non-Jalrovik devices leave their feature flags
             // untouched.
-            Parallel.ForEach(devicesInfo, deviceInfo => GetDeviceSupportedFitures(deviceInfo, result, memoryDeviceSupportedFunctionality));
+            foreach (FullDeviceFilterInfo deviceInfo in devicesInfo)
+            {
+                GetDeviceSupportedFitures(deviceInfo, result, memoryDeviceSupportedFunctionality);
+            }
             // The aggregate describes several devices, so the DeviceId left behind by the last
             // device processed is cleared.
             result.DeviceId = null;
@@ -677,9 +680,9 @@ namespace VELRITIX.Service.Device.Filters
                     deviceSupportedFitures.IsNetworkGroupSupported = result.IsNetworkGroupSupported || SnmpPACController.CheckSupportedModel(modelName);
                     deviceSupportedFitures.AreAuthenticationSettingsSupported = result.AreAuthenticationSettingsSupported || SnmpAuthenticationSettingsController.CheckSupportedModel(modelName);
                     deviceSupportedFitures.IsRemoteServicesSettingsSupported = result.IsRemoteServicesSettingsSupported || DeviceRemoteSettingsController.CheckSupportedModel(modelName);
-                    // This flag comes from the agent version of the device being processed. It is
-                    // cached under the model key, so later devices of the same model reuse the
-                    // first device's answer.
+                    // This flag comes from the agent version of the device being processed. The
+                    // merge below queries it again for each device, so the cached value is not
+                    // reused for later devices of the same model.
                     deviceSupportedFitures.IsDirectRegistrationSupported = result.IsDirectRegistrationSupported || DeviceAgentVersionService.GetDeviceAgentVersion(result.DeviceId) != 0;
                     deviceSupportedFitures.IsCloudAccessSupported = result.IsCloudAccessSupported || CloudAccessController.CheckSupportedModelCloudAccess(modelName);
                     deviceSupportedFitures.IsAccountsSupported = result.IsAccountsSupported || AccountController.CheckSupportedModel(modelName);
@@ -715,7 +718,7 @@ namespace VELRITIX.Service.Device.Filters
                 result.IsUserListSupported |= deviceSupportedFitures.IsUserListSupported;
                 result.IsNetworkGroupSupported |= deviceSupportedFitures.IsNetworkGroupSupported;
                 result.AreAuthenticationSettingsSupported |= deviceSupportedFitures.AreAuthenticationSettingsSupported;
-                result.IsDirectRegistrationSupported = deviceSupportedFitures.IsDirectRegistrationSupported;
+                result.IsDirectRegistrationSupported |= DeviceAgentVersionService.GetDeviceAgentVersion(deviceInfo.FilterInfo.DeviceId) != 0;
                 // Restart, document box and the two impex checks are not cached per model. They
                 // depend on per-device adaptor parameters or capabilities, so they are queried for
                 // every device until one returns true.
@@ -723,11 +726,11 @@ namespace VELRITIX.Service.Device.Filters
                 result.IsDocumentBoxSupported = result.IsDocumentBoxSupported || IsDocumentBoxSupported(deviceInfo.CapabilityParams, deviceController.Value);
                 result.IsDocImpexSupported = result.IsDocImpexSupported || IsDocImpexSupported(deviceInfo.CapabilityParams, deviceController.Value);
                 result.IsSysImpexSupported = result.IsSysImpexSupported || IsSysImpexSupported(deviceInfo.CapabilityParams, deviceController.Value);
-                // The location-writable, direct registration and remote services values are
+                // The location-writable and remote services values are
                 // assigned rather than ORed. On a shared aggregate, the last device processed
                 // decides them.
                 result.IsLocationWritable = deviceInfo.CapabilityParams.IsLocationWritable;
-                result.IsFaxSupported = deviceSupportedFitures.IsFaxSupported || deviceInfo.CapabilityParams.IsSupportFax.GetValueOrDefault();
+                result.IsFaxSupported = result.IsFaxSupported || deviceSupportedFitures.IsFaxSupported || deviceInfo.CapabilityParams.IsSupportFax.GetValueOrDefault();
                 result.IsRemoteServicesSettingsSupported = deviceSupportedFitures.IsRemoteServicesSettingsSupported;
                 result.IsCloudAccessSupported |= deviceSupportedFitures.IsCloudAccessSupported;
                 result.IsAccountsSupported |= deviceSupportedFitures.IsAccountsSupported;
