@@ -350,6 +350,17 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             ClassicAssert.IsFalse(DateTimeHelper.WithinWorkingHours(alert, DateTimeHelper.ToUtc(workingHoursBegin), DateTimeHelper.ToUtc(workingHoursEnd), workingHoursBegin, workingHoursEnd));
         }
 
+        [Test]
+        public void WithinWorkingHours_UsesUtcWindowWithoutLocalWindow()
+        {
+            // The local window arguments are optional; without them the universal-time window applies.
+            var alert = new ProcessedAlertModel();
+            alert.Detected = new DateTime(2010, 1, 21, 8, 30, 0, DateTimeKind.Utc);
+            alert.Resolved = new DateTime(2010, 1, 21, 14, 45, 0, DateTimeKind.Utc);
+
+            ClassicAssert.IsTrue(DateTimeHelper.WithinWorkingHours(alert, new TimeSpan(8, 0, 0), new TimeSpan(18, 0, 0)));
+        }
+
         #endregion
 
         #region DuringWorkDay Tests
