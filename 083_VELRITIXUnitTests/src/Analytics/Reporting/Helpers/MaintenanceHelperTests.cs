@@ -868,5 +868,37 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             // count is 1 and every resolved field is null.
             ClassicAssert.AreEqual(1, resultik2.PollingEntriesCount);
         }
+
+        /// <summary>
+        /// A poll holding only an open period's code is emptied by UpdateFinishedUsing; it must not
+        /// close a new period of the same device, nor throw.
+        /// </summary>
+        [Test]
+        public void PackUsing_PollEmptiedByOpenPeriodDoesNotCloseNewPeriod()
+        {
+            UnmergedAlertModel Reading(DecodedAlert code, int hour) => new UnmergedAlertModel
+            {
+                DeviceId = "ID1",
+                CodeDecoded = code,
+                ReceiveTime = new DateTime(2010, 1, 23, hour, 0, 0),
+                TotalPages = 50,
+                Status = DeviceStatus.Printing,
+                SysUpTime = 715
+            };
+            var input = new List<UnmergedAlertModel>
+            {
+                Reading(DecodedAlert.Change_Paper, 7), Reading(DecodedAlert.Remove_Job, 7), Reading(DecodedAlert.Change_Paper, 8)
+            };
+            var open = new List<ProcessedAlertModel>
+            {
+                new ProcessedAlertModel { Alert = DecodedAlert.Change_Paper, DeviceId = "ID1", Detected = new DateTime(2010, 1, 23, 6, 0, 0), PollingEntriesCount = 1 }
+            };
+
+            var packed = MaintenanceHelper.GroupByDeviceAndTime(input).ToList().PackUsing(open);
+
+            ClassicAssert.AreEqual(1, packed.NewAlerts.Count());
+            ClassicAssert.AreEqual(DecodedAlert.Remove_Job, packed.NewAlerts.First().Alert);
+            ClassicAssert.AreEqual(null, packed.NewAlerts.First().Resolved);
+        }
     }
 }
