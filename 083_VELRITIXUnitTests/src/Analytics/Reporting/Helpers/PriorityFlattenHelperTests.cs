@@ -464,5 +464,31 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             // cut at, and neither period has one.
             ClassicAssert.AreEqual(1, output.Count);
         }
+
+        [Test]
+        public void FlattenIntersection_KeepsLowerPriorityAroundZeroLengthError()
+        {
+            // A zero-length higher-priority error at the start of a lower-priority one covers no
+            // instant, so the lower-priority period is kept whole.
+            var error1 = new OutOfServiceErrorInfo()
+            {
+                Detected = new DateTime(2010, 10, 10, 12, 0, 0, DateTimeKind.Utc),
+                Resolved = new DateTime(2010, 10, 10, 12, 0, 0, DateTimeKind.Utc),
+                Reason = Utility.DomainModel.Reports.Enums.GeneralOutOfServiceReason.UnderService
+            };
+
+            var error2 = new OutOfServiceErrorInfo()
+            {
+                Detected = new DateTime(2010, 10, 10, 12, 0, 0, DateTimeKind.Utc),
+                Resolved = new DateTime(2010, 10, 10, 13, 0, 0, DateTimeKind.Utc),
+                Reason = Utility.DomainModel.Reports.Enums.GeneralOutOfServiceReason.Other
+            };
+
+            var output = PriorityFlattenHelper.FlattenIntersection(error1, error2).ToList();
+
+            ClassicAssert.AreEqual(1, output.Count);
+            ClassicAssert.AreEqual(Utility.DomainModel.Reports.Enums.GeneralOutOfServiceReason.Other, output[0].Reason);
+            ClassicAssert.AreEqual(new DateTime(2010, 10, 10, 13, 0, 0, DateTimeKind.Utc), output[0].Resolved);
+        }
     }
 }
