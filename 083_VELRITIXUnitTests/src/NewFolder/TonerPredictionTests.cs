@@ -143,5 +143,15 @@ namespace VELRITIX.UnitTests.NewFolder
             ClassicAssert.NotNull(model.GetConfidenceLevels(testData.Value, null, out res));
         }
 
+        [Test]
+        public void LinearCalculate_RejectsHistoryWithoutConsumption()
+        {
+            // The level only rises over four months, so no daily consumption can be projected.
+            var today = DateTime.Now.Date;
+            var history = new[] { Tuple.Create(today.AddDays(-120), (ushort)10), Tuple.Create(today, (ushort)20) };
+            var model = new TonerReplacementLinearPredictionModel();
+            Assert.Throws<TonerPredictionOutOfRangeException>(() => model.Calculate(history, null));
+        }
+
     }
 }
