@@ -84,6 +84,46 @@ namespace VELRITIX.UnitTests.AuditLogs.Service
             ClassicAssert.IsNotNull(target.GetAuditLogs(val, false));
         }
 
+        [Test]
+        public void DeleteOldLogs_ExportFails_ExpiredLogsAreNotDeleted()
+        {
+            mockedAuditLogDataAccess.Setup(x => x.GetAuditLogs(It.IsAny<DateTime>())).Returns(new List<AuditLogInfo>
+            {
+                new AuditLogInfo() { timeStamp = new DateTime(2016, 1, 18), description = "test", userName = "admin" }
+            });
+            fileStorageMock.Setup(x => x.StoreFile(It.IsAny<OBROVIK.Utility.FileStorage.Models.FileDescriptor>())).ThrowsAsync(new Exception("Unable to write the file using FileStorage."));
+
+            Assert.Catch(() => target.DeleteOldLogs(true, OBROVIK.Utility.DomainModel.AuditLog.LogStoragePeriod.Month, "admin"));
+
+            // The logs were not archived, so they must still be in the database.
+            mockedAuditLogDataAccess.Verify(x => x.DeleteAuditLogs(It.IsAny<DateTime>()), Times.Never);
+        }
+
+        [Test]
+        public void SendDailyReport_NoEmailSettingsStored_ReturnsWithoutError()
+        {
+            mockedAuditLogDataAccess.Setup(x => x.GetAuditLogs(It.IsAny<DateTime>(), It.IsAny<DateTime>())).Returns(new List<AuditLogInfo>
+            {
+                new AuditLogInfo() { timeStamp = DateTime.Today.AddHours(-1), description = "test", userName = "admin" }
+            });
+
+            Assert.DoesNotThrow(() => target.SendDailyReport());
+        }
+
+        [Test]
+        public void ConstructAuditLogsZipPackage_QuoteInDescription_IsEscapedInTheCsv()
+        {
+            var logs = new Dictionary<string, List<AuditLogInfo>>
+            {
+                ["20161"] = new List<AuditLogInfo> { new AuditLogInfo() { timeStamp = new DateTime(2016, 1, 18), description = "say \"hi\"", userName = "admin" } }
+            };
+
+            using var zip = new System.IO.Compression.ZipArchive(target.ConstructAuditLogsZipPackage(logs, System.Globalization.CultureInfo.InvariantCulture));
+            var csv = new System.IO.StreamReader(zip.Entries[0].Open()).ReadToEnd();
+
+            Assert.That(csv, Does.EndWith("\"admin\",\"say \"\"hi\"\"\"\r\n"));
+        }
+
         #endregion Test Methods
     }
 }
