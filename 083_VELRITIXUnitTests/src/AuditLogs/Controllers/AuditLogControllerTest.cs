@@ -73,6 +73,16 @@ namespace VELRITIX.UnitTests.AuditLogs.Controllers
             // Checks only that some result comes back, not its content or type.
             ClassicAssert.IsNotNull(_auditLogController.DownloadLogs());
         }
+
+        [Test]
+        public void UpdateAuditLogSettings_ServiceThrows_AnswersAnError()
+        {
+            _auditLogService.Setup(x => x.UpdateAuditLogSettings(It.IsAny<OBROVIK.Utility.DomainModel.AuditLog.AuditLogSettings>())).Throws(new Exception("database unavailable"));
+
+            var result = _auditLogController.UpdateAuditLogSettings(new OBROVIK.Utility.DomainModel.AuditLog.AuditLogSettings());
+
+            Assert.That(((Microsoft.AspNetCore.Mvc.Infrastructure.IStatusCodeActionResult)result).StatusCode, Is.EqualTo(500));
+        }
         #endregion
     }
 }
