@@ -39,5 +39,16 @@ namespace VELRITIX.UnitTests.PollingManager.Controllers
         {
             ClassicAssert.IsTrue(true);
         }
+
+        [Test]
+        public void ModifyPollingSettings_ServiceFails_AuditedAsFailure()
+        {
+            new MockControllerContext(managerController);
+            pollService.Setup(s => s.ModifyPollingSettings(It.IsAny<VELRITIX.Utility.DomainModel.Polling.ModifyPollingSettingsRequest>())).Returns(false);
+
+            managerController.ModifyPollingSettings(new VELRITIX.Utility.DomainModel.Polling.ModifyPollingSettingsRequest { AlertsFrequency = 5, CounterFrequency = 60, TonerLevelFrequency = 60, DeviceInformationFrequency = 60 });
+
+            auditLogManager.Verify(a => a.WriteEvent(It.IsAny<string>(), OBROVIK.Utility.AuditLogCore.Model.AuditEventType.PollingSettingsChange, OBROVIK.Utility.AuditLogCore.Model.AuditOutcome.Failure, It.IsAny<string[]>()), Times.Once);
+        }
     }
 }
