@@ -322,6 +322,27 @@ namespace VELRITIX.UnitTests.DeviceService.Services
 			ClassicAssert.NotNull(result);
 			ClassicAssert.AreEqual(prefixToCheck, result.Link);
 		}
+
+		[Test]
+		public void GetDeviceHomePage_GlobalIPv6Address_LinkIsBracketed()
+		{
+			_accessDeviceDataAccessMock.Setup(o => o.GetDeviceAdaptorParams(DeviceId)).Returns(new DeviceAdaptorParams() { IsUseSSL = true, IpAddress = "2001:db8::10" });
+
+			var result = _deviceService.GetDeviceHomePage(DeviceId).Result;
+
+			ClassicAssert.AreEqual("https://[2001:db8::10]", result.Link);
+		}
+
+		[Test]
+		public void UpdateNetworkInterfaceSettings_NewInterfaceWithoutNewPassword_IsSaved()
+		{
+			var stored = new DeviceNetworkInterfacesSettings { NetworkInterfaces = new List<NetworkInterfaceSettings> { new NetworkInterfaceSettings { IpAddress = "192.168.50.100", LoginPassword = "stored" } } };
+			var update = new DeviceNetworkInterfacesSettings { NetworkInterfaces = new List<NetworkInterfaceSettings> { stored.NetworkInterfaces[0], new NetworkInterfaceSettings { IpAddress = "192.168.50.101" } } };
+			_accessDeviceDataAccessMock.Setup(o => o.GetNetworkInterfaceSettings(DeviceId)).Returns(stored);
+			_accessDeviceDataAccessMock.Setup(o => o.UpdateNetworkInterfaceSettings(DeviceId, update)).Returns(true);
+
+			ClassicAssert.IsTrue(_deviceService.UpdateNetworkInterfaceSettings(DeviceId, update));
+		}
 		#endregion
 
 		#region Private Methods
