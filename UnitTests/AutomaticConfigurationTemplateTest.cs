@@ -106,6 +106,19 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void APasswordProtectedMediaCatalogTemplateWithNoFilesIsSavedAsAnOpenArchive()
+        {
+            // ICC export with a password, but neither media groups nor size lists: no file goes
+            // into the password-protected archive.
+            var builder = new AutomaticConfigurationFileBuilder();
+            builder.AddProxy(new VELRITIX.Utility.DomainModel.AutomaticConfiguration.AutomaticConfigurationTemplate { MediaCatalogInfo = new VELRITIX.Utility.DomainModel.MediaCatalog.ImportExport.MediaCatalogInfo { ExportICC = true, Password = "secret" } });
+
+            var archive = builder.Build(new[] { "dev-1" }, null, null);
+
+            Assert.That(archive.CanRead && archive.Length > 0, Is.True);
+        }
+
+        [Test]
         public void TheDevicesSettingsAreLoadedAsTheDeviceSettingsSection()
         {
             var service = new AutomaticConfigurationService(NullLogger<AutomaticConfigurationService>.Instance, IoC.Instance().Get<IRegistryClient>(), Mock.Of<ITaskManagerClient>());
