@@ -141,6 +141,16 @@ namespace VELRITIX.UnitTests
             Assert.That(page.TotalTemplateCount, Is.EqualTo(2));
         }
 
+        [Test]
+        public void OnlyADeviceWhoseDeviceRowIsGoneIsDeleted()
+        {
+            Execute("INSERT INTO \"Device\" (\"device_id\") VALUES ('dev-live')", "INSERT INTO \"DeviceBaseInfo\" (\"device_id\") VALUES ('dev-live')",
+                "INSERT INTO \"DeviceBaseInfo\" (\"device_id\") VALUES ('dev-gone')");
+            var dataAccess = new DeviceDataAccess();
+
+            Assert.That(new[] { "dev-live", "dev-gone", "dev-never" }.Select(dataAccess.IsDeviceDeleted), Is.EqualTo(new[] { false, true, false }));
+        }
+
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
         {
             return new ReportTemplateDbModel
