@@ -22,6 +22,8 @@ using VELRITIX.DataAccess.Data.Reports;
 using VELRITIX.DataAccess.Data.SmartDiscovery;
 using VELRITIX.Manager.JobAccounting.Services;
 using VELRITIX.Service.SmartDiscovery.Service;
+using VELRITIX.Utility.DomainModel.Device.Alerts;
+using VELRITIX.Utility.DomainModel.Device.Alerts.Enum;
 using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard;
 using VELRITIX.Utility.DomainModel.JobAccounting.Enums;
@@ -149,6 +151,22 @@ namespace VELRITIX.UnitTests
             var dataAccess = new DeviceDataAccess();
 
             Assert.That(new[] { "dev-live", "dev-gone", "dev-never" }.Select(dataAccess.IsDeviceDeleted), Is.EqualTo(new[] { false, true, false }));
+        }
+
+        [Test]
+        public void EveryOpenAlertIsReadBesideTheAskedNumberOfCompletedOnes()
+        {
+            var dataAccess = new DeviceAlertDataAccess();
+            DeviceAlert Alert(AlertCode code) => new DeviceAlert
+            {
+                SeverityLevel = AlertSeverityLevel.Warning, TrainingLevel = AlertTrainingLevel.Untrained, Group = AlertGroup.MarkerSupplies, GroupIndex = 1, Code = code,
+                Description = "Toner", ReceiveTime = DateTime.Now
+            };
+            dataAccess.MergeAlerts("dev-alerts", new MergeAlertResult { NewCurrentAlerts = { Alert(AlertCode.CoverOpen), Alert(AlertCode.MarkerTonerEmpty) } });
+            dataAccess.SetAllCompletedDeviceAlerts("dev-alerts");
+            dataAccess.MergeAlerts("dev-alerts", new MergeAlertResult { NewCurrentAlerts = { Alert(AlertCode.CoverOpen), Alert(AlertCode.MarkerTonerEmpty), Alert(AlertCode.MarkerTonerAlmostEmpty) } });
+
+            Assert.That(dataAccess.Get("dev-alerts", 1).Select(alert => alert.IsCompleted), Is.EquivalentTo(new[] { false, false, false, true }));
         }
 
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
