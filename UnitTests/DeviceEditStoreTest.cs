@@ -15,6 +15,7 @@ using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Dashboard;
 using VELRITIX.DataAccess.Data.Device;
 using VELRITIX.DataAccess.Data.DeviceSettings;
 using VELRITIX.DataAccess.Data.JobAccounting;
@@ -167,6 +168,18 @@ namespace VELRITIX.UnitTests
             dataAccess.MergeAlerts("dev-alerts", new MergeAlertResult { NewCurrentAlerts = { Alert(AlertCode.CoverOpen), Alert(AlertCode.MarkerTonerEmpty), Alert(AlertCode.MarkerTonerAlmostEmpty) } });
 
             Assert.That(dataAccess.Get("dev-alerts", 1).Select(alert => alert.IsCompleted), Is.EquivalentTo(new[] { false, false, false, true }));
+        }
+
+        [Test]
+        public void TheAverageProgressOfTheRunningTasksIsTheMeanOfTheirAverages()
+        {
+            // Task 901 averages 50 over two operations, task 902 80 over one.
+            Execute("INSERT INTO \"Tasks\" (\"task_id\", \"isPersistent\", \"status_id\") VALUES (901, 1, 1)", "INSERT INTO \"Tasks\" (\"task_id\", \"isPersistent\", \"status_id\") VALUES (902, 1, 4)",
+                "INSERT INTO \"Operations\" (\"task_id\", \"operation_progress\") VALUES (901, 40)", "INSERT INTO \"Operations\" (\"task_id\", \"operation_progress\") VALUES (901, 60)",
+                "INSERT INTO \"Operations\" (\"task_id\", \"operation_progress\") VALUES (902, 80)");
+            var dataAccess = new DashboardDataAccess(Mock.Of<IDeviceDataAccess>(), Mock.Of<IViewDataAccess>(), NullLogger<IDashboardDataAccess>.Instance);
+
+            Assert.That(dataAccess.GetAverageTaskProgress(), Is.EqualTo(65));
         }
 
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
