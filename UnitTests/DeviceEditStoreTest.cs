@@ -182,6 +182,18 @@ namespace VELRITIX.UnitTests
             Assert.That(dataAccess.GetAverageTaskProgress(), Is.EqualTo(65));
         }
 
+        [Test]
+        public void ADeviceWhoseFirmwareVersionsAreShorterThanSixCharactersIsGroupedByThem()
+        {
+            Execute("INSERT INTO \"Device\" (\"device_id\", \"status\") VALUES ('dev-fw', 9)",
+                "INSERT INTO \"DeviceBaseInfo\" (\"device_id\", \"model_name\") VALUES ('dev-fw', 'Jalrovik 4000ci')",
+                "INSERT INTO \"DeviceFirmware\" (\"device_id\", \"system_firmware\", \"engine_firmware\") VALUES ('dev-fw', '2S4_2', '')");
+
+            var groups = new DeviceDataAccess().GetDeviceGroupedBaseInfo(new[] { "dev-fw" });
+
+            Assert.That(groups.Select(group => (group.GroupName, string.Join(",", group.Devices.Select(device => device.DeviceId)))), Is.EqualTo(new[] { ("Jalrovik", "dev-fw") }));
+        }
+
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
         {
             return new ReportTemplateDbModel
