@@ -142,6 +142,22 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ADepartmentsLocalUsersComeBackWithTheirNamesAndLogins()
+        {
+            // A department with one local user, as 035's controller reads it from the device.
+            var device = new Mock<IAddressBookIndividualController>();
+            device.Setup(c => c.GetAllProperties()).Returns(new List<IndvAddressValue>
+            {
+                new IndvAddressValue { IndvID = 4, DisplayName = "Sales", UserList = new UsersListValue(new List<UsersValue> { new() { UserID = 7, UserName = "Ann Lee", UserLogin = "ann", UserNameKana = "" } }) }
+            });
+            var status = OperationStatusInfo.None;
+            _provider.GetRequiredService<IAddressBookIndividualWorkerService>().GetAddressBookIndividual("dev-3", device.Object, ref status);
+
+            var stored = (Book)((OkObjectResult)_controller.GetAddressBookResult("dev-3")).Value;
+            Assert.That(stored.Properties.Single().UserList.Users.Select(u => (u.UserName, u.UserLogin)), Is.EqualTo(new[] { ("Ann Lee", "ann") }));
+        }
+
+        [Test]
         public void ATemplateComesBackAsSavedAndAChangedOneIsRefused()
         {
             var service = _provider.GetRequiredService<IAddressBookIndividualService>();
