@@ -194,6 +194,17 @@ namespace VELRITIX.UnitTests
             Assert.That(groups.Select(group => (group.GroupName, string.Join(",", group.Devices.Select(device => device.DeviceId)))), Is.EqualTo(new[] { ("Jalrovik", "dev-fw") }));
         }
 
+        [Test]
+        public void TwoHundredDevicesAreDeletedTogether()
+        {
+            var ids = Enumerable.Range(0, 200).Select(i => "del-" + i).ToArray();
+            Execute(ids.Select(id => $"INSERT INTO \"Device\" (\"device_id\", \"status\") VALUES ('{id}', 9)").ToArray());
+
+            Assert.That(new DeviceDataAccess().DeleteDevicesById(ids), Is.True);
+
+            Assert.That(Read("SELECT COUNT(*) FROM \"Device\" WHERE \"device_id\" STARTING WITH 'del-'"), Is.EqualTo(0));
+        }
+
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
         {
             return new ReportTemplateDbModel
