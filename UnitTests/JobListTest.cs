@@ -9,6 +9,7 @@ using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
 using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
@@ -16,6 +17,7 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.JobController;
 using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.JobLogs;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Jobs;
 using JobListTypes = VELRITIX.Utility.DomainModel.Jobs.Enum.JobListTypes;
@@ -50,6 +52,44 @@ namespace VELRITIX.UnitTests
             Assert.That(status.Select(j => (j.Number, j.FileName, j.UserName, j.Status, j.Type)), Is.EqualTo(new[] { (12, "quarterly-report.pdf", "alice", 6, 2) }));
             Assert.That(log.Select(j => (j.Number, j.Status, (DateTime.Parse(j.EndTimeString) - DateTime.Parse(j.StartTimeString)).TotalSeconds)), Is.EqualTo(new[] { (11, 14, 60.0) }));
         }
+
+        [Test]
+        public void APrintLogListsOnlyTheSenderRowsOfItsOwnDevice()
+        {
+            var store = JobLogStore();
+            store.UpdatePrintJobLog("dev-a", new List<JobValueItem> { PrintLogRow(5, "a@example.com") });
+            store.UpdatePrintJobLog("dev-b", new List<JobValueItem> { PrintLogRow(5, "b@example.com") });
+
+            Assert.That(store.GetAllPrintJobLog("dev-a").SelectMany(j => j.Destinations).Select(d => d.Destination), Is.EqualTo(new[] { "a@example.com" }));
+        }
+
+        [Test]
+        public void AFailedPrintLogUpdateKeepsTheRowsStoredBefore()
+        {
+            var store = JobLogStore();
+            store.UpdatePrintJobLog("dev-c", new List<JobValueItem> { PrintLogRow(7, "c@example.com") });
+            var unreadable = PrintLogRow(8, "c@example.com");
+            unreadable.EndTimeString = "not a time";
+
+            Assert.That(store.UpdatePrintJobLog("dev-c", new List<JobValueItem> { unreadable }), Is.False);
+            Assert.That(store.GetAllPrintJobLog("dev-c").Select(j => j.Number), Is.EqualTo(new[] { 7 }));
+        }
+
+        private static JobLogsDataAccess JobLogStore()
+        {
+            var connectionString = TestDatabase.Create("ndmdb_jl");
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings => (settings.DatabaseSettings, settings.ConnectionString) = (TestDatabase.Settings, connectionString));
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            return new JobLogsDataAccess();
+        }
+
+        private static JobValueItem PrintLogRow(int number, string sender) => new JobValueItem
+        {
+            JobType = JobTypes.PrintJobLog, Number = number, Status = 14, Type = 2, FileName = "report.pdf", StartTimeString = "2026-12-14 08:00:00",
+            EndTimeString = "2026-12-14 08:01:00", SenderInfo = sender, Destinations = new List<DestinationValueItem> { new() { JobResult = 14, Type = 2, Destination = sender } }
+        };
 
         private OperationExecutionStatus Read(OperationType operation, JobListTypes list, IJobLogsDataAccess store)
         {
