@@ -193,6 +193,41 @@ namespace VELRITIX.UnitTests
             Assert.That(report.Select(r => (r.Toner, r.Level)), Is.EquivalentTo(new[] { ("RPT_COLUMN_BLACK", "72%"), ("RPT_COLUMN_CYAN", "45%"), ("RPT_COLUMN_YELLOW", "90%"), ("RPT_COLUMN_MAGENTA", "18%") }));
         }
 
+        [Test]
+        public void AFixedViewOfAnUnknownDeviceIsNotStored()
+        {
+            var views = new ViewDataAccess();
+            var view = new StaticViewModel { Name = "Unknown", Columns = new[] { ColumnsTypes.IPAddress }, DeviceIds = new[] { "dev-unknown" } };
+
+            Assert.That(views.AddView(view, views.AddFolder("Unknown devices", 1)), Is.Null);
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"ViewTree\" WHERE \"name\" = 'Unknown'"), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void AFixedViewOfMoreThanAThousandDevicesHoldsThemAll()
+        {
+            Scalar(@"EXECUTE BLOCK AS DECLARE c INT = 0; BEGIN
+                WHILE (c < 1001) DO BEGIN
+                    INSERT INTO ""Device"" (""device_id"") VALUES ('dev-many-' || :c);
+                    c = c + 1;
+                END
+            END");
+            var views = new ViewDataAccess();
+            var view = new StaticViewModel { Name = "Many", Columns = new[] { ColumnsTypes.IPAddress }, DeviceIds = Enumerable.Range(0, 1001).Select(i => "dev-many-" + i).ToArray() };
+
+            var id = views.AddView(view, views.AddFolder("Many devices", 1));
+
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"ViewDevices\" WHERE \"view_id\" = " + id), Is.EqualTo(1001));
+        }
+
+        [Test]
+        public void TheDefaultViewInItsBuiltInFolderIsNotDeleted()
+        {
+            new ViewDataAccess().DeleteView(1);
+
+            Assert.That(Scalar("SELECT COUNT(*) FROM \"DeviceListView\" WHERE \"view_id\" = 1"), Is.EqualTo(1));
+        }
+
         private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask
         {
             taskName = "Toner low", schedule = TaskTrigger.Daily, isEnabled = true, jsonDefinition = "{}", triggerDefinition = trigger,
