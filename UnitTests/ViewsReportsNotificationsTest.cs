@@ -228,6 +228,19 @@ namespace VELRITIX.UnitTests
             Assert.That(Scalar("SELECT COUNT(*) FROM \"DeviceListView\" WHERE \"view_id\" = 1"), Is.EqualTo(1));
         }
 
+        [Test]
+        public async Task TheUsersOfTheMapsAreCountedOnceEach()
+        {
+            var maps = new MapViewDataAccess();
+            var service = new MapViewService(NullLogger<MapViewService>.Instance, maps, new ViewDataAccess());
+            for (var i = 0; i < 8; i++)
+            {
+                await service.CreateMap(new MapOptions { MapName = "Counted " + i, GroupId = 1, ShowIpOrHost = true, ShowModelname = true }, i % 2 == 0 ? "user-a" : "user-b");
+            }
+
+            Assert.That(maps.GetAmountOfActivaUsers(), Is.EqualTo(Scalar("SELECT COUNT(*) FROM (SELECT DISTINCT \"user\" FROM \"MapView\")")));
+        }
+
         private static int CreateTask(string deviceId, TriggerDefinition trigger) => new OBROVIK.DataAccess.Data.Task.TaskDataAccess().CreateTask(new CreateTask
         {
             taskName = "Toner low", schedule = TaskTrigger.Daily, isEnabled = true, jsonDefinition = "{}", triggerDefinition = trigger,
