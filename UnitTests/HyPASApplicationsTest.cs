@@ -52,6 +52,16 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void APackageWhoseNameHoldsBracesIsInstalled()
+        {
+            var controller = Controller();
+            var installed = controller.Install(Package("APP003", "Scan {Helper}", "1.0.0"), Service().IppPath);
+            controller.Uninstall("APP003", Service().IppPath);
+
+            Assert.That(installed.Result, Is.EqualTo(Result.SUCCESS));
+        }
+
+        [Test]
         public void TwoApplicationsOfADeviceAreActivatedOfficialAndTrial()
         {
             var controller = Controller();
