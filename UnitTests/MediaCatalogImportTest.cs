@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -41,6 +43,33 @@ namespace VELRITIX.UnitTests
 
             Assert.That((info.SizeList, info.MediaGroup, info.FileId.Count), Is.EqualTo((true, false, 1)));
             Assert.That(storage.RetrieveFile(info.FileId[0]).Result.FriendlyFileName, Is.EqualTo("SizeProfile.xml"));
+        }
+
+        [Test]
+        public void ASizeListWrittenAsCsvUnderACommaDecimalCultureIsReadBack()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var culture = CultureInfo.CurrentCulture;
+            var sizeList = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            List<SizeProfileObj> read;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                DocumentController.SizeProfileStoreToFile(DocumentController.FileType.CSV, sizeList, new List<SizeProfileObj>
+                {
+                    new SizeProfileObj { SizeProfileId = "1", SizeProfileAttribute = new SizeProfileAttribute { Size_list = "Card", Dimension_x = 85.5, Dimension_y = 54 } }
+                });
+                DocumentController.DeserializeSizeProfileFile(sizeList, out read);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                File.Delete(sizeList);
+            }
+
+            Assert.That(read?.Select(s => (s.SizeProfileAttribute.Size_list, s.SizeProfileAttribute.Dimension_x, s.SizeProfileAttribute.Dimension_y)), Is.EqualTo(new[] { ("Card", 85.5, 54.0) }));
         }
     }
 }
