@@ -83,6 +83,17 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AMediaGroupsCieLabLightnessIsReadBack()
+        {
+            var group = Catalog().GetMediaGroupList().Single(g => g.MediaGroupId == "1");
+            group.GroupInformation.Cie_lab_color_l = 92;
+            group.GroupInformation.Cie_lab_color_lSupported = true;
+            Catalog().ImportMediaProfile(new List<MediaGroupObj> { group });
+
+            Assert.That(Catalog().GetMediaGroupList().Single(g => g.MediaGroupId == "1").GroupInformation.Cie_lab_color_l, Is.EqualTo(92.0));
+        }
+
+        [Test]
         public void TheIccProfileFilesAreExported()
         {
             var files = Catalog().ExportICCprofileData();
