@@ -1,10 +1,15 @@
+using System;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
+using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.DataAccess.Data.Abstract;
+using VELRITIX.DataAccess.Data.Scep;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.SCEPCertificates;
 using VELRITIX.Utility.DomainModel.SCEPCertificates.Client;
@@ -14,7 +19,8 @@ namespace VELRITIX.UnitTests
 {
     /// <summary>
     /// The certificate request the SCEP worker (109) builds for a device; only the data access (the
-    /// database) is a stand-in.
+    /// database) is a stand-in. And what 052's SCEP data access cleans and exports, in a database
+    /// of the test's own.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ScepEnrollmentTest
@@ -37,6 +43,40 @@ namespace VELRITIX.UnitTests
             var csr = new SCEPWorkerService(null, null, null, null).CreateCsrConfig("D1", request, "challenge");
 
             Assert.That(csr.CommonName, Is.EqualTo("00:17:C8:00:00:01"));
+        }
+
+        [Test]
+        public void CleaningADevicesExpiredCertificatesKeepsItsValidOne()
+        {
+            var scep = Certificates("ndmdb_sc1");
+
+            Assert.That(scep.CleanCertificatesUsedOnDevice("D1"), Is.EqualTo(0));
+            Assert.That(scep.SelectDeviceEnrolledCertificates("D1").Select(c => c.Thumbprint), Is.EqualTo(new[] { "VALID" }));
+        }
+
+        /// <summary>
+        /// A database of its own holding a valid certificate assigned to D1 and an expired one
+        /// assigned to D2, its data access in the container.
+        /// </summary>
+        private static ScepDataAccess Certificates(string database)
+        {
+            var connectionString = TestDatabase.Create(database);
+            var services = new ServiceCollection()
+                .AddSingleton(typeof(ILogger<>), typeof(NullLogger<>))
+                .Configure<AppSettings>(settings =>
+                {
+                    settings.DatabaseSettings = TestDatabase.Settings;
+                    settings.ConnectionString = connectionString;
+                });
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var scep = new ScepDataAccess();
+            scep.InsertCertificate(new SCEPCertificate { Thumbprint = "VALID", ExpirationDate = DateTime.UtcNow.AddYears(1), Content = "" });
+            scep.InsertCertificate(new SCEPCertificate { Thumbprint = "EXPIRED", ExpirationDate = DateTime.UtcNow.AddDays(-1), Content = "" });
+            using var connection = new FbConnection(connectionString);
+            connection.Open();
+            using var command = new FbCommand("INSERT INTO \"SCEPCertificatesDevice\" (\"device_id\", \"cert_id\") SELECT 'D1', 'VALID' FROM RDB$DATABASE UNION ALL SELECT 'D2', 'EXPIRED' FROM RDB$DATABASE", connection);
+            command.ExecuteNonQuery();
+            return scep;
         }
     }
 }
