@@ -54,6 +54,14 @@ namespace VELRITIX.UnitTests
             Assert.That(scep.SelectDeviceEnrolledCertificates("D1").Select(c => c.Thumbprint), Is.EqualTo(new[] { "VALID" }));
         }
 
+        [Test]
+        public void TheCertificateExportLeavesOutAnExpiredCertificate()
+        {
+            var scep = Certificates("ndmdb_sc2");
+
+            Assert.That(scep.GetSCEPCertificatesForExport().Select(c => c.Thumbprint), Is.EqualTo(new[] { "VALID" }));
+        }
+
         /// <summary>
         /// A database of its own holding a valid certificate assigned to D1 and an expired one
         /// assigned to D2, its data access in the container.
