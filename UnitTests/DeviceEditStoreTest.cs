@@ -205,6 +205,14 @@ namespace VELRITIX.UnitTests
             Assert.That(Read("SELECT COUNT(*) FROM \"Device\" WHERE \"device_id\" STARTING WITH 'del-'"), Is.EqualTo(0));
         }
 
+        [Test]
+        public void ATemplateSearchForAFrequencyNoNameHasFindsNoTemplate()
+        {
+            var page = new ReportsDataAccess().GetTemplatesPage(new GetReportTemplatesRequest { SearchColumn = TemplateGridColumns.Frequency, SearchValue = "zzz" }, "en");
+
+            Assert.That(page.TotalTemplateCount, Is.EqualTo(0));
+        }
+
         private static ReportTemplateDbModel Template(string name, ReportSourceType source)
         {
             return new ReportTemplateDbModel
