@@ -33,6 +33,7 @@ using VELRITIX.Utility.DomainModel.Polling.Enum;
 using VELRITIX.Utility.DomainModel.Reports;
 using VELRITIX.Utility.DomainModel.Reports.Enums;
 using VELRITIX.Utility.DomainModel.Reports.Templates;
+using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
 
 namespace VELRITIX.UnitTests
 {
@@ -101,6 +102,20 @@ namespace VELRITIX.UnitTests
             var id = reports.AddCustomTemplate(new CustomReportTemplate { Name = "Counters", Columns = new() });
 
             Assert.That(reports.GetCustomTemplate(id).Name, Is.EqualTo("Counters"));
+        }
+
+        [Test]
+        public void AReportTemplateWithoutRangeParametersIsStored()
+        {
+            var reports = new ReportsDataAccess();
+
+            var id = reports.AddTemplate(new ReportTemplateDbModel
+            {
+                TemplateName = "Latest", ReportName = "Latest", ReportTemplateType = ReportTemplateType.DeviceCounters, RangeType = ReportRangeType.LatestDate,
+                ReportFrequency = ReportFrequency.OnDemand, FileFormat = ReportFileFormat.CSV, TargetIds = Array.Empty<string>(), Recepients = Array.Empty<string>(), CreateBy = "admin"
+            });
+
+            Assert.That(reports.GetTemplateProperties(id).ReportName, Is.EqualTo("Latest"));
         }
 
         [Test]
