@@ -119,6 +119,14 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheReportListWithEmptySearchListsIsNotFiltered()
+        {
+            var page = new ReportsDataAccess().GetReports(new GetReportRequest { PageNumber = 1, ItemsPerPage = 10, SearchColumns = [], SearchValues = [], Conditions = [] }, "en");
+
+            Assert.That(page.TotalCount, Is.EqualTo(Scalar("SELECT COUNT(*) FROM \"Reports\"")));
+        }
+
+        [Test]
         public async Task AMapWithoutABackgroundIsCreated()
         {
             var maps = new MapViewService(NullLogger<MapViewService>.Instance, new MapViewDataAccess(), new ViewDataAccess());
