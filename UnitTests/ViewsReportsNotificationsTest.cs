@@ -127,6 +127,20 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheAccountListReportAddsUpFaxTimesOfMoreThanADay()
+        {
+            // Account 1001 on two devices, each with 25 hours of fax transmission.
+            Scalar(@"EXECUTE BLOCK AS BEGIN
+                INSERT INTO ""AccountCounters"" (""device_id"", ""account_id"", ""fax_transmission_time"") VALUES ('dev-fax1', '1001', 90000);
+                INSERT INTO ""AccountCounters"" (""device_id"", ""account_id"", ""fax_transmission_time"") VALUES ('dev-fax2', '1001', 90000);
+            END");
+
+            var report = new ReportsDataAccess().GetAccountsListReportProperties(new[] { "1001" }, new GetEntriesFromDatabaseParameters(null, null, SelectedDayOfWeek.None, TimeSpan.Zero, TimeSpan.Zero));
+
+            Assert.That(report.Select(r => r.FAXTransmissionTime), Is.EqualTo(new[] { "050h00m00s" }));
+        }
+
+        [Test]
         public async Task AMapWithoutABackgroundIsCreated()
         {
             var maps = new MapViewService(NullLogger<MapViewService>.Instance, new MapViewDataAccess(), new ViewDataAccess());
