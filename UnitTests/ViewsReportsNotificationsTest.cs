@@ -127,6 +127,17 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnEndsWithFilterOfTheReportListFindsAReportWhoseSizeEndsSo()
+        {
+            // A report of 2048 bytes, which the list shows as 2.00 KB.
+            Scalar(@"INSERT INTO ""Reports"" (""report_name"", ""report_template_id"", ""report_template_name"", ""priority_flag"", ""file_size"", ""file_format"", ""generated_time"", ""creator_user_id"", ""source_count"", ""source_type"", ""result"")
+                VALUES ('Monthly', 1, 'Counters', 0, 2048, '4', CURRENT_TIMESTAMP, 1, 1, '1', '2')");
+            var request = new GetReportRequest { PageNumber = 1, ItemsPerPage = 10, SearchColumns = [ReportGridColumn.FileSize], Conditions = [Condition.EndsWith], SearchValues = [".00"] };
+
+            Assert.That(new ReportsDataAccess().GetReports(request, "en").Reports.Select(r => r.Name), Is.EqualTo(new[] { "Monthly" }));
+        }
+
+        [Test]
         public void TheAccountListReportAddsUpFaxTimesOfMoreThanADay()
         {
             // Account 1001 on two devices, each with 25 hours of fax transmission.
