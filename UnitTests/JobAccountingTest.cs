@@ -143,23 +143,32 @@ namespace VELRITIX.UnitTests
                 Is.EqualTo(("ENABLE", "PERMIT_ACCOUNTS")));
         }
 
+        // A search of the default view on one column for one value, listing the account ids.
+        private static GetAccountsParamsRequest Search(AccountSearchColumnTypes property, string value) => new GetAccountsParamsRequest
+        {
+            Columns = { AccountColumnsTypes.AccountId }, SortColumn = AccountColumnsTypes.AccountId,
+            SearchExpression = new SearchExpression<AccountSearchColumnTypes>
+            {
+                ExpressionType = ExpressionType.And,
+                Criterias = { new Filter<AccountSearchColumnTypes> { Property = property, Condition = Condition.EQ, Value = value } }
+            }
+        };
+
         [Test]
         public void AnAllColumnsSearchOfTheDefaultViewFindsTheAccountByItsId()
         {
             Accounts("ndmdb_v4");
             var service = new JobAccountingService(NullLogger<JobAccountingService>.Instance, null);
             // The search on all columns as the enum numbers it (0), for the id of one of the two accounts.
-            var request = new GetAccountsParamsRequest
-            {
-                Columns = { AccountColumnsTypes.AccountId }, SortColumn = AccountColumnsTypes.AccountId,
-                SearchExpression = new SearchExpression<AccountSearchColumnTypes>
-                {
-                    ExpressionType = ExpressionType.And,
-                    Criterias = { new Filter<AccountSearchColumnTypes> { Property = AccountSearchColumnTypes.AllColumns, Condition = Condition.EQ, Value = "1002" } }
-                }
-            };
+            Assert.That(service.GetAccounts(1, Search(AccountSearchColumnTypes.AllColumns, "1002"), "en").Rows.Select(r => r.AccountId), Is.EqualTo(new[] { "1002" }));
+        }
 
-            Assert.That(service.GetAccounts(1, request, "en").Rows.Select(r => r.AccountId), Is.EqualTo(new[] { "1002" }));
+        [Test]
+        public void ASearchFilterWithoutAValueListsEveryAccount()
+        {
+            Accounts("ndmdb_v5");
+            var service = new JobAccountingService(NullLogger<JobAccountingService>.Instance, null);
+            Assert.That(service.GetAccounts(1, Search(AccountSearchColumnTypes.AccountId, null), "en").Rows.Select(r => r.AccountId), Is.EqualTo(new[] { "1001", "1002" }));
         }
 
         /// <summary>
