@@ -171,6 +171,15 @@ namespace VELRITIX.UnitTests
             Assert.That(service.GetAccounts(1, Search(AccountSearchColumnTypes.AccountId, null), "en").Rows.Select(r => r.AccountId), Is.EqualTo(new[] { "1001", "1002" }));
         }
 
+        [Test]
+        public void TheDefaultViewInItsBuiltInFolderIsNotDeleted()
+        {
+            var accounts = Accounts("ndmdb_v6");
+
+            accounts.DeleteView(1);
+            Assert.That(accounts.GetView(1)?.Name, Is.EqualTo("All accounts"));
+        }
+
         /// <summary>
         /// A database of its own with two accounts of a device, its data access in the container.
         /// </summary>
