@@ -730,36 +730,25 @@ namespace VELRITIX.DataAccess.Data.Reports
         /// </summary>
         private void InsertDevicesTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
-            bool completed = false;
-            try
+            dbController.BeginTransaction();
+            var idsPerRuns = ids.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
+                .Select(x => x.ToArray());
+
+            var deviceIdParam = dbController.CreateParameter("deviceId", DBNull.Value);
+            var command = dbController.CreateCommand(queryProvider.LatestSortFormat(),
+                dbController.CreateParameter("templateId", id),
+                deviceIdParam);
+
+            foreach (var idsPerRun in idsPerRuns)
             {
-                dbController.BeginTransaction();
-                var idsPerRuns = ids.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
-                    .Select(x => x.ToArray());
-
-                var deviceIdParam = dbController.CreateParameter("deviceId", DBNull.Value);
-                var command = dbController.CreateCommand(queryProvider.LatestSortFormat(),
-                    dbController.CreateParameter("templateId", id),
-                    deviceIdParam);
-
-                foreach (var idsPerRun in idsPerRuns)
+                foreach (string entityId in idsPerRun)
                 {
-                    foreach (string entityId in idsPerRun)
-                    {
-                        deviceIdParam.Value = entityId;
-                        command.ExecuteNonQuery();
-                    }
-                }
-
-                completed = true;
-            }
-            finally
-            {
-                if (completed)
-                {
-                    dbController.Commit();
+                    deviceIdParam.Value = entityId;
+                    command.ExecuteNonQuery();
                 }
             }
+
+            dbController.Commit();
         }
 
         /// <summary>
@@ -769,7 +758,6 @@ namespace VELRITIX.DataAccess.Data.Reports
         /// </summary>
         private void InsertDeviceViewsTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
-            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -791,19 +779,12 @@ namespace VELRITIX.DataAccess.Data.Reports
                     }
                 }
 
-                completed = true;
+                dbController.Commit();
             }
             catch (Exception ex)
             {
                 Logger.LogError($"InsertTemplateViewsTargets() has failed. Exception details: {ex}");
                 throw;
-            }
-            finally
-            {
-                if (completed)
-                {
-                    dbController.Commit();
-                }
             }
         }
 
@@ -815,44 +796,33 @@ namespace VELRITIX.DataAccess.Data.Reports
         /// </summary>
         private void InsertAccountsTargets(IDbController dbController, int id, IEnumerable<string> ids, IEnumerable<string> deviceIds)
         {
-            bool completed = false;
-            try
+            dbController.BeginTransaction();
+
+            var accountIdsPerRuns = ids.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
+                .Select(x => x.ToArray());
+
+            var deviceIdsPerRuns = deviceIds.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
+                .Select(x => x.ToArray());
+
+            var deviceIdParam = dbController.CreateParameter("deviceId", DBNull.Value);
+            var accountIdParam = dbController.CreateParameter("accountId", DBNull.Value);
+
+            var command = dbController.CreateCommand(queryProvider.SchedulePeriodFormat(),
+                dbController.CreateParameter("templateId", id),
+                deviceIdParam,
+                accountIdParam);
+
+            foreach ((string[] accountIdsPerRun, string[] deviceIdsPerRun) in accountIdsPerRuns.Zip(deviceIdsPerRuns))
             {
-                dbController.BeginTransaction();
-
-                var accountIdsPerRuns = ids.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
-                    .Select(x => x.ToArray());
-
-                var deviceIdsPerRuns = deviceIds.Batch(BaseUnlimitedHelper.GetMaximumParameters(dbController.GetDatabaseName()))
-                    .Select(x => x.ToArray());
-
-                var deviceIdParam = dbController.CreateParameter("deviceId", DBNull.Value);
-                var accountIdParam = dbController.CreateParameter("accountId", DBNull.Value);
-
-                var command = dbController.CreateCommand(queryProvider.SchedulePeriodFormat(),
-                    dbController.CreateParameter("templateId", id),
-                    deviceIdParam,
-                    accountIdParam);
-
-                foreach ((string[] accountIdsPerRun, string[] deviceIdsPerRun) in accountIdsPerRuns.Zip(deviceIdsPerRuns))
+                foreach ((string accountId, string deviceId) in accountIdsPerRun.Zip(deviceIdsPerRun))
                 {
-                    foreach ((string accountId, string deviceId) in accountIdsPerRun.Zip(deviceIdsPerRun))
-                    {
-                        accountIdParam.Value = accountId;
-                        deviceIdParam.Value = deviceId;
-                        command.ExecuteNonQuery();
-                    }
-                }
-
-                completed = true;
-            }
-            finally
-            {
-                if (completed)
-                {
-                    dbController.Commit();
+                    accountIdParam.Value = accountId;
+                    deviceIdParam.Value = deviceId;
+                    command.ExecuteNonQuery();
                 }
             }
+
+            dbController.Commit();
         }
 
         /// <summary>
@@ -861,7 +831,6 @@ namespace VELRITIX.DataAccess.Data.Reports
         /// </summary>
         private void InsertDeviceGroupsTargets(IDbController dbController, int id, IEnumerable<string> ids)
         {
-            bool completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -882,19 +851,12 @@ namespace VELRITIX.DataAccess.Data.Reports
                     }
                 }
 
-                completed = true;
+                dbController.Commit();
             }
             catch (Exception ex)
             {
                 Logger.LogError($"InsertTemplateAccountViewTargets() has failed. Exception details: {ex}");
                 throw;
-            }
-            finally
-            {
-                if (completed)
-                {
-                    dbController.Commit();
-                }
             }
         }
 
