@@ -418,18 +418,7 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
         /// </summary>
         public bool Login(LoginLevel loginLevel, string userName, string password, bool useLocalAuthentication)
         {
-            var backupAuthenticationMode = adaptorParams.AdaptorLoginParams.AuthenticationMode;
-            adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            bool res;
-            try
-            {
-                res = Login(loginLevel, userName, password);
-            }
-            finally
-            {
-                adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
-            }
-            return res;
+            return this.LoginInAuthenticationMode(useLocalAuthentication, () => Login(loginLevel, userName, password));
         }
 
         /// <summary>
@@ -446,18 +435,25 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
 
         public bool Login(LoginLevel loginLevel, LoginLevel wsdlLoginLevel, string userName, string password, bool useLocalAuthentication)
         {
+            return this.LoginInAuthenticationMode(useLocalAuthentication, () => Login(loginLevel, wsdlLoginLevel, userName, password));
+        }
+
+        /// <summary>
+        /// Runs a login in the local or the device's authentication mode, and restores the mode
+        /// afterwards, also when the login throws.
+        /// </summary>
+        private bool LoginInAuthenticationMode(bool useLocalAuthentication, Func<bool> login)
+        {
             var backupAuthenticationMode = adaptorParams.AdaptorLoginParams.AuthenticationMode;
             adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            bool res;
             try
             {
-                res = Login(loginLevel, wsdlLoginLevel, userName, password);
+                return login();
             }
             finally
             {
                 adaptorParams.AdaptorLoginParams.AuthenticationMode = backupAuthenticationMode;
             }
-            return res;
         }
 
 
