@@ -241,27 +241,36 @@ namespace VELRITIX.Service.Device.Generate3DImage
                         // this point.
                         MagickImage alerticon = new MagickImage(alert.DeviceIconForAlert(this.alertLevels[index]));
                         MagickImage Image = new MagickImage();
+                        bool loaded = false;
 
                         try
                         {
                             // The file is reloaded for each icon so every composite builds on the
                             // previous write.
                             Image = new MagickImage(targetImage);
+                            loaded = true;
                         }
                         catch (MagickBlobErrorException)
                         {
                             this.fileAvailableCheck();
+                            Image = new MagickImage(targetImage);
+                            loaded = true;
                         }
                         catch (MagickCorruptImageErrorException)
                         {
                             this.fileAvailableCheck();
+                            Image = new MagickImage(targetImage);
+                            loaded = true;
                         }
                         finally
                         {
-                            // Runs even after a read error, so the icon is then drawn on an empty
-                            // image and written over targetImage.
-                            Image.Composite(alerticon, newPoints[index].X, newPoints[index].Y, CompositeOperator.Over);
-                            Image.Write(this.targetImage);
+                            // Draws and writes only when targetImage was read, so an empty
+                            // image never replaces it.
+                            if (loaded)
+                            {
+                                Image.Composite(alerticon, newPoints[index].X, newPoints[index].Y, CompositeOperator.Over);
+                                Image.Write(this.targetImage);
+                            }
                         }
                     }
                 }
