@@ -156,31 +156,37 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Certifica
                 data.AppendFormat("              Exponent: {0}", "655370x" + BitConverter.ToString(exponent).Replace("-", string.Empty)).AppendLine();
             }
             // Extensions are read by position. Index 0 is taken as Basic Constraints, 1 as Key
-            // Usage, 2 as Subject Key Identifier, and 3 as Extended Key Usage with at least two
-            // entries. Any other order makes a cast yield null, and dereferencing it throws.
+            // Usage, 2 as Subject Key Identifier, and 3 as Extended Key Usage. Any other order
+            // makes a cast yield null, and that value is then left blank.
             if (cert.Extensions != null && cert.Extensions.Count > 0)
             {
                 data.AppendLine("      X509v3 extensions:");
                 data.AppendFormat("          X509v3 Basic Constraints: {0}", cert.Extensions[0].Critical ? "critical" : string.Empty).AppendLine();
-                data.AppendFormat("              CA:{0}", (cert.Extensions[0] as X509BasicConstraintsExtension).CertificateAuthority.ToString().ToUpper()).AppendLine();
+                data.AppendFormat("              CA:{0}", (cert.Extensions[0] as X509BasicConstraintsExtension)?.CertificateAuthority.ToString().ToUpper()).AppendLine();
 
                 if (cert.Extensions.Count > 1)
                 {
                     data.AppendFormat("          X509v3 Key Usage: {0}", cert.Extensions[1].Critical ? "critical" : string.Empty).AppendLine();
-                    data.AppendFormat("              {0}", (cert.Extensions[1] as X509KeyUsageExtension).KeyUsages.ToString()).AppendLine();
+                    data.AppendFormat("              {0}", (cert.Extensions[1] as X509KeyUsageExtension)?.KeyUsages.ToString()).AppendLine();
                 }
 
                 if (cert.Extensions.Count > 2)
                 {
                     data.AppendLine("          X509v3 Subject Key Identifier:");
-                    data.AppendFormat("             {0}", (cert.Extensions[2] as X509SubjectKeyIdentifierExtension).SubjectKeyIdentifier.ToUpperInvariant()).AppendLine();
+                    data.AppendFormat("             {0}", (cert.Extensions[2] as X509SubjectKeyIdentifierExtension)?.SubjectKeyIdentifier?.ToUpperInvariant()).AppendLine();
                 }
 
                 if (cert.Extensions.Count > 3)
                 {
                     data.AppendLine("          X509v3 Extended Key Usage:");
-                    data.AppendFormat("             {0}", (cert.Extensions[3] as X509EnhancedKeyUsageExtension).EnhancedKeyUsages[0].FriendlyName + "," +
-                        (cert.Extensions[3] as X509EnhancedKeyUsageExtension).EnhancedKeyUsages[1].FriendlyName).AppendLine();
+                    var enhancedKeyUsage = cert.Extensions[3] as X509EnhancedKeyUsageExtension;
+                    var usageNames = new List<string>();
+                    if (enhancedKeyUsage != null)
+                    {
+                        foreach (Oid usage in enhancedKeyUsage.EnhancedKeyUsages)
+                            usageNames.Add(usage.FriendlyName);
+                    }
+                    data.AppendFormat("             {0}", string.Join(",", usageNames)).AppendLine();
                 }
 
             }
