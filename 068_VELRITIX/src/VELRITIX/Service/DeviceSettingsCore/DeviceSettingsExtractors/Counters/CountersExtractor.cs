@@ -257,7 +257,8 @@ public class CountersExtractor<T> : GeneralCountersExtractor<T> where T : Device
                         result.CopierFullColorFlag = true;
                     }
 
-                    if (long.TryParse(allTimeCopierFullColorValues[1]?.ToString(), out long printerFullColorValue))
+                    if (allTimeCopierFullColorValues.Count > 1
+                        && long.TryParse(allTimeCopierFullColorValues[1]?.ToString(), out long printerFullColorValue))
                     {
                         result.PrinterFullColor = printerFullColorValue;
                         result.PrinterFullColorFlag = true;
@@ -289,7 +290,7 @@ public class CountersExtractor<T> : GeneralCountersExtractor<T> where T : Device
             else
             {
                 var repairDevice = controller.GetStringPropertySafe(KMProperty.PRODUCT_DESCRIPTION, LOG)?.Contains("MFP");
-                isMfpValue = repairDevice.Value;
+                isMfpValue = repairDevice ?? false;
             }
 
             if (!isMfpValue)
