@@ -36,8 +36,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
 
         /// <summary>
         /// Counts how many inputs with a given name have been mapped so far, so repeated names walk
-        /// through the matching units in order. It is never cleared, so a second extraction on the
-        /// same instance carries on from the earlier counts.
+        /// through the matching units in order. It is cleared at the start of each extraction.
         /// </summary>
         private readonly Dictionary<string, int> PropertyMatchCounts = new Dictionary<string, int>();
 
@@ -104,6 +103,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
         public override List<DeviceMediaInput> ExtractProperties(ConcurrentDictionary<int, RequestResult> hashResult)
         {
             this.Logger.LogDebug("Start extract media inputs. Ip - {0}", this.ip);
+            this.PropertyMatchCounts.Clear();
             // Built per call; a missing name vector yields null rather than an empty list, so
             // callers must handle both.
             var deviceMediaInput = new List<DeviceMediaInput>();
@@ -197,7 +197,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 {
                     // The first occurrence uses position 0 and each later one the next position.
                     // For example, three inputs named alike with two matching units give positions
-                    // 0, 1, 2; the third index is out of range and throws.
+                    // 0, 1, 2; the third has no unit left and keeps its name.
                     PropertyMatchCounts[sourceValue] = valuePosition = PropertyMatchCounts[sourceValue] + 1;
                 }
                 else
@@ -207,7 +207,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
 
                 // Units are taken in SubUnits order, so that order decides which name each
                 // repeated input gets.
-                return deviceOptionUnits.ToArray()[valuePosition].Name;
+                return valuePosition < deviceOptionUnits.Length ? deviceOptionUnits.ToArray()[valuePosition].Name : sourceValue;
             }
 
             return sourceValue;
