@@ -46,7 +46,8 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             (int) DeviceProperty.DEVICE_PROPERTY_NIC_FIRMWARE,
             (int) DeviceProperty.DEVICE_PROPERTY_ENABLE_WLAN,
             (int) DeviceProperty.DEVICE_PROPERTY_DOCUMENT_PROCESSOR,
-            (int) DeviceProperty.DEVICE_PROPERTY_DOCUMENT_PROCESSOR_VERSION
+            (int) DeviceProperty.DEVICE_PROPERTY_DOCUMENT_PROCESSOR_VERSION,
+            (int) DeviceProperty.DEVICE_PROPERTY_MEDIA_OPTION_OUTPUT_TYPE_SETTABLE
         };
 
         private readonly HashSet<int> _marlinUnitProperties = new HashSet<int>()
@@ -54,6 +55,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             (int) DeviceProperty.DEVICE_PROPERTY_MEDIA_OPTION_INPUT_SETTABLE,
             (int) DeviceProperty.DEVICE_PROPERTY_MEDIA_OPTION_INPUT_CATEGORY_STRING,
             (int) DeviceProperty.DEVICE_PROPERTY_MEDIA_INPUT_MAX_CAPACITY,
+            (int) DeviceProperty.DEVICE_PROPERTY_MEDIA_OPTION_OUTPUT_DESCRIPTION_SETTABLE,
         };
 
         public UnitExtractor(IDeviceController controller, string ip, List<DeviceMediaInput> inputs = null, List<DeviceOptionUnit> subUnits = null)
