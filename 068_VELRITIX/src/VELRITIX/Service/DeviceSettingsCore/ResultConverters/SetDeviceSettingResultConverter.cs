@@ -59,8 +59,11 @@ public class SetDeviceSettingResultConverter : DeviceSettingResultConverter, ISe
                     foreach (var setting in settingsValues.GetValueOrDefault(response.ProperyID) as DeviceSettingsValues)
                     {
                         resultEntry = Convert(setting.Key, true, "");
-                        // Plain Add here throws if a child id is already in the result.
-                        operationsStatus.Add(resultEntry.Key!.Value, resultEntry.Value);
+                        // A child id already in the result keeps its first status.
+                        if (!CheckOnDuplicateSetting(operationsStatus, resultEntry))
+                        {
+                            operationsStatus.Add(resultEntry.Key!.Value, resultEntry.Value);
+                        }
                     }
                 }
             }
