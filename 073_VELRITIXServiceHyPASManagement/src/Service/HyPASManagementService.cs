@@ -176,10 +176,10 @@ namespace VELRITIX.Service.HyPASManagement.Service
                 }
                 else
                 {
-                    // For duplicate IDs, the entry whose Version sorts first by ordinal comparison
-                    // is kept. This compares characters, not numbers. For example, with "1.10" and
-                    // "1.9", '1' sorts before '9', so "1.10" is kept.
-                    if (string.CompareOrdinal(application.Version, mappedApplication.Version) < 0)
+                    // For duplicate IDs, the entry with the lower Version is kept. Versions are
+                    // compared numerically by component when both parse, so with "1.10" and
+                    // "1.9", "1.9" is kept. Otherwise ordinal comparison is used.
+                    if (CompareVersions(application.Version, mappedApplication.Version) < 0)
                     {
                         appMap[application.Id] = application;
                     }
@@ -543,6 +543,16 @@ namespace VELRITIX.Service.HyPASManagement.Service
                     System.IO.File.Delete(newFile);
                 }
             }
+        }
+
+        private static int CompareVersions(string left, string right)
+        {
+            if (Version.TryParse(left, out var leftVersion) && Version.TryParse(right, out var rightVersion))
+            {
+                return leftVersion.CompareTo(rightVersion);
+            }
+
+            return string.CompareOrdinal(left, right);
         }
 
         private string CreateHypasDirectory(string directoryName)
