@@ -142,7 +142,7 @@ namespace VELRITIX.Manager.Polling.Controllers
                 switch (applicationEvent.EventType)
                 {
                     case ApplicationEventType.TaskFinished:
-                        this.m_service.HandleTaskFinished(applicationEvent);
+                        this.m_service.HandleTaskFinished(applicationEvent).GetAwaiter().GetResult();
                         break;
                     case ApplicationEventType.NewDevicesDiscovered:
                         this.m_service.HandleNewDevicesDiscovered(applicationEvent);

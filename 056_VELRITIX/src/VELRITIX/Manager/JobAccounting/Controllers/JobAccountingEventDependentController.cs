@@ -58,10 +58,9 @@ namespace VELRITIX.Manager.JobAccounting.Controllers
             switch (applicationEvent.EventType)
             {
                 case ApplicationEventType.ApplicationTaskFinished:
-                    // The returned task is neither awaited nor observed, so this method returns
-                    // before the service has finished, and a failure inside it does not reach this
-                    // handler.
-                    _service.HandleTempTaskFinished(applicationEvent);
+                    // The returned task is waited on, so this returns after the service has
+                    // finished, and a failure inside it reaches this handler.
+                    _service.HandleTempTaskFinished(applicationEvent).GetAwaiter().GetResult();
                     break;
             }
         }

@@ -14,12 +14,12 @@ namespace VELRITIX.Service.Reports.Controllers {
         public ReportsEventController (ILogger<ReportsEventController> logger, IReportsService service) : base (logger) {this.service = service;}
 
         /// <summary>
-        /// The service call's returned task is not awaited, so this returns before the task-finish
+        /// The service call's returned task is waited on, so this returns after the task-finish
         /// handling completes.
         /// </summary>
         protected override void HandleNotifyEventRequest (OBROVIK.Utility.DomainModel.Event.ApplicationEvent applicationEvent) {
             if (applicationEvent.EventType == OBROVIK.Utility.DomainModel.Event.ApplicationEventType.TaskFinish)
-                service.HandleTaskFinish (applicationEvent);
+                service.HandleTaskFinish (applicationEvent).GetAwaiter ().GetResult ();
         }
     }
 }
