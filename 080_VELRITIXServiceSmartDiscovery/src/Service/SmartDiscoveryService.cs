@@ -417,7 +417,7 @@ namespace VELRITIX.Service.SmartDiscovery.Service
                 // clamped to the first element.
                 var id = (int) variance[k, l] - 2;
                 breaksList[l - 2] = id < 0 ? 0 : id;
-                k = (int) variance[k, l];
+                k = (int) variance[k, l] - 1;
             }
 
             var res = new List<DeviceIpInfo>();
