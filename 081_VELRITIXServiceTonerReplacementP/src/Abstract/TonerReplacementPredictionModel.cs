@@ -265,9 +265,9 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Abstract
                 if (counter > 0)
                 {
                     int daysBetweenReadings = (tonerEntry.Key - startDate).Days;
-                    // Integer division of two ints, so the per-day change is truncated toward
-                    // zero. Example: -7 over 2 days gives -3, not -3.5.
-                    double avgLevelChange = (tonerEntry.Value - startLevel) / (tonerEntry.Key - startDate).Days;
+                    // Division in double, so the per-day change keeps its fraction. Example: -7
+                    // over 2 days gives -3.5.
+                    double avgLevelChange = (double)(tonerEntry.Value - startLevel) / (tonerEntry.Key - startDate).Days;
 
                     for (int i = 0; i < daysBetweenReadings; i++)
                     {
