@@ -22,6 +22,7 @@ namespace VELRITIX.Analytics.TonerPrediction.Toner
         {
             DateTime firstDate = _tonerHistory.Keys.First();
             DateTime lastDate = _tonerHistory.Keys.Last();
+            UsedLinear = false;
 
             IList<Tuple<DateTime, double>> tonerLevelChange = GetSimulatedLevelChanges(firstDate, currentDate);
 
@@ -92,8 +93,6 @@ namespace VELRITIX.Analytics.TonerPrediction.Toner
             if (daysUntilEstimateOfReplacementDate > FALLBACK_THRESHOLD || daysUntilEstimateOfReplacementDate < -FALLBACK_THRESHOLD)
             {
                 tonerZeroDate = new(LinearPredictionReplacementDate, confInterval.Item1, confInterval.Item2);
-                // UsedLinear is never reset to false here, so once set it stays set for later
-                // calls on the same instance.
                 UsedLinear = true;
             }
 

@@ -63,7 +63,8 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
         public readonly List<Tuple<DateTime, double?>> CyclicPredictedLevelsFromLastReading = new List<Tuple<DateTime, double?>>();
 
         /// <summary>
-        /// Set only when the cyclic result is replaced by the linear one in PredictReplacementDate.
+        /// Cleared at the start of PredictReplacementDate and set only when the cyclic result is
+        /// replaced by the linear one there.
         /// The backtest and the visualization read it to decide which series to use.
         /// </summary>
         public bool UsedLinear { get; private set; } = false;
@@ -650,6 +651,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
         private Tuple<DateTime, Int32, Int32> PredictReplacementDate(DateTime start)
         {
             var now = start;
+            UsedLinear = false;
 
             var startDate = AdjustedTonerHistory.First().Key;
             var lastAdjustedDate = AdjustedTonerHistory.Last().Key;
