@@ -229,9 +229,9 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
                     // count can be lower than the day-gap count.
                     if (c1 != null && c2 != null)
                     {
-                        // The subtraction is done in uint, so a counter that went down (for
-                        // example after a reset) wraps to a large value instead of going negative.
-                        pagesBetweenReplacements.Add(c2.Value - c1.Value);
+                        // The subtraction is done in double, so a counter that went down (for
+                        // example after a reset) gives a negative value instead of wrapping.
+                        pagesBetweenReplacements.Add((double)c2.Value - c1.Value);
                     }
                 }
                 levelBeforeReplacements.Add(output.TonerReplacementHistory[i].MetricsBeforeReplacement.TonerLevel);
