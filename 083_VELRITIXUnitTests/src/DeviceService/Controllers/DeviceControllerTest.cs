@@ -460,9 +460,9 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
         #region Tags
 
         [OBROVIKTestCaseId("OBROVIK-666_35")]
-        [TestCase("", false)]
-        [TestCase(null, false)]
-        [TestCase("deviceId", true)]
+        [TestCase("", false, 2)]
+        [TestCase(null, false, 2)]
+        [TestCase("deviceId", true, 2)]
         public void UpdateTags_BadParams(string deviceId, bool isParamNull, int tagsOperationType)
         {
             // When the flag is true, an empty DeviceTags with no list is sent. Otherwise tags stay
@@ -485,7 +485,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
         }
 
         [OBROVIKTestCaseId("OBROVIK-666_35")]
-        [TestCase("deviceId")]
+        [TestCase("deviceId", 2)]
         public void UpdateTags_BadParams2(string deviceId, int tagsOperationType)
         {
             DeviceTags tags = new DeviceTags();
@@ -505,7 +505,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
         }
 
         [OBROVIKTestCaseId("OBROVIK-666_35")]
-        [TestCase("deviceId", "tag")]
+        [TestCase("deviceId", "tag", 2)]
         public void UpdateTags_Error(string deviceId, string tag, int tagsOperationType)
         {
             DeviceTags tags = new DeviceTags();
@@ -526,7 +526,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
         }
 
         [OBROVIKTestCaseId("OBROVIK-666_35")]
-        [TestCase("deviceId", "tag")]
+        [TestCase("deviceId", "tag", 2)]
         public void UpdateTags_NormalFlow(string deviceId, string tag, int tagsOperationType)
         {
             DeviceTags tags = new DeviceTags();
