@@ -150,11 +150,10 @@ namespace VELRITIX.UnitTests.DeviceSettings.Controllers
             ClassicAssert.NotNull(((ObjectResult)_deviceSettingsController.GetDeviceSettings(deviceId).Result).Value);
         }
 
-        [Ignore("The test sets DeviceIds on a null request, so it stops on a NullReferenceException before the controller is called")]
         [Test]
         public void CreateSetDeviceSettingsTask_BadRequest()
         {
-            ScheduleTaskDeviceSettingsRequest deviceSettingsModel = null;
+            ScheduleTaskDeviceSettingsRequest deviceSettingsModel = new ScheduleTaskDeviceSettingsRequest();
 
             deviceSettingsModel.DeviceIds = null;
 
