@@ -86,6 +86,7 @@ namespace VELRITIX.UnitTests.DiscoveryService.Service
 			try
 			{
 				_discoveryWorkerService.DiscoverByAddress(IPAddress.Parse("192.168.50.60"), null);
+				Assert.Fail();
 			}
 			catch (Exception e)
 			{
@@ -239,6 +240,7 @@ namespace VELRITIX.UnitTests.DiscoveryService.Service
 				// An empty device ID is expected to be rejected with an ArgumentException, or with
 				// a subtype such as ArgumentNullException.
 				_discoveryWorkerService.UpdateDeviceDomainNameByIp("", "192.168.50.60");
+				Assert.Fail();
 			}
 			catch (Exception e)
 			{
@@ -252,6 +254,7 @@ namespace VELRITIX.UnitTests.DiscoveryService.Service
 			try
 			{
 				_discoveryWorkerService.UpdateDeviceDomainNameByIp("PD_KYSN104EC6C89_JustExample", "");
+				Assert.Fail();
 			}
 			catch (Exception e)
 			{
