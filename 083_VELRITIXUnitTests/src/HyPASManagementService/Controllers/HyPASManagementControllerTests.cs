@@ -156,7 +156,7 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Controllers
             ClassicAssert.NotNull(actionResult);
             ClassicAssert.AreEqual(actionResult.StatusCode, StatusCodes.Status200OK);
             var actualPackageUploadResult = actionResult.Value as PackageUploadResult;
-            AssertPackageUploadResultEquals(packageUploadResult.Result, actualPackageUploadResult);
+            ClassicAssert.IsTrue(AssertPackageUploadResultEquals(packageUploadResult.Result, actualPackageUploadResult));
         }
         #endregion
 
