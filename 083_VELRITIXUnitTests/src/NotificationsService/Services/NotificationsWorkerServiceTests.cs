@@ -14,7 +14,7 @@ using NUnit.Framework.Legacy;
 namespace VELRITIX.UnitTests.NotificationsService.Services
 {
     [TestFixture]
-    [Ignore("The first commit holds no set-up for this fixture: proxy and the mocks are never assigned, so every test stops on a null proxy")]
+    [Ignore("The set-up makes only the proxy: the mocks and its device alert data access are never assigned, so every test stops on a NullReferenceException")]
     public class NotificationsWorkerServiceTests
     {
         private INotificationsWorkerService notificationsCachingService;
@@ -23,6 +23,12 @@ namespace VELRITIX.UnitTests.NotificationsService.Services
         private ILogger<NotificationsWorkerService> logger;
         private IRegistryClient registryClient;
         private IDeviceDataAccess deviceDataAccess;
+
+        [SetUp]
+        public void SetUp()
+        {
+            proxy = new NotificationsWorkerServiceProxy();
+        }
 
         /// <summary>
         /// Exposes the base class's email and description builders as public methods so the tests
