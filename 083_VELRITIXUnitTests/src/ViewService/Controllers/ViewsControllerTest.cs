@@ -454,7 +454,7 @@ public class ViewsControllerTest
     public void GetViews_BadParam(int folderId)
     {
         // Act
-        var result = _viewController.Get(folderId);
+        var result = _viewController.GetViews(folderId);
 
         // Assert
         ClassicAssert.NotNull(result);
