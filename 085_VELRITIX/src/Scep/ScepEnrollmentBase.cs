@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
@@ -124,8 +125,8 @@ internal abstract class ScepEnrollmentBase
         {
             await Task.Delay(span);
 
-            // The request is rebuilt and re-signed for every poll, with a new sender nonce but the
-            // same key pair, subject and transaction ID.
+            // The poll message is rebuilt and re-signed for every poll, with a new sender nonce but
+            // the same issuer, subject and transaction ID.
             var response = await this.SendRequestAsync(keyPair, x509Name, transactionID, 20);
 
             if (ScepResponseParser.GetPkiStatus(response) != PkiStatus.Pending)
@@ -144,14 +145,22 @@ internal abstract class ScepEnrollmentBase
         string transactionID,
         int messageType)
     {
-        var pkcs10 = this.CreatePKCS10(keyPair, x509Name);
+        var pkcs10 = messageType == 20 ? this.CreateIssuerAndSubject(x509Name) : this.CreatePKCS10(keyPair, x509Name);
         var scepParameter = this.EncryptPKCS10(pkcs10);
         var binary = this.SignData(transactionID, messageType, scepParameter, _pemPrivateKey);
         var cms = await this.GetDataAsync(binary);
         // The response is checked against the authority chain before anyone reads it. The second
-        // argument also checks the signature only, so signer certificates are not validated as a
-        // chain here.
+        // argument checks the signature only, so each signer carried in the reply must then be one
+        // of the authority's certificates (one not carried was found in the chain itself).
         cms.CheckSignature(Context.GetCaCertificates().Chain, true);
+
+        foreach (var signer in cms.SignerInfos)
+        {
+            if (signer.Certificate != null && !Context.GetCaCertificates().Chain.Cast<X509Certificate2>().Any(known => known.RawData.AsSpan().SequenceEqual(signer.Certificate.RawData)))
+            {
+                throw new CryptographicException("The response signer is not a certificate of the SCEP authority.");
+            }
+        }
 
         return cms;
     }
@@ -260,6 +269,13 @@ internal abstract class ScepEnrollmentBase
         return new DerSet(vec);
     }
 
+    private byte[] CreateIssuerAndSubject(X509Name x509Name)
+    {
+        var issuer = X509Name.GetInstance(Asn1Object.FromByteArray(Context.GetCaCertificates().Issuer.SubjectName.RawData));
+
+        return new DerSequence(issuer, x509Name).GetEncoded();
+    }
+
     private byte[] CreatePKCS10(AsymmetricCipherKeyPair keyPair, X509Name x509Name)
     {
         byte[] pkcs10 = null;
@@ -303,6 +319,7 @@ internal abstract class ScepEnrollmentBase
         catch (Exception e)
         {
             Console.WriteLine($"Exception occured during PKCS #10 creation.\n{e}");
+            throw;
         }
 
         return pkcs10;
