@@ -29,7 +29,7 @@ namespace NetGW.Utility.Communication
 
     /// <summary>
     /// <see cref="IKFSGWClient"/> on the XML interface of the cloud fleet server. One instance
-    /// serves the process; <see cref="Create"/> points it at the server address.
+    /// serves each server address; <see cref="Create"/> gives the one of an address.
     /// </summary>
     public class KFSGWClient : IKFSGWClient
     {
@@ -46,7 +46,7 @@ namespace NetGW.Utility.Communication
         private const string URL_RESERVED_TASKS = "/api/reserved-tasks";
 
         private static readonly object SyncRoot = new object();
-        private static KFSGWClient instance;
+        private static readonly Dictionary<string, KFSGWClient> Instances = new Dictionary<string, KFSGWClient>();
 
         private readonly ICrossServerHttpClient client;
         private string url;
@@ -60,7 +60,7 @@ namespace NetGW.Utility.Communication
         public Action<string> UpdateAccessTokenCallback { get; set; }
 
         /// <summary>
-        /// The client of the process, pointed at <paramref name="url"/>.
+        /// The client of the process for <paramref name="url"/>.
         /// </summary>
         public static KFSGWClient Create(string url)
         {
@@ -71,8 +71,14 @@ namespace NetGW.Utility.Communication
 
             lock (SyncRoot)
             {
-                instance ??= new KFSGWClient(new CrossServerHttpClient());
-                instance.url = url.TrimEnd('/');
+                url = url.TrimEnd('/');
+                if (!Instances.TryGetValue(url, out var instance))
+                {
+                    instance = new KFSGWClient(new CrossServerHttpClient());
+                    instance.url = url;
+                    Instances[url] = instance;
+                }
+
                 return instance;
             }
         }

@@ -11,6 +11,7 @@ using VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Proxy;
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
@@ -53,6 +54,8 @@ namespace VELRITIX.Utility.Communication.Clients
 
         private static object _syncTool = new object();
 
+        private static readonly Dictionary<string, DORDALIXClient> _instances = new Dictionary<string, DORDALIXClient>();
+
         private DORDALIXClient(ICrossServerHttpClient client)
         {
             if (client == null)
@@ -73,14 +76,22 @@ namespace VELRITIX.Utility.Communication.Clients
                 {
                     if (_instance == null)
                     {
-                        _instance = new DORDALIXClient(new CrossServerHttpClient());
+                        _instance = new DORDALIXClient(new CrossServerHttpClient()) { _url = url };
                     }
                 }
             }
 
-            if (url != null)
-                _instance._url = url;
-            return _instance;
+            if (_instance._url == url)
+                return _instance;
+            lock (_syncTool)
+            {
+                if (!_instances.TryGetValue(url, out var instance))
+                {
+                    instance = new DORDALIXClient(new CrossServerHttpClient()) { _url = url };
+                    _instances[url] = instance;
+                }
+                return instance;
+            }
         }
         #endregion
 
@@ -165,8 +176,8 @@ namespace VELRITIX.Utility.Communication.Clients
                     response = XMLHelper.Deserilize<AccessTokenResponse>(stringResult);
 
                     var authInfo = $"access-token=\"{response.AccessToken}\", client-id=\"{request.ClientId}\"";
-                    // The header is set on the shared HTTP client, so every later request from any
-                    // caller carries this token and client id.
+                    // The header is set on the HTTP client shared by this address, so every later
+                    // request from any caller of it carries this token and client id.
                     await _client.SetAuthHeader(new AuthenticationHeaderValue("VelvirelAuth", authInfo));
                 }
             }
