@@ -284,7 +284,7 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
                 new Org.BouncyCastle.Asn1.X509.ExtendedKeyUsage(Org.BouncyCastle.Asn1.X509.KeyPurposeID.id_kp_clientAuth));
 
             var signatureFactory = new Org.BouncyCastle.Crypto.Operators.Asn1SignatureFactory(
-                Org.BouncyCastle.Asn1.Pkcs.PkcsObjectIdentifiers.MD5WithRsaEncryption.Id,
+                Org.BouncyCastle.Asn1.Pkcs.PkcsObjectIdentifiers.Sha256WithRsaEncryption.Id,
                 keyPair.Private);
 
             var ret =
