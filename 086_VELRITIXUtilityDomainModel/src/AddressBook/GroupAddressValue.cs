@@ -1,6 +1,7 @@
 namespace VELRITIX.Utility.DomainModel.AddressBook;
 
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Runtime.Serialization;
 
 using VELRITIX.Utility.DomainModel.AddressBook.Enums;
@@ -37,7 +38,7 @@ public class GroupAddressValue : IEquatable<GroupAddressValue>, IAddressBookItem
     private string groupDisplayName = string.Empty;
     private string groupDisplayNameKana = string.Empty;
     /// <summary>
-    /// Lists start empty rather than null so that Equals and GetTypedClone can read Length and call
+    /// Lists start empty rather than null so that Equals and GetTypedClone can read the lists and call
     /// Clone without a null check on this side.
     /// </summary>
     private int[] groupIdFtp = [];
@@ -150,16 +151,16 @@ public class GroupAddressValue : IEquatable<GroupAddressValue>, IAddressBookItem
 
     public bool Equals(GroupAddressValue groupAddressValue)
     {
-        // Compares ids, names and only the length of each contact list, so lists with the same
-        // count but different ids compare equal; a null list on the other side counts as a match,
-        // and the internet fax list is not compared at all.
+        // Compares ids, names and the contents of each contact list in order; a null list on the
+        // other side counts as a match.
         return this.Id == groupAddressValue?.Id &&
                Equals(this.DisplayName, groupAddressValue.DisplayName) &&
                Equals(this.DisplayNameKana, groupAddressValue.DisplayNameKana) &&
-               (groupAddressValue.IdFTP == null || this.IdFTP.Length == groupAddressValue.IdFTP.Length) &&
-               (groupAddressValue.IdSMB == null || this.IdSMB.Length == groupAddressValue.IdSMB.Length) &&
-               (groupAddressValue.IdFAX == null || this.IdFAX.Length == groupAddressValue.IdFAX.Length) &&
-               (groupAddressValue.IdMail == null || this.IdMail.Length == groupAddressValue.IdMail.Length);
+               (groupAddressValue.IdFTP == null || this.IdFTP.SequenceEqual(groupAddressValue.IdFTP)) &&
+               (groupAddressValue.IdSMB == null || this.IdSMB.SequenceEqual(groupAddressValue.IdSMB)) &&
+               (groupAddressValue.IdFAX == null || this.IdFAX.SequenceEqual(groupAddressValue.IdFAX)) &&
+               (groupAddressValue.IdMail == null || this.IdMail.SequenceEqual(groupAddressValue.IdMail)) &&
+               (groupAddressValue.IdIFax == null || this.IdIFax.SequenceEqual(groupAddressValue.IdIFax));
     }
 
     public override bool Equals(object obj)
@@ -174,8 +175,8 @@ public class GroupAddressValue : IEquatable<GroupAddressValue>, IAddressBookItem
 
     public override int GetHashCode()
     {
-        // A constant hash keeps equal values in the same bucket, because Equals ignores list
-        // contents; every group lands in one bucket.
+        // A constant hash keeps equal values in the same bucket, because Equals treats a null list
+        // as a match; every group lands in one bucket.
         return 0;
     }
 
