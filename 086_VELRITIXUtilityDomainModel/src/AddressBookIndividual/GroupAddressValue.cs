@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Runtime.Serialization;
 using VELRITIX.Utility.DomainModel.AddressBookIndividual.Enums;
 using OBROVIK.Utility.DomainModel.Attributes;
@@ -180,7 +181,7 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         private int _id = -1;
         private int _idOld = -1;
         /// <summary>
-        /// Every destination array starts empty, never null, so the Length reads in Equals and the
+        /// Every destination array starts empty, never null, so the list reads in Equals and the
         /// Clone calls in GetTypedClone work on a fresh instance.
         /// </summary>
         private int[] _idFTP = new int[0];
@@ -205,8 +206,8 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         }
 
         /// <summary>
-        /// Compares Id, both names and only the lengths of the FTP, SMB, FAX and Mail arrays, so
-        /// two groups holding different members of equal count are equal. IdIFax takes no part.
+        /// Compares Id, both names and the members, in order, of the FTP, SMB, FAX, Mail and iFax
+        /// arrays.
         /// </summary>
         public bool Equals(GroupAddressValue groupAddressValue)
         {
@@ -226,19 +227,23 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
             }
             // A null array on the argument skips that comparison; a null array on this instance
             // with a non-null one on the argument throws.
-            if (groupAddressValue.IdFTP != null && IdFTP.Length != groupAddressValue.IdFTP.Length)
+            if (groupAddressValue.IdFTP != null && !IdFTP.SequenceEqual(groupAddressValue.IdFTP))
             {
                 return false;
             }
-            if (groupAddressValue.IdSMB != null && IdSMB.Length != groupAddressValue.IdSMB.Length)
+            if (groupAddressValue.IdSMB != null && !IdSMB.SequenceEqual(groupAddressValue.IdSMB))
             {
                 return false;
             }
-            if (groupAddressValue.IdFAX != null && IdFAX.Length != groupAddressValue.IdFAX.Length)
+            if (groupAddressValue.IdFAX != null && !IdFAX.SequenceEqual(groupAddressValue.IdFAX))
             {
                 return false;
             }
-            return groupAddressValue.IdMail == null || IdMail.Length == groupAddressValue.IdMail.Length;
+            if (groupAddressValue.IdIFax != null && !IdIFax.SequenceEqual(groupAddressValue.IdIFax))
+            {
+                return false;
+            }
+            return groupAddressValue.IdMail == null || IdMail.SequenceEqual(groupAddressValue.IdMail);
         }
         public override bool Equals(Object obj)
         {
