@@ -8,19 +8,29 @@ namespace VELRITIX.Utility.DomainModel.AddressBook
     [DataContract(Name = "mergingOptions")]
     public enum MergingOptions
     {
+        [EnumMember]
         None = 0,
 
+        [EnumMember]
         FullOverwrite,
 
+        [EnumMember]
         SmartMerge,
         
+        [EnumMember]
         AutoGenerate,
         // Members the callers use.
+        [EnumMember]
         Append = 4,
+        [EnumMember]
         ChangeCurrentSettings = 5,
+        [EnumMember]
         OnlyAddTelephoneNumbers = 6,
+        [EnumMember]
         Overwrite = 7,
+        [EnumMember]
         Replace = 8,
+        [EnumMember]
         Smart = 9,
         Autogenerate = AutoGenerate,
         AutoIndexing = AutoGenerate,

@@ -8,12 +8,16 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
     [DataContract(Name = "mergingOptions")]
     public enum MergingOptions
     {
+        [EnumMember]
         None = 0,
 
+        [EnumMember]
         FullOverwrite,
 
+        [EnumMember]
         SmartMerge,
         
+        [EnumMember]
         AutoGenerate
     }
 }
