@@ -24,8 +24,8 @@ namespace VELRITIX.Utility.DomainModel.Device
 
         /// <summary>
         /// Id and AddedTime are left out, so two forecasts recorded at different times with the
-        /// same values are equal. Passing null or another type throws instead of returning false.
-        /// GetHashCode is not overridden, so hashed collections do not use this equality.
+        /// same values are equal. Passing null or another type returns false.
+        /// GetHashCode uses the same values, so hashed collections use this equality.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -33,7 +33,7 @@ namespace VELRITIX.Utility.DomainModel.Device
 
             if (childItem == null)
             {
-                throw new ArgumentException("Invalid argument type");
+                return false;
             }
 
             return childItem.TonerColor == TonerColor &&
@@ -41,6 +41,19 @@ namespace VELRITIX.Utility.DomainModel.Device
                    childItem.DateOfEmpty == DateOfEmpty &&
                    childItem.DateOfLow == DateOfLow &&
                    childItem.PagesToEmpty == PagesToEmpty;
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = TonerColor.GetHashCode();
+                hash = (hash * 397) ^ TonerLevel.GetHashCode();
+                hash = (hash * 397) ^ DateOfEmpty.GetHashCode();
+                hash = (hash * 397) ^ DateOfLow.GetHashCode();
+                hash = (hash * 397) ^ PagesToEmpty;
+                return hash;
+            }
         }
     }
 }
