@@ -12,12 +12,6 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Binders
 {
     public class DeviceSettingsConfigurationInfoModelBinder : DeviceSettingsModelBinder, IModelBinder
     {
-        /// <summary>
-        /// Static, so the key built from the first request's model name is reused by all later
-        /// bindings, even under a different model name.
-        /// </summary>
-        private static string? deviceSettingsValuesKey;
-
         private readonly Lazy<ILogger<DeviceSettingsConfigurationInfoModelBinder>> _logger = IoC.Instance().GetLazy<ILogger<DeviceSettingsConfigurationInfoModelBinder>>();
 
         public Task BindModelAsync(ModelBindingContext bindingContext)
@@ -29,7 +23,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Binders
             }
 
             //try to define device setting key
-            if (deviceSettingsValuesKey == null)
+            string deviceSettingsValuesKey;
             {
                 var prop = bindingContext.ModelType.GetProperties().FirstOrDefault(a => a.PropertyType == typeof(DeviceSettingsValues));
                 if(prop == null)
