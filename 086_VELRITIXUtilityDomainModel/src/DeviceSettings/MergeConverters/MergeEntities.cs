@@ -316,10 +316,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MergeConverters
 
                 if (remain1 != null && remain2 != null)
                 {
-                    // Each combination is sorted before comparing, so the same pairs in a
-                    // different order collapse into one entry.
-                    var inner1 = remain1.Select(x => x.OrderBy(x => x).ToArray());
-                    var inner2 = remain2.Select(x => x.OrderBy(x => x).ToArray());
+                    // Each pair keeps its [settingId, value] order, so the same pair present on
+                    // both sides collapses into one entry.
+                    var inner1 = remain1.Select(x => x.ToArray());
+                    var inner2 = remain2.Select(x => x.ToArray());
 
                     var res = inner1.Concat(inner2);
 
