@@ -87,7 +87,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
             // rewrites in ConvertUiValue.
             if (Mste == MsteValueType.Ui)
             {
-                return ConvertUiValue(text);
+                return (text == null) ? null : ConvertUiValue(text);
             }
 
             MapValue mapValue = Values.FirstOrDefault((MapValue e) => e.HasUIValue(text));
