@@ -48,7 +48,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         {
             // Returns the first non-empty string and skips the leading "" padding; the items must
             // be strings, and a null or all-empty list returns null.
-            foreach (object item in msteValue as IEnumerable)
+            foreach (object item in msteValue as IEnumerable ?? new object[0])
             {
                 string text = (string)item;
                 if (text != "")
