@@ -83,9 +83,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 {
                     foreach (string apiValue in values)
                     {
-                        // spType 0 is passed, so entries depending on spType resolve as for type
-                        // 0.
-                        string ui = ApiToUi(apiValue, 0);
+                        // The device's spType is passed, so entries depending on spType resolve
+                        // for this device.
+                        string ui = ApiToUi(apiValue, spType);
                         list.Add(ui);
                     }
                     // Both branches return a JSON array string, the form UiToMste reads back.
