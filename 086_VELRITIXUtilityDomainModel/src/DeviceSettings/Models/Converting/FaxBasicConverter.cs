@@ -29,9 +29,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>DeviceSettings.Models 값</returns>
         public override object UiToMste(object uiValue)
         {
-            // The UI value is a JSON object keyed by int; a null input makes DeserializeObject
-            // throw, and JSON "null" gives an empty list.
-            DeviceSettingsValues uiValue2 = Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue?.ToString());
+            // The UI value is a JSON object keyed by int; a null input or JSON "null" gives
+            // an empty list.
+            DeviceSettingsValues uiValue2 = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
             List<string> msteValue = new List<string>();
             if (uiValue2 != null)
             {

@@ -30,7 +30,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>DeviceSettings.Models 값</returns>
         public override object UiToMste(object uiValue)
         {
-            DeviceSettingsValues uiValue2 = Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue?.ToString());
+            DeviceSettingsValues uiValue2 = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
             ArrayList msteValue = new ArrayList();
             if (uiValue2 != null)
             {

@@ -55,7 +55,7 @@ public class FaxEncryptionKeyConverter : ConverterInfo
     public override object UiToMste(object uiValue)
     {
         DeviceSettingsValues uiValues =
-            JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue?.ToString());
+            uiValue == null ? null : JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
 
         ArrayList value = new ArrayList();
         if (uiValues is not null)
