@@ -108,9 +108,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 {
                     foreach (var item in mstevalueStrs)
                     {
-                        // SpType 0 is always used, so only SpType-0 overrides or the default UI
-                        // values appear. Unknown API values serialize as null.
-                        var msteValueString = this.ApiToUi((string)item, 0);
+                        // The given SpType selects its overrides, else the default UI values
+                        // appear. Unknown API values serialize as null.
+                        var msteValueString = this.ApiToUi((string)item, spType);
                         uiString.Add(msteValueString);
                     }
                     return JsonHelpers.Serialize(uiString.ToArray());
