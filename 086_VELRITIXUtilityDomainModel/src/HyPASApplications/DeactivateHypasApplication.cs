@@ -6,12 +6,13 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
     /// <summary>
     /// Contains deactivation information for a HyPAS application.
     /// </summary>
+    [DataContract]
     public sealed class DeactivateHypasApplication
     {
         #region Fields
 
         /// <summary>
-        /// The class has no DataContract attribute, so DataMember names take effect only under
+        /// The class has a DataContract attribute, so DataMember names take effect under
         /// serializers that honour them.
         /// </summary>
         private string applicationId;
