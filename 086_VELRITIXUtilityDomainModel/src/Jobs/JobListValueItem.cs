@@ -15,6 +15,7 @@ namespace VELRITIX.Utility.DomainModel.Jobs
         /// <summary>
         /// GET/SET Jobs - returns a list of jobs encapsulated by JobValueItem  
         /// </summary>
+        [DataMember]
         public System.Collections.Generic.List<JobValueItem> Jobs { get => _jobs; set => _jobs = value; }
     }
 }
