@@ -103,6 +103,10 @@ public class NotificationTemplate
 		// The first trigger is reused and mutated in place, so the service model's task trigger
 		// changes too. Throws on an empty sequence.
 		TriggerDefinition template = triggers.First();
+		bool isSplitMask = triggers.Skip(1).Any()
+			|| (template.PropertyName == (TrackedProperty)DevicePropertyId.Status
+				&& int.TryParse(template.TriggerValue, out int alert)
+				&& ((TrackedDeviceAlert)alert == TrackedDeviceAlert.Offline || (TrackedDeviceAlert)alert == TrackedDeviceAlert.NotConnected || (TrackedDeviceAlert)alert == TrackedDeviceAlert.NeedsAttention));
 
 		// With one task the value is kept as is, so a non-numeric value on a single trigger never
 		// reaches Convert.ToInt32.
@@ -116,7 +120,7 @@ public class NotificationTemplate
 
 		// Status alerts are spread as PropertyComparison; mapping back to PositiveValue lets a
 		// later SpreadTriggers split the mask again.
-		if (template.TriggerEvent == TriggerEventType.PropertyComparison)
+		if (isSplitMask && template.TriggerEvent == TriggerEventType.PropertyComparison)
 		{
 			template.TriggerEvent = TriggerEventType.PositiveValue;
 		}
