@@ -8,10 +8,10 @@ namespace VELRITIX.Utility.DomainModel.RemoteMaintenance.Communication
     public class AccessCodeRequest : GenericResponseType
     {
 
-        private string[][] access_codeField;
+        private string[] access_codeField;
 
         [System.Xml.Serialization.XmlArrayItemAttribute("code", typeof(string), IsNullable = false)]
-        public string[][] access_code
+        public string[] access_code
         {
             get
             {
