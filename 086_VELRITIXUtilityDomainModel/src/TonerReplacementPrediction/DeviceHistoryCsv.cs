@@ -5,6 +5,7 @@ namespace VELRITIX.Utility.DomainModel.TonerReplacementPrediction
     /// <summary>
     /// Carries the history as one raw text blob in Data. No parsing happens in this type.
     /// </summary>
+    [DataContract]
     public class DeviceHistoryCsv
     {
         private string data;
