@@ -8,6 +8,7 @@ namespace VELRITIX.Utility.DomainModel.TonerReplacementPrediction
     /// Extends PredictionOutput with the raw readings that were filtered out, plus extra
     /// statistics. Every base member is still serialized with it.
     /// </summary>
+    [DataContract]
     public class PredictionOutputWithDebugInfo : PredictionOutput
     {
         /// <summary>
