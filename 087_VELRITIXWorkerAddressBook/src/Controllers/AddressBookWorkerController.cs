@@ -293,15 +293,26 @@ namespace VELRITIX.Worker.AddressBook.Controllers
         }
 
         /// <summary>
-        /// Progress is reported as started before the JSON is parsed; if parameters cannot be
-        /// parsed, addressBook is null and BackupIds throws.
+        /// The JSON is parsed before progress is reported as started; if parameters cannot be
+        /// parsed, an error result is returned.
         /// </summary>
         private OperationExecutionResult SubmitAddressBookOperationExecute(string parameters, string deviceId, IDeviceAddressBookController addressBookController, OperationProgressUpdateCallback progressUpdateCallback)
         {
             logger.LogDebug($"Submitting address book for device: {LogProtector.Hash(deviceId)}. Items: {parameters}");
-            progressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.OperationStarted });
 
             var addressBook = JsonHelpers.CreateFromJsonString<AddressBookSubmittingData>(parameters);
+            if (addressBook == null)
+            {
+                return new OperationExecutionResult
+                {
+                    Status = OperationExecutionStatus.Error,
+                    StatusInfo = OperationStatusInfo.ERROR_DATA,
+                    ContinueTargetExecutionChain = true,
+                    OperationOutputResult = _addressBookWorkerService.GetOperationResult(parameters, OperationStatusInfo.ERROR_DATA, OperationStatus.Error)
+                };
+            }
+
+            progressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.OperationStarted });
             // Backs up ids before submitting, mirroring the add path, so the submit report can
             // relate results to the entries as sent.
             addressBook.BackupIds();
