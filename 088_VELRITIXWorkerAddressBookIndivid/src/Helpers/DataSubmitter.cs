@@ -297,10 +297,15 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
 
                 }
 
+                if (!UnusedIndividualIndexes.Any())
+                {
+                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedAvailableProperties, oldId, current4.DisplayName));
+                    continue;
+                }
+
                 // Slot 0 is never handed to a new entry: when the lowest free index is 0 it is
-                // dropped before taking the next one. If 0 was the only free index, indexing [0]
-                // after the removal throws ArgumentOutOfRangeException, which the catch in
-                // SubmitProperties does not handle.
+                // dropped before taking the next one. If 0 was the only free index, the item is
+                // reported as having no free slot.
                 current4.IndvID = UnusedIndividualIndexes[0];
 
                 UnusedIndividualIndexes.RemoveAt(0);
@@ -596,10 +601,10 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
             for (var i = 0; i < groupMembers.Length; i++)
             {
                 var tempGroupMember = groupMembers[i];
-                if (tempGroupMember < 0)
+                if (tempGroupMember < 0 && validGroupIds.TryGetValue(tempGroupMember, out var validId))
                 {
-                    // A negative member id missing from the map throws KeyNotFoundException.
-                    groupMembers[i] = validGroupIds[tempGroupMember];
+                    // A negative member id missing from the map is left as it is.
+                    groupMembers[i] = validId;
                 }
             }
         }
