@@ -378,9 +378,9 @@ namespace App.CloudAccessSync
                 cloudAccessObj.CloudName = cloudAccessItem.CloudName;
                 cloudAccessObj.CloudPortNumber = cloudAccessItem.CloudPortNumber;
                 cloudAccessObj.CloudHostName = cloudAccessItem.CloudHostName;
-                // CloudSubName is set from CloudName, not from the item's CloudSubName, so any sub
-                // name sent in the JSON is not written to the device.
-                cloudAccessObj.CloudSubName = cloudAccessItem.CloudName;
+                // CloudSubName is set from the item's CloudSubName, so the sub name sent in the
+                // JSON is written to the device; without one it falls back to CloudName.
+                cloudAccessObj.CloudSubName = !string.IsNullOrEmpty(cloudAccessItem.CloudSubName) ? cloudAccessItem.CloudSubName : cloudAccessItem.CloudName;
             }
 
             return cloudAccessObj;
@@ -421,8 +421,8 @@ namespace App.CloudAccessSync
                 cloudAccessItem.CloudName = cloudAccessClient.CloudName;
                 cloudAccessItem.CloudPortNumber = cloudAccessClient.CloudPortNumber;
                 cloudAccessItem.CloudHostName = cloudAccessClient.CloudHostName;
-                // The conversion back from the device keeps the device's own CloudSubName, while
-                // writes replace it with CloudName.
+                // The conversion back from the device keeps the device's own CloudSubName, and
+                // writes send the item's CloudSubName (CloudName when it has none).
                 cloudAccessItem.CloudSubName = cloudAccessClient.CloudSubName;
             }
 
