@@ -307,8 +307,9 @@ namespace VELRITIX.Worker.CloudAccess.Handlers
                 cloudAccessObj.CloudName = cloudAccessItem.CloudName;
                 cloudAccessObj.CloudPortNumber = cloudAccessItem.CloudPortNumber;
                 cloudAccessObj.CloudHostName = cloudAccessItem.CloudHostName;
-                // CloudSubName is filled from CloudName, not from the item's own CloudSubName.
-                cloudAccessObj.CloudSubName = cloudAccessItem.CloudName;
+                // CloudSubName is filled from the item's own CloudSubName, or from CloudName when
+                // the item has none.
+                cloudAccessObj.CloudSubName = !string.IsNullOrEmpty(cloudAccessItem.CloudSubName) ? cloudAccessItem.CloudSubName : cloudAccessItem.CloudName;
             }
             return cloudAccessObj;
         }
