@@ -50,12 +50,12 @@ namespace VELRITIX.Worker.Device.Importer
 
             if (readAllLines.Count > 0)
             {
-                // Only the first two map entries are used, in the dictionary's enumeration order:
-                // the first is taken as the communication password and the second as the
-                // administrator password. Later entries are ignored.
+                // Each map entry is assigned by its key: the communication password key fills the
+                // communication slot and the administrator password key fills the administrator
+                // slot; any other key takes the first free slot. Later entries are ignored.
                 foreach (var header in map)
                 {
-                    if (communication.IsNullOrWhiteSpace())
+                    if (communication.IsNullOrWhiteSpace() && (DeviceAdminAuthCsvColumnType)header.Key != DeviceAdminAuthCsvColumnType.ADMIN_PASSWORD)
                     {
                         // Casting an undefined key gives its number as text, such as "7". That
                         // text matches no enum name, so GetEnumValue returns -1.
@@ -66,7 +66,7 @@ namespace VELRITIX.Worker.Device.Importer
                         // the file column index from the map, not the enum value.
                         customCommunicationPasswordId = (communicationPasswordId == header.Value ? communicationPasswordId : header.Value);
                     }
-                    else if (adminPassword.IsNullOrWhiteSpace())
+                    else if (adminPassword.IsNullOrWhiteSpace() && (DeviceAdminAuthCsvColumnType)header.Key != DeviceAdminAuthCsvColumnType.COMMUNICATION_PASSWORD)
                     {
                         adminPassword = ((DeviceAdminAuthCsvColumnType)header.Key).ToString();
                         GetEnumValue<DeviceAdminAuthCsvColumnType>(adminPassword, out adminPasswordId);
@@ -105,8 +105,8 @@ namespace VELRITIX.Worker.Device.Importer
             // yields 4 values; with 2 lines, it yields 2.
             maxCount = (contents.Count > maxCount ? maxCount : contents.Count);
 
-            // Each row of the first line is read as a header. Every later preview row must be at
-            // least as wide as the header row, or indexing throws.
+            // Each row of the first line is read as a header. A later preview row narrower than
+            // the header row gives an empty value for each missing column.
             for (var i = 0; i < contents[0].Count; i++)
             {
                 List<string> row = new List<string>
@@ -118,7 +118,7 @@ namespace VELRITIX.Worker.Device.Importer
                 {
                     for (var j = 1; j < maxCount; j++)
                     {
-                        row.Add(contents[j][i]);
+                        row.Add(i < contents[j].Count ? contents[j][i] : string.Empty);
                     }
                 }
 
