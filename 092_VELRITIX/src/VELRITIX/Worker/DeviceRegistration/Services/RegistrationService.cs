@@ -1,5 +1,4 @@
 using System;
-using AgentRegistration;
 using VELRITIX.AccessDevice.DeviceRegistration.Models;
 using VELRITIX.AccessDevice.DeviceRegistration.Abstract;
 using VELRITIX.AccessDevice.DeviceRegistration.Models.Options;
@@ -48,11 +47,11 @@ namespace VELRITIX.Worker.DeviceRegistration.Services
 		{
 			try
 			{
-				var manager = new RemoteAgentRegistrar(options);
+				var manager = new RemoteServerManager(options);
 				// Blocks until the async call finishes. Any failure, including one wrapped in
 				// AggregateException by Wait, is caught and logged as a warning, so it never fails
 				// the unregister task.
-				manager.RegisterAsync(new string[] {id}).Wait();
+				manager.UnregisterAsync(new string[] {id}).Wait();
 			}
 			catch (Exception ex)
 			{
