@@ -397,6 +397,10 @@ namespace ArrayConvertors
                 return null;
             }
             System.Collections.ArrayList parsed = OBROVIK.Utility.Communication.Helpers.JsonHelpers.CreateFromJsonString<System.Collections.ArrayList>(value.ToString());
+            if (parsed == null)
+            {
+                parsed = new System.Collections.ArrayList { value };
+            }
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             // Inner lists are copied into new ArrayLists, and scalar entries are kept as they are,
             // so mixed rows and scalars survive in their original order.
