@@ -115,7 +115,7 @@ namespace DeviceAdapters
                         if (_convertors.ContainsKey(item2.Key))
                         {
                             var v = _convertors[item2.Key].SetAccessOverride(item2.Value);
-                            res.Add(item2.Key, v);
+                            res[item2.Key] = v;
                         }
                     }
                 }

@@ -136,7 +136,7 @@ internal abstract class ExternalAddressBookBaseGridConvertor: ComplexTypeBase
                     }
 
                     var itemValue = _converters[pair.Key].CreateSetValue(pair.Value);
-                    deviceValue.Add(pair.Key, itemValue);
+                    deviceValue[pair.Key] = itemValue;
                 }
             }
         }
