@@ -13,19 +13,19 @@ class EncryptionProtocolConverter : SimpleObjectConverter<EncryptionProtocol>
         {
             res.Des = "";
         }
-        else if (res._3Des == null)
+        if (res._3Des == null)
         {
             res._3Des = "";
         }
-        else if (res.Aes == null)
+        if (res.Aes == null)
         {
             res.Aes = "";
         }
-        else if (res.Arc_four == null)
+        if (res.Arc_four == null)
         {
             res.Arc_four = "";
         }
-        else if (res.Aes_gcm == null)
+        if (res.Aes_gcm == null)
         {
             res.Aes_gcm = "";
         }

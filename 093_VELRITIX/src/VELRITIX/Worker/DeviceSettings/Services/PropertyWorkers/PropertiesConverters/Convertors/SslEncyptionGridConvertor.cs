@@ -12,18 +12,21 @@ internal class SslEncyptionGridConvertor : SimpleObjectConvertor<EncryptionProto
         if (model.Des == null)
         {
             model.Des = "";
-        } else if (model._3Des == null)
+        }
+        if (model._3Des == null)
         {
             model._3Des = "";
-        }else if (model.Aes == null)
+        }
+        if (model.Aes == null)
         {
             model.Aes = "";
         }
 
-        else if (model.Arc_four == null)
+        if (model.Arc_four == null)
         {
             model.Arc_four = "";
-        }else if (model.Aes_gcm == null)
+        }
+        if (model.Aes_gcm == null)
         {
             model.Aes_gcm = "";
         }
