@@ -39,12 +39,19 @@ internal abstract class SettingsReaderBase
 	/// <param name="currentPropId">Current property id</param>
 	internal virtual void LoadSetting(XElement mstElem, DeviceSettingsValues deviceSettProp, int currentPropId)
 	{
-		// An element typed "string" bypasses ReadValue and stores its raw value attribute, without
-		// the duplicate-id check below.
+		// An element typed "string" bypasses ReadValue and stores its raw value attribute; the
+		// first value read for an id wins.
 		if (SetAccessOverride(mstElem))
 		{
 			string str = GetValueAttribute(mstElem);
-			deviceSettProp.Add(currentPropId, str);
+			if (!deviceSettProp.ContainsKey(currentPropId))
+			{
+				deviceSettProp.Add(currentPropId, str);
+			}
+			else
+			{
+				GetLogger().LogDebug("DesirializeMste(): Property with id = {0} already exists in main properties dictionary.", currentPropId);
+			}
 			return;
 		}
 
