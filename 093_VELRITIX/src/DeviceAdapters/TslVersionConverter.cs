@@ -14,15 +14,15 @@ class TslVersionConverter : SimpleObjectConverter<TSLVesrion>
         {
             res.Ssl3 = "";
         }
-        else if (res.Tls1 == null)
+        if (res.Tls1 == null)
         {
             res.Tls1 = "";
         }
-        else if (res.Tls2 == null)
+        if (res.Tls2 == null)
         {
             res.Tls2 = "";
         }
-        else if (res.Tls3 == null)
+        if (res.Tls3 == null)
         {
             res.Tls3 = "";
         }

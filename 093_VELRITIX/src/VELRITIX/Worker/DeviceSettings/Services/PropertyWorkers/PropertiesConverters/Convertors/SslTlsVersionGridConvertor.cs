@@ -13,10 +13,12 @@ internal class SslTlsVersionGridConvertor: SimpleObjectConvertor<TSLVesrion>
         if (model.Ssl3 == null)
         {
             model.Ssl3 = "";
-        } else if (model.Tls1 == null)
+        }
+        if (model.Tls1 == null)
         {
             model.Tls1 = "";
-        }else if (model.Tls2 == null)
+        }
+        if (model.Tls2 == null)
         {
             model.Tls2 = "";
         }
