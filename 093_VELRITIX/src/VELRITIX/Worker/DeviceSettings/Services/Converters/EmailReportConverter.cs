@@ -193,7 +193,7 @@ public class EmailReportConverter : ConverterInfo
         if (reportValues.ContainsKey(ConvertPropertyIdToItemRegisterId(31303, registerId)))
         {
             string enumValue =
-                reportValues[ConvertPropertyIdToItemRegisterId(31303, registerId)] as string;
+                reportValues[ConvertPropertyIdToItemRegisterId(31303, registerId)]?.ToString();
             // A value that does not parse as uint keeps the fallback of 1 and only logs the error.
             value.EventReportInterval = ConvertStringToUint(1, enumValue);
         }
@@ -216,16 +216,15 @@ public class EmailReportConverter : ConverterInfo
 
         if (reportValues.ContainsKey(ConvertPropertyIdToItemRegisterId(31306, registerId)))
         {
-            string jsonStringArray =
-                reportValues[ConvertPropertyIdToItemRegisterId(31306, registerId)] as string;
-            // A null or non-string value here throws, because only the uint fields are guarded by
+            var jsonStringArray = reportValues[ConvertPropertyIdToItemRegisterId(31306, registerId)];
+            // A null value here throws, because only the uint fields are guarded by
             // a parse fallback.
             value.ScheduledMonths = ConvertStringJsonArrayToScheduledMonth(jsonStringArray);
         }
 
         if (reportValues.ContainsKey(ConvertPropertyIdToItemRegisterId(31307, registerId)))
         {
-            string day = reportValues[ConvertPropertyIdToItemRegisterId(31307, registerId)] as string;
+            string day = reportValues[ConvertPropertyIdToItemRegisterId(31307, registerId)]?.ToString();
             value.ScheduledDayOfMonth = ConvertStringToUint(1, day);
         }
 
@@ -258,7 +257,7 @@ public class EmailReportConverter : ConverterInfo
 
         if (reportValues.ContainsKey(ConvertPropertyIdToItemRegisterId(31310, registerId)))
         {
-            string hour = reportValues[ConvertPropertyIdToItemRegisterId(31310, registerId)] as string;
+            string hour = reportValues[ConvertPropertyIdToItemRegisterId(31310, registerId)]?.ToString();
             value.ScheduledEveryHour = ConvertStringToUint(1, hour);
         }
 
@@ -317,7 +316,7 @@ public class EmailReportConverter : ConverterInfo
     {
         // A JSON null array or a null value throws here, as Contains is called on the result
         // without a check.
-        string[] reportItems = JsonConvert.DeserializeObject<string[]>(propertyValue.ToString());
+        string[] reportItems = ToStringArray(propertyValue);
         var value = new EventReportItems
         {
             AddPaper = reportItems.Contains(ADD_PAPER),
@@ -419,7 +418,7 @@ public class EmailReportConverter : ConverterInfo
     /// </summary>
     private ScheduledReportItems ConvertStringJsonArrayToScheduledReportItem(object propertyValue)
     {
-        string[] reportItems = JsonConvert.DeserializeObject<string[]>(propertyValue.ToString());
+        string[] reportItems = ToStringArray(propertyValue);
         var value = new ScheduledReportItems
         {
             CounterStatus = reportItems.Contains("Counter status") ? true : false
@@ -444,10 +443,10 @@ public class EmailReportConverter : ConverterInfo
     /// Month names must be full English names with an initial capital; anything else leaves every
     /// month false.
     /// </summary>
-    private ScheduledMonths ConvertStringJsonArrayToScheduledMonth(string propertyValue)
+    private ScheduledMonths ConvertStringJsonArrayToScheduledMonth(object propertyValue)
     {
         var value = new ScheduledMonths();
-        var items = JsonConvert.DeserializeObject<string[]>(propertyValue);
+        var items = ToStringArray(propertyValue);
         value.January = items.Contains("January") ? true : false;
         value.February = items.Contains("February") ? true : false;
         value.March = items.Contains("March") ? true : false;
@@ -463,6 +462,12 @@ public class EmailReportConverter : ConverterInfo
 
         return value;
     }
+
+    /// <summary>
+    /// A JSON array in the UI value arrives as a list of strings; JSON array text is parsed.
+    /// </summary>
+    private static string[] ToStringArray(object propertyValue) =>
+        propertyValue is List<string> list ? list.ToArray() : JsonConvert.DeserializeObject<string[]>(propertyValue.ToString());
 
     private List<string> ConvertScheduledMonthToStringJsonArray(ScheduledMonths msteEnumValue)
     {
