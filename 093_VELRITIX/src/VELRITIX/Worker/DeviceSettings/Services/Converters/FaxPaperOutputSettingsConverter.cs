@@ -118,7 +118,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
 
                     // Slot 1 of the stored value keeps port 2's setting; without stored values
                     // port 2 is sent as null.
-                    if (devicePropVal != null)
+                    if (devicePropVal != null && devicePropVal.Count > 1)
                         faxOutputPaperArry.Add(devicePropVal[1]);
                     else
                         faxOutputPaperArry.Add(null);
@@ -126,7 +126,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
                 else
                 {
                     // Port 1's stored setting is kept in slot 0 before the port 2 value is added.
-                    if (devicePropVal != null)
+                    if (devicePropVal != null && devicePropVal.Count > 0)
                         faxOutputPaperArry.Add(devicePropVal[0]);
                     else
                         faxOutputPaperArry.Add(null);
