@@ -843,8 +843,9 @@ public class IPSecRulesConverter : ConverterInfo
         if (ipSecRuleValue.ContainsKey(IPSecRuleSetting(8, index)))
         {
             var value = ipSecRuleValue[IPSecRuleSetting(8, index)] as string;
-            // Text that cannot be parsed as a prefix becomes 0, after logging, rather than null.
-            ipSecRule.Prefix = (int?)ConvertValueToUint(value);
+            // An empty or non-text prefix is left absent (null); other text that cannot be parsed
+            // becomes 0, after logging.
+            ipSecRule.Prefix = string.IsNullOrEmpty(value) ? null : (int?)ConvertValueToUint(value);
         }
 
         if (ipSecRuleValue.ContainsKey(IPSecRuleSetting(9, index)))
