@@ -280,8 +280,7 @@ public class IPv4FilterConverter : ConverterInfo
                 foreach (var network in availableNetworkList)
                 {
                     // Both the UI label and the device name are accepted, so values already in
-                    // device form also convert. "None" is not matched here, so a list holding only
-                    // "None" becomes an empty list.
+                    // device form also convert. "None" is kept as the explicit None entry.
                     switch (network)
                     {
                         case "Wired network":
@@ -295,6 +294,9 @@ public class IPv4FilterConverter : ConverterInfo
                         case "Wi-Fi Direct network":
                         case "Wi-Fi Direct":
                             newAvailableNetworkList.Add("Wi-Fi Direct");
+                            break;
+                        case "None":
+                            newAvailableNetworkList.Add("None");
                             break;
                     }
                 }

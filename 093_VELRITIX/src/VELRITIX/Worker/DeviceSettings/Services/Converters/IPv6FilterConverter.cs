@@ -285,8 +285,8 @@ public class IPv6FilterConverter : ConverterInfo
             {
                 foreach (var network in availableNetworkList)
                 {
-                    // UI labels and device names are both accepted. "None" is not matched, so a
-                    // list holding only "None" becomes an empty list.
+                    // UI labels and device names are both accepted. "None" is kept as the
+                    // explicit None entry.
                     switch (network)
                     {
                         case "Wired network":
@@ -300,6 +300,9 @@ public class IPv6FilterConverter : ConverterInfo
                         case "Wi-Fi Direct network":
                         case "Wi-Fi Direct":
                             newAvailableNetworkList.Add("Wi-Fi Direct");
+                            break;
+                        case "None":
+                            newAvailableNetworkList.Add("None");
                             break;
                     }
                 }
