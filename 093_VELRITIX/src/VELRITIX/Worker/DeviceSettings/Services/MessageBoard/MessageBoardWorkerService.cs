@@ -181,7 +181,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.MessageBoard
                     subIndex++;
                     if (message.Priority - moveDown != subIndex)
                     {
-                        moveDown++;
+                        moveDown = message.Priority - subIndex;
                     }
 
                     message.Priority = message.Priority - moveDown;
