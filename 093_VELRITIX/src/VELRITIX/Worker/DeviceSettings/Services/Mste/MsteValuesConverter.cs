@@ -939,7 +939,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
                         DeserializeInputPaperSettings(element, values, id, deviceController);
                         break;
                     case 5501:
-                        string[] supportedWeights = deviceController.GetSupportedParameters(7009);
+                        string[] supportedWeights = deviceController?.GetSupportedParameters(7009);
                         DeserializeTupleGrid(element, values, DeviceSettingsGridId.MediaWeight, 5500, 5501, supportedWeights);
                         break;
                     case 5503:
@@ -1507,7 +1507,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
 
             byte spType = GetSupportedParameterType(propertyInfo, deviceController);
             var version = (TSLVesrion)GetPropertyValue(element);
-            string[] supported = deviceController.GetSupportedParameters(id);
+            string[] supported = deviceController?.GetSupportedParameters(id) ?? new[] { Tls10, Tls11, Tls12, Tls13 };
             var versions = new ArrayList();
             if (version.Ssl3 != null && version.Ssl3.Equals("On") && supported.Contains(Tls10))
             {
@@ -1538,7 +1538,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
 
             byte spType = GetSupportedParameterType(propertyInfo, deviceController);
             object mste = GetPropertyValue(element);
-            string[] supported = deviceController.GetSupportedParameters(id);
+            string[] supported = deviceController?.GetSupportedParameters(id) ?? new[] { BackupDeviceSettings, BackupNetworkSettings, BackupUserInformationBox, BackupCustomBox, BackupFaxBox, BackupAddressBook, BackupFaxRxData, BackupMediaCatalog, BackupJobAccountingUserAuth, BackupOtherDocuments };
 
             if (mste is ArrayList list)
             {
@@ -1612,7 +1612,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
 
             byte spType = GetSupportedParameterType(propertyInfo, deviceController);
             var protocol = (EncryptionProtocol)GetPropertyValue(element);
-            string[] supported = deviceController.GetSupportedParameters(id);
+            string[] supported = deviceController?.GetSupportedParameters(id) ?? new[] { Des, Aes, AesGcm, ArcFour, TripleDes, ChaCha20Poly1305 };
             var protocols = new ArrayList();
             if (protocol.Des != null && protocol.Des.Equals("On") && supported.Contains(Des))
             {
@@ -2299,7 +2299,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste
                     DeviceSettingsValues row = GetOrAddGridRow(rows, 5400, setting.CassetteType);
                     if (!string.IsNullOrEmpty(setting.MediaSize))
                     {
-                        _inputPaperGridConverter.OptionTypes = deviceController.GetSupportedParameters(60584);
+                        _inputPaperGridConverter.OptionTypes = deviceController?.GetSupportedParameters(60584);
                         row[5401] = _inputPaperGridConverter.ConvertMediaSize(setting.MediaSize, true);
                     }
                     if (!string.IsNullOrEmpty(setting.MediaType))
