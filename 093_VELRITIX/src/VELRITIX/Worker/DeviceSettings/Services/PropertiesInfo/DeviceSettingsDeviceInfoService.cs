@@ -162,9 +162,8 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo
                     default:
                         {
                             string model = device.BaseModelName ?? device.ModelName;
-                            // isFax is true when any device in the batch supports fax, not only
-                            // the current one.
-                            bool isFax = fullDeviceFilterInfoList?.Any(fullDevice => fullDevice != null && fullDevice.CapabilityParams?.IsSupportFax == true) ?? false;
+                            // isFax reflects only the current device's fax capability.
+                            bool isFax = deviceFilterInfo.CapabilityParams?.IsSupportFax == true;
 
                             var deviceInformation = new DeviceInformation(device.DeviceId, model,
                                                                           device.FaxFirmware1, device.FaxFirmware2,
