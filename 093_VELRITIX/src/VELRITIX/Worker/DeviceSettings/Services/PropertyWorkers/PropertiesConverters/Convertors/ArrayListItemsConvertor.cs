@@ -27,6 +27,11 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
 
             var arrayFromJson = JsonHelpers.CreateFromJsonString<ArrayList>(value.ToString());
 
+            if (arrayFromJson == null)
+            {
+                arrayFromJson = [value]; // if only one item selected in array
+            }
+
             var returnArray = new ArrayList();
 
             foreach (var nestedItem in arrayFromJson)
