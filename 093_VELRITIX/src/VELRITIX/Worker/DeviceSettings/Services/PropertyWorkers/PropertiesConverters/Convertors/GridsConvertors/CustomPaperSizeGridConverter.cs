@@ -54,6 +54,7 @@ public class CustomPaperSizeGridConverter
             else
             {
                 resValue.Add(new DeviceSettingsValues() { [propKey] = el is int integer ? integer : 0 });
+                elIndex++;
             }
 
         }
