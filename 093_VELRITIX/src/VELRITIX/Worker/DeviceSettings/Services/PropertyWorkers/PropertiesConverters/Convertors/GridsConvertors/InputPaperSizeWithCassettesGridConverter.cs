@@ -226,6 +226,10 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
             else
             {
                 var dataArray = valueToAdd as IEnumerable;
+                if (dataArray == null)
+                {
+                    return grid ?? new List<DeviceSettingsValues>();
+                }
                 object userValue = null;
                 foreach (var data in dataArray)
                 {
