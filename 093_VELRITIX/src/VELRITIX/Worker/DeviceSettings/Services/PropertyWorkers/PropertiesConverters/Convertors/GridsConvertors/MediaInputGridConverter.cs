@@ -93,7 +93,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
 
                 for (recordCount = 0; capabilitiesData != null && recordCount < capabilitiesData.Count; recordCount++)
                 {
-                    if (dataArray.Count > recordCount)
+                    if (dataArray != null && dataArray.Count > recordCount)
                     {
                         var userValue = (string)dataArray[recordCount];
                         var dmDefault = capabilitiesData[recordCount];
@@ -149,6 +149,11 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
             else
             {
                 var dataArray = valueToAdd as IEnumerable;
+                if (dataArray == null)
+                {
+                    return grid ?? new List<DeviceSettingsValues>();
+                }
+
                 object userValue = null;
                 foreach (var data in dataArray)
                 {
