@@ -61,7 +61,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
                     continue;
                 }
 
-                AppendResponse(result.Status, result.Settings, propertyResult, propertiesConverter, deviceAdvancedInfos, propertyValueMapper);
+                result.Status = AppendResponse(result.Status, result.Settings, propertyResult, propertiesConverter, deviceAdvancedInfos, propertyValueMapper);
             }
 
             return result;
@@ -83,7 +83,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
 
             DeviceSettingsValues singleSettingDto = new DeviceSettingsValues();
 
-            AppendResponse(result.Status, singleSettingDto, propertyResult, propertiesConverter, deviceAdvancedInfos, propertyValueMapper);
+            result.Status = AppendResponse(result.Status, singleSettingDto, propertyResult, propertiesConverter, deviceAdvancedInfos, propertyValueMapper);
 
             // The first property found for a grid creates that grid's list. Later properties of
             // the same grid append to it.
@@ -112,7 +112,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
             gridIdResult.Add(singleSettingDto);
         }
 
-        private void AppendResponse(
+        private OperationStatusInfo AppendResponse(
             OperationStatusInfo result,
             DeviceSettingsValues values,
             KeyValuePair<int, RequestResult> response,
@@ -134,7 +134,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
                         {
                             values[response.Key] = converter.GetValue(response.Key, propertyResponse);
 
-                            return;
+                            return result;
                         }
 
                         object? value = null;
@@ -168,7 +168,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
                         PropertyInfo propertyInfo = deviceAdvancedInfos[response.Key].PropertyInfo;
                         values[response.Key] = propertyValueMapper.ConvertPropertyValueToUi(response.Key, propertyInfo, value);
 
-                        return;
+                        return result;
                     }
                     else
                     {
@@ -196,6 +196,8 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
                 logger.Value.LogError("GetAdvancedSettings(). Can't get advanced property - {0}. Exception - {1}", response.Key, e);
                 result = OperationStatusInfo.Failure;
             }
+
+            return result;
         }
 
         /// <summary>
