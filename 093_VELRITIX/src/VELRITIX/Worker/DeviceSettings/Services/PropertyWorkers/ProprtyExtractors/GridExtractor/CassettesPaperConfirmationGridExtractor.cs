@@ -32,7 +32,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtract
             if (!paperConfResult.isError())
             {
                 var value = paperConfResult.getValue();
-                results.Add(new DeviceSettingsValues { {5425, ConvertToUi(5425, paperConfResult)} });
+                results.Add(new DeviceSettingsValues { {5425, ConvertToUi(5425, value)} });
             }
             return results;
         }
