@@ -548,7 +548,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
                 if (deviceSettingInfo.Constraints == null)
                 {
                     error = DeviceSettingError.NoError;
-                    return true;
+                    continue;
                 }
 
                 int valueInt;
@@ -557,13 +557,15 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
                     return false;
                 }
 
-                if (deviceSettingInfo.Constraints.Min.HasValue && valueInt < deviceSettingInfo.Constraints.Min)
+                double valueNumber = deviceSettingInfo.Constraints.Type == "decimals" && double.TryParse(value, out var parsedDecimal) ? parsedDecimal : valueInt;
+
+                if (deviceSettingInfo.Constraints.Min.HasValue && valueNumber < deviceSettingInfo.Constraints.Min)
                 {
                     error = DeviceSettingError.ValueLessThanMinimumAllowed;
                     return false;
                 }
 
-                if (deviceSettingInfo.Constraints.Max.HasValue && valueInt > deviceSettingInfo.Constraints.Max)
+                if (deviceSettingInfo.Constraints.Max.HasValue && valueNumber > deviceSettingInfo.Constraints.Max)
                 {
                     error = DeviceSettingError.ValueGreaterThanMaximumAllowed;
                     return false;
@@ -835,9 +837,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
         /// <summary>
         /// Takes the device-reported period from the grid result. 5030 reads Index[3] and 5092
         /// reads element [2] of the list at Index[1]. Any other id, or a 5092 whose Index[1] is not
-        /// a list, returns 0, not parsedValue. The code catches only IndexOutOfRangeException, so
-        /// if Index is a List, a short index throws ArgumentOutOfRangeException, which is not
-        /// caught.
+        /// a list, returns 0, not parsedValue. A short index or list falls back to parsedValue.
         /// </summary>
         private int GetCorrectIntValue(int propertyID, RequestResult grids, int parsedValue)
         {
@@ -852,6 +852,10 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
                             correctedValue = (int)grids.Index[3];
                         }
                         catch (IndexOutOfRangeException)
+                        {
+                            correctedValue = parsedValue;
+                        }
+                        catch (ArgumentOutOfRangeException)
                         {
                             correctedValue = parsedValue;
                         }
@@ -872,6 +876,10 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
                             }
                         }
                         catch (IndexOutOfRangeException)
+                        {
+                            correctedValue = parsedValue;
+                        }
+                        catch (ArgumentOutOfRangeException)
                         {
                             correctedValue = parsedValue;
                         }
@@ -1152,7 +1160,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
 
         /// <summary>
         /// Checks the text format for the constraint type. Only "uint" and "width-length" set
-        /// valueInt, and other types leave it at 0 for the range checks. Empty text passes for
+        /// valueInt, and other types leave it at 0. Empty text passes for
         /// email, server-name and IPv4. Unknown types pass.
         /// </summary>
         private bool TryParseValueWithType(string value, string type, out int valueInt, out DeviceSettingError error)
