@@ -106,25 +106,25 @@ namespace AuthenticationSettings
         /// Only backslash, slash and comma,
         /// 0x5C, 0x2F, 0x2C
         /// </summary>
-        private static readonly Regex backslashSlashCommaRegex = new Regex(@"^[\x5c\x2f\x2c]*$");
+        private static readonly Regex backslashSlashCommaRegex = new Regex(@"[\x5c\x2f\x2c]+");
 
         /// <summary>
         /// Only backslash, exclamation mark and comma,
         /// 0x5C, 0x21, 0x2C
         /// </summary>
-        private static readonly Regex backslashExclamationCommaRegex = new Regex(@"^[\x5c\x21\x2c]*$");
+        private static readonly Regex backslashExclamationCommaRegex = new Regex(@"[\x5c\x21\x2c]+");
 
         /// <summary>
         /// Only backslash and comma,
         /// 0x5C, 0x2C
         /// </summary>
-        private static readonly Regex backslashCommaRegex = new Regex(@"^[\x5c\x2c]*$");
+        private static readonly Regex backslashCommaRegex = new Regex(@"[\x5c\x2c]+");
 
         /// <summary>
         /// Only *, \, ;, ", less than, greater than, comma and ?,
         /// 0x2A, 0x5C, 0x3B, 0x22, 0x3C, 0x3E, 0x2C, 0x3F
         /// </summary>
-        private static readonly Regex reservedSymbolsRegex = new Regex(@"^[\x2a\x5c\x3b\x22\x3c\x3e\x2c\x3f]*$");
+        private static readonly Regex reservedSymbolsRegex = new Regex(@"[\x2a\x5c\x3b\x22\x3c\x3e\x2c\x3f]+");
 
         /// <summary>
         /// Alphanumeric symbols, hyphen, dot and colon,
@@ -405,8 +405,8 @@ namespace AuthenticationSettings
                     message = charsetNames[SubmitCategory.VariantHAlternate];
                     return message;
 
-                // The pattern is anchored, so this fails only when the whole value is made up of
-                // backslash, slash and comma. For example, "a\b" passes but "\/" fails.
+                // The pattern is searched for anywhere, so this fails as soon as the value contains
+                // a backslash, slash or comma. For example, "ab" passes but "a\b" fails.
                 case SubmitCategory.VariantI:
                     if (!backslashSlashCommaRegex.Match(value).Success)
                     {
@@ -415,8 +415,8 @@ namespace AuthenticationSettings
                     message = charsetNames[SubmitCategory.VariantI];
                     return message;
 
-                // Anchored like the case above, so only values built entirely from backslash,
-                // exclamation mark and comma are rejected.
+                // Searched for anywhere like the case above, so any value containing a backslash,
+                // exclamation mark or comma is rejected.
                 case SubmitCategory.VariantIAlternate:
                     if (!backslashExclamationCommaRegex.Match(value).Success)
                     {
@@ -425,7 +425,7 @@ namespace AuthenticationSettings
                     message = charsetNames[SubmitCategory.VariantIAlternate];
                     return message;
 
-                // Rejects only values made up of nothing but backslashes and commas.
+                // Rejects any value that contains a backslash or a comma.
                 case SubmitCategory.VariantJ:
                     if (!backslashCommaRegex.Match(value).Success)
                     {
@@ -434,8 +434,8 @@ namespace AuthenticationSettings
                     message = charsetNames[SubmitCategory.VariantJ];
                     return message;
 
-                // Rejects only values built entirely from the listed reserved symbols. A single
-                // letter anywhere in the value lets it pass.
+                // Rejects any value that contains one of the listed reserved symbols. Letters
+                // alongside them do not let it pass.
                 case SubmitCategory.VariantJAlternate:
                     if (!reservedSymbolsRegex.Match(value).Success)
                     {
