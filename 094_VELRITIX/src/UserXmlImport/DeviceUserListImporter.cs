@@ -195,6 +195,12 @@ namespace UserXmlImport
                                             }
                                         }
 
+                                        if (element == "UserGroupID")
+                                        {
+                                            if (int.TryParse(att, out int groupId)) current.UserGroupId = groupId;
+                                            break;
+                                        }
+
                                         current.GetType().GetProperty(element).SetValue(current, att, null);
                                         break;
                                     }

@@ -283,10 +283,15 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                                         value = string.Empty;
                                     }
                                 }
+                                if (name == "UserGroupID")
+                                {
+                                    if (int.TryParse(value, out int groupId)) user.UserGroupId = groupId;
+                                    continue;
+                                }
                                 // Sets the string property whose name matches the element's local
                                 // name, so every case label in this group must match a string
-                                // property on UserValueFull exactly, including case. "UserGroupID"
-                                // and "DeviceUserList" reach this line too, so a missing or
+                                // property on UserValueFull exactly, including case.
+                                // "DeviceUserList" reaches this line too, so a missing or
                                 // non-string property fails here, and only XmlException is caught.
                                 user.GetType().GetProperty(name).SetValue(user, value, null);
                                 continue;
