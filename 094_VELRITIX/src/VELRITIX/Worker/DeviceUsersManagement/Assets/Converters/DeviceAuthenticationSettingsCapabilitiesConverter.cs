@@ -177,17 +177,17 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Assets.Converters
             model.GuestAllowPermitStoringInBoxWithJobBox = capabilities.IsGuestAllowPermitStoringInboxWithJobBox;
             model.GuestAllowPermitStoringInMemory = capabilities.IsGuestAllowPermitStoringInMemory;
 
-            // This block writes into capabilities.NetworkUserPropertiesCapabilities, reading from
-            // the new model. If that property is null, a NullReferenceException is thrown here.
-            capabilities.NetworkUserPropertiesCapabilities.ObtainNetworkUserProperty = model.AllowObtainNetworkUserProperty;
-            capabilities.NetworkUserPropertiesCapabilities.LDAPServerName = DataConstraintConverter.Convert(model.LdapServerName);
-            capabilities.NetworkUserPropertiesCapabilities.LDAPPortNumber = model.AllowLdapPortNumber;
-            capabilities.NetworkUserPropertiesCapabilities.SearchTimeout = model.AllowSearchTimeout;
-            capabilities.NetworkUserPropertiesCapabilities.LDAPEcryption = model.AllowLdapEncryption;
-            capabilities.NetworkUserPropertiesCapabilities.IsLdapAuthenticationTypeAllowed = model.AllowLdapAuthenticationType;
-            capabilities.NetworkUserPropertiesCapabilities.Name1 = DataConstraintConverter.Convert(model.Name1Name);
-            capabilities.NetworkUserPropertiesCapabilities.Name2 = DataConstraintConverter.Convert(model.Name2Name);
-            capabilities.NetworkUserPropertiesCapabilities.EmailAddress = DataConstraintConverter.Convert(model.EmailName);
+            // This block reads from capabilities.NetworkUserPropertiesCapabilities into the new
+            // model. If that property is null, a NullReferenceException is thrown here.
+            model.AllowObtainNetworkUserProperty = capabilities.NetworkUserPropertiesCapabilities.ObtainNetworkUserProperty;
+            model.LdapServerName = DataConstraintConverter.Convert(capabilities.NetworkUserPropertiesCapabilities.LDAPServerName);
+            model.AllowLdapPortNumber = capabilities.NetworkUserPropertiesCapabilities.LDAPPortNumber;
+            model.AllowSearchTimeout = capabilities.NetworkUserPropertiesCapabilities.SearchTimeout;
+            model.AllowLdapEncryption = capabilities.NetworkUserPropertiesCapabilities.LDAPEcryption;
+            model.AllowLdapAuthenticationType = capabilities.NetworkUserPropertiesCapabilities.IsLdapAuthenticationTypeAllowed;
+            model.Name1Name = DataConstraintConverter.Convert(capabilities.NetworkUserPropertiesCapabilities.Name1);
+            model.Name2Name = DataConstraintConverter.Convert(capabilities.NetworkUserPropertiesCapabilities.Name2);
+            model.EmailName = DataConstraintConverter.Convert(capabilities.NetworkUserPropertiesCapabilities.EmailAddress);
 
             return model;
         }
