@@ -70,6 +70,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement
             catch (Exception e)
             {
                 this._logger.LogError($"GetNetworkGroups() has failed. Exception: {e}");
+                throw;
             }
             finally
             {
