@@ -94,7 +94,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services
                 {
                     values.EditValues = new List<SimpleLoginValue>();
                     var currentKeys = controller.GetSimpleLoginList(null);
-                    if (currentKeys != null)
+                    if (currentKeys != null && values.AddValues != null)
                     {
                         foreach (SimpleLoginValue currKey in currentKeys)
                         {
