@@ -501,7 +501,7 @@ namespace VELRITIX.Service.DeviceUsers.Controllers
             // caller's locale.
             var exportUsersParams = new ExportUsersParams
             {
-                UserIds = userIds.UserIds,
+                UserIds = userIds?.UserIds,
                 Language = GetLanguageFromRequest()
             };
 

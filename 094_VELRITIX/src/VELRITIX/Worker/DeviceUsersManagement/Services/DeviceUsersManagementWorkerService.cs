@@ -905,7 +905,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services
                 usersValue.ForEach(TranslateDependentSettingsLabelsToLoginMenu);
             }
 
-            var usersExporter = new UsersExporter(modelInfo, isFaxInstalled, request.Language);
+            var usersExporter = new UsersExporter(modelInfo, isFaxInstalled, request is null ? default : request.Language);
             var value = usersExporter.Export(usersValue);
 
             StoreFileResult storedFileResult;
