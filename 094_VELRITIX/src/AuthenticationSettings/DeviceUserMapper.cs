@@ -184,7 +184,7 @@ namespace AuthenticationSettings
                 }
             }
 
-            if (deviceUserValue.UserDefaultLanguageSetting != null)
+            if (deviceUserValue.UserDefaultSystemUserSetting != null)
             {
                 if (deviceUser.UserDefaultSystemUserSetting == systemSettingString)
                 {

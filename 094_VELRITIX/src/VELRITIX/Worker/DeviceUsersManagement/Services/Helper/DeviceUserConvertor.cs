@@ -166,7 +166,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.Helper
                 }
             }
             
-            if (userModel.UserDefaultLanguageSetting != null)
+            if (userModel.UserDefaultSystemUserSetting != null)
             {
                 if (user.UserDefaultSystemUserSetting == SYSTEM)
                 {
