@@ -98,8 +98,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
 
         /// <summary>
         /// Transposes the sample rows so each yielded list is one column; for 3 rows of 4 cells it
-        /// yields 4 lists of 3 values. Assumes every row is at least as long as the first, or
-        /// indexing throws.
+        /// yields 4 lists of 3 values. A row shorter than the first gives empty cells.
         /// </summary>
         private static IEnumerable<List<string>> FormatWithQuotes(List<List<string>> content)
         {
@@ -108,7 +107,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 var columns = new List<string>() { $"{content[0][j]}" };
                 for (var i = 1; i < content.Count; i++)
                 {
-                    columns.Add($"{content[i][j]}");
+                    columns.Add(j < content[i].Count ? $"{content[i][j]}" : string.Empty);
                 }
                 yield return columns;
             }
@@ -153,8 +152,12 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 foreach (var item in map)
                 {
                     var fieldName = converter.GetColumnName((DeviceUserCsvColumnType)item.Key);
-                    // A row shorter than the largest mapped index throws here instead of being
-                    // skipped.
+                    // A row shorter than the largest mapped index is skipped.
+                    if (item.Value >= parsedLines[i].Count)
+                    {
+                        isValidLine = false;
+                        break;
+                    }
                     var value = parsedLines[i][item.Value];
                     var formattedValue = value;
                     if (requiredColumn.ContainsKey((DeviceUserCsvColumnType)item.Key)
