@@ -120,7 +120,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
             {
                 userset.Length = 126;
             }
-            if (UserModel.ModelType == "WC2")
+            if (UserModel.ModelType == "WC3")
             {
                 userset.Length = 128;
             }
