@@ -83,7 +83,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                     string stringValue;
                     if (bool.TryParse(valueAttributeNode.Value, out bool boolValue))
                     {
-                        stringValue = boolValue ? onValue : falseValue;
+                        stringValue = boolValue ? onValue : offValue;
                     }
                     else
                     {
