@@ -449,8 +449,8 @@ namespace VELRITIX.Worker.Device.Services
                 DeviceHistory = GetFullHistory(tonersLevelsHistory, countersHistory, tonerColor)
             };
 
-            // This blocks on the async post. The result can be null, and the caller reads its
-            // fields without a check, so a null response throws there.
+            // This blocks on the async post. The result can be null; the caller then leaves that
+            // color's fields unset.
             var result = PostHelper.PostRequestWithStringResponse<FullInput, PredictionOutput>(serviceUrls, input).Result;
 
             if (result == null)
@@ -495,82 +495,106 @@ namespace VELRITIX.Worker.Device.Services
             if (toners.Black != null && toners.Black >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.BLACK, serviceurl);
-                toners.BlackExchangePredictedDate = prediction.DateOfEmpty;
-                toners.BlackExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.BlackDateOfLow = prediction.DateOfLow;
-                toners.BlackPagesToEmpty = prediction.PagesToEmpty;
-                toners.BlackTonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.BlackExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.BlackExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.BlackDateOfLow = prediction.DateOfLow;
+                    toners.BlackPagesToEmpty = prediction.PagesToEmpty;
+                    toners.BlackTonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Black2 != null && toners.Black2 >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.BLACK2, serviceurl);
-                toners.Black2ExchangePredictedDate = prediction.DateOfEmpty;
-                toners.Black2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.Black2DateOfLow = prediction.DateOfLow;
-                toners.Black2PagesToEmpty = prediction.PagesToEmpty;
-                toners.Black2TonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.Black2ExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.Black2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.Black2DateOfLow = prediction.DateOfLow;
+                    toners.Black2PagesToEmpty = prediction.PagesToEmpty;
+                    toners.Black2TonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
 
             if (toners.Magenta != null && toners.Magenta >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.MAGENTA, serviceurl);
-                toners.MagentaExchangePredictedDate = prediction.DateOfEmpty;
-                toners.MagentaExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.MagentaDateOfLow = prediction.DateOfLow;
-                toners.MagentaPagesToEmpty = prediction.PagesToEmpty;
-                toners.MagentaTonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.MagentaExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.MagentaExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.MagentaDateOfLow = prediction.DateOfLow;
+                    toners.MagentaPagesToEmpty = prediction.PagesToEmpty;
+                    toners.MagentaTonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Magenta2 != null && toners.Magenta2 >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.MAGENTA2, serviceurl);
-                toners.Magenta2ExchangePredictedDate = prediction.DateOfEmpty;
-                toners.Magenta2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.Magenta2DateOfLow = prediction.DateOfLow;
-                toners.Magenta2PagesToEmpty = prediction.PagesToEmpty;
-                toners.Magenta2TonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.Magenta2ExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.Magenta2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.Magenta2DateOfLow = prediction.DateOfLow;
+                    toners.Magenta2PagesToEmpty = prediction.PagesToEmpty;
+                    toners.Magenta2TonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Cyan != null && toners.Cyan >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.CYAN, serviceurl);
-                toners.CyanExchangePredictedDate = prediction.DateOfEmpty;
-                toners.CyanExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.CyanDateOfLow = prediction.DateOfLow;
-                toners.CyanPagesToEmpty = prediction.PagesToEmpty;
-                toners.CyanTonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.CyanExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.CyanExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.CyanDateOfLow = prediction.DateOfLow;
+                    toners.CyanPagesToEmpty = prediction.PagesToEmpty;
+                    toners.CyanTonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Cyan2 != null && toners.Cyan2 >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.CYAN2, serviceurl);
-                toners.Cyan2ExchangePredictedDate = prediction.DateOfEmpty;
-                toners.Cyan2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.Cyan2DateOfLow = prediction.DateOfLow;
-                toners.Cyan2PagesToEmpty = prediction.PagesToEmpty;
-                toners.Cyan2TonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.Cyan2ExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.Cyan2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.Cyan2DateOfLow = prediction.DateOfLow;
+                    toners.Cyan2PagesToEmpty = prediction.PagesToEmpty;
+                    toners.Cyan2TonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Yellow != null && toners.Yellow >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory, TonerColor.YELLOW, serviceurl);
-                toners.YellowExchangePredictedDate = prediction.DateOfEmpty;
-                toners.YellowExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.YellowDateOfLow = prediction.DateOfLow;
-                toners.YellowPagesToEmpty = prediction.PagesToEmpty;
-                toners.YellowTonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.YellowExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.YellowExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.YellowDateOfLow = prediction.DateOfLow;
+                    toners.YellowPagesToEmpty = prediction.PagesToEmpty;
+                    toners.YellowTonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Yellow2 != null && toners.Yellow2 >= 0)
             {
                 var prediction = GetTonerReplacementDayRemaining(tonersLevelsHistory, countersHistory,TonerColor.YELLOW2, serviceurl);
-                toners.Yellow2ExchangePredictedDate = prediction.DateOfEmpty;
-                toners.Yellow2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
-                toners.Yellow2DateOfLow = prediction.DateOfLow;
-                toners.Yellow2PagesToEmpty = prediction.PagesToEmpty;
-                toners.Yellow2TonerLastChange = prediction.LastTonerReplacementDate;
+                if (prediction != null)
+                {
+                    toners.Yellow2ExchangePredictedDate = prediction.DateOfEmpty;
+                    toners.Yellow2ExchangePredictedDay = GetOldDate(prediction.DateOfEmpty);
+                    toners.Yellow2DateOfLow = prediction.DateOfLow;
+                    toners.Yellow2PagesToEmpty = prediction.PagesToEmpty;
+                    toners.Yellow2TonerLastChange = prediction.LastTonerReplacementDate;
+                }
             }
 
         }

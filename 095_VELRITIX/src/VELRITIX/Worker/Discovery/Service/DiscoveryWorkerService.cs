@@ -739,98 +739,122 @@ namespace VELRITIX.Worker.Discovery.Service
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Black, requestUrl);
 
-                toners.BlackExchangePredictedDate = output.DateOfEmpty;
-                // The flag is set even when the service returns no DateOfEmpty; the predicted day
-                // is then null.
-                toners.BlackExchangePredictedDateFlag = true;
-                toners.BlackExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.BlackDateOfLow = output.DateOfLow;
-                toners.BlackPagesToEmpty = output.PagesToEmpty;
-                toners.BlackTonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.BlackExchangePredictedDate = output.DateOfEmpty;
+                    // The flag is set even when the service returns no DateOfEmpty; the predicted day
+                    // is then null.
+                    toners.BlackExchangePredictedDateFlag = true;
+                    toners.BlackExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.BlackDateOfLow = output.DateOfLow;
+                    toners.BlackPagesToEmpty = output.PagesToEmpty;
+                    toners.BlackTonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Black2 != null && toners.Black2 >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Black2, requestUrl);
 
-                toners.Black2ExchangePredictedDate = output.DateOfEmpty;
-                toners.Black2ExchangePredictedDateFlag = true;
-                toners.Black2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.Black2DateOfLow = output.DateOfLow;
-                toners.Black2PagesToEmpty = output.PagesToEmpty;
-                toners.Black2TonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.Black2ExchangePredictedDate = output.DateOfEmpty;
+                    toners.Black2ExchangePredictedDateFlag = true;
+                    toners.Black2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.Black2DateOfLow = output.DateOfLow;
+                    toners.Black2PagesToEmpty = output.PagesToEmpty;
+                    toners.Black2TonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Magenta != null && toners.Magenta >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Magenta, requestUrl);
 
-                toners.MagentaExchangePredictedDate = output.DateOfEmpty;
-                toners.MagentaExchangePredictedDateFlag = true;
-                toners.MagentaExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.MagentaDateOfLow = output.DateOfLow;
-                toners.MagentaPagesToEmpty = output.PagesToEmpty;
-                toners.MagentaTonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.MagentaExchangePredictedDate = output.DateOfEmpty;
+                    toners.MagentaExchangePredictedDateFlag = true;
+                    toners.MagentaExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.MagentaDateOfLow = output.DateOfLow;
+                    toners.MagentaPagesToEmpty = output.PagesToEmpty;
+                    toners.MagentaTonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Magenta2 != null && toners.Magenta2 >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Magenta2, requestUrl);
 
-                toners.Magenta2ExchangePredictedDate = output.DateOfEmpty;
-                toners.Magenta2ExchangePredictedDateFlag = true;
-                toners.Magenta2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.Magenta2DateOfLow = output.DateOfLow;
-                toners.Magenta2PagesToEmpty = output.PagesToEmpty;
-                toners.Magenta2TonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.Magenta2ExchangePredictedDate = output.DateOfEmpty;
+                    toners.Magenta2ExchangePredictedDateFlag = true;
+                    toners.Magenta2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.Magenta2DateOfLow = output.DateOfLow;
+                    toners.Magenta2PagesToEmpty = output.PagesToEmpty;
+                    toners.Magenta2TonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Cyan != null && toners.Cyan >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Cyan, requestUrl);
 
-                toners.CyanExchangePredictedDate = output.DateOfEmpty;
-                toners.CyanExchangePredictedDateFlag = true;
-                toners.CyanExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.CyanDateOfLow = output.DateOfLow;
-                toners.CyanPagesToEmpty = output.PagesToEmpty;
-                toners.CyanTonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.CyanExchangePredictedDate = output.DateOfEmpty;
+                    toners.CyanExchangePredictedDateFlag = true;
+                    toners.CyanExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.CyanDateOfLow = output.DateOfLow;
+                    toners.CyanPagesToEmpty = output.PagesToEmpty;
+                    toners.CyanTonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Cyan2 != null && toners.Cyan2 >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Cyan2, requestUrl);
 
-                toners.Cyan2ExchangePredictedDate = output.DateOfEmpty;
-                toners.Cyan2ExchangePredictedDateFlag = true;
-                toners.Cyan2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.Cyan2DateOfLow = output.DateOfLow;
-                toners.Cyan2PagesToEmpty = output.PagesToEmpty;
-                toners.Cyan2TonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.Cyan2ExchangePredictedDate = output.DateOfEmpty;
+                    toners.Cyan2ExchangePredictedDateFlag = true;
+                    toners.Cyan2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.Cyan2DateOfLow = output.DateOfLow;
+                    toners.Cyan2PagesToEmpty = output.PagesToEmpty;
+                    toners.Cyan2TonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Yellow != null && toners.Yellow >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Yellow, requestUrl);
 
-                toners.YellowExchangePredictedDate = output.DateOfEmpty;
-                toners.YellowExchangePredictedDateFlag = true;
-                toners.YellowExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.YellowDateOfLow = output.DateOfLow;
-                toners.YellowPagesToEmpty = output.PagesToEmpty;
-                toners.YellowTonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.YellowExchangePredictedDate = output.DateOfEmpty;
+                    toners.YellowExchangePredictedDateFlag = true;
+                    toners.YellowExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.YellowDateOfLow = output.DateOfLow;
+                    toners.YellowPagesToEmpty = output.PagesToEmpty;
+                    toners.YellowTonerLastChange = output.LastTonerReplacementDate;
+                }
             }
 
             if (toners.Yellow2 != null && toners.Yellow2 >= 0)
             {
                 var output = GetTonerReplacementPredictionPO(tonersHistory, countersHistory, TonerColor.Yellow2, requestUrl);
 
-                toners.Yellow2ExchangePredictedDate = output.DateOfEmpty;
-                toners.Yellow2ExchangePredictedDateFlag = true;
-                toners.Yellow2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
-                toners.Yellow2DateOfLow = output.DateOfLow;
-                toners.Yellow2PagesToEmpty = output.PagesToEmpty;
-                toners.Yellow2TonerLastChange = output.LastTonerReplacementDate;
+                if (output != null)
+                {
+                    toners.Yellow2ExchangePredictedDate = output.DateOfEmpty;
+                    toners.Yellow2ExchangePredictedDateFlag = true;
+                    toners.Yellow2ExchangePredictedDay = GetRemainingDaysFromDateTime(output.DateOfEmpty);
+                    toners.Yellow2DateOfLow = output.DateOfLow;
+                    toners.Yellow2PagesToEmpty = output.PagesToEmpty;
+                    toners.Yellow2TonerLastChange = output.LastTonerReplacementDate;
+                }
             }
             predictionService = null;
             tonersHistory.Clear();
