@@ -286,7 +286,7 @@ internal class DocumentBoxSubmitWorker : DocumentBoxHandler
             box.BoxOwner,
             box.BoxPermission,
             box.BoxPassword,
-            isNewPassword ? ChangePasswordFlg.NoChange : ChangePasswordFlg.Change,
+            isNewPassword ? ChangePasswordFlg.Change : ChangePasswordFlg.NoChange,
             box.BoxFileDeletion,
             box.BoxCapacity,
             box.OverWrite,
