@@ -264,9 +264,10 @@ internal class ApplyLockedBoxesOperation : DocumentBoxOperationBase
                         };
                         break;
                     // A stamp box in the list ends the whole operation as completed at once,
-                    // without saving any boxes read before it.
+                    // after saving the boxes read before it.
                     case BoxType.StampBox:
                         {
+                            documentBoxData.UpdateBoxes(DeviceId, boxes);
                             ReportProgress(OperationProgressState.OP_COMPLETED);
                             return new OperationExecutionResult
                             {
