@@ -180,7 +180,8 @@ internal class DocumentBoxOperationBase : DocumentBoxHandler
 
     /// <summary>
     /// Reads one box from the device, logging in again after an authentication failure, up to three
-    /// attempts; other deserialisation errors are rethrown.
+    /// attempts, after which the last failure is rethrown; other deserialisation errors are
+    /// rethrown.
     /// </summary>
     protected DocumentBox GetBox(BoxKind type, int number, string password, bool isPasswordRequired, bool withFilesNumber)
     {
@@ -211,9 +212,12 @@ internal class DocumentBoxOperationBase : DocumentBoxHandler
                 if (IsAuthFailure(e.Xml))
                 {
                     boxController.login(((DeviceConnectionParams)DeviceParams).LoginUserName, ((DeviceConnectionParams)DeviceParams).LoginPassword, false);
-                    // Only authentication failures use up an attempt; after the third, null is
-                    // returned instead of throwing.
+                    // Only authentication failures use up an attempt; the third is rethrown.
                     retryCount--;
+                    if (retryCount == 0)
+                    {
+                        throw;
+                    }
                 }
                 else
                 {
@@ -285,8 +289,6 @@ internal class ApplyLockedBoxesOperation : DocumentBoxOperationBase
                         break;
                 }
 
-                // GetBox may return null after repeated authentication failures, and that null is
-                // added as is.
                 boxes.Add(convertedModel);
             }
 

@@ -166,7 +166,7 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
 
         /// <summary>
         /// Retries on authentication failure by logging in again, for at most 3 attempts. If every
-        /// attempt fails authentication, the loop ends and null is returned instead of throwing.
+        /// attempt fails authentication, the last deserialization exception is rethrown.
         /// Other deserialization faults are rethrown.
         /// </summary>
         protected Utility.DomainModel.DocumentBox.DocumentBox GetBoxDetails(BoxKind type, int number, string password, bool isSubAddressSupported, bool isFilesNumberRequired)
@@ -192,6 +192,10 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
                     {
                         Controller.login(Device.LoginUserName, Device.LoginPassword, false);
                         retryCount--;
+                        if (retryCount == 0)
+                        {
+                            throw;
+                        }
 
                         // Here continue jumps to the while condition, so the retry count is
                         // checked before the next attempt.
