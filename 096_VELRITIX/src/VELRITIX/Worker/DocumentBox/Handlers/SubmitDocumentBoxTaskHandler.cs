@@ -341,6 +341,7 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
             }
 
             var allRemoveBoxes = new List<BoxValue>();
+            var callStatus = operationStatus;
             // This is read once for the whole batch and used to map every device box kind back to
             // a BoxType.
             var subAddressModeSupported = IsSubAddressSupported();
@@ -348,7 +349,8 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
             {
                 foreach (var info in result.RemoveInfo)
                 {
-                    // A code not listed here leaves operationStatus unchanged.
+                    operationStatus = OperationStatusInfo.StatusOk;
+                    // A code not listed here leaves operationStatus at StatusOk.
                     switch (info.RemoveResult)
                     {
                         case "36":
@@ -389,15 +391,16 @@ namespace VELRITIX.Worker.DocumentBox.Handlers
                 }
             }
 
-            // These are the requested boxes that the device did not report in RemoveInfo.
+            // These are the requested boxes that the device did not report in RemoveInfo (it
+            // reports only the boxes it did not remove); they share the outcome of the call.
             var failBoxNumbers = container.Boxes.Except(allRemoveBoxes);
             foreach (var failBox in failBoxNumbers)
             {
                 output.Add(new SubOperationDetailedJSONResult
                 {
-                    Reason = OperationStatusInfo.StatusOk,
+                    Reason = callStatus,
                     Type = SubOperationType.ItemRemove,
-                    Result = OperationStatus.Ok,
+                    Result = callStatus == OperationStatusInfo.StatusOk ? OperationStatus.Ok : OperationStatus.Error,
                     Name = Enum.GetName(typeof(BoxType), ModelConverter.GetBoxType(failBox.BoxType, subAddressModeSupported)),
                     Value = failBox.BoxName
                 });
