@@ -81,7 +81,7 @@ internal class ColumnTotal<T0, T1> : IColumnRenderer
                 dynamic currentRecordValue = Selector(item);
                 // A failing item is logged and skipped, so the total covers only items that could
                 // be added.
-                totalValue += currentRecordValue;
+                totalValue = totalValue == null ? currentRecordValue : totalValue + currentRecordValue;
             }
             catch (Exception ex)
             {
