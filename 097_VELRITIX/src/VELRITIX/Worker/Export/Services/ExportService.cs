@@ -351,10 +351,10 @@ public sealed class ExportService : WorkerServiceExtension, IExportService
         catch (Exception ex)
         {
             _log.LogError($"SendEmail() failed. Exception: {ex}");
+            return OperationStatusInfo.CannotBePerformed;
         }
 
-        // Ok is returned for every non-null template, including when sending failed; such failures
-        // are only logged above.
+        // Ok is returned for every non-null template once the email has been sent.
         return OperationStatusInfo.Ok;
     }
 
