@@ -473,10 +473,10 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
                 status = FirmwareComparisonStatus.Error;
                 log.LogError(exc, $"Device {LogProtector.Hash(firmwareUpgradeModel.DeviceId)} firmware validation failed. Status: {status}");
             }
-            // Every path that doesn't return inside the try ends here with NoError, whatever
-            // status was recorded. That includes an unsupported model, a brand that doesn't match,
-            // and a caught exception.
-            return OperationStatusInfo.NoError;
+            // Every path that doesn't return inside the try ends here as InvalidDeviceData. That
+            // includes an unsupported model, a brand that doesn't match, and a caught exception.
+            log.LogDebug($"Device {LogProtector.Hash(firmwareUpgradeModel.DeviceId)} firmware validation failed. Status: {status}");
+            return OperationStatusInfo.InvalidDeviceData;
 
         }
 
