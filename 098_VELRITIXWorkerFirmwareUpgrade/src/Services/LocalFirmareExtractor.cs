@@ -146,8 +146,11 @@ namespace VELRITIX.Worker.FirmwareUpgrade.Services
                 using (var fileStream = File.Create(filePath, (int)package.Length))
                 {
                     var bytes = new byte[package.Length];
-                    package.Read(bytes, 0, (int)bytes.Length);
-                    fileStream.Write(bytes, 0, bytes.Length);
+                    var read = 0;
+                    int count;
+                    while (read < bytes.Length && (count = package.Read(bytes, read, bytes.Length - read)) > 0)
+                        read += count;
+                    fileStream.Write(bytes, 0, read);
                 }
 
                 return directory;
