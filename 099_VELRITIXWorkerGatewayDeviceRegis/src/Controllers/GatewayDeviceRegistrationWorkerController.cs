@@ -163,6 +163,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Controllers
             {
                 Status = operationStatus,
                 StatusInfo = operationStatusInfo,
+                IgnoreRetrySettings = ignoreRetrySettings,
                 OperationOutputResult = new OperationDetailedJSONResult
                 {
                     SubOperation = new[]
