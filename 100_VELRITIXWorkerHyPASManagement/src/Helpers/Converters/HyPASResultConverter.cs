@@ -263,9 +263,9 @@ namespace VELRITIX.Worker.HyPASManagement.Helpers.Converters
             foreach (var activate in activateApplicationInfos)
             {
                 var type = activate.LicenseType == HyPASLicenseType.COMPLETE ? SubOperationType.ACTIVATE_HYPAS_APPLICATION : SubOperationType.ACTIVATE_TRIALTIME_HYPAS_APPLICATION;
-                name = name ?? activate.ApplicationName;
-                value = value ?? activate.ApplicationVersion;
-                UpdateResultJsonModel(result, type, result.Status, result.StatusInfo, name, value);
+                var recordName = name ?? activate.ApplicationName;
+                var recordValue = value ?? activate.ApplicationVersion;
+                UpdateResultJsonModel(result, type, result.Status, result.StatusInfo, recordName, recordValue);
             }
         }
 
