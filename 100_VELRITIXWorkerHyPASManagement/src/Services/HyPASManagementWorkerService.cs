@@ -189,11 +189,9 @@ namespace VELRITIX.Worker.HyPASManagement.Services
 									_taskResultHelper.AppendSubOperation(result, subOperationType,
 										OperationExecutionStatus.Error, OperationStatusInfo.PermissionForDataUsageNotGranted,
 										package.ApplicationName, package.ApplicationVersion);
-									// An early return stops the whole loop. The remaining packages
-									// are neither installed nor reported, OperationOutputResult is
-									// left unset, and the finally block still adds this package's
-									// detail.
-									return result;
+									// Moves on to the next package. The finally block still adds
+									// this package's detail.
+									continue;
 								}
 
 								// On success, activationKey is the key issued by the license
@@ -206,7 +204,7 @@ namespace VELRITIX.Worker.HyPASManagement.Services
 									_taskResultHelper.AppendSubOperation(result, subOperationType, outputResult.Status,
 										outputResult.StatusInfo, package.ApplicationName,
 										package.ApplicationVersion);
-									return result;
+									continue;
 								}
 							}
 
