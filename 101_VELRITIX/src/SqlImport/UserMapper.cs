@@ -67,7 +67,7 @@ namespace SqlImport
             }
             else
             {
-                map.IsAdministrator = isAdministrator;
+                map.IsAdministrator = map.IsAdministrator || isAdministrator;
             }
         }
 
