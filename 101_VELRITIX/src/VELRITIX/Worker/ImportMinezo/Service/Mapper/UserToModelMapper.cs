@@ -77,7 +77,7 @@ internal class UserToModelMapper
             return;
         }
 
-        user.IsAdministrator = isAdmin;
+        user.IsAdministrator = user.IsAdministrator || isAdmin;
     }
 
     internal void SetUserRole(ParseInfo result, List<InsertModel> models)
