@@ -145,9 +145,8 @@ namespace VELRITIX.Worker.ImportMinezo.Service.SqlScanner
                     }
                     if (_currentChar == '\'' && PeekNext() == '\'')
                     {
-                        // A doubled quote is kept as two quotes in the value, not unescaped to
-                        // one.
-                        _stringBuilder.Append("''");
+                        // A doubled quote is unescaped to one quote in the value.
+                        _stringBuilder.Append('\'');
                         Next();
                         Next();
                         continue;
