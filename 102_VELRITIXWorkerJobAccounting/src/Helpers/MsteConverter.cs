@@ -540,9 +540,12 @@ namespace VELRITIX.Worker.JobAccounting.Helpers
 
     private static void AddValueToCsvBuilder<T>(StringBuilder csvOutput, T val)
     {
-      // Generic values are written as ToString() plus a comma, with no quoting or escaping. A null
-      // reference-type value throws here.
-      csvOutput.Append($"{val.ToString()},");
+      // Generic values are written as ToString() plus a comma. Values containing a comma, quote or
+      // line break are quoted, with inner quotes doubled. A null reference-type value throws here.
+      var text = val.ToString();
+      if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+        text = "\"" + text.Replace("\"", "\"\"") + "\"";
+      csvOutput.Append($"{text},");
     }
 
     private static void AddValueToCsvBuilder(StringBuilder csvOutput, string val, string val1)
@@ -712,9 +715,9 @@ namespace VELRITIX.Worker.JobAccounting.Helpers
     private static void AddValueToXml<T>(StringBuilder xmlOuptut, T val)
     {
       xmlOuptut.Append("<Cell><Data ss:Type=\"String\">");
-      // Every cell is typed as String, numbers included. Only "&" is escaped. A null value throws
-      // on ToString.
-      xmlOuptut.Append(val.ToString().Replace("&", "&amp;"));
+      // Every cell is typed as String, numbers included. "&", "<" and ">" are escaped. A null value
+      // throws on ToString.
+      xmlOuptut.Append(val.ToString().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
       xmlOuptut.Append("</Data></Cell>\n");
     }
 
