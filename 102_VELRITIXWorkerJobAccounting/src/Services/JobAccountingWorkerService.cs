@@ -104,6 +104,8 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
             actionUnlock.Wait();
             actionExec.Wait();
 
+            controller.LockSecurity();
+
             // A missing model means the device cannot be classified, which is reported as
             // unsupported. This check comes before the values check, so a device that returns
             // neither is reported as DeviceUnsupported rather than UnkownError.
@@ -266,6 +268,8 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
 
             actionUnlock.Wait();
             actionExec.Wait();
+
+            controller.LockSecurity();
 
             if (accountModel is null)
             {
@@ -819,9 +823,15 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
             {
                 if (controller.UnlockSecurity())
                 {
-                    controller.ResetAllAccountCounters();
-                    // The relock here runs only after a successful unlock and reset.
-                    controller.LockSecurity();
+                    try
+                    {
+                        controller.ResetAllAccountCounters();
+                    }
+                    finally
+                    {
+                        // The relock here runs only after a successful unlock.
+                        controller.LockSecurity();
+                    }
                 }
             });
 
@@ -853,23 +863,28 @@ public class JobAccountingWorkerService : WorkerServiceExtension, IJobAccounting
                     // Only accounts present both in the request and in the database list for this
                     // device are reset. A requested id that is not stored for the device is
                     // ignored. An id that appears twice in the database list is reset twice.
-                    var deviceAccounts = this.jobAccounting.Value.GetDeviceAccountsList(deviceId);
-
-                    // Filter the selected accounts
-                    foreach (var account in values.DeviceValues)
+                    try
                     {
-                        foreach (var a in deviceAccounts)
+                        var deviceAccounts = this.jobAccounting.Value.GetDeviceAccountsList(deviceId);
+
+                        // Filter the selected accounts
+                        foreach (var account in values.DeviceValues)
                         {
-                            if (a.AccountId == account.AccountID)
+                            foreach (var a in deviceAccounts)
                             {
-                                controller.ResetAccountCounter(account);
+                                if (a.AccountId == account.AccountID)
+                                {
+                                    controller.ResetAccountCounter(account);
+                                }
                             }
                         }
                     }
-
-                    // The relock runs only after every reset has succeeded. If a reset throws, the
-                    // exception propagates out of Wait to the catch below.
-                    controller.LockSecurity();
+                    finally
+                    {
+                        // The relock runs whether or not every reset succeeded. If a reset throws, the
+                        // exception propagates out of Wait to the catch below.
+                        controller.LockSecurity();
+                    }
                 }
             });
 
