@@ -20,7 +20,7 @@ namespace JobAdaptors
 {
     /// <summary>
     /// Cancels the selected jobs in one device job list. The list is locked for the duration of the
-    /// cancel and always unlocked afterwards.
+    /// cancel and always unlocked afterwards when this call took the lock.
     /// </summary>
     internal class CancelJobOperation : BaseAdaptor
     {
@@ -45,6 +45,7 @@ namespace JobAdaptors
                 if (Enum.IsDefined(typeof(JobController.JobListTypes), cancelJobRequest.JobType))
                 {
                     JobController.JobListTypes forcedJobListType = ((JobController.JobListTypes)cancelJobRequest.JobType);
+                    bool isTableLocked = false;
 
                     try
                     {
@@ -53,6 +54,7 @@ namespace JobAdaptors
                         {
                             if (jobController.LockTable(forcedJobListType))
                             {
+                                isTableLocked = true;
                                 List<int> indexes = new List<int>();
                                 if (jobController.GetRecordsCount(forcedJobListType) > 0)
                                 {
@@ -128,7 +130,8 @@ namespace JobAdaptors
                     }
                     finally
                     {
-                        jobController.UnlockTable(forcedJobListType);
+                        if (isTableLocked)
+                            jobController.UnlockTable(forcedJobListType);
                     }
                 }
 

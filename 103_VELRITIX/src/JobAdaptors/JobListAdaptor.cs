@@ -146,12 +146,13 @@ namespace JobAdaptors
             // This is set only on timeout and then keeps the finally block from calling
             // UnlockTable.
             bool valueIsNull = false;
+            bool locked = false;
 
             if (!tableLocked)
             {
                 try
                 {
-                    bool locked = jobController.LockTable(jobViewType);
+                    locked = jobController.LockTable(jobViewType);
 
                     if (locked)
                     {
@@ -220,7 +221,7 @@ namespace JobAdaptors
                 }
                 finally
                 {
-                    if (!valueIsNull)
+                    if (!valueIsNull && locked)
                     {
                         jobController.UnlockTable(jobViewType);
                     }
