@@ -98,7 +98,7 @@ namespace DeviceMediaCatalog
                             {
                                 Type = SubOperationType.ImportMediaGroup,
                                 Result = OperationStatus.Failed,
-                                Name = fileName.Substring(fileId.Length + 1)
+                                Name = fileId
                             });
                         }
                         else
