@@ -99,7 +99,7 @@ namespace DeviceMediaCatalog
                             {
                                 Type = SubOperationType.ImportSizeProfile,
                                 Result = OperationStatus.Failed,
-                                Name = fileName.Substring(fileId.Length + 1)
+                                Name = fileId
                             });
                         }
                         else
