@@ -20,7 +20,7 @@ namespace DeviceMediaCatalog
         private ILanguageLocalizer _languageLocalizer;
         PropertyInfo[] _properties;
 
-        private FormulaFormater<object> defaultColumnFormater = new FormulaFormater<object>(value => string.Empty, text => null);
+        private FormulaFormater<object> defaultColumnFormater = new FormulaFormater<object>(value => value == null ? string.Empty : value.ToString(), text => text);
         /// <summary>
         /// Filled once by Initialize in the constructor. GetColumnFormatters returns this same
         /// instance, so changes made by a caller are visible here.

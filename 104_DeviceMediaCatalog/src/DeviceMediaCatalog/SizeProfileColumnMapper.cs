@@ -20,11 +20,7 @@ namespace DeviceMediaCatalog
         private ILanguageLocalizer _languageLocalizer;
         PropertyInfo[] _properties;
 
-        /// <summary>
-        /// Export writes an empty string and import reads null for every column using this
-        /// formatter.
-        /// </summary>
-        private FormulaFormater<object> defaultColumnFormater = new FormulaFormater<object>(value => string.Empty, text => null);
+        private FormulaFormater<object> defaultColumnFormater = new FormulaFormater<object>(value => value == null ? string.Empty : value.ToString(), text => text);
         private IDictionary<string, IColumnFormater> columnFormaters = new Dictionary<string, IColumnFormater>();
 
         public SizeProfileColumnMapper(List<ExportSizeProfileModel> dataSource, ILanguageLocalizer languageLocalizer, PropertyInfo[] properties)
