@@ -82,7 +82,7 @@ public sealed class OptionalFunctionUtility
             case Reason.KeyNotFound:
                 return OperationStatusInfo.SocketTimeout;
             case Reason.Failed:
-                return OperationStatusInfo.Successfully;
+                return OperationStatusInfo.Failed;
             case Reason.KodiumConstraintFail:
                 return OperationStatusInfo.EnhancedWsdOverSslSocketProblem;
             case Reason.ScriptRunFail:
