@@ -241,10 +241,9 @@ namespace VELRITIX.Worker.OptionalFunctions.Services
 
                Util.AddSubOperation(operationResult, activationModel, operationStatus);
 
-               // Status is read from the whole operation, not this item. Once any earlier
-               // sub-operation has moved it away from Info, later successful kits are neither
-               // stored nor checked for restart.
-               if (operationResult.Status == OperationExecutionStatus.Info)
+               // Status is read from this item alone, so an earlier failed sub-operation does not
+               // keep later successful kits from being stored or checked for restart.
+               if (operationStatus == OperationStatusInfo.Successfully)
                {
                   if (LicenseUtils.IsLiceseKey(activationModel.KeyOrProductId))
                   {
