@@ -278,9 +278,9 @@ namespace VELRITIX.Worker.RemoteServicesSettings.Helpers
                     new XElement(ServerCertification,
                         new XAttribute(Value, settings.IsUseServerCertification.Value ? OnOffType.On : OnOffType.Off)));
             }
-            // The certificate sub-options are written only when certification is explicitly false;
-            // a true or null value leaves them out.
-            if (settings.IsUseServerCertification == false)
+            // The certificate sub-options are written only when certification is explicitly true;
+            // a false or null value leaves them out.
+            if (settings.IsUseServerCertification == true)
             { 
                 //Import from xml wants an integer count of ServerAutoCertification options.
                 if (settings.ServerAutoCertification != null)
