@@ -99,10 +99,10 @@ namespace VELRITIX.Worker.AddressBook.Controllers
             // created, because the controller is built from these adaptor params and the version
             // request talks to the live device.
             adaptorParams.AdaptorSoapParams = GetSoapParamsForFwVersionRequest(devParams.BaseModelName, adaptorParams.AdaptorSoapParams);
-            // Keeps only the last 7 characters of the firmware version; this throws if the version
-            // string is shorter than 7 characters, so it relies on the stored version always being
-            // at least that long.
-            adaptorParams.AdaptorSoapParams.VersionSystem = devParams.SystemFirmwareVersion.Substring(devParams.SystemFirmwareVersion.Length - 7);
+            // Keeps only the last 7 characters of the firmware version, or the whole value when it
+            // is shorter or missing.
+            var firmwareVersion = devParams.SystemFirmwareVersion;
+            adaptorParams.AdaptorSoapParams.VersionSystem = firmwareVersion?.Length > 7 ? firmwareVersion.Substring(firmwareVersion.Length - 7) : firmwareVersion;
 
             var lastStatusInfo = OperationStatusInfo.GENERAL_ERROR;
             IDeviceAddressBookController addressBookController = null;

@@ -819,10 +819,10 @@ namespace VELRITIX.Worker.Device.Services
                 {
                     var adapterParams = new AdaptorParams(deviceAdaptorParameters);
                     // The SOAP system version is the last seven characters of the firmware
-                    // version. Shorter strings throw; that is caught and logged, and the method
-                    // returns null.
+                    // version, or the whole value when it is shorter or missing.
+                    var firmwareVersion = deviceAdaptorParameters.SystemFirmwareVersion;
                     adapterParams.AdaptorSoapParams.VersionSystem =
-                        deviceAdaptorParameters.SystemFirmwareVersion.Substring(deviceAdaptorParameters.SystemFirmwareVersion.Length - 7);
+                        firmwareVersion?.Length > 7 ? firmwareVersion.Substring(firmwareVersion.Length - 7) : firmwareVersion;
 
                     var documentBoxController = DocumentBoxController.GetController(deviceAdaptorParameters.BaseModelName, adapterParams);
                     documentBoxController.login(deviceAdaptorParameters.LoginUserName, deviceAdaptorParameters.LoginPassword, false);

@@ -123,10 +123,11 @@ namespace VELRITIX.Worker.JobAccounting.Controllers
 
 			//---Soap?
 			adaptorParams.AdaptorSoapParams = GetSoapParams(devicAdaptortParams.BaseModelName, adaptorParams.AdaptorSoapParams);
-			// Takes the last 7 characters of the firmware version, so the version string must be
-			// at least 7 long. For example, "SYS-01.23.456" (13 chars) gives "123.456"... more
+			// Takes the last 7 characters of the firmware version, or the whole value when it is
+			// shorter or missing. For example, "SYS-01.23.456" (13 chars) gives "123.456"... more
 			// precisely "23.456" plus the preceding character, "1.23.456" minus its first char.
-			adaptorParams.AdaptorSoapParams.VersionSystem = devicAdaptortParams.SystemFirmwareVersion.Substring(devicAdaptortParams.SystemFirmwareVersion.Length - 7);
+			var firmwareVersion = devicAdaptortParams.SystemFirmwareVersion;
+			adaptorParams.AdaptorSoapParams.VersionSystem = firmwareVersion?.Length > 7 ? firmwareVersion.Substring(firmwareVersion.Length - 7) : firmwareVersion;
 
 			var operationResult = OperationStatusInfo.JobAccountingNotSupported;
 			IAccountController accountController = null;

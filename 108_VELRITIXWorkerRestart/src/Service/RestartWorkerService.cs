@@ -59,10 +59,13 @@ public class RestartWorkerService : WorkerServiceExtension, IRestartWorkerServic
         }
 
         AdaptorParams adaptorParams = new AdaptorParams(deviceParameter);
-        // Keeps the last seven characters of the firmware version. For example, a 12-character
-        // value yields characters 5 to 11.
+        // Keeps the last seven characters of the firmware version, or the whole value when it is
+        // shorter or missing. For example, a 12-character value yields characters 5 to 11.
+        var firmwareVersion = deviceParameter.SystemFirmwareVersion;
         adaptorParams.AdaptorSoapParams.VersionSystem =
-            deviceParameter.SystemFirmwareVersion.Substring(deviceParameter.SystemFirmwareVersion.Length - 7);
+            firmwareVersion != null && firmwareVersion.Length > 7
+                ? firmwareVersion.Substring(firmwareVersion.Length - 7)
+                : firmwareVersion;
 
         // The base model name takes priority, so a model that shares a base family uses that
         // family's feature list and controller.

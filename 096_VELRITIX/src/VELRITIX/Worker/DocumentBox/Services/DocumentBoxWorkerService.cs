@@ -64,9 +64,10 @@ public class DocumentBoxWorkerService : WorkerServiceExtension, IDocumentBoxWork
         DeviceAdaptorParams adaptorParams = GetAddaptorsParams(deviceId);
 
         AdaptorParams adapterParams = new AdaptorParams(adaptorParams);
-        // Keeps the last seven characters of the firmware version, so a version shorter than seven
-        // characters throws here.
-        adapterParams.AdaptorSoapParams.VersionSystem = adaptorParams.SystemFirmwareVersion.Substring(adaptorParams.SystemFirmwareVersion.Length - 7);
+        // Keeps the last seven characters of the firmware version, or the whole value when it is
+        // shorter or missing.
+        var firmwareVersion = adaptorParams.SystemFirmwareVersion;
+        adapterParams.AdaptorSoapParams.VersionSystem = firmwareVersion?.Length > 7 ? firmwareVersion.Substring(firmwareVersion.Length - 7) : firmwareVersion;
         IDeviceController deviceController = DeviceController.GetController(adaptorParams);
 
         // An unreachable device is marked NotConnected in storage before returning. This path does

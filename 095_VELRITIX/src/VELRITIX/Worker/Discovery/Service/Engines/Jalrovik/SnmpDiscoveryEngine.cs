@@ -685,10 +685,11 @@ namespace VELRITIX.Worker.Discovery.Service.Engines.Jalrovik
                 {
                     var deviceAdaptorParams = new DeviceAdaptorParams(extendedDevice.ConnParams);
                     var adaptorSoapParams = AdaptorParamsFactory.CreateAdaptorParams(extendedDevice.ConnParams, ipAddress);
-                    // Keeps the last 7 characters of the system firmware version. This throws for
-                    // shorter strings, and the catch below absorbs it.
-                    adaptorSoapParams.AdaptorSoapParams.VersionSystem = deviceAdaptorParams.SystemFirmwareVersion.Substring(
-                            deviceAdaptorParams.SystemFirmwareVersion.Length - 7);
+                    // Keeps the last 7 characters of the system firmware version, or the whole
+                    // value when it is shorter or missing.
+                    var firmwareVersion = deviceAdaptorParams.SystemFirmwareVersion;
+                    adaptorSoapParams.AdaptorSoapParams.VersionSystem = firmwareVersion?.Length > 7 ? firmwareVersion.Substring(
+                            firmwareVersion.Length - 7) : firmwareVersion;
                     var dbController = VELRITIX.AccessDevice.DocumentBoxController.DocumentBoxController.GetController(extendedDevice.BaseModelName, adaptorSoapParams);
                     dbController.login(deviceAdaptorParams.LoginUserName, deviceAdaptorParams.LoginPassword, false);
                     dbController.setServer(extendedDevice.BaseModelName, extendedDevice.IpAddress);
