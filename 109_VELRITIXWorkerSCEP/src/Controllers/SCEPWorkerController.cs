@@ -143,7 +143,7 @@ namespace VELRITIX.Worker.SCEP.Controllers
             }
             catch (Exception ex)
             {
-                if (ex is HttpRequestException)
+                if (ex is HttpRequestException || ex.InnerException is HttpRequestException)
                 {
                     // The connection-error system notification is sent only for this exception
                     // type. Other errors are only logged and audited.
@@ -183,7 +183,7 @@ namespace VELRITIX.Worker.SCEP.Controllers
 			}
 			catch (Exception ex)
 			{
-				if (ex is HttpRequestException)
+				if (ex is HttpRequestException || ex.InnerException is HttpRequestException)
 				{
 					_scepWorkerService.SendSystemNotification(NotificationSystemType.SCEPServerConnectionError,
 						"str_lbl_scep-connection", "str_lbl_scep-connection-fail");
