@@ -183,8 +183,7 @@ namespace VELRITIX.Worker.SCEP.Helpers
         }
 
         /// <summary>
-        /// A failed delete triggers a network restart, and the restart result replaces the delete
-        /// result. A failed delete followed by a successful restart therefore reports OK.
+        /// A failed delete triggers a network restart, and the delete result is still returned.
         /// </summary>
         private OperationStatusInfo DeleteCertificate(DeviceCertificateInstallationAreaType certificateSlot)
         {
@@ -197,7 +196,7 @@ namespace VELRITIX.Worker.SCEP.Helpers
 
             if (FalseStatus(deleteResult))
             {
-                return RestartDevice();
+                RestartDevice();
             }
 
             return deleteResult;
@@ -220,9 +219,11 @@ namespace VELRITIX.Worker.SCEP.Helpers
 
             if (FalseStatus(result))
             {
-                // As with delete, a failed import is reported as the restart's result, so OK means
-                // the restart succeeded, not that the import did.
-                return RestartDevice();
+                // As with delete, a failed import triggers a network restart, and the import
+                // result is still returned. A done import comes back as STATUS_OPERATION_OK: it is
+                // followed by the restart as well and reported as the restart's result.
+                var restartResult = RestartDevice();
+                return result == OperationStatusInfo.STATUS_OPERATION_OK ? restartResult : result;
             }
 
             return result;
