@@ -199,6 +199,7 @@ namespace MSTE.MultisetTemplateEditorUtilites.Gui.WizardSteps
 		private bool CheckSourceFile()
 		{
 			bool returnValue = true;
+			needsMapping = false;
 			if (!File.Exists(tbFilePath.Text))
 			{
 				// File.Exists is false for an empty path too, so a blank box also ends here.
