@@ -78,6 +78,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
         CompositeSettingsService css;
         string AddressBook = "AddressBook";
         private bool _fileSaveErrors;
+        private bool _lastSaveSucceeded;
 
         /// <summary>
         /// Returns a new list holding the keys of _copiersAndServices in dictionary order, so
@@ -580,6 +581,10 @@ namespace MSTE.MultisetTemplateEditorUtilites
                 if (dr == DialogResult.Yes)//选择保存时...
                 {
                     SaveCurrentToCurrentFile();//保存文件对应TemplateList...
+                    if (!_lastSaveSucceeded)
+                    {
+                        return DialogResult.Cancel;
+                    }
                 }
             }
             //Remove selected item
@@ -748,6 +753,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
 
         private void SaveCurrentToCurrentFile()
         {   
+            _lastSaveSucceeded = false;
             // A template without a path is saved through the Save As dialog.
             string relPath = GetCurrentFilePath();
             if (relPath == null)
@@ -854,6 +860,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
                 }
 
                 ((TemplateListDataSource)lbxTemplateList.SelectedItem).Header = Path.GetFileName(fileName);
+                _lastSaveSucceeded = true;
                 object selectedItem = lbxTemplateList.SelectedItem;
                 lbxTemplateList.DataSource = null; //Надо обнулить сначала !!!
                 lbxTemplateList.DataSource = dataSource;
