@@ -39,6 +39,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
             if (counter == 3)
                 this.display += "...";
             counter = 0;
+            allDeviceList.Clear();
             foreach (string device in splitArray)
             {
                 if (counter == 3)
