@@ -530,8 +530,11 @@ namespace MSTE.MultisetTemplateEditorUtilites
                 clbSettings.DisplayMember = "Display";
                 clbSettings.ValueMember = "Value";
                 // Checking the first item keeps the rule that one category is always checked. With
-                // no supported copier the list is empty and index 0 is out of range.
-                clbSettings.SetItemChecked(0, true);
+                // no supported copier the list is empty and nothing is checked.
+                if (supportedCopierList.Count > 0)
+                {
+                    clbSettings.SetItemChecked(0, true);
+                }
 
                 // Both controls bind the same list object, so they share one CurrencyManager from
                 // the form's BindingContext.
