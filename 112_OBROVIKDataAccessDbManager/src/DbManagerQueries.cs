@@ -143,7 +143,7 @@ namespace OBROVIK.DataAccess.DbManager
                               SELECT @path = [physical_name] FROM [sys].[master_files] WHERE [database_id] = DB_ID(@dbName) AND [type_desc] = 'ROWS';
                               SET @path = REVERSE(RIGHT(REVERSE(@path), (LEN(@path) - CHARINDEX('\', REVERSE(@path), 1)) + 1));
                               
-                              DECLARE @backupName VARCHAR(50); -- database backup name
+                              DECLARE @backupName SYSNAME; -- database backup name
                               SET @backupName = CONCAT(@dbName, '_corrupted_', REPLACE(REPLACE(REPLACE(CONVERT(varchar(20), GETDATE(), 120), ' ', ''), '-', ''), ':', ''));
                               
                               DECLARE @backupFullName VARCHAR(256); -- database backup file full name

@@ -131,7 +131,7 @@ namespace Buffers
                    "                              SELECT @path = [physical_name] FROM [sys].[master_files] WHERE [database_id] = DB_ID(@dbName) AND [type_desc] = 'ROWS';\r\n" +
                    "                              SET @path = REVERSE(RIGHT(REVERSE(@path), (LEN(@path) - CHARINDEX('\\', REVERSE(@path), 1)) + 1));\r\n" +
                    "                              \r\n" +
-                   "                              DECLARE @backupName VARCHAR(50); -- database backup name\r\n" +
+                   "                              DECLARE @backupName SYSNAME; -- database backup name\r\n" +
                    "                              SET @backupName = CONCAT(@dbName, '_corrupted_', REPLACE(REPLACE(REPLACE(CONVERT(varchar(20), GETDATE(), 120), ' ', ''), '-', ''), ':', ''));\r\n" +
                    "                              \r\n" +
                    "                              DECLARE @backupFullName VARCHAR(256); -- database backup file full name\r\n" +
