@@ -340,9 +340,8 @@ namespace OBROVIK.DataAccess.DbManager
             }
             catch (Exception ex)
             {
-                // The outer exception is dropped and only its inner exception is kept as the
-                // cause.
-                throw new SqlStatementException("Bad SQL statement", currentStatementText, ex.InnerException);
+                // The caught exception is kept as the cause.
+                throw new SqlStatementException("Bad SQL statement", currentStatementText, ex);
             }
         }
 
