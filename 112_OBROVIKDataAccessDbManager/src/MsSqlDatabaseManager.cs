@@ -458,9 +458,8 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
             }
             catch (Exception e)
             {
-                // Only the inner exception is passed on, so a failure that has no inner exception
-                // loses its cause. The failing statement text is kept.
-                throw new SqlStatementException("Bad SQL statement", sqlCommandToString, e.InnerException);
+                // The original exception is passed on as the cause. The failing statement text is kept.
+                throw new SqlStatementException("Bad SQL statement", sqlCommandToString, e);
             }
         }
     }
@@ -567,9 +566,9 @@ public abstract class MsSqlDatabaseManager : DatabaseManager
     private string[] SplitCommands(string script)
     {
         // The script is split into batches at GO when whitespace, a semicolon or a line break
-        // comes directly before it. The GO itself is removed. Because the match does not check
-        // what follows, a word starting with GO after whitespace also splits the script.
-        return Regex.Split(script, @"(\s+|;|\n|\r)GO", RegexOptions.Multiline);
+        // comes directly before it. The GO itself is removed. GO must end at a word boundary, so
+        // a longer word starting with GO does not split the script.
+        return Regex.Split(script, @"(?:\s+|;|\n|\r)GO\b", RegexOptions.Multiline);
     }
 
     /// <summary>
