@@ -32,9 +32,9 @@ namespace OBROVIK.Service.Maintenance.Scheduler
 		public static Dictionary<MaintenanceLevel, int> MaintenanceLevelFrequencyMap = new Dictionary<MaintenanceLevel, int>()
 		{
 			{ MaintenanceLevel.Monthly, 30},
-			{ MaintenanceLevel.Biweekly, 21},
-			{ MaintenanceLevel.Weekly, 14},
-			{ MaintenanceLevel.ThreeDayInterval, 7},
+			{ MaintenanceLevel.Biweekly, 14},
+			{ MaintenanceLevel.Weekly, 7},
+			{ MaintenanceLevel.ThreeDayInterval, 3},
 			{ MaintenanceLevel.Daily, 1}
 		};
 	}

@@ -17,7 +17,7 @@ namespace OBROVIK.Service.Maintenance.Scheduler
 		public JobSchedule GetScheduleTypeFromMaintenanceLevel(MaintenanceLevel maintenanceLevel)
 		{
 			// Throws KeyNotFoundException for a level missing from the frequency map; for example,
-			// Weekly maps to 14, giving a fourteen-day repetition interval.
+			// Weekly maps to 7, giving a seven-day repetition interval.
 			int frequencyInDays = MaintenanceSchedulerConstants.MaintenanceLevelFrequencyMap[maintenanceLevel];
 			return new JobSchedule()
 			{
