@@ -95,12 +95,12 @@ namespace OBROVIK.UnitTests.NuGet
 				_packageMetadataResource = sourceRepository.GetResource<PackageMetadataResource>();
 			}
 
-			// Ordered by publish date, then version, so the last stable entry is the most recently
-			// published one.
+			// Ordered by version, then publish date, so the last stable entry is the highest
+			// version.
 			var searchMetadata = _packageMetadataResource.GetMetadataAsync(packageName, includePrerelease, includeUnlisted, new NullLogger(), CancellationToken.None).Result
 				.Select(p => p as PackageSearchMetadata)
-				.OrderBy(p => p.Published)
-				.ThenBy(p => p.Version);
+				.OrderBy(p => p.Version)
+				.ThenBy(p => p.Published);
 			_nuGetPackageSearchMetadata.Add(packageName.ToLower(), searchMetadata);
 			return searchMetadata;
 		}
