@@ -462,9 +462,9 @@ namespace OBROVIK.Worker.Notifications.Services
                         return builder.ToString();
                     }
                     // Each colour is added only when its compared value is strictly below the
-                    // parsed threshold. For example, with a threshold of 20, Black 15 is listed
-                    // and Black 20 is not.
-                    if (consumables.Black < percentage)
+                    // parsed threshold. For example, with a threshold of 20, a colour predicted
+                    // for day 15 is listed and one for day 20 is not.
+                    if (consumables.BlackExchangePredictedDay < percentage)
                     {
                         tonerLevelPrediction = localizer.Localize("MAILNOTIFY_NOTIFICATION_TYPE_BLACKTONERLEVELPREDICTION");
                         builder.AppendFormat(tonerLevelPrediction, consumables.BlackExchangePredictedDay, consumables.Black);
