@@ -42,6 +42,7 @@ namespace NetGW.AccessDevice.Competitor
                 {
                     SnmpV3Username = conn.SnmpV3UserName,
                     SnmpV3PrivacyKey = conn.SnmpV3Password,
+                    SnmpV3AuthenticationKey = conn.SnmpV3Password,
                     SnmpV3ContextName = conn.SnmpV3ContextName
                 };
 
