@@ -934,9 +934,10 @@ namespace NetGW.Service.Gateway.Service{
                                 clienthandler.Proxy = multiProxy;
                             }
 
-                            var client = new System.Net.Http.HttpClient(clienthandler);
-
-                            var response = client.GetAsync(gatewaySettingsInfo.DeviceRestURL).Result;
+                            using (var client = new System.Net.Http.HttpClient(clienthandler))
+                            using (var response = client.GetAsync(gatewaySettingsInfo.DeviceRestURL).Result)
+                            {
+                            }
 
                             if (this._gatewayDataAccess.isAnyTaskProcessing())
                             {
@@ -1102,8 +1103,12 @@ namespace NetGW.Service.Gateway.Service{
         {
           
             using (var client = new HttpClient())
+            using (var content = await client.GetStreamAsync(url))
             {
-                return await client.GetStreamAsync(url);
+                var buffer = new MemoryStream();
+                await content.CopyToAsync(buffer);
+                buffer.Position = 0;
+                return buffer;
             }
             
         }
@@ -1382,7 +1387,7 @@ namespace NetGW.Service.Gateway.Service{
 
         public Tuple<int, List<NetGW.Utility.DomainModel.Gateway.DeviceRegistrationTasks>> GetDeviceRegistrationTasks(GetDeviceRegistrationTasksRequest request,CultureInfo culture)
             {
-            var deviceRegTasks = _gatewayDataAccess.GetDeviceRegistrationTasks();
+            var deviceRegTasks = _gatewayDataAccess.GetDeviceRegistrationTasks() ?? new List<NetGW.Utility.DomainModel.Gateway.DeviceRegistrationTasks>();
            
             if(deviceRegTasks != null)
             {
