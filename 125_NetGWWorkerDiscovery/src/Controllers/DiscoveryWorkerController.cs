@@ -165,9 +165,8 @@ namespace NetGW.Worker.Discovery.Controllers
                         // Restore encrypted password
                         DecryptPasswords(discoveryDetails.DeviceConnectionParams);
 
-                        // This holds the last result that was assigned. In the agent branch each
-                        // address overwrites it, so only the final address decides whether
-                        // registration runs.
+                        // This holds the last result that was assigned. In the agent branch a
+                        // failed address does not overwrite an earlier successful result.
                         OperationExecutionResult discoveryOperationResult = null;
 
                         var discoveredDevicesIds = new List<string>();
@@ -195,9 +194,15 @@ namespace NetGW.Worker.Discovery.Controllers
                             foreach (var localAddress in localIPs)
                             {
                                 IList<string> assetNumbers = null;
+                                OperationExecutionResult addressResult = null;
 
-                                (discoveryOperationResult, assetNumbers) 
+                                (addressResult, assetNumbers) 
                                     = await ExecuteDiscoveryByAddressAsync(localAddress.ToString(), discoveryDetails, operationProgressUpdateCallback);
+
+                                if (discoveryOperationResult == null
+                                    || discoveryOperationResult.Status != OperationExecutionStatus.Success
+                                    || addressResult.Status == OperationExecutionStatus.Success)
+                                    discoveryOperationResult = addressResult;
 
                                 if (assetNumbers != null)
                                     discoveredDevicesIds.AddRange(assetNumbers);
@@ -219,7 +224,7 @@ namespace NetGW.Worker.Discovery.Controllers
                                 Progress = OperationProgressState.PROCESSING_SETTING_SWITCHING
                             });
 
-                        // Registration runs only when the last discovery succeeded and at least
+                        // Registration runs only when a discovery succeeded and at least
                         // one asset number was collected across all addresses.
                         if (discoveryOperationResult.Status == OperationExecutionStatus.Success
                             && discoveredDevicesIds != null && discoveredDevicesIds.Count > 0)
