@@ -100,14 +100,14 @@ namespace NetGW.Worker.Discovery.Service.Engines
 
                 var isAltaLink = false;
                 device.DeviceId = DiscoveryHelper.GenerateDeviceId(isJalrovik, isJalrovikOem, isAltaLink, false, serialNumber, device.MACAddress, device.IsConnectedViaLocalDeviceAgent);
-                // One deleted device aborts discovery for the whole host, discarding devices
-                // already collected.
+                // A previously deleted device is skipped; the other devices on the host are still
+                // reported.
                 if (deletedDeviceIds.Any(d => d == device.DeviceId)) //discovered device was previously deleted
                 {
                     var ipProtected = SensitiveValuesProtection.GetProtectedValue(ipAddress.ToString());
                     var msg = $"IP address {ipProtected} was skipped during discovering for a device with id = {LogProtector.Hash(device.DeviceId)} has been deleted";
                     logger.LogDebug($"GetInitialDeviceDataAsync(): {msg}");
-                    throw new DiscoveryException(msg);
+                    continue;
                 }
 
                 device.BaseModelName = await controller.GetPropertyAsync(serialNumber, BaseModelNameProperty) as string;

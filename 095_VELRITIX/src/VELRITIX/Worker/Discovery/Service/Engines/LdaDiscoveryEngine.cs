@@ -90,7 +90,7 @@ public class LdaDiscoveryEngine : IJalrovikDiscoveryEngine
 
                 _logger.LogError("GetInitialDeviceData(): " + message);
 
-                throw new Exception(message);
+                continue;
             }
 
             result.ModelName = propertyReader.ReadStringProperty(5003);
