@@ -399,8 +399,7 @@ namespace NetGW.Worker.EvriZa.Services
                             string.Format(alertModel.StatusIdentifier, "0037",
                                 "0" + alert.Description);
                     }
-                    else if (alert.CodeDecoded == DecodedAlert.FlashRomWriteError
-                             || alert.Description.Length == 3)
+                    else if (alert.CodeDecoded == DecodedAlert.FlashRomWriteError)
                     {
                         // Prefix with 'F' and add description
                         if (!alert.Description.StartsWith("F"))
