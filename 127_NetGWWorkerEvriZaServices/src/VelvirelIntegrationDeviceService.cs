@@ -76,7 +76,7 @@ namespace NetGW.Worker.EvriZa.Services
         public async Task<OperationStatusInfo> Update(string deviceId)
         {
             // Update passes updateOnly, which sets the mode to "update-only" below. The token
-            // helper is called without the flag, so stored per-device tokens are never used here.
+            // helper also receives the flag, so stored per-device tokens are used when present.
             return await PostDeviceProperties(deviceId, updateOnly: true);
         }
 
@@ -189,7 +189,7 @@ namespace NetGW.Worker.EvriZa.Services
 
                 // This call must come before mode is worked out, because registration settings can
                 // change the grant type it reads.
-                var (tokenRequest, accessToken) = CreateAccessTokensForPostDevice(deviceId, registrationSettings);
+                var (tokenRequest, accessToken) = CreateAccessTokensForPostDevice(deviceId, registrationSettings, updateOnly);
 
                 // The mode depends on the grant type. For example, registration settings with
                 // manager credentials give Basic, which sends "full". An access code alone gives
