@@ -171,6 +171,22 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Services
         }
 
         [Test]
+        public void GetHyPAS_JoinKeepsTheNumericallyLowerVersion()
+        {
+            // The same application on two devices, at versions 1.10 and 1.9.
+            _mockDeviceDataAccess.Setup(o => o.GetHyPASApplications(It.IsAny<IEnumerable<string>>()))
+                .Returns(new List<HyPASApplication>
+                {
+                    new HyPASApplication { DeviceId = "device1", Id = "app", Version = "1.10" },
+                    new HyPASApplication { DeviceId = "device2", Id = "app", Version = "1.9" },
+                });
+
+            var actual = _sut.GetHyPASApplications(new[] { "device1", "device2" }, true);
+
+            Assert.That(actual.Select(a => a.Version), Is.EqualTo(new[] { "1.9" }));
+        }
+
+        [Test]
         [Ignore("Another version of the service: 073 throws HyPASPackageException for an empty file or a file that is not a package; this test expects a result that reports failure")]
         public void UploadFileAsync_IncorrectFile()
         {
