@@ -44,5 +44,38 @@ namespace VELRITIX.UnitTests
             Assert.That(output.TonerReplacementHistory.Select(r => (r.MetricsBeforeReplacement.TonerName, r.MetricsAtReplacement.TonerName, r.MetricsAtReplacement.TonerSerialNumber)),
                 Is.EqualTo(new[] { ("TK-1", "TK-2", "TSN-2"), ("TK-2", "TK-3", "TSN-3") }));
         }
+
+        [Test]
+        public void APageCounterResetBetweenReplacementsGivesNoHugePageGap()
+        {
+            // As above, but the page counter starts again from 0 on day 61, and the second
+            // cartridge is changed at level 50 (named by its new serial number).
+            var history = new List<FullMetrics>();
+            ushort level = 100;
+            int cartridge = 1;
+            uint counter = 10000;
+            for (int day = 0; day < 140; day++)
+            {
+                history.Add(new FullMetrics
+                {
+                    Timestamp = new DateTime(2026, 6, 1, 9, 0, 0).AddDays(day), TonerLevel = level, TonerCapacity = 100,
+                    DeviceCounter = counter, TonerName = "TK-" + cartridge, TonerSerialNumber = "TSN-" + cartridge
+                });
+                level -= 2;
+                counter = day == 60 ? 0 : counter + 120;
+                if (level < 4 || (cartridge == 2 && level <= 50))
+                {
+                    level = 100;
+                    cartridge++;
+                }
+            }
+
+            var controller = new TonerReplacementPredictionServiceController(NullLogger<TonerReplacementPredictionServiceController>.Instance);
+            var output = (PredictionOutput)((ObjectResult)controller.FullModePredict("dev-1", "Black", new FullInput { DeviceHistory = history })).Value;
+
+            Assert.That(output.Result, Is.EqualTo("Success"), output.Message);
+            // No page gap between replacements is larger than all the pages of the history.
+            Assert.That(output.StatsOfPagesBetweenReplacements.Maximum, Is.LessThan(120 * 140));
+        }
     }
 }
