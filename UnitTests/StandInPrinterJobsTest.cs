@@ -105,6 +105,8 @@ namespace VELRITIX.UnitTests
             Assert.That(worker.UnregisterDevice("PD_KYSN0000TEST01", adaptor, settings), Is.EqualTo(OperationStatusInfo.Success));
             devices.Verify(d => d.SetManagementStatusUnregistered("PD_KYSN0000TEST01"));
             lock (standInOutput) Assert.That(standInOutput, Does.Contain("POST /api/devices?mode=delete: 200"));
+            // The unregistration's remote step unregisters the device at the server it names.
+            lock (standInOutput) Assert.That(standInOutput, Does.Contain("POST /api/devices?mode=unregist: 200"));
         }
 
         /// <summary>
