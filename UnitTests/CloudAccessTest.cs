@@ -79,6 +79,7 @@ namespace VELRITIX.UnitTests
             });
             services.AddSingleton(taskManager.Object);
             services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(Mock.Of<OBROVIK.Utility.Common.Email.Abstract.ILocalizer>(localizer => localizer.Get(It.IsAny<string>()) == Mock.Of<OBROVIK.Utility.Common.Email.Abstract.ILanguageLocalizer>()));
 
             // The program's activator, as the bootstrapper runs it for the CloudAccess feature.
             var activator = (ServiceActivator)Activator.CreateInstance(
@@ -152,6 +153,25 @@ namespace VELRITIX.UnitTests
             Assert.That(read.AddedItems.Single().CloudHostName, Is.EqualTo("new.invalid"));
             Assert.That(read.DeletedItems.Single().CloudId, Is.EqualTo(2));
             Assert.That(read.EditedItems, Is.Null);
+        }
+
+        [Test]
+        public void AConnectionGoesToTheDeviceWithItsOwnSubName()
+        {
+            // 090's worker for the operation the submission schedules, replacing the device's
+            // connections; its device controller is a stand-in that keeps what it is given.
+            var added = new List<CloudAccessObj>();
+            var device = new Mock<VELRITIX.AccessDevice.CloudAccessController.ICloudAccessController>();
+            device.Setup(c => c.AddCloudAccessConnection(It.IsAny<List<CloudAccessObj>>())).Callback((List<CloudAccessObj> connections) => added.AddRange(connections));
+            var info = new CloudAccessInfo
+            {
+                MergingOptions = MergingOptions.Replace,
+                CloudAccess = new[] { new CloudAccessItem { CloudId = 3, CloudName = "Stand-in cloud", CloudSubName = "Sub", CloudHostName = "cloud.invalid", CloudPortNumber = 443 } }
+            };
+
+            new App.CloudAccessSync.CloudAccessWorker("dev-1", null, device.Object, null, null, _ => { }).Execute(JsonHelpers.Serialize(info));
+
+            Assert.That(added.Select(c => (c.CloudName, c.CloudSubName)), Is.EqualTo(new[] { ("Stand-in cloud", "Sub") }));
         }
 
         [Test]
