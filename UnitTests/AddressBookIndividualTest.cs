@@ -351,6 +351,25 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ANewDepartmentIsReportedWithoutAFreeSlotWhenOnlySlotZeroIsFree()
+        {
+            // 088's submitter gives slot 0 to no new entry, so a device whose only free slot is 0
+            // has none for it.
+            var results = new List<SubOperation>();
+            var device = new Mock<IAddressBookIndividualController>();
+            device.Setup(c => c.Results).Returns(results);
+            device.Setup(c => c.GetUnusedPropertyIndexes(true)).Returns(new List<int> { 0 });
+
+            new VELRITIX.Worker.AddressBookIndividual.Helpers.DataSubmitter(device.Object).SubmitPropertiesData(new AddressBookIndividualSubmittingData
+            {
+                Properties = new SubmittingData<IndvAddressValue> { AddedItems = new[] { new IndvAddressValue { DisplayName = "Sales" } } }
+            }, _ => { });
+
+            Assert.That(results.Select(r => (r.ItemName, r.StatusInfo)), Is.EqualTo(new[] { ("Sales", OperationStatusInfo.ExceedAvailableProperties) }));
+            device.Verify(c => c.AddIndividualRecord(It.IsAny<IndvAddressValue>()), Times.Never);
+        }
+
+        [Test]
         public void ContactsExportIsScheduledAsTheExportTheWorkerRuns()
         {
             var selected = new Dictionary<int, List<int>> { [4] = new List<int> { 2 } };
