@@ -94,6 +94,17 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void APasswordsFilesPreviewGivesAnEmptyValueForAFieldMissingFromARow()
+        {
+            // 091's importer, as 064's device service previews an uploaded passwords file.
+            var csv = System.Text.Encoding.UTF8.GetBytes("Serial,Password\nSN1\nSN2,secret\n");
+
+            var preview = new VELRITIX.Worker.Device.Importer.CommunicationPasswordsImporter().GetMapExample(new FormFile(new MemoryStream(csv), 0, csv.Length, "file", "passwords.csv"));
+
+            Assert.That(preview.Examples, Is.EqualTo(new[] { new List<string> { "Serial", "SN1", "SN2" }, new List<string> { "Password", "", "secret" } }));
+        }
+
+        [Test]
         public void TheConnectionSettingsReadFindsTheStandInsLocalAuthentication()
         {
             // GET connection-settings runs LoginControllerDeviceInfoPolling, which reads the
