@@ -2,11 +2,14 @@ using VELRITIX.Service.Notifications.Controllers;
 using VELRITIX.Service.Notifications.Services.Abstract;
 using VELRITIX.Utility.DomainModel.Notifications;
 using VELRITIX.Utility.DomainModel.Notifications.Device;
+using VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking;
 using VELRITIX.Worker.Notifications.Services;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Moq;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using NUnit.Framework;
 using NUnit.Framework.Legacy;
@@ -204,6 +207,29 @@ namespace VELRITIX.UnitTests.NotificationsService.Controllers
 
             // Assert
             ClassicAssert.IsNull(((_controller.GetTemplate(1) as OkObjectResult).Value as NotificationTemplate).DeviceProperties);
+        }
+
+        /// <summary>
+        /// Only a status comparison split from an alert mask (Offline here) is mapped back to the
+        /// mask's PositiveValue event; an ordinary single comparison keeps its event.
+        /// </summary>
+        [Test]
+        public void GetTemplate_SinglePropertyComparisonTrigger_KeepsItsEventUnlessSplitFromAnAlertMask()
+        {
+            TriggerEventType EventOf(TrackedProperty property, string value)
+            {
+                var template = new DeviceNotificationTemplate
+                {
+                    Id = 1,
+                    Name = "admin",
+                    Tasks = new DeviceNotificationTask[1] { new() { Trigger = new TriggerDefinition { TriggerEvent = TriggerEventType.PropertyComparison, PropertyName = property, TriggerValue = value } } }
+                };
+                _notificationTemplatesServiceMock.Setup(x => x.GetTemplate(It.IsAny<int>())).Returns(template);
+                return ((_controller.GetTemplate(1) as OkObjectResult).Value as NotificationTemplate).Trigger.TriggerEvent;
+            }
+
+            ClassicAssert.AreEqual(TriggerEventType.PropertyComparison, EventOf(TrackedProperty.SerialNumber, "SN0001"));
+            ClassicAssert.AreEqual(TriggerEventType.PositiveValue, EventOf(TrackedProperty.Status, ((int)TrackedDeviceAlert.Offline).ToString()));
         }
 
 
