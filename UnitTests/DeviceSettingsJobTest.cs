@@ -1,17 +1,25 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
+using Newtonsoft.Json;
 using NUnit.Framework;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.Service.DeviceSettingsCore.ResultConverters;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constraints;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Worker.DeviceSettings.Services.Converters;
 using VELRITIX.Worker.DeviceSettings.Services.Mste;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
@@ -62,6 +70,40 @@ namespace VELRITIX.UnitTests
             var values = converter.Deserialize(file.Stream, file.Type, out var additional);
 
             Assert.That((file.FileName, values[Location], additional.Count), Is.EqualTo(("DeviceSystemSettings.xml", (object)"Room 12", 0)));
+        }
+
+        [Test]
+        public void AnEmailReportSentBackAsShownComesBackToTheDevice()
+        {
+            var converter = new EmailReportConverter();
+            var report = new ReportEmailSetting { RecipientEmailAddress = "admin@example.com", EventReportInterval = 5, ScheduledDayOfMonth = 15, ScheduledTime = 7, ScheduledEveryHour = 3 };
+            report.EventReportItems.AddPaper = true;
+            report.ScheduledReportItems.CounterStatus = true;
+            report.ScheduledMonths.March = true;
+
+            // The UI sends the recipients back as it got them: lists as JSON arrays, numbers as numbers.
+            var shown = JsonConvert.SerializeObject(converter.MsteToUi(new ArrayList { report, report, report }, 0));
+            var back = ((ReportEmailSetting[])converter.UiToMste(shown))[2];
+
+            Assert.That((back.EventReportItems.AddPaper, back.ScheduledReportItems.CounterStatus, back.ScheduledMonths.March, back.ScheduledMonths.June,
+                    back.EventReportInterval, back.ScheduledDayOfMonth, back.ScheduledEveryHour),
+                Is.EqualTo(((bool?)true, (bool?)true, (bool?)true, (bool?)false, (uint?)5, (uint?)15, (uint?)3)));
+        }
+
+        [Test]
+        public void EveryValueOfAListAndADecimalAboveItsMinimumAreValidated()
+        {
+            var validator = new ValuesValidator(NullLogger<IValuesValidator>.Instance);
+            CommonPropertyInfo Property(int supportedParametersId) => new CommonPropertyInfo(Name, supportedParametersId, DeviceSettingsGridId.Undefined,
+                DeviceSettingsCategory.SYSTEM, 0, DeviceSettingsUICategory.SYSTEM, DeviceSettingsUISection.SYSTEM_COMMON, null, null);
+            var listed = new DeviceCommonSettingInfo(Property(7000), false, new[] { "A", "B" });
+            var decimals = new DeviceAdvancedSettingInfo(Property(0), null, false, new DeviceAdvancedConstraints("decimals", 1, 10, null, null, null, false, null, null, null));
+
+            var listValid = validator.Validate("[\"A\",\"X\"]", listed, new DeviceSettingsValues(), out var listError);
+            var decimalValid = validator.Validate("2.5", decimals, new DeviceSettingsValues(), out var decimalError);
+
+            Assert.That((listValid, listError, decimalValid, decimalError),
+                Is.EqualTo((false, DeviceSettingError.NotSupported, true, DeviceSettingError.NoError)));
         }
 
         private IDeviceController Controller()
