@@ -1,5 +1,9 @@
 using VELRITIX.AccessDevice.DeviceController;
+using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.Service.DeviceSettingsCore.ResultConverters.Abstract;
+using VELRITIX.Utility.DomainModel.DeviceSettings;
+using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard;
+using VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard.Enums;
 using VELRITIX.Worker.DeviceSettings.Services.MessageBoard;
 using VELRITIX.Worker.DeviceSettings.Services.MessageBoard.Abstract;
 using Microsoft.Extensions.Logging;
@@ -92,5 +96,30 @@ public class MessageBoardWorkerServiceTests
         // unchecked here.
         ClassicAssert.IsNull(_messageBoardWorkerService!.GetMessageBoardSettings(_deviceControllerMock.Object,
             out messageStatus).MessageBoardItems);
+    }
+
+    [Test]
+    public void ModifyMessageBoardSettings_FullOverriding_SendsConsecutivePrioritiesInTheirOrder()
+    {
+        Dictionary<int, object>? sent = null;
+        _deviceControllerMock!.Setup(o => o.SetProperties(It.IsAny<Dictionary<int, object>>()))
+            .Callback<Dictionary<int, object>>(values => sent = values);
+        _resultConverterMock!.Setup(o => o.Convert(It.IsAny<List<int>>(), It.IsAny<List<object>>()))
+            .Returns(new Dictionary<int, OperationStatusInfo>());
+
+        // Two messages share priority 2 and the third leaves a gap after them.
+        _messageBoardWorkerService!.ModifyMessageBoardSettings(_deviceControllerMock.Object, new MessageBoardParams
+        {
+            FullMessagesOverriding = true,
+            ModifiedMessageBoardItems = new[] { Message("A", 2), Message("B", 2), Message("C", 5) }
+        });
+
+        Assert.That(((MessageBoard[])sent![30601]).Select(m => (m.Title, m.Priority)),
+            Is.EqualTo(new[] { ("A", 1), ("B", 2), ("C", 3) }));
+
+        static MessageBoardModifiedItem Message(string title, int priority) => new MessageBoardModifiedItem
+        {
+            Title = title, Priority = priority, PlaceToShow = PlaceToShow.Home, DeviceToShow = DeviceToShow.Panel, MessageType = MessageType.Normal
+        };
     }
 }
