@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using Newtonsoft.Json;
@@ -23,6 +24,7 @@ using VELRITIX.Worker.DeviceSettings.Services.Converters;
 using VELRITIX.Worker.DeviceSettings.Services.Mste;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
+using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors;
 using VELRITIX.Worker.DeviceSettings.Services.Validation;
 using VELRITIX.Worker.DeviceSettings.Services.Validation.Abstract;
 
@@ -45,6 +47,7 @@ namespace VELRITIX.UnitTests
             var injection = new Mock<IDependencyInjection>();
             injection.Setup(i => i.GetLazy<IPropertyMapManager>()).Returns(new Lazy<IPropertyMapManager>(() => new PropertyMapManager()));
             injection.Setup(i => i.GetLazy<IValuesValidator>()).Returns(new Lazy<IValuesValidator>(() => new ValuesValidator(NullLogger<IValuesValidator>.Instance)));
+            injection.Setup(i => i.GetLazy<ILogger<DeviceAdvancedSettingsExtractor>>()).Returns(new Lazy<ILogger<DeviceAdvancedSettingsExtractor>>(() => NullLogger<DeviceAdvancedSettingsExtractor>.Instance));
             IoC.CreateIoC(injection.Object);
         }
 
@@ -94,8 +97,6 @@ namespace VELRITIX.UnitTests
         public void EveryValueOfAListAndADecimalAboveItsMinimumAreValidated()
         {
             var validator = new ValuesValidator(NullLogger<IValuesValidator>.Instance);
-            CommonPropertyInfo Property(int supportedParametersId) => new CommonPropertyInfo(Name, supportedParametersId, DeviceSettingsGridId.Undefined,
-                DeviceSettingsCategory.SYSTEM, 0, DeviceSettingsUICategory.SYSTEM, DeviceSettingsUISection.SYSTEM_COMMON, null, null);
             var listed = new DeviceCommonSettingInfo(Property(7000), false, new[] { "A", "B" });
             var decimals = new DeviceAdvancedSettingInfo(Property(0), null, false, new DeviceAdvancedConstraints("decimals", 1, 10, null, null, null, false, null, null, null));
 
@@ -104,6 +105,25 @@ namespace VELRITIX.UnitTests
 
             Assert.That((listValid, listError, decimalValid, decimalError),
                 Is.EqualTo((false, DeviceSettingError.NotSupported, true, DeviceSettingError.NoError)));
+        }
+
+        [Test]
+        public void AnAdvancedSettingTheDeviceDoesNotAnswerIsReported()
+        {
+            var controller = new Mock<IDeviceController>();
+            controller.Setup(c => c.GetProperty(Name)).Returns(new ErrorResult(1) { ErrorString = "No response" });
+
+            var result = new DeviceAdvancedSettingsExtractor().GetAdvancedSettings(controller.Object,
+                new Dictionary<int, DeviceAdvancedSettingInfo> { [Name] = new DeviceAdvancedSettingInfo(Property(0), null, false) },
+                new Dictionary<DeviceSettingsGridId, DeviceModelGridInfo>());
+
+            Assert.That((result.Status, result.Settings[Name]), Is.EqualTo((OperationStatusInfo.NoResponse, (object)null)));
+        }
+
+        private static CommonPropertyInfo Property(int supportedParametersId)
+        {
+            return new CommonPropertyInfo(Name, supportedParametersId, DeviceSettingsGridId.Undefined, DeviceSettingsCategory.SYSTEM, 0,
+                DeviceSettingsUICategory.SYSTEM, DeviceSettingsUISection.SYSTEM_COMMON, null, null);
         }
 
         private IDeviceController Controller()
