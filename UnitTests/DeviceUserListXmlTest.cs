@@ -164,6 +164,23 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnOlderListIsReadWithTheGroupOfItsUsers()
+        {
+            // The element-per-field layout of lists before v5.2, read by both readers.
+            var file = System.Xml.Linq.XDocument.Parse("<DeviceUserList><UserValue><UserLogin value=\"jsmith\"/><UserName value=\"John Smith\"/><UserGroupID value=\"3\"/></UserValue></DeviceUserList>");
+
+            var read = new SubmitModel();
+            Assert.That(new XmlUserReader().Read(file, read), Is.True);
+            var imported = new SubmitModel();
+            Assert.That(new DeviceUserListImporter().ValidateDocument(file, imported), Is.True);
+
+            foreach (var users in new[] { read.SubmitUserModel.NewUsers, imported.SubmitUserModel.NewUsers })
+            {
+                Assert.That(users.Select(u => (u.UserLogin, u.UserName, u.UserGroupId)), Is.EqualTo(new[] { ("jsmith", "John Smith", 3) }));
+            }
+        }
+
+        [Test]
         public void WithoutAFaxBoardTheFaxRestrictionIsLeftOutAndReadsAsAllowed()
         {
             var file = new XmlUserReader().Write(CreateModel(), string.Empty, false);
