@@ -181,6 +181,24 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AUserFileWithABlankLineIsPreviewedAndReadWithTheUsersAroundIt()
+        {
+            var file = Encoding.UTF8.GetBytes("\"UserName\",\"UserLogin\",\"UserAuthority\"\n\"John Smith\",\"jsmith\",\"1\"\n\n\"Mary Brown\",\"mbrown\",\"0\"\n");
+            InLauncherFolder(() =>
+            {
+                var userModel = UserController.GetDeviceUserModel(Model);
+                var importer = new UsersImporter(userModel, "en");
+                var example = importer.GetMapExample(new FormFile(new MemoryStream(file), 0, file.Length, "file", "users.csv"));
+                var mapping = example.Map.Where(m => m.Value != DeviceUserCsvColumnType.Unknown).ToDictionary(m => m.Key, m => (int)m.Value);
+
+                var users = importer.ReadUsers(new MemoryStream(file), mapping, true, userModel);
+
+                Assert.That(example.Examples.Select(column => column[2]), Is.EqualTo(new[] { "", "", "" }));
+                Assert.That(users.Select(u => u.UserLogin), Is.EqualTo(new[] { "jsmith", "mbrown" }));
+            });
+        }
+
+        [Test]
         public void AFullyReplacingSubmitClearsTheDeviceAndWritesItsUsersWithTheirCombineRestriction()
         {
             // 026's configuration import submits with FullyReplace; the user's combine restriction
