@@ -263,6 +263,22 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AUserFollowingTheDeviceSettingGetsNoDefaultScreenOnAModelWithoutALanguageSetting()
+        {
+            // The model offers the default screen's "use device setting" but no default language
+            // setting.
+            var controller = new Mock<IUserController>();
+            controller.Setup(c => c.GetUserModel()).Returns(new UserModel { UserDefaultSystemUserSetting = new VELRITIX.AccessDevice.UserController.ModelHandling.FieldDescription() });
+            UserValue[] written = null;
+            controller.Setup(c => c.AddOrUpdateUser(It.IsAny<UserValue[]>())).Callback<UserValue[]>(users => written = users).Returns(new List<UserOperationResult>());
+            var model = new SubmitUserModel { NewUsers = new List<EditDeviceUser> { new EditDeviceUser { UserLogin = "jsmith", DefaultScreen = "Copy", UserDefaultSystemUserSetting = "SYSTEM" } } };
+
+            new DeviceUsersManagementWorkerService().Submit(controller.Object, model, MergePreference.FullyReplace);
+
+            Assert.That(written.Select(u => (u.UserDefaultSystemUserSetting, u.UserDefaultOperation)), Is.EqualTo(new[] { ("SYSTEM", "") }));
+        }
+
+        [Test]
         public void TheUsersAreOfferedTheAccountsOfTheStandInsAccountTable()
         {
             // 049's controller reads the account codes through the account management service;
