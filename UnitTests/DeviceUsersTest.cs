@@ -279,6 +279,16 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void NetworkGroupsThatCannotBeReadAreNotTakenForAnEmptyList()
+        {
+            var controller = new Mock<VELRITIX.AccessDevice.NetworkGroupsController.Abstract.IPACController>();
+            controller.Setup(c => c.GetGroupsCount()).Throws(new VELRITIX.AccessDevice.NetworkGroupsController.Exceptions.PACControllerException(VELRITIX.AccessDevice.NetworkGroupsController.Assets.NetworkGroupErrorCode.TimeoutError));
+
+            Assert.That(() => new VELRITIX.Worker.DeviceUsersManagement.NetworkGroupWorkerService().GetNetworkGroups(controller.Object, _ => { }),
+                Throws.TypeOf<VELRITIX.AccessDevice.NetworkGroupsController.Exceptions.PACControllerException>());
+        }
+
+        [Test]
         public void TheUsersAreOfferedTheAccountsOfTheStandInsAccountTable()
         {
             // 049's controller reads the account codes through the account management service;
