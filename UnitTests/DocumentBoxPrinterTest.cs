@@ -4,17 +4,25 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.Extensions.DependencyInjection;
+using Moq;
 using NUnit.Framework;
+using OBROVIK.Utility.Common.Security;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DocumentBoxController;
+using VELRITIX.AccessDevice.DocumentBoxController.Exceptions;
 using VELRITIX.AccessDevice.DocumentBoxController.ValueObjects;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.DocumentBox;
 using VELRITIX.Utility.DomainModel.DocumentBox.Enums;
+using VELRITIX.Worker.DocumentBox.Handlers;
 using LoginController = VELRITIX.AccessDevice.DeviceController.LoginController.LoginController;
 
 namespace VELRITIX.UnitTests
@@ -82,6 +90,32 @@ namespace VELRITIX.UnitTests
             Assert.That((listed.BoxType, listed.BoxNumber, listed.BoxPermission), Is.EqualTo((BoxKind.user_box, 2, BoxSecurity.@public)));
             Assert.That(controller.getBoxAttribute(listed.BoxType, listed.BoxNumber.ToString(), null).BoxCapacity, Is.EqualTo(100));
             Assert.That(controller.removeBox(new BoxListValue(new List<BoxValue> { listed })).RemoveInfo, Is.Null);
+            Assert.That(controller.getBoxList().Boxes.Select(b => b.BoxName), Is.EqualTo(new[] { "Scans" }));
+        }
+
+        [Test]
+        public void ABoxDeletionIsDoneWhenTheDeviceRemovesTheBoxAndFailsWhenItsCallFails()
+        {
+            // 096's submit job deletes a box the stand-in holds (the device reports only the boxes
+            // it does not remove), then the same box through a controller whose call fails.
+            var controller = DocumentBoxController.GetController(Model, AdaptorParams());
+            Assert.That(controller.login("Admin", string.Empty, false), Is.True);
+            controller.setServer(Model, "127.0.0.1");
+            var box = new Utility.DomainModel.DocumentBox.DocumentBox { Name = "Receipts", Type = BoxType.UserBox, Owner = "Admin", IsShared = true };
+            var value = ModelConverter.DocumentBoxToBoxValue(box);
+            controller.createBox(value.BoxType, value.BoxName, value.BoxName, value.BoxNumber.ToString(), value.BoxOwner, value.BoxPermission, value.BoxPassword,
+                value.BoxFileDeletion, value.BoxCapacity, value.OverWrite, value.BoxOwnerType, value.SubAddress, value.BoxDeleteAfterPrint, value.BoxDeleteAfterPrintSpecified, value.NWDomain);
+            box.Number = controller.getBoxList().Boxes.Single(b => b.BoxName == "Receipts").BoxNumber;
+            var parameters = JsonHelpers.Serialize(new SubmittingData { DeletedItems = new[] { box } });
+            var deviceController = new Mock<IDeviceController>();
+            deviceController.Setup(d => d.GetProperty(It.IsAny<int>())).Returns(new RequestResult());
+            var failing = new Mock<IDocumentBoxController>();
+            failing.Setup(c => c.removeBox(It.IsAny<BoxListValue>())).Throws(new DocBoxControllerException(OperationStatusInfo.BackendError));
+
+            var removed = new SubmitDocumentBoxTaskHandler("dev-1", null, controller, deviceController.Object, null, _ => { }).Handle(parameters);
+            var failed = new SubmitDocumentBoxTaskHandler("dev-1", null, failing.Object, deviceController.Object, null, _ => { }).Handle(parameters);
+
+            Assert.That((removed.Status, failed.Status, failed.StatusInfo), Is.EqualTo((OperationExecutionStatus.Completed, OperationExecutionStatus.Failed, OperationStatusInfo.BackendError)));
             Assert.That(controller.getBoxList().Boxes.Select(b => b.BoxName), Is.EqualTo(new[] { "Scans" }));
         }
 
