@@ -120,6 +120,29 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnEditedBoxChangesItsPasswordOnlyWhenANewOneIsGiven()
+        {
+            // What 096's save job hands 039's controller for two edited boxes: one with a new
+            // password, one keeping its own.
+            var encryption = EncryptWithRijndaelAlgorithm.Instance;
+            var controller = new Mock<IDocumentBoxController>();
+            var edited = new[]
+            {
+                new Utility.DomainModel.DocumentBox.DocumentBox { Number = 2, OldNumber = "2", Name = "Invoices", Type = BoxType.UserBox, Owner = "Admin",
+                    Password = encryption.Encrypt("5678"), OldPassword = encryption.Encrypt("1234"), IsNewPassword = true },
+                new Utility.DomainModel.DocumentBox.DocumentBox { Number = 3, OldNumber = "3", Name = "Orders", Type = BoxType.UserBox, Owner = "Admin",
+                    OldPassword = encryption.Encrypt("1234") },
+            };
+
+            var result = new DocumentBoxOperations.DocumentBoxSubmitWorker("dev-1", null, controller.Object, null, new Mock<IDeviceController>().Object, null, _ => { })
+                .Execute(JsonHelpers.Serialize(new SubmittingData { EditedItems = edited }));
+
+            Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Successful));
+            Assert.That(controller.Invocations.Where(i => i.Method.Name == nameof(IDocumentBoxController.modifyBox)).Select(i => ((string)i.Arguments[1], (ChangePasswordFlg)i.Arguments[9])),
+                Is.EqualTo(new[] { ("2", ChangePasswordFlg.Change), ("3", ChangePasswordFlg.NoChange) }));
+        }
+
+        [Test]
         public void EachBoxTypeTheBoxJobsOfferIsTheTypeReadFromTheDevicesBoxKind()
         {
             // The types DocumentBoxHelper (the save) and 096's box operations (load, add items,
