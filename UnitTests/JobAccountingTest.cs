@@ -4,6 +4,7 @@ using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
+using Lextm.SharpSnmpLib.Messaging;
 using Moq;
 using NUnit.Framework;
 using OBROVIK.Utility.Common.Email.Abstract;
@@ -79,6 +80,48 @@ namespace VELRITIX.UnitTests
                 Is.EqualTo(new[] { ("Other", 7, 2), ("1001", 120, 45), ("1002", 30, 0), ("2001", 0, 0) }));
             Assert.That(left.Select(a => a.AccountID), Is.EqualTo(new[] { "Other", "1001", "1002" }));
         }
+
+        /// <summary>
+        /// 102's reads of the account settings and of the account list each unlock the stand-in's
+        /// account security (kmGroupSecurityLock_index) with the accounting login; each locks it
+        /// again (15 'F's) once read.
+        /// </summary>
+        [Test]
+        public void TheAccountSecurityIsLockedAgainAfterTheSettingsAndTheAccountListAreRead()
+        {
+            var store = new Mock<IJobAccountingDataAccess>();
+            store.Setup(s => s.RefreshDeviceAccountSettings("dev-2", false, It.IsAny<AccountsDeviceValue>())).Returns(true);
+            store.Setup(s => s.RefreshDeviceAccountList("dev-2", It.IsAny<AccountsListValue>(), false, false, false, false, It.IsAny<decimal>())).Returns(true);
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(store.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            var controller = AccountController.GetController(adaptorParams, device.ModelName, "dev-2");
+            var worker = new JobAccountingWorkerService();
+            var status = OperationStatusInfo.NoError;
+
+            var settings = worker.GetDeviceAccountSettings("dev-2", controller, ref status);
+            var afterSettings = AccountSecurityLock();
+            worker.GetDeviceAccountList("dev-2", settings, controller, ref status);
+
+            Assert.That(status, Is.EqualTo(OperationStatusInfo.NoError));
+            Assert.That((afterSettings, AccountSecurityLock()), Is.EqualTo(("FFFFFFFFFFFFFFF", "FFFFFFFFFFFFFFF")));
+        }
+
+        /// <summary>The stand-in's kmGroupSecurityLock_index (033's Conf/AccountSnmpOids.xml), read over SNMP v2c.</summary>
+        private string AccountSecurityLock() =>
+            new Lextm.SharpSnmpLib.Messaging.GetRequestMessage(1, Lextm.SharpSnmpLib.VersionCode.V2, new Lextm.SharpSnmpLib.OctetString("public"),
+                    [new Lextm.SharpSnmpLib.Variable(new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.4.1.1347.43.99.4.1.2"))])
+                .GetResponse(5000, new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, _port)).Variables()[0].Data.ToString();
 
         [Test]
         public void AFolderAndAFixedViewAtTheRootAreStoredAndListedWithTheViewsAccounts()
