@@ -53,6 +53,39 @@ namespace VELRITIX.UnitTests
             Assert.That(log.Select(j => (j.Number, j.Status, (DateTime.Parse(j.EndTimeString) - DateTime.Parse(j.StartTimeString)).TotalSeconds)), Is.EqualTo(new[] { (11, 14, 60.0) }));
         }
 
+        /// <summary>
+        /// 103's cancel of a print job while another holder has locked the job status lists: the
+        /// cancel fails and leaves that holder's lock as it is.
+        /// </summary>
+        [Test]
+        public void ACancelWhileAnotherHolderHasLockedTheListLeavesItsLock()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(new Mock<IDeviceDataAccess>().Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            // A controller is made only while no list is locked.
+            var printer = Controller();
+            // kmJobStatusTableLock.1 (042's Conf/JobSnmpOid.xml), locked as another holder locks it.
+            var statusLock = new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.4.1.1347.43.99.3.1.1.1");
+            DeviceControllerTest.SnmpSet(_port, new Lextm.SharpSnmpLib.Variable(statusLock, new Lextm.SharpSnmpLib.OctetString("lock")));
+            try
+            {
+                var result = Run(OperationType.CancelJob, new CancelJobRequest
+                {
+                    JobType = (int)JobListTypes.PrintStatus, SelectedJobs = new List<JobValueItem> { new JobValueItem { Index = 1 } }
+                }, Mock.Of<IJobLogsDataAccess>(), printer);
+
+                Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Failed));
+                Assert.That(printer.Controller.CheckIsTableLocked(JobController.JobListTypes.PrintStatus), Is.True);
+            }
+            finally
+            {
+                DeviceControllerTest.SnmpSet(_port, new Lextm.SharpSnmpLib.Variable(statusLock, new Lextm.SharpSnmpLib.OctetString("FFFFFFFFFFFFFFF")));
+            }
+        }
+
         [Test]
         public void APrintLogListsOnlyTheSenderRowsOfItsOwnDevice()
         {
@@ -91,7 +124,11 @@ namespace VELRITIX.UnitTests
             EndTimeString = "2026-12-14 08:01:00", SenderInfo = sender, Destinations = new List<DestinationValueItem> { new() { JobResult = 14, Type = 2, Destination = sender } }
         };
 
-        private OperationExecutionStatus Read(OperationType operation, JobListTypes list, IJobLogsDataAccess store)
+        private OperationExecutionStatus Read(OperationType operation, JobListTypes list, IJobLogsDataAccess store) =>
+            Run(operation, new JobValueItem { JobType = (int)list }, store, Controller()).Status;
+
+        /// <summary>The stand-in printer's parameters and 042's job controller for it.</summary>
+        private (DeviceAdaptorParams Device, IJobController Controller) Controller()
         {
             var device = new DeviceAdaptorParams
             {
@@ -102,9 +139,11 @@ namespace VELRITIX.UnitTests
             adaptorParams.AdaptorSnmpParams.Port = _port;
             adaptorParams.AdaptorSoapParams.IsUseSoap = false;
 
-            var controller = JobController.GetController(adaptorParams, device.ModelName);
-            return BaseAdaptor.CreateAdaptor(operation, "SN0000TEST01", device, controller, null, store, _ => { })
-                .Execute(JsonHelpers.Serialize(new JobValueItem { JobType = (int)list })).Status;
+            return (device, JobController.GetController(adaptorParams, device.ModelName));
         }
+
+        /// <summary>103's adaptor of the operation run on the payload with the controller.</summary>
+        private static OperationExecutionResult Run(OperationType operation, object payload, IJobLogsDataAccess store, (DeviceAdaptorParams Device, IJobController Controller) printer) =>
+            BaseAdaptor.CreateAdaptor(operation, "SN0000TEST01", printer.Device, printer.Controller, null, store, _ => { }).Execute(JsonHelpers.Serialize(payload));
     }
 }
