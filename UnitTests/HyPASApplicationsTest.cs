@@ -12,7 +12,10 @@ using Microsoft.Extensions.DependencyInjection;
 using Moq;
 using NUnit.Framework;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.Utility.Common.License.Abstract;
+using OBROVIK.Utility.FileStorage;
+using OBROVIK.Utility.FileStorage.Models;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using VELRITIX.AccessDevice.DeviceController;
@@ -78,6 +81,40 @@ namespace VELRITIX.UnitTests
                 Is.EquivalentTo(new[] { ("APP001", HyPASLicenseType.Official), ("APP002", HyPASLicenseType.Trial) }));
         }
 
+        /// <summary>
+        /// 100's install of two packages with activation while data usage is not permitted: the
+        /// first package's product ID cannot be exchanged for a key, and the second package is
+        /// installed all the same.
+        /// </summary>
+        [Test]
+        public void AnInstallWithActivationGoesOnAfterAPackageWhoseProductIdCannotBeExchanged()
+        {
+            var storage = new Mock<IFileStorage>();
+            storage.Setup(s => s.RetrieveFile("pkg-4")).ReturnsAsync(() => new FileEntry { FileStream = new MemoryStream(Package("APP004", "Fax Helper", "1.0.0")) });
+            storage.Setup(s => s.RetrieveFile("pkg-5")).ReturnsAsync(() => new FileEntry { FileStream = new MemoryStream(Package("APP005", "Copy Helper", "1.0.0")) });
+            var controller = Controller(services =>
+            {
+                services.AddSingleton(storage.Object);
+                services.AddSingleton(Mock.Of<ISystemDataAccess>(d => d.GetSystemInformation() == new SystemInformation { GdprAccepted = false }));
+            });
+            var parameters = new InstallParameters(new[]
+            {
+                new HyPASApplicationInfo { PackageId = "pkg-4", ApplicationId = "APP004", ApplicationName = "Fax Helper", ApplicationVersion = "1.0.0" },
+                new HyPASApplicationInfo { PackageId = "pkg-5", ApplicationId = "APP005", ApplicationName = "Copy Helper", ApplicationVersion = "1.0.0" },
+            }, true, new[] { new ActivateApplicationInfo { DeviceId = DeviceId, LicenseKey = "ABCD1234EFGH5678", LicenseType = HyPASLicenseType.Official } });
+            try
+            {
+                Service().InstallHyPAS(controller, DeviceId, parameters, _ => { }).GetAwaiter().GetResult();
+
+                Assert.That(Service().GetHyPASList(controller).Select(a => a.Id), Is.SupersetOf(new[] { "APP004", "APP005" }));
+            }
+            finally
+            {
+                controller.Uninstall("APP004", Service().IppPath);
+                controller.Uninstall("APP005", Service().IppPath);
+            }
+        }
+
         [Test]
         public void AnActivationOfTwoApplicationsOfOneDeviceIsCheckedForTheDeviceOnce()
         {
@@ -99,7 +136,7 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>The legacy controller, signed in as the stand-in's administrator; IoC as 100's worker service reads it.</summary>
-        private IHyPASController Controller()
+        private IHyPASController Controller(System.Action<ServiceCollection> configure = null)
         {
             var dataAccess = new Mock<IDeviceDataAccess>();
             dataAccess.Setup(d => d.GetDeviceBaseInfoLight(DeviceId)).Returns(new List<DeviceBaseInfoLight> { new DeviceBaseInfoLight { SerialNumber = "SN0000TEST01" } });
@@ -108,6 +145,7 @@ namespace VELRITIX.UnitTests
             services.AddSingleton(dataAccess.Object);
             services.AddSingleton(new Mock<IRemoteLicenseServer>().Object);
             services.AddSingleton(new Mock<ISystemDataAccess>().Object);
+            configure?.Invoke(services);
             IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
             var device = new DeviceAdaptorParams
             {
