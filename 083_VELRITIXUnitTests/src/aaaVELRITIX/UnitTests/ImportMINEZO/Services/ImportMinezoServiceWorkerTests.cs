@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Text;
 
 using Microsoft.Extensions.Logging;
 
@@ -8,10 +11,12 @@ using Moq;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Worker.ImportMinezo.Service;
 using VELRITIX.Worker.ImportMinezo.Service.Mapper;
+using VELRITIX.Worker.ImportMinezo.Service.SqlScanner;
 
 using OBROVIK.Service.SystemConfiguration.Services;
 using OBROVIK.Utility.Common;
 using OBROVIK.Utility.Common.Compression.Abstract;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 using OBROVIK.Utility.FileStorage;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources;
@@ -57,6 +62,25 @@ namespace aaaVELRITIX.UnitTests.ImportMINEZO.Services
             // Constructed last: any GetLazy call not set up above returns Moq's default for the
             // type rather than a mock.
             _importMinezoWorkerService = new ImportMinezoWorkerService();
+        }
+
+        /// <summary>
+        /// A user of the backup script as the worker scans and maps it: the name written with a
+        /// doubled quote keeps one quote, and the administrator role row followed by another role
+        /// row leaves the user an administrator.
+        /// </summary>
+        [Test]
+        public void AUserOfTheScriptKeepsTheQuoteInItsNameAndItsAdministratorRole()
+        {
+            const string script = "INSERT INTO fwk_user (user_id, login_name, name) VALUES ('7', 'obrien', 'O''Brien');\n" +
+                "INSERT INTO fwk_user_role (user_id, role_id) VALUES ('7', 'administrator');\n" +
+                "INSERT INTO fwk_user_role (user_id, role_id) VALUES ('7', 'user');\n";
+            using var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(script)));
+            var statements = new SqlImport.SqlParser(new SqlScanner(reader, _mockLogger.Object)).ParseStatements();
+
+            var user = new SqlImport.ImportModelBuilder().Build(statements).Users.Single();
+
+            Assert.That((user.FirstName, user.Role), Is.EqualTo(("O'Brien", UserRoles.Administrator)));
         }
 
         /// <summary>
