@@ -219,10 +219,54 @@ namespace VELRITIX.UnitTests
                 Is.EqualTo(new[] { "AES" }));
         }
 
+        /// <summary>
+        /// Discovery through the local agents of a range: the devices found at an earlier agent's
+        /// address are registered, though a later agent's address finds none.
+        /// </summary>
+        [Test]
+        public void DevicesOfAnEarlierAgentAreRegisteredWhenALaterAgentFindsNone()
+        {
+            var registration = new Mock<NetGW.Worker.DeviceRegistration.Services.IDeviceRegistrationWorkerService>();
+            registration.Setup(r => r.RegisterDeviceAfterDiscovery("usb-1", It.IsAny<DiscoveryType>(), true))
+                .ReturnsAsync(new NetGW.Worker.DeviceRegistration.Services.DeviceRegistrationOperationResult { DeviceId = "usb-1", OperationStatus = OperationStatusInfo.Success });
+            var services = new ServiceCollection();
+            services.AddSingleton(registration.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var agents = new[] { IPAddress.Parse("127.0.0.2"), IPAddress.Parse("127.0.0.3") };
+            var discovery = new Mock<NetGW.Worker.Discovery.Service.Abstract.IDiscoveryWorkerService>();
+            discovery.Setup(d => d.DiscoverLocalAgents(It.IsAny<DeviceConnectionParams>(), It.IsAny<FmaRangedIpAddress>())).Returns(agents);
+            discovery.Setup(d => d.EnsureIPAddressAsync(It.IsAny<string>())).ReturnsAsync((string address) => IPAddress.Parse(address));
+            discovery.Setup(d => d.DiscoverByAddressAsync(agents[0], It.IsAny<DiscoveryDetails>(), It.IsAny<Func<OperationProgressDetails, Task>>()))
+                .ReturnsAsync((OperationStatusInfo.Success, null, new List<string> { "usb-1" }));
+            discovery.Setup(d => d.DiscoverByAddressAsync(agents[1], It.IsAny<DiscoveryDetails>(), It.IsAny<Func<OperationProgressDetails, Task>>()))
+                .ReturnsAsync((OperationStatusInfo.DiscoverNoDevicesFoundInIpRange, null, null));
+
+            var details = new DiscoveryDetails { AutoRegistration = true, DiscoverUSBDevice = true, ByLocalNetwork = new ByLocalNetwork(),
+                DeviceConnectionParams = new DeviceConnectionParams { LoginPassword = "", SnmpV3Password = "", CommandCenterPassword = "" } };
+            var request = new DiscoveryTaskRequest { DiscoveryType = DiscoveryType.ManualDiscovery };
+            request.DiscoveryDetailsToTargets.Add(new KeyValuePair<DiscoveryDetails, List<string>>(details, new List<string> { "127.0.0.2-127.0.0.3" }));
+            var result = new AgentWorker(discovery.Object).Run(new OperationDetails
+            {
+                OperationType = OperationType.Discovery, Target = "127.0.0.2-127.0.0.3", TargetType = OperationTargetType.Device, Parameters = JsonConvert.SerializeObject(request)
+            });
+
+            Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Success), JsonConvert.SerializeObject(result));
+            registration.Verify(r => r.RegisterDeviceAfterDiscovery("usb-1", DiscoveryType.ManualDiscovery, true), Times.Once);
+        }
+
         private static string Encrypt(string text) => OBROVIK.Utility.Common.Security.EncryptWithRijndaelAlgorithm.Instance.Encrypt(text);
 
         /// <summary>The gateway's discovery worker as the program serves it, run here directly.</summary>
         private sealed class Worker(IRequestContainer container) : DiscoveryWorkerController<Worker>(container, NullLogger<Worker>.Instance)
+        {
+            public OperationExecutionResult Run(OperationDetails operation) =>
+                ExecuteRequestedOperationAsync(operation, _ => Task.CompletedTask).GetAwaiter().GetResult();
+        }
+
+        /// <summary>The gateway's discovery worker with the discovery service given.</summary>
+        private sealed class AgentWorker(NetGW.Worker.Discovery.Service.Abstract.IDiscoveryWorkerService service)
+            : DiscoveryWorkerController<AgentWorker>(service, new Mock<IRequestContainer>().Object, NullLogger<AgentWorker>.Instance)
         {
             public OperationExecutionResult Run(OperationDetails operation) =>
                 ExecuteRequestedOperationAsync(operation, _ => Task.CompletedTask).GetAwaiter().GetResult();
