@@ -39,12 +39,14 @@ using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.DocumentBox;
 using VELRITIX.DataAccess.DbManager;
 using VELRITIX.Main.Launcher;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Utility.DomainModel.Device;
+using VELRITIX.Utility.DomainModel.Device.Enums;
 using VELRITIX.Utility.DomainModel.DeviceController.Enum;
 using VELRITIX.Utility.DomainModel.Discovery;
 using VELRITIX.Utility.DomainModel.Discovery.Enums;
@@ -253,6 +255,32 @@ namespace VELRITIX.UnitTests
 
             Assert.That(result.Status, Is.EqualTo(OperationExecutionStatus.Success), JsonConvert.SerializeObject(result));
             registration.Verify(r => r.RegisterDeviceAfterDiscovery("usb-1", DiscoveryType.ManualDiscovery, true), Times.Once);
+        }
+
+        /// <summary>
+        /// The agent's host with two USB printers, one of them deleted by the user: the other one
+        /// is still reported.
+        /// </summary>
+        [Test]
+        public void AnAgentsUsbHostWithADeletedPrinterReportsItsOtherPrinter()
+        {
+            var usb = new Mock<IFmaUsbController>();
+            usb.Setup(u => u.GetSerialNumbers()).Returns(new[] { "USB0001", "USB0002" });
+            usb.Setup(u => u.GetDeviceStatus(It.IsAny<string>())).Returns(DeviceStatus.Ready);
+            var factory = new Mock<IDeviceControllerFactory>();
+            factory.Setup(f => f.GetUsbController(It.IsAny<DeviceControllerFactoryContext>(), It.IsAny<VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams>())).Returns(usb.Object);
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(factory.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var engine = new NetGW.Worker.Discovery.Service.Engines.FmaDiscoveryEngine();
+            var host = IPAddress.Parse("127.0.0.2");
+            var first = engine.GetInitialDeviceDataAsync(host, new DeviceConnectionParams(), Array.Empty<string>()).Result.devices;
+
+            var found = engine.GetInitialDeviceDataAsync(host, new DeviceConnectionParams(), new[] { first[0].Device.DeviceId }).Result.devices;
+
+            Assert.That(found.Select(d => d.Device.SerialNumber), Is.EqualTo(new[] { "USB0002" }));
         }
 
         private static string Encrypt(string text) => OBROVIK.Utility.Common.Security.EncryptWithRijndaelAlgorithm.Instance.Encrypt(text);
