@@ -76,5 +76,24 @@ namespace VELRITIX.UnitTests
             Assert.That(edited, Is.Not.EqualTo(exported));
             Assert.That(() => converter.ImportFromTemplateFile(new MemoryStream(Encoding.UTF8.GetBytes(edited))), Throws.InstanceOf<XmlException>());
         }
+
+        [Test]
+        public void AnExportedTemplateKeepsTheCertificateOptionsOfAnEnabledServerCertification()
+        {
+            IoC.CreateIoC(InversionOfControl.Instance(new ServiceCollection().AddLogging().BuildServiceProvider()));
+            var converter = new MsteConverter();
+            var settings = new DeviceRemoteServicesSettings
+            {
+                IsUseServerCertification = true,
+                ServerAutoCertification = { "Validity period", "Server identity" },
+                Revocation = RevocationType.CRL,
+                Hash = { "SHA2" }
+            };
+
+            var imported = converter.ImportFromTemplateFile(converter.ExportToTemplateFile(settings));
+
+            Assert.That((imported.IsUseServerCertification, imported.Revocation), Is.EqualTo(((bool?)true, (RevocationType?)RevocationType.CRL)));
+            Assert.That((imported.ServerAutoCertification, imported.Hash), Is.EqualTo((settings.ServerAutoCertification, settings.Hash)));
+        }
     }
 }
