@@ -6,6 +6,7 @@ using NUnit.Framework;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Common.Model;
 using OBROVIK.Service.Maintenance.Scheduler;
+using OBROVIK.Utility.DomainModel.Maintenance;
 using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using OBROVIK.Utility.Scheduler.Environment.Models;
 
@@ -48,6 +49,28 @@ namespace VELRITIX.UnitTests
 
             rows.Verify(r => r.RemoveSystemLevelQuartzJob(SystemLevelQuartzJobType.WeeklyMaintenance), Times.Never);
             scheduler.Verify(s => s.ScheduleJob<MaintenanceJob>(It.IsAny<JobArguments>(), It.IsAny<JobSchedule>()), Times.Exactly(rescheduled.Count));
+        }
+
+        [Test]
+        public void EachLevelIsScheduledToRepeatAtItsOwnInterval()
+        {
+            var intervals = new Dictionary<MaintenanceLevel, double>();
+            var scheduler = new Mock<IClusteredScheduler>();
+            scheduler.Setup(s => s.ScheduleJob<MaintenanceJob>(It.IsAny<JobArguments>(), It.IsAny<JobSchedule>()))
+                .Callback<JobArguments, JobSchedule>((a, s) => intervals[(MaintenanceLevel)a.Arguments[MaintenanceSchedulerConstants.MaintenanceLevelKey]] = s.RepetitionInterval.TotalDays)
+                .Returns("new");
+            var maintenance = new MaintenanceScheduler(scheduler.Object, new Mock<ICommonDataAccess>().Object, NullLogger<MaintenanceScheduler>.Instance);
+
+            foreach (var level in new[] { MaintenanceLevel.Monthly, MaintenanceLevel.Biweekly, MaintenanceLevel.Weekly, MaintenanceLevel.ThreeDayInterval, MaintenanceLevel.Daily })
+            {
+                maintenance.ScheduleMaintenanceJob(level);
+            }
+
+            Assert.That(intervals, Is.EquivalentTo(new Dictionary<MaintenanceLevel, double>
+            {
+                [MaintenanceLevel.Monthly] = 30, [MaintenanceLevel.Biweekly] = 14, [MaintenanceLevel.Weekly] = 7,
+                [MaintenanceLevel.ThreeDayInterval] = 3, [MaintenanceLevel.Daily] = 1
+            }));
         }
     }
 }
