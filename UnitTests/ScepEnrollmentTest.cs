@@ -1,26 +1,37 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
+using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.Notifications;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Worker.Base.Models;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.DataAccess.Data.Scep;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.SCEPCertificates;
 using VELRITIX.Utility.DomainModel.SCEPCertificates.Client;
+using VELRITIX.Worker.SCEP.Controllers;
 using VELRITIX.Worker.SCEP.Services;
 
 namespace VELRITIX.UnitTests
 {
     /// <summary>
     /// The certificate request the SCEP worker (109) builds for a device; only the data access (the
-    /// database) is a stand-in. And what 052's SCEP data access cleans and exports, in a database
-    /// of the test's own.
+    /// database) is a stand-in. What its worker controller reports when the enrollment server is
+    /// out of reach. And what 052's SCEP data access cleans and exports, in a database of the
+    /// test's own.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ScepEnrollmentTest
@@ -63,6 +74,21 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>
+        /// 109's worker controller whose rollover finds the enrollment server out of reach: the
+        /// connection error notification is sent.
+        /// </summary>
+        [Test]
+        public void ARolloverThatCannotReachTheEnrollmentServerSendsTheConnectionNotification()
+        {
+            var service = new Mock<ISCEPWorkerService>();
+            service.Setup(s => s.Rollover("D1", It.IsAny<List<string>>())).Returns(Task.FromException<OperationStatusInfo>(new HttpRequestException("Connection refused")));
+
+            new ScepWorker(service.Object).Run(new OperationDetails { OperationType = OperationType.RolloverCertificates, Target = "D1", Parameters = "{\"D1\":[\"AB12\"]}" });
+
+            service.Verify(s => s.SendSystemNotification(NotificationSystemType.SCEPServerConnectionError, "str_lbl_scep-connection", "str_lbl_scep-connection-fail", null), Times.Once);
+        }
+
+        /// <summary>
         /// A database of its own holding a valid certificate assigned to D1 and an expired one
         /// assigned to D2, its data access in the container.
         /// </summary>
@@ -85,6 +111,13 @@ namespace VELRITIX.UnitTests
             using var command = new FbCommand("INSERT INTO \"SCEPCertificatesDevice\" (\"device_id\", \"cert_id\") SELECT 'D1', 'VALID' FROM RDB$DATABASE UNION ALL SELECT 'D2', 'EXPIRED' FROM RDB$DATABASE", connection);
             command.ExecuteNonQuery();
             return scep;
+        }
+
+        /// <summary>109's worker controller as the program serves it, run here directly.</summary>
+        private sealed class ScepWorker(ISCEPWorkerService service)
+            : SCEPWorkerController<ScepWorker>(new Mock<IRequestContainer>().Object, service, NullLogger<ScepWorker>.Instance, new Mock<IAuditLogManager>().Object)
+        {
+            public OperationExecutionResult Run(OperationDetails operation) => ExecuteRequestedOperation(operation, _ => { });
         }
     }
 }
