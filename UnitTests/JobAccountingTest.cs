@@ -43,28 +43,12 @@ namespace VELRITIX.UnitTests
         [Test]
         public void AnAccountIsAddedListedWithItsCountersAndDeleted()
         {
-            var store = new Mock<IJobAccountingDataAccess>();
-            store.Setup(s => s.RefreshDeviceAccountSettings("dev-1", false, It.IsAny<AccountsDeviceValue>())).Returns(true);
-            store.Setup(s => s.RefreshDeviceAccountList("dev-1", It.IsAny<AccountsListValue>(), false, false, false, false, It.IsAny<decimal>())).Returns(true);
-            var services = new ServiceCollection();
-            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
-            services.AddSingleton(store.Object);
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
-
-            var device = new DeviceAdaptorParams
-            {
-                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
-                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
-            };
-            var adaptorParams = new AdaptorParams(device);
-            adaptorParams.AdaptorSnmpParams.Port = _port;
-            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
-            var controller = AccountController.GetController(adaptorParams, device.ModelName, "dev-1");
+            var (provider, controller) = StandInAccountController("dev-1");
+            using var serviceProvider = provider;
             var worker = new JobAccountingWorkerService();
             var status = OperationStatusInfo.NoError;
             // As the worker's controller makes an account of the request.
-            var account = new DeviceAccountProperties(AccountController.GetDeviceModel(device.ModelName), false, false)
+            var account = new DeviceAccountProperties(AccountController.GetDeviceModel(StandInModel), false, false)
                 .GetAccountsValue(new UiAccountProp { Id = "2001", Values = new Dictionary<int, string> { [4353] = "2001" } });
 
             var settings = worker.GetDeviceAccountSettings("dev-1", controller, ref status);
@@ -74,7 +58,7 @@ namespace VELRITIX.UnitTests
             var left = worker.GetDeviceAccountList("dev-1", settings, controller, ref status).Accounts;
 
             // What 065's supported functionality asks of the model table.
-            Assert.That(AccountController.CheckSupportedModel(device.ModelName), Is.True);
+            Assert.That(AccountController.CheckSupportedModel(StandInModel), Is.True);
             Assert.That(status, Is.EqualTo(OperationStatusInfo.NoError));
             Assert.That(added.Select(a => (a.AccountID, a.Count_PrinterTotal, a.Count_PrinterFullColor)),
                 Is.EqualTo(new[] { ("Other", 7, 2), ("1001", 120, 45), ("1002", 30, 0), ("2001", 0, 0) }));
@@ -89,23 +73,8 @@ namespace VELRITIX.UnitTests
         [Test]
         public void TheAccountSecurityIsLockedAgainAfterTheSettingsAndTheAccountListAreRead()
         {
-            var store = new Mock<IJobAccountingDataAccess>();
-            store.Setup(s => s.RefreshDeviceAccountSettings("dev-2", false, It.IsAny<AccountsDeviceValue>())).Returns(true);
-            store.Setup(s => s.RefreshDeviceAccountList("dev-2", It.IsAny<AccountsListValue>(), false, false, false, false, It.IsAny<decimal>())).Returns(true);
-            var services = new ServiceCollection();
-            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
-            services.AddSingleton(store.Object);
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
-            var device = new DeviceAdaptorParams
-            {
-                IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", BrandName = DeviceController.GeneralController,
-                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
-            };
-            var adaptorParams = new AdaptorParams(device);
-            adaptorParams.AdaptorSnmpParams.Port = _port;
-            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
-            var controller = AccountController.GetController(adaptorParams, device.ModelName, "dev-2");
+            var (provider, controller) = StandInAccountController("dev-2");
+            using var serviceProvider = provider;
             var worker = new JobAccountingWorkerService();
             var status = OperationStatusInfo.NoError;
 
@@ -115,6 +84,34 @@ namespace VELRITIX.UnitTests
 
             Assert.That(status, Is.EqualTo(OperationStatusInfo.NoError));
             Assert.That((afterSettings, AccountSecurityLock()), Is.EqualTo(("FFFFFFFFFFFFFFF", "FFFFFFFFFFFFFFF")));
+        }
+
+        private const string StandInModel = "Stand-in Printer 4000";
+
+        /// <summary>
+        /// 033's account controller of the stand-in for <paramref name="deviceId"/>, and the provider
+        /// through which 102's worker finds its store: a stand-in taking every refresh of that device.
+        /// </summary>
+        private (ServiceProvider Provider, IAccountController Controller) StandInAccountController(string deviceId)
+        {
+            var store = new Mock<IJobAccountingDataAccess>();
+            store.Setup(s => s.RefreshDeviceAccountSettings(deviceId, false, It.IsAny<AccountsDeviceValue>())).Returns(true);
+            store.Setup(s => s.RefreshDeviceAccountList(deviceId, It.IsAny<AccountsListValue>(), false, false, false, false, It.IsAny<decimal>())).Returns(true);
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.AddSingleton(store.Object);
+            var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+
+            var device = new DeviceAdaptorParams
+            {
+                IpAddress = "127.0.0.1", ModelName = StandInModel, BrandName = DeviceController.GeneralController,
+                IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1
+            };
+            var adaptorParams = new AdaptorParams(device);
+            adaptorParams.AdaptorSnmpParams.Port = _port;
+            adaptorParams.AdaptorSoapParams.IsUseSoap = false;
+            return (provider, AccountController.GetController(adaptorParams, StandInModel, deviceId));
         }
 
         /// <summary>The stand-in's kmGroupSecurityLock_index (033's Conf/AccountSnmpOids.xml), read over SNMP v2c.</summary>
