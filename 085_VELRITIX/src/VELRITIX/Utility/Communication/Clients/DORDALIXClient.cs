@@ -50,8 +50,6 @@ namespace VELRITIX.Utility.Communication.Clients
 
         #region Singleton Pattern
 
-        private static DORDALIXClient _instance;
-
         private static object _syncTool = new object();
 
         private static readonly Dictionary<string, DORDALIXClient> _instances = new Dictionary<string, DORDALIXClient>();
@@ -64,25 +62,15 @@ namespace VELRITIX.Utility.Communication.Clients
             _client = client;
         }
 
+        /// <summary>
+        /// The client of the process for <paramref name="url"/>: one per server address, so
+        /// callers of different addresses do not repoint each other's client.
+        /// </summary>
         public static DORDALIXClient Create(string url)
         {
             if (url == null)
                 throw new ArgumentNullException(nameof(url));
-            
-            // Double-checked locking keeps concurrent first calls from creating two instances.
-            if (_instance == null)
-            {
-                lock (_syncTool)
-                {
-                    if (_instance == null)
-                    {
-                        _instance = new DORDALIXClient(new CrossServerHttpClient()) { _url = url };
-                    }
-                }
-            }
 
-            if (_instance._url == url)
-                return _instance;
             lock (_syncTool)
             {
                 if (!_instances.TryGetValue(url, out var instance))
