@@ -18,10 +18,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard
 
         public override string ToString()
         {
-            var tmp = new StringBuilder();
+            var builder = new StringBuilder();
 
             // AppendFormat adds no newline, so the first item follows the header on the same line.
-            tmp.AppendFormat("MessageBoardResult. Enabled - {0}",
+            builder.AppendFormat("MessageBoardResult. Enabled - {0}",
                 MessageBoardEnabled == null ? "null" : MessageBoardEnabled.Value.ToString());
 
             // Null items give just the header line.
@@ -29,11 +29,11 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.MessageBoard
             {
                 foreach (MessageBoardItem item in MessageBoardItems)
                 {
-                    tmp.AppendLine(item.ToString());
+                    builder.AppendLine(item.ToString());
                 }
             }
 
-            return tmp.ToString();
+            return builder.ToString();
         }
     }
 }

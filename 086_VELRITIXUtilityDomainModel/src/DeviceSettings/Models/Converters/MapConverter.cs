@@ -75,22 +75,22 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
         /// <returns>DeviceSettings.Models 값</returns>
         public override object UiToMste(object uiValue)
         {
-            string text = uiValue?.ToString();
-            if (text != null)
+            string uiText = uiValue?.ToString();
+            if (uiText != null)
             {
                 // "All Media Type" in any letter case is stored as "0"; MsteToUi turns "0" back
                 // into "ALL" for lists that offer that option.
-                text = ((text.ToLower() == "all media type") ? "0" : text);
+                uiText = ((uiText.ToLower() == "all media type") ? "0" : uiText);
             }
 
             // In Ui mode the value skips the table lookup and only goes through the per-property
             // rewrites in ConvertUiValue.
             if (Mste == MsteValueType.Ui)
             {
-                return (text == null) ? null : ConvertUiValue(text);
+                return (uiText == null) ? null : ConvertUiValue(uiText);
             }
 
-            MapValue mapValue = Values.FirstOrDefault((MapValue e) => e.HasUIValue(text));
+            MapValue mapValue = Values.FirstOrDefault((MapValue e) => e.HasUIValue(uiText));
             if (mapValue == null)
             {
                 return null;
@@ -129,18 +129,18 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
                 return null;
             }
 
-            string msteValue2 = msteValue.ToString();
+            string msteText = msteValue.ToString();
             // For property 5087 the device value "Program" is returned as the API spelling, not as
             // a UI value, matched without regard to case.
-            if (PropMapEntry != null && PropMapEntry.Id == 5087 && msteValue2.Equals("Program"))
+            if (PropMapEntry != null && PropMapEntry.Id == 5087 && msteText.Equals("Program"))
             {
-                return Values.FirstOrDefault((MapValue e) => e.ApiValue.ToLower() == msteValue2.ToLower())?.ApiValue;
+                return Values.FirstOrDefault((MapValue e) => e.ApiValue.ToLower() == msteText.ToLower())?.ApiValue;
             }
 
             // Boolean device values always become "On" or "Off", before any table lookup.
-            if (bool.TryParse(msteValue2, out var result))
+            if (bool.TryParse(msteText, out var isOn))
             {
-                if (!result)
+                if (!isOn)
                 {
                     return "Off";
                 }
@@ -150,27 +150,27 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
 
             // These UI values mark the permit, owner, yes/no and media type style lists; only
             // those lists get the "0" to "ALL" rewrite and the fallback to a UI value match.
-            string[] array = new string[4] { "Permit", "Job owner only", "Yes", "All Media Type" };
-            bool flag = false;
-            for (int i = 0; i < array.Length; i++)
+            string[] listMarkers = new string[4] { "Permit", "Job owner only", "Yes", "All Media Type" };
+            bool isMarkedList = false;
+            for (int i = 0; i < listMarkers.Length; i++)
             {
                 // SingleOrDefault throws if two entries both accept one of these UI values, so
                 // each list may hold each of them at most once.
-                if (Values.SingleOrDefault((MapValue e) => e.HasUIValue(array[i])) != null)
+                if (Values.SingleOrDefault((MapValue e) => e.HasUIValue(listMarkers[i])) != null)
                 {
-                    flag = true;
+                    isMarkedList = true;
                     break;
                 }
             }
 
-            if (flag)
+            if (isMarkedList)
             {
-                msteValue2 = ((msteValue2 == "0") ? "ALL" : msteValue2);
+                msteText = ((msteText == "0") ? "ALL" : msteText);
                 // Tries the API value first, ignoring case, then the UI value, with case.
-                MapValue mapValue = Values.FirstOrDefault((MapValue e) => e.ApiValue.ToLower() == msteValue2.ToLower());
+                MapValue mapValue = Values.FirstOrDefault((MapValue e) => e.ApiValue.ToLower() == msteText.ToLower());
                 if (mapValue == null)
                 {
-                    mapValue = Values.FirstOrDefault((MapValue e) => e.UIValue == msteValue2);
+                    mapValue = Values.FirstOrDefault((MapValue e) => e.UIValue == msteText);
                 }
 
                 return mapValue?.GetUIValue(spType);
@@ -178,17 +178,17 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
 
             return Values.FirstOrDefault(delegate (MapValue e)
             {
-                string result3;
+                string column;
                 switch (Mste)
                 {
                     case MsteValueType.Api:
-                        result3 = e.ApiValue;
+                        column = e.ApiValue;
                         break;
                     case MsteValueType.Ui:
-                        result3 = e.UIValue;
+                        column = e.UIValue;
                         break;
                     case MsteValueType.Mste:
-                        result3 = e.MsteValue;
+                        column = e.MsteValue;
                         break;
                     default:
                         throw new InvalidOperationException($"Unexpected mste value type: {Mste}");
@@ -196,7 +196,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
 
                 // Both sides are compared in lower case, so a null column value in the matched
                 // mode throws.
-                return msteValue2.ToLower() == result3.ToLower();
+                return msteText.ToLower() == column.ToLower();
             })?.GetUIValue(spType);
         }
 
@@ -217,109 +217,109 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
         /// </summary>
         /// <param name="e">클라이언트 모델 값</param>
         /// <returns>클라이언트 모델 값</returns>
-        private string ConvertUiValue(string e)
+        private string ConvertUiValue(string uiValue)
         {
             // Values not handled by a branch below pass through unchanged; PropMapEntry must be
             // set before this is called.
-            string text = e;
+            string converted = uiValue;
 
             if (PropMapEntry.Id == 60041)
             {
-                if (e.Equals("Prohibit"))
+                if (uiValue.Equals("Prohibit"))
                 {
-                    text = "On";
+                    converted = "On";
                 }
                 else
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
             }
             else if (PropMapEntry.Id == 60191)
             {
-                if (e.Equals("Manual creation"))
+                if (uiValue.Equals("Manual creation"))
                 {
-                    text = "Manual";
+                    converted = "Manual";
                 }
             }
             else if (PropMapEntry.Id == 6131)
             {
-                if (e.Equals("Printer output"))
+                if (uiValue.Equals("Printer output"))
                 {
                     // Only "Printer output" is mapped through the table; any other value for 6131
                     // passes through unchanged.
-                    text = UiToApi(e);
+                    converted = UiToApi(uiValue);
                 }
             }
             else if (PropMapEntry.Id == 60125)
             {
-                if (e.Equals("Allowed"))
+                if (uiValue.Equals("Allowed"))
                 {
-                    text = "On";
+                    converted = "On";
                 }
                 else
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
             }
             else if (PropMapEntry.Id == 60287)
             {
-                if (e.Equals("Reject"))
+                if (uiValue.Equals("Reject"))
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
                 else
                 {
-                    text = "On";
+                    converted = "On";
                 }
             }
             else if (PropMapEntry.Id == 60370)
             {
-                if (e.Equals("Ignore"))
+                if (uiValue.Equals("Ignore"))
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
                 else
                 {
-                    text = "On";
+                    converted = "On";
                 }
             }
             else if (PropMapEntry.Id == 60378)
             {
-                if (e.Equals("BIOS + firmware"))
+                if (uiValue.Equals("BIOS + firmware"))
                 {
-                    text = "On";
+                    converted = "On";
                 }
                 else
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
             }
             else if (PropMapEntry.Id == 60215)
             {
-                if (e.Equals("On"))
+                if (uiValue.Equals("On"))
                 {
-                    text = "Confirm";
+                    converted = "Confirm";
                 }
-                else if (e.Equals("Off"))
+                else if (uiValue.Equals("Off"))
                 {
-                    text = "Not confirm";
+                    converted = "Not confirm";
                 }
             }
             else if (PropMapEntry.Id != 6128 && PropMapEntry.Id != 6777)
             {
                 // For every property not matched above except 6128 and 6777, "Each page", "Each
                 // set" and "No" become "On" and "Yes" becomes "Off".
-                if (new string[3] { "Each page", "Each set", "No" }.Contains(e))
+                if (new string[3] { "Each page", "Each set", "No" }.Contains(uiValue))
                 {
-                    text = "On";
+                    converted = "On";
                 }
-                else if (new string[1] { "Yes" }.Contains(e))
+                else if (new string[1] { "Yes" }.Contains(uiValue))
                 {
-                    text = "Off";
+                    converted = "Off";
                 }
             }
 
-            return text;
+            return converted;
         }
     }
 }

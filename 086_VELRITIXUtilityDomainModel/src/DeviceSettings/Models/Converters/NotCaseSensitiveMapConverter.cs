@@ -44,9 +44,9 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
 
             // The device value is upper-cased with the invariant culture, but the table columns
             // are not, so the entries must already be stored in upper case to match.
-            string text = msteValue.ToString().ToUpperInvariant();
+            string upperText = msteValue.ToString().ToUpperInvariant();
             // Api compares with ApiValue, Ui with UIValue, and every other mode with MsteValue.
-            return Values.FirstOrDefault((MapValue e) => text == ((Mste == MsteValueType.Api) ? e.ApiValue : ((Mste == MsteValueType.Ui) ? e.UIValue : e.MsteValue)))?.GetUIValue(spType);
+            return Values.FirstOrDefault((MapValue e) => upperText == ((Mste == MsteValueType.Api) ? e.ApiValue : ((Mste == MsteValueType.Ui) ? e.UIValue : e.MsteValue)))?.GetUIValue(spType);
         }
     }
 }

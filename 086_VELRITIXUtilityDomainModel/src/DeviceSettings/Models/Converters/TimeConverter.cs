@@ -26,8 +26,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converters
             // through unchanged.
             if (!string.IsNullOrWhiteSpace(apiValue) && TimeWithSecondsRegex.IsMatch(apiValue))
             {
-                string[] array = apiValue.Split(':');
-                return $"{array[0]}:{array[1]}";
+                string[] timeParts = apiValue.Split(':');
+                return $"{timeParts[0]}:{timeParts[1]}";
             }
 
             return apiValue;

@@ -26,16 +26,16 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>DeviceSettings.Models 값</returns>
         public override object UiToMste(object uiValue)
         {
-            ArrayList arrayList = new ArrayList();
+            ArrayList entries = new ArrayList();
             // For these three properties the value comes after an empty leading entry, so the
             // result is ["", value].
             if (PropMapEntry.Id == 30403 || PropMapEntry.Id == 30405 || PropMapEntry.Id == 30407)
             {
-                arrayList.Add("");
+                entries.Add("");
             }
 
-            arrayList.Add(uiValue?.ToString());
-            return arrayList;
+            entries.Add(uiValue?.ToString());
+            return entries;
         }
 
         /// <summary>
@@ -50,10 +50,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
             // be strings, and a null or all-empty list returns null.
             foreach (object item in msteValue as IEnumerable ?? new object[0])
             {
-                string text = (string)item;
-                if (text != "")
+                string entry = (string)item;
+                if (entry != "")
                 {
-                    return text;
+                    return entry;
                 }
             }
 

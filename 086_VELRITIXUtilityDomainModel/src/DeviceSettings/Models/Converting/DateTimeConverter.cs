@@ -31,30 +31,30 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
             DateTime result = DateTime.MinValue;
             // The value must be an integer string or int.Parse throws; null keeps
             // DateTime.MinValue as the result.
-            int num = uiValue != null ? int.Parse(uiValue.ToString()) : 0;
+            int part = uiValue != null ? int.Parse(uiValue.ToString()) : 0;
             switch (PropMapEntry.Id)
             {
                 case 60046:
                     if (uiValue != null)
                     {
-                        year = num;
+                        year = part;
                         result = new DateTime(year, 1, 1, 0, 0, 0);
                     }
                     break;
                 case 60047:
                     if (uiValue != null)
                     {
-                        this.month = num;
+                        this.month = part;
                         result = new DateTime(1, this.month, 1, 0, 0, 0);
                         if (ParamList.Count > 0)
                         {
                             // The year is taken from an earlier converted 60046 entry in
                             // ParamList, which must hold a DateTime; month 2 with year 2024 gives
                             // 2024-02-01.
-                            KeyValuePair<int, object> keyValuePair = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
-                            if (!keyValuePair.Equals(default(KeyValuePair<int, object>)))
+                            KeyValuePair<int, object> yearEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
+                            if (!yearEntry.Equals(default(KeyValuePair<int, object>)))
                             {
-                                result = new DateTime(((DateTime)keyValuePair.Value).Year, this.month, 1, 0, 0, 0);
+                                result = new DateTime(((DateTime)yearEntry.Value).Year, this.month, 1, 0, 0, 0);
                             }
                         }
                     }
@@ -62,24 +62,24 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 case 60048:
                     if (uiValue != null)
                     {
-                        day = num;
+                        day = part;
                         // Without a known month, the day is checked against January, so day 31
                         // works but values above 31 throw.
                         result = new DateTime(1, 1, day, 0, 0, 0);
                         if (ParamList.Count > 0)
                         {
-                            KeyValuePair<int, object> keyValuePair2 = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
-                            if (!keyValuePair2.Equals(default(KeyValuePair<int, object>)))
+                            KeyValuePair<int, object> yearEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
+                            if (!yearEntry.Equals(default(KeyValuePair<int, object>)))
                             {
-                                result = new DateTime(((DateTime)keyValuePair2.Value).Year, 1, day, 0, 0, 0);
+                                result = new DateTime(((DateTime)yearEntry.Value).Year, 1, day, 0, 0, 0);
                             }
 
-                            KeyValuePair<int, object> keyValuePair3 = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60047);
-                            if (!keyValuePair3.Equals(default(KeyValuePair<int, object>)))
+                            KeyValuePair<int, object> monthEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60047);
+                            if (!monthEntry.Equals(default(KeyValuePair<int, object>)))
                             {
                                 // The month is taken from an already converted 60047 entry; day 30
                                 // with month 2 throws because the date is invalid.
-                                result = new DateTime(result.Year, ((DateTime)keyValuePair3.Value).Month, day, 0, 0, 0);
+                                result = new DateTime(result.Year, ((DateTime)monthEntry.Value).Month, day, 0, 0, 0);
                             }
                         }
                     }
@@ -87,31 +87,31 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 case 60049:
                     if (uiValue != null)
                     {
-                        this.hour = num;
+                        this.hour = part;
                         result = new DateTime(1, 1, 1, this.hour, 0, 0);
                         if (ParamList.Count <= 0)
                         {
                             break;
                         }
 
-                        KeyValuePair<int, object> keyValuePair4 = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
-                        if (!keyValuePair4.Equals(default(KeyValuePair<int, object>)))
+                        KeyValuePair<int, object> yearEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60046);
+                        if (!yearEntry.Equals(default(KeyValuePair<int, object>)))
                         {
-                            result = new DateTime(((DateTime)keyValuePair4.Value).Year, 1, 1, this.hour, 0, 0);
+                            result = new DateTime(((DateTime)yearEntry.Value).Year, 1, 1, this.hour, 0, 0);
                         }
 
-                        KeyValuePair<int, object> keyValuePair5 = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60047);
-                        if (!keyValuePair5.Equals(default(KeyValuePair<int, object>)))
+                        KeyValuePair<int, object> monthEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60047);
+                        if (!monthEntry.Equals(default(KeyValuePair<int, object>)))
                         {
                             // Each later ParamList match overrides one part: year 60046, then
                             // month 60047, then day 60048, with the hour kept.
-                            result = new DateTime(result.Year, ((DateTime)keyValuePair5.Value).Month, 1, this.hour, 0, 0);
+                            result = new DateTime(result.Year, ((DateTime)monthEntry.Value).Month, 1, this.hour, 0, 0);
                         }
 
-                        KeyValuePair<int, object> keyValuePair6 = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60048);
-                        if (!keyValuePair6.Equals(default(KeyValuePair<int, object>)))
+                        KeyValuePair<int, object> dayEntry = ParamList.Find((KeyValuePair<int, object> d) => d.Key == 60048);
+                        if (!dayEntry.Equals(default(KeyValuePair<int, object>)))
                         {
-                            result = new DateTime(result.Year, result.Month, ((DateTime)keyValuePair6.Value).Day, this.hour, 0, 0);
+                            result = new DateTime(result.Year, result.Month, ((DateTime)dayEntry.Value).Day, this.hour, 0, 0);
                         }
                     }
                     break;

@@ -31,15 +31,15 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         {
             // The UI value is a JSON object keyed by int; a null input or JSON "null" gives
             // an empty list.
-            DeviceSettingsValues uiValue2 = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
+            DeviceSettingsValues entries = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
             List<string> msteValue = new List<string>();
-            if (uiValue2 != null)
+            if (entries != null)
             {
-                foreach (KeyValuePair<int, object> u2 in uiValue2)
+                foreach (KeyValuePair<int, object> entry in entries)
                 {
                     // The values are kept in the order the dictionary enumerates them; the keys
                     // are dropped, and a null value throws.
-                    msteValue.Add(u2.Value.ToString());
+                    msteValue.Add(entry.Value.ToString());
                 }
             }
             return msteValue;
@@ -53,19 +53,19 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>클라이언트 모델 값</returns>
         public override object MsteToUi(object msteValue, byte spType)
         {
-            DeviceSettingsValues u1 = new DeviceSettingsValues();
+            DeviceSettingsValues entriesByKey = new DeviceSettingsValues();
             // With the default property id 0, the result is always empty.
             if (propertyId != 0)
             {
                 if (msteValue is ArrayList)
                 {
-                    if (msteValue is ArrayList value1 && value1.Count > 0)
+                    if (msteValue is ArrayList entryList && entryList.Count > 0)
                     {
-                        for (int i = 0; i < value1.Count; i++)
+                        for (int i = 0; i < entryList.Count; i++)
                         {
                             // Keys are made as propertyId*100 + position from 1, so id 512 gives
                             // 51201, 51202 and so on.
-                            u1.Add(GetPropertyKey(propertyId, i + 1), value1[i]);
+                            entriesByKey.Add(GetPropertyKey(propertyId, i + 1), entryList[i]);
                         }
                     }
                 }
@@ -73,19 +73,19 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 {
                     string value = msteValue as string;
                     // A single string is stored under position 1, matching the first list entry.
-                    u1.Add(GetPropertyKey(propertyId, 1), value);
+                    entriesByKey.Add(GetPropertyKey(propertyId, 1), value);
                 }
             }
-            return u1;
+            return entriesByKey;
         }
 
-        private int GetPropertyKey(int a, int c = 0)
+        private int GetPropertyKey(int id, int position = 0)
         {
-            if (c != 0)
+            if (position != 0)
             {
-                return a * 100 + c;
+                return id * 100 + position;
             }
-            return a;
+            return id;
         }
     }
 }

@@ -30,13 +30,13 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>DeviceSettings.Models 값</returns>
         public override object UiToMste(object uiValue)
         {
-            DeviceSettingsValues uiValue2 = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
+            DeviceSettingsValues entries = uiValue == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<DeviceSettingsValues>(uiValue.ToString());
             ArrayList msteValue = new ArrayList();
-            if (uiValue2 != null)
+            if (entries != null)
             {
-                foreach (KeyValuePair<int, object> u2 in uiValue2)
+                foreach (KeyValuePair<int, object> entry in entries)
                 {
-                    msteValue.Add(u2.Value.ToString());
+                    msteValue.Add(entry.Value.ToString());
                 }
             }
             // Returns a string array rather than the list, unlike FaxBasicConverter.
@@ -51,34 +51,34 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         /// <returns>클라이언트 모델 값</returns>
         public override object MsteToUi(object msteValue, byte spType)
         {
-            DeviceSettingsValues u1 = new DeviceSettingsValues();
+            DeviceSettingsValues entriesByKey = new DeviceSettingsValues();
             // Only ArrayList input is handled; a single string, or a property id of 0, gives an
             // empty result.
             if (propertyId != 0)
             {
                 if (msteValue is ArrayList)
                 {
-                    if (msteValue is ArrayList r1 && r1.Count > 0)
+                    if (msteValue is ArrayList entryList && entryList.Count > 0)
                     {
-                        for (int i = 0; i < r1.Count; i++)
+                        for (int i = 0; i < entryList.Count; i++)
                         {
                             // With id 77 the second entry gets key 7702; the key scheme only works
                             // while the list stays within 99 entries.
-                            u1.Add(GetPropertyKey(propertyId, i + 1), r1[i]);
+                            entriesByKey.Add(GetPropertyKey(propertyId, i + 1), entryList[i]);
                         }
                     }
                 }
             }
-            return u1;
+            return entriesByKey;
         }
 
-        private int GetPropertyKey(int a, int c = 0)
+        private int GetPropertyKey(int id, int position = 0)
         {
-            if (c != 0)
+            if (position != 0)
             {
-                return a * 100 + c;
+                return id * 100 + position;
             }
-            return a;
+            return id;
         }
     }
 }

@@ -37,18 +37,18 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
 
             // A string is read as JSON directly; any other object is first serialized and then
             // read as a string-to-string dictionary.
-            Dictionary<string, string> dictionary = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>((uiValue.GetType().Name != "String") ? Newtonsoft.Json.JsonConvert.SerializeObject(uiValue) : ((string)uiValue));
+            Dictionary<string, string> groupsByKey = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>((uiValue.GetType().Name != "String") ? Newtonsoft.Json.JsonConvert.SerializeObject(uiValue) : ((string)uiValue));
 
-            ArrayList arrayList = new ArrayList();
-            foreach (KeyValuePair<string, string> item in dictionary)
+            ArrayList groups = new ArrayList();
+            foreach (KeyValuePair<string, string> item in groupsByKey)
             {
                 // Each dictionary value must itself be a JSON array string; the outer keys are
                 // dropped and entries keep the dictionary order.
-                ArrayList value = Newtonsoft.Json.JsonConvert.DeserializeObject<ArrayList>(item.Value);
-                arrayList.Add(value);
+                ArrayList group = Newtonsoft.Json.JsonConvert.DeserializeObject<ArrayList>(item.Value);
+                groups.Add(group);
             }
 
-            return arrayList;
+            return groups;
         }
 
         /// <summary>
@@ -60,34 +60,34 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         public override object MsteToUi(object msteValue, byte spType)
         {
             DeviceSettingsValues deviceSettingsValues = new DeviceSettingsValues();
-            ArrayList arrayList = msteValue as ArrayList;
+            ArrayList groups = msteValue as ArrayList;
             // A non-list input gives an empty result; a group that is not a list gives an empty
             // string list under its key.
-            for (int i = 0; arrayList != null && i < arrayList.Count; i++)
+            for (int i = 0; groups != null && i < groups.Count; i++)
             {
-                ArrayList arrayList2 = arrayList[i] as ArrayList;
-                List<string> list = new List<string>();
-                for (int j = 0; arrayList2 != null && j < arrayList2.Count; j++)
+                ArrayList group = groups[i] as ArrayList;
+                List<string> groupValues = new List<string>();
+                for (int j = 0; group != null && j < group.Count; j++)
                 {
-                    list.Add(arrayList2[j].ToString());
+                    groupValues.Add(group[j].ToString());
                 }
 
                 // Groups are keyed as propertyId*100 + position from 1, so id 300 gives 30001 for
                 // the first group.
-                deviceSettingsValues.Add(GetPropertyKey(propertyId, i + 1), list);
+                deviceSettingsValues.Add(GetPropertyKey(propertyId, i + 1), groupValues);
             }
 
             return deviceSettingsValues;
         }
 
-        private int GetPropertyKey(int c, int d = 0)
+        private int GetPropertyKey(int id, int position = 0)
         {
-            if (d != 0)
+            if (position != 0)
             {
-                return c * 100 + d;
+                return id * 100 + position;
             }
 
-            return c;
+            return id;
         }
     }
 }

@@ -107,13 +107,13 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
             // Returns -1 when the logic type is not 1 to 4, for example 0 before GetLogicType is
             // called or 6. An unknown name under a valid logic type throws KeyNotFoundException
             // instead.
-            var b = GetMediaWeight(uiValue?.ToString());
-            if (b == -1)
+            var weight = GetMediaWeight(uiValue?.ToString());
+            if (weight == -1)
             {
                 _logger.Value.LogError("MediaWeightConverter.UiToMste cannot parse uiValue {0}", uiValue);
                 return null;
             }
-            return b;
+            return weight;
         }
 
         /// <summary>
@@ -180,25 +180,25 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                     break;
             }
         }
-        private int GetMediaWeight(int c)
+        private int GetMediaWeight(int fenvevoValue)
         {
             // Throws KeyNotFoundException for a device value not listed in the name table.
-            var s = _dictFenvevoToStr[c];
-            return GetMediaWeight(s);
+            var weightName = _dictFenvevoToStr[fenvevoValue];
+            return GetMediaWeight(weightName);
         }
-        private int GetMediaWeight(string s)
+        private int GetMediaWeight(string weightName)
         {
             var fenvevo = -1;
             switch (_logicType)
             {
-                case 1: fenvevo = _dictStrToFenvevo1[s]; break;
-                case 2: fenvevo = _dictStrToFenvevo2[s]; break;
-                case 3: fenvevo = _dictStrToFenvevo3[s]; break;
+                case 1: fenvevo = _dictStrToFenvevo1[weightName]; break;
+                case 2: fenvevo = _dictStrToFenvevo2[weightName]; break;
+                case 3: fenvevo = _dictStrToFenvevo3[weightName]; break;
                 case 4: 
                     if (_isLS1128MFPWithoutHeavy)
-                        fenvevo = _dictStrToFenvevo2[s];
+                        fenvevo = _dictStrToFenvevo2[weightName];
                     else
-                        fenvevo = _dictStrToFenvevo4[s]; 
+                        fenvevo = _dictStrToFenvevo4[weightName]; 
                     break;
             }
             return fenvevo;
