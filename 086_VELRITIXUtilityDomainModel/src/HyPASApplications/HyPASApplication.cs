@@ -177,20 +177,20 @@ namespace VELRITIX.Utility.DomainModel.HyPASApplications
         {
             // Only identity, version, status and license fields are written; trial, state and
             // device data are left out.
-            StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.Append("{");
-            stringBuilder.AppendFormat(" Id=\"{0}\",", Id);
-            stringBuilder.AppendFormat(" Name=\"{0}\",", Name);
-            stringBuilder.AppendFormat(" Version=\"{0}\",", Version);
-            stringBuilder.AppendFormat(" Status=\"{0}\",", Status);            
-            stringBuilder.AppendFormat(" LicenseType=\"{0}\",", LicenseType);
+            StringBuilder builder = new StringBuilder();
+            builder.Append("{");
+            builder.AppendFormat(" Id=\"{0}\",", Id);
+            builder.AppendFormat(" Name=\"{0}\",", Name);
+            builder.AppendFormat(" Version=\"{0}\",", Version);
+            builder.AppendFormat(" Status=\"{0}\",", Status);            
+            builder.AppendFormat(" LicenseType=\"{0}\",", LicenseType);
             // A null date formats as an empty string, giving LicenseDate="".
-            stringBuilder.AppendFormat(" LicenseDate=\"{0}\",", LicenseDate);
+            builder.AppendFormat(" LicenseDate=\"{0}\",", LicenseDate);
             // The last pair has no trailing comma, so the text ends with Type="..." }.
-            stringBuilder.AppendFormat(" Type=\"{0}\"", Type);
-            stringBuilder.Append("}");
+            builder.AppendFormat(" Type=\"{0}\"", Type);
+            builder.Append("}");
 
-            return stringBuilder.ToString();
+            return builder.ToString();
         }
 
         #endregion

@@ -94,30 +94,30 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
         /// <summary>
         /// Convert Account Device data from Msyql db record to Main Category setting value object.
         /// </summary>
-        /// <param name="obj">Msyql db record object for main category setting</param>
+        /// <param name="accountingDevice">Msyql db record object for main category setting</param>
         /// <returns>Account Device Setting Value object</returns>
-        public static AccountsDeviceValue GetAccountsDeviceValue(AccountingDevice obj)
+        public static AccountsDeviceValue GetAccountsDeviceValue(AccountingDevice accountingDevice)
         {
             // Numeric fields that fail TryParse keep the defaults of a new AccountsDeviceValue.
             AccountsDeviceValue accountDeviceValue = new AccountsDeviceValue();
-            int iTmp;
+            int parsed;
 
-            if (Int32.TryParse(obj.NumberAccounts, out iTmp))
+            if (Int32.TryParse(accountingDevice.NumberAccounts, out parsed))
             {
-                accountDeviceValue.AccountsNum = iTmp;
+                accountDeviceValue.AccountsNum = parsed;
             }
 
-            if (Int32.TryParse(obj.LimitCounterUnit, out iTmp))
+            if (Int32.TryParse(accountingDevice.LimitCounterUnit, out parsed))
             {
-                accountDeviceValue.CountLimit_Base = iTmp;
+                accountDeviceValue.CountLimit_Base = parsed;
             }
 
-            if (Int32.TryParse(obj.LimitCounterMax, out iTmp))
+            if (Int32.TryParse(accountingDevice.LimitCounterMax, out parsed))
             {
-                accountDeviceValue.CountLimit_Max = iTmp;
+                accountDeviceValue.CountLimit_Max = parsed;
             }
 
-            if (obj.AccountModeMain == null)
+            if (accountingDevice.AccountModeMain == null)
             {
                 accountDeviceValue.AccountModeMain = accountModesMain.Unknown;
             }
@@ -125,37 +125,37 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
             {
                 // Int32.Parse throws on a non-numeric string. Only null maps to Unknown, and a
                 // number outside the enum is cast through unchanged.
-                accountDeviceValue.AccountModeMain = (accountModesMain)(Int32.Parse(obj.AccountModeMain));
+                accountDeviceValue.AccountModeMain = (accountModesMain)(Int32.Parse(accountingDevice.AccountModeMain));
             }
 
-            if (obj.ManagementType == null)
+            if (accountingDevice.ManagementType == null)
                 accountDeviceValue.ManagementType = ManagementTypes.Unknown;
             else
             {
-                accountDeviceValue.ManagementType = (ManagementTypes)(Int32.Parse(obj.ManagementType));
+                accountDeviceValue.ManagementType = (ManagementTypes)(Int32.Parse(accountingDevice.ManagementType));
             }
 
-            if (obj.AccountMode == null)
+            if (accountingDevice.AccountMode == null)
             {
                 accountDeviceValue.AccountMode = accountModes.Unknown;
             }
             else
             {
                 /* make conjunctive operation */
-                accountDeviceValue.AccountMode = (accountModes)(Int32.Parse(obj.AccountMode));
+                accountDeviceValue.AccountMode = (accountModes)(Int32.Parse(accountingDevice.AccountMode));
             }
 
             int iErrorReport, iLimitReport;
 
             /* handle Illegal_*_Exceed_* */
-            if (obj.ErrorReport == null || obj.LimitReport == null)
+            if (accountingDevice.ErrorReport == null || accountingDevice.LimitReport == null)
             {
                 accountDeviceValue.ErrorReport = errorReports.Unknown;
             }
             else
             {
-                iErrorReport = Int32.Parse(obj.ErrorReport);
-                iLimitReport = Int32.Parse(obj.LimitReport);
+                iErrorReport = Int32.Parse(accountingDevice.ErrorReport);
+                iLimitReport = Int32.Parse(accountingDevice.LimitReport);
                 /* could only be one of four  */
                 if (iErrorReport == 0 && iLimitReport == 0)
                 {
@@ -181,15 +181,15 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
 
 
             /* handle Illegal_Exceeded_* */
-            if (obj.JobError == null || obj.JobLimit == null)
+            if (accountingDevice.JobError == null || accountingDevice.JobLimit == null)
             {
                 accountDeviceValue.ErrorCancel = errorCancels.Unknown;
             }
             else
             {
                 // These reuse the report variables but hold the JobError and JobLimit columns.
-                iErrorReport = Int32.Parse(obj.JobError);
-                iLimitReport = Int32.Parse(obj.JobLimit);
+                iErrorReport = Int32.Parse(accountingDevice.JobError);
+                iLimitReport = Int32.Parse(accountingDevice.JobLimit);
                 /* could be one of six */
                 if (iErrorReport == 0 && iLimitReport == 0)
                 {
@@ -221,31 +221,31 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
                 }
             }
 
-            if (obj.PrintPermission == null)
+            if (accountingDevice.PrintPermission == null)
             {
                 accountDeviceValue.PrintPermission = printPermissions.Unknown;
             }
             else
             {
-                accountDeviceValue.PrintPermission = (printPermissions)(Int32.Parse(obj.PrintPermission));
+                accountDeviceValue.PrintPermission = (printPermissions)(Int32.Parse(accountingDevice.PrintPermission));
             }
 
-            if (obj.CopyCounter == null)
+            if (accountingDevice.CopyCounter == null)
             {
                 accountDeviceValue.BalancePattern = balancePatterns.Unknown;
             }
             else
             {
-                accountDeviceValue.BalancePattern = (balancePatterns)(Int32.Parse(obj.CopyCounter));
+                accountDeviceValue.BalancePattern = (balancePatterns)(Int32.Parse(accountingDevice.CopyCounter));
             }
 
             /* Handle Medias */
-            if (obj.Medias != null && obj.Medias.Count > 0)
+            if (accountingDevice.Medias != null && accountingDevice.Medias.Count > 0)
             {
                 accountDeviceValue.MediaSize = new List<string>();
                 accountDeviceValue.MediaType = new List<string>();
 
-                foreach (DeviceMedia media in obj.Medias)
+                foreach (DeviceMedia media in accountingDevice.Medias)
                 {
                     accountDeviceValue.MediaSize.Add(media.PaperSize);
                     accountDeviceValue.MediaType.Add(media.MediaType);
@@ -370,7 +370,7 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
             AccountsDeviceValue deviceValue = GetAccountsDeviceValue(accountingDevice);
 
             string value = null;
-            string value2 = null;
+            string exceedValue = null;
             // detail
             uiValues.Add((int)AccountsDevicesValuesFieldEnum.detailModelName, accountingDevice.ModelName);
             uiValues.Add((int)AccountsDevicesValuesFieldEnum.detailIpAddress, accountingDevice.IPAddress);
@@ -444,77 +444,77 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting
             }
 
             value = null;
-            value2 = null;
+            exceedValue = null;
 
             switch (deviceValue.ErrorReport)
             {
                 case errorReports.Illegal_OFF_Exceed_OFF:
                     value = _OFF;
-                    value2 = _OFF;
+                    exceedValue = _OFF;
                     break;
                 case errorReports.Illegal_OFF_Exceed_ON:
                     value = _OFF;
-                    value2 = _ON;
+                    exceedValue = _ON;
                     break;
                 case errorReports.Illegal_ON_Exceed_OFF:
                     value = _ON;
-                    value2 = _OFF;
+                    exceedValue = _OFF;
                     break;
                 case errorReports.Illegal_ON_Exceed_ON:
                     value = _ON;
-                    value2 = _ON;
+                    exceedValue = _ON;
                     break;
                 case errorReports.Unknown:
                     value = null;
-                    value2 = null;
+                    exceedValue = null;
                     break;
                 default:
                     break;
             }
 
             uiValues.Add((int)AccountsDevicesValuesFieldEnum.counterError, value);
-            uiValues.Add((int)AccountsDevicesValuesFieldEnum.restrictCount, value2);
+            uiValues.Add((int)AccountsDevicesValuesFieldEnum.restrictCount, exceedValue);
 
             // handle Illegal_Exceeded_*
 
             value = null;
-            value2 = null;
+            exceedValue = null;
 
             switch (deviceValue.ErrorCancel)
             {
                 case errorCancels.Illegal_OFF_Exceeded_OFF:
                     value = _WARNING_ONLY;
-                    value2 = _WARNING_ONLY;
+                    exceedValue = _WARNING_ONLY;
                     break;
                 case errorCancels.Illegal_OFF_Exceeded_Subsequently:
                     value = _WARNING_ONLY;
-                    value2 = _CANCEL;
+                    exceedValue = _CANCEL;
                     break;
                 case errorCancels.Illegal_OFF_Exceeded_Immediately:
                     value = _WARNING_ONLY;
-                    value2 = _CANCEL_IMMEDIATELY;
+                    exceedValue = _CANCEL_IMMEDIATELY;
                     break;
                 case errorCancels.Illegal_ON_Exceeded_Immediately:
                     value = _CANCEL_ACCOUNT_ERROR;
-                    value2 = _CANCEL_IMMEDIATELY;
+                    exceedValue = _CANCEL_IMMEDIATELY;
                     break;
                 case errorCancels.Illegal_ON_Exceeded_OFF_MFPAlert:
                     value = _CANCEL_ACCOUNT_ERROR;
-                    value2 = _WARNING_ONLY;
+                    exceedValue = _WARNING_ONLY;
                     break;
                 case errorCancels.Illegal_ON_Exceeded_Subsequently:
                     value = _CANCEL_ACCOUNT_ERROR;
-                    value2 = _CANCEL;
+                    exceedValue = _CANCEL;
                     break;
                 case errorCancels.Unknown:
                     value = null;
-                    value2 = null;
+                    exceedValue = null;
                     break;
                 default:
                     break;
             }
             uiValues.Add((int)AccountsDevicesValuesFieldEnum.counterStop, value);
-            uiValues.Add((int)AccountsDevicesValuesFieldEnum.jobStop, value2);
+            uiValues.Add((int)AccountsDevicesValuesFieldEnum.jobStop, exceedValue);
 
             // print permission mode
 

@@ -15,12 +15,12 @@ namespace OBROVIK.Utility.DomainModel.Validation
         /// <inheritdoc/>
         public override bool IsValid(object value)
         {
-            var text = value as string;
-            if (string.IsNullOrEmpty(text))
+            var email = value as string;
+            if (string.IsNullOrEmpty(email))
             {
                 return value == null || value is string;
             }
-            return EmailAddress.IsValid(text);
+            return EmailAddress.IsValid(email);
         }
     }
 }

@@ -28,10 +28,10 @@ namespace VELRITIX.Utility.DomainModel.Device.Certificates.Models
         /// </summary>
         public X509Certificate2 GetX509Certificate()
         {
-            string text = Encoding.ASCII.GetString(data).TrimStart();
-            if (text.StartsWith(PemBegin, StringComparison.Ordinal))
+            string decodedText = Encoding.ASCII.GetString(data).TrimStart();
+            if (decodedText.StartsWith(PemBegin, StringComparison.Ordinal))
             {
-                return X509Certificate2.CreateFromPem(text);
+                return X509Certificate2.CreateFromPem(decodedText);
             }
 
             return X509CertificateLoader.LoadCertificate(data);
