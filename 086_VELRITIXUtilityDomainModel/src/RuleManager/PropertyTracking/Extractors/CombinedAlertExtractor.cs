@@ -29,10 +29,10 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Extractors
             {
                 // The whole alert sequence is passed on as one value, unchanged.
                 return new Dictionary<TrackedProperty, PropertyValueExtractor>()
-                { {TrackedProperty.CombinedAlert, (c)=>(object) c} };
+                { {TrackedProperty.CombinedAlert, (c)=>c} };
             }
             return new Dictionary<TrackedProperty, PropertyValueExtractor>()
-            { {TrackedProperty.Alert, (c)=>(object) c} };
+            { {TrackedProperty.Alert, (c)=>c} };
         }
     }
 }

@@ -16,7 +16,7 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Extractors
             // The lambda only boxes the sequence. Any comparison of alerts is left to the rule
             // checker.
             return new Dictionary<TrackedProperty, PropertyValueExtractor>()
-            { {TrackedProperty.Alert, (c)=>(object) c} };
+            { {TrackedProperty.Alert, (c)=>c} };
         }
     }
 }

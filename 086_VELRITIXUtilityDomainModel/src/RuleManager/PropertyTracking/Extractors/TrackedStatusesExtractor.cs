@@ -15,7 +15,7 @@ namespace VELRITIX.Utility.DomainModel.RuleManager.PropertyTracking.Extractors
             // The DeviceStatus enum value is boxed to an object so the checker receives it as a
             // plain value.
             return new Dictionary<TrackedProperty, PropertyValueExtractor>()
-            { {TrackedProperty.Status, (c)=>(object) c} };
+            { {TrackedProperty.Status, (c)=>c} };
         }
     }
 }
