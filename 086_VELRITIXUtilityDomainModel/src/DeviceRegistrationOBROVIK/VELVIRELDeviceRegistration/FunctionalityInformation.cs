@@ -49,7 +49,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         [XmlElement("max_hypas_appl_num")]
         public int? MAXHyPASApplicationNumber { get; set; }
 
-        #region N3543C-REQ3 Remote Diagnosis Tool For Customer Engineer
+        #region Remote Diagnosis Tool For Customer Engineer
 
         /// <summary>
         /// Repeated elements with no wrapper, written only when the list is non-null and has at
@@ -58,7 +58,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceR
         [XmlElement("option_serial_number_information")]
         public List<OptionSerialNumberInformation> OptionSerialNumberInformation { get; set; }
 
-        #endregion N3543C-REQ3
+        #endregion
 
         #region Google Prjint - changes for ios
 

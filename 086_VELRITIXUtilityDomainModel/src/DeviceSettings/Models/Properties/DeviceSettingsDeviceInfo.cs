@@ -251,7 +251,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties
             return result;
         }
         #endregion
-        #region ILN 102651
+        #region Restart type
         /// <summary>
         /// BR_ER (Network) or EXIT (Current app)
         /// </summary>
