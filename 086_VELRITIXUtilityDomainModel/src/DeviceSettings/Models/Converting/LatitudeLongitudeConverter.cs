@@ -21,7 +21,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
 
             // NumberStyles.Any with InvariantCulture accepts "." as the decimal point, along with
             // signs, exponents and thousands separators.
-            if (!double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out var b))
+            if (!double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out var degrees))
             {
                 _logger.Value.LogError("LatitudeLongitudeConverter cannot parse uiValue {0}", value);
                 return null;
@@ -29,7 +29,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
 
             // Scales by 10^6 and truncates toward zero. Example: 35.6895123 gives "35689512".
             // Values above about 2147.48 overflow int.
-            return ((int)(b * 1000000)).ToString();
+            return ((int)(degrees * 1000000)).ToString();
         }
 
         public override object MsteToUi(object msteValue, byte spType)
@@ -40,7 +40,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
                 return null;
             }
 
-            if (!int.TryParse(msteValue.ToString(), out int i))
+            if (!int.TryParse(msteValue.ToString(), out int scaled))
             {
                 _logger.Value.LogError("LatitudeLongitudeConverter.MsteToUi cannot parse uiValue {0}", msteValue);
                 return null;
@@ -48,7 +48,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
 
             // Reverses the scaling: 35689512 gives "35.689512". Invariant culture keeps "." as the
             // separator.
-            return ((decimal)(i / 1000000.0)).ToString(CultureInfo.InvariantCulture);
+            return ((decimal)(scaled / 1000000.0)).ToString(CultureInfo.InvariantCulture);
         }
     }
 }
