@@ -23,8 +23,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Converting
         {
             if(reader.TokenType == JsonToken.StartArray)
             {
-                var v = JArray.Load(reader);
-                return ReadArray(v);                
+                var jsonArray = JArray.Load(reader);
+                return ReadArray(jsonArray);                
             }
             else if(reader.TokenType == JsonToken.Integer)
             {
@@ -39,8 +39,7 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Converting
             }
             else if(reader.TokenType == JsonToken.Float)
             {
-                double value = (double)reader.Value!;
-                return value;
+                return (double)reader.Value!;
             }
             else
             {
@@ -68,8 +67,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Converting
                         }
                     case JTokenType.Integer:
                         {
-                            var val = (JValue)item;
-                            var i = (int)(long)val.Value!;
+                            var jsonValue = (JValue)item;
+                            var i = (int)(long)jsonValue.Value!;
                             result.Add(i);
                             break;
                         }
@@ -80,8 +79,8 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Converting
                         }
                     case JTokenType.Float:
                         {
-                            var val = (JValue)item;
-                            var f = (double)val.Value!;
+                            var jsonValue = (JValue)item;
+                            var f = (double)jsonValue.Value!;
                             result.Add(f);
                             break;
                         }

@@ -31,15 +31,13 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         public override string UiToApi(string uiValue)
         {
             // Returns null when no value matches the UI text.
-            var value = Values.FirstOrDefault(val => val.HasUIValue(uiValue))?.ApiValue;
-            return value;
+            return Values.FirstOrDefault(val => val.HasUIValue(uiValue))?.ApiValue;
         }
 
         public override string ApiToUi(string apiValue, byte spType)
         {
             // Returns null when no value has this API value.
-            var value = Values.FirstOrDefault(val => val.ApiValue == apiValue)?.GetUIValue(spType);
-            return value;
+            return Values.FirstOrDefault(val => val.ApiValue == apiValue)?.GetUIValue(spType);
         }
 
 
@@ -47,29 +45,29 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
         {
             // The value must be a JSON string array; a JSON null yields null rather than an empty
             // list.
-            var array = JsonConvert.DeserializeObject<string[]>(value.ToString());
-            var list = new List<string>();
+            var uiValues = JsonConvert.DeserializeObject<string[]>(value.ToString());
+            var result = new List<string>();
 
-            if(array == null)
+            if(uiValues == null)
             {
                 return null;
             }
             
             if(Mste == MsteValueType.Api)
             {
-                foreach (string uiValue in array)
+                foreach (string uiValue in uiValues)
                 {
-                    // A UI value with no match makes val null and the ApiValue read throws.
-                    var val = Values.FirstOrDefault(v => v.HasUIValue(uiValue));
-                    list.Add(val.ApiValue);
+                    // A UI value with no match makes mapValue null and the ApiValue read throws.
+                    var mapValue = Values.FirstOrDefault(v => v.HasUIValue(uiValue));
+                    result.Add(mapValue.ApiValue);
                 }
-                return list;
+                return result;
             }
-            foreach (string uiValue in array)
+            foreach (string uiValue in uiValues)
             {
-                list.Add(uiValue);
+                result.Add(uiValue);
             }
-            return list;
+            return result;
         }
 
         public override object MsteToUi(object msteValue, byte spType)
