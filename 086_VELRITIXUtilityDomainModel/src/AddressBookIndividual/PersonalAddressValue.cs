@@ -42,10 +42,7 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         private string smbPath = string.Empty;
         private string smbLoginName = string.Empty;
         private string smbLoginPasswd = string.Empty;
-        /// <summary>
-        /// The cast is a no-op, since SmbDefaultPort is already an int.
-        /// </summary>
-        private int smbPort = (int)SmbDefaultPort;
+        private int smbPort = SmbDefaultPort;
         private string ftpPath = string.Empty;
         private string ftpHostName = string.Empty;
         private string ftpLoginName = string.Empty;
