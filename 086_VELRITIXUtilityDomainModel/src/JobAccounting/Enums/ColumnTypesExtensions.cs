@@ -79,7 +79,7 @@ namespace VELRITIX.Utility.DomainModel.JobAccounting.Enums
             // Enum values 3 to 22 inclusive are numeric columns. They accept either a single long
             // or a long range, and values outside this range skip the check. Renumbering the enum
             // changes which columns are checked.
-            if ((int)property >= 3 && (int)property <= 22)
+            if (property >= AccountColumnsTypes.PrintTotal && property <= AccountColumnsTypes.FaxTransmissionPages)
                 return FilterValueValidator.IsValidLong(value) || FilterValueValidator.IsValidLongRange(value);
 
             // The counter limit filter must parse as a boolean.
