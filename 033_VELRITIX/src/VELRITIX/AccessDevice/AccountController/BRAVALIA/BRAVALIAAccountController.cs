@@ -491,7 +491,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 					LogWriter.LogDebug(string.Format("BRAVALIAAccountController.EditDeviceAccountSettings: Management mode was not be determined and set value. Exception:{0}",ex));
 				}
               
-                int num = 0;
+                int slot = 0;
 				get_account_configurationRequest request3 = new get_account_configurationRequest();
 				// The current configuration is read so that media slots given as "Unknown", or
 				// with names the model does not list, keep the sizes the device already has.
@@ -512,49 +512,49 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 					{
 						// Stops once modelInf.MediaCounters slots are filled. Extra names from the
 						// caller are ignored.
-						if (num > this.modelInf.MediaCounters - 1)
+						if (slot > this.modelInf.MediaCounters - 1)
 						{
 							break;
 						}
 
-						request.account_management.media_counter_setting[num] = new ACCOUNT_MEDIA_COUNTER_SETTING_ENTRY();
+						request.account_management.media_counter_setting[slot] = new ACCOUNT_MEDIA_COUNTER_SETTING_ENTRY();
 						// A size is parsed only when it is not "Unknown" and the model lists it.
 						// The text must match an ACCOUNT_PAPER_SIZE_TYPE member name.
 						if ((mediaNameItem != "Unknown") && (this.accountMdoel.Media_Size.Contains(mediaNameItem)))
 						{
-							request.account_management.media_counter_setting[num].paper_size = (ACCOUNT_PAPER_SIZE_TYPE)Enum.Parse(request.account_management.media_counter_setting[num].paper_size.GetType(), mediaNameItem.ToString());
+							request.account_management.media_counter_setting[slot].paper_size = (ACCOUNT_PAPER_SIZE_TYPE)Enum.Parse(request.account_management.media_counter_setting[slot].paper_size.GetType(), mediaNameItem.ToString());
 						}
-						else if ((getResponse1.account_management.media_counter_setting != null) && (num < getResponse1.account_management.media_counter_setting.Length))
+						else if ((getResponse1.account_management.media_counter_setting != null) && (slot < getResponse1.account_management.media_counter_setting.Length))
 						{
 							// Otherwise the slot copies the size the device currently holds at the
 							// same index.
-							request.account_management.media_counter_setting[num].paper_size = getResponse1.account_management.media_counter_setting[num].paper_size;
+							request.account_management.media_counter_setting[slot].paper_size = getResponse1.account_management.media_counter_setting[slot].paper_size;
 						}
 						// Slot index 0 to 4 selects counter MEDIA1 to MEDIA5.
-						switch (num)
+						switch (slot)
 						{
 							case 0:
-								request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA1;
+								request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA1;
 								break;
 							case 1:
-								request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA2;
+								request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA2;
 								break;
 							case 2:
-								request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA3;
+								request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA3;
 								break;
 							case 3:
-								request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA4;
+								request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA4;
 								break;
 							case 4:
-								request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA5;
+								request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA5;
 								break;
 						}
-						num++;
+						slot++;
 					}
 
 				}
 
-				num = 0;
+				slot = 0;
 				// The type loop writes into the slot objects created by the size loop above. It
 				// relies on that loop having run for the same slots.
 				if ((value.MediaType != null) && ((this.accountMdoel.Media_Type != null) && (this.accountMdoel.Media_Type.Count != 0)))
@@ -564,7 +564,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 					bool japan_metric = SNMPAccountController.Create(adaptorParams, deviceID, ipAddress).GetJapanMetric();
 					foreach (string mediaTypeItem in value.MediaType)
 					{
-						if (num > this.modelInf.MediaCounters - 1)
+						if (slot > this.modelInf.MediaCounters - 1)
 						{
 							break;
 						}
@@ -575,29 +575,29 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 							// paper_typeSpecified false, so the device type stays unchanged.
 							if (!((mediaTypeItem == "ROUGH") && japan_metric))
 							{
-								request.account_management.media_counter_setting[num].paper_type = (ACCOUNT_MEDIA_TYPE)Enum.Parse(request.account_management.media_counter_setting[num].paper_type.GetType(), mediaTypeItem.ToString());
-								request.account_management.media_counter_setting[num].paper_typeSpecified = true;
-								switch (num)
+								request.account_management.media_counter_setting[slot].paper_type = (ACCOUNT_MEDIA_TYPE)Enum.Parse(request.account_management.media_counter_setting[slot].paper_type.GetType(), mediaTypeItem.ToString());
+								request.account_management.media_counter_setting[slot].paper_typeSpecified = true;
+								switch (slot)
 								{
 									case 0:
-										request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA1;
+										request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA1;
 										break;
 									case 1:
-										request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA2;
+										request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA2;
 										break;
 									case 2:
-										request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA3;
+										request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA3;
 										break;
 									case 3:
-										request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA4;
+										request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA4;
 										break;
 									case 4:
-										request.account_management.media_counter_setting[num].kind = COUNTER_KIND_TYPE.MEDIA5;
+										request.account_management.media_counter_setting[slot].kind = COUNTER_KIND_TYPE.MEDIA5;
 										break;
 								}
 							}
 						}
-						num++;
+						slot++;
 					}
 
 				}
@@ -2028,9 +2028,9 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 		/// </summary>
 		/// <param name="accounts">AccountsValue array. The data to register with the device</param>
 		/// <param name="updateData">Array that receives the register data</param>
-		/// <param name="flag">true when adding new accounts, false when updating existing ones</param>
+		/// <param name="isAdding">true when adding new accounts, false when updating existing ones</param>
 		/// <returns>Account register data to register with the device</returns>
-		private ACCOUNT_INFORMATION_ENTRY[] CreateSetData(AccountsValue[] accounts, ACCOUNT_INFORMATION_ENTRY[] updateData, bool flag)
+		private ACCOUNT_INFORMATION_ENTRY[] CreateSetData(AccountsValue[] accounts, ACCOUNT_INFORMATION_ENTRY[] updateData, bool isAdding)
 		{
 			try
 			{
@@ -2054,7 +2054,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 					updateData[j].group.code = value.AccountID;
 					if (updateData[j].group.code == "Other")
 						updateData[j].group.code = "OTHER";
-					if (flag)
+					if (isAdding)
 					{
 						// Names are set only when adding on Caption models, and never for the
 						// "OTHER" code. For example, ID "A1" with no name and no sub-name gets
@@ -2184,7 +2184,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 						if (paramCnt == 0)
 						{
 							AccountsValue allowAccInfo = new AccountsValue(value.AccountID);
-							if (flag.Equals(false))
+							if (isAdding.Equals(false))
 							{
 								allowAccInfo = this.GetAccountInformation(allowAccInfo, value.AccountID);
 							}
@@ -2195,7 +2195,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 								updateData[j].limit.limit_setting = new RESTRICTION_SETTING_ENTRY[1];
 								updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 								updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.COPY_TOTAL;
-								if (flag.Equals(true))
+								if (isAdding.Equals(true))
 								{
 									updateData[j].limit.limit_setting[0].mode = LIMIT_TYPE.OFF;
 								}
@@ -2221,7 +2221,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 								updateData[j].limit.limit_setting = new RESTRICTION_SETTING_ENTRY[1];
 								updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 								updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.TOTAL_PRINT;
-								if (flag.Equals(true))
+								if (isAdding.Equals(true))
 								{
 									updateData[j].limit.limit_setting[0].mode = LIMIT_TYPE.OFF;
 								}
@@ -2247,7 +2247,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 								updateData[j].limit.limit_setting = new RESTRICTION_SETTING_ENTRY[1];
 								updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 								updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.COPY_TOTAL;
-								if (flag.Equals(true))
+								if (isAdding.Equals(true))
 								{
 									updateData[j].limit.limit_setting[0].mode = LIMIT_TYPE.OFF;
 								}
@@ -2547,7 +2547,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 							updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 							updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.COPY_TOTAL;
 							AccountsValue allowAccInfo = new AccountsValue(value.AccountID);
-							if (flag.Equals(false))
+							if (isAdding.Equals(false))
 							{
 								allowAccInfo = GetAccountInformation(value, value.AccountID);
 								switch (allowAccInfo.BalLimitValue.BalLim_CopyTotal)
@@ -2575,7 +2575,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 							updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 							updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.TOTAL_PRINT;
 							AccountsValue allowAccInfo = new AccountsValue(value.AccountID);
-							if (flag.Equals(false))
+							if (isAdding.Equals(false))
 							{
 								allowAccInfo = GetAccountInformation(value, value.AccountID);
 								switch (allowAccInfo.BalLimitValue.BalLim_TotalPrint)
@@ -2603,7 +2603,7 @@ namespace VELRITIX.AccessDevice.AccountController.BRAVALIA
 							updateData[j].limit.limit_setting[0] = new RESTRICTION_SETTING_ENTRY();
 							updateData[j].limit.limit_setting[0].kind = COUNTER_KIND_TYPE.COPY_TOTAL;
 							AccountsValue allowAccInfo = new AccountsValue(value.AccountID);
-							if (flag.Equals(false))
+							if (isAdding.Equals(false))
 							{
 								allowAccInfo = GetAccountInformation(value, value.AccountID);
 								switch (allowAccInfo.BalLimitValue.BalLim_CopyTotal)
