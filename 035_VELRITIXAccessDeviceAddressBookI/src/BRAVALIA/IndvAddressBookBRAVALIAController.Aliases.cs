@@ -139,7 +139,7 @@ public partial class IndvAddressBookBRAVALIAController
     private int pairsCountPerOperationConst => this.delOneTouchKeyAtaTime;
 
     // Cancel, results and listeners.
-    private bool CancelCurrentOperation { get => this.dy; set => this.dy = value; }
+    private bool CancelCurrentOperation { get => this.cancelRequested; set => this.cancelRequested = value; }
 
     private List<SubOperation> subOperations => this.subOperationResult;
 

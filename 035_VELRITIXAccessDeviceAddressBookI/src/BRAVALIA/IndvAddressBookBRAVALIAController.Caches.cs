@@ -72,26 +72,26 @@ public partial class IndvAddressBookBRAVALIAController
     /// <summary>
     /// Set by CancelSubmit; the read and submit loops stop when they see it.
     /// </summary>
-    private volatile bool dy;
+    private volatile bool cancelRequested;
 
     /// <summary>
-    /// Free local address numbers per user, taken in order by the adds of one Submit (index ea).
+    /// Free local address numbers per user, taken in order by the adds of one Submit (index freeLocalNumberIndex).
     /// </summary>
-    private Dictionary<int, List<int>> dz = new Dictionary<int, List<int>>();
+    private Dictionary<int, List<int>> freeLocalNumbers = new Dictionary<int, List<int>>();
 
-    private int ea;
+    private int freeLocalNumberIndex;
 
     /// <summary>
-    /// Free user numbers, taken in order by the user adds of one Submit (index ec).
+    /// Free user numbers, taken in order by the user adds of one Submit (index freeUserNumberIndex).
     /// </summary>
-    private List<int> eb = new List<int>();
+    private List<int> freeUserNumbers = new List<int>();
 
-    private int ec;
+    private int freeUserNumberIndex;
 
     /// <summary>
     /// The last number ConvertID / ConvertIDToLocal gave.
     /// </summary>
-    private int ed;
+    private int lastConvertedId;
 
     /// <summary>
     /// Whether a result reported since ClearAddressBook began failed, and the first failure's text.

@@ -49,8 +49,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns> GROUP_ADDRESS_ENTRY type </returns>
         public ID.GROUP_ADDRESS_ENTRY GetGROUP_ADDRESS_ENTRYByGroupAddressValue(ABIndv.IndvGroupAddressValue gav)
         {
-            cv.Value.LogDebug("IndvAddressBookBRAVALIAController.GetGROUP_ADDRESS_ENTRYByGroupAddressValue(): Started");
-            cv.Value.LogInformation("IndvAddressBookBRAVALIAController.GetGROUP_ADDRESS_ENTRYByGroupAddressValue(): (1) gav:", gav);
+            lazyLogger.Value.LogDebug("IndvAddressBookBRAVALIAController.GetGROUP_ADDRESS_ENTRYByGroupAddressValue(): Started");
+            lazyLogger.Value.LogInformation("IndvAddressBookBRAVALIAController.GetGROUP_ADDRESS_ENTRYByGroupAddressValue(): (1) gav:", gav);
 
             int individualId = gav.IndvID;
             int addressNumber = gav.Id;
@@ -134,7 +134,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             if (pae == null)
             {
-                cv.Value.LogError("IndvAddressBookBRAVALIAController.CreateRegistrationEntry(): Cannot find pae");
+                lazyLogger.Value.LogError("IndvAddressBookBRAVALIAController.CreateRegistrationEntry(): Cannot find pae");
                 throw new IndvAddressBookControllerException("ab_internal", OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.Failed_Internal_Controller_Error);
             }
 
@@ -317,7 +317,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         static IndvAddressBookBRAVALIAController()
         {
-            cv = IoC.Instance().GetLazy<ILogger<IndvAddressBookBRAVALIAController>>();
+            lazyLogger = IoC.Instance().GetLazy<ILogger<IndvAddressBookBRAVALIAController>>();
             dicSize1 = new Dictionary<ID.SENDING_SIZE_TYPE, ABIndv.IndvPersonalAddressValue.IFaxPaperSize>();
             dicSize2 = new Dictionary<ABIndv.IndvPersonalAddressValue.IFaxPaperSize, ID.SENDING_SIZE_TYPE>();
 
@@ -431,7 +431,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 InfoSubObject("Property email_information", obj.shared_setting, sb);
             }
 
-            cv.Value.LogInformation(sb.ToString());
+            lazyLogger.Value.LogInformation(sb.ToString());
         }
         static void InfoPERSONAL_ADDRESS_ENTRY(string mes, ID.PERSONAL_ADDRESS_ENTRY obj)
         {
@@ -451,7 +451,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 InfoSubObject("Property smb_information", obj.smb_information, sb);
             }
 
-            cv.Value.LogInformation(sb.ToString());
+            lazyLogger.Value.LogInformation(sb.ToString());
         }
         static void InfoGROUP_ADDRESS_ENTRY(string mes, ID.GROUP_ADDRESS_ENTRY obj)
         {
@@ -473,7 +473,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     sb.AppendLine().AppendFormat("Property group_address_registration_information has {0} items:", obj.group_address_registration_information.Length);
             }
 
-            cv.Value.LogInformation(sb.ToString());
+            lazyLogger.Value.LogInformation(sb.ToString());
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 InfoSubObject("Property account", obj.account, sb);
             }
 
-            cv.Value.LogInformation(sb.ToString());
+            lazyLogger.Value.LogInformation(sb.ToString());
         }
         #endregion Support log
         #endregion Support model

@@ -196,7 +196,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <summary>
         /// Sends the queued departments in dc to the device in batches of at most
         /// maxAddIndvAtATime. It publishes one group result per batch. The loop ends when dc is
-        /// empty or when dy is set.
+        /// empty or when cancelRequested is set.
         /// </summary>
         protected void SubmitCacheAddIndv()
         {
@@ -209,7 +209,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 int currentIndvCount = dn.Length;
                 while ((dc.Count > 0))
                 {
-                    if (dy)
+                    if (cancelRequested)
                     {
                         this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Cancelled");
                         break;
@@ -245,11 +245,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         foreach (IndvAddressValue indv in addingIndvs)
                         {
                             // A negative IndvID means no number has been assigned yet. It takes
-                            // the next entry of eb and advances ec, so each new department
+                            // the next entry of freeUserNumbers and advances freeUserNumberIndex, so each new department
                             // consumes one number.
                             if (indv.IndvID < 0)
                             {
-                                indv.IndvID = eb[ec++];
+                                indv.IndvID = freeUserNumbers[freeUserNumberIndex++];
                             }
                             var newIndividual = GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(indv, false);
                             // An id that is still negative is sent as 0.
@@ -416,7 +416,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         {
                             // break leaves only this department's loop. Each later department
                             // stops at its first check, and dd is still cleared afterwards.
-                            if (dy)
+                            if (cancelRequested)
                             {
                                 this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Cancelled");
                                 break;
@@ -449,8 +449,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 if (group.Id < 0)
                                 {
                                     // Unnumbered contacts take their number from this department's
-                                    // list in dz. The index ea is shared by all departments.
-                                    group.Id = dz[item.Key][ea++];
+                                    // list in freeLocalNumbers. The index freeLocalNumberIndex is shared by all departments.
+                                    group.Id = freeLocalNumbers[item.Key][freeLocalNumberIndex++];
                                 }
                                 var newPersonalGroup = GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(group, false);
                                 if (newPersonalGroup.name_information.id < 0)

@@ -6,10 +6,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA;
 public partial class IndvAddressBookBRAVALIAController
 {
     /// <summary>
-    /// The controller's logger, set by the static constructor; the parts read it as lazyLogger,
-    /// Logger, Log() and GetLogger().
+    /// The controller's logger, static and lazily created, so every instance shares one logger. It is
+    /// set by the static constructor; the parts read it as Logger, Log() and GetLogger().
     /// </summary>
-    private static readonly Lazy<ILogger<IndvAddressBookBRAVALIAController>> cv;
+    private static readonly Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger;
 
     private ILogger<IndvAddressBookBRAVALIAController> Log() => Logger;
 

@@ -75,7 +75,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         // Clears the cancel flag before sending. A flag left set from an earlier run would make
         // every batch loop below stop at once. Setting it during the send stops the remaining
         // batches.
-        dy = false;
+        cancelRequested = false;
         SubmitCacheAddIndvOneTouchKeys();
         SubmitCacheEditIndvOneTouchKeys();
         SubmitCacheRemoveIndvOneTouchKeys();
@@ -154,7 +154,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                     var description = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey);
                     try
                     {
-                        if (dy)
+                        if (cancelRequested)
                         {
                             GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Cancelled");
                             break;
@@ -179,11 +179,11 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             groupKvPair.Value.Clear();
                             continue;
                         }
-                        List<IndvOneTouchKeyValue> ed = new List<IndvOneTouchKeyValue>(ew);
-                        MoveFromListToListItemsWithLock(groupKvPair.Value, ed, ew);
+                        List<IndvOneTouchKeyValue> batch = new List<IndvOneTouchKeyValue>(ew);
+                        MoveFromListToListItemsWithLock(groupKvPair.Value, batch, ew);
                         //添加的时候需要一个插槽容器，这是ID等信息
                         List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
-                        foreach (IndvOneTouchKeyValue oneTouchKey2 in ed)
+                        foreach (IndvOneTouchKeyValue oneTouchKey2 in batch)
                         {
                             ONE_TOUCH_KEY_ENTRY ONE_TOUCH_KEY_ENTRY;
                             OperationResultDescription operationResultDescription;
@@ -353,7 +353,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                     while (kvPair.Value.Count > 0)
                     {
                         batchStart = description.Results.Count();
-                        if (dy)
+                        if (cancelRequested)
                         {
                             GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Cancelled");
                             break;

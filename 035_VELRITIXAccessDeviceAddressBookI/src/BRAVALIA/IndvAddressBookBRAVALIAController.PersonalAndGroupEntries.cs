@@ -50,9 +50,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
                 var groupList = new List<GROUP_ADDRESS_ENTRY>();
 
-                // The loop also stops once dy is true, even if the device has not yet reported
+                // The loop also stops once cancelRequested is true, even if the device has not yet reported
                 // NOT_FOUND.
-                while (!dy)
+                while (!cancelRequested)
                 {
                     get_individual_group_address_listRequest getListRequest = new get_individual_group_address_listRequest();
                     getListRequest.enumeration = createEnumerationResponse.enumeration;

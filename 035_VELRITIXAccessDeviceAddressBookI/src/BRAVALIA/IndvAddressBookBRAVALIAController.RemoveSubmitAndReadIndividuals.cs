@@ -238,11 +238,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Clears any earlier cancel request so that it cannot stop this submit. The free-slot
             // maps are computed once, before any adds, and the counters start at zero so new
             // entries take slots in order.
-            this.dy = false;
-            this.eb = this.GetUnusedPropertyIndexes(true);
-            this.ec = 0;
-            this.dz = this.GetUnusedContactGroupIndexes(true);
-            this.ea = 0;
+            this.cancelRequested = false;
+            this.freeUserNumbers = this.GetUnusedPropertyIndexes(true);
+            this.freeUserNumberIndex = 0;
+            this.freeLocalNumbers = this.GetUnusedContactGroupIndexes(true);
+            this.freeLocalNumberIndex = 0;
 
             // Adds run before edits, and edits before removals. Person and group entries follow
             // their owning individual in each stage, and one-touch keys go last, after the address
@@ -270,7 +270,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             // Only sets the flag. The read loop checks it before each page request, so a request
             // already in progress still completes.
-            this.dy = true;
+            this.cancelRequested = true;
         }
 
         public Dictionary<int, List<int>> GetUnusedContactGroupIndexes(bool toAdd)
@@ -343,9 +343,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             int count = this.cr.MaxPersons + this.cr.MaxGroups;
             if (indvID == 1)
             {
-                return this.ed = entry.name_information.id - c;
+                return this.lastConvertedId = entry.name_information.id - c;
             }
-            return this.ed = entry.name_information.id - c - count * (indvID - 1);
+            return this.lastConvertedId = entry.name_information.id - c - count * (indvID - 1);
         }
 
         private int ConvertIDToLocal(int indvID, GROUP_ADDRESS_ENTRY entry)
@@ -354,9 +354,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             int count = this.cr.MaxPersons + this.cr.MaxGroups;
             if (indvID == 1)
             {
-                return this.ed = entry.name_information.id - c;
+                return this.lastConvertedId = entry.name_information.id - c;
             }
-            return this.ed = entry.name_information.id - c - count * (indvID - 1);
+            return this.lastConvertedId = entry.name_information.id - c - count * (indvID - 1);
         }
 
         private int ConvertIDToLocal(int indvID, ONE_TOUCH_KEY_ENTRY entry)
@@ -365,16 +365,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             int count = this.cr.MaxPersons + this.cr.MaxGroups;
             if (indvID == 1)
             {
-                return this.ed = entry.address.address_id - c;
+                return this.lastConvertedId = entry.address.address_id - c;
             }
-            return this.ed = entry.address.address_id - c - count * (indvID - 1);
+            return this.lastConvertedId = entry.address.address_id - c - count * (indvID - 1);
         }
 
         /// <summary>
         /// Maps a per-user local number to the device-wide number. Common entries come first, then
         /// each user gets a block of MaxPersons + MaxGroups numbers. For example, with
         /// MaxCommonAddbooks 100, MaxPersons 20 and MaxGroups 5, user 3, local 4 becomes 4 + 100 +
-        /// 25 * 2 = 154. The result is also kept in ed.
+        /// 25 * 2 = 154. The result is also kept in lastConvertedId.
         /// </summary>
         public int ConvertID(int indvID, int IDtoconvert)
         {
@@ -384,9 +384,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // formula below.
             if (indvID == 1)
             {
-                return this.ed = IDtoconvert + c;
+                return this.lastConvertedId = IDtoconvert + c;
             }
-            return this.ed = IDtoconvert + c + count * (indvID - 1);
+            return this.lastConvertedId = IDtoconvert + c + count * (indvID - 1);
         }
 
         protected void ReadAllIndividualRecordsFromDevice(OperationResultDelegate callBack)
@@ -419,7 +419,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 // A cancel ends the loop without END. The enumeration is still destroyed below,
                 // and dn keeps whatever pages had arrived.
-                while (!this.dy)
+                while (!this.cancelRequested)
                 {
                     get_individual_address_book_account_information_listRequest getListRequest = new get_individual_address_book_account_information_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;

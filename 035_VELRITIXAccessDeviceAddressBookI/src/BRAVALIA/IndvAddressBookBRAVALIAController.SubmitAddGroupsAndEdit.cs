@@ -75,7 +75,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         {
                             // On cancellation, the groups still in the list stay unsent and get no
                             // result.
-                            if (dy)
+                            if (cancelRequested)
                             {
                                 logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Cancelled");
                                 break;
@@ -114,13 +114,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             foreach (var groupAddress in cacheAddGroupsAtATime)
                             {
                                 // A negative Id marks a group created in this session. It takes
-                                // the next id from the per-individual list in dz, and the shared
-                                // counter ea moves forward once for each such group, across all
+                                // the next id from the per-individual list in freeLocalNumbers, and the shared
+                                // counter freeLocalNumberIndex moves forward once for each such group, across all
                                 // individuals.
                                 if (groupAddress.Id < 0)
                                 {
                                     // This is a group added in this sesion, so the final ID wasn't yet seen
-                                    groupAddress.Id = dz[individualGroupsToAdd.Key][ea++];
+                                    groupAddress.Id = freeLocalNumbers[individualGroupsToAdd.Key][freeLocalNumberIndex++];
                                 }
                                 GROUP_ADDRESS_ENTRY group;
                                 try
@@ -284,7 +284,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 // thus, more than one individual may be edited per Web Service call
                 while (df.Count > 0)
                 {
-                    if (dy)
+                    if (cancelRequested)
                     {
                         logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAddbooks(): Cancelled");
                         break;
@@ -417,7 +417,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // thus, more than one contact may be edited per Web Service call
                         while (individualPersonsToEdit.Value.Count > 0)
                         {
-                            if (dy)
+                            if (cancelRequested)
                             {
                                 logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvPersons(): Cancelled");
                                 break;
@@ -537,7 +537,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // thus, more than one group may be edited per Web Service call
                         while (individualGroupsToEdit.Value.Count > 0)
                         {
-                            if (dy)
+                            if (cancelRequested)
                             {
                                 logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): Cancelled");
                                 break;

@@ -27,7 +27,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				while (di.Count > 0)
 				{
-					if (dy)
+					if (cancelRequested)
 					{
 						A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Cancelled");
 						break;
@@ -145,7 +145,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 						while (pair.Value.Count > 0)
 						{
-							if (dy)
+							if (cancelRequested)
 							{
 								A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Cancelled");
 								break;
@@ -262,7 +262,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 						while (pair.Value.Count > 0)
 						{
-							if (dy)
+							if (cancelRequested)
 							{
 								A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Cancelled");
 								break;
@@ -359,11 +359,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 			// The cancel flag is reset at the start, so a cancel from an earlier run does not stop
 			// this load. A cancel is checked between each phase.
-			dy = false;
+			cancelRequested = false;
 
 			CleanIndvChaches();
 
-			if (dy)
+			if (cancelRequested)
 			{
 				return;
 			}
@@ -371,7 +371,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			// of users returned from the device.
 			ReadAllIndividualRecordsFromDevice(callBack);
 
-			if (dy)
+			if (cancelRequested)
 			{
 				return;
 			}
@@ -379,7 +379,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				ReadAllIndvPersonalRecordsFromDevice(callBack, entry.name_information.id);
 			}
-			if (dy)
+			if (cancelRequested)
 			{
 				return;
 			}
@@ -387,7 +387,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				ReadAllIndvGroupRecordsFromDevice(callBack, entry.name_information.id);
 			}
-			if (dy)
+			if (cancelRequested)
 			{
 				return;
 			}
@@ -427,7 +427,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					List<PERSONAL_ADDRESS_ENTRY> entries = new List<PERSONAL_ADDRESS_ENTRY>();
 					while (true)
 					{
-						if (dy)
+						if (cancelRequested)
 						{
 							break;
 						}

@@ -124,11 +124,6 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         private readonly string basedModelName;
 
         /// <summary>
-        /// The logger is static and lazily created, so every instance shares one logger.
-        /// </summary>
-        private static Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger => cv;
-
-        /// <summary>
         /// User list service
         /// </summary>
         private IUserListService userListService;
