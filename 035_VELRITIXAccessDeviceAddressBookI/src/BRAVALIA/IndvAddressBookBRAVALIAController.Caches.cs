@@ -6,8 +6,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA;
 public partial class IndvAddressBookBRAVALIAController
 {
     // The queues that Add/Edit/Remove fill and Submit drains, and the per-submit state. The parts
-    // read them under the names of CleanIndvChaches (cacheAddPersonals, ...) and under short
-    // names (dc, dd, ...); Aliases.cs joins the two.
+    // read them under the names of CleanIndvChaches (cacheAddPersonals, ...).
 
     /// <summary>
     /// Users (departments) queued for adding at the next Submit.

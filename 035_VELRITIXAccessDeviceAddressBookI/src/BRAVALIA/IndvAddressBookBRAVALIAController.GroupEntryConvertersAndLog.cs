@@ -29,14 +29,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         #region Support variables
 
         /// <summary>
-        /// True only when eo is set and the model for this device also reports one-touch key
+        /// True only when applyLimitToDestinations is set and the model for this device also reports one-touch key
         /// support.
         /// </summary>
         public bool IsSupportOneTouchKey
         {
             get
             {
-                return eo && cr.BravaliaModel.IsSupportOneTouchKey;
+                return applyLimitToDestinations && kmAddressBookMod.BravaliaModel.IsSupportOneTouchKey;
             }
         }
 

@@ -100,10 +100,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY iae = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY();
             iae.name_information = new NAME_INFORMATION_ENTRY(); ;
-            // The user array is sized to cr.MaxSpecifiedUsers before the users are known. Slots
+            // The user array is sized to kmAddressBookMod.MaxSpecifiedUsers before the users are known. Slots
             // past Users.Count stay null, and the whole array becomes null when there are no
             // users.
-            iae.user = new USER_INFORMATION_ENTRY[cr.MaxSpecifiedUsers];
+            iae.user = new USER_INFORMATION_ENTRY[kmAddressBookMod.MaxSpecifiedUsers];
             iae.name_information.id = iav.IndvID;
             iae.name_information.idSpecified = true;
             iae.name_information.name = iav.DisplayName;
@@ -170,18 +170,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <param name="toAdd">When false, an empty list is returned.</param>
         public List<int> GetUnusedPropertyIndexes(bool toAdd)
         {
-            // Builds the candidates 0 through cr.MaxIndivAddress inclusive, then removes every
-            // number already used by an entry in dn. For example, with a maximum of 3 and ids 1
+            // Builds the candidates 0 through kmAddressBookMod.MaxIndivAddress inclusive, then removes every
+            // number already used by an entry in addressBookResult. For example, with a maximum of 3 and ids 1
             // and 3 in use, the result is [0, 2]. Ids outside the range are ignored by Remove.
             if (toAdd)
             {
-                int maxIndvAddress = cr.MaxIndivAddress;
+                int maxIndvAddress = kmAddressBookMod.MaxIndivAddress;
                 List<int> unusedIndexes = new List<int>(maxIndvAddress);
                 for (int i = 0; (i <= maxIndvAddress); i = (i + 1))
                 {
                     unusedIndexes.Add(i);
                 }
-                foreach (INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY eab in dn)
+                foreach (INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY eab in addressBookResult)
                 {
                     unusedIndexes.Remove(eab.name_information.id);
                 }
@@ -194,20 +194,20 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         }
 
         /// <summary>
-        /// Sends the queued departments in dc to the device in batches of at most
-        /// maxAddIndvAtATime. It publishes one group result per batch. The loop ends when dc is
+        /// Sends the queued departments in cacheAddIndvEntries to the device in batches of at most
+        /// maxAddIndvAtATime. It publishes one group result per batch. The loop ends when cacheAddIndvEntries is
         /// empty or when cancelRequested is set.
         /// </summary>
         protected void SubmitCacheAddIndv()
         {
             this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Started");
-            this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): cacheAddIndv.Count = {0}, maxAddIndvAtATime = {1}", dc.Count, maxAddIndvAtATime);
+            this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): cacheAddIndv.Count = {0}, maxAddIndvAtATime = {1}", cacheAddIndvEntries.Count, maxAddIndvAtATime);
             try
             {
-                // The count is seeded once from dn and then kept locally, growing by what the
+                // The count is seeded once from addressBookResult and then kept locally, growing by what the
                 // device accepts, so later capacity checks do not re-read the device.
-                int currentIndvCount = dn.Length;
-                while ((dc.Count > 0))
+                int currentIndvCount = addressBookResult.Length;
+                while ((cacheAddIndvEntries.Count > 0))
                 {
                     if (cancelRequested)
                     {
@@ -222,25 +222,25 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // a capacity error and the queue is cleared. continue skips the publish at
                         // the end of the loop, which avoids publishing twice, and the empty queue
                         // then ends the loop.
-                        if ((cr.MaxIndivAddress <= currentIndvCount))
+                        if ((kmAddressBookMod.MaxIndivAddress <= currentIndvCount))
                         {
                             this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): model.MaxIndivAddress = currentIndvCount");
-                            foreach (IndvAddressValue eav in dc)
+                            foreach (IndvAddressValue eav in cacheAddIndvEntries)
                             {
                                 OperationResultDescription rqtSimpleResult = new OperationResultDescription(eav.IdOld, eav.DisplayName, OperationResult.Error);
-                                rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} departments has been reached.", cr.MaxIndivAddress), OperationStatusInfo.AddressBookCannotRegisterMoreA));
+                                rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} departments has been reached.", kmAddressBookMod.MaxIndivAddress), OperationStatusInfo.AddressBookCannotRegisterMoreA));
                                 groupResult.Results.Add(rqtSimpleResult);
                             }
                             PublishOperationResult(groupResult);
-                            dc.Clear();
+                            cacheAddIndvEntries.Clear();
                             continue;
                         }
                         // The batch is limited both by the space left and by the batch size. For
                         // example, with a limit of 100, 95 stored and a batch size of 10, only 5
                         // are taken.
-                        int count = Math.Min((cr.MaxIndivAddress - currentIndvCount), maxAddIndvAtATime);
+                        int count = Math.Min((kmAddressBookMod.MaxIndivAddress - currentIndvCount), maxAddIndvAtATime);
                         List<IndvAddressValue> addingIndvs = new List<IndvAddressValue>(count);
-                        MoveFromListToListItemsWithLock(dc, addingIndvs, count);
+                        MoveFromListToListItemsWithLock(cacheAddIndvEntries, addingIndvs, count);
                         List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY> newIndividuals = new List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY>();
                         foreach (IndvAddressValue indv in addingIndvs)
                         {
@@ -265,17 +265,17 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // throw, and the catch below then marks the whole batch.
                             results.Add(indv.IndvID, individualAddressResult);
                         }
-                        // The entries are added to dt under its lock before the device call, so dt
+                        // The entries are added to validaddressBookResult under its lock before the device call, so validaddressBookResult
                         // already holds them even if the call fails.
-                        lock (dt)
+                        lock (validaddressBookResult)
                         {
-                            dt.AddRange(newIndividuals);
+                            validaddressBookResult.AddRange(newIndividuals);
                         }
 
                         NotifySubjectChanged(AddressBookSubject.AddIndividual);
 
-                        cy.UserToken = cw;
-                        var result = cy.add_individual_address_book_account_information(newIndividuals.ToArray());
+                        indvAddressBookService.UserToken = token;
+                        var result = indvAddressBookService.add_individual_address_book_account_information(newIndividuals.ToArray());
                         this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): res.result = {0}", result.result);
                         if (result.result != (RESULT_CODE_TYPE.OK))
                         {
@@ -310,7 +310,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                         OperationStatusInfo operationStatusInfo;
                                         if (address.result == RESULT_CODE_TYPE.CAPACITY_LIMIT)
                                         {
-                                            message = string.Format("The maximum number of {0} departments has been reached.", cr.MaxIndivAddress);
+                                            message = string.Format("The maximum number of {0} departments has been reached.", kmAddressBookMod.MaxIndivAddress);
                                             operationStatusInfo = Message.AddressBookCannotRegisterMoreA;
                                         }
                                         else if (address.result == RESULT_CODE_TYPE.THE_ID_USED)
@@ -366,15 +366,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception e)
             {
                 this.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
-                // Only errors outside the batch loop, such as reading dn, reach this point and
+                // Only errors outside the batch loop, such as reading addressBookResult, reach this point and
                 // propagate.
                 throw DealException(e);
             }
         }
 
         /// <summary>
-        /// Groups the queued contacts in dd by department and sends each department's contacts in
-        /// batches of at most maxAddContactsAtATime, checked against cr.MaxPersons per department.
+        /// Groups the queued contacts in cacheAddPersonals by department and sends each department's contacts in
+        /// batches of at most maxAddContactsAtATime, checked against kmAddressBookMod.MaxPersons per department.
         /// </summary>
         protected void SubmitCacheAddIndvPersons()
         {
@@ -384,7 +384,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 var ca = new Dictionary<int, List<IndvPersonalAddressValue>>();
 
-                foreach (var indvPersonalAddressValue in dd)
+                foreach (var indvPersonalAddressValue in cacheAddPersonals)
                 {
                     // IndvID is a string here. A non-numeric value makes int.Parse throw, which
                     // reaches the outer catch before anything is sent.
@@ -403,9 +403,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 foreach (var item in ca)
                 {
-                    // The starting count for a department comes from dp, and it is 0 when dp is
+                    // The starting count for a department comes from allIndividualData, and it is 0 when allIndividualData is
                     // null or has no entry for that department.
-                    var currentPersonalGroupCount = dp != null && dp.ContainsKey(item.Key) ? dp[item.Key].Length : 0;
+                    var currentPersonalGroupCount = allIndividualData != null && allIndividualData.ContainsKey(item.Key) ? allIndividualData[item.Key].Length : 0;
 
                     this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): individual Id = {0}, cacheAddIndvPersons.Count = {1}, maxAddContactsAtATime = {2}", item.Key, item.Value, maxAddContactsAtATime);
 
@@ -415,7 +415,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         try
                         {
                             // break leaves only this department's loop. Each later department
-                            // stops at its first check, and dd is still cleared afterwards.
+                            // stops at its first check, and cacheAddPersonals is still cleared afterwards.
                             if (cancelRequested)
                             {
                                 this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Cancelled");
@@ -425,13 +425,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // When a department is full, all of its remaining contacts fail with a
                             // capacity error and its list is emptied. continue skips the second
                             // publish.
-                            if ((cr.MaxPersons <= currentPersonalGroupCount))
+                            if ((kmAddressBookMod.MaxPersons <= currentPersonalGroupCount))
                             {
                                 this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): model.MaxGroups = currentGroupCount");
                                 foreach (var eav in item.Value)
                                 {
                                     OperationResultDescription rqtSimpleResult = new OperationResultDescription(eav.IdOld, eav.DisplayName, OperationResult.Error);
-                                    rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} contacts has been reached.", cr.MaxPersons), OperationStatusInfo.AddressBookCannotRegisterMorePersonalGroup));
+                                    rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} contacts has been reached.", kmAddressBookMod.MaxPersons), OperationStatusInfo.AddressBookCannotRegisterMorePersonalGroup));
                                     groupResult.Results.Add(rqtSimpleResult);
                                 }
                                 PublishOperationResult(groupResult);
@@ -440,7 +440,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
                             // Same limit as for departments, but per department. For example, with
                             // a limit of 20, 18 stored and a batch size of 5, 2 are taken.
-                            int count = Math.Min((cr.MaxPersons - currentPersonalGroupCount), maxAddContactsAtATime);
+                            int count = Math.Min((kmAddressBookMod.MaxPersons - currentPersonalGroupCount), maxAddContactsAtATime);
                             List<IndvPersonalAddressValue> addingGroups = new List<IndvPersonalAddressValue>(count);
                             MoveFromListToListItemsWithLock(item.Value, addingGroups, count);
                             List<PERSONAL_ADDRESS_ENTRY> newPersonalGroups = new List<PERSONAL_ADDRESS_ENTRY>();
@@ -464,16 +464,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 // id.
                                 results.Add(ConvertID(item.Key, group.Id), groupResult2);
                             }
-                            // The contacts are added to du under its lock before the device call.
-                            lock (du)
+                            // The contacts are added to validaddressBookResultPersonalDest under its lock before the device call.
+                            lock (validaddressBookResultPersonalDest)
                             {
-                                du.AddRange(newPersonalGroups);
+                                validaddressBookResultPersonalDest.AddRange(newPersonalGroups);
                             }
 
                             NotifySubjectChanged(AddressBookSubject.AddIndividual);
 
-                            cy.UserToken = cw;
-                            var result = cy.add_individual_personal_address(newPersonalGroups.ToArray(), item.Key);
+                            indvAddressBookService.UserToken = token;
+                            var result = indvAddressBookService.add_individual_personal_address(newPersonalGroups.ToArray(), item.Key);
                             this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): res.result = {0}", result.result);
                             if (result.result != (RESULT_CODE_TYPE.OK))
                             {
@@ -506,7 +506,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                                             if (address.result == (RESULT_CODE_TYPE.CAPACITY_LIMIT))
                                             {
-                                                message = string.Format("The maximum number of {0} contacts has been reached.", cr.MaxPersons);
+                                                message = string.Format("The maximum number of {0} contacts has been reached.", kmAddressBookMod.MaxPersons);
                                                 operationStatusInfo = OperationStatusInfo.AddressBookCannotRegisterMorePersonalGroup;
                                             }
                                             else if (address.result == (RESULT_CODE_TYPE.THE_ID_USED))
@@ -561,8 +561,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
 
                 // The queue is cleared only after all departments have run. An exception thrown
-                // before this point leaves dd as it was.
-                dd.Clear();
+                // before this point leaves cacheAddPersonals as it was.
+                cacheAddPersonals.Clear();
             }
             catch (Exception e)
             {

@@ -25,10 +25,10 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         try
         {
             SetUserToken(UserTokenKind.Default);
-            ev.UserToken = cw;
+            oneTouchService.UserToken = token;
             get_individual_address_one_touch_key_countRequest req = new get_individual_address_one_touch_key_countRequest();
             req.individual_id = indvId;
-            get_individual_address_one_touch_key_countResponse res = ev.get_individual_address_one_touch_key_count(req);
+            get_individual_address_one_touch_key_countResponse res = oneTouchService.get_individual_address_one_touch_key_count(req);
             GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): oneTouchService result = {0}, isCountSpecified = {1}", res.result, res.countSpecified);
             // The count is used only when the result is code 0 and countSpecified is true; without
             // the flag, count holds the default value rather than a device value.
@@ -51,17 +51,17 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
 
     /// <summary>
     /// Projects the key count for a resident after the queued changes are sent, using the cached
-    /// device list in ep plus the pending queues.
+    /// device list in oneTouchIndexWiseDestinations plus the pending queues.
     /// </summary>
     public int GetIndvOneTouchKeysCount(int indvID)
     {
         int fromDevice = 0;
-        if (ep.ContainsKey(indvID))
-            fromDevice = ep[indvID].Length;
+        if (oneTouchIndexWiseDestinations.ContainsKey(indvID))
+            fromDevice = oneTouchIndexWiseDestinations[indvID].Length;
         // Only the queued adds and the queued key removals of this resident are counted.
-        int count = fromDevice + er.Count(k => k.IndvID == indvID) - (es.ContainsKey(indvID) ? es[indvID].Count : 0);
+        int count = fromDevice + oneTouchGetListDest.Count(k => k.IndvID == indvID) - (oneTouchGetListDestIndexWise.ContainsKey(indvID) ? oneTouchGetListDestIndexWise[indvID].Count : 0);
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): Started");
-        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, er.Count, es.Count, count);
+        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, oneTouchGetListDest.Count, oneTouchGetListDestIndexWise.Count, count);
         return count;
     }
 
@@ -99,20 +99,20 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         int count = GetIndvOneTouchKeysCount(oneTouchKey.IndvID);
         // Uses the projected count, so keys that are queued but not yet sent count toward the
         // limit.
-        if (count >= cr.MaxOneTouchKeys)
+        if (count >= kmAddressBookMod.MaxOneTouchKeys)
         {
             GetLogger().LogInformation("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): GetIndvOneTouchKeysCount() >= _model.MaxOneTouchKeys");
             var description = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey);
-            var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error, string.Format("AbMaxOneTouchKeyReach", cr.MaxOneTouchKeys));
+            var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error, string.Format("AbMaxOneTouchKeyReach", kmAddressBookMod.MaxOneTouchKeys));
             description.Results.Add(result);
-            var exception = new IndvAddressBookControllerException($"The maximum number of {cr.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
+            var exception = new IndvAddressBookControllerException($"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
             result.SetException(exception);
             SubmitSubOperation(description);
             return oneTouchKey.Id;
         }
-        lock (er)
+        lock (oneTouchGetListDest)
         {
-            er.Add(oneTouchKey);
+            oneTouchGetListDest.Add(oneTouchKey);
         }
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.AddOneTouchKeyRecord(): Finished");
         return oneTouchKey.Id;
@@ -129,7 +129,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
             // Groups the queued keys by resident because each service call adds keys for a single
             // resident.
-            foreach (IndvOneTouchKeyValue key in er)
+            foreach (IndvOneTouchKeyValue key in oneTouchGetListDest)
             {
                 if (!dictionary.ContainsKey(key.IndvID))
                 {
@@ -145,7 +145,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             {
                 // The device count is read once per resident and does not grow as batches are
                 // added. Only device-reported errors enforce the limit on later batches.
-                int currentOneTouchKeyCount = ep != null && ep.ContainsKey(groupKvPair.Key) ? ep[groupKvPair.Key].Length : 0;
+                int currentOneTouchKeyCount = oneTouchIndexWiseDestinations != null && oneTouchIndexWiseDestinations.ContainsKey(groupKvPair.Key) ? oneTouchIndexWiseDestinations[groupKvPair.Key].Length : 0;
                 // The loop ends only when the resident's list is empty. Each pass has to move
                 // items out of it, through the batch move or the Clear below, or the loop never
                 // finishes.
@@ -159,17 +159,17 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Cancelled");
                             break;
                         }
-                        // Both the result map and the batch list are pre-sized to ew, the batch
+                        // Both the result map and the batch list are pre-sized to addOneTouchKeyAtaTimeCount, the batch
                         // size used for each service call.
-                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(ew);
-                        if (cr.MaxOneTouchKeys <= currentOneTouchKeyCount)
+                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(addOneTouchKeyAtaTimeCount);
+                        if (kmAddressBookMod.MaxOneTouchKeys <= currentOneTouchKeyCount)
                         {
                             //这个地方没有跳出，而是对所有的操作都执行输出错误操作及清除
                             GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): model.MaxOneTouchKeys = currentOneTouchKeyCount");
                             foreach (IndvOneTouchKeyValue oneTouchKey in groupKvPair.Value)
                             {
                                 var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error);
-                                var exception = new IndvAddressBookControllerException($"The maximum number of {cr.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
+                                var exception = new IndvAddressBookControllerException($"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
                                 result.SetException(exception);
                                 description.Results.Add(result);
                             }
@@ -179,8 +179,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             groupKvPair.Value.Clear();
                             continue;
                         }
-                        List<IndvOneTouchKeyValue> batch = new List<IndvOneTouchKeyValue>(ew);
-                        MoveFromListToListItemsWithLock(groupKvPair.Value, batch, ew);
+                        List<IndvOneTouchKeyValue> batch = new List<IndvOneTouchKeyValue>(addOneTouchKeyAtaTimeCount);
+                        MoveFromListToListItemsWithLock(groupKvPair.Value, batch, addOneTouchKeyAtaTimeCount);
                         //添加的时候需要一个插槽容器，这是ID等信息
                         List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
                         foreach (IndvOneTouchKeyValue oneTouchKey2 in batch)
@@ -210,16 +210,16 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             description.Results.Add(operationResultDescription);
                             dictionary2.Add(oneTouchKey2.Id, operationResultDescription);
                         }
-                        // The entries are added to eu before the service call, so they are there
+                        // The entries are added to oneTouchGetListValid before the service call, so they are there
                         // even if the call fails.
-                        lock (eu)
+                        lock (oneTouchGetListValid)
                         {
-                            eu.AddRange(list);
+                            oneTouchGetListValid.AddRange(list);
                         }
                         SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
-                        ev.UserToken = cw;
+                        oneTouchService.UserToken = token;
                         //调用服务
-                        add_individual_address_one_touch_keyResponse add_individual_address_one_touch_keyResponse = ev.add_individual_address_one_touch_key(list.ToArray(), groupKvPair.Key);
+                        add_individual_address_one_touch_keyResponse add_individual_address_one_touch_keyResponse = oneTouchService.add_individual_address_one_touch_key(list.ToArray(), groupKvPair.Key);
                         GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): res.result = {0}", add_individual_address_one_touch_keyResponse.result);
                         // A non-zero result with per-key details marks only the keys it names.
                         // Keys not named, and details whose id has no match in this batch, stay
@@ -253,7 +253,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                                         switch (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.result)
                                         {
                                             case RESULT_CODE_TYPE._10:
-                                                item2 = $"The maximum number of {cr.MaxOneTouchKeys} One Touch Keys has been reached.";
+                                                item2 = $"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} One Touch Keys has been reached.";
                                                 operationStatusInfo2 = OperationStatusInfo.ERROR_OTK_MAXIMUM_KEYS_REACHED;
                                                 break;
                                             case RESULT_CODE_TYPE._7:
@@ -297,7 +297,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             }
             // The add queue is emptied after all residents are processed. This also happens after
             // a cancel, so keys that were not sent leave the queue too.
-            er.Clear();
+            oneTouchGetListDest.Clear();
         }
         catch (Exception ex6)
         {
@@ -314,9 +314,9 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     public void EditIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
     {
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Started");
-        lock (et)
+        lock (oneTouchGetListDestFail)
         {
-            et.Add(oneTouchKey);
+            oneTouchGetListDestFail.Add(oneTouchKey);
         }
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Finished");
     }
@@ -332,7 +332,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         {
             Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
             GroupOperationResultDescription description = new GroupOperationResultDescription(OperationType.EditIndvOneTouchKey);
-            foreach (IndvOneTouchKeyValue key in et)
+            foreach (IndvOneTouchKeyValue key in oneTouchGetListDestFail)
             {
                 if (!dictionary.ContainsKey(key.IndvID))
                 {
@@ -360,9 +360,9 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         }
                         // The result map is keyed by ConvertID(resident, key Id), and device error
                         // entries are looked up with that key.
-                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(ex);
-                        List<IndvOneTouchKeyValue> obj = new List<IndvOneTouchKeyValue>(ex);
-                        MoveFromListToListItemsWithLock(kvPair.Value, obj, ex);
+                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(editOneTouchKeyAtaTime);
+                        List<IndvOneTouchKeyValue> obj = new List<IndvOneTouchKeyValue>(editOneTouchKeyAtaTime);
+                        MoveFromListToListItemsWithLock(kvPair.Value, obj, editOneTouchKeyAtaTime);
                         List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
                         foreach (IndvOneTouchKeyValue oneTouchKey in obj)
                         {
@@ -375,8 +375,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             dictionary2.Add(ConvertID(kvPair.Key, oneTouchKey.Id), operationResultDescription);
                         }
                         SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
-                        ev.UserToken = cw;
-                        update_individual_address_one_touch_keyResponse update_individual_address_one_touch_keyResponse = ev.update_individual_address_one_touch_key(list.ToArray(), kvPair.Key);
+                        oneTouchService.UserToken = token;
+                        update_individual_address_one_touch_keyResponse update_individual_address_one_touch_keyResponse = oneTouchService.update_individual_address_one_touch_key(list.ToArray(), kvPair.Key);
                         GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): res.result = {0}", update_individual_address_one_touch_keyResponse.result);
                         // Every key named in error_information gets the same batch-level error.
                         // The device's per-key result codes are not separated out as they are for
@@ -426,7 +426,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             }
             SubmitSubOperation(description);
             // The edit queue is cleared even when batches failed or were cancelled.
-            et.Clear();
+            oneTouchGetListDestFail.Clear();
         }
         catch (Exception ex6)
         {
@@ -443,17 +443,17 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     {
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Started");
         GetLogger().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): id = {0}", oneTouchKey.Id);
-        lock (es)
+        lock (oneTouchGetListDestIndexWise)
         {
             int key = oneTouchKey.IndvID;
-            if (!es.ContainsKey(key))
+            if (!oneTouchGetListDestIndexWise.ContainsKey(key))
             {
-                es.Add(key, new List<IndvOneTouchKeyValue>());
-                es[key].Add(oneTouchKey);
+                oneTouchGetListDestIndexWise.Add(key, new List<IndvOneTouchKeyValue>());
+                oneTouchGetListDestIndexWise[key].Add(oneTouchKey);
             }
             else
             {
-                es[key].Add(oneTouchKey);
+                oneTouchGetListDestIndexWise[key].Add(oneTouchKey);
             }
         }
         GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Finished");

@@ -36,13 +36,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 GROUP_ADDRESS_ENTRY[] grp = new GROUP_ADDRESS_ENTRY[0];
                 InitializeService(IndvAddressBookBRAVALIAController.ServiceKind.GroupAddress);
-                cy.UserToken = cw;
+                indvAddressBookService.UserToken = token;
                 // number caps how many entries the device returns per batch, not the total. Larger
                 // books are fetched over several get calls.
                 create_individual_group_address_enumerationRequest createEnumerationRequest = new create_individual_group_address_enumerationRequest();
                 createEnumerationRequest.number = maxReadGroupsAtATime;
                 createEnumerationRequest.individual_id = ID;
-                var createEnumerationResponse = cy.create_individual_group_address_enumeration(createEnumerationRequest);
+                var createEnumerationResponse = indvAddressBookService.create_individual_group_address_enumeration(createEnumerationRequest);
                 this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): enumerationResponse.result = {0}", createEnumerationResponse.result);
                 if (createEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
@@ -56,7 +56,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 {
                     get_individual_group_address_listRequest getListRequest = new get_individual_group_address_listRequest();
                     getListRequest.enumeration = createEnumerationResponse.enumeration;
-                    var getListResponse = cy.get_individual_group_address_list(getListRequest);
+                    var getListResponse = indvAddressBookService.get_individual_group_address_list(getListRequest);
                     this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
                     // PROCESSING means the device is still preparing the batch. The same
                     // enumeration is requested again after the wait, and there is no retry limit,
@@ -69,7 +69,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
 
                     // Any result other than OK, NOT_FOUND or PROCESSING ends the read, and nothing
-                    // read so far is stored in dq or ds.
+                    // read so far is stored in allGroupData or allGroupDetailsDest.
                     if (getListResponse.result != RESULT_CODE_TYPE.OK
                         && getListResponse.result != RESULT_CODE_TYPE.NOT_FOUND)
                     {
@@ -82,7 +82,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // grp is rebuilt from groupList after every batch, so it always holds
                         // every entry read so far, not just the last batch.
                         grp = groupList.ToArray();
-                        cr.CountGroupAddress = groupList.Count;
+                        kmAddressBookMod.CountGroupAddress = groupList.Count;
 
                         if (callBack != null)
                         {
@@ -109,26 +109,26 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
 
 
-                // Only a non-empty result is stored, so a user with no groups adds no key to dq
+                // Only a non-empty result is stored, so a user with no groups adds no key to allGroupData
                 // for this ID.
                 if (grp != null && grp.Length != 0)
                 {
-                    dq.Add(ID, grp);
-                    ds.AddRange(grp);
+                    allGroupData.Add(ID, grp);
+                    allGroupDetailsDest.AddRange(grp);
                 }
 
                 // The enumeration is released only after the results are stored. If the destroy
-                // call fails, the exception is still thrown even though dq and ds already hold the
+                // call fails, the exception is still thrown even though allGroupData and allGroupDetailsDest already hold the
                 // entries.
                 destroy_individual_group_address_enumerationRequest destroyEnumerationRequest = new destroy_individual_group_address_enumerationRequest();
                 destroyEnumerationRequest.enumeration = createEnumerationResponse.enumeration;
-                var destroyEnumerationResponse = cy.destroy_individual_group_address_enumeration(destroyEnumerationRequest);
+                var destroyEnumerationResponse = indvAddressBookService.destroy_individual_group_address_enumeration(destroyEnumerationRequest);
                 this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.InternalError);
                 }
-                this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): GetGroupRecordsCount = {0}", ds.Count);
+                this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): GetGroupRecordsCount = {0}", allGroupDetailsDest.Count);
             }
             catch (Exception exception)
             {

@@ -21,10 +21,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         public int GetIndvPersonalRecordsCount()
         {
             // Device entries plus queued additions, minus queued removals across all users.
-            int count = this.dr.Count + this.dd.Count - this.dl.Sum(kv => kv.Value.Count);
+            int count = this.allIndividualDetailsDest.Count + this.cacheAddPersonals.Count - this.cacheRemovePersonals.Sum(kv => kv.Value.Count);
 
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", this.dr.Count, this.dd.Count, this.dk.Count, count);
+            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", this.allIndividualDetailsDest.Count, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
 
             return count;
         }
@@ -32,15 +32,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         public int GetIndvPersonalRecordsCountbyID(int indvID)
         {
             int countTemp = 0;
-            if (dp.ContainsKey(indvID))
+            if (allIndividualData.ContainsKey(indvID))
             {
-                countTemp = dp[indvID].Length;
+                countTemp = allIndividualData[indvID].Length;
             }
             // Only this user's device entries, queued additions and queued removals are counted.
-            int count = countTemp + this.dd.Count(p => p.IndvID == indvID.ToString()) - (this.dl.ContainsKey(indvID) ? this.dl[indvID].Count : 0);
+            int count = countTemp + this.cacheAddPersonals.Count(p => p.IndvID == indvID.ToString()) - (this.cacheRemovePersonals.ContainsKey(indvID) ? this.cacheRemovePersonals[indvID].Count : 0);
 
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCountbyID(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", countTemp, this.dd.Count, this.dk.Count, count);
+            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", countTemp, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
 
             return count;
         }
@@ -54,7 +54,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // index is 1-based. Out-of-range values throw here, and the exception is passed
                 // through A.
-                var indvTOCrecord = this.dr[index - 1];
+                var indvTOCrecord = this.allIndividualDetailsDest[index - 1];
                 return GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(indvTOCrecord, true);
             }
             catch (Exception ex)
@@ -72,7 +72,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             try
             {
                 // An unknown indvID throws KeyNotFoundException, which is also passed through A.
-                var indvTOCrecord = this.dp[indvID][index - 1];
+                var indvTOCrecord = this.allIndividualData[indvID][index - 1];
                 return GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(indvTOCrecord, true, indvID);
             }
             catch (Exception ex)
@@ -89,7 +89,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             try
             {
-                var indvTOCrecord = this.dq[indvID][index - 1];
+                var indvTOCrecord = this.allGroupData[indvID][index - 1];
                 return GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(indvTOCrecord, true, indvID);
             }
             catch (Exception ex)
@@ -108,11 +108,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             // The device is queried only when the model flag is 1. A true result is stored and not
             // cleared here. A failed query is logged and the previous value is returned.
-            if (cr.PersonalModel.SmimeCertificate == 1)
+            if (kmAddressBookMod.PersonalModel.SmimeCertificate == 1)
             {
                 try
                 {
-                    var deviceController = (IDeviceController)DeviceController.DeviceController.GetController(cu, cs);
+                    var deviceController = (IDeviceController)DeviceController.DeviceController.GetController(basedModelName, adaptorParams);
                     RequestResult requestResult = (RequestResult)deviceController.GetProperty((int)DeviceController.DeviceController.RequestKey.KMWS_S_MIME);
                     // Only the exact string "On" counts as enabled.
                     if (requestResult != null && !requestResult.isError() && requestResult.StringValue != null && requestResult.StringValue.Equals("On"))
@@ -162,9 +162,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): id = {0}", id);
 
             // Removals are only queued here. They reach the device in Submit.
-            lock (this.di)
+            lock (this.cacheRemoveIndvEntries)
             {
-                this.di.Add(id);
+                this.cacheRemoveIndvEntries.Add(id);
             }
 
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): Finished");
@@ -175,21 +175,21 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): Started");
             this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): id = {0}", contact.Id);
 
-            lock (this.dl)
+            lock (this.cacheRemovePersonals)
             {
                 // IndvID is stored as a string on persons. A non-numeric value throws
                 // FormatException, and no entry is queued.
                 int indvID = Int32.Parse(contact.IndvID);
                 // Entries are grouped by owning user. Adding the same contact twice queues it
                 // twice.
-                if (!dl.ContainsKey(indvID))
+                if (!cacheRemovePersonals.ContainsKey(indvID))
                 {
-                    dl.Add(indvID, new List<IndvPersonalAddressValue>());
-                    dl[indvID].Add(contact);
+                    cacheRemovePersonals.Add(indvID, new List<IndvPersonalAddressValue>());
+                    cacheRemovePersonals[indvID].Add(contact);
                 }
                 else
                 {
-                    dl[indvID].Add(contact);
+                    cacheRemovePersonals[indvID].Add(contact);
                 }
 
             }
@@ -202,18 +202,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): Started");
             this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): id = {0}", group.Id);
 
-            lock (this.dm)
+            lock (this.cacheGroupEntries)
             {
                 // For groups the owner ID is already an int, so no parsing is needed.
                 int indvID = group.IndvID;
-                if (!dm.ContainsKey(indvID))
+                if (!cacheGroupEntries.ContainsKey(indvID))
                 {
-                    dm.Add(indvID, new List<IndvGroupAddressValue>());
-                    dm[indvID].Add(group);
+                    cacheGroupEntries.Add(indvID, new List<IndvGroupAddressValue>());
+                    cacheGroupEntries[indvID].Add(group);
                 }
                 else
                 {
-                    dm[indvID].Add(group);
+                    cacheGroupEntries[indvID].Add(group);
                 }
             }
 
@@ -228,7 +228,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns><see cref="IEnumerable{T}"/>(<see cref="System.Int32"/>): Indexes of encryption keys to choose from.</returns>
         public List<int> GetAvailableEncryptionKeys()
         {
-            return this.cx;
+            return this.faxOptionlistAvailableInList;
         }
 
         public void Submit()
@@ -283,8 +283,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 // Each user gets its own list of free local slots, numbered 1 to MaxGroups +
                 // MaxPersons. Persons and groups share one range, so both kinds are removed from
                 // the same list.
-                int maxIndiv = this.cr.MaxIndivAddress;
-                int countUnused = this.cr.MaxGroups + this.cr.MaxPersons;
+                int maxIndiv = this.kmAddressBookMod.MaxIndivAddress;
+                int countUnused = this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons;
                 for (int i = 1; i <= maxIndiv; i++)
                 {
                     List<int> ints = new List<int>(countUnused);
@@ -292,9 +292,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     {
                         ints.Add(j);
                     }
-                    if (this.dp.ContainsKey(i) && this.dp[i] != null)
+                    if (this.allIndividualData.ContainsKey(i) && this.allIndividualData[i] != null)
                     {
-                        foreach (var personalAddressEntry in this.dp[i])
+                        foreach (var personalAddressEntry in this.allIndividualData[i])
                         {
                             // List.Remove drops only the first match and ignores values not in the
                             // list, so a device ID outside this user's range leaves the list
@@ -303,9 +303,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         }
                     }
 
-                    if (this.dq.ContainsKey(i) && this.dq[i] != null)
+                    if (this.allGroupData.ContainsKey(i) && this.allGroupData[i] != null)
                     {
-                        foreach (var groupAddressEntry in this.dq[i])
+                        foreach (var groupAddressEntry in this.allGroupData[i])
                         {
                             ints.Remove(this.ConvertIDToLocal(i, groupAddressEntry));
                         }
@@ -339,8 +339,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private int ConvertIDToLocal(int indvID, PERSONAL_ADDRESS_ENTRY entry)
         {
-            int c = this.cr.MaxCommonAddbooks;
-            int count = this.cr.MaxPersons + this.cr.MaxGroups;
+            int c = this.kmAddressBookMod.MaxCommonAddbooks;
+            int count = this.kmAddressBookMod.MaxPersons + this.kmAddressBookMod.MaxGroups;
             if (indvID == 1)
             {
                 return this.lastConvertedId = entry.name_information.id - c;
@@ -350,8 +350,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         private int ConvertIDToLocal(int indvID, GROUP_ADDRESS_ENTRY entry)
         {
-            int c = this.cr.MaxCommonAddbooks;
-            int count = this.cr.MaxPersons + this.cr.MaxGroups;
+            int c = this.kmAddressBookMod.MaxCommonAddbooks;
+            int count = this.kmAddressBookMod.MaxPersons + this.kmAddressBookMod.MaxGroups;
             if (indvID == 1)
             {
                 return this.lastConvertedId = entry.name_information.id - c;
@@ -361,8 +361,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         private int ConvertIDToLocal(int indvID, ONE_TOUCH_KEY_ENTRY entry)
         {
-            int c = this.cr.MaxCommonAddbooks;
-            int count = this.cr.MaxPersons + this.cr.MaxGroups;
+            int c = this.kmAddressBookMod.MaxCommonAddbooks;
+            int count = this.kmAddressBookMod.MaxPersons + this.kmAddressBookMod.MaxGroups;
             if (indvID == 1)
             {
                 return this.lastConvertedId = entry.address.address_id - c;
@@ -378,8 +378,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public int ConvertID(int indvID, int IDtoconvert)
         {
-            int c = this.cr.MaxCommonAddbooks;
-            int count = this.cr.MaxPersons + this.cr.MaxGroups;
+            int c = this.kmAddressBookMod.MaxCommonAddbooks;
+            int count = this.kmAddressBookMod.MaxPersons + this.kmAddressBookMod.MaxGroups;
             // For user 1 the block offset is zero, so this gives the same result as the general
             // formula below.
             if (indvID == 1)
@@ -397,17 +397,17 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // Starts from an empty array so that a failed read leaves no entries from an
                 // earlier read.
-                this.dn = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
+                this.addressBookResult = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
                 this.B(ao.A);
                 // The user token must be set before the enumeration is created.
-                this.cy.UserToken = this.cw;
+                this.indvAddressBookService.UserToken = this.token;
 
                 create_individual_address_book_account_information_enumerationRequest enumerationRequest = new create_individual_address_book_account_information_enumerationRequest();
                 // The page size for every list request is fixed here, when the enumeration is
                 // created.
                 enumerationRequest.number = this.maxReadContactsAtATime;
 
-                create_individual_address_book_account_information_enumerationResponse enumerationResponse = this.cy.create_individual_address_book_account_information_enumeration(enumerationRequest);
+                create_individual_address_book_account_information_enumerationResponse enumerationResponse = this.indvAddressBookService.create_individual_address_book_account_information_enumeration(enumerationRequest);
 
                 this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): enumerationResponse.result = {0}", enumerationResponse.result);
                 if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
@@ -418,13 +418,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY> contacts = new List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY>();
 
                 // A cancel ends the loop without END. The enumeration is still destroyed below,
-                // and dn keeps whatever pages had arrived.
+                // and addressBookResult keeps whatever pages had arrived.
                 while (!this.cancelRequested)
                 {
                     get_individual_address_book_account_information_listRequest getListRequest = new get_individual_address_book_account_information_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;
 
-                    get_individual_address_book_account_information_listResponse getListResponse = this.cy.get_individual_address_book_account_information_list(getListRequest);
+                    get_individual_address_book_account_information_listResponse getListResponse = this.indvAddressBookService.get_individual_address_book_account_information_list(getListRequest);
 
                     this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
 
@@ -446,10 +446,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     if (getListResponse.individual_address_book_account_information != null)
                     {
                         contacts.AddRange(getListResponse.individual_address_book_account_information);
-                        // dn is refreshed after every page so that readers see partial results
+                        // addressBookResult is refreshed after every page so that readers see partial results
                         // while loading continues.
-                        this.dn = contacts.ToArray();
-                        this.cr.CountIndivAddress = contacts.Count;
+                        this.addressBookResult = contacts.ToArray();
+                        this.kmAddressBookMod.CountIndivAddress = contacts.Count;
                         if (callBack != null)
                         {
                             GroupOperationResultDescription result = new GroupOperationResultDescription(OperationType.Loading);
@@ -470,28 +470,28 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                this.dn = contacts.ToArray();
+                this.addressBookResult = contacts.ToArray();
 
                 destroy_individual_address_book_account_information_enumerationRequest destroyEnumerationRequest = new destroy_individual_address_book_account_information_enumerationRequest();
                 destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
 
-                destroy_individual_address_book_account_information_enumerationResponse destroyEnumerationResponse = this.cy.destroy_individual_address_book_account_information_enumeration(destroyEnumerationRequest);
+                destroy_individual_address_book_account_information_enumerationResponse destroyEnumerationResponse = this.indvAddressBookService.destroy_individual_address_book_account_information_enumeration(destroyEnumerationRequest);
 
                 this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
 
                 // A failed destroy throws even after every page has been read. The entries are
-                // already stored in dn by then.
+                // already stored in addressBookResult by then.
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.Failure);
                 }
 
-                if (dn == null)
+                if (addressBookResult == null)
                 {
-                    dn = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
+                    addressBookResult = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
                 }
 
-                this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): GetPersonalRecordsCount = {0}", this.dn.Length);
+                this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): GetPersonalRecordsCount = {0}", this.addressBookResult.Length);
             }
             catch (Exception ex)
             {
@@ -514,7 +514,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 if (addressEntry == null)
                 {
                     //try to find in new added indvs (not yet in device)
-                    foreach (IndvAddressValue c in dc)
+                    foreach (IndvAddressValue c in cacheAddIndvEntries)
                     {
                         if (c.IndvID == id)
                         {
@@ -543,7 +543,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY result = null;
             // contacts read from device and added (not saved yet)
-            IEnumerable[] sources = { this.dn, this.dt };
+            IEnumerable[] sources = { this.addressBookResult, this.validaddressBookResult };
 
             if (findById)
             {
@@ -560,9 +560,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
             }
-            else if (this.dn.Count() > id)
+            else if (this.addressBookResult.Count() > id)
             {
-                result = this.dn[id];
+                result = this.addressBookResult[id];
             }
 
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): Finished. Was found = {0}", result != null);

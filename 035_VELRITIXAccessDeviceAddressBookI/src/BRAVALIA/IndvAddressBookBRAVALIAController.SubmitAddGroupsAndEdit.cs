@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 Dictionary<int, List<IndvGroupAddressValue>> cacheAddGroupsToIndividualMap = new();
                 // The cached group additions are grouped by individual, because the device call
                 // adds groups to one individual's address book at a time.
-                foreach (var addbookGroup in de)
+                foreach (var addbookGroup in cacheAddGroups)
                 {
                     if (!cacheAddGroupsToIndividualMap.ContainsKey(addbookGroup.IndvID))
                     {
@@ -63,8 +63,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 foreach (var individualGroupsToAdd in cacheAddGroupsToIndividualMap)
                 {
                     // The starting count is the number of groups this individual already has in
-                    // dq. When there is no entry, it counts as 0.
-                    int currentGroupCount = (dq is not null && dq.ContainsKey(individualGroupsToAdd.Key)) ? dq[individualGroupsToAdd.Key].Length : 0;
+                    // allGroupData. When there is no entry, it counts as 0.
+                    int currentGroupCount = (allGroupData is not null && allGroupData.ContainsKey(individualGroupsToAdd.Key)) ? allGroupData[individualGroupsToAdd.Key].Length : 0;
                     logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): individual id = {0}, cacheAddGroups.Count = {1}, maxAddGroupsAtATime = {2}", individualGroupsToAdd.Key, individualGroupsToAdd.Value.Count, maxAddGroupsAtATime);
                     // Add groups to individual is implemented as a single Web Service operation
                     // thus, more than one group may be added per Web Service call
@@ -85,7 +85,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // The device already holds MaxGroups or more for this individual, so
                             // every remaining group of this individual is failed without a call.
                             // Clearing the list ends the while loop.
-                            if (cr.MaxGroups <= currentGroupCount)
+                            if (kmAddressBookMod.MaxGroups <= currentGroupCount)
                             {
                                 logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): model.MaxGroups = currentGroupCount");
                                 foreach (var group in individualGroupsToAdd.Value)
@@ -94,7 +94,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                     // submission, because no device id is assigned to them. Groups
                                     // that are sent report their current Id instead.
                                     var opRes = new OperationResultDescription(group.IdOld, group.DisplayName, OperationResult.Error);
-                                    opRes.SetException(new IndvAddressBookControllerException($"The maximum number of {cr.MaxGroups} groups has been reached.", OperationStatusInfo.IndvAddressBook_MaxGroupsReached));
+                                    opRes.SetException(new IndvAddressBookControllerException($"The maximum number of {kmAddressBookMod.MaxGroups} groups has been reached.", OperationStatusInfo.IndvAddressBook_MaxGroupsReached));
                                     operationResult.Results.Add(opRes);
                                 }
 
@@ -106,7 +106,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // The batch is the smaller of the free slots and the per-call limit.
                             // For example, with MaxGroups 50, 47 groups already present and a
                             // per-call limit of 10, only 3 groups are sent.
-                            int groupsToSend = Math.Min((cr.MaxGroups - currentGroupCount), maxAddGroupsAtATime);
+                            int groupsToSend = Math.Min((kmAddressBookMod.MaxGroups - currentGroupCount), maxAddGroupsAtATime);
                             var cacheAddGroupsAtATime = new List<IndvGroupAddressValue>(groupsToSend);
                             MoveFromListToListItemsWithLock(individualGroupsToAdd.Value, cacheAddGroupsAtATime, groupsToSend);
 
@@ -152,19 +152,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 sentOperationResultDescriptionMap.Add(this.ConvertID(individualGroupsToAdd.Key, groupAddress.Id), opResult);
                             }
 
-                            // The entries are recorded in dv before the call is made, so they are
-                            // kept even if the call then fails. dv is locked because other code
+                            // The entries are recorded in validaddressBookResultGroup before the call is made, so they are
+                            // kept even if the call then fails. validaddressBookResultGroup is locked because other code
                             // can reach it.
-                            lock (dv)
+                            lock (validaddressBookResultGroup)
                             {
-                                dv.AddRange(GROUP_ADDRESS_ENTRY_Array);
+                                validaddressBookResultGroup.AddRange(GROUP_ADDRESS_ENTRY_Array);
                             }
 
                             // Authentication runs again for every batch and the token is set again
                             // on the client, so a long run sends the current token with each call.
                             this.Authenticate(AuthenticationMode.Default);
-                            cy.UserToken = cw;
-                            var resp = cy.add_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToAdd.Key);
+                            indvAddressBookService.UserToken = token;
+                            var resp = indvAddressBookService.add_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToAdd.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): res.result = {0}", resp.result);
                             if (resp.result != RESULT_CODE_TYPE.SUCCESS_RESULT)
                             {
@@ -196,7 +196,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                         {
                                             if (errInfo.result == RESULT_CODE_TYPE.GROUP_ADRESS_MAX_NUM_REACHED)
                                             {
-                                                msg = string.Format("The maximum number of {0} groups has been reached.", cr.MaxGroups);
+                                                msg = string.Format("The maximum number of {0} groups has been reached.", kmAddressBookMod.MaxGroups);
                                                 statusInfo = OperationStatusInfo.IndvAddressBook_MaxGroupsReached;
                                             }
                                             else if (errInfo.result == RESULT_CODE_TYPE.ID_NUMBER_ALREADY_REFERED_ERROR)
@@ -258,7 +258,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     // The whole add cache is cleared after the first individual has been
                     // processed. Later individuals still run because the map already holds copies
                     // of the lists.
-                    de.Clear();
+                    cacheAddGroups.Clear();
                 }
             }
             catch (Exception ex)
@@ -277,12 +277,12 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             var logger = this.GetLogger();
             logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): Started");
-            logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): cacheEditIndvAddbooks.Count = {0}, maxEditContactsAtATime = {1}", df.Count, maxEditContactsAtATime);
+            logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): cacheEditIndvAddbooks.Count = {0}, maxEditContactsAtATime = {1}", cacheEditIndvEntries.Count, maxEditContactsAtATime);
             try
             {
                 // edit individuals is implemented as a single Web Service operation
                 // thus, more than one individual may be edited per Web Service call
-                while (df.Count > 0)
+                while (cacheEditIndvEntries.Count > 0)
                 {
                     if (cancelRequested)
                     {
@@ -299,9 +299,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // edit individuals is implemented as a single Web Service operation
                         // thus, more than one individual may be edited per Web Service call
                         var addbooksAtATime = new List<IndvAddressValue>(maxEditContactsAtATime);
-                        // Items are taken out of df under a lock, so the while loop ends once df
+                        // Items are taken out of cacheEditIndvEntries under a lock, so the while loop ends once cacheEditIndvEntries
                         // is empty.
-                        MoveFromListToListItemsWithLock(df, addbooksAtATime, maxEditContactsAtATime);
+                        MoveFromListToListItemsWithLock(cacheEditIndvEntries, addbooksAtATime, maxEditContactsAtATime);
 
                         var INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY_Array = new List<INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY>();
                         foreach (var individual in addbooksAtATime)
@@ -315,8 +315,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         }
 
                         this.Authenticate(AuthenticationMode.Default);
-                        cy.UserToken = cw;
-                        var resp = cy.update_individual_address_book_account_information(INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY_Array.ToArray());
+                        indvAddressBookService.UserToken = token;
+                        var resp = indvAddressBookService.update_individual_address_book_account_information(INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY_Array.ToArray());
 
                         logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditPersons(): res.result = {0}", resp.result);
                         if (resp.result != RESULT_CODE_TYPE.SUCCESS_RESULT)
@@ -388,7 +388,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 //   because there is a Web Service for a group of personal addbooks for a single address
                 Dictionary<int, List<IndvPersonalAddressValue>> cacheEditIndvPersonsToIndividualMap = new();
                 var operationResult = new GroupOperationResultDescription(OperationType.EditIndvContact);
-                foreach (var addIndv in dg)
+                foreach (var addIndv in cacheEditPersonals)
                 {
                     // IndvID is a string on contacts, so it is parsed here. A value that is not a
                     // number throws before anything is sent, and the outer catch then rethrows it.
@@ -442,8 +442,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
 
                             this.Authenticate(AuthenticationMode.Default);
-                            cy.UserToken = cw;
-                            var resp = cy.update_individual_personal_address(PERSONAL_ADDRESS_ENTRY_Array.ToArray(), individualPersonsToEdit.Key);
+                            indvAddressBookService.UserToken = token;
+                            var resp = indvAddressBookService.update_individual_personal_address(PERSONAL_ADDRESS_ENTRY_Array.ToArray(), individualPersonsToEdit.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditindvPersons(): res.result = {0}", resp.result);
                             if (resp.result != RESULT_CODE_TYPE.SUCCESS_RESULT)
                             {
@@ -491,7 +491,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 this.CheckResult(operationResult);
                 // The cache is emptied even after a cancellation, so contacts that were not sent
                 // are dropped.
-                dg.Clear();
+                cacheEditPersonals.Clear();
             }
             catch (Exception ex)
             {
@@ -514,7 +514,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 //   because there is a Web Service for a set of groups of a single individual
                 Dictionary<int, List<IndvGroupAddressValue>> cacheEditIndvGroupsToIndividualMap = new();
                 var operationResult = new GroupOperationResultDescription(OperationType.EditIndvGroup);
-                foreach (var addIndv in dh)
+                foreach (var addIndv in cacheEditGroups)
                 {
                     if (!cacheEditIndvGroupsToIndividualMap.ContainsKey(addIndv.IndvID))
                     {
@@ -561,8 +561,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
 
                             this.Authenticate(AuthenticationMode.Default);
-                            cy.UserToken = cw;
-                            var resp = cy.update_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToEdit.Key);
+                            indvAddressBookService.UserToken = token;
+                            var resp = indvAddressBookService.update_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToEdit.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): res.result = {0}", resp.result);
                             if (resp.result != RESULT_CODE_TYPE.SUCCESS_RESULT)
                             {
@@ -610,7 +610,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 this.CheckResult(operationResult);
                 // Edits that were not sent because of a cancellation are dropped along with the
                 // rest of the cache.
-                dh.Clear();
+                cacheEditGroups.Clear();
             }
             catch (Exception ex)
             {

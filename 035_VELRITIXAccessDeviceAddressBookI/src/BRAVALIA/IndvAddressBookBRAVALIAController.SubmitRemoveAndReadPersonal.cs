@@ -21,11 +21,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 		protected void SubmitCacheRemoveIndv()
 		{
 			A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Started");
-			A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): cacheRemoveIndv.Count = {0}, maxRemoveIndvAtATime = {1}",di.Count, maxRemoveIndvAtATime);
+			A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): cacheRemoveIndv.Count = {0}, maxRemoveIndvAtATime = {1}",cacheRemoveIndvEntries.Count, maxRemoveIndvAtATime);
 
 			try
 			{
-				while (di.Count > 0)
+				while (cacheRemoveIndvEntries.Count > 0)
 				{
 					if (cancelRequested)
 					{
@@ -43,7 +43,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 							// Moves up to maxRemoveIndvAtATime ids out of the shared queue, so the
 							// while loop ends once the queue is drained. Items are removed before
 							// the device call, so a failed batch is not retried.
-							MoveFromListToListItemsWithLock(di, ids, maxRemoveIndvAtATime);
+							MoveFromListToListItemsWithLock(cacheRemoveIndvEntries, ids, maxRemoveIndvAtATime);
 
 							foreach (var id in ids)
 							{
@@ -55,9 +55,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 						B(ao.A);
 
-						cy.UserToken = this.cw;
+						indvAddressBookService.UserToken = this.token;
 						delete_individual_address_book_account_informationResponse setResponse =
-						cy.delete_individual_address_book_account_information(ids.ToArray());
+						indvAddressBookService.delete_individual_address_book_account_information(ids.ToArray());
 
 						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): res.result = {0}", setResponse.result);
 						if (setResponse.result != RESULT_CODE_TYPE.Ok)
@@ -136,7 +136,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				var resultOfGroup    = new GroupOperationResultDescription(OperationType.DeleteIndvContact);
 
-				foreach (var pair in dl)
+				foreach (var pair in cacheRemovePersonals)
 				{
 					var batchResults = new List<OperationResultDescription>();
 					try
@@ -179,9 +179,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 							B(ao.A);
 
-							this.cy.UserToken = this.cw;
+							this.indvAddressBookService.UserToken = this.token;
 							delete_individual_personal_addressResponse setResponse =
-								this.cy.delete_individual_personal_address(idsToRemove.ToArray(), pair.Key);
+								this.indvAddressBookService.delete_individual_personal_address(idsToRemove.ToArray(), pair.Key);
 
 							A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): res.result = {0}", setResponse.result);
 							if (setResponse.result != RESULT_CODE_TYPE.Ok)
@@ -236,7 +236,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 				// The dictionary is cleared even when cancellation left items in a department's
 				// list, so those items are dropped without a result.
-				dl.Clear();
+				cacheRemovePersonals.Clear();
 			}
 			catch (Exception ex)
 			{
@@ -253,7 +253,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				var resultOfGroup    = new GroupOperationResultDescription(OperationType.DeleteIndvGroup);
 
-				foreach (var pair in dm)
+				foreach (var pair in cacheGroupEntries)
 				{
 					var batchResults = new List<OperationResultDescription>();
 					try
@@ -290,10 +290,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 							B(ao.A);
 
-							this.cy.UserToken = this.cw;
+							this.indvAddressBookService.UserToken = this.token;
 
 							delete_individual_group_addressResponse setResponse =
-								this.cy.delete_individual_group_address(idsToRemove.ToArray(), pair.Key);
+								this.indvAddressBookService.delete_individual_group_address(idsToRemove.ToArray(), pair.Key);
 
 							A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): res.result = {0}", setResponse.result);
 							if (setResponse.result != RESULT_CODE_TYPE.Ok)
@@ -344,7 +344,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 				// As with contacts, cancelled or unprocessed groups are discarded here along with
 				// the processed ones.
-				dm.Clear();
+				cacheGroupEntries.Clear();
 			}
 			catch (Exception ex)
 			{
@@ -367,7 +367,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				return;
 			}
-			// This read has to come first, because the following loops walk dn, which is the list
+			// This read has to come first, because the following loops walk addressBookResult, which is the list
 			// of users returned from the device.
 			ReadAllIndividualRecordsFromDevice(callBack);
 
@@ -375,7 +375,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				return;
 			}
-			foreach (var entry in this.dn)
+			foreach (var entry in this.addressBookResult)
 			{
 				ReadAllIndvPersonalRecordsFromDevice(callBack, entry.name_information.id);
 			}
@@ -383,7 +383,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			{
 				return;
 			}
-			foreach (var entry in this.dn)
+			foreach (var entry in this.addressBookResult)
 			{
 				ReadAllIndvGroupRecordsFromDevice(callBack, entry.name_information.id);
 			}
@@ -394,7 +394,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 			if (includeOtk)
 			{
-				foreach (var entry in this.dn)
+				foreach (var entry in this.addressBookResult)
 				{
 					ReadAllIndvOneTouchKeysFromDevice(callBack, entry.name_information.id);
 				}
@@ -412,11 +412,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 				PERSONAL_ADDRESS_ENTRY[] entryToRead = [];
 				{
 					B(ao.A);
-					this.cy.UserToken = this.cw;
+					this.indvAddressBookService.UserToken = this.token;
 					create_individual_personal_address_enumerationRequest createEnumerationRequest = new create_individual_personal_address_enumerationRequest();
 					createEnumerationRequest.number = this.maxReadContactsAtATime;
 					createEnumerationRequest.individual_id = ID;
-					create_individual_personal_address_enumerationResponse enumerationResponse = this.cy.create_individual_personal_address_enumeration(createEnumerationRequest);
+					create_individual_personal_address_enumerationResponse enumerationResponse = this.indvAddressBookService.create_individual_personal_address_enumeration(createEnumerationRequest);
 
 					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): enumerationResponse.result = {0}", (object)enumerationResponse.result);
 					if (enumerationResponse.result != RESULT_CODE_TYPE.Ok)
@@ -433,7 +433,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 						}
 						var getListRequest = new get_individual_personal_address_listRequest();
 						getListRequest.enumeration = enumerationResponse.enumeration;
-						get_individual_personal_address_listResponse getListResponse = this.cy.get_individual_personal_address_list(getListRequest);
+						get_individual_personal_address_listResponse getListResponse = this.indvAddressBookService.get_individual_personal_address_list(getListRequest);
 
 						A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): getListResponse.result = {0}", (object)getListResponse.result);
 						// Processing means the device is not ready yet. The loop waits and asks
@@ -458,7 +458,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 							// This is a running total for this user only, overwritten on each
 							// page. It is not summed across users.
-							cr.CountPersonalAddress = entries.Count;
+							kmAddressBookMod.CountPersonalAddress = entries.Count;
 							// Each page goes to the callback as its own group as soon as it
 							// arrives, not once after the whole list is read.
 							if (callBack != null)
@@ -484,14 +484,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					{
 						// Dictionary.Add throws if the same user id is read twice without the
 						// caches being cleared first.
-						dp.Add(ID, entryToRead);
-						dr.AddRange(entryToRead);
+						allIndividualData.Add(ID, entryToRead);
+						allIndividualDetailsDest.AddRange(entryToRead);
 					}
 
 					// Deallocate enumeration
 					var destroyEnumerationRequest = new destroy_individual_personal_address_enumerationRequest();
 					destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
-					destroy_individual_personal_address_enumerationResponse destroyEnumerationResponse = this.cy.destroy_individual_personal_address_enumeration(destroyEnumerationRequest);
+					destroy_individual_personal_address_enumerationResponse destroyEnumerationResponse = this.indvAddressBookService.destroy_individual_personal_address_enumeration(destroyEnumerationRequest);
 
 					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): destroyEnumerationResponse.result = {0}", (object)destroyEnumerationResponse.result);
 					if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.Ok)
@@ -499,7 +499,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 						throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OperationStatusInfo.OutputError);
 					}
 
-					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", (object)this.dr.Count);
+					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", (object)this.allIndividualDetailsDest.Count);
 				}
 			}
 			catch (Exception ex)

@@ -48,7 +48,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             return value;
         }
         /// <summary>
-        /// Queries the count using the token already set on cz, so the caller must have signed in
+        /// Queries the count using the token already set on userListService, so the caller must have signed in
         /// first. Returns -1 when the device reports an error, leaves the count unset, or throws.
         /// </summary>
         public int GetUsersCountNoLogin()
@@ -59,7 +59,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // Take Number and check
                 get_user_information_countRequest request = new get_user_information_countRequest();
-                get_user_information_countResponse response = this.cz.get_user_information_count(request);
+                get_user_information_countResponse response = this.userListService.get_user_information_count(request);
 
                 // countSpecified must be checked, because an unset count would otherwise read as
                 // zero and look like an empty device.
@@ -93,7 +93,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             try
             {
                 // Ends the session from InitInternal, then signs in a second time; the token
-                // this returns replaces the one from InitInternal on cz.
+                // this returns replaces the one from InitInternal on userListService.
                 LogoutUser();
                 LoginUser();
 
@@ -120,18 +120,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void InitInternal()
         {
-            this.ef = LoginController.GetLoginController(cs, cu, string.Empty);
-            this.cz = new UserListService();
+            this.loginController = LoginController.GetLoginController(adaptorParams, basedModelName, string.Empty);
+            this.userListService = new UserListService();
             // Only the scheme, host and port prefix are replaced, so the service path on the URL
             // is kept.
-            this.cz.Url = this.cz.Url.Replace("http://127.0.0.1:9090", this.ct.Uri);
-            this.cz.Timeout = this.ct.SoapTimeout;
+            this.userListService.Url = this.userListService.Url.Replace("http://127.0.0.1:9090", this.adaptorSoapParams.Uri);
+            this.userListService.Timeout = this.adaptorSoapParams.SoapTimeout;
 
             this.LoginUser();
         }
 
         /// <summary>
-        /// On success the token is stored on cz for the calls that follow. Every failure clears the
+        /// On success the token is stored on userListService for the calls that follow. Every failure clears the
         /// token and becomes a UserAuthenticationException.
         /// </summary>
         private void LoginUser()
@@ -140,11 +140,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             try
             {
-                LoginResult loginResponse = this.ef.Login(true);
+                LoginResult loginResponse = this.loginController.Login(true);
 
                 if (loginResponse.ResultCode == LoginResult.LoginResultCodeType.Success)
                 {
-                    this.cz.UserToken = loginResponse.UserToken;
+                    this.userListService.UserToken = loginResponse.UserToken;
                 }
                 else
                 {
@@ -159,7 +159,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 // Cleared so that LogoutUser does not try to end a session that never started.
-                this.cz.UserToken = null;
+                this.userListService.UserToken = null;
                 Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LoginUser)}(): Exception caught:", ex);
 
                 if (ex is WebException)
@@ -187,16 +187,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Started");
             // this methods can be called as part of the exception handling.
             // In case the required fields are not set, a new unexpected exception will rise.
-            if (this.cz == null)
+            if (this.userListService == null)
             {
                 return;
             }
 
             try
             {
-                if (this.cz.UserToken != null)
+                if (this.userListService.UserToken != null)
                 {
-                    this.ef.Logout(this.cz.UserToken);
+                    this.loginController.Logout(this.userListService.UserToken);
                 }
             }
             catch (Exception)
@@ -204,7 +204,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
 
             // Cleared even when the logout failed, so the next call does not reuse a stale token.
-            this.cz.UserToken = null;
+            this.userListService.UserToken = null;
 
             Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(LogoutUser)}(): Finished");
         }
