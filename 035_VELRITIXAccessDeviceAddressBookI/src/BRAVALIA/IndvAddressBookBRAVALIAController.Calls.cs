@@ -18,15 +18,11 @@ public partial class IndvAddressBookBRAVALIAController
 
     #region Logging
 
-    private ILogger<IndvAddressBookBRAVALIAController> A() => Logger;
-
     private void LogDebug(string message, params object[] args) => Logger.LogDebug(message, args);
 
     private void LogInformation(string message, params object[] args) => Logger.LogInformation(message, args);
 
     private void LogError(string message, params object[] args) => Logger.LogError(message, args);
-
-    private void A(string message, PERSONAL_ADDRESS_ENTRY entry) => InfoPERSONAL_ADDRESS_ENTRY(message, entry);
 
     private void LogEntry(string message, PERSONAL_ADDRESS_ENTRY entry) => InfoPERSONAL_ADDRESS_ENTRY(message, entry);
 
@@ -50,8 +46,6 @@ public partial class IndvAddressBookBRAVALIAController
     #region Exceptions and results
 
     // A failure is turned into the controller's exception by ConvertException.
-    private Exception A(Exception e) => ConvertException(e);
-
     private Exception HandleException(Exception e) => ConvertException(e);
 
     private Exception DealException(Exception e) => ConvertException(e);
@@ -61,8 +55,6 @@ public partial class IndvAddressBookBRAVALIAController
     private Exception CreateException(Exception e) => ConvertException(e);
 
     // A batch's results go to the listeners through OnDataChangedEvent.
-    private void A(GroupOperationResultDescription result) => OnDataChangedEvent(result);
-
     private void PublishOperationResult(GroupOperationResultDescription result) => OnDataChangedEvent(result);
 
     private void CheckResult(GroupOperationResultDescription result) => OnDataChangedEvent(result);
@@ -70,11 +62,6 @@ public partial class IndvAddressBookBRAVALIAController
     private void SubmitSubOperation(GroupOperationResultDescription result) => OnDataChangedEvent(result);
 
     private void InvokeCallback(GroupOperationResultDescription result) => OnDataChangedEvent(result);
-
-    // OperationResultEvent adds and removes its handlers on the same delegate as OnOperationResult.
-    private void A(OperationResultDelegate handler) => this.onOperationResult += handler;
-
-    private void a(OperationResultDelegate handler) => this.onOperationResult -= handler;
 
     /// <summary>
     /// Marks the address book as changed once a Submit has written to it.
@@ -90,13 +77,8 @@ public partial class IndvAddressBookBRAVALIAController
 
     #region Session
 
-    // LockSecurity ends the session, as the group address book controller's does.
-    private void a() => Logout();
-
     // Each call to the device first makes sure there is a session token: the controller logs in
     // once (Login keeps the token) and every service call takes that token.
-    private USERTOKEN_ENTRY B(UserTokenKind tokenKind) => SetUserToken(tokenKind);
-
     private void EnsureSession() => this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
 
     private USERTOKEN_ENTRY GetUserToken(UserTokenKind tokenKind) => this.token;
@@ -106,14 +88,6 @@ public partial class IndvAddressBookBRAVALIAController
     private void InitializeService(ServiceKind kind) => this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
 
     private USERTOKEN_ENTRY CheckAndGetToken(TokenAccess access) => this.Login(LoginService.ONE_TOUCH_KEY);
-
-    /// <summary>
-    /// ao.A is the token kind B is called with.
-    /// </summary>
-    private static class ao
-    {
-        internal const UserTokenKind A = UserTokenKind.Default;
-    }
 
     private enum AuthenticationMode
     {
@@ -141,8 +115,6 @@ public partial class IndvAddressBookBRAVALIAController
     #endregion
 
     #region Entries
-
-    private int A(int indvID, PERSONAL_ADDRESS_ENTRY entry) => ConvertIDToLocal(indvID, entry);
 
     private int GetIndvedId(int indvID, PERSONAL_ADDRESS_ENTRY entry) => ConvertIDToLocal(indvID, entry);
 

@@ -60,7 +60,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 this.Log().LogError("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): Exception caught:", ex);
-                throw this.A(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -78,7 +78,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): Exception caught:", ex);
-                throw this.A(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -95,7 +95,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): Exception caught:", ex);
-                throw this.A(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -153,7 +153,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             this.Log().LogDebug("IndvAddressBookBRAVALIAController.LockSecurity(): Started");
 
-            this.a();
+            this.Logout();
         }
 
         public void RemoveIndividualRecord(int id)
@@ -323,11 +323,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             add
             {
-                this.A(value);
+                this.onOperationResult += value;
             }
             remove
             {
-                this.a(value);
+                this.onOperationResult -= value;
             }
         }
         #endregion
@@ -398,7 +398,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 // Starts from an empty array so that a failed read leaves no entries from an
                 // earlier read.
                 this.addressBookResult = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
-                this.B(ao.A);
+                this.SetUserToken(UserTokenKind.Default);
                 // The user token must be set before the enumeration is created.
                 this.indvAddressBookService.UserToken = this.token;
 
@@ -496,7 +496,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 this.Log().LogError("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Exception caught:", ex);
-                throw this.A(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -532,7 +532,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): Exception caught:", ex);
-                throw this.A(ex);
+                throw this.ConvertException(ex);
             }
         }
 

@@ -20,8 +20,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 		protected void SubmitCacheRemoveIndv()
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Started");
-			A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): cacheRemoveIndv.Count = {0}, maxRemoveIndvAtATime = {1}",cacheRemoveIndvEntries.Count, maxRemoveIndvAtATime);
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Started");
+			Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): cacheRemoveIndv.Count = {0}, maxRemoveIndvAtATime = {1}",cacheRemoveIndvEntries.Count, maxRemoveIndvAtATime);
 
 			try
 			{
@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 				{
 					if (cancelRequested)
 					{
-						A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Cancelled");
+						Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Cancelled");
 						break;
 					}
 					var resultOfGroup    = new GroupOperationResultDescription(OperationType.DeleteIndv);
@@ -53,13 +53,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 							}
 						}
 
-						B(ao.A);
+						SetUserToken(UserTokenKind.Default);
 
 						indvAddressBookService.UserToken = this.token;
 						delete_individual_address_book_account_informationResponse setResponse =
 						indvAddressBookService.delete_individual_address_book_account_information(ids.ToArray());
 
-						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): res.result = {0}", setResponse.result);
+						Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): res.result = {0}", setResponse.result);
 						if (setResponse.result != RESULT_CODE_TYPE.Ok)
 						{
 							string errMsg;
@@ -103,8 +103,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					}
 					catch (Exception ex)
 					{
-						A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Exception caught:", ex);
-						Exception wrappedException = A(ex);
+						Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Exception caught:", ex);
+						Exception wrappedException = ConvertException(ex);
 						// This loops over every result in the group, and in this method the group
 						// holds only the current batch, because a new group is created on each
 						// pass of the while loop.
@@ -116,21 +116,21 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 					// Reported once per batch, whether the batch succeeded, failed partially or
 					// threw. Results are not reported if cancellation breaks the loop first.
-					A(resultOfGroup);
+					OnDataChangedEvent(resultOfGroup);
 				}
 
 			}
 			catch (Exception ex)
 			{
-				A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Exception caught:", ex);
-				throw A(ex);
+				Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndv(): Exception caught:", ex);
+				throw ConvertException(ex);
 			}
 		}
 
 
 		protected void SubmitCacheRemoveIndvPersons()
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Started");
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Started");
 
 			try
 			{
@@ -141,13 +141,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					var batchResults = new List<OperationResultDescription>();
 					try
 					{
-						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): departmentId = {0}, cacheRemoveIndvPersons.Count = {1}, maxRemoveContactsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveContactsAtATime);
+						Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): departmentId = {0}, cacheRemoveIndvPersons.Count = {1}, maxRemoveContactsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveContactsAtATime);
 
 						while (pair.Value.Count > 0)
 						{
 							if (cancelRequested)
 							{
-								A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Cancelled");
+								Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Cancelled");
 								break;
 							}
 							var mapIdToResult = new Dictionary<int, OperationResultDescription>(maxAddGroupsAtATime);
@@ -177,13 +177,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 								}
 							}
 
-							B(ao.A);
+							SetUserToken(UserTokenKind.Default);
 
 							this.indvAddressBookService.UserToken = this.token;
 							delete_individual_personal_addressResponse setResponse =
 								this.indvAddressBookService.delete_individual_personal_address(idsToRemove.ToArray(), pair.Key);
 
-							A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): res.result = {0}", setResponse.result);
+							Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): res.result = {0}", setResponse.result);
 							if (setResponse.result != RESULT_CODE_TYPE.Ok)
 							{
 								string errMsg;
@@ -219,8 +219,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					}
 					catch (Exception ex)
 					{
-						A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Exception caught:", ex);
-						Exception wrappedException = A(ex);
+						Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Exception caught:", ex);
+						Exception wrappedException = ConvertException(ex);
 						// resultOfGroup is shared across all departments, so only the results of
 						// the current batch are marked failed here.
 						foreach (var result in batchResults)
@@ -232,7 +232,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
 				// Results for all departments are reported once, after every department has been
 				// processed, and not per batch as in SubmitCacheRemoveIndv.
-				A(resultOfGroup);
+				OnDataChangedEvent(resultOfGroup);
 
 				// The dictionary is cleared even when cancellation left items in a department's
 				// list, so those items are dropped without a result.
@@ -240,14 +240,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			}
 			catch (Exception ex)
 			{
-				A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Exception caught:", ex);
-				throw A(ex);
+				Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvPersons(): Exception caught:", ex);
+				throw ConvertException(ex);
 			}
 		}
 
 		protected void SubmitCacheRemoveIndvGroups()
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Started");
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Started");
 
 			try
 			{
@@ -258,13 +258,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					var batchResults = new List<OperationResultDescription>();
 					try
 					{
-						A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): individual id = {0}, cacheRemoveIndvGroups.Count = {1}, maxRemoveGroupsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveGroupsAtATime);
+						Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): individual id = {0}, cacheRemoveIndvGroups.Count = {1}, maxRemoveGroupsAtATime = {2}", pair.Key, pair.Value.Count, maxRemoveGroupsAtATime);
 
 						while (pair.Value.Count > 0)
 						{
 							if (cancelRequested)
 							{
-								A().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Cancelled");
+								Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Cancelled");
 								break;
 							}
 							var mapIdToResult = new Dictionary<int, OperationResultDescription>(maxAddGroupsAtATime);
@@ -288,14 +288,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 							    }
 							}
 
-							B(ao.A);
+							SetUserToken(UserTokenKind.Default);
 
 							this.indvAddressBookService.UserToken = this.token;
 
 							delete_individual_group_addressResponse setResponse =
 								this.indvAddressBookService.delete_individual_group_address(idsToRemove.ToArray(), pair.Key);
 
-							A().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): res.result = {0}", setResponse.result);
+							Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): res.result = {0}", setResponse.result);
 							if (setResponse.result != RESULT_CODE_TYPE.Ok)
 							{
 								string errMsg;
@@ -331,8 +331,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					}
 					catch (Exception ex)
 					{
-						A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Exception caught:", ex);
-						Exception wrappedException = A(ex);
+						Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Exception caught:", ex);
+						Exception wrappedException = ConvertException(ex);
 						foreach (var result in batchResults)
 						{
 							result.SetException(wrappedException);
@@ -340,7 +340,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					}
 				}
 
-				A(resultOfGroup);
+				OnDataChangedEvent(resultOfGroup);
 
 				// As with contacts, cancelled or unprocessed groups are discarded here along with
 				// the processed ones.
@@ -348,14 +348,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 			}
 			catch (Exception ex)
 			{
-				A().LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Exception caught:", ex);
-				throw A(ex);
+				Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheRemoveIndvGroups(): Exception caught:", ex);
+				throw ConvertException(ex);
 			}
 		}
 
 		public void LoadIndividualDataViaCallBack(OperationResultDelegate callBack, bool includeOtk)
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.LoadIndividualDataViaCallBack(): Started");
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.LoadIndividualDataViaCallBack(): Started");
 
 			// The cancel flag is reset at the start, so a cancel from an earlier run does not stop
 			// this load. A cancel is checked between each phase.
@@ -400,25 +400,25 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 				}
 			}
 
-			A().LogDebug("IndvAddressBookBRAVALIAController.LoadIndvPersonalDataViaCallBack(): Finished");
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.LoadIndvPersonalDataViaCallBack(): Finished");
 		}
 
 		protected void ReadAllIndvPersonalRecordsFromDevice(OperationResultDelegate callBack, int ID)
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Started");
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Started");
 			try
 			{
 				// Starts empty so that a cancelled or empty enumeration caches nothing below.
 				PERSONAL_ADDRESS_ENTRY[] entryToRead = [];
 				{
-					B(ao.A);
+					SetUserToken(UserTokenKind.Default);
 					this.indvAddressBookService.UserToken = this.token;
 					create_individual_personal_address_enumerationRequest createEnumerationRequest = new create_individual_personal_address_enumerationRequest();
 					createEnumerationRequest.number = this.maxReadContactsAtATime;
 					createEnumerationRequest.individual_id = ID;
 					create_individual_personal_address_enumerationResponse enumerationResponse = this.indvAddressBookService.create_individual_personal_address_enumeration(createEnumerationRequest);
 
-					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): enumerationResponse.result = {0}", (object)enumerationResponse.result);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): enumerationResponse.result = {0}", (object)enumerationResponse.result);
 					if (enumerationResponse.result != RESULT_CODE_TYPE.Ok)
 					{
 						throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OperationStatusInfo.OutputError);
@@ -435,13 +435,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 						getListRequest.enumeration = enumerationResponse.enumeration;
 						get_individual_personal_address_listResponse getListResponse = this.indvAddressBookService.get_individual_personal_address_list(getListRequest);
 
-						A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): getListResponse.result = {0}", (object)getListResponse.result);
+						Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): getListResponse.result = {0}", (object)getListResponse.result);
 						// Processing means the device is not ready yet. The loop waits and asks
 						// again with no limit on retries, so it ends only on EndOfList, an error
 						// or a cancel.
 						if (getListResponse.result == RESULT_CODE_TYPE.Processing)
 						{
-							A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Go to sleep for a while");
+							Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Go to sleep for a while");
 							Thread.Sleep(waitForAWhileConst);
 							continue;
 						}
@@ -493,20 +493,20 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
 					destroy_individual_personal_address_enumerationResponse destroyEnumerationResponse = this.indvAddressBookService.destroy_individual_personal_address_enumeration(destroyEnumerationRequest);
 
-					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): destroyEnumerationResponse.result = {0}", (object)destroyEnumerationResponse.result);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): destroyEnumerationResponse.result = {0}", (object)destroyEnumerationResponse.result);
 					if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.Ok)
 					{
 						throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OperationStatusInfo.OutputError);
 					}
 
-					A().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", (object)this.allIndividualDetailsDest.Count);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", (object)this.allIndividualDetailsDest.Count);
 				}
 			}
 			catch (Exception ex)
 			{
-				A().LogError("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Exception caught:", ex);
+				Logger.LogError("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): Exception caught:", ex);
 
-				throw A(ex);
+				throw ConvertException(ex);
 			}
 		}
 
@@ -518,15 +518,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public IndvPersonalAddressValue GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(PERSONAL_ADDRESS_ENTRY pae, bool isTOC, int ID)
 		{
-			A().LogDebug("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): Started");
-			A().LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
-			A("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (1) pae:", pae);
+			Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): Started");
+			Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
+			InfoPERSONAL_ADDRESS_ENTRY("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (1) pae:", pae);
 
 			IndvPersonalAddressValue paVal = new IndvPersonalAddressValue();
 			paVal.IndvID = ID.ToString();
 			// The domain id is derived from both the user id and the entry, not from the entry
 			// alone.
-			paVal.Id = A(ID, pae);
+			paVal.Id = ConvertIDToLocal(ID, pae);
 			// This fields are used for display in all cases
 			paVal.DisplayName = ConvertToNotNullString(pae.name_information.name);
 			paVal.DisplayNameKana = ConvertToNotNullString(pae.name_information.furigana);
@@ -613,7 +613,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					paVal.InetFAXDataSize = (int)ConvertSENDING_SIZE_TYPEToIFaxPaperSize(pae.ifax_information.file_size);
 				}
 			}
-			A().LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (2) pav:", paVal);
+			Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (2) pav:", paVal);
 			return paVal;
 		}
 		#endregion
