@@ -272,7 +272,7 @@ namespace VELRITIX.AccessDevice.CertificateController
         /// Network-credential (IEEE 802.1X) certificates assigned while the device's secure
         /// protocol is off: the assignment still goes to the device, this only logs it.
         /// </summary>
-        private void a(CERTIFICATE_AND_PROTOCOL_COMBINATION_ENTRY[] entries)
+        private void LogNetworkCredentialsWithoutSecureProtocol(CERTIFICATE_AND_PROTOCOL_COMBINATION_ENTRY[] entries)
         {
             Log().LogWarning("SoapCertificateController.SetNetworkCredential(): {0} network credential assignment(s) while the secure protocol is not enabled", entries.Length);
         }

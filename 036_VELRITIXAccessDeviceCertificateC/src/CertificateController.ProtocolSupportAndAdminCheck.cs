@@ -523,7 +523,7 @@ namespace VELRITIX.AccessDevice.CertificateController
             // and its exceptions pass through to the caller.
             if (entries.Any() && !IsSecuredProtocolEnabled())
             {
-                a(entries);
+                LogNetworkCredentialsWithoutSecureProtocol(entries);
             }
         }
 
