@@ -60,11 +60,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             Logger.LogDebug("IndvAddressBookBRAVALIAController.Logout(): Started");
 
-            if (kmDeviceUserToken != null)
+            if (token != null)
             {
                 try
                 {
-                    soapUserClient.Logout(kmDeviceUserToken);
+                    loginController.Logout(token);
                 }
                 catch (Exception ex)
                 {
@@ -73,7 +73,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
             }
 
-            kmDeviceUserToken = null;
+            token = null;
         }
 
         /// <summary>
@@ -82,15 +82,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void GetChainId()
         {
-            if (kmDeviceUserToken == null)
+            if (token == null)
             {
                 return;
             }
 
             get_service_informationRequest gsiRequest = new get_service_informationRequest();
-            indvAddressService.UserToken = kmDeviceUserToken;
-            get_service_informationResponse gsiResponse = indvAddressService.get_service_information(gsiRequest);
-            indvAddressService.ChainId = gsiResponse.chain_id;
+            indvAddressBookService.UserToken = token;
+            get_service_informationResponse gsiResponse = indvAddressBookService.get_service_information(gsiRequest);
+            indvAddressBookService.ChainId = gsiResponse.chain_id;
         }
 
         /// <summary>
@@ -161,14 +161,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             this.isFaxSupported = _controller.IsFaxSupported();
             this.isFaxInstalled = _controller.IsFaxInstalled();
             this.isKeisyouSupported = _controller.IsKeisyouSupported();
-            this.userAuthElements = _controller.GetAvailableEncryptionKeys();
+            this.faxOptionlistAvailableInList = _controller.GetAvailableEncryptionKeys();
             this.isFaxEncriptionVisible = _controller.IsFaxEncriptionVisible();
             return true;
         }
 
         public AddressBookIndividualModel.DeviceGenerations GetDeviceGeneration()
         {
-            return this.addIndvModel.DeviceGeneration;
+            return this.kmAddressBookMod.DeviceGeneration;
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         }
 
         /// <summary>
-        /// Drops all pending and cached entries. It does not clear cacheIndvEntries,
+        /// Drops all pending and cached entries. It does not clear addressBookResult,
         /// cacheAddIndvEntries or cacheEditIndvEntries.
         /// </summary>
         protected void CleanIndvChaches()
@@ -213,10 +213,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             cacheEditGroups.Clear();
             cacheRemovePersonals.Clear();
             cacheGroupEntries.Clear();
-            cachePersonalEntries.Clear();
-            cacheGroupEntriesbyIndv.Clear();
-            cacheDeviceMemories.Clear();
-            cacheIndvGroups.Clear();
+            allIndividualData.Clear();
+            allGroupData.Clear();
+            allIndividualDetailsDest.Clear();
+            allGroupDetailsDest.Clear();
             cacheAddGroups.Clear();
             cacheRemoveGroups.Clear();
             cacheRemoveGroupEntries.Clear();
@@ -227,7 +227,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         }
 
         /// <summary>
-        /// Records failure state from a result group, then forwards the group to DataChanged
+        /// Records failure state from a result group, then forwards the group to onOperationResult
         /// listeners. A null group skips the bookkeeping but is still forwarded.
         /// </summary>
         private void OnDataChangedEvent(GroupOperationResultDescription gord)
@@ -250,18 +250,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                // Sub-operations are collected even when DataChanged is not raised, so results
+                // Sub-operations are collected even when onOperationResult is not raised, so results
                 // gathered while events are suppressed are not lost.
-                subOperations.AddRange(OperationHelper.GetSubOperations(gord));
+                subOperationResult.AddRange(OperationHelper.GetSubOperations(gord));
             }
 
-            if (DataChanged != null)
+            if (onOperationResult != null)
             {
                 // isEventActive is false while ClearAddressBook runs, which suppresses the
                 // per-entry events raised during its submit.
                 if (isEventActive)
                 {
-                    DataChanged(this, gord);
+                    onOperationResult(this, gord);
                 }
             }
         }
@@ -281,7 +281,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             this.ReadAllIndividualRecordsFromDevice(null);
 
             // Per-user books can only be read after the user list itself has been refreshed.
-            foreach (var indv in cacheIndvEntries)
+            foreach (var indv in addressBookResult)
             {
                 // Re-Read Personal Address book
                 ReadAllIndvPersonalRecordsFromDevice(null, indv.name_information.id);
@@ -303,18 +303,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // An ID above MaxIndivAddress is rejected at once with an error event and is not
             // queued. The ID is still returned, so callers cannot tell a rejection from the return
             // value.
-            if (indv.IndvID > this.addIndvModel.MaxIndivAddress)
+            if (indv.IndvID > this.kmAddressBookMod.MaxIndivAddress)
             {
-                Logger.LogInformation("IndvAddressBookBRAVALIAController.AddIndividualRecord(): Individual number is '{0}', but maximum is '{1}'", indv.IndvID, addIndvModel.MaxIndivAddress);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.AddIndividualRecord(): Individual number is '{0}', but maximum is '{1}'", indv.IndvID, kmAddressBookMod.MaxIndivAddress);
 
                 GroupOperationResultDescription groupResult = new GroupOperationResultDescription(OperationType.AddIndv);
                 OperationResultDescription errorOperation = new OperationResultDescription(
                     indv.IndvID,
                     indv.DisplayName,
                     OperationResult.Error,
-                    string.Format("AbContactNumberInvalid", this.addIndvModel.MaxGroups + this.addIndvModel.MaxPersons));
+                    string.Format("AbContactNumberInvalid", this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons));
                 errorOperation.SetException(new IndvAddressBookControllerException(
-                    string.Format("The maximum number of {0} departments has been reached.", addIndvModel.MaxIndivAddress),
+                    string.Format("The maximum number of {0} departments has been reached.", kmAddressBookMod.MaxIndivAddress),
                     (OperationStatusInfo)3064));
                 groupResult.Results.Add(errorOperation);
                 this.OnDataChangedEvent(groupResult);
@@ -343,19 +343,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Personal and group IDs share one number range, so the limit is MaxGroups plus
             // MaxPersons. For example, with 50 groups and 1000 persons, IDs up to 1050 are
             // accepted.
-            if (person.Id > this.addIndvModel.MaxGroups + this.addIndvModel.MaxPersons)
+            if (person.Id > this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons)
             {
                 Logger.LogInformation("IndvAddressBookBRAVALIAController.AddIndvPersonalRecord(): Personal number is '{0}', but maximum is '{1}'", 
-                    person.Id, addIndvModel.MaxGroups + addIndvModel.MaxPersons);
+                    person.Id, kmAddressBookMod.MaxGroups + kmAddressBookMod.MaxPersons);
 
                 GroupOperationResultDescription groupResult = new GroupOperationResultDescription(OperationType.AddIndvContact);
                 OperationResultDescription errorOperation = new OperationResultDescription(
                     person.Id, 
                     person.DisplayName,
                     OperationResult.Error,
-                    string.Format("AbContactNumberInvalid", this.addIndvModel.MaxGroups + this.addIndvModel.MaxPersons));
+                    string.Format("AbContactNumberInvalid", this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons));
                 errorOperation.SetException(new IndvAddressBookControllerException(
-                    string.Format("The maximum number of {0} contacts has been reached.", addIndvModel.MaxPersons),
+                    string.Format("The maximum number of {0} contacts has been reached.", kmAddressBookMod.MaxPersons),
                     (OperationStatusInfo)3042));
                 groupResult.Results.Add(errorOperation);
                 this.OnDataChangedEvent(groupResult);
@@ -380,19 +380,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             // Uses the same combined limit as personal contacts, because both kinds of entry share
             // the ID range.
-            if (group.Id > this.addIndvModel.MaxGroups + this.addIndvModel.MaxPersons)
+            if (group.Id > this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons)
             {
                 Logger.LogInformation("IndvAddressBookBRAVALIAController.AddIndvGroupRecord(): Group number is '{0}', but maximum is '{1}'", 
-                    group.Id, addIndvModel.MaxGroups + addIndvModel.MaxPersons);
+                    group.Id, kmAddressBookMod.MaxGroups + kmAddressBookMod.MaxPersons);
 
                 GroupOperationResultDescription groupResult = new GroupOperationResultDescription(OperationType.AddIndvGroup);
                 OperationResultDescription errorOperation = new OperationResultDescription(
                     group.Id, 
                     group.DisplayName,
                     OperationResult.Error,
-                    string.Format("AbGroupNumberInvalid", this.addIndvModel.MaxGroups + this.addIndvModel.MaxPersons));
+                    string.Format("AbGroupNumberInvalid", this.kmAddressBookMod.MaxGroups + this.kmAddressBookMod.MaxPersons));
                 errorOperation.SetException(new IndvAddressBookControllerException(
-                    string.Format("The maximum number of {0} groups has been reached.", addIndvModel.MaxGroups),
+                    string.Format("The maximum number of {0} groups has been reached.", kmAddressBookMod.MaxGroups),
                     (OperationStatusInfo)3043));
                 groupResult.Results.Add(errorOperation);
                 this.OnDataChangedEvent(groupResult);
@@ -424,7 +424,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             try
             {
                 // Remove all users
-                foreach (INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY indv in this.cacheIndvEntries)
+                foreach (INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY indv in this.addressBookResult)
                 {
                     this.RemoveIndividualRecord(indv.name_information.id);
                 }
@@ -505,10 +505,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // example, with 10 device groups, 3 queued additions and 2 of them mapped, the result
             // is 10 + (3 - 2) = 11.
             int cacheGroupCountMap = cacheGroupEntries.Sum(ccp => ccp.Value.Count);
-            int indvGroupCount = cacheIndvGroups.Count + (cacheAddGroups.Count - cacheGroupCountMap);
+            int indvGroupCount = allGroupDetailsDest.Count + (cacheAddGroups.Count - cacheGroupCountMap);
             Logger.LogDebug("IndvAddressBookBRAVALIAController.GetGroupTOCRecord(): Started");
             Logger.LogInformation("IndvAddressBookBRAVALIAController.GetGroupTOCRecord(): groups.Length = {0}, cacheAddGroups.Count = {1}, cacheRemoveGroups.Count = {2}, GetIndvGroupRecordsCount() = {3}",
-                cacheIndvGroups.Count, cacheAddGroups.Count, cacheGroupCountMap, indvGroupCount);
+                allGroupDetailsDest.Count, cacheAddGroups.Count, cacheGroupCountMap, indvGroupCount);
             return indvGroupCount;
         }
 
@@ -517,8 +517,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             int cacheGroupCountMap = cacheGroupEntries.Sum(ccp => ccp.Value.Count);
             int cacheGroupEntryCount = 0;
             // A user with no cached group array counts as zero device groups.
-            if (cacheGroupEntriesbyIndv.ContainsKey(indvID))
-                cacheGroupEntryCount = cacheGroupEntriesbyIndv[indvID].Length;
+            if (allGroupData.ContainsKey(indvID))
+                cacheGroupEntryCount = allGroupData[indvID].Length;
             int indvGroupCount = cacheGroupEntryCount + (cacheAddGroups.Count - cacheGroupCountMap);
             Logger.LogDebug("IndvAddressBookBRAVALIAController.GetGroupTOCRecord(): Started");
             Logger.LogInformation("IndvAddressBookBRAVALIAController.GetGroupTOCRecord(): groups.Length = {0}, cacheAddGroups.Count = {1}, cacheRemoveGroups.Count = {2}, GetIndvGroupRecordsCount() = {3}",
@@ -535,7 +535,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // The index is 1-based. Index 0 or an index past the end throws, and the failure
                 // surfaces as an "ab_unknown" controller exception.
-                GROUP_ADDRESS_ENTRY grp = cacheIndvGroups[index - 1];
+                GROUP_ADDRESS_ENTRY grp = allGroupDetailsDest[index - 1];
                 IndvGroupAddressValue indvGroup = GetGroupAddressValueByGROUP_ADDRESS_ENTRY(grp, true);
 
                 return indvGroup;
@@ -551,9 +551,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             string ipAddress = string.Empty;
             // Returns an empty string when the device info has no address.
-            if (deviceInfoDictionary.ContainsKey("address"))
+            if (parameters.ContainsKey("address"))
             {
-                ipAddress = this.deviceInfoDictionary["address"].ToString();
+                ipAddress = this.parameters["address"].ToString();
             }
 
             return ipAddress;
@@ -561,7 +561,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         public AddressBookIndividualModel GetIndvModel()
         {
-            return this.addIndvModel;
+            return this.kmAddressBookMod;
         }
 
         public IndvPersonalAddressValue GetIndvPersonalRecord(int id, int indvID)
@@ -646,11 +646,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             PERSONAL_ADDRESS_ENTRY pae = null;
 
             List<PERSONAL_ADDRESS_ENTRY> arr = null;
-            if (cachePersonalEntries.ContainsKey(indvID))
+            if (allIndividualData.ContainsKey(indvID))
             {
                 // The cached entries are copied into a list, so the lookup does not change the
                 // cache.
-                arr = cachePersonalEntries[indvID].ToList();
+                arr = allIndividualData[indvID].ToList();
             }
 
             if (arr != null)
@@ -688,11 +688,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             // Looks up by position within the user's cached groups. A missing user, a null array
             // or an out-of-range position all give null.
-            if (cacheGroupEntriesbyIndv.ContainsKey(indvID) 
-                && cacheGroupEntriesbyIndv[indvID] != null 
-                && cacheGroupEntriesbyIndv[indvID].Count() > id)
+            if (allGroupData.ContainsKey(indvID) 
+                && allGroupData[indvID] != null 
+                && allGroupData[indvID].Count() > id)
             {
-                gae = cacheGroupEntriesbyIndv[indvID][id];
+                gae = allGroupData[indvID][id];
             }
 
             Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvGroupAddressEntryFromLocal(): Finished. Was found = {0}", gae != null);
@@ -703,10 +703,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             // Pending additions and removals are applied to the device count. For example, 20
             // cached users, 2 queued additions and 5 queued removals give 17.
-            int indvCount = this.cacheIndvEntries.Length + (this.cacheAddIndvEntries.Count - this.cacheRemoveIndvEntries.Count);
+            int indvCount = this.addressBookResult.Length + (this.cacheAddIndvEntries.Count - this.cacheRemoveIndvEntries.Count);
             Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvRecordsCount(): Started");
             Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvRecordsCount(): departments.Length = {0}, cacheAddDepartments.Count = {1}, cacheRemoveDepartments.Count = {2}, GetIndvRecordsCount() = {3}",
-                cacheIndvEntries.Length, cacheAddIndvEntries.Count, cacheRemoveIndvEntries.Count, indvCount);
+                addressBookResult.Length, cacheAddIndvEntries.Count, cacheRemoveIndvEntries.Count, indvCount);
             return indvCount;
         }
     }

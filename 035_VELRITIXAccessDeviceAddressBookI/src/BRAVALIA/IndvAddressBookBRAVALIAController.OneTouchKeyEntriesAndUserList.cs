@@ -54,7 +54,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             try
             {
                 var result = new GroupOperationResultDescription(OperationType.DeleteIndvOneTouchKey);
-                foreach (var pair in _resultsToDeleteDictionary)
+                foreach (var pair in oneTouchGetListDestIndexWise)
                 {
                     var batchResults = new List<OperationResultDescription>();
                     try
@@ -64,19 +64,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // Cancelling only leaves the batch loop for the current individual;
                             // the outer loop still moves on to the next individual, whose first
                             // check breaks again.
-                            if (CancelCurrentOperation)
+                            if (cancelRequested)
                             {
                                 Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Cancelled");
                                 break;
                             }
 
-                            var tempDictionary = new Dictionary<int, OperationResultDescription>(pairsCountPerOperationConst);
+                            var tempDictionary = new Dictionary<int, OperationResultDescription>(delOneTouchKeyAtaTime);
                             batchResults.Clear();
-                            var itemsToSubmit = new List<IndvOneTouchKeyValue>(pairsCountPerOperationConst);
-                            // Each pass takes at most pairsCountPerOperationConst keys out of the
+                            var itemsToSubmit = new List<IndvOneTouchKeyValue>(delOneTouchKeyAtaTime);
+                            // Each pass takes at most delOneTouchKeyAtaTime keys out of the
                             // cached list, so the while loop ends once the list is drained; for
                             // example 25 keys with a batch size of 10 go out as 10, 10 and 5.
-                            MoveFromListToListItemsWithLock(pair.Value, itemsToSubmit, pairsCountPerOperationConst);
+                            MoveFromListToListItemsWithLock(pair.Value, itemsToSubmit, delOneTouchKeyAtaTime);
 
                             List<int> ids = new List<int>();
                             foreach (var item in itemsToSubmit)
@@ -89,12 +89,12 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             }
 
                             // The token from CheckAndGetToken is overwritten on the next line by
-                            // _authenticationInfo, so the call matters here only for its own
+                            // token, so the call matters here only for its own
                             // checks and side effects; removing it changes behaviour even though
                             // its return value is discarded.
-                            ServiceClient.UserToken = CheckAndGetToken(TokenAccess.WriteAccess);
-                            ServiceClient.UserToken = _authenticationInfo;
-                            var deleteResponse = ServiceClient.delete_individual_address_one_touch_key(ids.ToArray(), pair.Key);
+                            oneTouchService.UserToken = CheckAndGetToken(TokenAccess.WriteAccess);
+                            oneTouchService.UserToken = token;
+                            var deleteResponse = oneTouchService.delete_individual_address_one_touch_key(ids.ToArray(), pair.Key);
                             Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                                "res.result = {0}", deleteResponse.result);
 
@@ -158,7 +158,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 // The cache is cleared only after the callback has run, and only when no exception
                 // escapes, so a failure thrown from the outer try leaves the pending deletions in
                 // place.
-                _resultsToDeleteDictionary.Clear();
+                oneTouchGetListDestIndexWise.Clear();
             }
             catch (Exception e)
             {
@@ -169,26 +169,26 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         /// <summary>
         /// Reads every one-touch key of one individual through a device enumeration and caches the
-        /// entries in EntryDictionary and ResultList. If the same individual is read twice,
-        /// EntryDictionary.Add throws for the duplicate id.
+        /// entries in oneTouchIndexWiseDestinations and oneTouchKeyGetList. If the same individual is read twice,
+        /// oneTouchIndexWiseDestinations.Add throws for the duplicate id.
         /// </summary>
         protected void ReadAllIndvOneTouchKeysFromDevice(OperationResultDelegate callback, int indvID)
         {
             Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Started");
             // Resetting the flag here means a cancel requested before this call has no effect on
             // this read.
-            CancelCurrentOperation = false;
+            cancelRequested = false;
             try
             {
                 ONE_TOUCH_KEY_ENTRY[] tempEntries = new ONE_TOUCH_KEY_ENTRY[0];
 
                 CheckAndGetToken(TokenAccess.ReadAccess);
-                ServiceClient.UserToken = _authenticationInfo;
+                oneTouchService.UserToken = token;
 
                 var enumerationRequest = new create_individual_address_one_touch_key_enumerationRequest();
-                enumerationRequest.number = _wsdlSettings.MaxOneTouchKeys;
+                enumerationRequest.number = kmAddressBookMod.MaxOneTouchKeys;
                 enumerationRequest.individual_id = indvID;
-                var enumerationResponse = ServiceClient.create_individual_address_one_touch_key_enumeration(enumerationRequest);
+                var enumerationResponse = oneTouchService.create_individual_address_one_touch_key_enumeration(enumerationRequest);
                 Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"enumerationResponse.result = {enumerationResponse.result}");
 
@@ -200,14 +200,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 List<ONE_TOUCH_KEY_ENTRY> collectedEntriesResult = new List<ONE_TOUCH_KEY_ENTRY>();
                 while (true)
                 {
-                    if (CancelCurrentOperation)
+                    if (cancelRequested)
                     {
                         break;
                     }
 
                     var getListRequest = new get_individual_address_one_touch_key_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;
-                    var getListResponse = ServiceClient.get_individual_address_one_touch_key_list(getListRequest);
+                    var getListResponse = oneTouchService.get_individual_address_one_touch_key_list(getListRequest);
                     Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                        $"getListResponse.result = {getListResponse.result}");
 
@@ -252,19 +252,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         break;
                     }
                 }
-                // Individuals with no keys get no EntryDictionary entry; readers below treat a
+                // Individuals with no keys get no oneTouchIndexWiseDestinations entry; readers below treat a
                 // missing id as "no keys".
                 if (tempEntries != null && tempEntries.Length > 0)
                 {
-                    EntryDictionary.Add(indvID, tempEntries);
-                    ResultList.AddRange(tempEntries);
+                    oneTouchIndexWiseDestinations.Add(indvID, tempEntries);
+                    oneTouchKeyGetList.AddRange(tempEntries);
                 }
 
                 // The enumeration is destroyed only on the normal path; when an exception is
                 // thrown above, it is left open on the device.
                 var destroyEnumerationRequest = new destroy_individual_address_one_touch_key_enumerationRequest();
                 destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
-                var destroyEnumerationResponse = ServiceClient.destroy_individual_address_one_touch_key_enumeration(destroyEnumerationRequest);
+                var destroyEnumerationResponse = oneTouchService.destroy_individual_address_one_touch_key_enumeration(destroyEnumerationRequest);
                 Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"destroyEnumerationResponse.result = {destroyEnumerationResponse.result}");
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
@@ -295,9 +295,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // An index out of range or an individual that has not been read yields null rather
                 // than an exception.
-                if (EntryDictionary.ContainsKey(indvID) && EntryDictionary[indvID].Length > index)
+                if (oneTouchIndexWiseDestinations.ContainsKey(indvID) && oneTouchIndexWiseDestinations[indvID].Length > index)
                 {
-                    var result = EntryDictionary[indvID][index];
+                    var result = oneTouchIndexWiseDestinations[indvID][index];
                     return GetOneTouchKeyRecordFromEntry(result, indvID);
                 }
                 return null;
@@ -423,8 +423,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns></returns>
         public Dictionary<int, List<int>> GetUnusedNumbersForOneTouchKey()
         {
-            int indvAddress = _wsdlSettings.MaxIndivAddress;
-            int maxKeys = _wsdlSettings.MaxOneTouchKeys;
+            int indvAddress = kmAddressBookMod.MaxIndivAddress;
+            int maxKeys = kmAddressBookMod.MaxOneTouchKeys;
             var result = new Dictionary<int, List<int>>();
             for (int index = 1; index <= indvAddress; index++)
             {
@@ -433,9 +433,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 {
                     list.Add(i);
                 }
-                if (EntryDictionary.ContainsKey(index) && EntryDictionary[index] != null)
+                if (oneTouchIndexWiseDestinations.ContainsKey(index) && oneTouchIndexWiseDestinations[index] != null)
                 {
-                    foreach (ONE_TOUCH_KEY_ENTRY key in EntryDictionary[index])
+                    foreach (ONE_TOUCH_KEY_ENTRY key in oneTouchIndexWiseDestinations[index])
                     {
                         list.Remove(key.id);
                     }
@@ -453,9 +453,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         public bool IsAlreadyExistOneTouchKey(IndvOneTouchKeyValue oneTouchKey)
         {
             var entry = GetOneTouchKeyEntryFromValue(oneTouchKey);
-            if (EntryDictionary.ContainsKey(oneTouchKey.IndvID))
+            if (oneTouchIndexWiseDestinations.ContainsKey(oneTouchKey.IndvID))
             {
-                foreach (ONE_TOUCH_KEY_ENTRY addr in EntryDictionary[oneTouchKey.IndvID])
+                foreach (ONE_TOUCH_KEY_ENTRY addr in oneTouchIndexWiseDestinations[oneTouchKey.IndvID])
                 {
                     if (addr.address.address_type == entry.address.address_type && addr.address.address_id == entry.address.address_id)
                     {
@@ -490,8 +490,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get enumerationRequest");
                 var enumerationRequest = new create_user_information_enumerationRequest();
-                enumerationRequest.number = _wsdlSettings.MaxSpecifiedUsers;
-                var enumerationResponse = _userListService.create_user_information_enumeration(enumerationRequest);
+                enumerationRequest.number = kmAddressBookMod.MaxSpecifiedUsers;
+                var enumerationResponse = userListService.create_user_information_enumeration(enumerationRequest);
                 if (enumerationResponse.result != UserListResultCode.OK)
                 {
                     Log().LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): "+
@@ -508,7 +508,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     var getListRequest = new get_user_information_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;
-                    var getListResponse = _userListService.get_user_information_list(getListRequest);
+                    var getListResponse = userListService.get_user_information_list(getListRequest);
                     // A locked file is retried at once with no pause and no limit, unlike the
                     // one-touch key read.
                     if (getListResponse.result == UserListResultCode.ERR_FILE_LOCKED)
@@ -554,7 +554,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 {
                     var destroyEnumerationRequest = new destroy_user_information_enumerationRequest();
                     destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
-                    _userListService.destroy_user_information_enumeration(destroyEnumerationRequest);
+                    userListService.destroy_user_information_enumeration(destroyEnumerationRequest);
                 }
                 catch (Exception ex)
                 {
