@@ -130,7 +130,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Every member id must resolve to an existing personal entry; a missing one aborts the
             // whole group conversion with an internal controller error instead of skipping that
             // member.
-            ID.PERSONAL_ADDRESS_ENTRY pae = GetPersonalAddressEntry(id, individualId, true);
+            ID.PERSONAL_ADDRESS_ENTRY pae = GetIndvPersonalAddressEntryFromLocal(id, individualId, true);
 
             if (pae == null)
             {

@@ -28,11 +28,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public IndvAddressValue GetIndividualAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY iab, bool isTOC)
         {
-            this.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): Started");
 
-            this.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): isTOC = {0}", isTOC);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): isTOC = {0}", isTOC);
 
-            DebugLogDomainObject("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): (1) iab:", iab);
+            InfoINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYAccount("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): (1) iab:", iab);
 
             IndvAddressValue tabEntry = new IndvAddressValue();
             tabEntry.IndvID = iab.name_information.id;
@@ -79,7 +79,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
             }
 
-            this.LogInformation("IndvAddressBookBRAVALIAController.GetIndividualAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): (2) pav:", tabEntry);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndividualAddressValueByINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY(): (2) pav:", tabEntry);
 
             return tabEntry;
         }
@@ -92,11 +92,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(IndvAddressValue iav, bool isTOC)
         {
-            this.LogDebug("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): Started");
 
-            this.LogInformation("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): isTOC = {0}", isTOC);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): isTOC = {0}", isTOC);
 
-            this.LogInformation("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): (1) pav: ", iav);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): (1) pav: ", iav);
 
             INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY iae = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY();
             iae.name_information = new NAME_INFORMATION_ENTRY(); ;
@@ -159,9 +159,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // field is never taken from DisplayNameKana in that case.
             iae.name_information.furigana = LocaleChecker.IsSubnameAvailable ? iav.DisplayNameKana : iav.DisplayName;
 
-            DebugLogIndividualAddressEntry("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue() iae:", iae);
+            InfoINDIVIDUAL_ADDRESS_ACCOUNT_ENTRY("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue() iae:", iae);
 
-            this.LogDebug("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): Finished");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetINDIVIDUAL_ADDRESS_ACCOUNT_ENTRYByIndividualAddressValue(): Finished");
 
             return iae;
         }
@@ -200,8 +200,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheAddIndv()
         {
-            this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Started");
-            this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): cacheAddIndv.Count = {0}, maxAddIndvAtATime = {1}", cacheAddIndvEntries.Count, maxAddIndvAtATime);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): cacheAddIndv.Count = {0}, maxAddIndvAtATime = {1}", cacheAddIndvEntries.Count, maxAddIndvAtATime);
             try
             {
                 // The count is seeded once from addressBookResult and then kept locally, growing by what the
@@ -211,7 +211,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 {
                     if (cancelRequested)
                     {
-                        this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Cancelled");
+                        Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Cancelled");
                         break;
                     }
                     GroupOperationResultDescription groupResult = new GroupOperationResultDescription(OperationType.AddIndv);
@@ -224,14 +224,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         // then ends the loop.
                         if ((kmAddressBookMod.MaxIndivAddress <= currentIndvCount))
                         {
-                            this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): model.MaxIndivAddress = currentIndvCount");
+                            Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): model.MaxIndivAddress = currentIndvCount");
                             foreach (IndvAddressValue eav in cacheAddIndvEntries)
                             {
                                 OperationResultDescription rqtSimpleResult = new OperationResultDescription(eav.IdOld, eav.DisplayName, OperationResult.Error);
                                 rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} departments has been reached.", kmAddressBookMod.MaxIndivAddress), OperationStatusInfo.AddressBookCannotRegisterMoreA));
                                 groupResult.Results.Add(rqtSimpleResult);
                             }
-                            PublishOperationResult(groupResult);
+                            OnDataChangedEvent(groupResult);
                             cacheAddIndvEntries.Clear();
                             continue;
                         }
@@ -272,11 +272,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             validaddressBookResult.AddRange(newIndividuals);
                         }
 
-                        NotifySubjectChanged(AddressBookSubject.AddIndividual);
+                        this.isChanged = true;
 
                         indvAddressBookService.UserToken = token;
                         var result = indvAddressBookService.add_individual_address_book_account_information(newIndividuals.ToArray());
-                        this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): res.result = {0}", result.result);
+                        Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): res.result = {0}", result.result);
                         if (result.result != (RESULT_CODE_TYPE.OK))
                         {
                             string errorDesc;
@@ -353,22 +353,22 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     catch (Exception e)
                     {
-                        this.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Exception caught:", e);
-                        Exception newException = DealException(e);
+                        Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndv(): Exception caught:", e);
+                        Exception newException = ConvertException(e);
                         foreach (OperationResultDescription result in groupResult.Results)
                         {
                             result.SetException(newException);
                         }
                     }
-                    PublishOperationResult(groupResult);
+                    OnDataChangedEvent(groupResult);
                 }
             }
             catch (Exception e)
             {
-                this.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
+                Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
                 // Only errors outside the batch loop, such as reading addressBookResult, reach this point and
                 // propagate.
-                throw DealException(e);
+                throw ConvertException(e);
             }
         }
 
@@ -378,7 +378,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheAddIndvPersons()
         {
-            this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Started");
 
             try
             {
@@ -407,7 +407,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     // null or has no entry for that department.
                     var currentPersonalGroupCount = allIndividualData != null && allIndividualData.ContainsKey(item.Key) ? allIndividualData[item.Key].Length : 0;
 
-                    this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): individual Id = {0}, cacheAddIndvPersons.Count = {1}, maxAddContactsAtATime = {2}", item.Key, item.Value, maxAddContactsAtATime);
+                    Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): individual Id = {0}, cacheAddIndvPersons.Count = {1}, maxAddContactsAtATime = {2}", item.Key, item.Value, maxAddContactsAtATime);
 
                     while (item.Value.Count > 0)
                     {
@@ -418,7 +418,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // stops at its first check, and cacheAddPersonals is still cleared afterwards.
                             if (cancelRequested)
                             {
-                                this.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Cancelled");
+                                Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): Cancelled");
                                 break;
                             }
                             Dictionary<int, OperationResultDescription> results = new Dictionary<int, OperationResultDescription>(maxAddContactsAtATime);
@@ -427,14 +427,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // publish.
                             if ((kmAddressBookMod.MaxPersons <= currentPersonalGroupCount))
                             {
-                                this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): model.MaxGroups = currentGroupCount");
+                                Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvPersons(): model.MaxGroups = currentGroupCount");
                                 foreach (var eav in item.Value)
                                 {
                                     OperationResultDescription rqtSimpleResult = new OperationResultDescription(eav.IdOld, eav.DisplayName, OperationResult.Error);
                                     rqtSimpleResult.SetException(new IndvAddressBookControllerException(String.Format("The maximum number of {0} contacts has been reached.", kmAddressBookMod.MaxPersons), OperationStatusInfo.AddressBookCannotRegisterMorePersonalGroup));
                                     groupResult.Results.Add(rqtSimpleResult);
                                 }
-                                PublishOperationResult(groupResult);
+                                OnDataChangedEvent(groupResult);
                                 item.Value.Clear();
                                 continue;
                             }
@@ -470,11 +470,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 validaddressBookResultPersonalDest.AddRange(newPersonalGroups);
                             }
 
-                            NotifySubjectChanged(AddressBookSubject.AddIndividual);
+                            this.isChanged = true;
 
                             indvAddressBookService.UserToken = token;
                             var result = indvAddressBookService.add_individual_personal_address(newPersonalGroups.ToArray(), item.Key);
-                            this.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): res.result = {0}", result.result);
+                            Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): res.result = {0}", result.result);
                             if (result.result != (RESULT_CODE_TYPE.OK))
                             {
                                 string errorDesc;
@@ -549,14 +549,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         }
                         catch (Exception e)
                         {
-                            this.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
-                            Exception newException = DealException(e);
+                            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
+                            Exception newException = ConvertException(e);
                             foreach (OperationResultDescription result in groupResult.Results)
                             {
                                 result.SetException(newException);
                             }
                         }
-                        PublishOperationResult(groupResult);
+                        OnDataChangedEvent(groupResult);
                     }
                 }
 
@@ -566,8 +566,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                this.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
-                throw DealException(e);
+                Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddPersons(): Exception caught:", e);
+                throw ConvertException(e);
             }
         }
     }

@@ -7,11 +7,7 @@ public partial class IndvAddressBookBRAVALIAController
 {
     /// <summary>
     /// The controller's logger, static and lazily created, so every instance shares one logger. It is
-    /// set by the static constructor; the parts read it as Logger, Log() and GetLogger().
+    /// set by the static constructor; the parts read it as Logger.
     /// </summary>
     private static readonly Lazy<ILogger<IndvAddressBookBRAVALIAController>> lazyLogger;
-
-    private ILogger<IndvAddressBookBRAVALIAController> Log() => Logger;
-
-    private ILogger<IndvAddressBookBRAVALIAController> GetLogger() => Logger;
 }

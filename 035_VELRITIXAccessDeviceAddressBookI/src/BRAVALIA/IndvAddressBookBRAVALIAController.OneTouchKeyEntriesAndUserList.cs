@@ -50,7 +50,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private void SubmitCacheRemoveIndvOneTouchKeys()
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Started");
             try
             {
                 var result = new GroupOperationResultDescription(OperationType.DeleteIndvOneTouchKey);
@@ -66,7 +66,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // check breaks again.
                             if (cancelRequested)
                             {
-                                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Cancelled");
+                                Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Cancelled");
                                 break;
                             }
 
@@ -92,10 +92,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             // token, so the call matters here only for its own
                             // checks and side effects; removing it changes behaviour even though
                             // its return value is discarded.
-                            oneTouchService.UserToken = CheckAndGetToken(TokenAccess.WriteAccess);
+                            oneTouchService.UserToken = this.Login(LoginService.ONE_TOUCH_KEY);
                             oneTouchService.UserToken = token;
                             var deleteResponse = oneTouchService.delete_individual_address_one_touch_key(ids.ToArray(), pair.Key);
-                            Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
+                            Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                                "res.result = {0}", deleteResponse.result);
 
                             // A failed batch does not stop the loop; the remaining cached keys for
@@ -142,7 +142,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     catch (Exception e)
                     {
-                        Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
+                        Logger.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): " +
                                         $"Exception caught:");
                         Exception exception = ConvertException(e);
                         // This marks only the results of the batch that was being submitted when
@@ -154,7 +154,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                InvokeCallback(result);
+                OnDataChangedEvent(result);
                 // The cache is cleared only after the callback has run, and only when no exception
                 // escapes, so a failure thrown from the outer try leaves the pending deletions in
                 // place.
@@ -162,7 +162,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Exception caught:");
+                Logger.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(SubmitCacheRemoveIndvOneTouchKeys)}(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -174,7 +174,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void ReadAllIndvOneTouchKeysFromDevice(OperationResultDelegate callback, int indvID)
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Started");
             // Resetting the flag here means a cancel requested before this call has no effect on
             // this read.
             cancelRequested = false;
@@ -182,14 +182,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 ONE_TOUCH_KEY_ENTRY[] tempEntries = new ONE_TOUCH_KEY_ENTRY[0];
 
-                CheckAndGetToken(TokenAccess.ReadAccess);
+                this.Login(LoginService.ONE_TOUCH_KEY);
                 oneTouchService.UserToken = token;
 
                 var enumerationRequest = new create_individual_address_one_touch_key_enumerationRequest();
                 enumerationRequest.number = kmAddressBookMod.MaxOneTouchKeys;
                 enumerationRequest.individual_id = indvID;
                 var enumerationResponse = oneTouchService.create_individual_address_one_touch_key_enumeration(enumerationRequest);
-                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"enumerationResponse.result = {enumerationResponse.result}");
 
                 if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
@@ -208,14 +208,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     var getListRequest = new get_individual_address_one_touch_key_listRequest();
                     getListRequest.enumeration = enumerationResponse.enumeration;
                     var getListResponse = oneTouchService.get_individual_address_one_touch_key_list(getListRequest);
-                    Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                    Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                        $"getListResponse.result = {getListResponse.result}");
 
                     // A locked file is retried after a pause with no retry limit, so a file that
                     // stays locked keeps this loop waiting.
                     if (getListResponse.result == RESULT_CODE_TYPE.ERR_FILE_LOCKED)
                     {
-                        Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Go to sleep for a while");
+                        Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Go to sleep for a while");
                         Thread.Sleep(waitForAWhileConst);
                         continue;
                     }
@@ -265,19 +265,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 var destroyEnumerationRequest = new destroy_individual_address_one_touch_key_enumerationRequest();
                 destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
                 var destroyEnumerationResponse = oneTouchService.destroy_individual_address_one_touch_key_enumeration(destroyEnumerationRequest);
-                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"destroyEnumerationResponse.result = {destroyEnumerationResponse.result}");
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.Internal);
                 }
 
-                Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
+                Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): " +
                                    $"GetIndvOneTouchKeysCount = {collectedEntriesResult.Count}");
             }
             catch (Exception e)
             {
-                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Exception caught:");
+                Logger.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.ReadAllOneTouchKeysFromDevice(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -289,8 +289,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns>Retrieved record</returns>
         public IndvOneTouchKeyValue GetOneTouchKeyRecordByIndex(int index, int indvID)
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Started");
-            Log().LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): " + "index = {0}", index);
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Started");
+            Logger.LogInformation($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): " + "index = {0}", index);
             try
             {
                 // An index out of range or an individual that has not been read yields null rather
@@ -304,7 +304,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception e)
             {
-                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Exception caught:");
+                Logger.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyByIndex(): Exception caught:");
                 throw ConvertException(e);
             }
         }
@@ -315,7 +315,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         private ONE_TOUCH_KEY_ENTRY GetOneTouchKeyEntryFromValue(IndvOneTouchKeyValue oneTouchKey)
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): Started");
             var result = new ONE_TOUCH_KEY_ENTRY();
             result.address = new ONE_TOUCH_KEY_ADDRESS_ENTRY();
             int indvId = oneTouchKey.IndvID;
@@ -323,20 +323,20 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             if (oneTouchKey.AddressId <= 0)
             {
-                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Logger.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"Incorrect address id (oneTouchKey.AddressId <= 0)");
                 throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.Internal);
             }
 
             if (!isFaxSupported && oneTouchKey.AddressType == OneTouchAddressType.Fax)
             {
-                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Logger.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"destination device does not support Fax");
                 throw new IndvAddressBookControllerException("faxNotSupported", OperationStatusInfo.FaxNotSupported);
             }
             if (!isIFaxSupported && oneTouchKey.AddressType == OneTouchAddressType.IFax)
             {
-                Log().LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
+                Logger.LogWarning($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetOneTouchKeyEntryFromValue)}(): " +
                                $"destination device does not support IFax");
                 throw new IndvAddressBookControllerException("iFaxNotSupported", OperationStatusInfo.IFaxNotSupported);
             }
@@ -360,7 +360,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         private IndvOneTouchKeyValue GetOneTouchKeyRecordFromEntry(ONE_TOUCH_KEY_ENTRY entry, int indvID)
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyValueFromEntry(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.GetOneTouchKeyValueFromEntry(): Started");
             var result = new IndvOneTouchKeyValue();
             result.IndvID = indvID;
             result.Id = entry.id;
@@ -471,7 +471,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         public UsersListValue GetUserList()
         {
-            Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Started");
+            Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Started");
             var tempResultList = new List<USER_INFORMATION_ENTRY>();
             bool canceled = false;
 
@@ -479,7 +479,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             {
                 // LoginInternal is balanced by LogoutInternal in finally, so logout runs on every
                 // exit path, including the exception paths.
-                LoginInternal();
+                InitInternal();
                 var result = new UsersListValue();
                 // canceled is a local that starts false and is never set, so these checks never
                 // return null.
@@ -488,18 +488,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     return null;
                 }
 
-                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get enumerationRequest");
+                Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get enumerationRequest");
                 var enumerationRequest = new create_user_information_enumerationRequest();
                 enumerationRequest.number = kmAddressBookMod.MaxSpecifiedUsers;
                 var enumerationResponse = userListService.create_user_information_enumeration(enumerationRequest);
                 if (enumerationResponse.result != UserListResultCode.OK)
                 {
-                    Log().LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): "+
+                    Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): "+
                                  $"enumerationResponse.result = {enumerationResponse.result}");
                     throw new UserOperatorException(OperationStatusInfo.NoConnectionInternal);
                 }
 
-                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get getListResponse");
+                Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Get getListResponse");
                 while (true)
                 {
                     if (canceled)
@@ -517,7 +517,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                     if (getListResponse.result != UserListResultCode.OK && getListResponse.result != UserListResultCode.ERR_NO_DATA)
                     {
-                        Log().LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): " +
+                        Logger.LogError($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): " +
                                      $"getListResponse.result = {getListResponse.result}");
                         throw new UserOperatorException(OperationStatusInfo.NoConnectionInternal);
                     }
@@ -532,7 +532,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     {
                         foreach (USER_INFORMATION_ENTRY userEntry in getListResponse.user_information)
                         {
-                            UsersValue value = GetFromEntiry(userEntry);
+                            UsersValue value = ConvertToUsersValue(userEntry);
                             result.AddUser(value);
                             if (canceled)
                             {
@@ -547,7 +547,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): List was gotten. Try to destroy enumeration");
+                Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): List was gotten. Try to destroy enumeration");
                 // A failure to destroy the enumeration is only logged, so a list already read is
                 // still returned.
                 try
@@ -558,14 +558,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
                 catch (Exception ex)
                 {
-                    Log().LogError(ex, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exceprion caught:");
+                    Logger.LogError(ex, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exceprion caught:");
                 }
-                Log().LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Finished");
+                Logger.LogDebug($"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Finished");
                 return result;
             }
             catch (Exception e)
             {
-                Log().LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exception caught:");
+                Logger.LogError(e, $"{nameof(IndvAddressBookBRAVALIAController)}.{nameof(GetUserList)}(): Exception caught:");
                 // Controller exceptions pass through unchanged; every other failure becomes
                 // NoConnectionInternal.
                 if (e is UserControllerException)
@@ -576,7 +576,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             finally
             {
-                LogoutInternal();
+                LogoutUser();
             }
         }
 

@@ -21,7 +21,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     public int GetIndvOneTouchKeysCountFromDevice(int indvId)
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Started");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Started");
         try
         {
             SetUserToken(UserTokenKind.Default);
@@ -29,7 +29,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             get_individual_address_one_touch_key_countRequest req = new get_individual_address_one_touch_key_countRequest();
             req.individual_id = indvId;
             get_individual_address_one_touch_key_countResponse res = oneTouchService.get_individual_address_one_touch_key_count(req);
-            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): oneTouchService result = {0}, isCountSpecified = {1}", res.result, res.countSpecified);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): oneTouchService result = {0}, isCountSpecified = {1}", res.result, res.countSpecified);
             // The count is used only when the result is code 0 and countSpecified is true; without
             // the flag, count holds the default value rather than a device value.
             if (res.result == RESULT_CODE_TYPE._0 && res.countSpecified)
@@ -38,13 +38,13 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             }
             else
             {
-                GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): count = -1");
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): count = -1");
                 return -1;
             }
         }
         catch (Exception ex)
         {
-            GetLogger().LogError("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Exception caught:", ex);
+            Logger.LogError("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeysCountFromDevice(): Exception caught:", ex);
             return -1;
         }
     }
@@ -60,8 +60,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             fromDevice = oneTouchIndexWiseDestinations[indvID].Length;
         // Only the queued adds and the queued key removals of this resident are counted.
         int count = fromDevice + oneTouchGetListDest.Count(k => k.IndvID == indvID) - (oneTouchGetListDestIndexWise.ContainsKey(indvID) ? oneTouchGetListDestIndexWise[indvID].Count : 0);
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): Started");
-        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, oneTouchGetListDest.Count, oneTouchGetListDestIndexWise.Count, count);
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): Started");
+        Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvOneTouchKeyCount(): this.IndvoneTouchKeys.Length = {0}, cacheAddGroups.Count = {1}, this.cacheRemoveOneTouchKeys.Count = {2}, GetIndvOneTouchKeysCount() = {3}", fromDevice, oneTouchGetListDest.Count, oneTouchGetListDestIndexWise.Count, count);
         return count;
     }
 
@@ -71,7 +71,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     public void SubmitOneTouchKeys()
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Started");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Started");
         // Clears the cancel flag before sending. A flag left set from an earlier run would make
         // every batch loop below stop at once. Setting it during the send stops the remaining
         // batches.
@@ -79,13 +79,13 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         SubmitCacheAddIndvOneTouchKeys();
         SubmitCacheEditIndvOneTouchKeys();
         SubmitCacheRemoveIndvOneTouchKeys();
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Finished");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitOneTouchKeys(): Finished");
     }
 
     private USERTOKEN_ENTRY SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind tokenKind)
     {
-        this.EnsureSession();
-        return this.GetUserToken(tokenKind);
+        this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
+        return this.token;
     }
 
     /// <summary>
@@ -95,26 +95,26 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     public int AddIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): Started");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): Started");
         int count = GetIndvOneTouchKeysCount(oneTouchKey.IndvID);
         // Uses the projected count, so keys that are queued but not yet sent count toward the
         // limit.
         if (count >= kmAddressBookMod.MaxOneTouchKeys)
         {
-            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): GetIndvOneTouchKeysCount() >= _model.MaxOneTouchKeys");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.AddIndvOneTouchKeyRecord(): GetIndvOneTouchKeysCount() >= _model.MaxOneTouchKeys");
             var description = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey);
             var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error, string.Format("AbMaxOneTouchKeyReach", kmAddressBookMod.MaxOneTouchKeys));
             description.Results.Add(result);
             var exception = new IndvAddressBookControllerException($"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} keys has been reached.", OperationStatusInfo.ERROR_MAXIMUM_KEYS_REACHED);
             result.SetException(exception);
-            SubmitSubOperation(description);
+            OnDataChangedEvent(description);
             return oneTouchKey.Id;
         }
         lock (oneTouchGetListDest)
         {
             oneTouchGetListDest.Add(oneTouchKey);
         }
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.AddOneTouchKeyRecord(): Finished");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.AddOneTouchKeyRecord(): Finished");
         return oneTouchKey.Id;
     }
 
@@ -123,7 +123,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     private void SubmitCacheAddIndvOneTouchKeys()
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys (0) was invoked");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys (0) was invoked");
         try
         {
             Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
@@ -156,7 +156,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                     {
                         if (cancelRequested)
                         {
-                            GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Cancelled");
+                            Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Cancelled");
                             break;
                         }
                         // Both the result map and the batch list are pre-sized to addOneTouchKeyAtaTimeCount, the batch
@@ -165,7 +165,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         if (kmAddressBookMod.MaxOneTouchKeys <= currentOneTouchKeyCount)
                         {
                             //这个地方没有跳出，而是对所有的操作都执行输出错误操作及清除
-                            GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): model.MaxOneTouchKeys = currentOneTouchKeyCount");
+                            Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): model.MaxOneTouchKeys = currentOneTouchKeyCount");
                             foreach (IndvOneTouchKeyValue oneTouchKey in groupKvPair.Value)
                             {
                                 var result = new OperationResultDescription(oneTouchKey.OldId, oneTouchKey.DisplayName, OperationResult.Error);
@@ -173,7 +173,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                                 result.SetException(exception);
                                 description.Results.Add(result);
                             }
-                            SubmitSubOperation(description);
+                            OnDataChangedEvent(description);
                             // Emptying the list rejects every remaining key for this resident and
                             // ends the while loop.
                             groupKvPair.Value.Clear();
@@ -189,18 +189,18 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             OperationResultDescription operationResultDescription;
                             try
                             {
-                                ONE_TOUCH_KEY_ENTRY = CreateCacheObject(oneTouchKey2);
+                                ONE_TOUCH_KEY_ENTRY = GetOneTouchKeyEntryFromValue(oneTouchKey2);
                             }
                             catch (Exception ex3)
                             {
-                                GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex3);
+                                Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex3);
                                 // A key that cannot be converted is reported under SubmittedId in
                                 // its own sub-operation and is left out of the batch. Successful
                                 // keys are reported under Id.
                                 OperationResultDescription result2 = new OperationResultDescription(oneTouchKey2.SubmittedId, oneTouchKey2.DisplayName, OperationResult.Error, "");
                                 result2.SetException(ex3);
                                 GroupOperationResultDescription description2 = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey, result2);
-                                SubmitSubOperation(description2);
+                                OnDataChangedEvent(description2);
                                 continue;
                             }
                             list.Add(ONE_TOUCH_KEY_ENTRY);
@@ -220,7 +220,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         oneTouchService.UserToken = token;
                         //调用服务
                         add_individual_address_one_touch_keyResponse add_individual_address_one_touch_keyResponse = oneTouchService.add_individual_address_one_touch_key(list.ToArray(), groupKvPair.Key);
-                        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): res.result = {0}", add_individual_address_one_touch_keyResponse.result);
+                        Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): res.result = {0}", add_individual_address_one_touch_keyResponse.result);
                         // A non-zero result with per-key details marks only the keys it names.
                         // Keys not named, and details whose id has no match in this batch, stay
                         // OK.
@@ -280,17 +280,17 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                                 throw ex4;
                             }
                         }
-                        SubmitSubOperation(description);
+                        OnDataChangedEvent(description);
                     }
                     catch (Exception ex5)
                     {
-                        GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex5);
-                        Exception exception = CreateException(ex5);
+                        Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex5);
+                        Exception exception = ConvertException(ex5);
                         foreach (OperationResultDescription result4 in description.Results)
                         {
                             result4.SetException(exception);
                         }
-                        SubmitSubOperation(description);
+                        OnDataChangedEvent(description);
                     }
                 }
 
@@ -301,10 +301,10 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         }
         catch (Exception ex6)
         {
-            GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex6);
+            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex6);
             // Errors outside the per-batch handling are wrapped and rethrown to the caller of
             // SubmitOneTouchKeys, which stops the edit and removal steps.
-            throw CreateException(ex6);
+            throw ConvertException(ex6);
         }
     }
 
@@ -313,12 +313,12 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     public void EditIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Started");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Started");
         lock (oneTouchGetListDestFail)
         {
             oneTouchGetListDestFail.Add(oneTouchKey);
         }
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Finished");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.EditIndvOneTouchKeyRecord(): Finished");
     }
 
     /// <summary>
@@ -327,7 +327,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     private void SubmitCacheEditIndvOneTouchKeys()
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Started");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Started");
         try
         {
             Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
@@ -355,7 +355,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         batchStart = description.Results.Count();
                         if (cancelRequested)
                         {
-                            GetLogger().LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Cancelled");
+                            Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Cancelled");
                             break;
                         }
                         // The result map is keyed by ConvertID(resident, key Id), and device error
@@ -368,7 +368,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         {
                             // There is no try around the conversion here, so one bad key aborts
                             // the remaining batches for this resident through the catch below.
-                            ONE_TOUCH_KEY_ENTRY ONE_TOUCH_KEY_ENTRY = CreateCacheObject(oneTouchKey);
+                            ONE_TOUCH_KEY_ENTRY ONE_TOUCH_KEY_ENTRY = GetOneTouchKeyEntryFromValue(oneTouchKey);
                             list.Add(ONE_TOUCH_KEY_ENTRY);
                             OperationResultDescription operationResultDescription = new OperationResultDescription(oneTouchKey.Id, oneTouchKey.DisplayName, OperationResult.OK, string.Empty);
                             description.Results.Add(operationResultDescription);
@@ -377,7 +377,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
                         oneTouchService.UserToken = token;
                         update_individual_address_one_touch_keyResponse update_individual_address_one_touch_keyResponse = oneTouchService.update_individual_address_one_touch_key(list.ToArray(), kvPair.Key);
-                        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): res.result = {0}", update_individual_address_one_touch_keyResponse.result);
+                        Logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): res.result = {0}", update_individual_address_one_touch_keyResponse.result);
                         // Every key named in error_information gets the same batch-level error.
                         // The device's per-key result codes are not separated out as they are for
                         // adds.
@@ -416,22 +416,22 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                 }
                 catch (Exception ex5)
                 {
-                    GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex5);
-                    Exception exception = CreateException(ex5);
+                    Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex5);
+                    Exception exception = ConvertException(ex5);
                     foreach (OperationResultDescription result in description.Results.Skip(batchStart))
                     {
                         result.SetException(exception);
                     }
                 }
             }
-            SubmitSubOperation(description);
+            OnDataChangedEvent(description);
             // The edit queue is cleared even when batches failed or were cancelled.
             oneTouchGetListDestFail.Clear();
         }
         catch (Exception ex6)
         {
-            GetLogger().LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex6);
-            throw CreateException(ex6);
+            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex6);
+            throw ConvertException(ex6);
         }
     }
 
@@ -441,8 +441,8 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
     /// </summary>
     public void RemoveIndvOneTouchKeyRecord(IndvOneTouchKeyValue oneTouchKey)
     {
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Started");
-        GetLogger().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): id = {0}", oneTouchKey.Id);
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Started");
+        Logger.LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): id = {0}", oneTouchKey.Id);
         lock (oneTouchGetListDestIndexWise)
         {
             int key = oneTouchKey.IndvID;
@@ -456,7 +456,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                 oneTouchGetListDestIndexWise[key].Add(oneTouchKey);
             }
         }
-        GetLogger().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Finished");
+        Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvOneTouchKeyRecord(): Finished");
     }
 
     /// <summary>

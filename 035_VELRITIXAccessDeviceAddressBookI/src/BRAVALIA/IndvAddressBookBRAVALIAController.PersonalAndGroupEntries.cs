@@ -31,11 +31,11 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
     {
         protected void ReadAllIndvGroupRecordsFromDevice(OperationResultDelegate callBack, int ID)
         {
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Started");
             try
             {
                 GROUP_ADDRESS_ENTRY[] grp = new GROUP_ADDRESS_ENTRY[0];
-                InitializeService(IndvAddressBookBRAVALIAController.ServiceKind.GroupAddress);
+                Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
                 indvAddressBookService.UserToken = token;
                 // number caps how many entries the device returns per batch, not the total. Larger
                 // books are fetched over several get calls.
@@ -43,7 +43,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 createEnumerationRequest.number = maxReadGroupsAtATime;
                 createEnumerationRequest.individual_id = ID;
                 var createEnumerationResponse = indvAddressBookService.create_individual_group_address_enumeration(createEnumerationRequest);
-                this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): enumerationResponse.result = {0}", createEnumerationResponse.result);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): enumerationResponse.result = {0}", createEnumerationResponse.result);
                 if (createEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.InternalError);
@@ -57,13 +57,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     get_individual_group_address_listRequest getListRequest = new get_individual_group_address_listRequest();
                     getListRequest.enumeration = createEnumerationResponse.enumeration;
                     var getListResponse = indvAddressBookService.get_individual_group_address_list(getListRequest);
-                    this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
+                    Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
                     // PROCESSING means the device is still preparing the batch. The same
                     // enumeration is requested again after the wait, and there is no retry limit,
                     // so a device that keeps answering PROCESSING keeps this thread here.
                     if (getListResponse.result == RESULT_CODE_TYPE.PROCESSING)
                     {
-                        this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Go to sleep for a while");
+                        Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Go to sleep for a while");
                         Thread.Sleep(waitForAWhileConst);
                         continue;
                     }
@@ -123,16 +123,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 destroy_individual_group_address_enumerationRequest destroyEnumerationRequest = new destroy_individual_group_address_enumerationRequest();
                 destroyEnumerationRequest.enumeration = createEnumerationResponse.enumeration;
                 var destroyEnumerationResponse = indvAddressBookService.destroy_individual_group_address_enumeration(destroyEnumerationRequest);
-                this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
                 if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("ab_internal", OperationStatusInfo.InternalError);
                 }
-                this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): GetGroupRecordsCount = {0}", allGroupDetailsDest.Count);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): GetGroupRecordsCount = {0}", allGroupDetailsDest.Count);
             }
             catch (Exception exception)
             {
-                this.GetLogger().LogError("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Exception caught:", exception);
+                Logger.LogError("IndvAddressBookBRAVALIAController.ReadAllIndvGroupRecordsFromDevice(): Exception caught:", exception);
                 // Every exception, including the controller's own
                 // IndvAddressBookControllerException, goes through ConvertException before it
                 // leaves this method.
@@ -147,9 +147,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns> KM-WSDLに依存しない個人アドレス帳情報 </returns>
         public IndvPersonalAddressValue GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(PERSONAL_ADDRESS_ENTRY pae, bool isTOC)
         {
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): Started");
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
-            LogEntry("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (1) pae:", pae);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
+            InfoPERSONAL_ADDRESS_ENTRY("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (1) pae:", pae);
 
             var pav = new IndvPersonalAddressValue();
 
@@ -248,7 +248,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
             }
 
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (2) pav:", pav);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalAddressValueByPERSONAL_ADDRESS_ENTRY(): (2) pav:", pav);
             return pav;
         }
 
@@ -262,16 +262,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns> KM-WSDLに依存しないIndv.アドレス帳エントリ情報 </returns>
         public IndvGroupAddressValue GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(GROUP_ADDRESS_ENTRY gae, bool isTOC, int ID)
         {
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): Started");
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
-            LogEntry("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): (1) gae:", gae);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
+            InfoGROUP_ADDRESS_ENTRY("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): (1) gae:", gae);
 
             var gav = new IndvGroupAddressValue();
 
             gav.IndvID = ID;
 
             // 基本
-            gav.Id = this.GetIndvedId(ID, gae);
+            gav.Id = this.ConvertIDToLocal(ID, gae);
             // Unlike the personal entry conversion, the group name and furigana are not passed
             // through ConvertToNotNullString, so they may be null.
             gav.DisplayName = gae.name_information.name;
@@ -292,7 +292,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     {
                         // Member ids get the same GetIndvedId conversion as the group id, so group
                         // members match converted personal entry ids.
-                        int indvedPersonalAddressId = this.GetIndvedId(ID, registeredAddress.personal_address);
+                        int indvedPersonalAddressId = this.ConvertIDToLocal(ID, registeredAddress.personal_address);
 
                         // Address types other than the five listed are skipped without error.
                         switch (registeredAddress.type)
@@ -333,7 +333,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             }
 
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): (2) gav:", gav);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupAddressValueByGROUP_ADDRESS_ENTRY(): (2) gav:", gav);
             return gav;
         }
 
@@ -346,9 +346,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns> 変換された PERSONAL_ADDRESS_ENTRY </returns>
         public PERSONAL_ADDRESS_ENTRY GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(IndvPersonalAddressValue pav, bool isTOC)
         {
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): Started");
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): isTOC = {0}", isTOC);
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): (1) pav: ", pav);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): isTOC = {0}", isTOC);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): (1) pav: ", pav);
 
             // IndvID is held as a string. int.Parse throws if it is null or not a whole number,
             // before any entry is built.
@@ -487,8 +487,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     pae.ifax_information.sending_modeSpecified = true;
                 }
             }
-            LogEntry("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue() pae:", pae);
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): Finished");
+            InfoPERSONAL_ADDRESS_ENTRY("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue() pae:", pae);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPERSONAL_ADDRESS_ENTRYByPersonalAddressValue(): Finished");
             return pae;
         }
 
@@ -501,9 +501,9 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// <returns> 変換された IndvGroupAddressValue </returns>
         public IndvGroupAddressValue GetGroupAddressValueByGROUP_ADDRESS_ENTRY(GROUP_ADDRESS_ENTRY gae, bool isTOC)
         {
-            this.GetLogger().LogDebug("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): Started");
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
-            LogEntry("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): (1) gae:", gae);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): isTOC = {0}", isTOC);
+            InfoGROUP_ADDRESS_ENTRY("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): (1) gae:", gae);
 
             var gav = new IndvGroupAddressValue();
 
@@ -565,7 +565,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             }
 
-            this.GetLogger().LogInformation("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): (2) gav:", gav);
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetGroupAddressValueByGROUP_ADDRESS_ENTRY(): (2) gav:", gav);
             return gav;
         }
     }

@@ -23,8 +23,8 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Device entries plus queued additions, minus queued removals across all users.
             int count = this.allIndividualDetailsDest.Count + this.cacheAddPersonals.Count - this.cacheRemovePersonals.Sum(kv => kv.Value.Count);
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", this.allIndividualDetailsDest.Count, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", this.allIndividualDetailsDest.Count, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
 
             return count;
         }
@@ -39,16 +39,16 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             // Only this user's device entries, queued additions and queued removals are counted.
             int count = countTemp + this.cacheAddPersonals.Count(p => p.IndvID == indvID.ToString()) - (this.cacheRemovePersonals.ContainsKey(indvID) ? this.cacheRemovePersonals[indvID].Count : 0);
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCountbyID(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", countTemp, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalRecordsCountbyID(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalRecordsCount(): contacts.Length = {0}, cacheAddPersons.Count = {1}, cacheRemovePersons.Count = {2}, GetPersonalRecordsCount() = {3}", countTemp, this.cacheAddPersonals.Count, this.cacheRemoveRecords.Count, count);
 
             return count;
         }
 
         public IndvPersonalAddressValue GetPersonalTOCRecord(int index)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): index = {0}", index);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): index = {0}", index);
 
             try
             {
@@ -59,15 +59,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception ex)
             {
-                this.Log().LogError("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): Exception caught:", ex);
+                Logger.LogError("IndvAddressBookBRAVALIAController.GetPersonalTOCRecord(): Exception caught:", ex);
                 throw this.ConvertException(ex);
             }
         }
 
         public IndvPersonalAddressValue GetIndvPersonalTOCRecord(int index, int indvID)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): index = {0}", index);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): index = {0}", index);
 
             try
             {
@@ -77,15 +77,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception ex)
             {
-                this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): Exception caught:", ex);
+                Logger.LogError("IndvAddressBookBRAVALIAController.GetIndvPersonalTOCRecord(): Exception caught:", ex);
                 throw this.ConvertException(ex);
             }
         }
 
         public IndvGroupAddressValue GetIndvGroupTOCRecord(int index, int indvID)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): index = {0}", index);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): index = {0}", index);
 
             try
             {
@@ -94,7 +94,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception ex)
             {
-                this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): Exception caught:", ex);
+                Logger.LogError("IndvAddressBookBRAVALIAController.GetIndvGroupTOCRecord(): Exception caught:", ex);
                 throw this.ConvertException(ex);
             }
         }
@@ -122,7 +122,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
                 catch (Exception ex)
                 {
-                    this.Log().LogError("IndvAddressBookBRAVALIAController.IsSupportSmimeCertificate(): Cannot check KMWS_S_MIME. Exception caught:", ex);
+                    Logger.LogError("IndvAddressBookBRAVALIAController.IsSupportSmimeCertificate(): Cannot check KMWS_S_MIME. Exception caught:", ex);
                 }
             }
             return isSmimeCertificateSupported;
@@ -151,15 +151,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         public void LockSecurity()
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.LockSecurity(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.LockSecurity(): Started");
 
             this.Logout();
         }
 
         public void RemoveIndividualRecord(int id)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): id = {0}", id);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): id = {0}", id);
 
             // Removals are only queued here. They reach the device in Submit.
             lock (this.cacheRemoveIndvEntries)
@@ -167,13 +167,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 this.cacheRemoveIndvEntries.Add(id);
             }
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): Finished");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndividualRecord(): Finished");
         }
 
         public void RemoveIndvPersonalRecord(IndvPersonalAddressValue contact)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): id = {0}", contact.Id);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): id = {0}", contact.Id);
 
             lock (this.cacheRemovePersonals)
             {
@@ -194,13 +194,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             }
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): Finished");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvPersonalRecord(): Finished");
         }
 
         public void RemoveIndvGroupRecord(IndvGroupAddressValue group)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): id = {0}", group.Id);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): id = {0}", group.Id);
 
             lock (this.cacheGroupEntries)
             {
@@ -217,12 +217,12 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 }
             }
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): Finished");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.RemoveIndvGroupRecord(): Finished");
         }
 
         public void UnlockSecurity()
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.UnlockSecurity(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.UnlockSecurity(): Started");
         }
 
         /// <returns><see cref="IEnumerable{T}"/>(<see cref="System.Int32"/>): Indexes of encryption keys to choose from.</returns>
@@ -233,7 +233,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         public void Submit()
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.Submit(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.Submit(): Started");
 
             // Clears any earlier cancel request so that it cannot stop this submit. The free-slot
             // maps are computed once, before any adds, and the counters start at zero so new
@@ -261,12 +261,12 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             this.SubmitOneTouchKeys();
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.Submit(): Finished");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.Submit(): Finished");
         }
 
         public void CancelSubmit()
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.CancelSubmit(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.CancelSubmit(): Started");
 
             // Only sets the flag. The read loop checks it before each page request, so a request
             // already in progress still completes.
@@ -391,7 +391,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
         protected void ReadAllIndividualRecordsFromDevice(OperationResultDelegate callBack)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Started");
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Started");
 
             try
             {
@@ -409,7 +409,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 create_individual_address_book_account_information_enumerationResponse enumerationResponse = this.indvAddressBookService.create_individual_address_book_account_information_enumeration(enumerationRequest);
 
-                this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): enumerationResponse.result = {0}", enumerationResponse.result);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): enumerationResponse.result = {0}", enumerationResponse.result);
                 if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
                 {
                     throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.Failure);
@@ -426,14 +426,14 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                     get_individual_address_book_account_information_listResponse getListResponse = this.indvAddressBookService.get_individual_address_book_account_information_list(getListRequest);
 
-                    this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
+                    Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
 
                     // WAITING means the device has no page ready yet. The loop retries after a
                     // fixed pause and has no retry limit, so only END, an error or a cancel ends
                     // it.
                     if (getListResponse.result == RESULT_CODE_TYPE.WAITING)
                     {
-                        this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Go to sleep for a while");
+                        Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Go to sleep for a while");
                         Thread.Sleep(waitForAWhileConst);
                         continue;
                     }
@@ -477,7 +477,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                 destroy_individual_address_book_account_information_enumerationResponse destroyEnumerationResponse = this.indvAddressBookService.destroy_individual_address_book_account_information_enumeration(destroyEnumerationRequest);
 
-                this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
 
                 // A failed destroy throws even after every page has been read. The entries are
                 // already stored in addressBookResult by then.
@@ -491,19 +491,19 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     addressBookResult = new INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY[0];
                 }
 
-                this.Log().LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): GetPersonalRecordsCount = {0}", this.addressBookResult.Length);
+                Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): GetPersonalRecordsCount = {0}", this.addressBookResult.Length);
             }
             catch (Exception ex)
             {
-                this.Log().LogError("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Exception caught:", ex);
+                Logger.LogError("IndvAddressBookBRAVALIAController.ReadAllIndividualRecordsFromDevice(): Exception caught:", ex);
                 throw this.ConvertException(ex);
             }
         }
 
         public IndvAddressValue GetIndvMainRecord(int id, bool findById)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): id = {0}", id);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): id = {0}", id);
 
             try
             {
@@ -531,15 +531,15 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             }
             catch (Exception ex)
             {
-                this.Log().LogError("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): Exception caught:", ex);
+                Logger.LogError("IndvAddressBookBRAVALIAController.GetIndvMainRecord(): Exception caught:", ex);
                 throw this.ConvertException(ex);
             }
         }
 
         private INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY GetIndividualAddressEntryFromLocal(int id, bool findById)
         {
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): Started");
-            this.Log().LogInformation("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): id = {0}", id);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): Started");
+            Logger.LogInformation("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): id = {0}", id);
 
             INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY result = null;
             // contacts read from device and added (not saved yet)
@@ -565,7 +565,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 result = this.addressBookResult[id];
             }
 
-            this.Log().LogDebug("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): Finished. Was found = {0}", result != null);
+            Logger.LogDebug("IndvAddressBookBRAVALIAController.GetIndividualAddressEntryFromLocal(): Finished. Was found = {0}", result != null);
             return result;
         }
     }

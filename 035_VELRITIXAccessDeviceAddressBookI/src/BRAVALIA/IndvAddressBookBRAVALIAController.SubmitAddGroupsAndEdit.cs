@@ -40,7 +40,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheAddIndvGroups()
         {
-            var logger = this.GetLogger();
+            var logger = Logger;
             logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Started");
             try
             {
@@ -98,7 +98,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                     operationResult.Results.Add(opRes);
                                 }
 
-                                this.CheckResult(operationResult);
+                                this.OnDataChangedEvent(operationResult);
                                 individualGroupsToAdd.Value.Clear();
                                 continue;
                             }
@@ -132,7 +132,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                     logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Exception caught:", ex);
                                     var opRes = new OperationResultDescription(groupAddress.IdOld, groupAddress.DisplayName, OperationResult.Error, "");
                                     opRes.SetException(ex);
-                                    this.CheckResult(new GroupOperationResultDescription(OperationType.AddIndvGroup, opRes));
+                                    this.OnDataChangedEvent(new GroupOperationResultDescription(OperationType.AddIndvGroup, opRes));
                                     continue;
                                 }
                                 // A negative id is sent to the device as 0 instead of being passed
@@ -162,7 +162,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                             // Authentication runs again for every batch and the token is set again
                             // on the client, so a long run sends the current token with each call.
-                            this.Authenticate(AuthenticationMode.Default);
+                            this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
                             indvAddressBookService.UserToken = token;
                             var resp = indvAddressBookService.add_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToAdd.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): res.result = {0}", resp.result);
@@ -240,18 +240,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
                             // Results are reported for each batch. When a batch fails, its results
                             // get the exception in the catch below and are reported there.
-                            this.CheckResult(operationResult);
+                            this.OnDataChangedEvent(operationResult);
                         }
                         catch (Exception ex)
                         {
                             logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Exception caught:", ex);
-                            var ex1 = this.CheckException(ex);
+                            var ex1 = this.ConvertException(ex);
                             foreach (var opRes in operationResult.Results)
                             {
                                 opRes.SetException(ex1);
                             }
 
-                            this.CheckResult(operationResult);
+                            this.OnDataChangedEvent(operationResult);
                         }
                     }
 
@@ -264,7 +264,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Exception caught:", ex);
-                throw this.CheckException(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -275,7 +275,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheEditIndv()
         {
-            var logger = this.GetLogger();
+            var logger = Logger;
             logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): Started");
             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): cacheEditIndvAddbooks.Count = {0}, maxEditContactsAtATime = {1}", cacheEditIndvEntries.Count, maxEditContactsAtATime);
             try
@@ -314,7 +314,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                             sentOperationResultDescriptionMap.Add(individual.IndvID, opResult);
                         }
 
-                        this.Authenticate(AuthenticationMode.Default);
+                        this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
                         indvAddressBookService.UserToken = token;
                         var resp = indvAddressBookService.update_individual_address_book_account_information(INDIVIDUAL_ADDRESS_ACCOUNT_ENTRY_Array.ToArray());
 
@@ -356,7 +356,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): Exception caught:", ex);
-                        var ex1 = this.CheckException(ex);
+                        var ex1 = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
                             opRes.SetException(ex1);
@@ -364,13 +364,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
 
                     // Unlike the add path, this reports every batch, including failed ones.
-                    this.CheckResult(operationResult);
+                    this.OnDataChangedEvent(operationResult);
                 }
             }
             catch (Exception ex)
             {
                 logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditPersons(): Exception caught:", ex);
-                throw this.CheckException(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -380,7 +380,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheEditIndvPersons()
         {
-            var logger = this.GetLogger();
+            var logger = Logger;
             logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvPersons(): Started");
             try
             {
@@ -441,7 +441,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 sentOperationResultDescriptionMap.Add(this.ConvertID(individualPersonsToEdit.Key, personalAddress.Id), opResult);
                             }
 
-                            this.Authenticate(AuthenticationMode.Default);
+                            this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
                             indvAddressBookService.UserToken = token;
                             var resp = indvAddressBookService.update_individual_personal_address(PERSONAL_ADDRESS_ENTRY_Array.ToArray(), individualPersonsToEdit.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditindvPersons(): res.result = {0}", resp.result);
@@ -480,7 +480,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvPersons(): Exception caught:", ex);
-                        var ex1 = this.CheckException(ex);
+                        var ex1 = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
                             opRes.SetException(ex1);
@@ -488,7 +488,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                this.CheckResult(operationResult);
+                this.OnDataChangedEvent(operationResult);
                 // The cache is emptied even after a cancellation, so contacts that were not sent
                 // are dropped.
                 cacheEditPersonals.Clear();
@@ -496,7 +496,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvPersons(): Exception caught:", ex);
-                throw this.CheckException(ex);
+                throw this.ConvertException(ex);
             }
         }
 
@@ -506,7 +506,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         /// </summary>
         protected void SubmitCacheEditIndvGroups()
         {
-            var logger = this.GetLogger();
+            var logger = Logger;
             logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): Started");
             try
             {
@@ -560,7 +560,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                                 sentOperationResultDescriptionMap.Add(this.ConvertID(individualGroupsToEdit.Key, groupAddress.Id), opResult);
                             }
 
-                            this.Authenticate(AuthenticationMode.Default);
+                            this.Login(LoginService.INDIVIDUAL_ADDRESS_BOOK);
                             indvAddressBookService.UserToken = token;
                             var resp = indvAddressBookService.update_individual_group_address(GROUP_ADDRESS_ENTRY_Array.ToArray(), individualGroupsToEdit.Key);
                             logger.LogInformation("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): res.result = {0}", resp.result);
@@ -599,7 +599,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): Exception caught:", ex);
-                        var ex1 = this.CheckException(ex);
+                        var ex1 = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
                             opRes.SetException(ex1);
@@ -607,7 +607,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     }
                 }
 
-                this.CheckResult(operationResult);
+                this.OnDataChangedEvent(operationResult);
                 // Edits that were not sent because of a cancellation are dropped along with the
                 // rest of the cache.
                 cacheEditGroups.Clear();
@@ -615,7 +615,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             catch (Exception ex)
             {
                 logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): Exception caught:", ex);
-                throw this.CheckException(ex);
+                throw this.ConvertException(ex);
             }
         }
 

@@ -677,10 +677,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                 // exception.
                 if (ex is IndvAddressBookControllerException)
                 {
-                    throw this.HandleException(ex);
+                    throw this.ConvertException(ex);
                 }
 
-                throw this.HandleException(new IndvAddressBookAuthenticationException(ex.Message));
+                throw this.ConvertException(new IndvAddressBookAuthenticationException(ex.Message));
             }
         }
 
@@ -738,7 +738,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
             var nodeOpPermit = this.nodeFindForValue(nodeListAuthAuthzSetting.ChildNodes);
             // The "off" entry is read by key from the packed status map, and ToString is called on
             // it.
-            return this.PackReturnStatus(nodeOpPermit.ChildNodes)["off"].ToString();
+            return this.GetMapping(nodeOpPermit.ChildNodes)["off"].ToString();
         }
 
         /// <summary>
@@ -760,7 +760,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             // The search covers only the children of the first node in the list; any further nodes
             // are ignored.
-            return this.nodeFindByAttribute(nodeList.Item(0).ChildNodes, "name", "OPERATION_PERMIT");
+            return this.GetXmlNode(nodeList.Item(0).ChildNodes, "name", "OPERATION_PERMIT");
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
         {
             // The id searched for is the same one IsAdministratorsOnly uses for the individual
             // address book service.
-            return this.nodeFindByAttribute(nodeList, "id", (31311).ToString());
+            return this.GetXmlNode(nodeList, "id", (31311).ToString());
         }
         #endregion
     }
