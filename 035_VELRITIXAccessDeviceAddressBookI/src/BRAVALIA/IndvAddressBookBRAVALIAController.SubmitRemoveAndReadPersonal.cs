@@ -418,7 +418,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					createEnumerationRequest.individual_id = ID;
 					create_individual_personal_address_enumerationResponse enumerationResponse = this.indvAddressBookService.create_individual_personal_address_enumeration(createEnumerationRequest);
 
-					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): enumerationResponse.result = {0}", (object)enumerationResponse.result);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): enumerationResponse.result = {0}", enumerationResponse.result);
 					if (enumerationResponse.result != RESULT_CODE_TYPE.Ok)
 					{
 						throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OperationStatusInfo.OutputError);
@@ -435,7 +435,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 						getListRequest.enumeration = enumerationResponse.enumeration;
 						get_individual_personal_address_listResponse getListResponse = this.indvAddressBookService.get_individual_personal_address_list(getListRequest);
 
-						Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): getListResponse.result = {0}", (object)getListResponse.result);
+						Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): getListResponse.result = {0}", getListResponse.result);
 						// Processing means the device is not ready yet. The loop waits and asks
 						// again with no limit on retries, so it ends only on EndOfList, an error
 						// or a cancel.
@@ -493,13 +493,13 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 					destroyEnumerationRequest.enumeration = enumerationResponse.enumeration;
 					destroy_individual_personal_address_enumerationResponse destroyEnumerationResponse = this.indvAddressBookService.destroy_individual_personal_address_enumeration(destroyEnumerationRequest);
 
-					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): destroyEnumerationResponse.result = {0}", (object)destroyEnumerationResponse.result);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): destroyEnumerationResponse.result = {0}", destroyEnumerationResponse.result);
 					if (destroyEnumerationResponse.result != RESULT_CODE_TYPE.Ok)
 					{
 						throw new IndvAddressBookControllerException("UNEXPECTED_RESPONSE", OperationStatusInfo.OutputError);
 					}
 
-					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", (object)this.allIndividualDetailsDest.Count);
+					Logger.LogInformation("IndvAddressBookBRAVALIAController.ReadAllIndvPersonalRecordsFromDevice(): GetPersonalRecordsCount = {0}", this.allIndividualDetailsDest.Count);
 				}
 			}
 			catch (Exception ex)

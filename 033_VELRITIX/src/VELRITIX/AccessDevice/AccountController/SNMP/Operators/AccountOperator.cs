@@ -237,7 +237,7 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
                     
                     SendSetMessage(SECURITY_LOCK_I, System.Text.Encoding.ASCII.GetBytes(
                         mParent.adaptorParams.AdaptorLoginParams.AccountAdministrationCode));
-                    SendSetMessage(GROUP_SECURITY_MODE_I, (int)0);
+                    SendSetMessage(GROUP_SECURITY_MODE_I, 0);
                     pedestalAcc = true;
                     // The admin code is sent to the lock key again after the mode write. Both
                     // writes need the same code from the parent's login params.
@@ -263,7 +263,7 @@ namespace VELRITIX.AccessDevice.AccountController.SNMP.Operators
             {
                 if (pedestalAcc)
                 {
-                    SendSetMessage(GROUP_SECURITY_MODE_I, (int)1);
+                    SendSetMessage(GROUP_SECURITY_MODE_I, 1);
                 }
             }
 
