@@ -102,8 +102,7 @@ namespace VELRITIX.Worker.DeviceList.Controllers
             }
 
             progressCallBack(new OperationProgressDetails {Progress = OperationProgressState.Completion});
-            var result = new OperationExecutionResult { Status = OperationExecutionStatus.Completed };
-            return result;
+            return new OperationExecutionResult { Status = OperationExecutionStatus.Completed };
         }
         /// <summary>
         /// Has no Execution progress step. Empty input is reported as Failed because the service
@@ -132,8 +131,7 @@ namespace VELRITIX.Worker.DeviceList.Controllers
             }
 
             progressCallBack(new OperationProgressDetails { Progress = OperationProgressState.Completion });
-            var result = new OperationExecutionResult { Status = OperationExecutionStatus.Completed };
-            return result;
+            return new OperationExecutionResult { Status = OperationExecutionStatus.Completed };
         }
     }
 }

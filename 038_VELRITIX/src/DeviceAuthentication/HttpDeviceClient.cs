@@ -50,8 +50,7 @@ internal class HttpDeviceClient
             response = PostAsync(url, formData, timeout).Result;
             _logger.Value.LogDebug($"TryOkPost {url}: response.StatusCode={response.StatusCode}");
 
-            var test = response.StatusCode == HttpStatusCode.OK;
-            return test;
+            return response.StatusCode == HttpStatusCode.OK;
         }
         catch (Exception e)
         {

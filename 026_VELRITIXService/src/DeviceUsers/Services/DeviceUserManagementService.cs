@@ -443,8 +443,7 @@ namespace VELRITIX.Service.DeviceUsers.Services
                 return null;
             }
 
-            List<EditDeviceUser> result = JsonConvert.DeserializeObject<List<EditDeviceUser>>(resultString);
-            return result;
+            return JsonConvert.DeserializeObject<List<EditDeviceUser>>(resultString);
         }
 
         public ExportFileProperties Export(string[] deviceIds, SubmitModel model)

@@ -140,8 +140,7 @@ public class ClusteringService : IClusteringService {
         // delete halted instances from db
         if (!restart) {
             logger.LogDebug($"ClusteringService.HaltInstances deleting instances {string.Join(", ", request.InstanceIds)}");
-            bool result = clusteringDataAccess.HaltInstance(request.InstanceIds, removeFromCluster: false);
-            return result;
+            return clusteringDataAccess.HaltInstance(request.InstanceIds, removeFromCluster: false);
         }
         return true;
     }

@@ -126,8 +126,7 @@ namespace VELRITIX.AccessDevice.DeviceRegistration.Strategies.Maintenance
             _maintenanceService.Timeout = 10*1000;
             try
             {
-                var result = _maintenanceService.get_service_information(new get_service_informationRequest());
-                return result;
+                return _maintenanceService.get_service_information(new get_service_informationRequest());
             }
             finally
             {
