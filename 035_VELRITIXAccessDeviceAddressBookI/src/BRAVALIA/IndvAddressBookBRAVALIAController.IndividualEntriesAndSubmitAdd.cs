@@ -382,7 +382,7 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
 
             try
             {
-                var ca = new Dictionary<int, List<IndvPersonalAddressValue>>();
+                var contactsByDepartment = new Dictionary<int, List<IndvPersonalAddressValue>>();
 
                 foreach (var indvPersonalAddressValue in cacheAddPersonals)
                 {
@@ -390,18 +390,18 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     // reaches the outer catch before anything is sent.
                     var indvID = int.Parse(indvPersonalAddressValue.IndvID);
 
-                    if (!ca.ContainsKey(indvID))
+                    if (!contactsByDepartment.ContainsKey(indvID))
                     {
-                        ca.Add(indvID, new List<IndvPersonalAddressValue>());
-                        ca[indvID].Add(indvPersonalAddressValue);
+                        contactsByDepartment.Add(indvID, new List<IndvPersonalAddressValue>());
+                        contactsByDepartment[indvID].Add(indvPersonalAddressValue);
                     }
                     else
                     {
-                        ca[indvID].Add(indvPersonalAddressValue);
+                        contactsByDepartment[indvID].Add(indvPersonalAddressValue);
                     }
                 }
 
-                foreach (var item in ca)
+                foreach (var item in contactsByDepartment)
                 {
                     // The starting count for a department comes from allIndividualData, and it is 0 when allIndividualData is
                     // null or has no entry for that department.

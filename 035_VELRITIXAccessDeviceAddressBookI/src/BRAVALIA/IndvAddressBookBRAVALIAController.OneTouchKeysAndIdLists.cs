@@ -126,22 +126,22 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys (0) was invoked");
         try
         {
-            Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
+            Dictionary<int, List<IndvOneTouchKeyValue>> keysByResident = new Dictionary<int, List<IndvOneTouchKeyValue>>();
             // Groups the queued keys by resident because each service call adds keys for a single
             // resident.
             foreach (IndvOneTouchKeyValue key in oneTouchGetListDest)
             {
-                if (!dictionary.ContainsKey(key.IndvID))
+                if (!keysByResident.ContainsKey(key.IndvID))
                 {
-                    dictionary.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
-                    dictionary[key.IndvID].Add(key);
+                    keysByResident.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
+                    keysByResident[key.IndvID].Add(key);
                 }
                 else
                 {
-                    dictionary[key.IndvID].Add(key);
+                    keysByResident[key.IndvID].Add(key);
                 }
             }
-            foreach (var groupKvPair in dictionary)
+            foreach (var groupKvPair in keysByResident)
             {
                 // The device count is read once per resident and does not grow as batches are
                 // added. Only device-reported errors enforce the limit on later batches.
@@ -161,7 +161,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         }
                         // Both the result map and the batch list are pre-sized to addOneTouchKeyAtaTimeCount, the batch
                         // size used for each service call.
-                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(addOneTouchKeyAtaTimeCount);
+                        Dictionary<int, OperationResultDescription> resultsByKeyId = new Dictionary<int, OperationResultDescription>(addOneTouchKeyAtaTimeCount);
                         if (kmAddressBookMod.MaxOneTouchKeys <= currentOneTouchKeyCount)
                         {
                             //这个地方没有跳出，而是对所有的操作都执行输出错误操作及清除
@@ -191,16 +191,16 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             {
                                 ONE_TOUCH_KEY_ENTRY = GetOneTouchKeyEntryFromValue(oneTouchKey2);
                             }
-                            catch (Exception ex3)
+                            catch (Exception conversionException)
                             {
-                                Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex3);
+                                Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", conversionException);
                                 // A key that cannot be converted is reported under SubmittedId in
                                 // its own sub-operation and is left out of the batch. Successful
                                 // keys are reported under Id.
-                                OperationResultDescription result2 = new OperationResultDescription(oneTouchKey2.SubmittedId, oneTouchKey2.DisplayName, OperationResult.Error, "");
-                                result2.SetException(ex3);
-                                GroupOperationResultDescription description2 = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey, result2);
-                                OnDataChangedEvent(description2);
+                                OperationResultDescription failedKeyResult = new OperationResultDescription(oneTouchKey2.SubmittedId, oneTouchKey2.DisplayName, OperationResult.Error, "");
+                                failedKeyResult.SetException(conversionException);
+                                GroupOperationResultDescription failedKeyDescription = new GroupOperationResultDescription(OperationType.AddIndvOneTouchKey, failedKeyResult);
+                                OnDataChangedEvent(failedKeyDescription);
                                 continue;
                             }
                             list.Add(ONE_TOUCH_KEY_ENTRY);
@@ -208,7 +208,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             // key in error_information, or if the whole batch throws.
                             operationResultDescription = new OperationResultDescription(oneTouchKey2.Id, oneTouchKey2.DisplayName, OperationResult.OK, "");
                             description.Results.Add(operationResultDescription);
-                            dictionary2.Add(oneTouchKey2.Id, operationResultDescription);
+                            resultsByKeyId.Add(oneTouchKey2.Id, operationResultDescription);
                         }
                         // The entries are added to oneTouchGetListValid before the service call, so they are there
                         // even if the call fails.
@@ -226,19 +226,19 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         // OK.
                         if (add_individual_address_one_touch_keyResponse.result != RESULT_CODE_TYPE._0)
                         {
-                            string item;
-                            OperationStatusInfo operationStatusInfo;
+                            string batchErrorText;
+                            OperationStatusInfo batchStatusInfo;
                             if (add_individual_address_one_touch_keyResponse.result == RESULT_CODE_TYPE._9)
                             {
-                                item = "System is busy";
-                                operationStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                                batchErrorText = "System is busy";
+                                batchStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
                             }
                             else
                             {
-                                item = "Internal error";
-                                operationStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                                batchErrorText = "Internal error";
+                                batchStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
                             }
-                            Exception ex4 = new IndvAddressBookControllerException(item, operationStatusInfo);
+                            Exception batchException = new IndvAddressBookControllerException(batchErrorText, batchStatusInfo);
                             if (add_individual_address_one_touch_keyResponse.error_information != null && add_individual_address_one_touch_keyResponse.error_information.Length != 0)
                             {
                                 ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY[] error_information = add_individual_address_one_touch_keyResponse.error_information;
@@ -246,30 +246,30 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                                 {
                                     // Device error entries are matched by information.id against
                                     // the key Id used when the result was created.
-                                    if (dictionary2.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var value2))
+                                    if (resultsByKeyId.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var keyResult))
                                     {
-                                        string item2;
-                                        OperationStatusInfo operationStatusInfo2;
+                                        string keyErrorText;
+                                        OperationStatusInfo keyStatusInfo;
                                         switch (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.result)
                                         {
                                             case RESULT_CODE_TYPE._10:
-                                                item2 = $"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} One Touch Keys has been reached.";
-                                                operationStatusInfo2 = OperationStatusInfo.ERROR_OTK_MAXIMUM_KEYS_REACHED;
+                                                keyErrorText = $"The maximum number of {kmAddressBookMod.MaxOneTouchKeys} One Touch Keys has been reached.";
+                                                keyStatusInfo = OperationStatusInfo.ERROR_OTK_MAXIMUM_KEYS_REACHED;
                                                 break;
                                             case RESULT_CODE_TYPE._7:
-                                                item2 = $"Error adding One Touch Key. Number {ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id} already used.";
-                                                operationStatusInfo2 = OperationStatusInfo.ERROR_CODE_ALREADY_USED;
+                                                keyErrorText = $"Error adding One Touch Key. Number {ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id} already used.";
+                                                keyStatusInfo = OperationStatusInfo.ERROR_CODE_ALREADY_USED;
                                                 break;
                                             case RESULT_CODE_TYPE._9:
-                                                item2 = "System is busy";
-                                                operationStatusInfo2 = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                                                keyErrorText = "System is busy";
+                                                keyStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
                                                 break;
                                             default:
-                                                item2 = "Internal error";
-                                                operationStatusInfo2 = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                                                keyErrorText = "Internal error";
+                                                keyStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
                                                 break;
                                         }
-                                        value2.SetException(new IndvAddressBookControllerException(item2, operationStatusInfo2));
+                                        keyResult.SetException(new IndvAddressBookControllerException(keyErrorText, keyStatusInfo));
                                     }
                                 }
                             }
@@ -277,18 +277,18 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             {
                                 // With no per-key details, the batch-level error is thrown. The
                                 // catch below then puts it on every result of this batch.
-                                throw ex4;
+                                throw batchException;
                             }
                         }
                         OnDataChangedEvent(description);
                     }
-                    catch (Exception ex5)
+                    catch (Exception batchError)
                     {
-                        Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex5);
-                        Exception exception = ConvertException(ex5);
-                        foreach (OperationResultDescription result4 in description.Results)
+                        Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", batchError);
+                        Exception exception = ConvertException(batchError);
+                        foreach (OperationResultDescription result in description.Results)
                         {
-                            result4.SetException(exception);
+                            result.SetException(exception);
                         }
                         OnDataChangedEvent(description);
                     }
@@ -299,12 +299,12 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             // a cancel, so keys that were not sent leave the queue too.
             oneTouchGetListDest.Clear();
         }
-        catch (Exception ex6)
+        catch (Exception ex)
         {
-            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex6);
+            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvOneTouchKeys(): Exception caught:", ex);
             // Errors outside the per-batch handling are wrapped and rethrown to the caller of
             // SubmitOneTouchKeys, which stops the edit and removal steps.
-            throw ConvertException(ex6);
+            throw ConvertException(ex);
         }
     }
 
@@ -330,22 +330,22 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
         Logger.LogDebug("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Started");
         try
         {
-            Dictionary<int, List<IndvOneTouchKeyValue>> dictionary = new Dictionary<int, List<IndvOneTouchKeyValue>>();
+            Dictionary<int, List<IndvOneTouchKeyValue>> keysByResident = new Dictionary<int, List<IndvOneTouchKeyValue>>();
             GroupOperationResultDescription description = new GroupOperationResultDescription(OperationType.EditIndvOneTouchKey);
             foreach (IndvOneTouchKeyValue key in oneTouchGetListDestFail)
             {
-                if (!dictionary.ContainsKey(key.IndvID))
+                if (!keysByResident.ContainsKey(key.IndvID))
                 {
-                    dictionary.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
-                    dictionary[key.IndvID].Add(key);
+                    keysByResident.Add(key.IndvID, new List<IndvOneTouchKeyValue>());
+                    keysByResident[key.IndvID].Add(key);
                 }
                 else
                 {
-                    dictionary[key.IndvID].Add(key);
+                    keysByResident[key.IndvID].Add(key);
                 }
             }
 
-            foreach (var kvPair in dictionary)
+            foreach (var kvPair in keysByResident)
             {
                 int batchStart = description.Results.Count();
                 try
@@ -360,11 +360,11 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         }
                         // The result map is keyed by ConvertID(resident, key Id), and device error
                         // entries are looked up with that key.
-                        Dictionary<int, OperationResultDescription> dictionary2 = new Dictionary<int, OperationResultDescription>(editOneTouchKeyAtaTime);
-                        List<IndvOneTouchKeyValue> obj = new List<IndvOneTouchKeyValue>(editOneTouchKeyAtaTime);
-                        MoveFromListToListItemsWithLock(kvPair.Value, obj, editOneTouchKeyAtaTime);
+                        Dictionary<int, OperationResultDescription> resultsByKeyId = new Dictionary<int, OperationResultDescription>(editOneTouchKeyAtaTime);
+                        List<IndvOneTouchKeyValue> batch = new List<IndvOneTouchKeyValue>(editOneTouchKeyAtaTime);
+                        MoveFromListToListItemsWithLock(kvPair.Value, batch, editOneTouchKeyAtaTime);
                         List<ONE_TOUCH_KEY_ENTRY> list = new List<ONE_TOUCH_KEY_ENTRY>();
-                        foreach (IndvOneTouchKeyValue oneTouchKey in obj)
+                        foreach (IndvOneTouchKeyValue oneTouchKey in batch)
                         {
                             // There is no try around the conversion here, so one bad key aborts
                             // the remaining batches for this resident through the catch below.
@@ -372,7 +372,7 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                             list.Add(ONE_TOUCH_KEY_ENTRY);
                             OperationResultDescription operationResultDescription = new OperationResultDescription(oneTouchKey.Id, oneTouchKey.DisplayName, OperationResult.OK, string.Empty);
                             description.Results.Add(operationResultDescription);
-                            dictionary2.Add(ConvertID(kvPair.Key, oneTouchKey.Id), operationResultDescription);
+                            resultsByKeyId.Add(ConvertID(kvPair.Key, oneTouchKey.Id), operationResultDescription);
                         }
                         SetUserToken(IndvAddressBookBRAVALIAController.UserTokenKind.Default);
                         oneTouchService.UserToken = token;
@@ -383,41 +383,41 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
                         // adds.
                         if (update_individual_address_one_touch_keyResponse.result != 0)
                         {
-                            string item;
-                            OperationStatusInfo operationStatusInfo;
+                            string batchErrorText;
+                            OperationStatusInfo batchStatusInfo;
                             if (update_individual_address_one_touch_keyResponse.result == RESULT_CODE_TYPE._9)
                             {
-                                item = "System is busy";
-                                operationStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
+                                batchErrorText = "System is busy";
+                                batchStatusInfo = OperationStatusInfo.ERROR_SYSTEM_IS_BUSY;
                             }
                             else
                             {
-                                item = "Internal error";
-                                operationStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
+                                batchErrorText = "Internal error";
+                                batchStatusInfo = OperationStatusInfo.ERROR_INTERNAL_FW_ERROR;
                             }
-                            Exception ex4 = new IndvAddressBookControllerException(item, operationStatusInfo);
+                            Exception batchException = new IndvAddressBookControllerException(batchErrorText, batchStatusInfo);
                             if (update_individual_address_one_touch_keyResponse.error_information != null && update_individual_address_one_touch_keyResponse.error_information.Length != 0)
                             {
                                 ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY[] error_information = update_individual_address_one_touch_keyResponse.error_information;
                                 foreach (ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY in error_information)
                                 {
-                                    if (dictionary2.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var value2))
+                                    if (resultsByKeyId.TryGetValue(ONE_TOUCH_KEY_ERROR_INFORMATION_ENTRY.information.id, out var keyResult))
                                     {
-                                        value2.SetException(ex4);
+                                        keyResult.SetException(batchException);
                                     }
                                 }
                             }
                             else
                             {
-                                throw ex4;
+                                throw batchException;
                             }
                         }
                     }
                 }
-                catch (Exception ex5)
+                catch (Exception batchError)
                 {
-                    Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex5);
-                    Exception exception = ConvertException(ex5);
+                    Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", batchError);
+                    Exception exception = ConvertException(batchError);
                     foreach (OperationResultDescription result in description.Results.Skip(batchStart))
                     {
                         result.SetException(exception);
@@ -428,10 +428,10 @@ public partial class IndvAddressBookBRAVALIAController : IAddressBookIndividualC
             // The edit queue is cleared even when batches failed or were cancelled.
             oneTouchGetListDestFail.Clear();
         }
-        catch (Exception ex6)
+        catch (Exception ex)
         {
-            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex6);
-            throw ConvertException(ex6);
+            Logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvOneTouchKeys(): Exception caught:", ex);
+            throw ConvertException(ex);
         }
     }
 

@@ -245,10 +245,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                         catch (Exception ex)
                         {
                             logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheAddIndvGroups(): Exception caught:", ex);
-                            var ex1 = this.ConvertException(ex);
+                            var convertedException = this.ConvertException(ex);
                             foreach (var opRes in operationResult.Results)
                             {
-                                opRes.SetException(ex1);
+                                opRes.SetException(convertedException);
                             }
 
                             this.OnDataChangedEvent(operationResult);
@@ -356,10 +356,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvAdd(): Exception caught:", ex);
-                        var ex1 = this.ConvertException(ex);
+                        var convertedException = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
-                            opRes.SetException(ex1);
+                            opRes.SetException(convertedException);
                         }
                     }
 
@@ -480,10 +480,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvPersons(): Exception caught:", ex);
-                        var ex1 = this.ConvertException(ex);
+                        var convertedException = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
-                            opRes.SetException(ex1);
+                            opRes.SetException(convertedException);
                         }
                     }
                 }
@@ -599,10 +599,10 @@ namespace VELRITIX.AccessDevice.AddressBookIndividualController.BRAVALIA
                     catch (Exception ex)
                     {
                         logger.LogError("IndvAddressBookBRAVALIAController.SubmitCacheEditIndvGroups(): Exception caught:", ex);
-                        var ex1 = this.ConvertException(ex);
+                        var convertedException = this.ConvertException(ex);
                         foreach (var opRes in operationResult.Results)
                         {
-                            opRes.SetException(ex1);
+                            opRes.SetException(convertedException);
                         }
                     }
                 }
