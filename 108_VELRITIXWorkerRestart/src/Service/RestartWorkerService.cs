@@ -101,7 +101,6 @@ public class RestartWorkerService : WorkerServiceExtension, IRestartWorkerServic
             case RestartType.Network:
                 // For SNMP, the validation of the power cycle is to be done with network
                 // as SNMP takes many seconds to restart the device
-                // Reference: Bug 53618
                 isCheckRequired = !(restartController is SnmpRestartDeviceController);
                 restartController.RestartNetwork();
                 break;
