@@ -454,10 +454,10 @@ namespace LDAService
                     Log.Append("LocalDeviceAgent.ScanDevices(): Processing candidate: " + candidate.Key + " -> " + candidate.Value);
 
                     {
-                        bool flag = false;
+                        bool lockTaken = false;
                         try
                         {
-                            Monitor.Enter(instanceLocker, ref flag);
+                            Monitor.Enter(instanceLocker, ref lockTaken);
                             // if we already scanned
                             if (this.availableDevices.ContainsValue(candidate.Key))
                             {
@@ -467,7 +467,7 @@ namespace LDAService
                         }
                         finally
                         {
-                            if (flag)
+                            if (lockTaken)
                             {
                                 Monitor.Exit(instanceLocker);
                             }
@@ -639,10 +639,10 @@ namespace LDAService
                     if (!String.IsNullOrEmpty(value))
                     {
                         Log.Append("LocalDeviceAgent.ScanDevices(): Getting serial number. Before lock (instanceLocker)");
-                        bool flag = false;
+                        bool lockTaken = false;
                         try
                         {
-                            Monitor.Enter(instanceLocker, ref flag);
+                            Monitor.Enter(instanceLocker, ref lockTaken);
                             Log.Append("LocalDeviceAgent.ScanDevices(): Getting serial number. Inside lock (instanceLocker)");
                             // Each printer is keyed by its serial number in all three maps, and
                             // availableDevices maps that serial back to the spooler printer name.
@@ -654,7 +654,7 @@ namespace LDAService
                         }
                         finally
                         {
-                            if (flag)
+                            if (lockTaken)
                             {
                                 Monitor.Exit(instanceLocker);
                             }
@@ -788,10 +788,10 @@ namespace LDAService
                     lastErrorCodes[printerId] == 0x200002
                     )
                 {
-                    bool flag = false;
+                    bool lockTaken = false;
                     try
                     {
-                        Monitor.Enter(instanceLocker, ref flag);
+                        Monitor.Enter(instanceLocker, ref lockTaken);
                         Log.Append("LocalDeviceAgent.GetProperty(): Device is not longer available: " + printerId);
                         codecs.Remove(printerId);
                         accessors.Remove(printerId);
@@ -799,7 +799,7 @@ namespace LDAService
                     }
                     finally
                     {
-                        if (flag)
+                        if (lockTaken)
                         {
                             Monitor.Exit(instanceLocker);
                         }
@@ -858,10 +858,10 @@ namespace LDAService
             Log.Append("LocalDeviceAgent.GetProperty(): After ExecuteCommand(): Last error message is " + errorString);
             if (deviceIsNotAvailable)
             {
-                bool flag = false;
+                bool lockTaken = false;
                 try
                 {
-                    Monitor.Enter(instanceLocker, ref flag);
+                    Monitor.Enter(instanceLocker, ref lockTaken);
                     Log.Append("LocalDeviceAgent.GetProperty(): Device is not longer available: " + printerId);
                     codecs.Remove(printerId);
                     accessors.Remove(printerId);
@@ -869,7 +869,7 @@ namespace LDAService
                 }
                 finally
                 {
-                    if (flag)
+                    if (lockTaken)
                     {
                         Monitor.Exit(instanceLocker);
                     }
