@@ -270,14 +270,14 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
 
                 _controller.AddIndividualRecord(i);
             }
-            foreach (IndvAddressValue current4 in indv.ToList().Where(p => p.IndvID < 0))
+            foreach (IndvAddressValue newEntry in indv.ToList().Where(p => p.IndvID < 0))
             {
-                var oldId = current4.IndvID;
+                var oldId = newEntry.IndvID;
                 // When no free slot is left the item is only reported; the other items in the
                 // batch are still processed.
                 if (!UnusedIndividualIndexes.Any())
                 {
-                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedAvailableProperties, oldId, current4.DisplayName));
+                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedAvailableProperties, oldId, newEntry.DisplayName));
                     continue;
                 }
 
@@ -286,7 +286,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
                 // again.
                 if (EntryIDMap.ContainsKey(oldId))
                 {
-                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedDuplicatedProperties, oldId, current4.DisplayName));
+                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedDuplicatedProperties, oldId, newEntry.DisplayName));
                     continue;
                 }
 
@@ -299,22 +299,22 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
 
                 if (!UnusedIndividualIndexes.Any())
                 {
-                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedAvailableProperties, oldId, current4.DisplayName));
+                    _controller.Results.Add(new SubOperation(SubOperationType.AddIndvProperty, OperationStatusInfo.ExceedAvailableProperties, oldId, newEntry.DisplayName));
                     continue;
                 }
 
                 // Slot 0 is never handed to a new entry: when the lowest free index is 0 it is
                 // dropped before taking the next one. If 0 was the only free index, the item is
                 // reported as having no free slot.
-                current4.IndvID = UnusedIndividualIndexes[0];
+                newEntry.IndvID = UnusedIndividualIndexes[0];
 
                 UnusedIndividualIndexes.RemoveAt(0);
 
-                _controller.AddIndividualRecord(current4);
+                _controller.AddIndividualRecord(newEntry);
                 // Records temporary id to device slot so contacts, groups and keys created under
                 // this new entry in the same run can be remapped. Example: entry -1 stored in slot
                 // 3 adds -1 to 3.
-                EntryIDMap.Add(oldId, current4.IndvID);
+                EntryIDMap.Add(oldId, newEntry.IndvID);
             }
             _controller.Submit();
 
@@ -697,8 +697,8 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
         /// </summary>
         public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<(int IndvId, int AddressId), OneTouchAddressType>> GetAvailableKeyTargets(AddressBookIndividualSubmittingData addressBookIndividual)
         {
-            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<(int IndvId, int AddressId), OneTouchAddressType>> list = new();
-            System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<(int IndvId, int AddressId), OneTouchAddressType>> keyTargets = new();
+            System.Collections.Generic.List<int> entryIds = new System.Collections.Generic.List<int>();
 
             if (addressBookIndividual.Keys.AddedItems is not null)
             {
@@ -712,7 +712,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
                         tempIndvId = EntryIDMap[tempIndvId];
                     }
 
-                    list2.Add(tempIndvId);
+                    entryIds.Add(tempIndvId);
                 }
             }
 
@@ -727,48 +727,48 @@ namespace VELRITIX.Worker.AddressBookIndividual.Helpers
                         tempIndvId = EntryIDMap[tempIndvId];
                     }
 
-                    list2.Add(tempIndvId);
+                    entryIds.Add(tempIndvId);
                 }
             }
 
-            System.Collections.Generic.List<IndvPersonalAddressValue> address = GetPersonalAddresses(list2);
-            System.Collections.Generic.List<IndvGroupAddressValue> address2 = GetGroupAddresses(list2);
-            if (address != null && address.Count > 0)
+            System.Collections.Generic.List<IndvPersonalAddressValue> personalAddresses = GetPersonalAddresses(entryIds);
+            System.Collections.Generic.List<IndvGroupAddressValue> groupAddresses = GetGroupAddresses(entryIds);
+            if (personalAddresses != null && personalAddresses.Count > 0)
             {
-                foreach (IndvPersonalAddressValue current in address)
+                foreach (IndvPersonalAddressValue personalAddress in personalAddresses)
                 {
-                    var indvId = int.Parse(current.IndvID);
-                    if (!string.IsNullOrWhiteSpace(current.MailAddress))
+                    var indvId = int.Parse(personalAddress.IndvID);
+                    if (!string.IsNullOrWhiteSpace(personalAddress.MailAddress))
                     {
-                        list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, current.Id), OneTouchAddressType.MailAddress));
+                        keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, personalAddress.Id), OneTouchAddressType.MailAddress));
                     }
-                    if (!string.IsNullOrWhiteSpace(current.SmbHostName))
+                    if (!string.IsNullOrWhiteSpace(personalAddress.SmbHostName))
                     {
-                        list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, current.Id), OneTouchAddressType.SmbAddress));
+                        keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, personalAddress.Id), OneTouchAddressType.SmbAddress));
                     }
-                    if (!string.IsNullOrWhiteSpace(current.FtpHostName))
+                    if (!string.IsNullOrWhiteSpace(personalAddress.FtpHostName))
                     {
-                        list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, current.Id), OneTouchAddressType.FtpAddress));
+                        keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, personalAddress.Id), OneTouchAddressType.FtpAddress));
                     }
-                    if (!string.IsNullOrWhiteSpace(current.FaxNumber))
+                    if (!string.IsNullOrWhiteSpace(personalAddress.FaxNumber))
                     {
-                        list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, current.Id), OneTouchAddressType.FaxAddress));
+                        keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, personalAddress.Id), OneTouchAddressType.FaxAddress));
                     }
-                    if (!string.IsNullOrWhiteSpace(current.InetFAXAddr))
+                    if (!string.IsNullOrWhiteSpace(personalAddress.InetFAXAddr))
                     {
-                        list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, current.Id), OneTouchAddressType.IFaxAddress));
+                        keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((indvId, personalAddress.Id), OneTouchAddressType.IFaxAddress));
                     }
                 }
             }
-            if (address2 != null && address2.Count > 0)
+            if (groupAddresses != null && groupAddresses.Count > 0)
             {
-                foreach (IndvGroupAddressValue current2 in address2)
+                foreach (IndvGroupAddressValue groupAddress in groupAddresses)
                 {
-                    list.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((current2.IndvID, current2.Id), OneTouchAddressType.GroupAddress));
+                    keyTargets.Add(new System.Collections.Generic.KeyValuePair<(int, int), OneTouchAddressType>((groupAddress.IndvID, groupAddress.Id), OneTouchAddressType.GroupAddress));
                 }
             }
 
-            return list;
+            return keyTargets;
         }
 
         private bool KeyTargetExists(IndvOneTouchKeyValue key, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<(int IndvId, int AddressId), OneTouchAddressType>> availableKeyTargets)
