@@ -821,14 +821,14 @@ namespace VELRITIX.Worker.Device.Controllers
             _service.AddAlertToUnmergedTable(deviceId, newAlerts, deviceStatus);
 
             logger.LogDebug("ExtractDeviceAlerts():Call to MergeAndUpdateDeviceAlerts() function");
-            var AlertInfoUpdateOrInsertResult1 = _service.MergeAndUpdateDeviceAlerts(deviceId, newAlerts, deviceStatus, out var oldEffectiveAlerts,
+            var alertsMerged = _service.MergeAndUpdateDeviceAlerts(deviceId, newAlerts, deviceStatus, out var oldEffectiveAlerts,
                 out var newEffectiveAlerts);
 
             logger.LogDebug("ExtractDeviceAlerts():Call to GetWasteTonerStatus() function");
             // Called before the merge result is checked, so it runs even when the merge reported
             // failure.
             _service.GetWasteTonerStatus(deviceId, newAlerts, deviceStatus);
-            if (!AlertInfoUpdateOrInsertResult1)
+            if (!alertsMerged)
             {
                 var message = $"ExtractDeviceAlerts(). Merge device alerts to Db was failed. DeviceId - {deviceId}, ip={ip}";
                 logger.LogDebug(message);

@@ -105,27 +105,27 @@ public class CloudAccessWorkerService : WorkerServiceExtension, ICloudAccessWork
 			string data = ((operationType != OperationType.AddCloudAccess) ? operationDetails.Parameters : JsonHelpers.Serialize(JsonHelpers.CreateFromJsonString<SubmittingData>(operationDetails.Parameters)));
 			return OperationHandlerBase.Create(operationType, deviceId, addaptorsParams, cloudAccessController, deviceController, _cloudAccessDataAccess, updateProgress).Execute(data);
 		}
-		catch (DeviceControllerAuthenticationException ex5)
+		catch (DeviceControllerAuthenticationException ex)
 		{
-            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: DeviceControllerAuthenticationException, Exception - {ex5}");
+            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: DeviceControllerAuthenticationException, Exception - {ex}");
 			return new OperationExecutionResult
 			{
 				Status = OperationExecutionStatus.Failed,
 				StatusInfo = OperationStatusInfo.WrongAdminPassword
 			};
 		}
-		catch (DeviceControllerException ex6)
+		catch (DeviceControllerException ex)
 		{
-            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: DeviceControllerException - Exception: {ex6}");
+            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: DeviceControllerException - Exception: {ex}");
 			return new OperationExecutionResult
 			{
 				Status = OperationExecutionStatus.Failed,
 				StatusInfo = OperationStatusInfo.SNMPError
 			};
 		}
-		catch (Exception ex7)
+		catch (Exception ex)
 		{
-            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: Exception: {ex7}");
+            LoggerExtensions.LogError(_logger.Value, $"CloudAccessWorkerService: Exception: {ex}");
 			return new OperationExecutionResult
 			{
 				Status = OperationExecutionStatus.Failed,

@@ -114,13 +114,13 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PasswordsProtector
                     }
                     else if (TaskId.HasValue)
                     {
-                        object value3;
-                        if (!previousSetSetings.Value.TryGetValue(propertyId, out value3))
+                        object previousPassword;
+                        if (!previousSetSetings.Value.TryGetValue(propertyId, out previousPassword))
                         {
                             throw new Exception("Can't get device setting password from previous task definitions");
                         }
 
-                        passwordValue = value3 as string;
+                        passwordValue = previousPassword as string;
                     }
                     else
                     {

@@ -254,12 +254,12 @@ namespace VELRITIX.Worker.ImportMinezo.Service.SqlScanner
 
             // Any other character, including '\0' at end of input, is returned as a one-character
             // operator.
-            char ch1 = _currentChar;
+            char operatorChar = _currentChar;
             Next();
-            SqlToken sqlToken1 = new SqlToken();
-            sqlToken1.Kind = SqlTokenKindEnum.Operator;
-            sqlToken1.OpValue = ch1;
-            return sqlToken1;
+            SqlToken operatorToken = new SqlToken();
+            operatorToken.Kind = SqlTokenKindEnum.Operator;
+            operatorToken.OpValue = operatorChar;
+            return operatorToken;
         }
     }
 }
