@@ -186,8 +186,7 @@ namespace VELRITIX.Worker.AddressBookIndividual.Controllers
                     };
             }
             stopwatch.Stop();
-            var logger1 = logger;
-            logger1.LogDebug($"ExecuteRequestedOperation device properties operation={operationDetails.OperationType}, time={stopwatch.Elapsed.TotalSeconds}");
+            logger.LogDebug($"ExecuteRequestedOperation device properties operation={operationDetails.OperationType}, time={stopwatch.Elapsed.TotalSeconds}");
             return result;
         }
 

@@ -605,9 +605,8 @@ namespace VELRITIX.Worker.SCEP.Controllers
 
 			// Reached only when installation was required and no thumbprint exists after a
 			// successful enrollment.
-			var operationResult2 = OperationStatusInfo.SUCCESS;
 			var parameterDictionary = SetUnenrollAdditionalParameters(target, settings);
-			return CreateOperationResult(operationResult2, additionalParams: parameterDictionary);
+			return CreateOperationResult(OperationStatusInfo.SUCCESS, additionalParams: parameterDictionary);
 		}
 
 		private void ReportProgress(OperationProgressState state, OperationProgressUpdateCallback progressUpdateCallback)
