@@ -55,7 +55,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
         return null;
       }
 
-      List<LogicalPrinter> numbers = new List<LogicalPrinter>();
+      List<LogicalPrinter> logicalPrinters = new List<LogicalPrinter>();
       // All four printers must be present and convertible; a single missing or malformed one makes
       // the result null, so a partial list is never returned.
       int settingsCount = 4; // Fixed number of logical printers
@@ -76,17 +76,17 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
           return null;
         }
 
-        LogicalPrinter loggerPrinter = CreateLogicalPrinterSettings(currentLogicalPrinter, i);
-        if (loggerPrinter == null)
+        LogicalPrinter logicalPrinter = CreateLogicalPrinterSettings(currentLogicalPrinter, i);
+        if (logicalPrinter == null)
         {
           Log.LogWarning($"UiToMste(): Unable to create logical printer {i} object");
           return null;
         }
 
-        numbers.Add(loggerPrinter);
+        logicalPrinters.Add(logicalPrinter);
       }
 
-      return numbers;
+      return logicalPrinters;
     }
 
     /// <summary>
@@ -114,45 +114,45 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
       return currentDeviceSettings;
     }
 
-    private LogicalPrinter CreateLogicalPrinterSettings(DeviceSettingsValues loggerPrinter, int num)
+    private LogicalPrinter CreateLogicalPrinterSettings(DeviceSettingsValues printerValues, int printerNumber)
     {
-      if (loggerPrinter == null)
+      if (printerValues == null)
       {
-        Log.LogWarning($"CreateLogicalPrinterSettings(): Received empty recipient {loggerPrinter} settings");
+        Log.LogWarning($"CreateLogicalPrinterSettings(): Received empty recipient {printerValues} settings");
         return null;
       }
 
       LogicalPrinter ret = new LogicalPrinter();
       // Fields absent from the UI entry stay at the LogicalPrinter defaults, and values that are
       // not strings become null through the as cast.
-      if (loggerPrinter.ContainsKey(CreateLogicalPrinterIdentifier(1, num)))
-        ret.Port = loggerPrinter[CreateLogicalPrinterIdentifier(1, num)] as string;
+      if (printerValues.ContainsKey(CreateLogicalPrinterIdentifier(1, printerNumber)))
+        ret.Port = printerValues[CreateLogicalPrinterIdentifier(1, printerNumber)] as string;
 
-      if (loggerPrinter.ContainsKey(CreateLogicalPrinterIdentifier(2, num)))
-        ret.BidirectionalPrinting = loggerPrinter[CreateLogicalPrinterIdentifier(2, num)] as string;
+      if (printerValues.ContainsKey(CreateLogicalPrinterIdentifier(2, printerNumber)))
+        ret.BidirectionalPrinting = printerValues[CreateLogicalPrinterIdentifier(2, printerNumber)] as string;
 
-      if (loggerPrinter.ContainsKey(CreateLogicalPrinterIdentifier(3, num)))
-        ret.StartJobString = loggerPrinter[CreateLogicalPrinterIdentifier(3, num)] as string;
+      if (printerValues.ContainsKey(CreateLogicalPrinterIdentifier(3, printerNumber)))
+        ret.StartJobString = printerValues[CreateLogicalPrinterIdentifier(3, printerNumber)] as string;
 
-      if (loggerPrinter.ContainsKey(CreateLogicalPrinterIdentifier(4, num)))
-        ret.EndJobString = loggerPrinter[CreateLogicalPrinterIdentifier(4, num)] as string;
+      if (printerValues.ContainsKey(CreateLogicalPrinterIdentifier(4, printerNumber)))
+        ret.EndJobString = printerValues[CreateLogicalPrinterIdentifier(4, printerNumber)] as string;
 
       return ret;
     }
 
-    private DeviceSettingsValues LogicalPrintersSettingsToDeviceSettings(LogicalPrinter loggerPrinters, int num)
+    private DeviceSettingsValues LogicalPrintersSettingsToDeviceSettings(LogicalPrinter logicalPrinter, int printerNumber)
     {
-      if (loggerPrinters == null)
+      if (logicalPrinter == null)
       {
-        Log.LogWarning($"LogicalPrintersSettingsToDeviceSettings(): Received empty logical printer settings {num} settings");
+        Log.LogWarning($"LogicalPrintersSettingsToDeviceSettings(): Received empty logical printer settings {printerNumber} settings");
         return null;
       }
 
       DeviceSettingsValues ret = new DeviceSettingsValues();
-      ret.Add(CreateLogicalPrinterIdentifier(1, num), loggerPrinters.Port);
-      ret.Add(CreateLogicalPrinterIdentifier(2, num), loggerPrinters.BidirectionalPrinting);
-      ret.Add(CreateLogicalPrinterIdentifier(3, num), loggerPrinters.StartJobString);
-      ret.Add(CreateLogicalPrinterIdentifier(4, num), loggerPrinters.EndJobString);
+      ret.Add(CreateLogicalPrinterIdentifier(1, printerNumber), logicalPrinter.Port);
+      ret.Add(CreateLogicalPrinterIdentifier(2, printerNumber), logicalPrinter.BidirectionalPrinting);
+      ret.Add(CreateLogicalPrinterIdentifier(3, printerNumber), logicalPrinter.StartJobString);
+      ret.Add(CreateLogicalPrinterIdentifier(4, printerNumber), logicalPrinter.EndJobString);
       return ret;
     }
 
