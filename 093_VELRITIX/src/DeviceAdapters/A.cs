@@ -537,7 +537,7 @@ namespace ArrayConvertors
                 }
                 else
                 {
-                    string text = valueAttribute.Value;
+                    string itemValue = valueAttribute.Value;
                     // Renaming applies only to properties 10332 and 10441; other ids keep the
                     // device's text.
                     if (propertyId == 10332 || propertyId == 10441)
@@ -545,16 +545,16 @@ namespace ArrayConvertors
                         // "SSL/TLS" is checked first so it becomes "TLS" rather than "TLS/TLS".
                         // For example, "SSL/TLS 1.2" becomes "TLS 1.2" and "SSL 3.0" becomes "TLS
                         // 3.0". Replace changes every occurrence in the string.
-                        if (text.Contains("SSL/TLS"))
+                        if (itemValue.Contains("SSL/TLS"))
                         {
-                            text = text.Replace("SSL/TLS", "TLS");
+                            itemValue = itemValue.Replace("SSL/TLS", "TLS");
                         }
-                        else if (text.Contains("SSL"))
+                        else if (itemValue.Contains("SSL"))
                         {
-                            text = text.Replace("SSL", "TLS");
+                            itemValue = itemValue.Replace("SSL", "TLS");
                         }
                     }
-                    values.Add(text);
+                    values.Add(itemValue);
                 }
             }
             return OBROVIK.Utility.Communication.Helpers.JsonHelpers.Serialize<string[]>(values.ToArray());

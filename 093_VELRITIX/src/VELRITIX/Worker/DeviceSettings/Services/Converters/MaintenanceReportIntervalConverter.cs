@@ -59,11 +59,11 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
       return DeviceSettingsValuesToMaintenanceInterval(uiComplexValues, 1);
     }
 
-    private DeviceSettingsValues MaintenanceReportIntervalToDeviceSettings(MaintenanceMailSendingIntervalSetting maintenanceMailArrayIntervalsSettings, int num)
+    private DeviceSettingsValues MaintenanceReportIntervalToDeviceSettings(MaintenanceMailSendingIntervalSetting maintenanceMailArrayIntervalsSettings, int slot)
     {
       if (maintenanceMailArrayIntervalsSettings == null)
       {
-        Log.LogWarning($"MaintenanceReportIntervalToDeviceSettings(): Received empty maintenance interval setting {num} settings");
+        Log.LogWarning($"MaintenanceReportIntervalToDeviceSettings(): Received empty maintenance interval setting {slot} settings");
         return null;
       }
 
@@ -123,33 +123,33 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
       }
 
       DeviceSettingsValues recipient = new DeviceSettingsValues();
-      recipient.Add(CreateIdentifier(31553, num), maintenanceMailArrayIntervalsSettings.ScheduledReportInterval);
-      recipient.Add(CreateIdentifier(31554, num), scheduledMonths);
-      recipient.Add(CreateIdentifier(31555, num), maintenanceMailArrayIntervalsSettings.ScheduledDayOfMonth);
-      recipient.Add(CreateIdentifier(31556, num), maintenanceMailArrayIntervalsSettings.ScheduledDayOfWeek);
+      recipient.Add(CreateIdentifier(31553, slot), maintenanceMailArrayIntervalsSettings.ScheduledReportInterval);
+      recipient.Add(CreateIdentifier(31554, slot), scheduledMonths);
+      recipient.Add(CreateIdentifier(31555, slot), maintenanceMailArrayIntervalsSettings.ScheduledDayOfMonth);
+      recipient.Add(CreateIdentifier(31556, slot), maintenanceMailArrayIntervalsSettings.ScheduledDayOfWeek);
       // The hour is shown as "HH:00", for example 7 becomes "07:00"; a null hour becomes an empty
       // string.
-      recipient.Add(CreateIdentifier(31557, num), SchedulerHour(maintenanceMailArrayIntervalsSettings.ScheduledTime));
-      recipient.Add(CreateIdentifier(31558, num), maintenanceMailArrayIntervalsSettings.ScheduledEveryHour);
+      recipient.Add(CreateIdentifier(31557, slot), SchedulerHour(maintenanceMailArrayIntervalsSettings.ScheduledTime));
+      recipient.Add(CreateIdentifier(31558, slot), maintenanceMailArrayIntervalsSettings.ScheduledEveryHour);
       return recipient;
     }
 
-    private MaintenanceMailSendingIntervalSetting DeviceSettingsValuesToMaintenanceInterval(DeviceSettingsValues recip, int num)
+    private MaintenanceMailSendingIntervalSetting DeviceSettingsValuesToMaintenanceInterval(DeviceSettingsValues recip, int slot)
     {
       if (recip == null)
       {
-        Log.LogWarning($"DeviceSettingsValuesToMaintenanceInterval(): Received empty {num} settings");
+        Log.LogWarning($"DeviceSettingsValuesToMaintenanceInterval(): Received empty {slot} settings");
         return null;
       }
 
       MaintenanceMailSendingIntervalSetting ret = new MaintenanceMailSendingIntervalSetting();
-      if (recip.ContainsKey(CreateIdentifier(31553, num)))
-        ret.ScheduledReportInterval = recip[CreateIdentifier(31553, num)] as string;
-      if (recip.ContainsKey(CreateIdentifier(31554, num)))
+      if (recip.ContainsKey(CreateIdentifier(31553, slot)))
+        ret.ScheduledReportInterval = recip[CreateIdentifier(31553, slot)] as string;
+      if (recip.ContainsKey(CreateIdentifier(31554, slot)))
       {
         // The months value is reparsed from its text form as a JSON string array; names must match
         // exactly, including case, and unknown names are ignored.
-        string[] scheduledMonths = JsonConvert.DeserializeObject<string[]>(recip[CreateIdentifier(31554, num)].ToString());
+        string[] scheduledMonths = JsonConvert.DeserializeObject<string[]>(recip[CreateIdentifier(31554, slot)].ToString());
         ScheduledMonths scheduledMonthsR = new ScheduledMonths();
         scheduledMonthsR.January = Array.Exists(scheduledMonths, element => element == "January") == true ? true : false;
         scheduledMonthsR.February = Array.Exists(scheduledMonths, element => element == "February") == true ? true : false;
@@ -166,9 +166,9 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
         ret.ScheduledMonths = scheduledMonthsR;
       }
 
-      if (recip.ContainsKey(CreateIdentifier(31555, num)))
+      if (recip.ContainsKey(CreateIdentifier(31555, slot)))
       {
-        object value = recip[CreateIdentifier(31555, num)];
+        object value = recip[CreateIdentifier(31555, slot)];
         // A value that cannot be parsed is logged and falls back to day 1, so a bad entry never
         // rejects the whole schedule.
         uint dayOfMonth = 1;
@@ -176,22 +176,22 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
         ret.ScheduledDayOfMonth = dayOfMonth;
       }
 
-      if (recip.ContainsKey(CreateIdentifier(31556, num)))
-        ret.ScheduledDayOfWeek = recip[CreateIdentifier(31556, num)] as string;
+      if (recip.ContainsKey(CreateIdentifier(31556, slot)))
+        ret.ScheduledDayOfWeek = recip[CreateIdentifier(31556, slot)] as string;
 
-      if (recip.ContainsKey(CreateIdentifier(31557, num)))
+      if (recip.ContainsKey(CreateIdentifier(31557, slot)))
       {
         // Only the part before the first colon is read, so "07:00" gives hour 7 and minutes are
         // dropped; a parse failure falls back to hour 0.
-        string[] value = recip[CreateIdentifier(31557, num)].ToString().Split(':');
+        string[] value = recip[CreateIdentifier(31557, slot)].ToString().Split(':');
         int hour = 0;
         try { hour = int.Parse(value[0]); } catch (Exception e) { Log.LogError($"Report interval time error {e}"); }        
         ret.ScheduledTime = (uint)hour;
       }
 
-      if (recip.ContainsKey(CreateIdentifier(31558, num)))
+      if (recip.ContainsKey(CreateIdentifier(31558, slot)))
       {
-        object value = recip[CreateIdentifier(31558, num)];
+        object value = recip[CreateIdentifier(31558, slot)];
         // Parse failures fall back to an interval of 1 hour.
         uint hour = 1;
         try { hour = uint.Parse(value.ToString()); } catch (Exception e) { Log.LogError($"Report internal every hour error {e}"); }

@@ -41,7 +41,7 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
         /// </summary>
         public bool Read(XDocument document, SubmitModel model)
         {
-            Dictionary<int, RequestResult> dictionary = new Dictionary<int, RequestResult>();
+            Dictionary<int, RequestResult> readValues = new Dictionary<int, RequestResult>();
 
             bool isAccountLockout = false;
             bool isPasswordPolityc = false;
@@ -70,13 +70,13 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                 var valueAttributeNode = valueNode.Attribute(valueAttribute);
 
                 // When an id repeats, the first occurrence wins and later ones are skipped.
-                if (valueAttributeNode == null || dictionary.ContainsKey(device_id)) continue;
+                if (valueAttributeNode == null || readValues.ContainsKey(device_id)) continue;
 
                 // Integers are tried first, so "5" is stored as int 5. Other values go on to the
                 // boolean check and then fall back to the raw string.
                 if (int.TryParse(valueAttributeNode.Value, out int intValue))
                 {
-                    dictionary.Add(device_id, new RequestResult(intValue));
+                    readValues.Add(device_id, new RequestResult(intValue));
                 }
                 else
                 {
@@ -90,13 +90,13 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
                         stringValue = valueAttributeNode.Value;
 
                     }
-                    dictionary.Add(device_id, new RequestResult(stringValue));
+                    readValues.Add(device_id, new RequestResult(stringValue));
                 }
             }
 
             // The extraction managers take a concurrent dictionary, so the collected values are
             // copied into one.
-            ConcurrentDictionary<int, RequestResult> resultSource = new ConcurrentDictionary<int, RequestResult>(dictionary);
+            ConcurrentDictionary<int, RequestResult> resultSource = new ConcurrentDictionary<int, RequestResult>(readValues);
             if (isAccountLockout)
             {
                 CreateAuthenticationModel(model);
@@ -172,25 +172,25 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
 
         private void UpdateEnable(XElement rootNode, int id, bool? value)
         {
-            // A null input leaves text as null, so UpdateRoot adds no property for that id.
-            string text = null;
+            // A null input leaves valueText as null, so UpdateRoot adds no property for that id.
+            string valueText = null;
             if (value.HasValue)
             {
-                text = value.Value ? onValue : offValue;
+                valueText = value.Value ? onValue : offValue;
             }
-            UpdateRoot(rootNode, id, "string", text);
+            UpdateRoot(rootNode, id, "string", valueText);
 
         }
 
         private void UpdateBool(XElement rootNode, int id, bool? value)
         {
-            string text = null;
+            string valueText = null;
             if (value.HasValue)
             {
-                text = value.Value ? trueValue : falseValue;
+                valueText = value.Value ? trueValue : falseValue;
             }
 
-            UpdateRoot(rootNode, id, "boolean", text);
+            UpdateRoot(rootNode, id, "boolean", valueText);
 
 
         }
