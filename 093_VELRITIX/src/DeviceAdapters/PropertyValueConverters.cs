@@ -317,7 +317,7 @@ namespace ArrayConvertors
                 System.Collections.IList list = objectValue as System.Collections.IList;
                 if (list != null)
                 {
-                    string json = Newtonsoft.Json.JsonConvert.SerializeObject((object)list);
+                    string json = Newtonsoft.Json.JsonConvert.SerializeObject(list);
                     return json;
                 }
             }
@@ -510,7 +510,7 @@ namespace ArrayConvertors
                     {
                         encrypted.Add(encryptionHelper.Protect(item, true));
                     }
-                    string json = Newtonsoft.Json.JsonConvert.SerializeObject((object)encrypted);
+                    string json = Newtonsoft.Json.JsonConvert.SerializeObject(encrypted);
                     return json;
                 }
             }
@@ -581,7 +581,7 @@ namespace ArrayConvertors
             // The element is loaded into an XmlDocument because subclasses parse XmlDocument, not
             // XElement.
             document.Load(element.CreateReader());
-            return Newtonsoft.Json.JsonConvert.SerializeObject((object)ConvertFromXmlDocument(document));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ConvertFromXmlDocument(document));
         }
         internal override string SetAccessOverride(RequestResult result)
         {

@@ -168,7 +168,7 @@ internal class DocumentBoxOperationBase : DocumentBoxHandler
     {
         // Reads a device property as a list of strings; any "Yes" entry counts as having a stamp
         // box.
-        var requestResult = (RequestResult)(object)deviceController.GetProperty(2104462);
+        var requestResult = (RequestResult)deviceController.GetProperty(2104462);
 
         if (requestResult.VectorValue == null || requestResult.VectorValue.Count == 0)
         {

@@ -1325,7 +1325,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Validation
         /// <returns>step value</returns>
         private double? GetDoubleConstraintValue(AdvancedConstraints constraint)
         {
-            return constraint.Step == null ? null : (double?)double.Parse(((object)constraint.Step).ToString());
+            return constraint.Step == null ? null : (double?)double.Parse(constraint.Step.ToString());
         }
 
         /// <summary>
