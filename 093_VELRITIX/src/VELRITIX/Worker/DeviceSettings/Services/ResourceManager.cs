@@ -53,8 +53,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                 FileInfo fileinfo = new FileInfo(typeof(ResourceManager).GetTypeInfo().Assembly.Location);
                 string path = Path.Combine(fileinfo.Directory.FullName, "def", "common", "ModelGroup.xml");
                 if (!File.Exists(path)) { _logger.Value.LogError("GetModelGroup(): Can't load {0}", path); return null; }
-                var xdoc = XDocument.Load(path);
-                return xdoc;
+                return XDocument.Load(path);
             }
             catch (Exception ex)
             {
@@ -80,8 +79,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                 // to Value; a read failure then throws from Value, outside this try/catch, and
                 // with thread-safe mode the same exception is cached and rethrown on every later
                 // access.
-                var resultantLazyString = new Lazy<string>(() => { return File.ReadAllText(fileToLoad); }, true);
-                return resultantLazyString;
+                return new Lazy<string>(() => { return File.ReadAllText(fileToLoad); }, true);
             }
             catch (Exception e)
             {
@@ -110,8 +108,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                 // As with the constraints, a load or parse error surfaces from Value on first use
                 // and is cached, not logged here; callers must also handle a null return when the
                 // file is missing.
-                var resultantLazyXML = new Lazy<XDocument>(() => { return XDocument.Load(fileToLoad); }, true);
-                return resultantLazyXML;
+                return new Lazy<XDocument>(() => { return XDocument.Load(fileToLoad); }, true);
             }
             catch (Exception e)
             {

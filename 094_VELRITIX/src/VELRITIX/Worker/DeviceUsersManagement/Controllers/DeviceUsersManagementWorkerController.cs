@@ -168,8 +168,7 @@ public abstract class DeviceUsersManagementWorkerController<T>(
     {
         logger.LogDebug($"DefaultHandler() No matching operation type found for OperationType = {operationDetails.OperationType}, deviceId={LogProtector.Hash(operationDetails.Target)}");
 
-        var operationExecutionResult = TaskResultHelper.GetInvalidOperationType();
-        return operationExecutionResult;
+        return TaskResultHelper.GetInvalidOperationType();
     }
 
     private OperationExecutionResult ImportDeviceUsers(string deviceId, string parameters, OperationProgressUpdateCallback operationProgressUpdateCallback)

@@ -30,8 +30,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Mste.ComplexTypes
 			}
 
 			doc.Load(item.CreateReader());
-			var xmlEl = doc.DocumentElement;
-			return xmlEl;
+			return doc.DocumentElement;
 		}
 
 		public void DeserializeGooglePrintAccountGrid(XElement element, DeviceSettingsValues outValues)

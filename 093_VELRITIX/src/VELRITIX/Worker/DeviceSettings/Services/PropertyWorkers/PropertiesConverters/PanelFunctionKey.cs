@@ -11,8 +11,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
 	{
 		public object CreateSetValue(object value)
 		{
-			var result = new string[] { value.ToString(), string.Empty };
-			return result;
+			return new string[] { value.ToString(), string.Empty };
 		}
 
 		public string GetProperty(RequestResult result)
