@@ -138,14 +138,14 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
                         if (media[1] is string)
                         {
                             string nameValue = (string)media[1] ?? "";
-                            weightValue = Properties[mediaProperties[2]].PropertyInfo.Converter.MsteToUi(nameValue, (byte)0);
+                            weightValue = Properties[mediaProperties[CustomMediaNameIndex]].PropertyInfo.Converter.MsteToUi(nameValue, (byte)0);
                         }
                         break;
                 }
 
                 // A media not yet in the grid gets a new row holding only the media type and this
                 // column.
-                int ind = resultCopy.FindIndex(m => m.ContainsKey(mediaProperties[0]) && (string)m[mediaProperties[0]] == currentMedia);
+                int ind = resultCopy.FindIndex(m => m.ContainsKey(mediaProperties[MediaTypeIndex]) && (string)m[mediaProperties[MediaTypeIndex]] == currentMedia);
                 if (ind != -1)
                 {
                     resultCopy[ind][mediaProperties[index]] = weightValue;
@@ -154,7 +154,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
                 {
                     resultCopy.Add(new DeviceSettingsValues()
                     {
-                        [mediaProperties[0]] = currentMedia,
+                        [mediaProperties[MediaTypeIndex]] = currentMedia,
                         [mediaProperties[index]] = weightValue
                     });
                 }
@@ -192,7 +192,7 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.PropertiesConv
                         customNames.Add(new ArrayList()
                         {
                             (string)resultGridValue[i][GridKey],
-                            (string)Properties[mediaProperties[2]].PropertyInfo.Converter.UiToMste(resultGridValue[i][CustomMediaNameKey])
+                            (string)Properties[mediaProperties[CustomMediaNameIndex]].PropertyInfo.Converter.UiToMste(resultGridValue[i][CustomMediaNameKey])
                         });
                     }
                 }
