@@ -128,8 +128,8 @@ internal abstract class SettingsReaderBase
 		return default(T);
 	}
 
-	public void SetAccessOverride(bool? flag)
+	public void SetAccessOverride(bool? accessOverride)
 	{
-		AccessOverride = flag;
+		AccessOverride = accessOverride;
 	}
 }

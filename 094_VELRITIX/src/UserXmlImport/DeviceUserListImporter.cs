@@ -209,8 +209,8 @@ namespace UserXmlImport
                                     {
                                         if (current == null) continue;
                                         string att = xmlReader.GetAttribute("value");
-                                        if (att == null || !int.TryParse(att, out int num)) continue;
-                                        current.UserAuthority = num;
+                                        if (att == null || !int.TryParse(att, out int authority)) continue;
+                                        current.UserAuthority = authority;
                                         break;
                                     }
                             }

@@ -253,50 +253,50 @@ namespace VELRITIX.Worker.JobAccounting.Helpers
       var device = new DeviceAccountSettingsProperties(accountModel);
 
       // The empty instance is replaced at once by the result of GetAccountsDeviceValue.
-      AccountsDeviceValue device2 = new AccountsDeviceValue();
-      device2 = device.GetAccountsDeviceValue(settings);
+      AccountsDeviceValue accountsValue = new AccountsDeviceValue();
+      accountsValue = device.GetAccountsDeviceValue(settings);
       var mstDoc = new XDocument(new XElement(ACCOUNTING_DEVICE_VALUE_V52_KEY));
 
       // Enum settings are written as their numeric values, for example "2" rather than the member
       // name. Renumbering those enums changes the exported file.
       AddXElement(AccountModeMainKey,
-        ((int)device2.AccountModeMain).ToString(),
+        ((int)accountsValue.AccountModeMain).ToString(),
         mstDoc.Root);
 
       AddXElement(ManagementTypeKey,
-        ((int)device2.ManagementType).ToString(),
+        ((int)accountsValue.ManagementType).ToString(),
         mstDoc.Root);
 
       AddXElement(AccountModeKey,
-        ((int)device2.AccountMode).ToString(),
+        ((int)accountsValue.AccountMode).ToString(),
         mstDoc.Root);
 
       AddXElement(ErrorReportKey,
-        ((int)device2.ErrorReport).ToString(),
+        ((int)accountsValue.ErrorReport).ToString(),
         mstDoc.Root);
 
       AddXElement(ErrorCancelKey,
-        ((int)device2.ErrorCancel).ToString(),
+        ((int)accountsValue.ErrorCancel).ToString(),
         mstDoc.Root);
 
       AddXElement(PrintPermittionKey,
-        ((int)device2.PrintPermission).ToString(),
+        ((int)accountsValue.PrintPermission).ToString(),
         mstDoc.Root);
 
       AddXElement(BalancePatternKey,
-        ((int)device2.BalancePattern).ToString(),
+        ((int)accountsValue.BalancePattern).ToString(),
         mstDoc.Root);
 
       // A media list is only written when it has entries. An empty or null list leaves out the
       // element entirely.
-      if (device2.MediaType != null && device2.MediaType.Count > 0)
+      if (accountsValue.MediaType != null && accountsValue.MediaType.Count > 0)
       {
         // The container has the same name as its children, giving <MediaType><MediaType
         // value="..."/></MediaType>. Element() below finds the container, because it is the root's
         // only child with that name.
         mstDoc.Root.Add(new XElement(MediaTypeKey));
 
-        foreach (string val in device2.MediaType)
+        foreach (string val in accountsValue.MediaType)
         {
           // Null entries are exported as "Unknown" so the attribute always has a value.
           AddXElement(MediaTypeKey,
@@ -306,11 +306,11 @@ namespace VELRITIX.Worker.JobAccounting.Helpers
         }
       }
 
-      if (device2.MediaSize != null && device2.MediaSize.Count > 0)
+      if (accountsValue.MediaSize != null && accountsValue.MediaSize.Count > 0)
       {
         mstDoc.Root.Add(new XElement(MediaSizeKey));
 
-        foreach (string val in device2.MediaSize)
+        foreach (string val in accountsValue.MediaSize)
         {
           AddXElement(MediaSizeKey,
             val ?? UnknownValue,

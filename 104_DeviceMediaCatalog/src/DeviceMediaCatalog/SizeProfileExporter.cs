@@ -252,19 +252,19 @@ internal class SizeProfileExporter : MediaCatalogOperation
         // Only the exact type int[] is matched. Other arrays or lists fall through to ToString.
         if (obj.GetType() == typeof(int[]))
         {
-            int[] array = (int[])obj;
-            var val = string.Empty;
-            for (int i = 0; i < array.Length; i++)
+            int[] intValues = (int[])obj;
+            var valueString = string.Empty;
+            for (int i = 0; i < intValues.Length; i++)
             {
                 if (i > 0)
                 {
-                    val += ",";
+                    valueString += ",";
                 }
 
-                val += array[i].ToString();
+                valueString += intValues[i].ToString();
             }
 
-            return val;
+            return valueString;
         }
         else
         {

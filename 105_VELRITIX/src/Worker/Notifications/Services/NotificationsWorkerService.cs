@@ -721,8 +721,8 @@ public class NotificationsWorkerService : INotificationsWorkerService
                     name = "TOTAL_PRINTED_PAGES";
                     // The counters are fetched on each pass through the loop, and a null result
                     // from GetDeviceCounters throws.
-                    long? value5036 = _deviceDataAccess.Value.GetDeviceCounters(deviceId).TotalTotal;
-                    value = value5036 != null ? value5036.Value.ToString() : "";
+                    long? totalPrintedPages = _deviceDataAccess.Value.GetDeviceCounters(deviceId).TotalTotal;
+                    value = totalPrintedPages != null ? totalPrintedPages.Value.ToString() : "";
                     break;
             }
 

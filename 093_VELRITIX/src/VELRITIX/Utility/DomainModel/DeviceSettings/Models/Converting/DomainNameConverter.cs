@@ -70,16 +70,16 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
 
       Dictionary<string, string> values = JsonConvert.DeserializeObject<Dictionary<string, string>>(uiString);
 
-      ArrayList array = new ArrayList();
+      ArrayList domainNames = new ArrayList();
 
       // Keys are discarded, so the output order follows the order in which the JSON object listed
       // its entries.
       foreach (KeyValuePair<string, string> tagValue in values)
       {
-        array.Add(tagValue.Value);
+        domainNames.Add(tagValue.Value);
       }
 
-      return array;
+      return domainNames;
     }
     private DeviceSettingsValues Get(ArrayList value)
     {

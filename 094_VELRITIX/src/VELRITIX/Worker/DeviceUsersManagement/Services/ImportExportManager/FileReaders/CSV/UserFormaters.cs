@@ -142,21 +142,21 @@ namespace VELRITIX.Worker.DeviceUsersManagement.Services.ImportExportManager.Fil
 
             // Each restriction map gets its own MapFormater, because the sets of allowed values
             // differ even though all of them share the "Off" entry.
-            var mapFormater2 = new MapFormater<string>();
-            mapFormater2.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
-            mapFormater2.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT2SIDEDONLY", "Permit 2-sided only", localizer);
-            AddFormater(UserCsvColumns.RestrDuplex, mapFormater2);
+            var duplexFormater = new MapFormater<string>();
+            duplexFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
+            duplexFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT2SIDEDONLY", "Permit 2-sided only", localizer);
+            AddFormater(UserCsvColumns.RestrDuplex, duplexFormater);
 
-            var mapFormater3 = new MapFormater<string>();
-            mapFormater3.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
-            mapFormater3.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT2INONEAND4INONEONLY", "Permit 2 in 1 and 4 in 1 only", localizer);
-            mapFormater3.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT4INONEONLY", "Permit 4 in 1 only", localizer);
-            AddFormater(UserCsvColumns.RestrCombine, mapFormater3);
+            var combineFormater = new MapFormater<string>();
+            combineFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
+            combineFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT2INONEAND4INONEONLY", "Permit 2 in 1 and 4 in 1 only", localizer);
+            combineFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMIT4INONEONLY", "Permit 4 in 1 only", localizer);
+            AddFormater(UserCsvColumns.RestrCombine, combineFormater);
 
-            var mapFormater4 = new MapFormater<string>();
-            mapFormater4.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
-            mapFormater4.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMITECOPRINTONLY", "Permit EcoPrint only", localizer);
-            AddFormater(UserCsvColumns.RestrEcoPrint, mapFormater4);
+            var ecoPrintFormater = new MapFormater<string>();
+            ecoPrintFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_OFF", "Off", localizer);
+            ecoPrintFormater.AddValueToLocalizationMap("LBL_NETWORK-GROUPS_PERMITECOPRINTONLY", "Permit EcoPrint only", localizer);
+            AddFormater(UserCsvColumns.RestrEcoPrint, ecoPrintFormater);
 
             AddFormater(UserCsvColumns.RestrPowerUserPaperSetting, booleanFormaterOnOff);
             AddFormater(UserCsvColumns.RestrPowerUserAddressBook, booleanFormaterOnOff);
