@@ -442,7 +442,7 @@ public sealed class ExportService : WorkerServiceExtension, IExportService
 
         if (template.ReportTemplateType == ReportTemplateType.Ad_settings)
         {
-            //fix issue: it is possible that duplicated LDAP servers were selected.
+            // It is possible that duplicated LDAP servers were selected.
             template.TargetIds = template.TargetIds != null ? template.TargetIds.Distinct() : template.TargetIds;
         }
 
