@@ -34,7 +34,7 @@ using VELRITIX.Utility.DomainModel.Reports.Templates.Enums;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// What the device jobs of issue 34 store, in a database of this fixture's own made by the
+    /// What the device jobs store, in a database of this fixture's own made by the
     /// program's scripts: smart discovery's history, device tags, the asset number, the warning
     /// level, the message board history and the report template list.
     /// </summary>

@@ -21,7 +21,7 @@ using VELRITIX.Utility.DomainModel.Restart.Enums;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// Issue 18's pieces that need no printer: the devices a discovery task found, the stored
+    /// The pieces that need no printer: the devices a discovery task found, the stored
     /// licensed features (on a database of this fixture's own) and the restart type names.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -14,7 +14,7 @@ using VELRITIX.Utility.DomainModel.Gateway;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// Issue 23's jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
+    /// The jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
     /// program's Firebird schema (a database of this fixture's own), and the operations that the
     /// registration, Minezo import, gateway, certificate and optional functions services schedule,
     /// each handed to the service whose worker runs it, and the option kits a model lists.

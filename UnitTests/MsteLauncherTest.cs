@@ -7,7 +7,7 @@ using NUnit.Framework;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// Part 111's start without a window (issue 27): its example host, run under Mono as the host
+    /// Part 111's start without a window: its example host, run under Mono as the host
     /// program starts the editor (Activator.Initialize, then MsteLauncher.Launch with "params" =
     /// template, settings file, feature), puts the settings file into a multi-file template as
     /// the feature's entry and leaves the other entries as they were. The example is built with

@@ -55,7 +55,7 @@ using ObrovikRuleService = OBROVIK.Manager.Rule.Service.Abstract.IRuleService;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// Issue 31: the notifications header and the device notification list (052), the template
+    /// The notifications header and the device notification list (052), the template
     /// list (052), a toner level change from a refresh to the rule manager (057, 086), polling of a
     /// discovered device (058, 057), the toner prediction service's name (081), the analytics user
     /// count (004) and the templates' triggered tasks (151). The data access runs on a Firebird

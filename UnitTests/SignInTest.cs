@@ -26,7 +26,7 @@ using OBROVIK.Utility.Ioc;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// The rules the sign-in (issue 16) rests on: role names, the first administrator, failed
+    /// The rules the sign-in rests on: role names, the first administrator, failed
     /// logins. The sign-in itself, through the running program, is in StartTest.
     /// </summary>
     [TestFixture, NonParallelizable]

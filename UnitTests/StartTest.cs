@@ -36,7 +36,7 @@ using VELRITIX.Main.Launcher;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// The start (issue 7): the built program run as a child process with no argument (proc_main),
+    /// The start: the built program run as a child process with no argument (proc_main),
     /// in a folder of its own whose settings file names free loopback ports, against the Firebird
     /// server on this machine; and the start's own rules (arguments, settings, middleware order).
     /// On Linux the database manager always uses /var/lib/firebird/2.5/data/ndmdb.fdb (the

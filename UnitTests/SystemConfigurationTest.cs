@@ -40,7 +40,7 @@ using VELRITIX.Utility.DomainModel.LicenseActivation;
 namespace VELRITIX.UnitTests
 {
     /// <summary>
-    /// The jobs of issue 20 through the system configuration and user notification controllers,
+    /// The jobs run through the system configuration and user notification controllers,
     /// with the program's services and data access on a database of this fixture's own.
     /// </summary>
     [TestFixture, NonParallelizable]
