@@ -265,13 +265,13 @@ namespace MSTE.MultisetTemplateEditorUtilites.Gui.WizardSteps
                         // lookup throws.
                         if (propertyName == "BoxType" || propertyName == "BoxOwnerType")
                         {
-                            object obj = boxRecord.GetType().GetProperty(propertyName).GetValue(boxRecord, null);
-                            value = obj == null ? string.Empty : getLocalizedBoxType(obj.ToString());
+                            object propertyValue = boxRecord.GetType().GetProperty(propertyName).GetValue(boxRecord, null);
+                            value = propertyValue == null ? string.Empty : getLocalizedBoxType(propertyValue.ToString());
                         }
                         else
                         {
-                            object obj = boxRecord.GetType().GetProperty(propertyName).GetValue(boxRecord, null);
-                            value = obj == null ? string.Empty : obj.ToString();
+                            object propertyValue = boxRecord.GetType().GetProperty(propertyName).GetValue(boxRecord, null);
+                            value = propertyValue == null ? string.Empty : propertyValue.ToString();
                         }
 
                         rowValues.Add(value);
@@ -350,7 +350,7 @@ namespace MSTE.MultisetTemplateEditorUtilites.Gui.WizardSteps
                     string propertyName = "";
                     for (int i = 0; i < propertyInfos.Length; i++)
                     {
-                        object obj;
+                        object propertyValue;
                         propertyName = propertyInfos[i].Name;
                         userRecord.GetType().GetProperty(propertyName);
                         switch (propertyName)
@@ -369,8 +369,8 @@ namespace MSTE.MultisetTemplateEditorUtilites.Gui.WizardSteps
                                 }
                                 break;
                             default:
-                                obj = userRecord.GetType().GetProperty(propertyName).GetValue(userRecord, null);
-                                value = obj != null ? obj.ToString() : string.Empty;
+                                propertyValue = userRecord.GetType().GetProperty(propertyName).GetValue(userRecord, null);
+                                value = propertyValue != null ? propertyValue.ToString() : string.Empty;
                                 break;
                         }
                         rowValues.Add(value);
@@ -450,10 +450,10 @@ namespace MSTE.MultisetTemplateEditorUtilites.Gui.WizardSteps
             Dictionary<string, List<IMultiSetCopier>>.ValueCollection values = (parameters.Copier as MultiSetCompositeCopier).GroupsCopiers.Values;
             // Takes the first copier of the first list in GroupsCopiers, and both the preview and
             // the import use that one copier. The one-slot array needs exactly one group: CopyTo
-            // throws if there are more, and array[0] stays null if there are none.
-            List<IMultiSetCopier>[] array = new List<IMultiSetCopier>[1];
-            values.CopyTo(array, 0);
-            return array[0][0];
+            // throws if there are more, and copierGroups[0] stays null if there are none.
+            List<IMultiSetCopier>[] copierGroups = new List<IMultiSetCopier>[1];
+            values.CopyTo(copierGroups, 0);
+            return copierGroups[0][0];
         }
 
         private void dgwImportResult_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
