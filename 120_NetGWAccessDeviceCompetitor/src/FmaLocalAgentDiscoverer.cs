@@ -41,9 +41,9 @@ namespace NetGW.AccessDevice.Competitor
         public IEnumerable<IPAddress> Discover()
         {
             var sw = Stopwatch.StartNew();
-            using (var obj = FMAuditPool<FMAuditProxy>.HodlProxy)
+            using (var proxy = FMAuditPool<FMAuditProxy>.HodlProxy)
             {
-                log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Acquiring {obj.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
+                log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Acquiring {proxy.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
                 log.SecureLogDebug($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: FmaAgentTimeout: {_fmaConnParams.FmaAgentTimeout},",
                     $" HttpTimeout: {_fmaConnParams.HttpTimeout},",
                     $" SnmpCommunity: {_fmaConnParams.SnmpCommunity:protect},",
@@ -51,10 +51,10 @@ namespace NetGW.AccessDevice.Competitor
                     $" ThreadsLimit: {_fmaConnParams.ThreadsLimit},",
                     $" SnmpV3Credentials: {_fmaConnParams.SnmpV3Credentials:protect}");
                 sw.Restart();
-                IEnumerable<IPAddress> lst = new List<IPAddress>();
+                IEnumerable<IPAddress> agentAddresses = new List<IPAddress>();
                 try
                 {
-                    lst = obj.DiscoverLocalAgents(_fmaRangedIpAddress, _fmaConnParams);
+                    agentAddresses = proxy.DiscoverLocalAgents(_fmaRangedIpAddress, _fmaConnParams);
 
                 }
                 catch (Exception e)
@@ -65,9 +65,9 @@ namespace NetGW.AccessDevice.Competitor
                 }
                 sw.Stop();
                 log.SecureLogInformation($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: Completed within {sw.ElapsedMilliseconds} ms");
-                log.SecureLogDebug($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: {JsonHelpers.Serialize(lst):secure}");
+                log.SecureLogDebug($"DiscoverLocalAgents [{_fmaRangedIpAddress:secure}]: {JsonHelpers.Serialize(agentAddresses):secure}");
 
-                return lst;
+                return agentAddresses;
             }
         }
     }

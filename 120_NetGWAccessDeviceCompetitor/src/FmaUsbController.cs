@@ -114,9 +114,9 @@ namespace NetGW.AccessDevice.Competitor
                 if (cacheAuditData == null)
                 {
                     var sw = Stopwatch.StartNew();
-                    using (var obj = FMAuditPool<FMAuditProxy>.HodlProxy)
+                    using (var proxy = FMAuditPool<FMAuditProxy>.HodlProxy)
                     {
-                        log.SecureLogInformation($"CollectUsbDeviceData: {_ip:secure}: Serial {serial:hash}: MAC {macAddress}: Acquiring {obj.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
+                        log.SecureLogInformation($"CollectUsbDeviceData: {_ip:secure}: Serial {serial:hash}: MAC {macAddress}: Acquiring {proxy.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
                         log.SecureLogDebug($"CollectUsbDeviceData: {_ip:secure}: Serial {serial:hash}: FmaAgentTimeout: {_fmaConnParams.FmaAgentTimeout},",
                             $" HttpTimeout: {_fmaConnParams.HttpTimeout},",
                             $" SnmpCommunity: {_fmaConnParams.SnmpCommunity:protect},",
@@ -124,7 +124,7 @@ namespace NetGW.AccessDevice.Competitor
                             $" ThreadsLimit: {_fmaConnParams.ThreadsLimit},",
                             $" SnmpV3Credentials: {_fmaConnParams.SnmpV3Credentials:secure}");
                         sw.Restart();
-                        cacheAuditData = obj.CollectUsbDevicesData(_ip, _fmaConnParams, serial);
+                        cacheAuditData = proxy.CollectUsbDevicesData(_ip, _fmaConnParams, serial);
                         cache.Set(ip, cacheAuditData, DateTimeOffset.Now.AddMinutes(30));
                         sw.Stop();
                         log.SecureLogInformation($"CollectUsbDeviceData: {_ip:secure}: Serial {serial:hash}: Completed within {sw.ElapsedMilliseconds} ms");
@@ -177,9 +177,9 @@ namespace NetGW.AccessDevice.Competitor
                 if (cachedDiscoverResult == null)
                 {
                     var sw = Stopwatch.StartNew();
-                    using (var obj = FMAuditPool<FMAuditProxy>.HodlProxy)
+                    using (var proxy = FMAuditPool<FMAuditProxy>.HodlProxy)
                     {
-                        log.SecureLogInformation($"DiscoverandPollUsbDevices: {_ip:secure}: Acquiring {obj.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
+                        log.SecureLogInformation($"DiscoverandPollUsbDevices: {_ip:secure}: Acquiring {proxy.DomainName:secure} proxy: {sw.ElapsedMilliseconds} ms");
                         log.SecureLogDebug($"DiscoverandPollUsbDevices: {_ip:secure}: FmaAgentTimeout: {_fmaConnParams.FmaAgentTimeout},",
                             $" HttpTimeout: {_fmaConnParams.HttpTimeout},",
                             $" SnmpCommunity: {_fmaConnParams.SnmpCommunity:protect},",
@@ -189,7 +189,7 @@ namespace NetGW.AccessDevice.Competitor
                         sw.Restart();
                         try
                         {
-                            cachedDiscoverResult = obj.DiscoverandPollUsbDevices(_ip, _fmaConnParams);
+                            cachedDiscoverResult = proxy.DiscoverandPollUsbDevices(_ip, _fmaConnParams);
                         }
                         catch (Exceptions.FmaDiscoveryException e)
                         {
