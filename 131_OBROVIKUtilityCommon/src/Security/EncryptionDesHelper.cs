@@ -49,15 +49,15 @@ namespace OBROVIK.Utility.Common.Security
 
             try
             {
-                var text = Encoding.UTF8.GetBytes(value);
+                var valueBytes = Encoding.UTF8.GetBytes(value);
                 byte[] plain;
                 if (addSalt)
                 {
-                    plain = new[] { SaltedMarker }.Concat(RandomNumberGenerator.GetBytes(SaltLength)).Concat(text).ToArray();
+                    plain = new[] { SaltedMarker }.Concat(RandomNumberGenerator.GetBytes(SaltLength)).Concat(valueBytes).ToArray();
                 }
                 else
                 {
-                    plain = new[] { PlainMarker }.Concat(text).ToArray();
+                    plain = new[] { PlainMarker }.Concat(valueBytes).ToArray();
                 }
 
                 using var des = TripleDES.Create();
