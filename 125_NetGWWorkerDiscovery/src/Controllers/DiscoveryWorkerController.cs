@@ -122,7 +122,7 @@ namespace NetGW.Worker.Discovery.Controllers
                         // Picks the first details entry whose target list contains this target.
                         // When nothing matches, the default pair has a null Key.
                         var discoveryDetailsAndTarget = discoveryTaskRequest.DiscoveryDetailsToTargets
-                           .FirstOrDefault(dic => dic.Value.Contains(operationDetails.Target));
+                           .FirstOrDefault(entry => entry.Value.Contains(operationDetails.Target));
 
                         var discoveryDetails = discoveryDetailsAndTarget.Key;
                         if (discoveryDetails == null)
