@@ -25,12 +25,12 @@ public class SystemSecurityServiceTests
     /// Loose mock with no setups, so any data-access call made by the service returns default
     /// values instead of failing the test.
     /// </summary>
-    private Mock<ISystemConfigurationDataAccess> ds;
-    private SystemSecurityService dt;
+    private Mock<ISystemConfigurationDataAccess> dataAccess;
+    private SystemSecurityService service;
     /// <summary>
     /// Not read by any test here.
     /// </summary>
-    private static IEncryption du = EncryptWithRijndaelAlgorithm.Instance;
+    private static IEncryption encryption = EncryptWithRijndaelAlgorithm.Instance;
     /// <summary>
     /// Runs before every test, so each test gets a fresh mock and service and none can see calls
     /// made by another.
@@ -38,8 +38,8 @@ public class SystemSecurityServiceTests
     [SetUp]
     public void SetUp()
     {
-        ds = new Mock<ISystemConfigurationDataAccess>();
-        dt = new SystemSecurityService(ds.Object);
+        dataAccess = new Mock<ISystemConfigurationDataAccess>();
+        service = new SystemSecurityService(dataAccess.Object);
     }
 
     [Test]
@@ -47,7 +47,7 @@ public class SystemSecurityServiceTests
     {
         // Two arbitrary bytes are not a readable PFX, so HTTPS mode must reject them with
         // InvalidCertificateException rather than store them.
-        Assert.ThrowsAsync<InvalidCertificateException>(() => dt.SetConfiguration(new SecurityConfiguration
+        Assert.ThrowsAsync<InvalidCertificateException>(() => service.SetConfiguration(new SecurityConfiguration
         {
             Https = HttpsMode.Https,
             CertificatePassword = "aa",
@@ -71,7 +71,7 @@ public class SystemSecurityServiceTests
         // catch; only an InvalidOperationException has its message checked.
         try
         {
-            await dt.SetConfiguration(sp);
+            await service.SetConfiguration(sp);
         }
         catch (InvalidOperationException e)
         {
@@ -85,7 +85,7 @@ public class SystemSecurityServiceTests
     {
         // A null configuration must fail on the argument check before the data-access mock is
         // touched.
-        Assert.ThrowsAsync<ArgumentNullException>(() => dt.SetConfiguration(null));
+        Assert.ThrowsAsync<ArgumentNullException>(() => service.SetConfiguration(null));
     }
 
     #region SetSecuritySetting
@@ -274,7 +274,7 @@ public class SystemSecurityServiceTests
         // The password policy setter throws synchronously, unlike SetConfiguration, so
         // Assert.Throws is used here, not ThrowsAsync.
         Assert.Throws<ArgumentNullException>(() =>
-            dt.SetPasswordPolicySettings(null));
+            service.SetPasswordPolicySettings(null));
     }
     #endregion
 
@@ -285,7 +285,7 @@ public class SystemSecurityServiceTests
         // Both arguments are null, so this only shows that some argument check fires, not which
         // argument is checked first.
         Assert.Throws<ArgumentNullException>(() =>
-            dt.SetLoginControlSettings(null,null));
+            service.SetLoginControlSettings(null,null));
     }
     #endregion
     #endregion
@@ -297,7 +297,7 @@ public class SystemSecurityServiceTests
     {
         // Read through reflection because the field is private static; renaming it or making it
         // non-static makes GetField return null and the test fails with NullReferenceException.
-        var certName = (string)dt.GetType()
+        var certName = (string)service.GetType()
             .GetField("_defaultCertificateName", BindingFlags.NonPublic | BindingFlags.Static)
             .GetValue(null);
         StringAssert.Contains("JALROVIK Device Manager", certName);
@@ -307,7 +307,7 @@ public class SystemSecurityServiceTests
     [OBROVIKTestCaseId("OBROVIK-3838")]
     public void DefaultCertificateName_NoOldProductName()
     {
-        var certName = (string)dt.GetType()
+        var certName = (string)service.GetType()
             .GetField("_defaultCertificateName", BindingFlags.NonPublic | BindingFlags.Static)
             .GetValue(null);
         // Guards against the earlier product name coming back alongside the new one, which the
@@ -320,7 +320,7 @@ public class SystemSecurityServiceTests
     public void CertificateCommonName_IsLocalhost()
     {
         // Same reflection rule as above; the certificate common name must be exactly "localhost".
-        var commonName = (string)dt.GetType()
+        var commonName = (string)service.GetType()
             .GetField("_certificateCommonName", BindingFlags.NonPublic | BindingFlags.Static)
             .GetValue(null);
         ClassicAssert.AreEqual("localhost", commonName);
