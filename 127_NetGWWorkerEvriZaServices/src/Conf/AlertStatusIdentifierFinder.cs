@@ -10,9 +10,9 @@ namespace NetGW.Worker.EvriZa.Services.Conf
         /// Matching requires severity, group, training level and code to be equal. Group index and
         /// location also match when the row is marked "any".
         /// </summary>
-        internal static AlertStatusIdentifierModel Find(this ConcurrentBag<AlertStatusIdentifierModel> dic, CurrentDeviceAlert alert, bool? isColorModel)
+        internal static AlertStatusIdentifierModel Find(this ConcurrentBag<AlertStatusIdentifierModel> identifiers, CurrentDeviceAlert alert, bool? isColorModel)
         {
-            var result = dic.Where(o =>
+            var result = identifiers.Where(o =>
             {
                 if (o.SeverityLevel == (int)alert.SeverityLevel &&
                     o.Group == (int)alert.Group &&
@@ -41,10 +41,10 @@ namespace NetGW.Worker.EvriZa.Services.Conf
         /// Returns the first row with the same code. Because a ConcurrentBag has no fixed order,
         /// duplicate codes give no predictable winner.
         /// </summary>
-        internal static AlertStatusIdentifierCompetitorModel Find(this ConcurrentBag<AlertStatusIdentifierCompetitorModel> dic, CurrentDeviceAlert alert)
+        internal static AlertStatusIdentifierCompetitorModel Find(this ConcurrentBag<AlertStatusIdentifierCompetitorModel> identifiers, CurrentDeviceAlert alert)
         {
 
-            var result = dic.FirstOrDefault(o => o.Code == (int)alert.Code);
+            var result = identifiers.FirstOrDefault(o => o.Code == (int)alert.Code);
             return result;
         }
     }
