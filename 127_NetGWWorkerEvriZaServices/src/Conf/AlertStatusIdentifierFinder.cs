@@ -44,8 +44,7 @@ namespace NetGW.Worker.EvriZa.Services.Conf
         internal static AlertStatusIdentifierCompetitorModel Find(this ConcurrentBag<AlertStatusIdentifierCompetitorModel> identifiers, CurrentDeviceAlert alert)
         {
 
-            var result = identifiers.FirstOrDefault(o => o.Code == (int)alert.Code);
-            return result;
+            return identifiers.FirstOrDefault(o => o.Code == (int)alert.Code);
         }
     }
 }
