@@ -1346,8 +1346,7 @@ namespace NetGW.Service.Gateway.Service{
                 try
                 {
                     var provider = IoC.Instance().Get<IGatewayLogsWorkerService>();
-                    var zip = provider.GetAgentLogZipStream(culture);
-                    return zip;
+                    return provider.GetAgentLogZipStream(culture);
                 }
                 catch (Exception ex)
                 {
