@@ -476,7 +476,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
                     // gives index 1.
                     for (; index < supportedDevices.Count; index++)
                     {
-                        if (((string)supportedDevices[index].Display).CompareTo(dgv.Display) > -1)
+                        if (supportedDevices[index].Display.CompareTo(dgv.Display) > -1)
                         {
                             break;
                         }
