@@ -611,7 +611,7 @@ namespace MSTE.MultisetTemplateEditorUtilites
                 generation == "WC1")
             {
                 IDeviceController controller = DeviceController.GetController(modelName, null);
-                RequestResult res = (RequestResult)(controller.GetProperty(2104750));
+                RequestResult res = (RequestResult)(controller.GetProperty((int)PropertyList.PropId.LimitedMode));
 
                 if (res == null ||
                     res.VectorValue == null ||

@@ -42,7 +42,7 @@ namespace Fenvevo.Device.Controllers.DeviceController
     {
         public enum PropId
         {
-            /// <summary>Whether the model runs in limited mode ("Yes"/"No"); 111's SelectDeviceGroupDlg asks for the same id as 2104750.</summary>
+            /// <summary>Whether the model runs in limited mode ("Yes"/"No").</summary>
             LimitedMode = 2104750
         }
     }
