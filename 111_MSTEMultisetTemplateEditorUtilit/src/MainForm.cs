@@ -302,14 +302,14 @@ namespace MSTE.MultisetTemplateEditorUtilites
             {
                 try
                 {
-                    var sv = copier as MultiSetCopier;
+                    var multiSetCopier = copier as MultiSetCopier;
                     // Only MultiSetCopier instances whose service type can be created through a
                     // parameterless constructor are kept. Any failure, including a copier of
                     // another type or a service already added, skips that copier without a
                     // message. The key is the copier's own service, not the probe instance.
-                    if (System.Activator.CreateInstance(sv.MultiSetService.GetType()) is IMultiSetService)
+                    if (System.Activator.CreateInstance(multiSetCopier.MultiSetService.GetType()) is IMultiSetService)
                     {
-                        _copiersAndServices.Add(sv.MultiSetService, copier);
+                        _copiersAndServices.Add(multiSetCopier.MultiSetService, copier);
                     }
                 }
                 catch
