@@ -33,10 +33,10 @@ namespace NetGW.AccessDevice.DeviceRegistration.WSDL.Authentication
         {
             var auth = this.GetAuthorizationService(deviceAdaptor);
 
-            var df = credentialsArray.Select(credentials => this.CreateAuthentificator(deviceId, deviceAdaptor, credentials, auth));
+            var authenticators = credentialsArray.Select(credentials => this.CreateAuthentificator(deviceId, deviceAdaptor, credentials, auth));
 
             var composedWsdAuthenticator = ActivatorUtilities.CreateInstance<ComposedWsdAuthenticator>(this.serviceProvider);
-            foreach (var wsdDeviceAuthenticator in df)
+            foreach (var wsdDeviceAuthenticator in authenticators)
             {
                 composedWsdAuthenticator.AddAuthenticator(wsdDeviceAuthenticator);
             }
