@@ -202,26 +202,26 @@ namespace NetGW.Service.Gateway.Service{
             if (prepareRequestRes)
             {
                 // Create the Gateway entry in the local database 
-                CreateGateway r = new NetGW.Utility.DomainModel.Gateway.CreateGateway();
-                r.AgentId = agent.AgentDetails.AgentId;
-                r.ConnectionMode = request.ConnectionMode;
+                CreateGateway newGateway = new NetGW.Utility.DomainModel.Gateway.CreateGateway();
+                newGateway.AgentId = agent.AgentDetails.AgentId;
+                newGateway.ConnectionMode = request.ConnectionMode;
                 // Password grant registers devices with credentials. Any other grant type is
                 // treated as access-code registration.
-                r.DeviceRegistraionMode = request.GrantType == TokenGrantType.Password ? DeviceRegistrationMode.DiscoverWithCredentials : DeviceRegistrationMode.DiscoverWithAccessCode;
-                r.UserName = request.UserName;
+                newGateway.DeviceRegistraionMode = request.GrantType == TokenGrantType.Password ? DeviceRegistrationMode.DiscoverWithCredentials : DeviceRegistrationMode.DiscoverWithAccessCode;
+                newGateway.UserName = request.UserName;
                 // Only the password is stored encrypted. An empty password is stored as null.
-                r.Password = !string.IsNullOrEmpty(request.Password) ? encryptor.Encrypt(request.Password): null;
-                r.AccessCode = request.AccessCode;
-                r.Description = request.Description;
-                r.DeviceRestURL = request.DeviceRestUrl;
-                r.RefreshToken = authRes.RefreshToken;
-                r.AccessToken = authRes.AccessToken;
-                r.AutoDeviceRegistrationEnabled = true;
-                r.RegistrationMode = request.RegistrationMode;
+                newGateway.Password = !string.IsNullOrEmpty(request.Password) ? encryptor.Encrypt(request.Password): null;
+                newGateway.AccessCode = request.AccessCode;
+                newGateway.Description = request.Description;
+                newGateway.DeviceRestURL = request.DeviceRestUrl;
+                newGateway.RefreshToken = authRes.RefreshToken;
+                newGateway.AccessToken = authRes.AccessToken;
+                newGateway.AutoDeviceRegistrationEnabled = true;
+                newGateway.RegistrationMode = request.RegistrationMode;
 
                 // The local record is written only after the cloud accepted the agent. It stores
                 // both tokens returned by authentication.
-                gatewayInternalId = _gatewayDataAccess.CreateAgent(r);
+                gatewayInternalId = _gatewayDataAccess.CreateAgent(newGateway);
             }        
 
             return gatewayInternalId;
