@@ -401,7 +401,7 @@ namespace VELRITIX.Service.HyPASManagement.Service
             // A null name becomes an empty string, so the request never carries a null task name.
             scheduleRequest.TaskName = taskName ?? string.Empty;
             scheduleRequest.Schedule = TaskTrigger.Immediatelly;
-            //--> Type should be Scheduled as it will retried on failure; see TFS#249903. Retried tasks should use Scheduled type
+            //--> Type should be Scheduled as it will retried on failure. Retried tasks should use Scheduled type
             scheduleRequest.TaskType = TaskType.Scheduled;
             scheduleRequest.Persistent = persistent;
             scheduleRequest.CreatedBy = createdByUserLogin;
