@@ -51,16 +51,16 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       }
       catch (DeviceControllerException ex)
       {
-        this._logger.LogError("ExtractProperties ip=<{0}>, {1}", (object)this.Ip, (object)ex.Message);
+        this._logger.LogError("ExtractProperties ip=<{0}>, {1}", this.Ip, ex.Message);
       }
       catch (Exception ex)
       {
-        this._logger.LogError("ExtractProperties ip=<{0}>, {1}", (object)this.Ip, (object)ex);
+        this._logger.LogError("ExtractProperties ip=<{0}>, {1}", this.Ip, ex);
       }
 
       // Reached only after an exception has been logged; the empty alert list is never returned on
       // failure.
-      return (DeviceAlertsInfo)null;
+      return null;
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       var alertsColumn = this.getVectorValue(DevAlerts_ID);
       if (alertsColumn == null)
       {
-        return (DeviceAlertsInfo)null;
+        return null;
       }
 
       // Lazy values are forced here, so both counters are read once up front and every alert gets
@@ -93,25 +93,25 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       var machPosition = this.GetPropertyValue(MachSettings_Position);
       var machPositionReplace = this.GetPropertyValue(MachSettings_ReplacePosition);
       var parameters = PreloadMappedParameters();
-      this._logger.LogDebug("ExtractProperties ip=<{0}>", (object)this.Ip);
+      this._logger.LogDebug("ExtractProperties ip=<{0}>", this.Ip);
 
       Device3DData device3DData = null;
       QuaroRen quaroRen = null;
       var isWindows = RuntimeInformation.IsOSPlatform(OSPlatform.Windows);
       var loadable = QuaroRen.IsLoadable;
-      _logger.LogDebug((string)$"isWindows: {isWindows}; isLoadable: {loadable}");
+      _logger.LogDebug($"isWindows: {isWindows}; isLoadable: {loadable}");
 
       if (isWindows && loadable)
       {
         device3DData = new Device3DData();
         quaroRen = new QuaroRen();
-        quaroRen.Load3DBasicData(DeviceId, ModelName, (IDeviceController)this.controller, device3DData, null);
+        quaroRen.Load3DBasicData(DeviceId, ModelName, this.controller, device3DData, null);
       }
 
       // The null-conditional makes this false when the helper was never loaded; a vendor id of 0
       // means the helper could not identify the device.
       var quaroRenAvailable = isWindows && loadable && device3DData?.nVenderId > 0;
-      _logger.LogDebug((string)$"Use QuaroRen: {quaroRenAvailable}");
+      _logger.LogDebug($"Use QuaroRen: {quaroRenAvailable}");
 
       // The lock is static, so native helper use and decoding are serialised across all extractor
       // instances and devices.
@@ -129,7 +129,6 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
         {
           var alert = this.GetAlertRow(arrayList);
           this._logger.LogDebug(
-            (string)
             $"0:{arrayList[0]} 1:{arrayList[1]} 2:{arrayList[2]} 3:{arrayList[3]} 4:{arrayList[4]} 5:{arrayList[5]} 6:{arrayList[6]}  ---   alertsRequestResult: Code={alert.Code}, Description={alert.Description}, Group={alert.Group}, GroupIndex={alert.GroupIndex}, Location={alert.Location}, TrainingLevel={alert.TrainingLevel}");
           // Contains relies on DeviceAlert equality, so what counts as a duplicate is defined
           // there. The check runs before filtering and before decoded fields are set.
@@ -196,7 +195,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
 
       if (ar.Count != 7)
       {
-        _logger.LogDebug((string)$"IsSkipAlert(): Alert table count is {ar.Count}");
+        _logger.LogDebug($"IsSkipAlert(): Alert table count is {ar.Count}");
         return true;
       }
 
@@ -246,8 +245,8 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
         }
         catch (Exception ex)
         {
-          this._logger.LogError("Canot get propertyId={0} for ip={1} exception: {2}", (object)id, (object)this.Ip,
-            (object)ex);
+          this._logger.LogError("Canot get propertyId={0} for ip={1} exception: {2}", id, this.Ip,
+            ex);
         }
 
         return new int?();
@@ -269,11 +268,11 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       }
       catch (Exception ex)
       {
-        this._logger.LogError("Canot get propertyId={0} for ip={1} exception: {2}", (object)id, (object)this.Ip,
-          (object)ex);
+        this._logger.LogError("Canot get propertyId={0} for ip={1} exception: {2}", id, this.Ip,
+          ex);
       }
 
-      return (ArrayList)null;
+      return null;
     }
 
     /// <summary>
@@ -335,7 +334,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       catch (Exception ex)
       {
         this._logger.LogError("Canot get propertyId={0} for ip={1} exception: {2}",
-          (object)5006, (object)this.Ip, (object)ex);
+          5006, this.Ip, ex);
       }
 
       return new MappingAlertParameters()
