@@ -286,17 +286,17 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
       if (vectorValue != null)
       {
         var fromTable1 = this.GetPropertyValue(5101).Value;
-        var Val2 = fromTable1.HasValue ? (long?)fromTable1.GetValueOrDefault() : new long?();
+        var table1Count = fromTable1.HasValue ? (long?)fromTable1.GetValueOrDefault() : new long?();
         var fromTable2 = this.GetPropertyValue(5102).Value;
-        var Val1 = fromTable2.HasValue ? (long?)fromTable2.GetValueOrDefault() : new long?();
+        var table2Count = fromTable2.HasValue ? (long?)fromTable2.GetValueOrDefault() : new long?();
         // Convert.ToInt32 throws if entry 2 is missing or not numeric; the vector must have at
         // least three entries.
-        long? nullable1 = new long?(Convert.ToInt32(vectorValue[2]));
-        var Val1_1 = nullable1 ?? 0L;
-        var nullable2 = Val2 ?? 0L;
-        var val2 = Val1_1 + nullable2;
-        var val1 = Val1 ?? 0L;
-        return val2 + val1;
+        long? vectorCount = new long?(Convert.ToInt32(vectorValue[2]));
+        var vectorCountOrZero = vectorCount ?? 0L;
+        var table1CountOrZero = table1Count ?? 0L;
+        var vectorAndTable1Sum = vectorCountOrZero + table1CountOrZero;
+        var table2CountOrZero = table2Count ?? 0L;
+        return vectorAndTable1Sum + table2CountOrZero;
       }
 
       var nullable3 = totalPageCount;
@@ -415,21 +415,21 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
     /// </summary>
     private List<int> SupportedAlerts()
     {
-      List<int> source = new List<int>();
+      List<int> supportedAlertIds = new List<int>();
       var vectorValue = this.getVectorValue(5802);
       if (vectorValue != null)
       {
-        foreach (var obj in vectorValue)
+        foreach (var entry in vectorValue)
         {
-          int result;
-          if (int.TryParse(obj.ToString(), out result))
+          int alertId;
+          if (int.TryParse(entry.ToString(), out alertId))
           {
-            source.Add(result);
+            supportedAlertIds.Add(alertId);
           }
         }
       }
 
-      return source;
+      return supportedAlertIds;
     }
   }
 }
