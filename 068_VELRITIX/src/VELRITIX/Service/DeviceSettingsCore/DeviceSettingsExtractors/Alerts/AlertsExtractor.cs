@@ -299,8 +299,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
         return vectorAndTable1Sum + table2CountOrZero;
       }
 
-      var nullable3 = totalPageCount;
-      return nullable3.HasValue ? new long?(nullable3.GetValueOrDefault()) : new long?();
+      return totalPageCount.HasValue ? new long?(totalPageCount.GetValueOrDefault()) : new long?();
     }
 
     /// <summary>
