@@ -34,7 +34,7 @@ namespace VELRITIX.Service.Device.Generate3DImage
         private string targetImage;
         private IEnumerable<CurrentDeviceAlert> alertList;
         private MagickImageCollection magickImageCollection;
-        private List<Point> iPosxposy = new List<Point>();
+        private List<Point> iconPositions = new List<Point>();
         private List<string> alertLevels = new List<string>();
         private string[] alertLevel;
         private Point[] newPoints;
@@ -148,9 +148,9 @@ namespace VELRITIX.Service.Device.Generate3DImage
 
             if (alertList.Count() > 0)
             {
-                var alertList1 = this.ConvertAlertToGartedorAlertModel(alertList);
+                var gartedorAlerts = this.ConvertAlertToGartedorAlertModel(alertList);
 
-                json = JsonConvert.SerializeObject(alertList1);
+                json = JsonConvert.SerializeObject(gartedorAlerts);
                 GartedorMessageIDs iconInfo = JsonConvert.DeserializeObject<GartedorMessageIDs>(this.deviceAlertmodule.GetMessageID(json));
 
                 try
@@ -165,12 +165,12 @@ namespace VELRITIX.Service.Device.Generate3DImage
                             // Code is "_" followed by the six alert fields joined by "_", e.g.
                             // severity 3, training 1, group 5, index 1, location 2, code 8 gives
                             // "_3_1_5_1_2_8".
-                            alrtCode = "_" + alertList1.alert[index].prtalertseveritylevel.ToString() + "_" +
-                                       alertList1.alert[index].prtalerttraininglevel.ToString() + "_" +
-                                       alertList1.alert[index].prtalertgroup.ToString() + "_" +
-                                       alertList1.alert[index].prtalertgroupindex.ToString() + "_" +
-                                       alertList1.alert[index].prtalertlocation.ToString() + "_" +
-                                       alertList1.alert[index].prtalertcode.ToString();
+                            alrtCode = "_" + gartedorAlerts.alert[index].prtalertseveritylevel.ToString() + "_" +
+                                       gartedorAlerts.alert[index].prtalerttraininglevel.ToString() + "_" +
+                                       gartedorAlerts.alert[index].prtalertgroup.ToString() + "_" +
+                                       gartedorAlerts.alert[index].prtalertgroupindex.ToString() + "_" +
+                                       gartedorAlerts.alert[index].prtalertlocation.ToString() + "_" +
+                                       gartedorAlerts.alert[index].prtalertcode.ToString();
 
                             alert.ActiveAlertCode = alrtCode;
                             alert.MessageTitle = iconInfo.messageid[index].mestitle;
@@ -213,9 +213,9 @@ namespace VELRITIX.Service.Device.Generate3DImage
             string json = "";
             if (alertList.Count() > 0)
             {
-                var alertList1 = this.ConvertAlertToGartedorAlertModel(alertList);
+                var gartedorAlerts = this.ConvertAlertToGartedorAlertModel(alertList);
 
-                json = JsonConvert.SerializeObject(alertList1);
+                json = JsonConvert.SerializeObject(gartedorAlerts);
                 GartedorMessageIDs iconInfo = JsonConvert.DeserializeObject<GartedorMessageIDs>(this.deviceAlertmodule.GetMessageID(json));
 
                 // Points and levels are appended to lists on the instance, so a second call on the
@@ -224,12 +224,12 @@ namespace VELRITIX.Service.Device.Generate3DImage
                 {
                     for (int index = 0; index < iconInfo.messageid.Length; index++)
                     {
-                        iPosxposy.Add(new Point(iconInfo.messageid[index].iposx, iconInfo.messageid[index].iposy));
+                        iconPositions.Add(new Point(iconInfo.messageid[index].iposx, iconInfo.messageid[index].iposy));
                         alertLevels.Add(iconInfo.messageid[index].level);
 
                     }
                 }
-                this.newPoints = iPosxposy.ToArray();
+                this.newPoints = iconPositions.ToArray();
                 this.alertLevel = alertLevels.ToArray();
 
                 if (newPoints.Length != 0 && alertLevel.Length != 0)
@@ -281,16 +281,16 @@ namespace VELRITIX.Service.Device.Generate3DImage
         {
             // Collects each unit's non-empty Category as an option code, keeping duplicates and
             // input order.
-            List<string> km2250iOptionsCodes = new List<string>();
+            List<string> optionCodes = new List<string>();
 
             for (int i = 0; i < device.Units.Count(); i++)
             {
                 if (!string.IsNullOrEmpty(device.Units[i].Category))
                 {
-                    km2250iOptionsCodes.Add(device.Units[i].Category);
+                    optionCodes.Add(device.Units[i].Category);
                 }
             }
-            return km2250iOptionsCodes;
+            return optionCodes;
         }
 
         // Sort option codes in alphabetical order
@@ -336,14 +336,14 @@ namespace VELRITIX.Service.Device.Generate3DImage
 
             if (currentAlerts.Count() > 0)
             {
-                var alertList1 = this.ConvertAlertToGartedorAlertModel(alertList);
-                if (alertList1.alert.Count() > 0)
+                var gartedorAlerts = this.ConvertAlertToGartedorAlertModel(alertList);
+                if (gartedorAlerts.alert.Count() > 0)
                 {
-                    for (int i = 0; i < alertList1.alert.Count(); i++)
+                    for (int i = 0; i < gartedorAlerts.alert.Count(); i++)
                     {
-                        if (alertList1.alert[i] != null)
+                        if (gartedorAlerts.alert[i] != null)
                         {
-                            GartedorAlert alert = alertList1.alert[i];
+                            GartedorAlert alert = gartedorAlerts.alert[i];
                             // Alerts stay in input order with a trailing comma after each field,
                             // so a reordered alert list gives a different file name.
                             deviceAlerts = deviceAlerts + alert.prtalertseveritylevel + ',' + alert.prtalerttraininglevel + ',' +
@@ -361,17 +361,17 @@ namespace VELRITIX.Service.Device.Generate3DImage
         // Convert current device alerts to the Gartedor alert model
         private GartedorAlerts ConvertAlertToGartedorAlertModel(IEnumerable<CurrentDeviceAlert> currentAlerts)
         {
-            CurrentDeviceAlert[] currentAlerts1 = currentAlerts.ToArray();
+            CurrentDeviceAlert[] alerts = currentAlerts.ToArray();
             GartedorAlerts alertList = new GartedorAlerts();
-            alertList.alert = new GartedorAlert[currentAlerts1.Length];
-            for (int index = 0; index < currentAlerts1.Length; index++)
+            alertList.alert = new GartedorAlert[alerts.Length];
+            for (int index = 0; index < alerts.Length; index++)
             {
-                int prtAlertSeverityLevel = (int)currentAlerts1[index].SeverityLevel;
-                int prtAlertTrainingLevel = (int)currentAlerts1[index].TrainingLevel;
-                int prtAlertGroup = (int)currentAlerts1[index].Group;
-                int prtAlertGroupIndex = currentAlerts1[index].GroupIndex;
-                int prtAlertLocation = currentAlerts1[index].Location;
-                int prtAlertCode = (int)currentAlerts1[index].Code;
+                int prtAlertSeverityLevel = (int)alerts[index].SeverityLevel;
+                int prtAlertTrainingLevel = (int)alerts[index].TrainingLevel;
+                int prtAlertGroup = (int)alerts[index].Group;
+                int prtAlertGroupIndex = alerts[index].GroupIndex;
+                int prtAlertLocation = alerts[index].Location;
+                int prtAlertCode = (int)alerts[index].Code;
                 alertList.alert[index] = new GartedorAlert(prtAlertSeverityLevel,
                     prtAlertTrainingLevel, prtAlertGroup, prtAlertGroupIndex, prtAlertLocation, prtAlertCode);
             }
