@@ -29,15 +29,13 @@ namespace VELRITIX.Service.GatewayDeviceRegistration.Services
             ScheduleTaskRequest taskRequest = PrepareScheduleDeviceRegistrationRequest(definition, user);
             // Blocking on Result ties up the request thread until the task manager answers; a
             // failed call surfaces as an AggregateException.
-            var result = _taskClient.ScheduleTask(taskRequest).Result;
-            return result;
+            return _taskClient.ScheduleTask(taskRequest).Result;
         }
 
         public int CreateDeviceViewRegisterationTask(GatewayDeviceViewRegistrationRequest definition, string user)
         {
             ScheduleTaskRequest taskRequest = PrepareScheduleDeviceRegistrationRequest(definition, user);
-            var result = _taskClient.ScheduleTask(taskRequest).Result;
-            return result;
+            return _taskClient.ScheduleTask(taskRequest).Result;
         }
 
         /// <summary>

@@ -277,8 +277,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
 
             bool sufficientLevelDecreases;
 
-            Tuple<DateTime, int, int> result = GetLinearReplacementDatePrediction(simulatedLevelChanges, -1, out sufficientLevelDecreases);
-            return result;
+            return GetLinearReplacementDatePrediction(simulatedLevelChanges, -1, out sufficientLevelDecreases);
         }
 
         /// <summary>

@@ -113,9 +113,7 @@ namespace VELRITIX.Service.FirmwareUpgrade.Services
                 throw new EmptyViewException(viewId);
             }
 
-            var result = await UploadFormFilePackage(package, deviceIds.ToList().AsReadOnly());
-
-            return result;
+            return await UploadFormFilePackage(package, deviceIds.ToList().AsReadOnly());
         }
 
         public async Task<PackageValidationResult> UploadPackageForDevices(IFormFile package, IReadOnlyCollection<string> deviceIds)
@@ -126,9 +124,7 @@ namespace VELRITIX.Service.FirmwareUpgrade.Services
                 throw new ArgumentNullException("deviceIds");
             }
 
-            var result = await UploadFormFilePackage(package, deviceIds);
-
-            return result;
+            return await UploadFormFilePackage(package, deviceIds);
         }
 
         public async Task<PackageValidationResult> ValidateSelectedPackage(FirmwarePackageValidationModel selectedPackageValidationModel)

@@ -95,8 +95,7 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
             Certificate signer)
         {
             var caChain = await GetCaChain();
-            var ret = await Enroll(caChain, config, signer);
-            return ret;
+            return await Enroll(caChain, config, signer);
         }
         public async Task<Certificate> Enroll(X509Certificate2Collection caChain,
             CsrConfiguration config,
@@ -164,8 +163,7 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
             client = null!;
             scepEndpoints = null!;
 
-            var ret = await caClient.GetCaCertificatesAsync();
-            return ret;
+            return await caClient.GetCaCertificatesAsync();
         }
 
         /// <summary>
@@ -287,9 +285,7 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
                 Org.BouncyCastle.Asn1.Pkcs.PkcsObjectIdentifiers.Sha256WithRsaEncryption.Id,
                 keyPair.Private);
 
-            var ret =
-                                        generator.Generate(signatureFactory);
-            return ret;
+            return generator.Generate(signatureFactory);
         }
     }
 }
