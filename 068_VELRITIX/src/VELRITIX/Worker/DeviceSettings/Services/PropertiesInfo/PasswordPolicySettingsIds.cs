@@ -24,15 +24,15 @@ namespace VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo
         /// </summary>
         public static readonly HashSet<int> PasswordPolicProperties = new HashSet<int>
         {
-            30100,
-            30101,
-            30102,
-            30103,
-            60371,
-            30104,
-            30105,
-            30106,
-            30107
+            UsePasswordPolicy,
+            MaximumPasswordAge,
+            MinimumPasswordLength,
+            NoMoreTwoIdenticalCharaters,
+            RejectCommonPasswords,
+            AtLeastOneUppercase,
+            AtLeastOneLowercase,
+            AtLeastOneNumber,
+            AtLeastOneSymbol
         };
 
         /// <summary>
