@@ -96,13 +96,13 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             {
                 // The monochrome layout assumes the first entry is an int?[] pair. A bare value
                 // here makes the cast throw InvalidCastException.
-                settings.Black = ((int?[])tonersResult[0])[TonersIndex];
+                settings.Black = ((int?[])tonersResult[BlackToner1])[TonersIndex];
                 settings.BlackFlag = true;
-                settings.MaxCapacityBlack = ((int?[])tonersResult[0])[MaxCapacityTonersIndex];
+                settings.MaxCapacityBlack = ((int?[])tonersResult[BlackToner1])[MaxCapacityTonersIndex];
 
                 if (tonersNameResult != null)
                 {
-                    settings.BlackTonerName = GetTonerName(tonersNameResult, 0);
+                    settings.BlackTonerName = GetTonerName(tonersNameResult, BlackToner1);
                     settings.BlackTonerNameFlag = true;
                 }
 
@@ -110,33 +110,33 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 // then waste. Any other count fills only the first black cartridge.
                 if (tonersResult.Count == 3)
                 {
-                    settings.Black2 = ((int?[]) tonersResult[1])[TonersIndex];
+                    settings.Black2 = ((int?[]) tonersResult[BlackToner2])[TonersIndex];
                     settings.Black2Flag = true;
-                    settings.Waste = ((int?[])tonersResult[2])[TonersIndex];
+                    settings.Waste = ((int?[])tonersResult[Toner1Waste])[TonersIndex];
                     settings.WasteFlag = true;
 
-                    settings.MaxCapacityBlack2 = ((int?[]) tonersResult[1])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityBlack2 = ((int?[]) tonersResult[BlackToner2])[MaxCapacityTonersIndex];
                     // Each name is read only if that position exists, so a shorter name list still
                     // fills the leading names.
                     if (tonersNameResult != null && tonersNameResult.Count > 1)
                     {
-                        settings.Black2TonerName = (string) tonersNameResult[1];
+                        settings.Black2TonerName = (string) tonersNameResult[BlackToner2];
                         settings.Black2TonerNameFlag = true;
 
                         if (tonersNameResult.Count > 2)
                         {
-                            settings.WasteTonerName = (string) tonersNameResult[2];
+                            settings.WasteTonerName = (string) tonersNameResult[Toner1Waste];
                             settings.WasteTonerNameFlag = true;
                         }
                     }
                 }
                 else if (tonersResult.Count == 2)
                 {
-                    settings.Waste = ((int?[]) tonersResult[1])[TonersIndex];
+                    settings.Waste = ((int?[]) tonersResult[BlackToner1Waste])[TonersIndex];
                     settings.WasteFlag = true;
                     if (tonersNameResult != null && tonersNameResult.Count > 1)
                     {
-                        settings.WasteTonerName = (string)tonersNameResult[1];
+                        settings.WasteTonerName = (string)tonersNameResult[BlackToner1Waste];
                         settings.WasteTonerNameFlag = true;
                     }
                 }
@@ -148,69 +148,69 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 // magenta, yellow, black order. A ninth entry is the waste box.
                 if (tonersResult.Count >= 8)
                 {
-                    settings.Cyan = ((int?[]) tonersResult[0])[TonersIndex];
+                    settings.Cyan = ((int?[]) tonersResult[CyanToner])[TonersIndex];
                     settings.CyanFlag = true;
-                    settings.Cyan2 = ((int?[]) tonersResult[1])[TonersIndex];
+                    settings.Cyan2 = ((int?[]) tonersResult[Cyan2Toner])[TonersIndex];
                     settings.Cyan2Flag = true;
-                    settings.Magenta = ((int?[]) tonersResult[2])[TonersIndex];
+                    settings.Magenta = ((int?[]) tonersResult[MagentaToner])[TonersIndex];
                     settings.MagentaFlag = true;
-                    settings.Magenta2 = ((int?[]) tonersResult[3])[TonersIndex];
+                    settings.Magenta2 = ((int?[]) tonersResult[Magenta2Toner])[TonersIndex];
                     settings.Magenta2Flag = true;
-                    settings.Yellow = ((int?[]) tonersResult[4])[TonersIndex];
+                    settings.Yellow = ((int?[]) tonersResult[YellowToner])[TonersIndex];
                     settings.YellowFlag = true;
-                    settings.Yellow2 = ((int?[]) tonersResult[5])[TonersIndex];
+                    settings.Yellow2 = ((int?[]) tonersResult[Yellow2Toner])[TonersIndex];
                     settings.Yellow2Flag = true;
-                    settings.Black = ((int?[]) tonersResult[6])[TonersIndex];
+                    settings.Black = ((int?[]) tonersResult[BlackToner])[TonersIndex];
                     settings.BlackFlag = true;
-                    settings.Black2 = ((int?[]) tonersResult[7])[TonersIndex];
+                    settings.Black2 = ((int?[]) tonersResult[Black2Toner])[TonersIndex];
                     settings.Black2Flag = true;
 
                     if (tonersResult.Count > 8)
                     {
-                        settings.Waste = ((int?[])tonersResult[8])[TonersIndex];
+                        settings.Waste = ((int?[])tonersResult[WasteToner])[TonersIndex];
                         settings.WasteFlag = true;
                     }
 
-                    settings.MaxCapacityCyan = ((int?[]) tonersResult[0])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityCyan2 = ((int?[]) tonersResult[1])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityMagenta = ((int?[]) tonersResult[2])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityMagenta2 = ((int?[]) tonersResult[3])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityYellow = ((int?[]) tonersResult[4])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityYellow2 = ((int?[]) tonersResult[5])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityBlack = ((int?[]) tonersResult[6])[MaxCapacityTonersIndex];
-                    settings.MaxCapacityBlack2 = ((int?[]) tonersResult[7])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityCyan = ((int?[]) tonersResult[CyanToner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityCyan2 = ((int?[]) tonersResult[Cyan2Toner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityMagenta = ((int?[]) tonersResult[MagentaToner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityMagenta2 = ((int?[]) tonersResult[Magenta2Toner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityYellow = ((int?[]) tonersResult[YellowToner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityYellow2 = ((int?[]) tonersResult[Yellow2Toner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityBlack = ((int?[]) tonersResult[BlackToner])[MaxCapacityTonersIndex];
+                    settings.MaxCapacityBlack2 = ((int?[]) tonersResult[Black2Toner])[MaxCapacityTonersIndex];
 
                     // Names are taken only when all eight cartridge names are present. Otherwise
                     // every name stays unset, even if some were reported.
                     if (tonersNameResult != null && tonersNameResult.Count >= 8)
                     {
-                        settings.CyanTonerName = (string)tonersNameResult[0];
+                        settings.CyanTonerName = (string)tonersNameResult[CyanToner];
                         settings.CyanTonerNameFlag = true;
 
-                        settings.Cyan2TonerName = (string)tonersNameResult[1];
+                        settings.Cyan2TonerName = (string)tonersNameResult[Cyan2Toner];
                         settings.Cyan2TonerNameFlag = true;
 
-                        settings.MagentaTonerName = (string)tonersNameResult[2];
+                        settings.MagentaTonerName = (string)tonersNameResult[MagentaToner];
                         settings.MagentaTonerNameFlag = true;
 
-                        settings.Magenta2TonerName = (string)tonersNameResult[3];
+                        settings.Magenta2TonerName = (string)tonersNameResult[Magenta2Toner];
                         settings.Magenta2TonerNameFlag = true;
 
-                        settings.YellowTonerName = (string)tonersNameResult[4];
+                        settings.YellowTonerName = (string)tonersNameResult[YellowToner];
                         settings.YellowTonerNameFlag = true;
 
-                        settings.Yellow2TonerName = (string)tonersNameResult[5];
+                        settings.Yellow2TonerName = (string)tonersNameResult[Yellow2Toner];
                         settings.Yellow2TonerNameFlag = true;
 
-                        settings.BlackTonerName = (string)tonersNameResult[6];
+                        settings.BlackTonerName = (string)tonersNameResult[BlackToner];
                         settings.BlackTonerNameFlag = true;
 
-                        settings.Black2TonerName = (string)tonersNameResult[7];
+                        settings.Black2TonerName = (string)tonersNameResult[Black2Toner];
                         settings.Black2TonerNameFlag = true;
 
                         if (tonersNameResult.Count > 8)
                         {
-                            settings.WasteTonerName = (string)tonersNameResult[8];
+                            settings.WasteTonerName = (string)tonersNameResult[WasteToner];
                             settings.WasteTonerNameFlag = true;
                         }
                     }
@@ -288,19 +288,19 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                         settings.YellowTonerName = (string)tonersNameResult[Toner1Waste];
                         settings.YellowTonerNameFlag = true;
 
-                        settings.BlackTonerName = (string)tonersNameResult[3];
+                        settings.BlackTonerName = (string)tonersNameResult[FourColorBlackToner];
                         settings.BlackTonerNameFlag = true;
 
                         if (tonersNameResult.Count == 5)
                         {
-                            settings.WasteTonerName = (string)tonersNameResult[4];
+                            settings.WasteTonerName = (string)tonersNameResult[FourColorWasteToner];
                             settings.WasteTonerNameFlag = true;
                         }
                         else if (tonersNameResult.Count == 6)
                         {
-                            settings.Black2TonerName = (string)tonersNameResult[4];
+                            settings.Black2TonerName = (string)tonersNameResult[FourColorBlack2Toner];
                             settings.Black2TonerNameFlag = true;
-                            settings.WasteTonerName = (string)tonersNameResult[5];
+                            settings.WasteTonerName = (string)tonersNameResult[FourColorBlack2WasteToner];
                             settings.WasteTonerNameFlag = true;
                         }
                     }
