@@ -49,10 +49,6 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
         private const int Black2Toner = 7;
         private const int WasteToner = 8;
 
-        /// <summary>
-        /// Positions 0 to 2 are also reused to read the first three names in the four-colour
-        /// layout.
-        /// </summary>
         private const int BlackToner1 = 0;
         private const int BlackToner2 = 1;
         private const int Toner1Waste = 2;
@@ -279,13 +275,13 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                     // is the second black and the sixth is the waste box.
                     if (tonersNameResult != null && tonersNameResult.Count >= 4)
                     {
-                        settings.CyanTonerName = (string)tonersNameResult[BlackToner1];
+                        settings.CyanTonerName = (string)tonersNameResult[FourColorCyanToner];
                         settings.CyanTonerNameFlag = true;
 
-                        settings.MagentaTonerName = (string)tonersNameResult[BlackToner2];
+                        settings.MagentaTonerName = (string)tonersNameResult[FourColorMagentaToner];
                         settings.MagentaTonerNameFlag = true;
 
-                        settings.YellowTonerName = (string)tonersNameResult[Toner1Waste];
+                        settings.YellowTonerName = (string)tonersNameResult[FourColorYellowToner];
                         settings.YellowTonerNameFlag = true;
 
                         settings.BlackTonerName = (string)tonersNameResult[FourColorBlackToner];
