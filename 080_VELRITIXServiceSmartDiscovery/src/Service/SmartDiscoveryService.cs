@@ -278,15 +278,15 @@ namespace VELRITIX.Service.SmartDiscovery.Service
             deviceIpInfos = deviceIpInfos.OrderBy(info => info.SortableIp);
             
             
-            var variance = new double[breaksListCount + 1, breaksSize + 1];
-            var arr2 = new double[breaksListCount + 1, breaksSize + 1];
+            var lowerClassLimits = new double[breaksListCount + 1, breaksSize + 1];
+            var varianceCombinations = new double[breaksListCount + 1, breaksSize + 1];
             for (var i = 1; i <= breaksSize; i++)
             {
-                variance[1, i] = 1;
-                arr2[1, i] = 0;
+                lowerClassLimits[1, i] = 1;
+                varianceCombinations[1, i] = 0;
                 for (var j = 2; j <= breaksListCount; j++)
                 {
-                    arr2[j, i] = int.MaxValue;
+                    varianceCombinations[j, i] = int.MaxValue;
                 }
             }
             var sums = 0.0;
@@ -297,30 +297,30 @@ namespace VELRITIX.Service.SmartDiscovery.Service
                 var w = 0.0;
                 for (var j = 1; j <= i; j++)
                 {
-                    var a = i - j + 1;
-                    double val = breaks[a - 1];
+                    var lowerClassLimit = i - j + 1;
+                    double val = breaks[lowerClassLimit - 1];
                     sumY += val * val;
                     sumX += val;
                     w += 1.0;
                     sums = sumY - (sumX * sumX) / w;
-                    var i4 = a - 1;
-                    if (i4 == 0)
+                    var previousClassEnd = lowerClassLimit - 1;
+                    if (previousClassEnd == 0)
                     {
                         continue;
                     }
 
                     for (var l = 2; l <= breaksSize; l++)
                     {
-                        if (!(arr2[i, l] < sums + arr2[i4, l - 1]))
+                        if (!(varianceCombinations[i, l] < sums + varianceCombinations[previousClassEnd, l - 1]))
                         {
-                            variance[i, l] = a;
-                            arr2[i, l] = sums + arr2[i4, l - 1];
+                            lowerClassLimits[i, l] = lowerClassLimit;
+                            varianceCombinations[i, l] = sums + varianceCombinations[previousClassEnd, l - 1];
                         }
                     }
                 }
 
-                variance[i, 1] = 1;
-                arr2[i, 1] = sums;
+                lowerClassLimits[i, 1] = 1;
+                varianceCombinations[i, 1] = sums;
             }
             //add last ip to the cluster
             clusters[breaksSize-1] = deviceIpInfos.Where(e => e.SortableIp == breaks[breaksListCount - 1])
@@ -328,12 +328,12 @@ namespace VELRITIX.Service.SmartDiscovery.Service
             var k = breaksListCount;
             for (var l = breaksSize; l >= 2; l--)
             {
-                var id = (int) variance[k, l] - 2;
+                var id = (int) lowerClassLimits[k, l] - 2;
                 // Add value to the middle of the cluster
                 clusters[l-2] = deviceIpInfos.Where(e => e.SortableIp == breaks[id])
                     .FirstOrDefault();
                 // Shift to the ip before that is after the last added ip
-                k = (int) variance[k, l] - 1;
+                k = (int) lowerClassLimits[k, l] - 1;
             }
             
             return clusters;
@@ -355,18 +355,18 @@ namespace VELRITIX.Service.SmartDiscovery.Service
             
         
             // Fisher-jenks natural breaks construction, computes variance/mean
-            var variance = new double[breaksSet + 1, breaksSize + 1];
-            var arr2 = new double[breaksSet + 1, breaksSize + 1];
+            var lowerClassLimits = new double[breaksSet + 1, breaksSize + 1];
+            var varianceCombinations = new double[breaksSet + 1, breaksSize + 1];
 
             for (var i = 1; i <= breaksSize; i++)
             {
-                variance[1, i] = 1;
-                arr2[1, i] = 0;
+                lowerClassLimits[1, i] = 1;
+                varianceCombinations[1, i] = 0;
                 for (var j = 2; j <= breaksSet; j++)
                 {
                     // double.MaxValue marks a cell as not yet reached, so the first candidate sum
                     // always replaces it.
-                    arr2[j, i] = double.MaxValue;
+                    varianceCombinations[j, i] = double.MaxValue;
                 }
             }
 
@@ -378,16 +378,16 @@ namespace VELRITIX.Service.SmartDiscovery.Service
                 var w = 0.0;
                 for (var j = 1; j <= i; j++)
                 {
-                    var a = i - j + 1;
-                    double val = breaks[a - 1];
+                    var lowerClassLimit = i - j + 1;
+                    double val = breaks[lowerClassLimit - 1];
                     sumY += val * val;
                     sumX += val;
                     w += 1.0;
-                    // Sum of squared deviations of the values from position a up to i, built
-                    // incrementally as a walks backwards.
+                    // Sum of squared deviations of the values from position lowerClassLimit up to i, built
+                    // incrementally as lowerClassLimit walks backwards.
                     sums = sumY - sumX * sumX / w;
-                    var i4 = a - 1;
-                    if (i4 == 0)
+                    var previousClassEnd = lowerClassLimit - 1;
+                    if (previousClassEnd == 0)
                     {
                         continue;
                     }
@@ -395,15 +395,15 @@ namespace VELRITIX.Service.SmartDiscovery.Service
                     for (var l = 2; l <= breaksSize; l++)
                     {
                         // Keeps the lowest total variance seen for l classes ending at i, and
-                        // records a as the start of the last class.
-                        if (!(arr2[i, l] >= sums + arr2[i4, l - 1])) continue;
-                        variance[i, l] = a;
-                        arr2[i, l] = sums + arr2[i4, l - 1];
+                        // records lowerClassLimit as the start of the last class.
+                        if (!(varianceCombinations[i, l] >= sums + varianceCombinations[previousClassEnd, l - 1])) continue;
+                        lowerClassLimits[i, l] = lowerClassLimit;
+                        varianceCombinations[i, l] = sums + varianceCombinations[previousClassEnd, l - 1];
                     }
                 }
 
-                variance[i, 1] = 1;
-                arr2[i, 1] = sums;
+                lowerClassLimits[i, 1] = 1;
+                varianceCombinations[i, 1] = sums;
             }
 
             var k = breaksSet;
@@ -415,9 +415,9 @@ namespace VELRITIX.Service.SmartDiscovery.Service
             {
                 // Walks the recorded class starts back from the end. A start index below zero is
                 // clamped to the first element.
-                var id = (int) variance[k, l] - 2;
+                var id = (int) lowerClassLimits[k, l] - 2;
                 breaksList[l - 2] = id < 0 ? 0 : id;
-                k = (int) variance[k, l] - 1;
+                k = (int) lowerClassLimits[k, l] - 1;
             }
 
             var res = new List<DeviceIpInfo>();
