@@ -258,16 +258,16 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             // These reads use GetStringProperty, not the Try form, so they produce no Specified
             // flag of their own. Empty or null results are handled by the IsNullOrEmpty checks
             // below.
-            string sv1 = controller.GetStringProperty(hashResult, 5339);
-            string sv2 = controller.GetStringProperty(hashResult, 5340);
-            string sv3 = controller.GetStringProperty(hashResult, 5341);
-            string sv4 = controller.GetStringProperty(hashResult, 5342);
-            string sv5 = controller.GetStringProperty(hashResult, 5343);
-            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(sv1) ? "" : sv1 + ";";
-            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(sv2) ? "" : sv2 + ";";
-            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(sv3) ? "" : sv3 + ";";
-            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(sv4) ? "" : sv4 + ";";
-            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(sv5) ? "" : sv5 + ";";
+            string languagePack1 = controller.GetStringProperty(hashResult, 5339);
+            string languagePack2 = controller.GetStringProperty(hashResult, 5340);
+            string languagePack3 = controller.GetStringProperty(hashResult, 5341);
+            string languagePack4 = controller.GetStringProperty(hashResult, 5342);
+            string languagePack5 = controller.GetStringProperty(hashResult, 5343);
+            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(languagePack1) ? "" : languagePack1 + ";";
+            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(languagePack2) ? "" : languagePack2 + ";";
+            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(languagePack3) ? "" : languagePack3 + ";";
+            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(languagePack4) ? "" : languagePack4 + ";";
+            firmware.OptionalLanguagesFirmware += string.IsNullOrEmpty(languagePack5) ? "" : languagePack5 + ";";
 
             if (firmware.OptionalLanguagesFirmware.Length != 0)
             {

@@ -118,11 +118,11 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                         units.Add(platenDevice);
                     }
 
-                    var fb = controller.GetStringProperty(hashResult, (int) DeviceProperty.DEVICE_PROPERTY_DENESR_DEVICE);
-                    if (fb != null && !string.IsNullOrEmpty(fb) && fb.ToLower().Equals("yes"))
+                    var finisherBridge = controller.GetStringProperty(hashResult, (int) DeviceProperty.DEVICE_PROPERTY_DENESR_DEVICE);
+                    if (finisherBridge != null && !string.IsNullOrEmpty(finisherBridge) && finisherBridge.ToLower().Equals("yes"))
                     {
-                        var fbd = new DeviceOptionUnit() { Name = "Finisher Bridge", Category = string.Empty };
-                        units.Add(fbd);
+                        var finisherBridgeDevice = new DeviceOptionUnit() { Name = "Finisher Bridge", Category = string.Empty };
+                        units.Add(finisherBridgeDevice);
                     }
                 }
             }
@@ -178,8 +178,8 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                     }
                     else if (wifiUnit != null)
                     {
-                        var o = wifiUnit.getValue().Equals("rw") ? "IB-37" : "IB-38";
-                        DeviceOptionUnit wirelessDeviceOptionUnit = new DeviceOptionUnit { Name = o, Category = string.Empty };
+                        var wirelessUnitName = wifiUnit.getValue().Equals("rw") ? "IB-37" : "IB-38";
+                        DeviceOptionUnit wirelessDeviceOptionUnit = new DeviceOptionUnit { Name = wirelessUnitName, Category = string.Empty };
                         units.Add(wirelessDeviceOptionUnit);
                     }
                 }
@@ -483,13 +483,13 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 // Except compares by name against every unit added so far, including input units,
                 // and also drops repeated names within SubUnits. The Select sets Type on the
                 // SubUnits objects themselves.
-                var ul = SubUnits.Except(units, new OptionUnitNameComparer()).Select(d =>
+                var outputSubUnits = SubUnits.Except(units, new OptionUnitNameComparer()).Select(d =>
                 {
                     d.Type = OptionUnitType.OutputSubunit;
                     return d;
                 }).ToList();
 
-                units.AddRange(ul);
+                units.AddRange(outputSubUnits);
             }
         }
 

@@ -771,11 +771,11 @@ public class CountersExtractor<T> : GeneralCountersExtractor<T> where T : Device
             {
                 // Indexes the results list by the position found in the names list. This relies on
                 // both lists coming from the device in the same order.
-                var obj = results[i];
-                if (obj == null)
+                var count = results[i];
+                if (count == null)
                     break;
 
-                value = Convert.ToInt32(obj);
+                value = Convert.ToInt32(count);
                 // A negative count is reported as null, so callers cannot tell it apart from a
                 // missing paper size.
                 if (value < 0)
