@@ -91,17 +91,17 @@ namespace VELRITIX.Service.DeviceSettings.Services
         }
         private static string GetKey(DeviceSettingsUISection section)
         {
-            var strval = section.ToString();
+            var key = section.ToString();
             // Only sections named with one of these three prefixes are mapped to a wizard label
             // key, with the first segment dropped; e.g. NETWORK_PROXY becomes
             // LBL_WIZARD_DEV-SETTINGS-STEP_SECTION_PROXY. Any other section name is returned
             // unchanged as its own key.
-            if (strval.StartsWith("DEFAULT_") || strval.StartsWith("SYSTEM_") || strval.StartsWith("NETWORK_"))
+            if (key.StartsWith("DEFAULT_") || key.StartsWith("SYSTEM_") || key.StartsWith("NETWORK_"))
             {
-                var us = strval.IndexOf("_");
-                strval = $"LBL_WIZARD_DEV-SETTINGS-STEP_SECTION_{strval.Remove(0, us + 1)}";
+                var underscoreIndex = key.IndexOf("_");
+                key = $"LBL_WIZARD_DEV-SETTINGS-STEP_SECTION_{key.Remove(0, underscoreIndex + 1)}";
             }
-            return strval;
+            return key;
         }
 
         private static void AddPropertyAndValue(
@@ -114,23 +114,23 @@ namespace VELRITIX.Service.DeviceSettings.Services
         {
             // Only values of localizable properties are translated through an OPT_ key; others are
             // shown as stored.
-            var val = localizablePropertiesIds.Contains(propertyId) ? localize(GetValueKey(value)) : value;
-            var propk = propertyNamePrefix + localize(GetKey(propertyId));
+            var displayValue = localizablePropertiesIds.Contains(propertyId) ? localize(GetValueKey(value)) : value;
+            var propertyLabel = propertyNamePrefix + localize(GetKey(propertyId));
             // Lookup is by Id only, so a repeated property, including the same column in several
             // grid rows, keeps the first row's prefixed label and gets later values appended as ",
             // value".
             var itemExist = section.Find(o => o.Id == propertyId);
             if (itemExist != null)
             {
-                itemExist.Value += ", " + val;
+                itemExist.Value += ", " + displayValue;
             }
             else
             {
                 section.Add(new DeviceSettingsLocalizedPropertyValue
                 {
                     Id = propertyId,
-                    Key = propk,
-                    Value = val
+                    Key = propertyLabel,
+                    Value = displayValue
                 });
             }
         }

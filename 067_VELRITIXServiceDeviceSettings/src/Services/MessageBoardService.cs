@@ -180,7 +180,7 @@ namespace VELRITIX.Service.DeviceSettings.Services
         private HashSet<MessageBoardModifiedItem> ConvertMessageBoardItemsIntoModifiedItems(
         IEnumerable<MessageBoardItem> items)
         {
-            var hs = new HashSet<MessageBoardModifiedItem>();
+            var modifiedItems = new HashSet<MessageBoardModifiedItem>();
             foreach (var item in items)
             {
                 var mbItem = new MessageBoardModifiedItem
@@ -195,10 +195,10 @@ namespace VELRITIX.Service.DeviceSettings.Services
                     Title = item.Title
                 };
 
-                hs.Add(mbItem);
+                modifiedItems.Add(mbItem);
             }
 
-            return hs;
+            return modifiedItems;
         }
     }
 }
