@@ -223,48 +223,48 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
                 {
                     // TimeSpan.Days truncates, so a gap of 29 days and 23 hours counts as 29.
                     daysBetweenReplacements.Add((output.TonerReplacementHistory[i].MetricsAtReplacement.Timestamp - output.TonerReplacementHistory[i - 1].MetricsAtReplacement.Timestamp).Days);
-                    var c1 = output.TonerReplacementHistory[i - 1].MetricsAtReplacement.DeviceCounter;
-                    var c2 = output.TonerReplacementHistory[i].MetricsAtReplacement.DeviceCounter;
+                    var previousCounter = output.TonerReplacementHistory[i - 1].MetricsAtReplacement.DeviceCounter;
+                    var currentCounter = output.TonerReplacementHistory[i].MetricsAtReplacement.DeviceCounter;
                     // A page gap is recorded only when both replacements have a counter, so its
                     // count can be lower than the day-gap count.
-                    if (c1 != null && c2 != null)
+                    if (previousCounter != null && currentCounter != null)
                     {
                         // The subtraction is done in double, so a counter that went down (for
                         // example after a reset) gives a negative value instead of wrapping.
-                        pagesBetweenReplacements.Add((double)c2.Value - c1.Value);
+                        pagesBetweenReplacements.Add((double)currentCounter.Value - previousCounter.Value);
                     }
                 }
                 levelBeforeReplacements.Add(output.TonerReplacementHistory[i].MetricsBeforeReplacement.TonerLevel);
             }
-            var stats1 = StatsHelper.GetStatistics(daysBetweenReplacements);
+            var daysStats = StatsHelper.GetStatistics(daysBetweenReplacements);
             output.StatsOfDaysBetweenReplacements = new Statistics()
             {
                 Count = daysBetweenReplacements.Count,
-                Minimum = stats1.Item1,
-                Maximum = stats1.Item2,
-                Mean = stats1.Item3,
-                SD = stats1.Item4,
-                Median = stats1.Item5
+                Minimum = daysStats.Item1,
+                Maximum = daysStats.Item2,
+                Mean = daysStats.Item3,
+                SD = daysStats.Item4,
+                Median = daysStats.Item5
             };
-            var stats2 = StatsHelper.GetStatistics(pagesBetweenReplacements);
+            var pagesStats = StatsHelper.GetStatistics(pagesBetweenReplacements);
             output.StatsOfPagesBetweenReplacements = new Statistics()
             {
                 Count = pagesBetweenReplacements.Count,
-                Minimum = stats2.Item1,
-                Maximum = stats2.Item2,
-                Mean = stats2.Item3,
-                SD = stats2.Item4,
-                Median = stats2.Item5
+                Minimum = pagesStats.Item1,
+                Maximum = pagesStats.Item2,
+                Mean = pagesStats.Item3,
+                SD = pagesStats.Item4,
+                Median = pagesStats.Item5
             };
-            var stats3 = StatsHelper.GetStatistics(levelBeforeReplacements);
+            var levelStats = StatsHelper.GetStatistics(levelBeforeReplacements);
             output.StatsOfLevelBeforeReplacements = new Statistics()
             {
                 Count = levelBeforeReplacements.Count,
-                Minimum = stats3.Item1,
-                Maximum = stats3.Item2,
-                Mean = stats3.Item3,
-                SD = stats3.Item4,
-                Median = stats3.Item5
+                Minimum = levelStats.Item1,
+                Maximum = levelStats.Item2,
+                Mean = levelStats.Item3,
+                SD = levelStats.Item4,
+                Median = levelStats.Item5
             };
         }
 

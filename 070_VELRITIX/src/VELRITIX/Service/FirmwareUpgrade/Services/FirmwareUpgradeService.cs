@@ -398,14 +398,14 @@ namespace VELRITIX.Service.FirmwareUpgrade.Services
                 // The buffer is rewound because CopyTo left its position at the end. Storing from
                 // there would write an empty file.
                 file.Seek(0, SeekOrigin.Begin);
-                var res = await _fileStorage.StoreFile(new FileDescriptor
+                var storedPackage = await _fileStorage.StoreFile(new FileDescriptor
                 {
                     FileStream = file,
                     FileType = FileType.FirmwarePackage,
                     FriendlyFileName = fileName
                 });
 
-                packageId = res.UniqueFileIdentifier;
+                packageId = storedPackage.UniqueFileIdentifier;
             }
 
             return new PackageValidationResult()

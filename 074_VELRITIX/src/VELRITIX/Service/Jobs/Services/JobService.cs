@@ -132,13 +132,13 @@ namespace VELRITIX.Service.Jobs.Services
 			{
 				// The result of the export task is a file storage id; a blank id means no file was
 				// stored and null is returned.
-				var bID = taskManager.GetResultFromJsonResult(result.jsonResult, SubOperationType.ExportJob);
-				if(string.IsNullOrWhiteSpace(bID)) { 
+				var fileId = taskManager.GetResultFromJsonResult(result.jsonResult, SubOperationType.ExportJob);
+				if(string.IsNullOrWhiteSpace(fileId)) { 
 					retVal = null;
 				}
 				else
 				{
-					retVal = await _fileStorage.RetrieveFile(bID);
+					retVal = await _fileStorage.RetrieveFile(fileId);
 				}
 			}
 
@@ -247,7 +247,7 @@ namespace VELRITIX.Service.Jobs.Services
             // One target per device id; every operation below carries the same parameter string.
             var targets = DeviceIds
                 .Select(x => new OperationTarget { Target = x, TargetType = TargetType.Device });
-            var ops = operationTypes
+            var operations = operationTypes
                 .Select(d => new Operation
                 {
                     Type = d,
@@ -260,7 +260,7 @@ namespace VELRITIX.Service.Jobs.Services
                 Persistent = persistent,
                 TaskType = TaskType.Device,
                 Schedule = TaskTrigger.Now,
-                Operations = ops,
+                Operations = operations,
                 Targets = targets.ToList()
             };
             var taskManagerClient = IoC.Instance().Get<ITaskManagerClient>();
