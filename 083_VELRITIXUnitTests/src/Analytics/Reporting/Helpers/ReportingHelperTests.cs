@@ -99,7 +99,7 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
                 DeviceStatusWhenResolved = DeviceStatus.Fatal,
                 PollingEntriesCount = 300
             };
-            bool local = true;
+            bool nonNegativeUtcOffset = true;
             // Of the alert's days (Wed 10 to Sat 13), only Wednesday and Saturday are in this set.
             SelectedDayOfWeek selectedDays = SelectedDayOfWeek.Monday | SelectedDayOfWeek.Wednesday | SelectedDayOfWeek.Saturday
                                              | SelectedDayOfWeek.Sunday;
@@ -108,7 +108,7 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             TimeSpan utcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             if (utcOffset.Hours < 0)
             {
-                local = false;
+                nonNegativeUtcOffset = false;
                 selectedDays = SelectedDayOfWeek.Monday | SelectedDayOfWeek.Wednesday | SelectedDayOfWeek.Friday | SelectedDayOfWeek.Saturday
                                | SelectedDayOfWeek.Sunday;
             }
@@ -129,7 +129,7 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
 
             // With a non-negative offset, only the Wednesday and Saturday pieces remain, each
             // clamped to 08:00–18:00.
-            if (local)
+            if (nonNegativeUtcOffset)
             {
                 ClassicAssert.AreEqual(2, result.Count);
                 ClassicAssert.AreEqual(new DateTime(2017, 5, 10, 10, 0, 30, DateTimeKind.Local).ToUniversalTime(), singleDay1.Detected);
