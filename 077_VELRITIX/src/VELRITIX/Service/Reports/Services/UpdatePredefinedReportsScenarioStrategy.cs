@@ -42,7 +42,7 @@ namespace VELRITIX.Service.Reports.Services
                 return needsUpdate;
             }
             // A null localizer here gets the text in the current language, not English.
-            var localizedText = base.GetLocalizedString(oldModelFromDb.Key, (ILanguageLocalizer)null);
+            var localizedText = base.GetLocalizedString(oldModelFromDb.Key, null);
 
             newModel = new TemplateNames
             {
