@@ -133,7 +133,7 @@ public sealed class OptionalFunctionsController : OptionalFunctionsWorkerControl
 
             var optionalFunctionEntities = this.optionalFunctionsService.GetOptionalFunctions(deviceIds: new[] { deviceId });
 
-            result = (ObjectResult)this.Ok(optionalFunctionEntities);
+            result = this.Ok(optionalFunctionEntities);
 
             return result;
         }
