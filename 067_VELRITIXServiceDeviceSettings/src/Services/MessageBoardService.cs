@@ -28,7 +28,7 @@ namespace VELRITIX.Service.DeviceSettings.Services
 
         private ITaskManagerClient _TaskManagerClient => _taskManagerClient.Value;
 
-        private IMessageBoardDataAccess _messageBoardDataAccess1 => _messageBoardDataAccess.Value;
+        private IMessageBoardDataAccess _MessageBoardDataAccess => _messageBoardDataAccess.Value;
         #endregion
 
         public async Task<int> CreateRefreshMessageBoardTask(string deviceId, string createdByUserLogin)
@@ -68,7 +68,7 @@ namespace VELRITIX.Service.DeviceSettings.Services
 
         public MessageBoardSettings GetMessageBoardSettings(string deviceId)
         {
-            return _messageBoardDataAccess1.SelectMessageBoardSettings(deviceId);
+            return _MessageBoardDataAccess.SelectMessageBoardSettings(deviceId);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace VELRITIX.Service.DeviceSettings.Services
             if (itemsToSave.Count() < _count)
             {
                 finalItems = new List<MessageBoardHistoryItem>();
-                var history = _messageBoardDataAccess1.GetMessageHistory().ToList();
+                var history = _MessageBoardDataAccess.GetMessageHistory().ToList();
                 foreach (var item in itemsToSave)
                 {
                     // An Id of zero or below cannot match a stored entry, so the item is always
@@ -137,12 +137,12 @@ namespace VELRITIX.Service.DeviceSettings.Services
                 finalItems = itemsToSave;
             }
 
-            _messageBoardDataAccess1.UpdateMessageHistory(finalItems);
+            _MessageBoardDataAccess.UpdateMessageHistory(finalItems);
         }
 
         public IEnumerable<MessageBoardHistoryItem> GetHistoryMessages()
         {
-            var items = _messageBoardDataAccess1.GetMessageHistory();
+            var items = _MessageBoardDataAccess.GetMessageHistory();
             foreach (var item in items)
             {
                 // Send times are stored as UTC; the kind is set explicitly before the local-time
@@ -165,7 +165,7 @@ namespace VELRITIX.Service.DeviceSettings.Services
             // DeletedMessages stays unset.
             if (modifyParams.DeletedMessageBoardIds != null && modifyParams.DeletedMessageBoardIds.Any())
             {
-                var items = _messageBoardDataAccess1.GetItems(modifyParams.DeletedMessageBoardIds);
+                var items = _MessageBoardDataAccess.GetItems(modifyParams.DeletedMessageBoardIds);
 
                 boardParams.DeletedMessages = ConvertMessageBoardItemsIntoModifiedItems(items);
             }

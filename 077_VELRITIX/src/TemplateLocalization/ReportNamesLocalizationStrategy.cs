@@ -17,7 +17,7 @@ internal class ReportNamesLocalizationStrategy : UpdateLocalizationScenarioStrat
     /// Resolved lazily so constructing the strategy does not require the data access service to be
     /// registered yet.
     /// </summary>
-    private readonly Lazy<IReportsDataAccess> _dm = IoC.Instance().GetLazy<IReportsDataAccess>();
+    private readonly Lazy<IReportsDataAccess> _reportsDataAccess = IoC.Instance().GetLazy<IReportsDataAccess>();
 
     /// <summary>
     /// Initialize a new instance of the <see cref="ReportNamesLocalizationStrategy"/> with the specified parameters.

@@ -40,7 +40,7 @@ namespace VELRITIX.Service.View.Controllers
         /// it.
         /// </summary>
         private static readonly FeatureSet FeatureSet = IoC.Instance().Get<IFeatureStateProvider>().GetFeatureState().FeatureSet;
-        private readonly IViewService bf;
+        private readonly IViewService viewService;
 
         /// <summary>
         /// ctor
@@ -56,7 +56,7 @@ namespace VELRITIX.Service.View.Controllers
             ILogger<ViewsController> _logger
         ) : base(requestContainer, workerService, _logger)
         {
-            this.bf = viewService;
+            this.viewService = viewService;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace VELRITIX.Service.View.Controllers
 
             try
             {
-                newId = this.bf.AddFolder(name, parentFolder);
+                newId = this.viewService.AddFolder(name, parentFolder);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -168,7 +168,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.RenameFolder(folderId, name);
+                result = this.viewService.RenameFolder(folderId, name);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -213,7 +213,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // Database exceptions are not caught here and go to the UnhandledExceptionFilter on
             // the class.
-            var result = this.bf.DeleteFolder(folderId);
+            var result = this.viewService.DeleteFolder(folderId);
             if (!result)
             {
                 return new NotFoundObjectResult("A folder was not deleted");
@@ -240,7 +240,7 @@ namespace VELRITIX.Service.View.Controllers
 
             this.logger.LogDebug("Getting folder by id (folder id - {0})", folderId);
 
-            var result = this.bf.GetFolder(folderId);
+            var result = this.viewService.GetFolder(folderId);
             if (result == null)
             {
                 return new NotFoundObjectResult("Folder was not found");
@@ -261,7 +261,7 @@ namespace VELRITIX.Service.View.Controllers
         {
             // A null list from the service is returned as an empty JSON array so clients never get
             // null.
-            return new JsonResult(this.bf.GetFolders() ?? new List<VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node.Node>());
+            return new JsonResult(this.viewService.GetFolders() ?? new List<VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node.Node>());
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace VELRITIX.Service.View.Controllers
         public IActionResult GetFoldersForDashboard()
         {
             // A null result is replaced by an empty list, the same as in GetFolders.
-            return new JsonResult(this.bf.GetFoldersForDashboard() ?? new List<VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node.Node>());
+            return new JsonResult(this.viewService.GetFoldersForDashboard() ?? new List<VELRITIX.Utility.DomainModel.DeviceList.ViewModels.Node.Node>());
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace VELRITIX.Service.View.Controllers
             this.logger.LogDebug("Getting views in the folder by folder id (folder id - {0})", folderId);
 
             // A missing folder and an empty folder both give an empty array, not 404.
-            return new JsonResult(this.bf.GetViews(folderId) ?? new List<ViewModel>());
+            return new JsonResult(this.viewService.GetViews(folderId) ?? new List<ViewModel>());
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // Any exception from the import is not caught here and goes to the class-level
             // UnhandledExceptionFilter.
-            this.bf.ImportGroups(model);
+            this.viewService.ImportGroups(model);
 
             return new OkResult();
         }
@@ -394,7 +394,7 @@ namespace VELRITIX.Service.View.Controllers
             newId = null;
             try
             {
-                newId = this.bf.AddView(model, folderId);
+                newId = this.viewService.AddView(model, folderId);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -458,7 +458,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.EditDynamicView(model, folderId);
+                result = this.viewService.EditDynamicView(model, folderId);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -521,7 +521,7 @@ namespace VELRITIX.Service.View.Controllers
             {
                 // Fixed views call EditView, while dynamic views call EditDynamicView. Per the
                 // summaries, only the name of a fixed view is edited here.
-                result = this.bf.EditView(model, folderId);
+                result = this.viewService.EditView(model, folderId);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -569,7 +569,7 @@ namespace VELRITIX.Service.View.Controllers
             // the header is missing, ToString gives an empty string and the locale is empty, not
             // null. Example: "de-DE,en;q=0.8" gives "de-DE".
             var locale = Request.Headers["Accept-Language"].ToString().Split(',').FirstOrDefault();
-            var newId = this.bf.CloneView(viewId, locale);
+            var newId = this.viewService.CloneView(viewId, locale);
             // null means the source view was not found or could not be cloned. Both cases give
             // 404.
             if (newId == null)
@@ -603,7 +603,7 @@ namespace VELRITIX.Service.View.Controllers
 
             this.logger.LogDebug("Deleting view (view id - {0})", viewId);
 
-            var result = this.bf.DeleteView(viewId);
+            var result = this.viewService.DeleteView(viewId);
             if (!result)
             {
                 return new NotFoundObjectResult("View was not deleted");
@@ -636,7 +636,7 @@ namespace VELRITIX.Service.View.Controllers
                 var locale = Request.Headers["Accept-Language"].ToString().Split(',').FirstOrDefault();
                 // This only queues the export and returns a task id. The file is fetched later
                 // through the tasks/{taskId} routes.
-                var taskId = await this.bf.CreateExportTaskAsync(viewId, exportFormat, columns, locale);
+                var taskId = await this.viewService.CreateExportTaskAsync(viewId, exportFormat, columns, locale);
 
                 taskIdInternal = taskId;
                 this.logger.LogDebug($"Exporting view. taskId - {taskIdInternal}");
@@ -688,7 +688,7 @@ namespace VELRITIX.Service.View.Controllers
                 var locale = Request.Headers["Accept-Language"].ToString().Split(',').FirstOrDefault();
                 // Exports deleted devices. No view or column list is used, so this overload has no
                 // 404 path.
-                var taskId = await this.bf.CreateExportTaskAsync(exportFormat, locale);
+                var taskId = await this.viewService.CreateExportTaskAsync(exportFormat, locale);
 
                 taskIdInternal = taskId;
                 this.logger.LogDebug($"Exporting deleted devices. taskId - {taskIdInternal}");
@@ -739,7 +739,7 @@ namespace VELRITIX.Service.View.Controllers
                 this.logger.LogDebug($@"Exporting devices: {string.Join(',', devices)}");
                 var locale = Request.Headers["Accept-Language"].ToString().Split(',').FirstOrDefault();
                 // There is no view here. The export covers exactly the listed device ids.
-                var taskId = await this.bf.CreateExportDevicesTaskAsync(devices, exportFormat, columns, locale);
+                var taskId = await this.viewService.CreateExportDevicesTaskAsync(devices, exportFormat, columns, locale);
 
                 taskIdInternal = taskId;
                 this.logger.LogDebug($@"Exporting devices. taskId - {taskIdInternal}");
@@ -789,7 +789,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // null means the task has no result for this view yet, or the task is not known. Both
             // give 404.
-            var result = await this.bf.GetExportResultAsync(taskId, viewId);
+            var result = await this.viewService.GetExportResultAsync(taskId, viewId);
             if (result == null)
             {
                 return new NotFoundObjectResult("A view cannot be exported");
@@ -818,7 +818,7 @@ namespace VELRITIX.Service.View.Controllers
 
             this.logger.LogDebug("Getting view by id (view id - {0})", viewId);
 
-            var view = this.bf.GetView(viewId);
+            var view = this.viewService.GetView(viewId);
             if (view == null)
             {
                 return new NotFoundObjectResult("View was not found");
@@ -834,7 +834,7 @@ namespace VELRITIX.Service.View.Controllers
         public IActionResult GetViewList([FromQuery]bool isDefaultViewNeeded = false)
         {
             // This does not check for null. Whatever the service returns is serialised as is.
-            return new JsonResult(this.bf.GetViewList(isDefaultViewNeeded));
+            return new JsonResult(this.viewService.GetViewList(isDefaultViewNeeded));
         }
 
         /// <summary>
@@ -856,7 +856,7 @@ namespace VELRITIX.Service.View.Controllers
             this.logger.LogDebug("Getting view columns by view id (view id - {0})", viewId);
 
             // An unknown view and a view with no columns both give an empty array.
-            return new JsonResult(this.bf.GetColumns(viewId) ?? new List<ColumnsTypes>());
+            return new JsonResult(this.viewService.GetColumns(viewId) ?? new List<ColumnsTypes>());
         }
 
         /// <summary>
@@ -895,7 +895,7 @@ namespace VELRITIX.Service.View.Controllers
 
             this.logger.LogDebug("Getting base view info by view id (view id - {0})", viewId);
 
-            var result = this.bf.GetViewBaseInfo(viewId);
+            var result = this.viewService.GetViewBaseInfo(viewId);
             if (result == null)
             {
                 return new NotFoundObjectResult("View was not found");
@@ -921,7 +921,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // null means the view was not found. An empty sequence means the view exists but has
             // no devices.
-            var result = this.bf.GetViewDeviceIds(viewId);
+            var result = this.viewService.GetViewDeviceIds(viewId);
             if (result == null)
             {
                 return new NotFoundObjectResult("View was not found");
@@ -970,7 +970,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.UpdateParentFolderForView(viewId, parentFolderId, position);
+                result = this.viewService.UpdateParentFolderForView(viewId, parentFolderId, position);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -1025,7 +1025,7 @@ namespace VELRITIX.Service.View.Controllers
             {
                 // parentFolderId is not range-checked in this overload, so a zero or negative
                 // value reaches the service.
-                result = this.bf.UpdateParentFolder(folderId, parentFolderId, position);
+                result = this.viewService.UpdateParentFolder(folderId, parentFolderId, position);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -1074,7 +1074,7 @@ namespace VELRITIX.Service.View.Controllers
             {
                 // This overload takes no position, so the service decides where the folder goes
                 // under its new parent.
-                result = this.bf.UpdateParentFolder(folderId, parentFolderId);
+                result = this.viewService.UpdateParentFolder(folderId, parentFolderId);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException e)
             {
@@ -1115,7 +1115,7 @@ namespace VELRITIX.Service.View.Controllers
             }
 
             // The service result goes back as 200 whether or not the task exists.
-            var result = await this.bf.GetTempOperationDetails(taskId);
+            var result = await this.viewService.GetTempOperationDetails(taskId);
 
             return this.Ok(result);
         }
@@ -1140,7 +1140,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // GenerateResult returns null when the task is unknown or has no result, and that
             // gives 404.
-            var result = await this.bf.GenerateResult(taskId, SubOperationType.DownloadGroup);
+            var result = await this.viewService.GenerateResult(taskId, SubOperationType.DownloadGroup);
 
             if (result == null)
             {
@@ -1152,7 +1152,7 @@ namespace VELRITIX.Service.View.Controllers
             // the date.
             var downloadTitle = viewId <= 0
             ? $@"DownloadGroup-{taskId}.zip"
-            : this.bf.GenerateExportFileName(SubOperationType.DownloadGroup, viewId, taskId, date);
+            : this.viewService.GenerateExportFileName(SubOperationType.DownloadGroup, viewId, taskId, date);
 
             return new FileStreamResult(result, "application/zip") { FileDownloadName = downloadTitle };
         }
@@ -1178,14 +1178,14 @@ namespace VELRITIX.Service.View.Controllers
                 return new BadRequestObjectResult("Invalid date");
             }
 
-            var result = await this.bf.GenerateResult(taskId, SubOperationType.DownloadGroup);
+            var result = await this.viewService.GenerateResult(taskId, SubOperationType.DownloadGroup);
 
             if (result == null)
             {
                 return new NotFoundObjectResult("Task was not found");
             }
             // The date passes through Sanitize before it goes into the download name.
-            var downloadTitle = $@"DeletedDevices_{this.bf.Sanitize(date, string.Empty)}.zip";
+            var downloadTitle = $@"DeletedDevices_{this.viewService.Sanitize(date, string.Empty)}.zip";
 
             return new FileStreamResult(result, "application/zip") { FileDownloadName = downloadTitle };
         }
@@ -1210,7 +1210,7 @@ namespace VELRITIX.Service.View.Controllers
 
             // This uses the DeviceWithColumnSeparete sub-operation, which is the result of
             // ExportDevices, not of a group export.
-            var result = await this.bf.GenerateResult(taskId, SubOperationType.DeviceWithColumnSeparete);
+            var result = await this.viewService.GenerateResult(taskId, SubOperationType.DeviceWithColumnSeparete);
 
             if (result == null)
             {
@@ -1220,7 +1220,7 @@ namespace VELRITIX.Service.View.Controllers
             // Example: task 42 with no viewId gives "ExportDeviceWithColumns-42.zip".
             var downloadTitle = viewId <= 0
             ? $@"ExportDeviceWithColumns-{taskId}.zip"
-            : this.bf.GenerateExportFileName(SubOperationType.DeviceWithColumnSeparete, viewId, taskId, date);
+            : this.viewService.GenerateExportFileName(SubOperationType.DeviceWithColumnSeparete, viewId, taskId, date);
 
             return new FileStreamResult(result, "application/zip") { FileDownloadName = downloadTitle };
         }
@@ -1263,7 +1263,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.IsFolderExist(name, parentFolderId);
+                result = this.viewService.IsFolderExist(name, parentFolderId);
             }
             catch (Exception e)
             {
@@ -1308,7 +1308,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.IsViewExist(name, parentFolderId);
+                result = this.viewService.IsViewExist(name, parentFolderId);
             }
             catch (Exception e)
             {
@@ -1337,7 +1337,7 @@ namespace VELRITIX.Service.View.Controllers
             }
             // This does not check for null or an unknown device. Whatever the service returns is
             // sent with 200.
-            return this.Ok(this.bf.GetViewsIds(deviceId));
+            return this.Ok(this.viewService.GetViewsIds(deviceId));
         }
 
         /// <summary>
@@ -1375,7 +1375,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.IsFolderExist(name, parentFolderId);
+                result = this.viewService.IsFolderExist(name, parentFolderId);
             }
             catch (Exception e)
             {
@@ -1421,7 +1421,7 @@ namespace VELRITIX.Service.View.Controllers
             var result = false;
             try
             {
-                result = this.bf.IsViewExist(name, parentFolderId);
+                result = this.viewService.IsViewExist(name, parentFolderId);
             }
             catch (Exception e)
             {
