@@ -36,7 +36,7 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Controllers
         private HyPASManagementController _controller;
         private Mock<IDeviceWorkerDataAccess> _deviceWorkerDataAccess;
         private Mock<IDependencyInjection> dependencyInjection = new Mock<IDependencyInjection>();
-        private MockControllerContext _mockCc;
+        private MockControllerContext _mockControllerContext;
         public readonly string TaskName = "TaskName";
 
         #region SetUp & TearDown
@@ -60,7 +60,7 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Controllers
             _controller = new HyPASManagementController(_dataService.Object, _requestContainer.Object, _workerService.Object, _deviceWorkerDataAccess.Object, _logger.Object);
             // Gives the controller a controller context so actions that read the request or user
             // do not hit a missing context.
-            _mockCc = new MockControllerContext(_controller);
+            _mockControllerContext = new MockControllerContext(_controller);
         }
 
         [TearDown]

@@ -35,7 +35,7 @@ public class ReportTotalRowTests
         IoC.CreateIoC(iocMock.Object);
         iocMock.Setup(ioc => ioc.Get<ILocalizer>())
                .Returns(_localizerMock.Object);
-        _localizerMock.Setup(l => l.Get(px))
+        _localizerMock.Setup(l => l.Get(Culture))
                       .Returns(_languageLocalizerMock.Object);
         _languageLocalizerMock.Setup(l => l.Localize(It.IsAny<string>()))
                               .Returns("Test string");
@@ -201,7 +201,7 @@ public class ReportTotalRowTests
         return totalRow;
     }
 
-    private const string px = "en-US";
+    private const string Culture = "en-US";
 
     #endregion
 
