@@ -103,7 +103,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             deviceMemory.SdCardCapacity = this.GetIntValue(hashResult, 5182);
 
             hashResult.TryGetValue(5085, out var ramDiskResult);
-            var path1 = false;
+            var reportsStateAsText = false;
 
             // Error results or a missing entry leave RamDisk null; a value matching neither pair
             // below also leaves it unset.
@@ -124,7 +124,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
 
                 // An integer of -1 together with text "On"/"Off" marks a device that reports the
                 // state as text. Only then is the capacity treated as a different unit and scaled.
-                path1 = ramDiskResult.IntegerValue == -1
+                reportsStateAsText = ramDiskResult.IntegerValue == -1
                         && ramDiskResult.StringValue != null
                         && (ramDiskResult.StringValue == "On" || ramDiskResult.StringValue == "Off");
             }
@@ -134,7 +134,7 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             }
 
             var ramDiskCapacity = this.GetIntValue(hashResult, 5086);
-            if (ramDiskCapacity != null && path1)
+            if (ramDiskCapacity != null && reportsStateAsText)
             {
                 // Scaled by 1024 for text-reporting devices, for example 256 becomes 262144.
                 deviceMemory.RamDiskCapacity = ramDiskCapacity * 1024;
