@@ -655,7 +655,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
 
             BadRequestObjectResult statusCodeResult = result as BadRequestObjectResult;
             ClassicAssert.NotNull(statusCodeResult);
-            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, (int)StatusCodes.Status400BadRequest);
+            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, StatusCodes.Status400BadRequest);
         }
 
         [NUnit.Framework.Test]
@@ -673,7 +673,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
 
             BadRequestObjectResult statusCodeResult = result as BadRequestObjectResult;
             ClassicAssert.NotNull(statusCodeResult);
-            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, (int)StatusCodes.Status400BadRequest);
+            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, StatusCodes.Status400BadRequest);
         }
 
         [NUnit.Framework.Test]
@@ -690,7 +690,7 @@ namespace VELRITIX.UnitTests.DeviceService.Controllers
 
             BadRequestObjectResult statusCodeResult = result as BadRequestObjectResult;
             ClassicAssert.NotNull(statusCodeResult);
-            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, (int)StatusCodes.Status400BadRequest);
+            ClassicAssert.AreEqual(statusCodeResult.StatusCode.Value, StatusCodes.Status400BadRequest);
         }
         #endregion
 
