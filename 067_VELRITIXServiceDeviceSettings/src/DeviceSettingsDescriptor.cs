@@ -21,7 +21,7 @@ public class DeviceSettingsDescriptor : ApplicationServiceDescriptor
                 OperationType.ExecuteAction,
                 OperationType.GlobalRead,
                 OperationType.GlobalCreate,
-                // The operations 093's worker (this service's controller's base) runs.
+                // The operations the device settings worker (this service's controller's base) runs.
                 OperationType.SetDeviceSettings,
                 OperationType.GetDeviceSettings,
                 OperationType.GetAdvancedSettings,

@@ -15,7 +15,7 @@ namespace VELRITIX.Service.OptionalFunctions
         /// <summary>
         /// Each read returns a new list, so a caller that changes it does not alter what the
         /// registry sees on a later read. GetListOF and ActivateOF are what the controller schedules
-        /// and its worker (106) runs.
+        /// and its worker runs.
         /// </summary>
         public override IEnumerable<OperationType> Operations => new List<OperationType>() { OperationType.BodyDownload, OperationType.RegisterOptinalFucntionStatus, OperationType.GetListOF, OperationType.ActivateOF };
 

@@ -17,7 +17,7 @@ using System.Collections.Generic;
 namespace VELRITIX.Service.SCEP.Activation
 {
     /// <summary>
-    /// Registers the SCEP service, its worker service (109) and its polling scheduler, and the
+    /// Registers the SCEP service, its worker service and its polling scheduler, and the
     /// service under scep-service with the operations its worker runs.
     /// </summary>
     public class SCEPServiceActivator : ServiceActivator

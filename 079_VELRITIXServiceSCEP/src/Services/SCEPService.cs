@@ -149,7 +149,8 @@ namespace VELRITIX.Service.SCEP.Services
 
         /// <summary>
         /// Keeps the CA chain of the server the settings name, when it is valid; empty when kept,
-        /// else the reason (015's settings save takes a non-empty answer as a failed validation).
+        /// else the reason (the system configuration service's SCEP settings save takes a non-empty
+        /// answer as a failed validation).
         /// </summary>
         public async Task<string> SaveCaCertificate(ScepSettings scepSettings)
         {

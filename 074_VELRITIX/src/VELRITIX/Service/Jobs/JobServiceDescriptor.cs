@@ -18,7 +18,7 @@ public class JobServiceDescriptor
     {
         get
         {
-            // The operations 103's worker (this service's controller's base) admits.
+            // The operations the job worker (this service's controller's base) admits.
             return new List<OperationType>
             {
                 OperationType.GetDevicePrintJobs, OperationType.GetDeviceSendJobs, OperationType.GetDeviceJobConfirmation,

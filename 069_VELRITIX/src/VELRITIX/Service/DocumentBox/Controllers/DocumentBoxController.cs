@@ -8,7 +8,7 @@ using VELRITIX.Worker.DocumentBox.Services;
 namespace VELRITIX.Service.DocumentBox.Controllers
 {
     /// <summary>
-    /// Hosts 096's document box worker under this service's route, so the operations the
+    /// Hosts the document box worker under this service's route, so the operations the
     /// descriptor lists are posted to documentbox-service/worker/operations.
     /// </summary>
     [Authorize]
