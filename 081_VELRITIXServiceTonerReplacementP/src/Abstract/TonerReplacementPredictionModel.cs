@@ -1225,7 +1225,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Abstract
 
             IEnumerable<double> validDailyLevelChanges = dailyLevelChanges.Where(s => s.Value <= 0).Select(s => Convert.ToDouble(s.Value));
             // Snapshot taken after interpolation and before the daily fill below, so the filled-in
-            // days that exist only for the statistics are dropped again at 1246.
+            // days that exist only for the statistics are dropped again when it is restored below.
             SortedDictionary<DateTime, Tuple<DateTime, ushort>> adjustedTonerHistory = new SortedDictionary<DateTime, Tuple<DateTime, ushort>>(_tonerHistory);
             (double mean, double standardDeviation) dailyLevelChangeStats = validDailyLevelChanges.MeanStandardDeviation();
             double median = validDailyLevelChanges.Median();
@@ -1354,7 +1354,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Abstract
                 counter++;
             }
 
-            // Restores the history as it stood after the gap filling at 1162, so the detected
+            // Restores the history as it stood when adjustedTonerHistory was taken, so the detected
             // outliers are still present when the counter check and the toner low check run; they
             // leave only through toBeRemovedTonerEntries below.
             _tonerHistory = new SortedDictionary<DateTime, Tuple<DateTime, ushort>>(adjustedTonerHistory);
@@ -1444,7 +1444,7 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Abstract
                 }
             }
 
-            // The reason text is recorded before the removal at 1332, while the original timestamp
+            // The reason text is recorded before the removal below, while the original timestamp
             // and level can still be looked up. A date flagged by several rules gets one skipped
             // entry per reason.
             foreach (Tuple<DateTime, string> tonerReading in tonerEntriesToRemove)      // add to skipped list

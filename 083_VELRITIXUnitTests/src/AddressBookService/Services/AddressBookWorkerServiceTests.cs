@@ -249,7 +249,7 @@ namespace VELRITIX.UnitTests.AddressBookService.Services
                 Id = 1,
                 DisplayName = "testContact"
             };
-            // The key refers to address 2 as a group, and the device's personal record on line 228
+            // The key refers to address 2 as a group, and the device's personal record set up below
             // also carries Id 2 although it is listed under contact id 1.
             OneTouchKeyValue[] key = new[] { new OneTouchKeyValue { Id = 1, DisplayName = "testContact", AddressId = 2, AddressType = OneTouchAddressType.Group } };
 
