@@ -395,7 +395,7 @@ namespace VELRITIX.Service.View.Services
         /// <returns>Export result</returns>
         public async Task<Stream> GetExportResultAsync(int taskId, int viewId)
         {
-            // The export worker (097) stores the file, zipped, and gives its id as the result of
+            // The export worker stores the file, zipped, and gives its id as the result of
             // the task; a task without that result gives a null stream, not an empty file.
             var fileId = await _taskManagerClient.GetResultForTempOperation(taskId, SubOperationType.ExportView);
             if (string.IsNullOrEmpty(fileId))

@@ -77,12 +77,12 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Controllers
             _dependencyInjection.Setup(o => o.Get<IRemoteLicenseServer>()).Returns(_licenseServerMock.Object);
             _dependencyInjection.Setup(o => o.Get<ILogger<HyPASManagementWorkerService>>()).Returns(new Mock<ILogger<HyPASManagementWorkerService>>().Object);
             _dependencyInjection.Setup(o => o.Get<ISystemDataAccess>()).Returns(_systemDataAccessMock.Object);
-            // This repeats the IRemoteLicenseServer setup on line 69 with the same instance. Moq
+            // This repeats the IRemoteLicenseServer setup above with the same instance. Moq
             // uses the most recent setup, so the result does not change.
             _dependencyInjection.Setup(o => o.Get<IRemoteLicenseServer>()).Returns(_licenseServerMock.Object);
 
             // This registers the container for the whole process, so it must be called before the
-            // service is constructed on line 76.
+            // service is constructed below.
             IoC.CreateIoC(_dependencyInjection.Object);
 
             // A new service is created for every test against the container registered just above.

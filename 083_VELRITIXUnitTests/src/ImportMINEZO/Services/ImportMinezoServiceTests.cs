@@ -45,7 +45,7 @@ namespace VELRITIX.UnitTests.ImportMINEZO.Services
 
             // The service takes no constructor arguments and resolves its dependencies through the
             // static IoC container, so every mock must be registered before the service is built
-            // on line 58.
+            // below.
             var di = new Mock<IDependencyInjection>();
             IoC.CreateIoC(di.Object);
             // Registered as Lazy, so the mock is fetched only when the service first uses the
