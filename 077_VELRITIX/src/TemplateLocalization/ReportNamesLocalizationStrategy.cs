@@ -52,7 +52,7 @@ internal class ReportNamesLocalizationStrategy : UpdateLocalizationScenarioStrat
 
         // A null localizer is passed here, unlike the English lookup above, to get the string for
         // the current language.
-        var localizedTemplateDescription = GetLocalizedString(oldModelFromDb.Key, (ILanguageLocalizer)null!);
+        var localizedTemplateDescription = GetLocalizedString(oldModelFromDb.Key, null);
 
         #endregion
 

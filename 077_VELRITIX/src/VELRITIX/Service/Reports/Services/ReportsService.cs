@@ -522,7 +522,7 @@ namespace VELRITIX.Service.Reports.Services
             var compressedStream = new MemoryStream();
             // The writer must be disposed before the stream is returned so the archive is
             // complete.
-            using (var archive = ((IZipService)new FrameworkZipService()).CreateZipWriter(compressedStream))
+            using (var archive = new FrameworkZipService().CreateZipWriter(compressedStream))
             {
                 foreach (var file in files)
                 {
