@@ -64,7 +64,7 @@ namespace VELRITIX.UnitTests.AddressBookService.Services
             _taskManagerClient.Setup(x => x.ScheduleTask(It.IsAny<ScheduleTaskRequest>()))
                 .Returns(Task.FromResult(opTempId));
             // It.IsAny outside a setup just yields null, so the last argument is null here.
-            int? result = _iAddressBookService.ExportAddressBook(deviceId, operationType, (List<int>)null, "admin",It.IsAny<string>()).Result;
+            int? result = _iAddressBookService.ExportAddressBook(deviceId, operationType, null, "admin",It.IsAny<string>()).Result;
             ClassicAssert.NotNull(result);
             ClassicAssert.AreEqual(result, opTempId);
         }
