@@ -112,10 +112,9 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
             caCertificates = null!;
 
             // The signer's certificate and key sign the request for the new certificate.
-            var ret = await new PkcsReqMessage(context, config,
+            return await new PkcsReqMessage(context, config,
                 signer.Public,
                 KeyConvert.ToAsymmetricKeyParameter(signer.Private)).EnrollAsync();
-            return ret;
         }
         /// <summary>
         /// Downloads the current authority chain and then renews against it.
@@ -124,9 +123,8 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
             CsrConfiguration config)
         {
             var caChain = await GetCaChain();
-            var ret = await Renew(caChain, current,
+            return await Renew(caChain, current,
                 config);
-            return ret;
         }
         public async Task<Certificate> Renew(X509Certificate2Collection caChain,
             Certificate current,
@@ -144,11 +142,10 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
 
             // Renewal uses the current certificate and its private key in place of a challenge
             // password.
-            var ret = await new ChallengeFreeEnrollment(context,
+            return await new ChallengeFreeEnrollment(context,
                 config,
                 current.Public,
                 KeyConvert.ToAsymmetricKeyParameter(current.Private)).EnrollAsync();
-            return ret;
         }
         /// <summary>
         /// The known chain may be null and is passed on unchanged.
