@@ -47,9 +47,9 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
         public async Task<X509Certificate2Collection> GetCaChain()
         {
             var data = await httpClient.GetByteArrayAsync(endpoints.GetCaCertUri());
-            var ret = new X509Certificate2Collection();
-            ret.Import(data);
-            return ret;
+            var caChain = new X509Certificate2Collection();
+            caChain.Import(data);
+            return caChain;
         }
         async Task<ScepCapabilities> getCapabilities()
         {
@@ -244,8 +244,8 @@ namespace VELRITIX.Utility.Communication.Clients.Scep
         {
             // The certificate is exported as PFX and loaded again into a new X509Certificate2, and
             // that reloaded object is returned.
-            var ret = CertificateConvert.ToX509Certificate(BuildCertificate(config, keyPair));
-            return new X509Certificate2(ret.Export(X509ContentType.Pfx));
+            var certificate = CertificateConvert.ToX509Certificate(BuildCertificate(config, keyPair));
+            return new X509Certificate2(certificate.Export(X509ContentType.Pfx));
         }
         private static Org.BouncyCastle.X509.X509Certificate BuildCertificate(CsrConfiguration config,
             AsymmetricCipherKeyPair keyPair)
