@@ -15,7 +15,7 @@ public class SetDevicePropertiesExample : IProvideExamples
     {
         // The password fields carry the same framed encoded form the API takes, not plain text;
         // keep that form when editing the sample.
-        var result = new SetDevicePropertiesRequest
+        return new SetDevicePropertiesRequest
         {
             Tags = new DeviceTags
             {
@@ -51,7 +51,5 @@ public class SetDevicePropertiesExample : IProvideExamples
             },
             DeviceIds = Array.Empty<string>(),
         };
-
-        return result;
     }
 }

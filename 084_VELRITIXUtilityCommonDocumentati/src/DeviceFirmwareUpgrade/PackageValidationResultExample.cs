@@ -11,7 +11,7 @@ public sealed class PackageValidationResultExample : IProvideExamples
 {
     public object GetExamples()
     {
-        var result = new PackageValidationResult
+        return new PackageValidationResult
         {
             IsPackageValid = true,
             PackageId = "1234-5678",
@@ -35,7 +35,5 @@ public sealed class PackageValidationResultExample : IProvideExamples
                 new FirmwareDetails() { Version = "2JZ_1000.024.001", Category = "Engine" },
             },
         };
-
-        return result;
     }
 }

@@ -13,11 +13,9 @@ public class GetDeviceSettingsExample : IProvideExamples
         // The same id 6131 is used in the other settings samples, which keeps them consistent.
         const int originalImageCopy = 6131;
 
-        var result = new DeviceSettingsValues
+        return new DeviceSettingsValues
         {
             { originalImageCopy, "Text + Photo (Printer Output)" },
         };
-
-        return result;
     }
 }

@@ -11,13 +11,11 @@ public class GetRestartTypeExample : IProvideExamples
 {
     public object GetExamples()
     {
-        var result = new List<RestartTypeResult>()
+        return new List<RestartTypeResult>()
         {
             new RestartTypeResult("deviceId", DeviceSettingsRestartMode.DeviceRestart),
             new RestartTypeResult("deviceId2", DeviceSettingsRestartMode.NetworkRestart),
             new RestartTypeResult("deviceId3"),
         };
-
-        return result;
     }
 }

@@ -424,12 +424,11 @@ namespace VELRITIX.UnitTests.HyPASManagementService.Controllers
             packages.Add(packageInformation);
             // Wrapping the result in a completed task lets it serve directly as the return value
             // of the asynchronous service method in the setup.
-            var retVal = Task.FromResult(new PackageUploadResult
+            return Task.FromResult(new PackageUploadResult
             {
                 IsSuccess = true,
                 Packages = packages
             });
-            return retVal;
         }
         #endregion
     }
