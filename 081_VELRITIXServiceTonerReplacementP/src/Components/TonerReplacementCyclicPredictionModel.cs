@@ -585,16 +585,16 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
 
                         foreach (var point in SimulatedLevelChanges)
                         {
-                            DateTime temp = point.Item1.AddDays(-subtractiveIndex);
-                            if (!details.ContainsKey(temp))
+                            DateTime shiftedDate = point.Item1.AddDays(-subtractiveIndex);
+                            if (!details.ContainsKey(shiftedDate))
                             {
-                                details.Add(temp, new Double?[tonerReplacements.Count + 2]);
+                                details.Add(shiftedDate, new Double?[tonerReplacements.Count + 2]);
                             }
-                            details[temp][0] = point.Item2 != null ? (Double)point.Item2 : (Double?)null;
-                            details[temp][1] = point.Item3;
-                            if (AdjustedTonerHistory.ContainsKey(temp))
+                            details[shiftedDate][0] = point.Item2 != null ? (Double)point.Item2 : (Double?)null;
+                            details[shiftedDate][1] = point.Item3;
+                            if (AdjustedTonerHistory.ContainsKey(shiftedDate))
                             {
-                                details[temp][2] = AdjustedTonerHistory[temp];
+                                details[shiftedDate][2] = AdjustedTonerHistory[shiftedDate];
                             }
                         }
 
@@ -602,24 +602,24 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
                         {
                             foreach (var point in LinearPredictionLevelChanges)
                             {
-                                DateTime temp = point.Item1.AddDays(-subtractiveIndex);
-                                if (!details.ContainsKey(temp))
+                                DateTime shiftedDate = point.Item1.AddDays(-subtractiveIndex);
+                                if (!details.ContainsKey(shiftedDate))
                                 {
-                                    details.Add(temp, new Double?[tonerReplacements.Count + 2]);
+                                    details.Add(shiftedDate, new Double?[tonerReplacements.Count + 2]);
                                 }
-                                details[temp][i+3] = point.Item3;
+                                details[shiftedDate][i+3] = point.Item3;
                             }
                         }
                         else
                         {
                             foreach (var point in CombinedPredictionLevel)
                             {
-                                DateTime temp = point.Item1.AddDays(-subtractiveIndex);
-                                if (!details.ContainsKey(temp))
+                                DateTime shiftedDate = point.Item1.AddDays(-subtractiveIndex);
+                                if (!details.ContainsKey(shiftedDate))
                                 {
-                                    details.Add(temp, new Double?[tonerReplacements.Count + 2]);
+                                    details.Add(shiftedDate, new Double?[tonerReplacements.Count + 2]);
                                 }
-                                details[temp][i+3] = point.Item2;
+                                details[shiftedDate][i+3] = point.Item2;
                             }
                         }
 
@@ -803,8 +803,8 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
                 // against a linear offset of 20 switches to linear.
                 if (difference > FALLBACK_THRESHOLD || difference < -FALLBACK_THRESHOLD)
                 {
-                    var temp = LinearPredictedRemainingDays(start);
-                    if (Math.Abs(difference) > Math.Abs(temp))
+                    var linearDifference = LinearPredictedRemainingDays(start);
+                    if (Math.Abs(difference) > Math.Abs(linearDifference))
                     {
                         prediction = new Tuple<DateTime, Int32, Int32>(LinearPredictionDateOfEmpty, combinedCI.Item1, combinedCI.Item2);
                         DateOfEmpty = LinearPredictionDateOfEmpty;
@@ -839,8 +839,8 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Components
                 }
 
                 DateOfEmpty = now;
-                var temp = GetAdjustedConfidenceLevel();
-                prediction = new Tuple<DateTime, int, int>(now, temp.Item1, temp.Item2);
+                var confidenceLevel = GetAdjustedConfidenceLevel();
+                prediction = new Tuple<DateTime, int, int>(now, confidenceLevel.Item1, confidenceLevel.Item2);
             }
             return prediction;
         }
