@@ -127,27 +127,27 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             _logger.Value.LogDebug($"ExtractProperties(). Device IP: {ip} - Start extract firmware.");
             DeviceFirmwareExtended firmware = new DeviceFirmwareExtended();
             // One out variable is reused for every property. Each value must be copied into the
-            // record straight after its Try call, before the next call overwrites temp.
-            string temp = null;
-            firmware.SystemFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5014, out temp, _logger.Value);
-            firmware.SystemFirmware = temp;
-            firmware.EngineFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5015, out temp, _logger.Value);
-            firmware.EngineFirmware = temp;
-            firmware.ScannerFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5048, out temp, _logger.Value);
-            firmware.ScannerFirmware = temp;
-            firmware.PanelFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5049, out temp, _logger.Value);
-            firmware.PanelFirmware = temp;
-            firmware.NicFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5019, out temp, _logger.Value);
-            firmware.NicFirmware = temp;
+            // record straight after its Try call, before the next call overwrites version.
+            string version = null;
+            firmware.SystemFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5014, out version, _logger.Value);
+            firmware.SystemFirmware = version;
+            firmware.EngineFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5015, out version, _logger.Value);
+            firmware.EngineFirmware = version;
+            firmware.ScannerFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5048, out version, _logger.Value);
+            firmware.ScannerFirmware = version;
+            firmware.PanelFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5049, out version, _logger.Value);
+            firmware.PanelFirmware = version;
+            firmware.NicFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5019, out version, _logger.Value);
+            firmware.NicFirmware = version;
             // The fax port reads sit in their own try block. A failure here is logged at debug
             // level and skipped, so the remaining properties are still extracted. Whichever port
             // was read before the exception keeps its value.
             try
             {
-                firmware.FaxFirmwarePort1Specified = controller.TryGetStringProperty(hashResult, 5311, out temp, _logger.Value);
-                firmware.FaxFirmwarePort1 = temp;
-                firmware.FaxFirmwarePort2Specified = controller.TryGetStringProperty(hashResult, 5312, out temp, _logger.Value);
-                firmware.FaxFirmwarePort2 = temp;
+                firmware.FaxFirmwarePort1Specified = controller.TryGetStringProperty(hashResult, 5311, out version, _logger.Value);
+                firmware.FaxFirmwarePort1 = version;
+                firmware.FaxFirmwarePort2Specified = controller.TryGetStringProperty(hashResult, 5312, out version, _logger.Value);
+                firmware.FaxFirmwarePort2 = version;
             }
             catch (Exception e)
             {
@@ -160,11 +160,11 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             try
             {
                 firmware.CardReaderFirmwareSpecified =
-                    controller.TryGetStringProperty(hashResult, 60200, out temp, _logger.Value);
-                firmware.CardReaderFirmware = temp;
+                    controller.TryGetStringProperty(hashResult, 60200, out version, _logger.Value);
+                firmware.CardReaderFirmware = version;
                 firmware.CardReaderAppSpecified =
-                    controller.TryGetStringProperty(hashResult, 60201, out temp, _logger.Value);
-                firmware.CardReaderApp = temp;
+                    controller.TryGetStringProperty(hashResult, 60201, out version, _logger.Value);
+                firmware.CardReaderApp = version;
             }
             catch (Exception e)
             {
@@ -172,70 +172,70 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             }
 
 
-            firmware.HyPasFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60000, out temp, _logger.Value);
-            firmware.HyPasFirmware = temp;
+            firmware.HyPasFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60000, out version, _logger.Value);
+            firmware.HyPasFirmware = version;
 
 
-            firmware.BrowserFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5317, out temp, _logger.Value);
-            firmware.BrowserFirmware = temp;
-            firmware.FaxSystemFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5020, out temp, _logger.Value);
-            firmware.FaxSystemFirmware = temp;
-            firmware.ColorFirmware1Specified = controller.TryGetStringProperty(hashResult, 5315, out temp, _logger.Value);
-            firmware.ColorFirmware1 = temp;
-            firmware.ColorFirmware2Specified = controller.TryGetStringProperty(hashResult, 5319, out temp, _logger.Value);
-            firmware.ColorFirmware2 = temp;
-            firmware.MotorFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5301, out temp, _logger.Value);
-            firmware.MotorFirmware = temp;
-            firmware.HighVoltFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5300, out temp, _logger.Value);
-            firmware.HighVoltFirmware = temp;
-            firmware.Mailbox3000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5306, out temp, _logger.Value);
-            firmware.Mailbox3000Firmware = temp;
-            firmware.Finisher1000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5303, out temp, _logger.Value);
-            firmware.Finisher1000Firmware = temp;
-            firmware.Finisher3000MainframeFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5304, out temp, _logger.Value);
-            firmware.Finisher3000MainframeFirmware = temp;
-            firmware.Feeder3000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5308, out temp, _logger.Value);
-            firmware.Feeder3000Firmware = temp;
-            firmware.Finisher4000BookletFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5333, out temp, _logger.Value);
-            firmware.Finisher4000BookletFirmware = temp;
-            firmware.SleepFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5302, out temp, _logger.Value);
-            firmware.SleepFirmware = temp;
-            firmware.PanelOptionalLanguageFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5313, out temp, _logger.Value);
-            firmware.PanelOptionalLanguageFirmware = temp;
-            firmware.PanelDictionaryFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5314, out temp, _logger.Value);
-            firmware.PanelDictionaryFirmware = temp;
-            firmware.Feeder500FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5307, out temp, _logger.Value);
-            firmware.Feeder500Firmware = temp;
-            firmware.Finisher3000MiddleFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5305, out temp, _logger.Value);
-            firmware.Finisher3000MiddleFirmware = temp;
-            firmware.ColorTable1ForCopyFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5329, out temp, _logger.Value);
-            firmware.ColorTable1ForCopyFirmware = temp;
-            firmware.ColorTable2ForCopyFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5330, out temp, _logger.Value);
-            firmware.ColorTable2ForCopyFirmware = temp;
-            firmware.SolutionFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5318, out temp, _logger.Value);
-            firmware.SolutionFirmware = temp;
-            firmware.SubPanelFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5336, out temp, _logger.Value);
-            firmware.SubPanelFirmware = temp;
-            firmware.OCRFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5337, out temp, _logger.Value);
-            firmware.OCRFirmware = temp;
-            firmware.ECMFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60001, out temp, _logger.Value);
-            firmware.ECMFirmware = temp;
-            firmware.Finisher300InnerFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60002, out temp, _logger.Value);
-            firmware.Finisher300InnerFirmware = temp;
-            firmware.FeederCommonFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60003, out temp, _logger.Value);
-            firmware.FeederCommonFirmware = temp;
-            firmware.Finisher10003000MainFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60004, out temp, _logger.Value);
-            firmware.Finisher10003000MainFirmware = temp;
-            firmware.OptionalCassette2FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5321, out temp, _logger.Value);
-            firmware.OptionalCassette2Firmware = temp;
-            firmware.OptionalCassette3FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5322, out temp, _logger.Value);
-            firmware.OptionalCassette3Firmware = temp;
-            firmware.OptionalCassette4FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5323, out temp, _logger.Value);
-            firmware.OptionalCassette4Firmware = temp;
-            firmware.DocumentProcessorFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5309, out temp, _logger.Value);
-            firmware.DocumentProcessorFirmware = temp;
-            firmware.DuplexDocumentProcessorSpecified = controller.TryGetStringProperty(hashResult, 5310, out temp, _logger.Value);
-            firmware.DuplexDocumentProcessor = temp;
+            firmware.BrowserFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5317, out version, _logger.Value);
+            firmware.BrowserFirmware = version;
+            firmware.FaxSystemFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5020, out version, _logger.Value);
+            firmware.FaxSystemFirmware = version;
+            firmware.ColorFirmware1Specified = controller.TryGetStringProperty(hashResult, 5315, out version, _logger.Value);
+            firmware.ColorFirmware1 = version;
+            firmware.ColorFirmware2Specified = controller.TryGetStringProperty(hashResult, 5319, out version, _logger.Value);
+            firmware.ColorFirmware2 = version;
+            firmware.MotorFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5301, out version, _logger.Value);
+            firmware.MotorFirmware = version;
+            firmware.HighVoltFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5300, out version, _logger.Value);
+            firmware.HighVoltFirmware = version;
+            firmware.Mailbox3000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5306, out version, _logger.Value);
+            firmware.Mailbox3000Firmware = version;
+            firmware.Finisher1000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5303, out version, _logger.Value);
+            firmware.Finisher1000Firmware = version;
+            firmware.Finisher3000MainframeFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5304, out version, _logger.Value);
+            firmware.Finisher3000MainframeFirmware = version;
+            firmware.Feeder3000FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5308, out version, _logger.Value);
+            firmware.Feeder3000Firmware = version;
+            firmware.Finisher4000BookletFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5333, out version, _logger.Value);
+            firmware.Finisher4000BookletFirmware = version;
+            firmware.SleepFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5302, out version, _logger.Value);
+            firmware.SleepFirmware = version;
+            firmware.PanelOptionalLanguageFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5313, out version, _logger.Value);
+            firmware.PanelOptionalLanguageFirmware = version;
+            firmware.PanelDictionaryFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5314, out version, _logger.Value);
+            firmware.PanelDictionaryFirmware = version;
+            firmware.Feeder500FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5307, out version, _logger.Value);
+            firmware.Feeder500Firmware = version;
+            firmware.Finisher3000MiddleFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5305, out version, _logger.Value);
+            firmware.Finisher3000MiddleFirmware = version;
+            firmware.ColorTable1ForCopyFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5329, out version, _logger.Value);
+            firmware.ColorTable1ForCopyFirmware = version;
+            firmware.ColorTable2ForCopyFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5330, out version, _logger.Value);
+            firmware.ColorTable2ForCopyFirmware = version;
+            firmware.SolutionFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5318, out version, _logger.Value);
+            firmware.SolutionFirmware = version;
+            firmware.SubPanelFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5336, out version, _logger.Value);
+            firmware.SubPanelFirmware = version;
+            firmware.OCRFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5337, out version, _logger.Value);
+            firmware.OCRFirmware = version;
+            firmware.ECMFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60001, out version, _logger.Value);
+            firmware.ECMFirmware = version;
+            firmware.Finisher300InnerFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60002, out version, _logger.Value);
+            firmware.Finisher300InnerFirmware = version;
+            firmware.FeederCommonFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60003, out version, _logger.Value);
+            firmware.FeederCommonFirmware = version;
+            firmware.Finisher10003000MainFirmwareSpecified = controller.TryGetStringProperty(hashResult, 60004, out version, _logger.Value);
+            firmware.Finisher10003000MainFirmware = version;
+            firmware.OptionalCassette2FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5321, out version, _logger.Value);
+            firmware.OptionalCassette2Firmware = version;
+            firmware.OptionalCassette3FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5322, out version, _logger.Value);
+            firmware.OptionalCassette3Firmware = version;
+            firmware.OptionalCassette4FirmwareSpecified = controller.TryGetStringProperty(hashResult, 5323, out version, _logger.Value);
+            firmware.OptionalCassette4Firmware = version;
+            firmware.DocumentProcessorFirmwareSpecified = controller.TryGetStringProperty(hashResult, 5309, out version, _logger.Value);
+            firmware.DocumentProcessorFirmware = version;
+            firmware.DuplexDocumentProcessorSpecified = controller.TryGetStringProperty(hashResult, 5310, out version, _logger.Value);
+            firmware.DuplexDocumentProcessor = version;
 
             // Outside the Core feature set, an empty document processor version is filled from the
             // duplex document processor reading and marked specified. This happens even when the
@@ -330,36 +330,36 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors
             firmware.ControllerFirmwarePackage =
                     controller.GetStringProperty(hashResult, 5014);
 
-            firmware.ProductLinePlatformSpecified = controller.TryGetStringProperty(hashResult, 5344, out temp, _logger.Value);
-            firmware.ProductLinePlatform = temp;
-            firmware.ExtensionServicePlatformSpecified = controller.TryGetStringProperty(hashResult, 5345, out temp, _logger.Value);
-            firmware.ExtensionServicePlatform = temp;
-            firmware.CommonBasicAppSpecified = controller.TryGetStringProperty(hashResult, 5346, out temp, _logger.Value);
-            firmware.CommonBasicApp = temp;
-            firmware.SystemSettingAppSpecified = controller.TryGetStringProperty(hashResult, 5347, out temp, _logger.Value);
-            firmware.SystemSettingApp = temp;
-            firmware.MaintenaceAppSpecified = controller.TryGetStringProperty(hashResult, 5348, out temp, _logger.Value);
-            firmware.MaintenaceApp = temp;
-            firmware.CopyAppSpecified = controller.TryGetStringProperty(hashResult, 5349, out temp, _logger.Value);
-            firmware.CopyApp = temp;
-            firmware.PrintAppSpecified = controller.TryGetStringProperty(hashResult, 5350, out temp, _logger.Value);
-            firmware.PrintApp = temp;
-            firmware.SendAppSpecified = controller.TryGetStringProperty(hashResult, 5351, out temp, _logger.Value);
-            firmware.SendApp = temp;
-            firmware.BoxAppSpecified = controller.TryGetStringProperty(hashResult, 5352, out temp, _logger.Value);
-            firmware.BoxApp = temp;
-            firmware.FaxAppSpecified = controller.TryGetStringProperty(hashResult, 5353, out temp, _logger.Value);
-            firmware.FaxApp = temp;
-            firmware.WebPageAppSpecified = controller.TryGetStringProperty(hashResult, 5354, out temp, _logger.Value);
-            firmware.WebPageApp = temp;
-            firmware.AUTHAppSpecified = controller.TryGetStringProperty(hashResult, 5355, out temp, _logger.Value);
-            firmware.AUTHApp = temp;
-            firmware.PanelControlSystemAppSpecified = controller.TryGetStringProperty(hashResult, 5359, out temp, _logger.Value);
-            firmware.PanelControlSystemApp = temp;
-            firmware.ServiceCooperationAppSpecified = controller.TryGetStringProperty(hashResult, 5356, out temp, _logger.Value);
-            firmware.ServiceCooperationApp = temp;
-            firmware.PackageVersionInfoSpecified = controller.TryGetStringProperty(hashResult, 5358, out temp, _logger.Value);
-            firmware.PackageVersionInfo = temp;
+            firmware.ProductLinePlatformSpecified = controller.TryGetStringProperty(hashResult, 5344, out version, _logger.Value);
+            firmware.ProductLinePlatform = version;
+            firmware.ExtensionServicePlatformSpecified = controller.TryGetStringProperty(hashResult, 5345, out version, _logger.Value);
+            firmware.ExtensionServicePlatform = version;
+            firmware.CommonBasicAppSpecified = controller.TryGetStringProperty(hashResult, 5346, out version, _logger.Value);
+            firmware.CommonBasicApp = version;
+            firmware.SystemSettingAppSpecified = controller.TryGetStringProperty(hashResult, 5347, out version, _logger.Value);
+            firmware.SystemSettingApp = version;
+            firmware.MaintenaceAppSpecified = controller.TryGetStringProperty(hashResult, 5348, out version, _logger.Value);
+            firmware.MaintenaceApp = version;
+            firmware.CopyAppSpecified = controller.TryGetStringProperty(hashResult, 5349, out version, _logger.Value);
+            firmware.CopyApp = version;
+            firmware.PrintAppSpecified = controller.TryGetStringProperty(hashResult, 5350, out version, _logger.Value);
+            firmware.PrintApp = version;
+            firmware.SendAppSpecified = controller.TryGetStringProperty(hashResult, 5351, out version, _logger.Value);
+            firmware.SendApp = version;
+            firmware.BoxAppSpecified = controller.TryGetStringProperty(hashResult, 5352, out version, _logger.Value);
+            firmware.BoxApp = version;
+            firmware.FaxAppSpecified = controller.TryGetStringProperty(hashResult, 5353, out version, _logger.Value);
+            firmware.FaxApp = version;
+            firmware.WebPageAppSpecified = controller.TryGetStringProperty(hashResult, 5354, out version, _logger.Value);
+            firmware.WebPageApp = version;
+            firmware.AUTHAppSpecified = controller.TryGetStringProperty(hashResult, 5355, out version, _logger.Value);
+            firmware.AUTHApp = version;
+            firmware.PanelControlSystemAppSpecified = controller.TryGetStringProperty(hashResult, 5359, out version, _logger.Value);
+            firmware.PanelControlSystemApp = version;
+            firmware.ServiceCooperationAppSpecified = controller.TryGetStringProperty(hashResult, 5356, out version, _logger.Value);
+            firmware.ServiceCooperationApp = version;
+            firmware.PackageVersionInfoSpecified = controller.TryGetStringProperty(hashResult, 5358, out version, _logger.Value);
+            firmware.PackageVersionInfo = version;
 
             // This applies the same guard chain as table 5399. Only a Dictionary<int, string>
             // value is serialized into FirmwareDetailsFromTable.
