@@ -872,9 +872,9 @@ namespace VELRITIX.Service.View.Controllers
             this.logger.LogDebug("Getting list of available columns");
             // Starts from every enum member, then removes the columns the current FeatureSet does
             // not support.
-            var x = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().Distinct().ToList();
-            x.RemoveUnsupported(FeatureSet);
-            return new JsonResult(x);
+            var columns = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().Distinct().ToList();
+            columns.RemoveUnsupported(FeatureSet);
+            return new JsonResult(columns);
         }
         
         /// <summary>

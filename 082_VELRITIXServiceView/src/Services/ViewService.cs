@@ -184,7 +184,7 @@ namespace VELRITIX.Service.View.Services
                 ClientLocale = clientLocale
             };
 
-            var op = new Operation
+            var operation = new Operation
             {
                 Type = OperationType.ExportView,
                 Parameters = JsonHelpers.Serialize(paramObj)
@@ -202,7 +202,7 @@ namespace VELRITIX.Service.View.Services
                 Targets = targets,
                 TaskType = TaskType.Expert,
                 Schedule = TaskTrigger.Immediate,
-                Operations = new List<Operation> { op }
+                Operations = new List<Operation> { operation }
             };
 
             return await IoC.Instance().Get<ITaskManagerClient>().ScheduleTask(task);
@@ -246,7 +246,7 @@ namespace VELRITIX.Service.View.Services
                 ClientLocale = clientLocale
             };
 
-            var op = new Operation
+            var operation = new Operation
             {
                 Type = OperationType.ExportView,
                 Parameters = JsonHelpers.Serialize(paramObj)
@@ -262,7 +262,7 @@ namespace VELRITIX.Service.View.Services
                 Targets = targets,
                 TaskType = TaskType.Expert,
                 Schedule = TaskTrigger.Immediate,
-                Operations = new List<Operation> { op }
+                Operations = new List<Operation> { operation }
             };
 
             return await IoC.Instance().Get<ITaskManagerClient>().ScheduleTask(task);
@@ -304,7 +304,7 @@ namespace VELRITIX.Service.View.Services
                 DeviceIds = devices
             };
 
-            var op = new Operation
+            var operation = new Operation
             {
                 Type = OperationType.ExportDevicesWithColumns,
                 Parameters = JsonHelpers.Serialize(paramObj)
@@ -320,7 +320,7 @@ namespace VELRITIX.Service.View.Services
                 Targets = targets,
                 TaskType = TaskType.Expert,
                 Schedule = TaskTrigger.Immediate,
-                Operations = new List<Operation> { op }
+                Operations = new List<Operation> { operation }
             };
 
             return await IoC.Instance().Get<ITaskManagerClient>().ScheduleTask(task);
