@@ -312,23 +312,23 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             List<ProcessedAlertModel> result = MaintenanceHelper.UpdateFinishedUsing(alreadyFinishedForIDandAlert, grouped).ToList();
 
             ClassicAssert.AreEqual(result.Count, 1);
-            ProcessedAlertModel resultik = result.First();
+            ProcessedAlertModel processedAlert = result.First();
 
-            ClassicAssert.AreEqual("ID1", resultik.DeviceId);
-            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, resultik.Alert);
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 6, 0, 0), resultik.Detected);
+            ClassicAssert.AreEqual("ID1", processedAlert.DeviceId);
+            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, processedAlert.Alert);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 6, 0, 0), processedAlert.Detected);
             // Resolved takes the ReceiveTime of the first later poll for the device that lacks the
             // alert, not of the last poll that had it.
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 9, 0, 0), resultik.Resolved);
-            ClassicAssert.AreEqual(400, resultik.SysUpTimeWhenDetected);
-            ClassicAssert.AreEqual(50, resultik.TotalPagesWhenDetected);
-            ClassicAssert.AreEqual(DeviceStatus.Printing, resultik.DeviceStatusWhenDetected);
-            ClassicAssert.AreEqual(775, resultik.SysUpTimeWhenResolved);
-            ClassicAssert.AreEqual(55, resultik.TotalPagesWhenResolved);
-            ClassicAssert.AreEqual(DeviceStatus.Paused, resultik.DeviceStatusWhenResolved);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 9, 0, 0), processedAlert.Resolved);
+            ClassicAssert.AreEqual(400, processedAlert.SysUpTimeWhenDetected);
+            ClassicAssert.AreEqual(50, processedAlert.TotalPagesWhenDetected);
+            ClassicAssert.AreEqual(DeviceStatus.Printing, processedAlert.DeviceStatusWhenDetected);
+            ClassicAssert.AreEqual(775, processedAlert.SysUpTimeWhenResolved);
+            ClassicAssert.AreEqual(55, processedAlert.TotalPagesWhenResolved);
+            ClassicAssert.AreEqual(DeviceStatus.Paused, processedAlert.DeviceStatusWhenResolved);
             // Worked count: 4 existing + 2 polls still showing Change_Paper (07:00, 08:00) + 1
             // resolving poll (09:00) = 7. The resolving poll is counted.
-            ClassicAssert.AreEqual(7, resultik.PollingEntriesCount);
+            ClassicAssert.AreEqual(7, processedAlert.PollingEntriesCount);
 
             // Every Change_Paper entry consumed by the merge must be removed from the buckets, so
             // that ShrinkGroupedAlerts cannot open a duplicate period for it later.
@@ -486,23 +486,23 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             List<ProcessedAlertModel> result = MaintenanceHelper.UpdateFinishedUsing(alreadyFinishedForIDandAlert, grouped).ToList();
 
             ClassicAssert.AreEqual(result.Count, 1);
-            ProcessedAlertModel resultik = result.First();
+            ProcessedAlertModel processedAlert = result.First();
 
-            ClassicAssert.AreEqual("ID1", resultik.DeviceId);
-            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, resultik.Alert);
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 6, 0, 0), resultik.Detected);
+            ClassicAssert.AreEqual("ID1", processedAlert.DeviceId);
+            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, processedAlert.Alert);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 6, 0, 0), processedAlert.Detected);
             // With no resolving poll, Resolved and every WhenResolved field must stay null, not
             // take the last poll's values.
-            ClassicAssert.AreEqual(null, resultik.Resolved);
-            ClassicAssert.AreEqual(400, resultik.SysUpTimeWhenDetected);
-            ClassicAssert.AreEqual(50, resultik.TotalPagesWhenDetected);
-            ClassicAssert.AreEqual(DeviceStatus.Printing, resultik.DeviceStatusWhenDetected);
-            ClassicAssert.AreEqual(null, resultik.SysUpTimeWhenResolved);
-            ClassicAssert.AreEqual(null, resultik.TotalPagesWhenResolved);
-            ClassicAssert.AreEqual(null, resultik.DeviceStatusWhenResolved);
+            ClassicAssert.AreEqual(null, processedAlert.Resolved);
+            ClassicAssert.AreEqual(400, processedAlert.SysUpTimeWhenDetected);
+            ClassicAssert.AreEqual(50, processedAlert.TotalPagesWhenDetected);
+            ClassicAssert.AreEqual(DeviceStatus.Printing, processedAlert.DeviceStatusWhenDetected);
+            ClassicAssert.AreEqual(null, processedAlert.SysUpTimeWhenResolved);
+            ClassicAssert.AreEqual(null, processedAlert.TotalPagesWhenResolved);
+            ClassicAssert.AreEqual(null, processedAlert.DeviceStatusWhenResolved);
             // Worked count: 1 existing + 3 polls with Change_Paper (07:00, 08:00, 09:00) = 4. No
             // resolving poll is added.
-            ClassicAssert.AreEqual(4, resultik.PollingEntriesCount);
+            ClassicAssert.AreEqual(4, processedAlert.PollingEntriesCount);
 
             // Entries are removed even when the period stays open, so the extended polls are not
             // counted twice downstream.
@@ -663,21 +663,21 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
             // There is exactly one period: Change_Paper on ID1. The Dev00000007 and ID2 entries
             // produce none.
             ClassicAssert.AreEqual(result.Count, 1);
-            ProcessedAlertModel resultik = result.First();
+            ProcessedAlertModel processedAlert = result.First();
 
-            ClassicAssert.AreEqual("ID1", resultik.DeviceId);
-            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, resultik.Alert);
+            ClassicAssert.AreEqual("ID1", processedAlert.DeviceId);
+            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, processedAlert.Alert);
             // Detected is the first poll carrying the alert (07:00). Its pages (50) and uptime
             // (715) are kept, even though later polls report 55 and 60.
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 7, 0, 0), resultik.Detected);
-            ClassicAssert.AreEqual(null, resultik.Resolved);
-            ClassicAssert.AreEqual(50, resultik.TotalPagesWhenDetected);
-            ClassicAssert.AreEqual(null, resultik.TotalPagesWhenResolved);
-            ClassicAssert.AreEqual(715, resultik.SysUpTimeWhenDetected);
-            ClassicAssert.AreEqual(null, resultik.SysUpTimeWhenResolved);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 7, 0, 0), processedAlert.Detected);
+            ClassicAssert.AreEqual(null, processedAlert.Resolved);
+            ClassicAssert.AreEqual(50, processedAlert.TotalPagesWhenDetected);
+            ClassicAssert.AreEqual(null, processedAlert.TotalPagesWhenResolved);
+            ClassicAssert.AreEqual(715, processedAlert.SysUpTimeWhenDetected);
+            ClassicAssert.AreEqual(null, processedAlert.SysUpTimeWhenResolved);
             // Worked count: three polls with Change_Paper (07:00, 08:00, 09:00) and no resolving
             // poll give 3.
-            ClassicAssert.AreEqual(3, resultik.PollingEntriesCount);
+            ClassicAssert.AreEqual(3, processedAlert.PollingEntriesCount);
         }
 
         /// <summary>
@@ -840,33 +840,33 @@ namespace VELRITIX.UnitTests.Analytics.Reporting.Helpers
 
             // Results are expected in detection order: the closed period first, then the open one.
             ClassicAssert.AreEqual(result.Count, 2);
-            ProcessedAlertModel resultik1 = result.First();
+            ProcessedAlertModel firstProcessedAlert = result.First();
 
-            ClassicAssert.AreEqual("ID1", resultik1.DeviceId);
-            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, resultik1.Alert);
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 7, 0, 0), resultik1.Detected);
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 9, 0, 0), resultik1.Resolved);
-            ClassicAssert.AreEqual(50, resultik1.TotalPagesWhenDetected);
-            ClassicAssert.AreEqual(60, resultik1.TotalPagesWhenResolved);
-            ClassicAssert.AreEqual(715, resultik1.SysUpTimeWhenDetected);
-            ClassicAssert.AreEqual(815, resultik1.SysUpTimeWhenResolved);
+            ClassicAssert.AreEqual("ID1", firstProcessedAlert.DeviceId);
+            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, firstProcessedAlert.Alert);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 7, 0, 0), firstProcessedAlert.Detected);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 9, 0, 0), firstProcessedAlert.Resolved);
+            ClassicAssert.AreEqual(50, firstProcessedAlert.TotalPagesWhenDetected);
+            ClassicAssert.AreEqual(60, firstProcessedAlert.TotalPagesWhenResolved);
+            ClassicAssert.AreEqual(715, firstProcessedAlert.SysUpTimeWhenDetected);
+            ClassicAssert.AreEqual(815, firstProcessedAlert.SysUpTimeWhenResolved);
             // Worked count: 07:00 + 08:00 with the alert, plus the resolving 09:00 poll = 3. This
             // matches the rule that UpdateFinishedUsing counts the resolving poll.
-            ClassicAssert.AreEqual(3, resultik1.PollingEntriesCount);
+            ClassicAssert.AreEqual(3, firstProcessedAlert.PollingEntriesCount);
 
-            ProcessedAlertModel resultik2 = result.Last();
+            ProcessedAlertModel lastProcessedAlert = result.Last();
 
-            ClassicAssert.AreEqual("ID1", resultik2.DeviceId);
-            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, resultik2.Alert);
-            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 10, 0, 0), resultik2.Detected);
-            ClassicAssert.AreEqual(null, resultik2.Resolved);
-            ClassicAssert.AreEqual(70, resultik2.TotalPagesWhenDetected);
-            ClassicAssert.AreEqual(null, resultik2.TotalPagesWhenResolved);
-            ClassicAssert.AreEqual(975, resultik2.SysUpTimeWhenDetected);
-            ClassicAssert.AreEqual(null, resultik2.SysUpTimeWhenResolved);
+            ClassicAssert.AreEqual("ID1", lastProcessedAlert.DeviceId);
+            ClassicAssert.AreEqual(DecodedAlert.Change_Paper, lastProcessedAlert.Alert);
+            ClassicAssert.AreEqual(new DateTime(2010, 1, 23, 10, 0, 0), lastProcessedAlert.Detected);
+            ClassicAssert.AreEqual(null, lastProcessedAlert.Resolved);
+            ClassicAssert.AreEqual(70, lastProcessedAlert.TotalPagesWhenDetected);
+            ClassicAssert.AreEqual(null, lastProcessedAlert.TotalPagesWhenResolved);
+            ClassicAssert.AreEqual(975, lastProcessedAlert.SysUpTimeWhenDetected);
+            ClassicAssert.AreEqual(null, lastProcessedAlert.SysUpTimeWhenResolved);
             // The new period has only its detecting poll at 10:00 and no resolving poll, so the
             // count is 1 and every resolved field is null.
-            ClassicAssert.AreEqual(1, resultik2.PollingEntriesCount);
+            ClassicAssert.AreEqual(1, lastProcessedAlert.PollingEntriesCount);
         }
 
         /// <summary>
