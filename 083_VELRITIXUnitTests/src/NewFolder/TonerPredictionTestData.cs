@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace VELRITIX.UnitTests.NewFolder
+namespace VELRITIX.UnitTests.TonerPrediction
 {
     /// <summary>
     /// Fixed toner-level series for the replacement forecast tests, one static method per printer.

@@ -4,7 +4,7 @@ using NUnit.Framework.Legacy;
 using System;
 using System.Collections.Generic;
 
-namespace VELRITIX.UnitTests.NewFolder
+namespace VELRITIX.UnitTests.TonerPrediction
 {
     /// <summary>
     /// Toner replacement forecast tests for several brands, each run against both the linear and
