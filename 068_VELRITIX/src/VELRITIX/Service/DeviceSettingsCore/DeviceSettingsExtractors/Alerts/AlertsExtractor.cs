@@ -19,11 +19,11 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
   public class AlertsExtractor : DevicePropertiesHelper, IDevicePropertiesExtractor<DeviceAlertsInfo>
   {
     private const int DevAlerts_ID = 5803;
-    private const int TaskInfo_SleepStatus = 5017;   // SysUpTime
-    private const int TaskInfo_SleepRemaining = 5036;
+    private const int SysUpTime_ID = 5017;
+    private const int PageCount_ID = 5036;
 
-    private const int MachSettings_Position = 10000001;
-    private const int MachSettings_ReplacePosition = 10000002;
+    private const int LifeCount_ID = 10000001;
+    private const int ColorLifeCount_ID = 10000002;
 
     private static object lockObj = new object();
     private readonly string DeviceId;
@@ -85,13 +85,13 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
 
       // Lazy values are forced here, so both counters are read once up front and every alert gets
       // the same values.
-      alertsInfo.SysUpTime = this.GetPropertyValue(TaskInfo_SleepStatus).Value;
-      alertsInfo.TotalPageCount = this.GetPropertyValue(TaskInfo_SleepRemaining).Value;
+      alertsInfo.SysUpTime = this.GetPropertyValue(SysUpTime_ID).Value;
+      alertsInfo.TotalPageCount = this.GetPropertyValue(PageCount_ID).Value;
       var isAbe2Device = IsAbe2Device();
       // Left lazy; these two properties are read from the device only if this is an Abe2 device
       // and at least one alert survives filtering.
-      var machPosition = this.GetPropertyValue(MachSettings_Position);
-      var machPositionReplace = this.GetPropertyValue(MachSettings_ReplacePosition);
+      var lifeCount = this.GetPropertyValue(LifeCount_ID);
+      var colorLifeCount = this.GetPropertyValue(ColorLifeCount_ID);
       var parameters = PreloadMappedParameters();
       this._logger.LogDebug("ExtractProperties ip=<{0}>", this.Ip);
 
@@ -167,8 +167,8 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
           if (isAbe2Device)
           {
             // These fields are set only for Abe2 devices and stay unset otherwise.
-            alert.LifeCountTotal = machPosition.Value;
-            alert.ColorLifeCountTotal = machPositionReplace.Value;
+            alert.LifeCountTotal = lifeCount.Value;
+            alert.ColorLifeCountTotal = colorLifeCount.Value;
             alert.TotalTotal = alertsInfo.TotalPageCount;
           }
 
