@@ -22,8 +22,8 @@ namespace VELRITIX.Service.DeviceSettingsCore.DeviceSettingsExtractors.Alerts
     private const int SysUpTime_ID = 5017;
     private const int PageCount_ID = 5036;
 
-    private const int LifeCount_ID = 10000001;
-    private const int ColorLifeCount_ID = 10000002;
+    private const int LifeCount_ID = GatewayDeviceProperty.LIFE_COUNT;
+    private const int ColorLifeCount_ID = GatewayDeviceProperty.COLOR_LIFE_COUNT;
 
     private static object lockObj = new object();
     private readonly string DeviceId;
