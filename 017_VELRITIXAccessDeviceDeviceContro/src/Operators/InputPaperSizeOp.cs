@@ -336,7 +336,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                             }
                             paperSizeArray.Add(temp);
                             break;
-                        // EMサプライグレードアップ対応（NB-002254-001）
+                        // EMサプライグレードアップ対応
                         case 6:
                             int inputSelectMode4 = -1;
                             if (cxDataArray[INDEX_INPUT_SELECT_MODE] != null)
@@ -687,7 +687,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     if (result != null) return result;
                     break;
 
-                // EMサプライグレードアップ対応（NB-002254-001）
+                // EMサプライグレードアップ対応
                 case 6:
                     // GDI5-ST対応
                     if (paperSizeCode == UNKNOWN_VALUE || paperSizeCode == OTHER_VALUE)
