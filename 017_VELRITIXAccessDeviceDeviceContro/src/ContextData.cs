@@ -137,14 +137,14 @@ namespace VELRITIX.AccessDevice.DeviceController
             public override sbyte[] castDown(System.Object value_Renamed)
             {
                 System.Text.StringBuilder pcStr = new System.Text.StringBuilder((System.String)value_Renamed);
-                sbyte[] array = new sbyte[pcStr.Length];
+                sbyte[] bytes = new sbyte[pcStr.Length];
                 {
                     for (int i = 0, strLen = pcStr.Length; i < strLen; i++)
                     {
-                        array[i] = (sbyte)pcStr[i];
+                        bytes[i] = (sbyte)pcStr[i];
                     }
                 }
-                return array;
+                return bytes;
             }
         }
 

@@ -207,16 +207,16 @@ namespace VELRITIX.AccessDevice.DeviceController
 					// order wins.
 					if (key.Count == optionList.Count)
 					{
-						bool flag = true;
+						bool allEqual = true;
 						for (int i = 0; i < key.Count; i++)
 						{
 							if (!key[i].Equals(temp[i]))
 							{
-								flag = false;
+								allEqual = false;
 								break;
 							}
 						}
-						if (flag)
+						if (allEqual)
 						{
 							return (int)optionFlagTable[key];
 						}

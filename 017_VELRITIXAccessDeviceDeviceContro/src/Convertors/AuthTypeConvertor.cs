@@ -65,7 +65,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             }
 
             var list = new ArrayList();
-            bool flag = false;
+            bool valueFound = false;
 
             // Dictionary order decides the list order, so each configured path adds at most one
             // entry.
@@ -79,7 +79,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     if (property.Value == null)
                     {
                         list.Add(firstPropertyObject);
-                        flag = true;
+                        valueFound = true;
                         continue;
                     }
 
@@ -89,7 +89,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     {
                         var secondPropertyObject = this.GetObject(firstPropertyObject, property.Value);
                         list.Add(secondPropertyObject);
-                        flag = true;
+                        valueFound = true;
                         continue;
                     }
                 }
@@ -100,7 +100,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             }
 
             // When no path gave a value, an ErrorResult is returned instead of an empty list.
-            if (!flag)
+            if (!valueFound)
             {
                 _logger.LogError("Vo2Ui(): No value was found. Returning error.");
                 return new ErrorResult(33685513);

@@ -42,10 +42,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         public object Vo2Ui(object vo)
         {
             // Null input gives an empty list, not null.
-            var array = new ArrayList();
+            var networkLabels = new ArrayList();
             if (vo != null)
             {
-                // A non-null input that is not an AVAILABLE_NETWORK_TYPE array throws
+                // A non-null input that is not an AVAILABLE_NETWORK_TYPE networkLabels throws
                 // InvalidCastException to the caller.
                 var voArray = (AVAILABLE_NETWORK_TYPE[])vo;
                 foreach (var item in voArray)
@@ -55,13 +55,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     switch (item)
                     {
                         case AVAILABLE_NETWORK_TYPE.WIRED:
-                            array.Add(WIRED);
+                            networkLabels.Add(WIRED);
                             break;
                         case AVAILABLE_NETWORK_TYPE.WIRELESS:
-                            array.Add(WIRELESS);
+                            networkLabels.Add(WIRELESS);
                             break;
                         case AVAILABLE_NETWORK_TYPE.WIFIDIRECT:
-                            array.Add(WIFI_DIRECT);
+                            networkLabels.Add(WIFI_DIRECT);
                             break;
                         default:
                             break;
@@ -69,7 +69,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 }
             }
 
-            return array;
+            return networkLabels;
         }
 
         /// <summary>

@@ -37,71 +37,71 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     (DETECT_CHARACTER_KIND_ENTRY)key;
                 // A missing slot gives null, which never equals "ON", so it is left out of the
                 // list.
-                string str1 = detectCharacterKindEntry?.string1?.mode.ToString();
-                string str2 = detectCharacterKindEntry?.string2?.mode.ToString();
-                string str3 = detectCharacterKindEntry?.string3?.mode.ToString();
-                string str4 = detectCharacterKindEntry?.string4?.mode.ToString();
-                string str5 = detectCharacterKindEntry?.string5?.mode.ToString();
-                string str6 = detectCharacterKindEntry?.string6?.mode.ToString();
-                string str7 = detectCharacterKindEntry?.string7?.mode.ToString();
-                string str8 = detectCharacterKindEntry?.string8?.mode.ToString();
-                string str9 = detectCharacterKindEntry?.string9?.mode.ToString();
-                string str10 = detectCharacterKindEntry?.string10?.mode.ToString();
-                string str11 = detectCharacterKindEntry?.string11?.mode.ToString();
-                string str12 = detectCharacterKindEntry?.string12?.mode.ToString();
-                string str13 = detectCharacterKindEntry?.string13?.mode.ToString();
-                string str14 = detectCharacterKindEntry?.string14?.mode.ToString();
-                string str15 = detectCharacterKindEntry?.string15?.mode.ToString();
-                string str16 = detectCharacterKindEntry?.string16?.mode.ToString();
-                string str17 = detectCharacterKindEntry?.string_ai1?.mode.ToString();
-                string str18 = detectCharacterKindEntry?.string_ai2?.mode.ToString();
-                string str19 = detectCharacterKindEntry?.string_ai3?.mode.ToString();
-                string str20 = detectCharacterKindEntry?.string_ai4?.mode.ToString();
-                string str21 = detectCharacterKindEntry?.string_ai5?.mode.ToString();
+                string keyword1Mode = detectCharacterKindEntry?.string1?.mode.ToString();
+                string keyword2Mode = detectCharacterKindEntry?.string2?.mode.ToString();
+                string keyword3Mode = detectCharacterKindEntry?.string3?.mode.ToString();
+                string keyword4Mode = detectCharacterKindEntry?.string4?.mode.ToString();
+                string keyword5Mode = detectCharacterKindEntry?.string5?.mode.ToString();
+                string keyword6Mode = detectCharacterKindEntry?.string6?.mode.ToString();
+                string keyword7Mode = detectCharacterKindEntry?.string7?.mode.ToString();
+                string keyword8Mode = detectCharacterKindEntry?.string8?.mode.ToString();
+                string keyword9Mode = detectCharacterKindEntry?.string9?.mode.ToString();
+                string keyword10Mode = detectCharacterKindEntry?.string10?.mode.ToString();
+                string keyword11Mode = detectCharacterKindEntry?.string11?.mode.ToString();
+                string keyword12Mode = detectCharacterKindEntry?.string12?.mode.ToString();
+                string keyword13Mode = detectCharacterKindEntry?.string13?.mode.ToString();
+                string keyword14Mode = detectCharacterKindEntry?.string14?.mode.ToString();
+                string keyword15Mode = detectCharacterKindEntry?.string15?.mode.ToString();
+                string keyword16Mode = detectCharacterKindEntry?.string16?.mode.ToString();
+                string image1Mode = detectCharacterKindEntry?.string_ai1?.mode.ToString();
+                string image2Mode = detectCharacterKindEntry?.string_ai2?.mode.ToString();
+                string image3Mode = detectCharacterKindEntry?.string_ai3?.mode.ToString();
+                string image4Mode = detectCharacterKindEntry?.string_ai4?.mode.ToString();
+                string image5Mode = detectCharacterKindEntry?.string_ai5?.mode.ToString();
                 // Labels are added in slot order, keywords 1 to 16 first, then images 1 to 5,
                 // whatever order the device reports.
-                if (str1 == "ON")
+                if (keyword1Mode == "ON")
                     retVal.Add((object)"Keyword 1");
-                if (str2 == "ON")
+                if (keyword2Mode == "ON")
                     retVal.Add((object)"Keyword 2");
-                if (str3 == "ON")
+                if (keyword3Mode == "ON")
                     retVal.Add((object)"Keyword 3");
-                if (str4 == "ON")
+                if (keyword4Mode == "ON")
                     retVal.Add((object)"Keyword 4");
-                if (str5 == "ON")
+                if (keyword5Mode == "ON")
                     retVal.Add((object)"Keyword 5");
-                if (str6 == "ON")
+                if (keyword6Mode == "ON")
                     retVal.Add((object)"Keyword 6");
-                if (str7 == "ON")
+                if (keyword7Mode == "ON")
                     retVal.Add((object)"Keyword 7");
-                if (str8 == "ON")
+                if (keyword8Mode == "ON")
                     retVal.Add((object)"Keyword 8");
-                if (str9 == "ON")
+                if (keyword9Mode == "ON")
                     retVal.Add((object)"Keyword 9");
-                if (str10 == "ON")
+                if (keyword10Mode == "ON")
                     retVal.Add((object)"Keyword 10");
-                if (str11 == "ON")
+                if (keyword11Mode == "ON")
                     retVal.Add((object)"Keyword 11");
-                if (str12 == "ON")
+                if (keyword12Mode == "ON")
                     retVal.Add((object)"Keyword 12");
-                if (str13 == "ON")
+                if (keyword13Mode == "ON")
                     retVal.Add((object)"Keyword 13");
-                if (str14 == "ON")
+                if (keyword14Mode == "ON")
                     retVal.Add((object)"Keyword 14");
-                if (str15 == "ON")
+                if (keyword15Mode == "ON")
                     retVal.Add((object)"Keyword 15");
-                if (str16 == "ON")
+                if (keyword16Mode == "ON")
                     retVal.Add((object)"Keyword 16");
                 // The string_ai slots are shown as registered images, numbered from 1.
-                if (str17 == "ON")
+                if (image1Mode == "ON")
                     retVal.Add((object)"Registered image 1");
-                if (str18 == "ON")
+                if (image2Mode == "ON")
                     retVal.Add((object)"Registered image 2");
-                if (str19 == "ON")
+                if (image3Mode == "ON")
                     retVal.Add((object)"Registered image 3");
-                if (str20 == "ON")
+                if (image4Mode == "ON")
                     retVal.Add((object)"Registered image 4");
-                if (str21 == "ON")
+                if (image5Mode == "ON")
                     retVal.Add((object)"Registered image 5");
             }
             return (object)retVal;
@@ -142,16 +142,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             // A non-enumerable key yields null, while an empty list yields an entry with every
             // slot left at its default. A string also counts as enumerable, and its chars fail the
             // string cast below.
-            if (!(key is IEnumerable lists))
+            if (!(key is IEnumerable selectedLabels))
             {
                 return null;
             }
 
             // Each item is cast to string, so a non-string item throws InvalidCastException and a
             // null item matches no case; unknown labels and duplicates are ignored.
-            foreach (string str in lists)
+            foreach (string label in selectedLabels)
             {
-                switch (str)
+                switch (label)
                 {
                     // Labels must match those produced by Vo2Ui exactly, so a list read from the
                     // device converts back to the same set of slots.

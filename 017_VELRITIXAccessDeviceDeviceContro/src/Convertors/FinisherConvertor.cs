@@ -44,25 +44,25 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         public object Vo2Ui(object value)
         {
-            string str1 = (string) null;
+            string installed = (string) null;
             if (value is DeviceInformation.OUTPUT_BIN_INFORMATION_ENTRY[] outputBinInformationEntryArray)
             {
                 // Defaults to "No" once the input is a bin array, so an empty array gives "No".
                 // Input that is not a bin array gives null instead.
-                str1 = "No";
+                installed = "No";
                 foreach (DeviceInformation.OUTPUT_BIN_INFORMATION_ENTRY outputBinInformationEntry in outputBinInformationEntryArray)
                 {
-                    string str2;
+                    string uiValue;
                     // Only an ordinal, case-sensitive "Yes" counts. The first matching bin ends
                     // the search.
-                    if (this.uiByVo.TryGetValue(outputBinInformationEntry.type.ToString(), out str2) && string.CompareOrdinal(str2, "Yes") == 0)
+                    if (this.uiByVo.TryGetValue(outputBinInformationEntry.type.ToString(), out uiValue) && string.CompareOrdinal(uiValue, "Yes") == 0)
                     {
-                        str1 = str2;
+                        installed = uiValue;
                         break;
                     }
                 }
             }
-            return (object) str1;
+            return (object) installed;
         }
 
         public object Ui2Vo(object value)

@@ -87,7 +87,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
         public object Ui2Vo(object value)
         {
-            object obj = (object) null;
+            object result = (object) null;
             PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY itemEntry = new PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY();
             try
             {
@@ -112,13 +112,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 // Set even for APPLICATION or map-only types, where program_id stays at its
                 // default of 0.
                 itemEntry.program_idSpecified = true;
-                obj = (object) itemEntry;
+                result = (object) itemEntry;
             }
             catch (Exception ex)
             {
                 FunctionKeyEnumConvertor.Log.LogError("Exception in FunctionKeyEnumCovertor.Ui2Vo()", ex);
             }
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -130,13 +130,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             try
             {
                 string name = propertyName + "Specified";
-                PropertyInfo property1 = target.GetType().GetProperty(propertyName);
-                PropertyInfo property2 = target.GetType().GetProperty(name);
-                bool flag = true;
-                if (property2 != (PropertyInfo) null)
-                    flag = bool.Parse(property2.GetValue(target, (object[]) null).ToString());
-                if (flag)
-                    return property1.GetValue(target, (object[]) null);
+                PropertyInfo valueProperty = target.GetType().GetProperty(propertyName);
+                PropertyInfo specifiedProperty = target.GetType().GetProperty(name);
+                bool isSpecified = true;
+                if (specifiedProperty != (PropertyInfo) null)
+                    isSpecified = bool.Parse(specifiedProperty.GetValue(target, (object[]) null).ToString());
+                if (isSpecified)
+                    return valueProperty.GetValue(target, (object[]) null);
             }
             catch
             {

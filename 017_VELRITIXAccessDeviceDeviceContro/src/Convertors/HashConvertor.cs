@@ -106,18 +106,18 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         return false;
       VELRITIX.AccessDevice.DeviceController.Types.Hash hash1 = first as VELRITIX.AccessDevice.DeviceController.Types.Hash;
       VELRITIX.AccessDevice.DeviceController.Types.Hash hash2 = second as VELRITIX.AccessDevice.DeviceController.Types.Hash;
-      bool flag1;
+      bool sha1Matches;
       if (hash2.Sha1 == "Off")
-        flag1 = hash1.Sha1 == null && hash2.Sha1 == "Off" || hash1.Sha1 == "Off" && hash2.Sha1 == "Off";
+        sha1Matches = hash1.Sha1 == null && hash2.Sha1 == "Off" || hash1.Sha1 == "Off" && hash2.Sha1 == "Off";
       else
-        flag1 = hash1.Sha1 == hash2.Sha1;
-      bool flag2;
+        sha1Matches = hash1.Sha1 == hash2.Sha1;
+      bool sha2Matches;
       if (hash2.Sha2 == "Off")
-        flag2 = hash1.Sha2 == null && hash2.Sha2 == "Off" || hash1.Sha2 == "Off" && hash2.Sha2 == "Off";
+        sha2Matches = hash1.Sha2 == null && hash2.Sha2 == "Off" || hash1.Sha2 == "Off" && hash2.Sha2 == "Off";
       else
-        flag2 = hash1.Sha2 == hash2.Sha2;
+        sha2Matches = hash1.Sha2 == hash2.Sha2;
       // Non-short-circuit AND. Both flags are already computed, so the result is the same as &&.
-      return flag1 & flag2;
+      return sha1Matches & sha2Matches;
     }
   }
 }

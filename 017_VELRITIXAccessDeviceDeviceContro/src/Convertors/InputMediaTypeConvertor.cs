@@ -97,12 +97,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
 
                 // Every element must be a KeyValuePair of string and string; any other element
                 // makes the foreach cast throw.
-                foreach (KeyValuePair<string, string> obj_cassette_media_type in obj as ArrayList)
+                foreach (KeyValuePair<string, string> trayMedia in obj as ArrayList)
                 {
                     VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_MEDIA_INFORMATION_ENTRY cassette = new VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_MEDIA_INFORMATION_ENTRY()
                     {
-                        cassette_type = TransformCassetteNameWebToMs(obj_cassette_media_type.Key),
-                        media_type = TransformMediaTypeWebToMs(obj_cassette_media_type.Value),
+                        cassette_type = TransformCassetteNameWebToMs(trayMedia.Key),
+                        media_type = TransformMediaTypeWebToMs(trayMedia.Value),
                         cassette_typeSpecified = true,
                         media_typeSpecified = true
                     };
@@ -121,17 +121,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             {
                 m_log.LogDebug("InputMediaTypeConvertor. Ui2Vo(). value is simple array -> start adding to cassetteList");
 
-                // A null or non-string-array input makes objMedia null, and reading Length then
+                // A null or non-string-array input makes mediaNames null, and reading Length then
                 // throws.
-                String[] objMedia = obj as string[];
+                String[] mediaNames = obj as string[];
 
                 // More than eight media names runs past m_cassetteArray and throws. For example,
                 // three names map to the MP Tray, Cassette 1 and Cassette 2.
-                for (int i = 0; i < objMedia.Length; i++)
+                for (int i = 0; i < mediaNames.Length; i++)
                 {
                     VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_MEDIA_INFORMATION_ENTRY cassette = new VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_MEDIA_INFORMATION_ENTRY();
                     cassette.cassette_type = TransformCassetteNameWebToMs(m_cassetteArray[i]);
-                    cassette.media_type = TransformMediaTypeWebToMs(objMedia[i]);
+                    cassette.media_type = TransformMediaTypeWebToMs(mediaNames[i]);
                     cassette.cassette_typeSpecified = true;
                     cassette.media_typeSpecified = true;
 

@@ -182,7 +182,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         }
         /// <summary>
         /// Builds a single MP_TRAY entry from only the first value; any further values are ignored.
-        /// Empty input throws on obj2[0].
+        /// Empty input throws on valueTexts[0].
         /// </summary>
         public object Ui2Vo(object obj)
         {
@@ -193,23 +193,23 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             cassette.cassette_type = VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_TYPE.MP_TRAY;
             cassette.cassette_typeSpecified = true;
 
-            List<string> obj2 = new List<string>();
+            List<string> valueTexts = new List<string>();
             foreach (object item in (obj as IEnumerable))
             {
-                obj2.Add(item.ToString());
+                valueTexts.Add(item.ToString());
             }
 
             if (m_value.TorlelinPropertyId == TorlelinEntryPoint.ID.CASSETTE_MEDIA_INFORMATION_WIDTH)
             {
                 // Convert.ToInt32 throws on text that is not an integer or is out of Int32 range.
-                inputMediaSize.width = Convert.ToInt32(obj2[0]);
+                inputMediaSize.width = Convert.ToInt32(valueTexts[0]);
                 inputMediaSize.widthSpecified = true;
                 cassette.custom_input = inputMediaSize;
             }
 
             if (m_value.TorlelinPropertyId == TorlelinEntryPoint.ID.CASSETTE_MEDIA_INFORMATION_HEIGHT)
             {
-                inputMediaSize.height = Convert.ToInt32(obj2[0]);
+                inputMediaSize.height = Convert.ToInt32(valueTexts[0]);
                 inputMediaSize.heightSpecified = true;
                 cassette.custom_input = inputMediaSize;
             }

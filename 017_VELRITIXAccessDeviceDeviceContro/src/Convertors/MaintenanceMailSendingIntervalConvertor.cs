@@ -149,9 +149,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Turns a device flag into a three-state value: unspecified gives null, ON gives true, OFF
         /// gives false, and any other enum value also gives null.
         /// </summary>
-        private Nullable<bool> Vo2Ui(bool flag, ON_OFF_TYPE toogleFlag)
+        private Nullable<bool> Vo2Ui(bool isSpecified, ON_OFF_TYPE toogleFlag)
         {
-            if(!flag)
+            if(!isSpecified)
             {
                 return null;
             }

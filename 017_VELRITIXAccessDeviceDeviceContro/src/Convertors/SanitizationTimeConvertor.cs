@@ -53,26 +53,26 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
     public object Vo2Ui(object voValue)
     {
         // This unboxing cast throws when voValue is null or is not a DateTime.
-        var obj = (DateTime)voValue;
+        var sanitizationTime = (DateTime)voValue;
 
         // Each id shows a single date part. Any other id gets the whole DateTime.
         switch (torlelinProperty.Id)
         {
             case 60046:
-                return obj.Year;
+                return sanitizationTime.Year;
             case 60047:
-                return obj.Month;
+                return sanitizationTime.Month;
             case 60048:
-                return obj.Day;
+                return sanitizationTime.Day;
             case 60049:
             {
-                var value = obj.Hour;
+                var value = sanitizationTime.Hour;
                 return value;
             }
         }
 
         // default
-        return obj;
+        return sanitizationTime;
     }
 
     /// <summary>
@@ -82,34 +82,34 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
     /// <returns>VO型の値</returns>
     public object Ui2Vo(object uiValue)
     {
-        var obj = (DateTime)uiValue;
+        var sanitizationTime = (DateTime)uiValue;
 
         switch (torlelinProperty.Id)
         {
             case 60046:
                 if (uiValue != null)
                 {
-                    year = obj.Year;
+                    year = sanitizationTime.Year;
                 }
 
                 break;
             case 60047:
                 if (uiValue != null)
                 {
-                    month = obj.Month;
+                    month = sanitizationTime.Month;
                 }
 
                 break;
             case 60048:
                 if (uiValue != null)
                 {
-                    day = obj.Day;
+                    day = sanitizationTime.Day;
                 }
 
                 break;
             case 60049:
             {
-                hour = obj.Hour;
+                hour = sanitizationTime.Hour;
 
                 // This expects the three earlier calls to have stored their parts. Minutes and
                 // seconds are always 0, and a part still at 0, such as month 0, makes the
@@ -120,6 +120,6 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
         }
 
         // default
-        return obj;
+        return sanitizationTime;
     }
 }

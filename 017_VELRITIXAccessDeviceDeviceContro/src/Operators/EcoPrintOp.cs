@@ -83,8 +83,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             // Only the first value is used; a number outside EcoPrintSwitch is left to
             // GetEnumString, and a null name becomes OP_UNEXPECTED_RESPONSE.
-            int num = this.cxData.getIntegerAt(0);
-            return GetEnumString(typeof(EcoPrintSwitch), num);
+            int ecoPrintValue = this.cxData.getIntegerAt(0);
+            return GetEnumString(typeof(EcoPrintSwitch), ecoPrintValue);
         }
 
         public override RequestResult SetProperty(Object idparam, Object value)

@@ -23,13 +23,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             ArrayList EmulationValues = this.vh.StringList;
             if (EmulationValues != null)
             {
-                foreach (string obj in emulToRemove)
+                foreach (string emulation in emulToRemove)
                 {
                     // Matching is exact and case-sensitive against the upper-case names, and
                     // only the first occurrence of each is dropped.
-                    if (EmulationValues.Contains(obj.ToUpper()))
+                    if (EmulationValues.Contains(emulation.ToUpper()))
                     {
-                        int pos = EmulationValues.IndexOf(obj.ToUpper());
+                        int pos = EmulationValues.IndexOf(emulation.ToUpper());
                         EmulationValues.RemoveAt(pos);
                         if (Index != null && pos < Index.Count)
                         {

@@ -22,19 +22,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 					global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper cxDataCharset is null return UTF8");
 					return Encoding.UTF8;
 				}
-				int intAt = cxDataCharset.getIntAt(0);
+				int charsetNumber = cxDataCharset.getIntAt(0);
 				// Looks up the charset number in model table 5750; when nothing is found, the
 				// model generation decides the encoding.
-				string text = ModelHandler.getModelHandler().getTableData(5750, intAt.ToString());
-				if (text == null)
+				string charsetName = ModelHandler.getModelHandler().getTableData(5750, charsetNumber.ToString());
+				if (charsetName == null)
 				{
-					text = GetCsvFileEncodingFromModelName(modelName);
-					global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", text, intAt);
+					charsetName = GetCsvFileEncodingFromModelName(modelName);
+					global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", charsetName, charsetNumber);
 				}
 				// The code-page provider must be registered before GetEncoding so that names
 				// outside the default set resolve.
 				Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-				return Encoding.GetEncoding(text);
+				return Encoding.GetEncoding(charsetName);
 			}
 			catch (Exception ex)
 			{

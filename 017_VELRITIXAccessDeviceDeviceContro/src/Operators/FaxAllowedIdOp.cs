@@ -25,27 +25,27 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				return "\0";
 			}
-			bool flag = true;
-			string text = value.ToString();
-			if (text.Length > 0)
+			bool isValid = true;
+			string allowedId = value.ToString();
+			if (allowedId.Length > 0)
 			{
 				// Entries are left-padded with zeros to four characters, for example "42" becomes
 				// "0042"; longer entries or ones with non-digits give null.
-				while (text.Length < 4)
+				while (allowedId.Length < 4)
 				{
-					text = "0" + text;
+					allowedId = "0" + allowedId;
 				}
-				flag = flag && text.Length == 4;
-				for (int i = 0; i < text.Length; i++)
+				isValid = isValid && allowedId.Length == 4;
+				for (int i = 0; i < allowedId.Length; i++)
 				{
-					flag = flag && char.IsDigit(text[i]);
+					isValid = isValid && char.IsDigit(allowedId[i]);
 				}
 			}
-			if (!flag)
+			if (!isValid)
 			{
 				return null;
 			}
-			return text;
+			return allowedId;
 		}
 
 		public override int init(string modelName, int propID)
@@ -59,14 +59,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			RequestResult requestResult = null;
 			// Defaults to 25 entries when the device's supported parameter cannot be read;
 			// otherwise element 1 of that vector is used.
-			int num = 25;
+			int maxEntries = 25;
 			try
 			{
 				parametOp.SetPropertyID(2104341);
 				RequestResult property = parametOp.GetProperty(idparam);
 				if (property != null && !property.isError() && property.VectorValue.Count > 1)
 				{
-					num = int.Parse((string)property.VectorValue[1]);
+					maxEntries = int.Parse((string)property.VectorValue[1]);
 				}
 			}
 			catch
@@ -75,20 +75,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			List<string> list = new List<string>((string[])value);
 			// Trailing entries past the limit are dropped when empty; a non-empty one marks the
 			// result as not supported, but the remaining list is still written.
-			for (int num2 = list.Count - 1; num2 >= num; num2--)
+			for (int index = list.Count - 1; index >= maxEntries; index--)
 			{
-				if (!string.IsNullOrEmpty(list[num2]))
+				if (!string.IsNullOrEmpty(list[index]))
 				{
 					requestResult = new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
 				}
 				else
 				{
-					list.RemoveAt(num2);
+					list.RemoveAt(index);
 				}
 			}
-			RequestResult requestResult2 = base.SetProperty(idparam, list.ToArray());
+			RequestResult writeResult = base.SetProperty(idparam, list.ToArray());
 			// The not-supported error takes precedence over the result of the write.
-			return requestResult ?? requestResult2;
+			return requestResult ?? writeResult;
 		}
 	}
 }

@@ -34,14 +34,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			RequestResult requestResult = null;
 			// Defaults to 50 entries; otherwise element 0 of the supported parameter vector is
 			// used.
-			int num = 50;
+			int maxEntries = 50;
 			try
 			{
 				parametOp.SetPropertyID(2104341);
 				RequestResult property = parametOp.GetProperty(idparam);
 				if (property != null && !property.isError() && property.VectorValue.Count > 0)
 				{
-					num = int.Parse((string)property.VectorValue[0]);
+					maxEntries = int.Parse((string)property.VectorValue[0]);
 				}
 			}
 			catch
@@ -50,19 +50,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			List<string> list = new List<string>((string[])value);
 			// Entries past the limit are removed when empty; a non-empty one yields not supported
 			// while the rest is still written.
-			for (int num2 = list.Count - 1; num2 >= num; num2--)
+			for (int index = list.Count - 1; index >= maxEntries; index--)
 			{
-				if (!string.IsNullOrEmpty(list[num2]))
+				if (!string.IsNullOrEmpty(list[index]))
 				{
 					requestResult = new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
 				}
 				else
 				{
-					list.RemoveAt(num2);
+					list.RemoveAt(index);
 				}
 			}
-			RequestResult requestResult2 = base.SetProperty(idparam, list.ToArray());
-			return requestResult ?? requestResult2;
+			RequestResult writeResult = base.SetProperty(idparam, list.ToArray());
+			return requestResult ?? writeResult;
 		}
 	}
 }

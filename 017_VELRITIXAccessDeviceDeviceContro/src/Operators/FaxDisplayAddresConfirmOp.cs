@@ -18,9 +18,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             result = base.SetProperty(idparam, value);
             if (result.isError() && result is ErrorResult)
             {
-                ErrorObject obj = ((ErrorResult)result).ErrorObject as ErrorObject;
+                ErrorObject errorObject = ((ErrorResult)result).ErrorObject as ErrorObject;
                 // A device error value of 2 is reported as an unexpected response.
-                if (obj != null && obj.Value == 2)
+                if (errorObject != null && errorObject.Value == 2)
                 {
                     return new ErrorResult((long)Operator_Fields.OP_UNEXPECTED_RESPONSE);
                 }

@@ -10,26 +10,26 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     /// anything else returns null.
     /// </summary>
     protected override object translateSetValue(object value) {
-      bool flag = true;
+      bool isValid = true;
       string stringValue = value.ToString();
-      flag = flag && (stringValue.Length == 5);
+      isValid = isValid && (stringValue.Length == 5);
     
-      for (int i = 0; (flag && (i < stringValue.Length)); i++) {
+      for (int i = 0; (isValid && (i < stringValue.Length)); i++) {
         if (i == 2) {
-          flag = flag && (stringValue[i] == ':');
+          isValid = isValid && (stringValue[i] == ':');
         } else {
-          flag = flag && char.IsDigit(stringValue[i]);
+          isValid = isValid && char.IsDigit(stringValue[i]);
         }
       }
     
       // Parsing is safe here because every non-colon character was checked to be a digit.
-      if (flag) {
+      if (isValid) {
         int hour = int.Parse(stringValue.Substring(0, 2));
         int minutes = int.Parse(stringValue.Substring(3, 2));
-        flag = flag && ((hour < 24) && (minutes < 60));
+        isValid = isValid && ((hour < 24) && (minutes < 60));
       }
     
-      if (!flag) {
+      if (!isValid) {
         return null;
       }
     

@@ -13,20 +13,20 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     /// null.
     /// </summary>
     protected override object translateSetValue(object value) {
-      bool flag = true;
+      bool isValid = true;
       string stringValue = value.ToString();
     
       while (stringValue.Length < 4) {
         stringValue = "0" + stringValue;
       }
     
-      flag = flag && (stringValue.Length == 4);
+      isValid = isValid && (stringValue.Length == 4);
     
-      for (int i = 0; (flag && (i < stringValue.Length)); i++) {
-        flag = flag && char.IsDigit(stringValue[i]);
+      for (int i = 0; (isValid && (i < stringValue.Length)); i++) {
+        isValid = isValid && char.IsDigit(stringValue[i]);
       }
     
-      if (!flag) {
+      if (!isValid) {
         return null;
       }
     

@@ -71,10 +71,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     
       // i is 1-based and counts null entries too, so position matches port number; nulls leave
       // that port unchanged.
-      foreach (object obj in ((IEnumerable) value)) {
+      foreach (object number in ((IEnumerable) value)) {
         i++;
       
-        if (obj == null) {
+        if (number == null) {
           continue;
         }
       
@@ -90,7 +90,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
           continue;
         }
       
-        listRequests.Add(base.SetProperty(paramIndex, obj));
+        listRequests.Add(base.SetProperty(paramIndex, number));
       }
     
       bool hasErrors = listRequests.Where(res => res.isError()).Count() > 0;

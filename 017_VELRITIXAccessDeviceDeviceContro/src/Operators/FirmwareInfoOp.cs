@@ -143,16 +143,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators {
                 return null;
             }
 
-            ArrayList list1 = cxDataArray[0].IntegerList;
-            ArrayList list2 = cxDataArray[1].StringList;
+            ArrayList fwTypes = cxDataArray[0].IntegerList;
+            ArrayList fwVersions = cxDataArray[1].StringList;
 
             string f = string.Empty;
-            for (int i = 0; i < list1.Count; i++)
+            for (int i = 0; i < fwTypes.Count; i++)
             {
                 // Only the first row whose code equals FwType is used.
-                if (((int)list1[i]).Equals(this.FwType))
+                if (((int)fwTypes[i]).Equals(this.FwType))
                 {
-                    f = list2[i] as string;
+                    f = fwVersions[i] as string;
                     break;
                 }
             }

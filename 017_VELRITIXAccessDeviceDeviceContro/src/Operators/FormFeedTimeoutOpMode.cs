@@ -73,8 +73,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             // -1 from CalculateTimer means the minutes are not a multiple of 5 or fall outside the
             // range.
-            int num = this.CalculateTimer(System.Convert.ToInt32(value_Renamed));
-            if (num == -1)
+            int steps = this.CalculateTimer(System.Convert.ToInt32(value_Renamed));
+            if (steps == -1)
             {
                 requestResult = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
                 return requestResult;
@@ -85,7 +85,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             message.setType(2);
             message.addIndex(this.index01);
             message.setParameter((System.Collections.Hashtable)idparam);
-            int num2 = num;
+            int num2 = steps;
             message.Value = num2;
             sendReceiveTable1 = context.sendMessage(adaptor, target, message);
             ErrorObject error = context.getError();
@@ -105,10 +105,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             int result = minutes;
             if (result % 5 != 0)
                 return -1;
-            int num = result / 5;
-            if (num < 0 || num > 99)
+            int steps = result / 5;
+            if (steps < 0 || steps > 99)
                 return -1;
-            return num;
+            return steps;
         }
 
         private const int ENTRY_TIME_VALUE_MAX = 99;

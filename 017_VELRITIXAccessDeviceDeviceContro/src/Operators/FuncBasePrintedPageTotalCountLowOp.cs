@@ -29,16 +29,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		/// </summary>
 		public override RequestResult GetProperty(object idparam)
 		{
-			int num = 0;
+			int total = 0;
 			// Order is copier counter (2) then printer counter (1); the result is the same either
 			// way, but an error from the copier request stops the printer request from being sent.
-			int[] array = new int[2] { 2, 1 };
+			int[] hrDeviceIndexes = new int[2] { 2, 1 };
 			if (!IsValid())
 			{
 				return null;
 			}
 			RequestResult requestResult = null;
-			int[] array2 = array;
+			int[] array2 = hrDeviceIndexes;
 			foreach (int hrDeviceIndex in array2)
 			{
 				requestResult = sendMessage(hrDeviceIndex, (Hashtable)idparam, target);
@@ -48,9 +48,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				}
 				// cxData holds the reply of the request just sent, so it must be read before the
 				// next sendMessage overwrites it.
-				num += cxData.getIntAt(0);
+				total += cxData.getIntAt(0);
 			}
-			return new RequestResult((object)num);
+			return new RequestResult((object)total);
 		}
 
 		private ErrorResult sendMessage(int hrDeviceIndex, Hashtable idparam, Target dt)

@@ -27,14 +27,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		/// </summary>
 		public override RequestResult GetProperty(object idparam)
 		{
-			int num = 0;
-			int[] array = new int[2] { 2, 1 };
+			int total = 0;
+			int[] hrDeviceIndexes = new int[2] { 2, 1 };
 			if (!IsValid())
 			{
 				return null;
 			}
 			RequestResult requestResult = null;
-			int[] array2 = array;
+			int[] array2 = hrDeviceIndexes;
 			foreach (int hrDeviceIndex in array2)
 			{
 				requestResult = sendMessage(hrDeviceIndex, (Hashtable)idparam, target);
@@ -44,9 +44,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				}
 				// vh holds only the latest reply, so it is read before the next request replaces
 				// it.
-				num += vh.getIntAt(0);
+				total += vh.getIntAt(0);
 			}
-			return new RequestResult((object)num);
+			return new RequestResult((object)total);
 		}
 
 		private ErrorResult sendMessage(int hrDeviceIndex, Hashtable idparam, Target dt)

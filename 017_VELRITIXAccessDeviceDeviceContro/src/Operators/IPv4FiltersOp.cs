@@ -126,7 +126,7 @@ public class IPv4FiltersOp : OperatorImpl {
 		if (!(value is ICollection)) {
 			return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 		}
-		int num = 1;
+		int row = 1;
 		foreach (object item in value as ICollection) {
 			// A new dictionary for each item, since every item sends the same three keys again.
 			cxData = new Dictionary<string, ContextData>();
@@ -134,10 +134,10 @@ public class IPv4FiltersOp : OperatorImpl {
 			if (iPv4Filter == null) {
 				return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 			}
-			if ((requestResult = SendMessage(num, keyArray[0], idparam as Hashtable, target, iPv4Filter.IPAddress)) != null) {
+			if ((requestResult = SendMessage(row, keyArray[0], idparam as Hashtable, target, iPv4Filter.IPAddress)) != null) {
 				return requestResult;
 			}
-			if ((requestResult = SendMessage(num, keyArray[1], idparam as Hashtable, target, iPv4Filter.SubnetMask)) != null) {
+			if ((requestResult = SendMessage(row, keyArray[1], idparam as Hashtable, target, iPv4Filter.SubnetMask)) != null) {
 				return requestResult;
 			}
 			// A null flag counts as off, so an unset protocol is written as cleared.
@@ -167,10 +167,10 @@ public class IPv4FiltersOp : OperatorImpl {
 				BitFieldHelper.SetBitFlag(ref field, BitField.Bit7);
 			}
 			// The mask always fits in an int because only bits 0 to 7 can be set.
-			if ((requestResult = SendMessage(num, keyArray[2], idparam as Hashtable, target, (int)field)) != null) {
+			if ((requestResult = SendMessage(row, keyArray[2], idparam as Hashtable, target, (int)field)) != null) {
 				return requestResult;
 			}
-			num++;
+			row++;
 		}
 		return new RequestResult(value);
 	}

@@ -46,9 +46,9 @@ public class IPv6AddressDHCPOp : OperatorImpl {
 		// The signed bytes are cast back to unsigned, so 0xFE comes through as 254 rather than
 		// being lost to the sign.
 		List<byte> address = new List<byte>(cxData.getBytesAt(0).Select((Func<sbyte, byte>)((sbyte x) => (byte)x)));
-		string text = new IPAddress(address.ToArray()).ToString();
+		string addressText = new IPAddress(address.ToArray()).ToString();
 		// The unspecified address "::" is reported as an empty string.
-		return new RequestResult((!text.Equals("::")) ? text : string.Empty) {
+		return new RequestResult((!addressText.Equals("::")) ? addressText : string.Empty) {
 			Index = cxData.SubList
 		};
 	}

@@ -45,9 +45,9 @@ public class IPv6AddressLinkLocalOp : OperatorImpl {
 		}
 		// Signed bytes are cast back to unsigned before building the address.
 		List<byte> address = new List<byte>(cxData.getBytesAt(0).Select((Func<sbyte, byte>)((sbyte x) => (byte)x)));
-		string text = new IPAddress(address.ToArray()).ToString();
+		string addressText = new IPAddress(address.ToArray()).ToString();
 		// "::" comes back as an empty string, and the result has no Index set.
-		return new RequestResult((!text.Equals("::")) ? text : string.Empty);
+		return new RequestResult((!addressText.Equals("::")) ? addressText : string.Empty);
 	}
 
 	private new RequestResult SendMessage(int index, Hashtable idparam, Core.Adaptors.Target dt, object value) {

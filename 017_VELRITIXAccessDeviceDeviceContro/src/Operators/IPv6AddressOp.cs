@@ -68,8 +68,8 @@ public class IPv6AddressOp : OperatorImpl {
 		// Signed bytes are cast to unsigned; the bytes must be 4 or 16 long, or the IPAddress
 		// constructor throws.
 		List<byte> address = new List<byte>(cxData.getBytesAt(0).Select((Func<sbyte, byte>)((sbyte x) => (byte)x)));
-		string text = new IPAddress(address.ToArray()).ToString();
-		return new RequestResult((!text.Equals("::")) ? text : string.Empty);
+		string addressText = new IPAddress(address.ToArray()).ToString();
+		return new RequestResult((!addressText.Equals("::")) ? addressText : string.Empty);
 	}
 
 	private RequestResult SendMessage(Hashtable idparam, Core.Adaptors.Target dt, object value) {

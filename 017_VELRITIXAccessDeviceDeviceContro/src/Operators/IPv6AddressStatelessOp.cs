@@ -71,8 +71,8 @@ public class IPv6AddressStatelessOp : OperatorImpl {
 		foreach (ContextData contextData in array) {
 			// Each slot becomes one list entry in index order, and "::" becomes an empty string.
 			List<byte> address = new List<byte>(contextData.getBytesAt(0).Select((Func<sbyte, byte>)((sbyte x) => (byte)x)));
-			string text = new IPAddress(address.ToArray()).ToString();
-			list.Add((!text.Equals("::")) ? text : string.Empty);
+			string addressText = new IPAddress(address.ToArray()).ToString();
+			list.Add((!addressText.Equals("::")) ? addressText : string.Empty);
 		}
 		return new RequestResult(list);
 	}

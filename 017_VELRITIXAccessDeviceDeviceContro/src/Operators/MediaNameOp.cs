@@ -226,14 +226,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     ArrayList paperMatrixTrayName;
                     ArrayList customMatrixTrayName;
                     ArrayList indexes;
-                    ArrayList obj;
+                    ArrayList matrixLists;
 
                     names = this.cxDataArray[INDEX_MEDIANAME].SubList;
                     nameList = this.MediaName;
                     if(matrixRes is ErrorResult)
                         return matrixRes;
                     paperMatrixTrayName = matrixRes.VectorValue[0] as ArrayList;
-                    obj = new ArrayList();
+                    matrixLists = new ArrayList();
                     customMatrixTrayName = new ArrayList();
                     indexes = new ArrayList();
                     if(nameList != null)
@@ -251,10 +251,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                             indexes.Add(i + 1);
                         }
                     }
-                    obj.Add(paperMatrixTrayName);
-                    obj.Add(customMatrixTrayName);
-                    obj.Add(indexes);
-                    matrixRes = new RequestResult(obj);
+                    matrixLists.Add(paperMatrixTrayName);
+                    matrixLists.Add(customMatrixTrayName);
+                    matrixLists.Add(indexes);
+                    matrixRes = new RequestResult(matrixLists);
                     return matrixRes;
                 }
                 // Builds matrixList: built-in type names first, each once, in first-seen order,

@@ -239,19 +239,19 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     {
                         RequestResult resData = new RequestResult();
                         ArrayList tray_no = cxdata.SubList;
-                        ArrayList obj = cxdata.IntegerList;
+                        ArrayList weights = cxdata.IntegerList;
                         var resList = new ArrayList();
                         ArrayList names = matrixOp.GetProperty(idparam).VectorValue[0] as ArrayList;
-                        if(tray_no.Count > 0 && obj.Count > 0 && names.Count > 0)
+                        if(tray_no.Count > 0 && weights.Count > 0 && names.Count > 0)
                         {
 
-                            for(int i = 0; i < obj.Count; i++)
+                            for(int i = 0; i < weights.Count; i++)
                             {
                                 // Tray numbers are 1-based indexes into the matrix name list.
                                 int indname = ((int)tray_no[i]) - 1;
                                 var list = new ArrayList();
                                 list.Add(names[indname]);
-                                list.Add(obj[i]);
+                                list.Add(weights[i]);
                                 resList.Add(list);
                             }
                             res = new RequestResult(resList);
@@ -284,12 +284,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                         else
                         {
                             int fenvevo;
-                            int num = int.TryParse(element[1].ToString(), out fenvevo) ? fenvevo : -1;
-                            if (num != -1)
+                            int sharedNumber = int.TryParse(element[1].ToString(), out fenvevo) ? fenvevo : -1;
+                            if (sharedNumber != -1)
                             {
-                                if (dictFenvevoToStr.ContainsKey(num))
+                                if (dictFenvevoToStr.ContainsKey(sharedNumber))
                                 {
-                                    string key = dictFenvevoToStr[num];
+                                    string key = dictFenvevoToStr[sharedNumber];
                                     if (dictStrToDeviceCurrect.ContainsKey(key))
                                     {
                                         element[1] = dictStrToDeviceCurrect[key];

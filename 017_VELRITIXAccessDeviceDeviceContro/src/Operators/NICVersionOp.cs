@@ -38,10 +38,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 return err;
             }
-            string text = descr != null && descr.Count > 0 ? descr.getStringAt(0) : null;
-            if (text != null && SYS_IB_PREFIXES.Any(text.StartsWith))
+            string sysDescr = descr != null && descr.Count > 0 ? descr.getStringAt(0) : null;
+            if (sysDescr != null && SYS_IB_PREFIXES.Any(sysDescr.StartsWith))
             {
-                return new RequestResult(text.Substring(text.IndexOf(SYS_IB)));
+                return new RequestResult(sysDescr.Substring(sysDescr.IndexOf(SYS_IB)));
             }
 
             StringBuilder version = new StringBuilder();

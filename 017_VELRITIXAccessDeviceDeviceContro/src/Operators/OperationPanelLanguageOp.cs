@@ -271,9 +271,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             // The loop counts positions until it finds a match. When nothing matches, intRet ends
             // at the list length and getSubAt throws, which gives -1.
-            foreach (object obj in cxDataArray[INDEX_LOCALIZATIONLANGUAGE].StringList)
+            foreach (object language in cxDataArray[INDEX_LOCALIZATIONLANGUAGE].StringList)
             {
-                string tmp = obj.ToString();
+                string tmp = language.ToString();
                 if (logicType == 2)
                 {
                     //Reading and concatenating a country code from a table for combining Language code and country code together

@@ -279,10 +279,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 for (int i = 0; i < bmsg.Length; i++)
                 {
-                    int flag = bmsg[i] & 0xFF;
-                    if (flag >= CHAR_FLAG1)
+                    int charCode = bmsg[i] & 0xFF;
+                    if (charCode >= CHAR_FLAG1)
                     {
-                        bmsg[i] = (sbyte)CHARS_LATIN1[flag - CHAR_FLAG1];
+                        bmsg[i] = (sbyte)CHARS_LATIN1[charCode - CHAR_FLAG1];
                     }
                 }
             }
@@ -290,10 +290,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 for (int i = 0; i < bmsg.Length; i++)
                 {
-                    int flag = bmsg[i] & 0xFF;
-                    if (flag >= CHAR_FLAG1 && flag <= CHAR_FLAG2)
+                    int charCode = bmsg[i] & 0xFF;
+                    if (charCode >= CHAR_FLAG1 && charCode <= CHAR_FLAG2)
                     {
-                        bmsg[i] = (sbyte)CHARS_LATIN2[flag - CHAR_FLAG1];
+                        bmsg[i] = (sbyte)CHARS_LATIN2[charCode - CHAR_FLAG1];
                     }
                 }
             }
@@ -301,10 +301,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             {
                 for (int i = 0; i < bmsg.Length; i++)
                 {
-                    int flag = bmsg[i] & 0xFF;
-                    if (flag >= CHAR_FLAG1)
+                    int charCode = bmsg[i] & 0xFF;
+                    if (charCode >= CHAR_FLAG1)
                     {
-                        bmsg[i] = (sbyte)CHARS_CYRILLIC[flag - CHAR_FLAG1];
+                        bmsg[i] = (sbyte)CHARS_CYRILLIC[charCode - CHAR_FLAG1];
                     }
                 }
             }

@@ -54,17 +54,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				int detectedErrorState = - 1;
 				sbyte printerStatus = - 1;
 				int deviceStatus = - 1;
-				sbyte[] array = cxDataArray[INDEX_DETECTED_STATE].getBytesAt(0);
+				sbyte[] detectedStateBytes = cxDataArray[INDEX_DETECTED_STATE].getBytesAt(0);
 				
 				// The error state arrives as an octet string of varying length; up to four bytes
 				// are read in BitConverter's platform byte order. Example: bytes {0x04} give 4,
 				// the paper-jam bit.
-				if(array.Length >= 4){
-					detectedErrorState = BitConverter.ToInt32(new byte[]{(byte)array[0], (byte)array[1], (byte)array[2], (byte)array[3]}, 0);
-				}else if(array.Length >= 2){
-					detectedErrorState = BitConverter.ToInt16(new byte[]{(byte)array[0], (byte)array[1]}, 0);
-				}else if(array.Length != 0){
-					detectedErrorState = array[0];
+				if(detectedStateBytes.Length >= 4){
+					detectedErrorState = BitConverter.ToInt32(new byte[]{(byte)detectedStateBytes[0], (byte)detectedStateBytes[1], (byte)detectedStateBytes[2], (byte)detectedStateBytes[3]}, 0);
+				}else if(detectedStateBytes.Length >= 2){
+					detectedErrorState = BitConverter.ToInt16(new byte[]{(byte)detectedStateBytes[0], (byte)detectedStateBytes[1]}, 0);
+				}else if(detectedStateBytes.Length != 0){
+					detectedErrorState = detectedStateBytes[0];
 				}
 
 				int i = cxDataArray[INDEX_PRINTER_STATUS].getIntegerAt(0);

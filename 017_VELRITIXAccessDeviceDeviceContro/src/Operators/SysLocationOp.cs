@@ -18,10 +18,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             if (value != null)
             {
                 // The value is cut at the first NUL character. Example: "Lab\0xx" becomes "Lab".
-                var num1 = value.IndexOf('\x0');
-                if (num1 != -1)
+                var nulIndex = value.IndexOf('\x0');
+                if (nulIndex != -1)
                 {
-                    value = value.Substring(0, num1);
+                    value = value.Substring(0, nulIndex);
                 }
 
                 res = new RequestResult(value);

@@ -74,11 +74,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             var str = cxDataArray[INDEX_SYSNAME].getStringAt(0);
             // The text up to the first NUL character is kept. Example: "printer\0junk" becomes
             // "printer".
-            var num = str.IndexOf('\x0');
-            if (num != -1)
+            var nulIndex = str.IndexOf('\x0');
+            if (nulIndex != -1)
             {
                 //the \0 is the splitter
-                str = str.Substring(0, num);
+                str = str.Substring(0, nulIndex);
             }
 
             return str;

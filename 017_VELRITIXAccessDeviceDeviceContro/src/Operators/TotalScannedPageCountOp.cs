@@ -71,26 +71,26 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				return base.GetProperty(idparam);
 			}
-			int num = 0;
+			int total = 0;
 			RequestResult requestResult = _scannedPageCopierCountOp.GetProperty(idparam);
 			if (requestResult.isError())
 			{
 				return requestResult;
 			}
-			num += (int)requestResult.getValue();
+			total += (int)requestResult.getValue();
 			requestResult = _scannedPageFaxCountOp.GetProperty(idparam);
 			if (requestResult.isError())
 			{
 				return requestResult;
 			}
-			num += (int)requestResult.getValue();
+			total += (int)requestResult.getValue();
 			requestResult = _scannedPageOtherCountOp.GetProperty(idparam);
 			if (requestResult.isError())
 			{
 				return requestResult;
 			}
-			num += (int)requestResult.getValue();
-			return new RequestResult((object)num);
+			total += (int)requestResult.getValue();
+			return new RequestResult((object)total);
 		}
 	}
 }

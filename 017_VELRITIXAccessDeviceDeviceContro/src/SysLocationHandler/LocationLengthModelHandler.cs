@@ -15,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.SysLocationHandler
   public class LocationLengthModelHandler
   {
     private static LocationLengthModelHandler instance;
-    private static readonly object obj = new object();
+    private static readonly object syncRoot = new object();
 
     private LocationLengthModelHandler()
     {
@@ -49,7 +49,7 @@ namespace VELRITIX.AccessDevice.DeviceController.SysLocationHandler
       {
         // The null check sits inside the lock, so concurrent first callers cannot load the file
         // twice.
-        lock (obj)
+        lock (syncRoot)
         {
           if (instance == null)
           {

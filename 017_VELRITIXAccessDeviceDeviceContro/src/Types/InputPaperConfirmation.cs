@@ -32,10 +32,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
 
             if (obj is InputPaperConfirmation)
             {
-                InputPaperConfirmation obj2 = (InputPaperConfirmation)obj;
+                InputPaperConfirmation other = (InputPaperConfirmation)obj;
 
-                ret = (string.IsNullOrEmpty(obj2.Cassette) || string.IsNullOrEmpty(Cassette) || obj2.Cassette.Equals(Cassette))
-                    && (string.IsNullOrEmpty(obj2.Paperconfirmation) || string.IsNullOrEmpty(Paperconfirmation) || obj2.Paperconfirmation.Equals(Paperconfirmation));
+                ret = (string.IsNullOrEmpty(other.Cassette) || string.IsNullOrEmpty(Cassette) || other.Cassette.Equals(Cassette))
+                    && (string.IsNullOrEmpty(other.Paperconfirmation) || string.IsNullOrEmpty(Paperconfirmation) || other.Paperconfirmation.Equals(Paperconfirmation));
             }
             return ret;
         }

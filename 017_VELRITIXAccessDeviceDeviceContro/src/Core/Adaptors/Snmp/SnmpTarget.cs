@@ -113,90 +113,90 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
     /// </summary>
     public SnmpTarget(Hashtable targetinfo) : base(targetinfo)
     {
-      var obj = targetinfo[SNMP_PORT];
-      if (obj != null)
+      var value = targetinfo[SNMP_PORT];
+      if (value != null)
       {
-        port = (int)obj;
+        port = (int)value;
       }
 
-      obj = targetinfo[SNMP_TIMEOUT];
-      if (obj != null)
+      value = targetinfo[SNMP_TIMEOUT];
+      if (value != null)
       {
-        timeout = (int)obj;
+        timeout = (int)value;
       }
 
       // Null values count as missing, so a stored null keeps the default rather than clearing the
       // field.
-      obj = targetinfo[SNMP_READ_COMMUNITY];
-      if (obj != null)
+      value = targetinfo[SNMP_READ_COMMUNITY];
+      if (value != null)
       {
-        readcomm = (string)obj;
+        readcomm = (string)value;
       }
 
-      obj = targetinfo[SNMP_WRITE_COMMUNITY];
-      if (obj != null)
+      value = targetinfo[SNMP_WRITE_COMMUNITY];
+      if (value != null)
       {
-        writecomm = (string)obj;
+        writecomm = (string)value;
       }
 
-      obj = targetinfo[SNMP_BUFFER_SIZE];
-      if (obj != null)
+      value = targetinfo[SNMP_BUFFER_SIZE];
+      if (value != null)
       {
-        bufferSize = (int)obj;
+        bufferSize = (int)value;
       }
 
-      obj = targetinfo[SNMP_VERSION];
-      if (obj != null)
+      value = targetinfo[SNMP_VERSION];
+      if (value != null)
       {
-        version = (ProtocolVersion)obj;
+        version = (ProtocolVersion)value;
       }
 
-      obj = targetinfo[SNMP_RETRIES];
-      if (obj != null)
+      value = targetinfo[SNMP_RETRIES];
+      if (value != null)
       {
-        retry = (int)obj;
+        retry = (int)value;
       }
 
-      obj = targetinfo[SNMP_V3_LEVEL];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_LEVEL];
+      if (value != null)
       {
-        securityLevel = (SecLevel)obj;
+        securityLevel = (SecLevel)value;
       }
 
-      obj = targetinfo[SNMP_V3_ENCRYPTION];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_ENCRYPTION];
+      if (value != null)
       {
-        privProtocol = (PrivProtocol)obj;
+        privProtocol = (PrivProtocol)value;
       }
 
-      obj = targetinfo[SNMP_V3_HASH];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_HASH];
+      if (value != null)
       {
-        authProtocol = (AuthProtocol)obj;
+        authProtocol = (AuthProtocol)value;
       }
 
-      obj = targetinfo[SNMP_V3_USER];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_USER];
+      if (value != null)
       {
-        user = (string)obj;
+        user = (string)value;
       }
 
-      obj = targetinfo[SNMP_V3_PASSWORD];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_PASSWORD];
+      if (value != null)
       {
-        authPwd = (string)obj;
+        authPwd = (string)value;
       }
 
-      obj = targetinfo[SNMP_V3_PRIVACY_PASSWORD];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_PRIVACY_PASSWORD];
+      if (value != null)
       {
-        privPwd = (string)obj;
+        privPwd = (string)value;
       }
 
-      obj = targetinfo[SNMP_V3_CONTEXT_NAME];
-      if (obj != null)
+      value = targetinfo[SNMP_V3_CONTEXT_NAME];
+      if (value != null)
       {
-        authContext = (string)obj;
+        authContext = (string)value;
       }
     }
 
@@ -467,24 +467,24 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp
     {
       // Base entries come first and are then overwritten by the SNMP keys, so SNMP_ADDRESS always
       // holds Address as a string. Credentials are written as plain strings.
-      Hashtable obj = base.ToHashtable();
-      obj[SNMP_READ_COMMUNITY] = readcomm;
-      obj[SNMP_WRITE_COMMUNITY] = writecomm;
-      obj[SNMP_PORT] = port;
-      obj[SNMP_TIMEOUT] = timeout;
-      obj[SNMP_RETRIES] = retry;
-      obj[SNMP_BUFFER_SIZE] = bufferSize;
+      Hashtable targetinfo = base.ToHashtable();
+      targetinfo[SNMP_READ_COMMUNITY] = readcomm;
+      targetinfo[SNMP_WRITE_COMMUNITY] = writecomm;
+      targetinfo[SNMP_PORT] = port;
+      targetinfo[SNMP_TIMEOUT] = timeout;
+      targetinfo[SNMP_RETRIES] = retry;
+      targetinfo[SNMP_BUFFER_SIZE] = bufferSize;
       // Throws when Address has not been set.
-      obj[SNMP_ADDRESS] = Address.ToString();
-      obj[SNMP_VERSION] = version;
-      obj[SNMP_V3_LEVEL] = securityLevel;
-      obj[SNMP_V3_ENCRYPTION] = privProtocol;
-      obj[SNMP_V3_HASH] = authProtocol;
-      obj[SNMP_V3_USER] = user;
-      obj[SNMP_V3_PASSWORD] = authPwd;
-      obj[SNMP_V3_PRIVACY_PASSWORD] = privPwd;
-      obj[SNMP_V3_CONTEXT_NAME] = authContext;
-      return obj;
+      targetinfo[SNMP_ADDRESS] = Address.ToString();
+      targetinfo[SNMP_VERSION] = version;
+      targetinfo[SNMP_V3_LEVEL] = securityLevel;
+      targetinfo[SNMP_V3_ENCRYPTION] = privProtocol;
+      targetinfo[SNMP_V3_HASH] = authProtocol;
+      targetinfo[SNMP_V3_USER] = user;
+      targetinfo[SNMP_V3_PASSWORD] = authPwd;
+      targetinfo[SNMP_V3_PRIVACY_PASSWORD] = privPwd;
+      targetinfo[SNMP_V3_CONTEXT_NAME] = authContext;
+      return targetinfo;
     }
 
   }
