@@ -103,7 +103,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             if (!valueFound)
             {
                 _logger.LogError("Vo2Ui(): No value was found. Returning error.");
-                return new ErrorResult(33685513);
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
             }
 
             return list;

@@ -95,7 +95,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             if (!megaCounterFound)
             {
                 Logger.LogDebug("Vo2Ui: No value was found: " + (value != null ? value.ToString() : null));
-                return new ErrorResult(33685513);
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
             }
 
             return counterList;

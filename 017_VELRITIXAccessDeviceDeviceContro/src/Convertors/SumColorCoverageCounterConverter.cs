@@ -80,7 +80,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 SLogger.LogDebug("Vo2Ui: No value was found: " + vo);
                 // If nothing could be read, an error result is returned instead of 0, so "no data"
                 // stays distinct from a real zero total.
-                return new ErrorResult(33685513);
+                return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
             }
 
             return result;

@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		/// <summary>
 		/// A read returning this error code reports "" (no value) instead of an error.
 		/// </summary>
-		private const int UNEXPECTED_RESPONSE_CODE = 33685513;
+		private const int UNEXPECTED_RESPONSE_CODE = Operator_Fields.OP_UNEXPECTED_RESPONSE;
 		
 		private readonly string[] keys;
 		private ContextData[] cxDataArray;
