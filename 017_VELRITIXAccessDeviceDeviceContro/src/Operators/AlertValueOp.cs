@@ -273,7 +273,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     {
       var am = AdaptorMessage.create(adaptor);
       am.Key = _keyArray[index];
-      am.setType(1);
+      am.setType(AdaptorMessage.GET);
 
       if (_containsIndex)
       {

@@ -33,7 +33,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
       var am = AdaptorMessage.create(adaptor);
       am.Key = key;
-      am.setType(1);
+      am.setType(AdaptorMessage.GET);
       am.setParameter((Hashtable)idparam);
 
       this.cxData = context.sendMessage(adaptor, target, am);
@@ -104,7 +104,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
       var am = AdaptorMessage.create(adaptor);
       am.Key = key;
-      am.setType(2);
+      am.setType(AdaptorMessage.SET);
       // Writes always target hrDevice index 1, whereas reads add no index.
       am.addIndex(hrDeviceIndex);
       am.setParameter((Hashtable)idparam);

@@ -121,7 +121,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     {
       var am = AdaptorMessage.create(adaptor);
       am.Key = keyArray[index];
-      am.setType(1);
+      am.setType(AdaptorMessage.GET);
       am.setParameter(idparam);
 
       cxDataArray[index] = context.sendMessage(adaptor, dt, am);

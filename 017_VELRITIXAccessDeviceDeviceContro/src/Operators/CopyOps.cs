@@ -106,7 +106,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             // The device model key is read at OID index 3, while the localization key is read at
             // index 1.
             int oidIndex = 3;
@@ -419,7 +419,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.addIndex(hrDeviceIndex);
             message.setParameter(idparam);
             cxDataArray[index] = context.sendMessage(adaptor, dt, message);
@@ -999,7 +999,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = key;
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.setParameter(idparam);
             cxData = context.sendMessage(adaptor, dt, message);
             ErrorObject error = context.getError();

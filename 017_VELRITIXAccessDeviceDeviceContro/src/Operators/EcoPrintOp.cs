@@ -37,7 +37,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage msg = AdaptorMessage.create(adaptor);
 
             msg.Key = key;
-            msg.setType(1);
+            msg.setType(AdaptorMessage.GET);
 
             msg.setParameter((Hashtable)idparam);
             this.cxData = this.context.sendMessage(this.adaptor, this.target, msg);
@@ -104,7 +104,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage msg = AdaptorMessage.create(adaptor);
 
             msg.Key = key;
-            msg.setType(2);
+            msg.setType(AdaptorMessage.SET);
 
             // The write goes to device index 1 and marker index 1, in that order; reads carry no
             // explicit index.

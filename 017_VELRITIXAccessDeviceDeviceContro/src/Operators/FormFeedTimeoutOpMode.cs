@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // Type 1 is a read request, at index01, which is always 1.
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = this.propKey;
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.addIndex(this.index01);
             message.setParameter((System.Collections.Hashtable)idparam);
             sendReceiveTable1 = context.sendMessage(adaptor, target, message);
@@ -82,7 +82,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = this.propKey;
             // Type 2 is a write request, which carries the converted step count as its value.
-            message.setType(2);
+            message.setType(AdaptorMessage.SET);
             message.addIndex(this.index01);
             message.setParameter((System.Collections.Hashtable)idparam);
             int num2 = steps;

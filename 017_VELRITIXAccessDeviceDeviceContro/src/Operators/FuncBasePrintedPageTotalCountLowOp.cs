@@ -58,7 +58,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			// Each request carries two indexes: the fixed marker index 1, then the device index.
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = "kmColorCoverageLowCoverageCounter";
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.addIndex(1);
 			adaptorMessage.addIndex(hrDeviceIndex);
 			adaptorMessage.setParameter(idparam);

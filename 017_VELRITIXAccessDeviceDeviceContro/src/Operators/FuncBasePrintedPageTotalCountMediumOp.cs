@@ -53,7 +53,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		{
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = "kmColorCoverageMediumCoverageCounter";
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.addIndex(1);
 			adaptorMessage.addIndex(hrDeviceIndex);
 			adaptorMessage.setParameter(idparam);

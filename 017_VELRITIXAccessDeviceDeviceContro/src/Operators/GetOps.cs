@@ -83,7 +83,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.addIndex(hrDeviceIndex);
             message.setParameter(idparam);
             cxDataArray[index] = context.sendMessage(adaptor, dt, message);
@@ -170,7 +170,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = key;
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.addIndex(hrDeviceIndex);
             message.addIndex(kmColorModeIndex);
             message.setParameter(idparam);

@@ -207,11 +207,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             if (value == null)
             {
-                cxSnmpMessage.setType(1);
+                cxSnmpMessage.setType(AdaptorMessage.GET);
             }
             else
             {
-                cxSnmpMessage.setType(2);
+                cxSnmpMessage.setType(AdaptorMessage.SET);
                 // Writes set the "snmp-reset" flag in the caller's idparam table, so the caller's
                 // table is changed.
                 if (idparam.ContainsKey("snmp-reset"))

@@ -286,11 +286,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             if (value == null)
             {
-                cxSnmpMessage.setType(1);
+                cxSnmpMessage.setType(AdaptorMessage.GET);
             }
             else
             {
-                cxSnmpMessage.setType(2);
+                cxSnmpMessage.setType(AdaptorMessage.SET);
                 // This changes the caller's idparam table, and the flag stays set for later use of
                 // the same table.
                 if (idparam.ContainsKey("snmp-reset"))

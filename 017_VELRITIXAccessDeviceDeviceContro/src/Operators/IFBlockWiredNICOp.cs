@@ -210,11 +210,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             if (value == null)
             {
-                cxSnmpMessage.setType(1);
+                cxSnmpMessage.setType(AdaptorMessage.GET);
             }
             else
             {
-                cxSnmpMessage.setType(2);
+                cxSnmpMessage.setType(AdaptorMessage.SET);
                 // Writes add or set "snmp-reset" in the caller's idparam table.
                 if (idparam.ContainsKey("snmp-reset"))
                 {

@@ -183,11 +183,11 @@ public class IPv4FiltersOp : OperatorImpl {
 		AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 		adaptorMessage.Key = key;
 		if (value == null) {
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter(idparam);
 		}
 		else {
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.setParameter(idparam);
 			adaptorMessage.addIndex(index);
 			adaptorMessage.Value = value;

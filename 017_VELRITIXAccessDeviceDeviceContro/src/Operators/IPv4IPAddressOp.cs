@@ -111,11 +111,11 @@ public class IPv4IPAddressOp : OperatorImpl {
 		AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 		adaptorMessage.Key = keyArray[index];
 		if (value == null) {
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter(idparam);
 		}
 		else {
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			// With logicType 5 the write goes to index 1, otherwise to index 0.
 			if (logicType == 5) {
 				adaptorMessage.addIndex(1);

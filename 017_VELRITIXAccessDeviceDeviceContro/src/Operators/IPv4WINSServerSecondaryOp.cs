@@ -73,11 +73,11 @@ public class IPv4WINSServerSecondaryOp : OperatorImpl {
 		adaptorMessage.Key = key;
 		adaptorMessage.addIndex(index);
 		if (value == null) {
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter(idparam);
 		}
 		else {
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.setParameter(idparam);
 			adaptorMessage.Value = IPAddress.Parse(value.ToString());
 		}

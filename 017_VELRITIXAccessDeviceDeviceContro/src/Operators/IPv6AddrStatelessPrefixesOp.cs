@@ -81,13 +81,13 @@ public class IPv6AddrStatelessPrefixesOp : OperatorImpl {
 		if (value == null) {
 			adaptorMessage.addIndex(1);
 			adaptorMessage.addIndex(index);
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter(idparam);
 		}
 		else {
 			adaptorMessage.addIndex(1);
 			adaptorMessage.addIndex(index);
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.setParameter(idparam);
 			adaptorMessage.Value = value;
 		}

@@ -56,11 +56,11 @@ public class IPv6AddressLinkLocalOp : OperatorImpl {
 		adaptorMessage.addIndex(1);
 		adaptorMessage.addIndex(index);
 		if (value == null) {
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter(idparam);
 		}
 		else {
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.setParameter(idparam);
 			adaptorMessage.Value = value;
 		}

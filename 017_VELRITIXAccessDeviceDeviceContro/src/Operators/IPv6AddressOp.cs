@@ -78,10 +78,10 @@ public class IPv6AddressOp : OperatorImpl {
 		adaptorMessage.addIndex(0);
 		adaptorMessage.setParameter(idparam);
 		if (value == null) {
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 		}
 		else {
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.Value = value;
 		}
 		cxData = context.sendMessage(adaptor, dt, adaptorMessage);

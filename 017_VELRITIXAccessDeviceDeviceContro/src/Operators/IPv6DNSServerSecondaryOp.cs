@@ -113,11 +113,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
       if (value == null)
       {
-        msg.setType(1);
+        msg.setType(AdaptorMessage.GET);
       }
       else
       {
-        msg.setType(2);
+        msg.setType(AdaptorMessage.SET);
         msg.Value = value;
       }
 

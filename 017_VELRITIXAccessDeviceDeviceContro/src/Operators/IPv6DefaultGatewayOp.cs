@@ -117,11 +117,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
       // carrying that value.
       if (value == null)
       {
-        msg.setType(1);
+        msg.setType(AdaptorMessage.GET);
       }
       else
       {
-        msg.setType(2);
+        msg.setType(AdaptorMessage.SET);
         msg.Value = value;
       }
 

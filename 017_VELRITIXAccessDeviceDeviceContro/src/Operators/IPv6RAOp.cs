@@ -71,11 +71,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
       // A null value means a read (type 1); otherwise a write (type 2).
       if (value == null)
       {
-        msg.setType(1);
+        msg.setType(AdaptorMessage.GET);
       }
       else
       {
-        msg.setType(2);
+        msg.setType(AdaptorMessage.SET);
         msg.Value = value;
       }
 

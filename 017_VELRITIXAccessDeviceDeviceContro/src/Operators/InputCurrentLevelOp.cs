@@ -164,7 +164,7 @@ public class InputCurrentLevelOp : OperatorImpl
     {
         AdaptorMessage msg = AdaptorMessage.create(adaptor);
         msg.Key = keyArray[index];
-        msg.setType(1);
+        msg.setType(AdaptorMessage.GET);
         if (containsIndex)
         {
             // Every request is indexed by hrDeviceIndex, which is always 1 here.

@@ -1105,13 +1105,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             if (value == null)
             {
                 // MIBの取得処理
-                message.setType(1);
+                message.setType(AdaptorMessage.GET);
                 message.setParameter(idparam);
             }
             else
             {
                 // MIBのセット処理
-                message.setType(2);
+                message.setType(AdaptorMessage.SET);
                 // HOST-RESOURCES-MIB::hrDeviceIndex
                 message.addIndex(hrDeviceIndex);
                 // kcprtInputIndex

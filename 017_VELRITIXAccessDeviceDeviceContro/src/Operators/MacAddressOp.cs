@@ -240,7 +240,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage msg = AdaptorMessage.create(this.adaptor);
             msg.Key = this._keyArray[index];
-            msg.setType(1);
+            msg.setType(AdaptorMessage.GET);
             msg.setParameter(idparam);
 
             this._cxDataArray[index] = this.context.sendMessage(this.adaptor, dt, msg);

@@ -85,7 +85,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage msg = AdaptorMessage.create(this.adaptor);
 
             msg.Key = this._keyArray[index];
-            msg.setType(1);
+            msg.setType(AdaptorMessage.GET);
             if (containsIndex)
             {
                 // The index is always hrDeviceIndex, which is 1. The value passed in the parameter

@@ -119,7 +119,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage msg = AdaptorMessage.create(this.adaptor);
 
             msg.Key = this.keyArray[index];
-            msg.setType(1);
+            msg.setType(AdaptorMessage.GET);
             msg.setParameter(idparam);
 
             this.cxDataArray[index] = this.context.sendMessage(this.adaptor, dt, msg);

@@ -147,7 +147,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage message = AdaptorMessage.create(this.adaptor);
 
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.setParameter(idparam);
             
             this.cxDataArray[index] = this.context.sendMessage(this.adaptor, dt, message);

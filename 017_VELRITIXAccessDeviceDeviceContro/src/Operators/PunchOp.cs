@@ -117,7 +117,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             //어댑터 메세지 구성
             AdaptorMessage message = AdaptorMessage.create(adaptor);
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.setParameter(idparam);
 
             //어댑터 메세지 전송

@@ -216,11 +216,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // A null value means a read; any other value makes a set.
             if (valueToSet == null)
             {
-                message.setType(1);
+                message.setType(AdaptorMessage.GET);
             }
             else
             {
-                message.setType(2);
+                message.setType(AdaptorMessage.SET);
                 // Set requests mark snmp-reset as true in the caller's parameter table, so the
                 // flag stays there after this call.
                 if (idparam.ContainsKey("snmp-reset"))

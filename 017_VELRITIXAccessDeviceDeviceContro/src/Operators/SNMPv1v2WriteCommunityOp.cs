@@ -116,10 +116,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			// A null value marks a read (type 1); any other value is a write (type 2) and carries
 			// the value.
 			if (value == null) {
-				msg.setType(1);
+				msg.setType(AdaptorMessage.GET);
 				msg.setParameter(idparam);
 			} else {
-				msg.setType(2);
+				msg.setType(AdaptorMessage.SET);
 				msg.setParameter(idparam);
 				msg.Value = value;
 			}

@@ -66,7 +66,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         {
             AdaptorMessage message = AdaptorMessage.create(this.adaptor);
             message.Key = this.key;
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             message.setParameter(idparam);
             // Without indexes the key is sent with no index suffix.
             if ((indexesArray != null) && (indexesArray.Length > 0))

@@ -40,7 +40,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             AdaptorMessage msg = AdaptorMessage.create(adaptor);
             msg.Key = key;
-            msg.setType(1);
+            msg.setType(AdaptorMessage.GET);
             msg.addIndex(hrDeviceIndex);
             msg.setParameter((Hashtable)idparam);
             cxData = context.sendMessage(adaptor, target, msg);
@@ -97,7 +97,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             AdaptorMessage msg = AdaptorMessage.create(adaptor);
             msg.Key = key;
-            msg.setType(2);
+            msg.setType(AdaptorMessage.SET);
             msg.addIndex(hrDeviceIndex);
             msg.setParameter((Hashtable)idparam);
             msg.Value = v;
