@@ -61,50 +61,50 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 // Labels are added in slot order, keywords 1 to 16 first, then images 1 to 5,
                 // whatever order the device reports.
                 if (keyword1Mode == "ON")
-                    retVal.Add((object)"Keyword 1");
+                    retVal.Add("Keyword 1");
                 if (keyword2Mode == "ON")
-                    retVal.Add((object)"Keyword 2");
+                    retVal.Add("Keyword 2");
                 if (keyword3Mode == "ON")
-                    retVal.Add((object)"Keyword 3");
+                    retVal.Add("Keyword 3");
                 if (keyword4Mode == "ON")
-                    retVal.Add((object)"Keyword 4");
+                    retVal.Add("Keyword 4");
                 if (keyword5Mode == "ON")
-                    retVal.Add((object)"Keyword 5");
+                    retVal.Add("Keyword 5");
                 if (keyword6Mode == "ON")
-                    retVal.Add((object)"Keyword 6");
+                    retVal.Add("Keyword 6");
                 if (keyword7Mode == "ON")
-                    retVal.Add((object)"Keyword 7");
+                    retVal.Add("Keyword 7");
                 if (keyword8Mode == "ON")
-                    retVal.Add((object)"Keyword 8");
+                    retVal.Add("Keyword 8");
                 if (keyword9Mode == "ON")
-                    retVal.Add((object)"Keyword 9");
+                    retVal.Add("Keyword 9");
                 if (keyword10Mode == "ON")
-                    retVal.Add((object)"Keyword 10");
+                    retVal.Add("Keyword 10");
                 if (keyword11Mode == "ON")
-                    retVal.Add((object)"Keyword 11");
+                    retVal.Add("Keyword 11");
                 if (keyword12Mode == "ON")
-                    retVal.Add((object)"Keyword 12");
+                    retVal.Add("Keyword 12");
                 if (keyword13Mode == "ON")
-                    retVal.Add((object)"Keyword 13");
+                    retVal.Add("Keyword 13");
                 if (keyword14Mode == "ON")
-                    retVal.Add((object)"Keyword 14");
+                    retVal.Add("Keyword 14");
                 if (keyword15Mode == "ON")
-                    retVal.Add((object)"Keyword 15");
+                    retVal.Add("Keyword 15");
                 if (keyword16Mode == "ON")
-                    retVal.Add((object)"Keyword 16");
+                    retVal.Add("Keyword 16");
                 // The string_ai slots are shown as registered images, numbered from 1.
                 if (image1Mode == "ON")
-                    retVal.Add((object)"Registered image 1");
+                    retVal.Add("Registered image 1");
                 if (image2Mode == "ON")
-                    retVal.Add((object)"Registered image 2");
+                    retVal.Add("Registered image 2");
                 if (image3Mode == "ON")
-                    retVal.Add((object)"Registered image 3");
+                    retVal.Add("Registered image 3");
                 if (image4Mode == "ON")
-                    retVal.Add((object)"Registered image 4");
+                    retVal.Add("Registered image 4");
                 if (image5Mode == "ON")
-                    retVal.Add((object)"Registered image 5");
+                    retVal.Add("Registered image 5");
             }
-            return (object)retVal;
+            return retVal;
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                         break;
                 }
             }
-            return (object)characterKindEntry;
+            return characterKindEntry;
         }
     }
 }

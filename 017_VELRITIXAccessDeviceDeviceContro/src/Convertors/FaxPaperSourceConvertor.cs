@@ -33,7 +33,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       if (value == null)
       {
         FaxPaperSourceConvertor.Log.LogDebug("FaxPaperSource(): Returned Value == null!");
-        return (object) result;
+        return result;
       }
       try
       {
@@ -47,31 +47,31 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             switch (cassetteType)
             {
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_1:
-                result.Add((object) Cassette1);
+                result.Add(Cassette1);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_2:
-                result.Add((object) Cassette2);
+                result.Add(Cassette2);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_3:
-                result.Add((object) Cassette3);
+                result.Add(Cassette3);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_4:
-                result.Add((object) Cassette4);
+                result.Add(Cassette4);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_5:
-                result.Add((object) Cassette5);
+                result.Add(Cassette5);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_6:
-                result.Add((object) Cassette6);
+                result.Add(Cassette6);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_7:
-                result.Add((object) Cassette7);
+                result.Add(Cassette7);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.CASSETTE_8:
-                result.Add((object) Cassette8);
+                result.Add(Cassette8);
                 continue;
               case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.NONE:
-                result.Add((object) NoCassette);
+                result.Add(NoCassette);
                 continue;
               // Enum values outside the nine known ones are dropped silently, so the result can be
               // shorter than the input.
@@ -91,8 +91,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       // explicit NONE look the same there. Any mix such as CASSETTE_1 plus NONE is passed through
       // unchanged.
       if (result.Count == 1 && (string) result[0] == NoCassette)
-        return (object) new ArrayList();
-      return (object) result;
+        return new ArrayList();
+      return result;
     }
 
     public object Ui2Vo(object value)
@@ -105,7 +105,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       {
         FaxPaperSourceConvertor.Log.LogDebug("FaxPaperSource(): Returned Value == null!");
         result.Add(VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.NONE);
-        return (object) result.ToArray();
+        return result.ToArray();
       }
       try
       {
@@ -161,7 +161,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         result.Add(VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CASSETTE_TYPE.NONE);
       // Returns an array, not the List, because the device side uses CASSETTE_TYPE[] (the same
       // type Vo2Ui casts to).
-      return (object) result.ToArray();
+      return result.ToArray();
     }
   }
 }

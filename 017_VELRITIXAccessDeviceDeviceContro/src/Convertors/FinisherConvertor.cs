@@ -62,14 +62,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     }
                 }
             }
-            return (object) installed;
+            return installed;
         }
 
         public object Ui2Vo(object value)
         {
             // Always returns null, because the device value cannot be written from the UI.
             FinisherConvertor.Log.LogError("Ui2Vo(): Invalid operation. Attempt to conver read only property \"Is Finisher attached\" (20301)");
-            return (object) null;
+            return null;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
       // Returns null for null or any other type, not an empty table.
       if (!(value is DeviceInformation.VERSION_INFORMATION_ENTRY[]))
-        return (object) null;
+        return null;
       Hashtable hashtable = new Hashtable();
       foreach (DeviceInformation.VERSION_INFORMATION_ENTRY versionInformationEntry in (DeviceInformation.VERSION_INFORMATION_ENTRY[]) value)
       {
@@ -37,9 +37,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
           version = (string) null;
         // Hashtable.Add throws on a repeated type, and nothing here catches it, so two entries
         // with the same type fail the whole conversion.
-        hashtable.Add((object) key, (object) version);
+        hashtable.Add(key, version);
       }
-      return (object) hashtable;
+      return hashtable;
     }
 
     public object Ui2Vo(object value)

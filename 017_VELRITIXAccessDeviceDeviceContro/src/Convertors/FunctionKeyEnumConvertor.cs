@@ -82,12 +82,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             {
                 FunctionKeyEnumConvertor.Log.LogError("Exception in FunctionKeyEnumCovertor.Vo2Ui()", ex);
             }
-            return (object) strArray;
+            return strArray;
         }
 
         public object Ui2Vo(object value)
         {
-            object result = (object) null;
+            object result = null;
             PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY itemEntry = new PanelSettings.FUNCTION_KEY_ASSIGN_ITEM_ENTRY();
             try
             {
@@ -140,9 +140,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
             }
             catch
             {
-                return (object) null;
+                return null;
             }
-            return (object) null;
+            return null;
         }
     }
 }

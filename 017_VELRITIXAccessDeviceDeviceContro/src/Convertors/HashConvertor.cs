@@ -23,7 +23,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
     {
       ArrayList arrayList = new ArrayList();
       if (value == null)
-        return (object) null;
+        return null;
       try
       {
         // If value is not a hash-type array, the "as" gives null, the foreach throws, and the
@@ -33,10 +33,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
           switch (secureProtocolsHashType)
           {
             case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SECURE_PROTOCOLS_HASH_TYPE.SHA1:
-              arrayList.Add((object) "SHA1");
+              arrayList.Add("SHA1");
               continue;
             case VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SECURE_PROTOCOLS_HASH_TYPE.SHA2:
-              arrayList.Add((object) "SHA2");
+              arrayList.Add("SHA2");
               continue;
             default:
               continue;
@@ -46,16 +46,16 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       catch (Exception ex)
       {
         HashConvertor.Log.LogError("Vo2Ui(): Exception caught:", ex);
-        return (object) null;
+        return null;
       }
-      return (object) arrayList;
+      return arrayList;
     }
 
     public object Ui2Vo(object value)
     {
       System.Collections.Generic.List<VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SECURE_PROTOCOLS_HASH_TYPE> secureProtocolsHashTypeList = new System.Collections.Generic.List<VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SECURE_PROTOCOLS_HASH_TYPE>();
       if (value == null)
-        return (object) null;
+        return null;
       try
       {
         // Accepts either a Hash object with "On"/"Off" fields or a List<string> of names. Any
@@ -89,9 +89,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
       catch (Exception ex)
       {
         HashConvertor.Log.LogError("Ui2Vo(): Exception caught:", ex);
-        return (object) null;
+        return null;
       }
-      return (object) secureProtocolsHashTypeList.ToArray();
+      return secureProtocolsHashTypeList.ToArray();
     }
 
     /// <summary>
