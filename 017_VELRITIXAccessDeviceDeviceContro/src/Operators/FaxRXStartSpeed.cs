@@ -16,7 +16,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	internal class FaxRXStartSpeed : TemplateIntArrayOp
 	{
-		public FaxRXStartSpeed() : base(ID.kmFaxPortRxStartSpeed, name.kmFaxPortRxStartSpeed, 4)
+		public FaxRXStartSpeed() : base(ID.kmFaxPortRxStartSpeed, MibObjectNames.kmFaxPortRxStartSpeed, 4)
 		{
 			Dictionary<int, string> table = new Dictionary<int, string>();
 			table[Value.Start_33600] = "33600bps";

@@ -16,7 +16,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	internal class FaxTXStartSpeed : TemplateIntArrayOp
 	{
-		public FaxTXStartSpeed() : base(ID.kmFaxPortTxStartSpeed, name.kmFaxPortTxStartSpeed, 4)
+		public FaxTXStartSpeed() : base(ID.kmFaxPortTxStartSpeed, MibObjectNames.kmFaxPortTxStartSpeed, 4)
 		{
 			Dictionary<int, string> table = new Dictionary<int, string>();
 			table[Value.Start_33600] = "33600bps";

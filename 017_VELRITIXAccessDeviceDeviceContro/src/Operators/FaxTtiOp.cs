@@ -8,7 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	public class FaxTtiOp : TemplateIntOp
 	{
-		public FaxTtiOp() : base(ID.kmFaxDispatchRecodePrintEnable, name.kmFaxDispatchRecodePrintEnable, 4, typeof(FaxTti))
+		public FaxTtiOp() : base(ID.kmFaxDispatchRecodePrintEnable, MibObjectNames.kmFaxDispatchRecodePrintEnable, 4, typeof(FaxTti))
 		{
 		}
 	}

@@ -8,7 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	public class FaxTtiPositionOp : TemplateIntOp
 	{
-		public FaxTtiPositionOp() : base(ID.kmFaxDispatchRecodePrintPosition, name.kmFaxDispatchRecodePrintPosition, 4, typeof(FaxTtiPosition))
+		public FaxTtiPositionOp() : base(ID.kmFaxDispatchRecodePrintPosition, MibObjectNames.kmFaxDispatchRecodePrintPosition, 4, typeof(FaxTtiPosition))
 		{
 		}
 	}

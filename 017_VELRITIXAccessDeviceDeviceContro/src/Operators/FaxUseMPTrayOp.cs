@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	{
 		public FaxUseMPTrayOp()
 			: base(ID.kmFaxDeviceBypassFeedEnable,
-				name.kmFaxDeviceBypassFeedEnable,
+				MibObjectNames.kmFaxDeviceBypassFeedEnable,
 				4,
 				typeof(On3Off4Enum))
 		{

@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	{
 		public FaxUserAccountNameOp()
 			: base(ID.kmFaxPrivateNameUsingAccountName,
-				name.kmFaxPrivateNameUsingAccountName,
+				MibObjectNames.kmFaxPrivateNameUsingAccountName,
 				4,
 				typeof(On3Off4Enum))
 		{

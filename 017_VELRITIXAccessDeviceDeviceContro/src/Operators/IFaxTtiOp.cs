@@ -8,7 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	public class IFaxTtiOp : TemplateIntOp
 	{
-		public IFaxTtiOp() : base(ID.kmIfaxOutgoDispatchRecodePrintEnable, name.kmIfaxOutgoDispatchRecodePrintEnable, 0, typeof(IFaxTti))
+		public IFaxTtiOp() : base(ID.kmIfaxOutgoDispatchRecodePrintEnable, MibObjectNames.kmIfaxOutgoDispatchRecodePrintEnable, 0, typeof(IFaxTti))
 		{
 		}
 	}

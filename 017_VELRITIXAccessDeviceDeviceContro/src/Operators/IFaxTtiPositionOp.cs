@@ -8,7 +8,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 	/// </summary>
 	public class IFaxTtiPositionOp : TemplateIntOp
 	{
-		public IFaxTtiPositionOp() : base(ID.kmIfaxOutgoDispatchRecodePrintPosition, name.kmIfaxOutgoDispatchRecodePrintPosition, 0, typeof(IFaxTtiPosition))
+		public IFaxTtiPositionOp() : base(ID.kmIfaxOutgoDispatchRecodePrintPosition, MibObjectNames.kmIfaxOutgoDispatchRecodePrintPosition, 0, typeof(IFaxTtiPosition))
 		{
 		}
 	}

@@ -3,7 +3,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
     /// <summary>
     /// MIB object names (adaptor keys) that operators pass by name; each constant is its own name.
     /// </summary>
-    public static class name
+    public static class MibObjectNames
     {
         public const string kmFaxDeviceBypassFeedEnable = "kmFaxDeviceBypassFeedEnable";
         public const string kmFaxDispatchRecodePrintEnable = "kmFaxDispatchRecodePrintEnable";
