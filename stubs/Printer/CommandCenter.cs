@@ -1,4 +1,4 @@
-// Stand-in printer: its command center, the device's web pages over HTTP on 127.0.0.1 (port 80), where 017's login controller signs in to a WC3 device by its command center (LoginController.LoginByCommandCenterPasswordHttp_WC3, A.h).
+// Stand-in printer: its command center, the device's web pages over HTTP on 127.0.0.1 (port 80), where 017's login controller signs in to a WC3 device by its command center (LoginController.LoginByCommandCenterPasswordHttp_WC3, Wc3CommandCenterLogin).
 using System.Net;
 using System.Text;
 using Lextm.SharpSnmpLib;

@@ -752,7 +752,7 @@ namespace VELRITIX.AccessDevice.DeviceController.LoginController
 
         private bool LoginByCommandCenterPasswordHttp_WC3()
         {
-            return global::A.h.A(IsCCPasswordNotSupported(), adaptorParams);
+            return CommandCenter.Wc3CommandCenterLogin.Login(IsCCPasswordNotSupported(), adaptorParams);
         }
 
         private bool LoginByCommandCenterPasswordHttp(bool useSsl)

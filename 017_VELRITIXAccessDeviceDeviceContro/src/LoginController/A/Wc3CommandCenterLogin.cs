@@ -5,7 +5,7 @@ using OBROVIK.Utility.Common.Log;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 
-namespace A
+namespace VELRITIX.AccessDevice.DeviceController.LoginController.CommandCenter
 {
     /// <summary>
     /// The command center password login of WC3 devices, which the login controller calls by this
@@ -13,11 +13,11 @@ namespace A
     /// the device's web page with the command center credentials and falls back to the FTP login
     /// where the device has no such page or no command center password.
     /// </summary>
-    internal sealed class h
+    internal sealed class Wc3CommandCenterLogin
     {
-        private static readonly ILogger<h> Log = Logger.Create<h>();
+        private static readonly ILogger<Wc3CommandCenterLogin> Log = Logger.Create<Wc3CommandCenterLogin>();
 
-        public static bool A(bool ccPasswordNotSupported, AdaptorParams adaptorParams)
+        public static bool Login(bool ccPasswordNotSupported, AdaptorParams adaptorParams)
         {
             if (ccPasswordNotSupported)
             {
@@ -47,7 +47,7 @@ namespace A
             }
             catch (WebException ex)
             {
-                Log.LogError(ex, "h.A(): WC3 command center login failed: {0}", ex.Status);
+                Log.LogError(ex, "Wc3CommandCenterLogin.Login(): WC3 command center login failed: {0}", ex.Status);
                 if (ex.Status == WebExceptionStatus.Timeout || ex.Status == WebExceptionStatus.ConnectFailure ||
                     ex.Status == WebExceptionStatus.ProxyNameResolutionFailure)
                 {
