@@ -66,8 +66,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
                 return sanitizationTime.Day;
             case 60049:
             {
-                var value = sanitizationTime.Hour;
-                return value;
+                return sanitizationTime.Hour;
             }
         }
 
@@ -114,8 +113,7 @@ internal class SanitizationTimeConvertor : IPropertyConvertor
                 // This expects the three earlier calls to have stored their parts. Minutes and
                 // seconds are always 0, and a part still at 0, such as month 0, makes the
                 // constructor throw ArgumentOutOfRangeException.
-                var value = new DateTime(year, month, day, hour, 0, 0);
-                return value;
+                return new DateTime(year, month, day, hour, 0, 0);
             }
         }
 

@@ -85,8 +85,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             message.setType(AdaptorMessage.SET);
             message.addIndex(this.index01);
             message.setParameter((System.Collections.Hashtable)idparam);
-            int num2 = steps;
-            message.Value = num2;
+            message.Value = steps;
             sendReceiveTable1 = context.sendMessage(adaptor, target, message);
             ErrorObject error = context.getError();
             if (error.Error)

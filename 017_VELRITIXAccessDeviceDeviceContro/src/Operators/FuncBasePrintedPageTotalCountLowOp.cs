@@ -38,8 +38,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				return null;
 			}
 			RequestResult requestResult = null;
-			int[] array2 = hrDeviceIndexes;
-			foreach (int hrDeviceIndex in array2)
+			foreach (int hrDeviceIndex in hrDeviceIndexes)
 			{
 				requestResult = sendMessage(hrDeviceIndex, (Hashtable)idparam, target);
 				if (requestResult != null && requestResult.isError())

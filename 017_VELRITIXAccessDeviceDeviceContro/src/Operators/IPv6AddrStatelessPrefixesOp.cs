@@ -66,8 +66,7 @@ public class IPv6AddrStatelessPrefixesOp : OperatorImpl {
 
 	public RequestResult ToRequestResult() {
 		List<int> list = new List<int>();
-		ContextData[] array = cxData;
-		foreach (ContextData contextData in array) {
+		foreach (ContextData contextData in cxData) {
 			// Prefix lengths come back as ints in index order, for example [64, 0, 0, 0, 0].
 			list.Add(contextData.getIntegerAt(0));
 		}

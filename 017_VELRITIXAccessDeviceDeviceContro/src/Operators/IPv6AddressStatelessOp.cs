@@ -67,8 +67,7 @@ public class IPv6AddressStatelessOp : OperatorImpl {
 
 	public RequestResult ToRequestResult() {
 		List<string> list = new List<string>();
-		ContextData[] array = cxData;
-		foreach (ContextData contextData in array) {
+		foreach (ContextData contextData in cxData) {
 			// Each slot becomes one list entry in index order, and "::" becomes an empty string.
 			List<byte> address = new List<byte>(contextData.getBytesAt(0).Select((Func<sbyte, byte>)((sbyte x) => (byte)x)));
 			string addressText = new IPAddress(address.ToArray()).ToString();
