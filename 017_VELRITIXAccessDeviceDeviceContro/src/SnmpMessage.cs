@@ -166,7 +166,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         private int AddIndex(Hashtable param)
         {
             // A missing index entry reads as null and is skipped; a non-integer entry throws.
-            System.Int32? index = (int?)param[(System.Object)SnmpMessage.PARAM_INDEX];
+            System.Int32? index = (int?)param[SnmpMessage.PARAM_INDEX];
 
             if (index.HasValue)
             {

@@ -45,7 +45,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     }
                 }
                 // An enum value with no label becomes an empty string, not null.
-                retVal = (object)str;
+                retVal = str;
             }
             else if (_property.GetDeviceFunctionID() == 60692)
             {
@@ -65,7 +65,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                             break;
                     }
                 }
-                retVal = (object)str;
+                retVal = str;
             }
             return retVal;
         }
@@ -91,12 +91,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     case "CO₂ emission":
                         displaySettingEntry.display_information = CO2_DISPAY_INFO_TYPE.CO2_EMISSION;
                         displaySettingEntry.display_informationSpecified = true;
-                        retVal = (object)displaySettingEntry.display_information;
+                        retVal = displaySettingEntry.display_information;
                         break;
                     case "Power consumption":
                         displaySettingEntry.display_information = CO2_DISPAY_INFO_TYPE.POWER_CONSUMPTION;
                         displaySettingEntry.display_informationSpecified = true;
-                        retVal = (object)displaySettingEntry.display_information;
+                        retVal = displaySettingEntry.display_information;
                         break;
                 }
                 return retVal;
@@ -109,12 +109,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                     case "Month":
                         displaySettingEntry.cumulative_unit = CO2_ACCUMULATION_TYPE.DAILY;
                         displaySettingEntry.cumulative_unitSpecified = true;
-                        retVal = (object)displaySettingEntry.cumulative_unit;
+                        retVal = displaySettingEntry.cumulative_unit;
                         break;
                     case "Year":
                         displaySettingEntry.cumulative_unit = CO2_ACCUMULATION_TYPE.MONTHLY;
                         displaySettingEntry.cumulative_unitSpecified = true;
-                        retVal = (object)displaySettingEntry.cumulative_unit;
+                        retVal = displaySettingEntry.cumulative_unit;
                         break;
                 }
             }

@@ -112,7 +112,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 // Set even for APPLICATION or map-only types, where program_id stays at its
                 // default of 0.
                 itemEntry.program_idSpecified = true;
-                result = (object) itemEntry;
+                result = itemEntry;
             }
             catch (Exception ex)
             {

@@ -58,7 +58,7 @@ namespace VELRITIX.AccessDevice.DeviceController.GatewayOperators
 
 			// Unlike the printer and copy averages, the whole IntegerList is returned as an object
 			// rather than a single number, so callers must unpack the list themselves.
-			result = new RequestResult((object)returnContext.IntegerList);
+			result = new RequestResult(returnContext.IntegerList);
 
 			return result;
 		}

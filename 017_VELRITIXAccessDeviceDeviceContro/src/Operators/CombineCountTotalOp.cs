@@ -87,7 +87,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             val += (int)res.getValue();
             // Example: none 100, two-in-one 20, four-in-one 5 gives 125.
-            res = new RequestResult((object)val);
+            res = new RequestResult(val);
             return res;
         }
 

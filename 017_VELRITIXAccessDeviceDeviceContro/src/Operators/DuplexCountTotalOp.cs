@@ -68,7 +68,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             val += (int)res.getValue();
             // Example: one-sided 300 plus two-sided 50 gives 350.
-            res = new RequestResult((object)val);
+            res = new RequestResult(val);
             return res;
         }
 

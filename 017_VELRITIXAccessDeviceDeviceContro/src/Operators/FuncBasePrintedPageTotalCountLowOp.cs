@@ -49,7 +49,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				// next sendMessage overwrites it.
 				total += cxData.getIntAt(0);
 			}
-			return new RequestResult((object)total);
+			return new RequestResult(total);
 		}
 
 		private ErrorResult sendMessage(int hrDeviceIndex, Hashtable idparam, Target dt)

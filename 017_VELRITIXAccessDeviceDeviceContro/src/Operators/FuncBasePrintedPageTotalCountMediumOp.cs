@@ -45,7 +45,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				// it.
 				total += vh.getIntAt(0);
 			}
-			return new RequestResult((object)total);
+			return new RequestResult(total);
 		}
 
 		private ErrorResult sendMessage(int hrDeviceIndex, Hashtable idparam, Target dt)

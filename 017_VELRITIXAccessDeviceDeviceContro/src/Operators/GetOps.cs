@@ -47,7 +47,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     {
                         // For logicType 1 a query error is hidden and a null-valued result is
                         // returned, while types 2 and 3 pass the error on.
-                        return new RequestResult((Object)null);
+                        return new RequestResult(null);
                     }
                     contextData = cxDataArray[INDEX_KC];
                     break;

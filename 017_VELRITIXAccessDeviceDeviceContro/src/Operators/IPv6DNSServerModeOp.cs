@@ -35,7 +35,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
       {
         if(kvpair.Value == ret.IntegerValue)
         {
-          return new RequestResult((object)kvpair.Key, ret.Index);
+          return new RequestResult(kvpair.Key, ret.Index);
         }
       }
       return ret;

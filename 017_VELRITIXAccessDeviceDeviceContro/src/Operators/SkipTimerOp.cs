@@ -112,7 +112,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             else
             {
                // Reports the device's value after the write, converted back to seconds.
-               result = new RequestResult((object)GetSkipTimerValue());
+               result = new RequestResult(GetSkipTimerValue());
                 return result;
             }
         }

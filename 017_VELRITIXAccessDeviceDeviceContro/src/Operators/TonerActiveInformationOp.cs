@@ -14,7 +14,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
         protected override Task<RequestResult> toRequestResultAsync(bool isSetOperation)
         {
-            return Task.FromResult(new RequestResult((object)this.vh.IntegerList));
+            return Task.FromResult(new RequestResult(this.vh.IntegerList));
         }
     }
 }

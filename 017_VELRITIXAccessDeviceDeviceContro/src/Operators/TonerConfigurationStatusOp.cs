@@ -14,7 +14,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
         protected override Task<RequestResult> toRequestResultAsync(bool isSetOperation)
         {
-            return Task.FromResult(new RequestResult((object)this.vh.getIntAt(0)));
+            return Task.FromResult(new RequestResult(this.vh.getIntAt(0)));
         }
     }
 }

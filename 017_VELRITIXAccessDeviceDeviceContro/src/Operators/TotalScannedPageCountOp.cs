@@ -90,7 +90,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				return requestResult;
 			}
 			total += (int)requestResult.getValue();
-			return new RequestResult((object)total);
+			return new RequestResult(total);
 		}
 	}
 }

@@ -148,7 +148,7 @@ public class WiFiNetworkNameSSIDOp : OperatorImpl
         // Failing the null check reports an unexpected response rather than an empty name.
         if (readComm != null)
         {
-            reqResult = new RequestResult((object)readComm);
+            reqResult = new RequestResult(readComm);
             reqResult.Index = index;
         }
         else
