@@ -7,7 +7,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         /// </summary>
         public enum RequestKey
         {
-            // No caller fixes the ids below (h035's range 0x7FB1-0x7FBF).
+            // No caller fixes the ids below (range 0x7FB1-0x7FBF).
             KMWS_S_MIME = 0x7FB1, // placeholder id
         }
     }

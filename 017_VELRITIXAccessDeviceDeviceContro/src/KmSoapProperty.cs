@@ -5,7 +5,7 @@ namespace VELRITIX.AccessDevice.DeviceController
     /// </summary>
     public static class KmSoapProperty
     {
-        // No caller fixes the ids below (W1's range 0x7A00-0x7A7F).
+        // No caller fixes the ids below (range 0x7A00-0x7A7F).
         public const int AllCustomMediaSize = 0x7A00;
         public const int ScanOriginalCustomSize = 0x7A01;
         public const int DeviceRegProxyUserName = 0x7A02;

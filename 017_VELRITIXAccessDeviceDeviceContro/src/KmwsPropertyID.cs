@@ -6,7 +6,7 @@ namespace VELRITIX.AccessDevice.DeviceController
     /// </summary>
     public enum KmwsPropertyID
     {
-        // No caller fixes the ids below (W1's range 0x7A00-0x7A7F).
+        // No caller fixes the ids below (range 0x7A00-0x7A7F).
         ClassName = 0x7A04,
         IntegrationSearchScope = 0x7A05,
         AuthenticationMode = 0x7A06,

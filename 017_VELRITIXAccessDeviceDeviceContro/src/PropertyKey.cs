@@ -6,7 +6,7 @@ namespace VELRITIX.AccessDevice.DeviceController
     /// </summary>
     public static class PropertyKey
     {
-        // No caller fixes the ids below: placeholder ids (hE's range 0x7F90-0x7F9F).
+        // No caller fixes the ids below: placeholder ids (range 0x7F90-0x7F9F).
         public const int HttpProxyMode = 0x7F90;
         public const int HttpProxyAddress = 0x7F91;
         public const int HttpProxyPort = 0x7F92;

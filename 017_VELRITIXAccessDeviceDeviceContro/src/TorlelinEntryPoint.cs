@@ -10,7 +10,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         /// </summary>
         public static class ID
         {
-            // No caller fixes the ids below (W1's range 0x7A00-0x7A7F).
+            // No caller fixes the ids below (range 0x7A00-0x7A7F).
             public const int CASSETTE_MEDIA_INFORMATION = 0x7A09;
             public const int CASSETTE_MEDIA_INFORMATION_WIDTH = 0x7A0A;
             public const int CASSETTE_MEDIA_INFORMATION_HEIGHT = 0x7A0B;
