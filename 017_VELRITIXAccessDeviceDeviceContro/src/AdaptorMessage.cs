@@ -50,7 +50,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         public const int MSG_INVALID_PARAMETER = -1;
 
         protected string key;
-        protected object value_Renamed;
+        protected object messageValue;
         protected int[] indexArray = new int[5];
         protected int indexCount;
         protected bool isValid_Renamed_Field;
@@ -79,8 +79,8 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         public virtual object Value
         {
-            get { return value_Renamed; }
-            set { value_Renamed = value; }
+            get { return messageValue; }
+            set { messageValue = value; }
         }
 
         /// <summary>The indexes added so far, in order.</summary>

@@ -134,9 +134,9 @@ namespace VELRITIX.AccessDevice.DeviceController
             /// <summary>
             /// Each char is truncated to its low 8 bits, so chars above 0xFF lose their high byte.
             /// </summary>
-            public override sbyte[] castDown(System.Object value_Renamed)
+            public override sbyte[] castDown(System.Object value)
             {
-                System.Text.StringBuilder pcStr = new System.Text.StringBuilder((System.String)value_Renamed);
+                System.Text.StringBuilder pcStr = new System.Text.StringBuilder((System.String)value);
                 sbyte[] bytes = new sbyte[pcStr.Length];
                 {
                     for (int i = 0, strLen = pcStr.Length; i < strLen; i++)
@@ -205,7 +205,7 @@ namespace VELRITIX.AccessDevice.DeviceController
             /// <summary>
             /// Integers have no byte form, so getBytes on integer content returns null.
             /// </summary>
-            public override sbyte[] castDown(System.Object value_Renamed)
+            public override sbyte[] castDown(System.Object value)
             {
                 // It donot convert int to sbyte[]
                 return null;
@@ -907,8 +907,8 @@ namespace VELRITIX.AccessDevice.DeviceController
 
             // The array is stored as byte[], while the Bytes getter casts to sbyte[]. The runtime
             // allows that array cast, so the bytes come back reinterpreted as signed.
-            byte[] value_Renamed = (byte[])a.Clone();
-            this._content.Value = value_Renamed;
+            byte[] copy = (byte[])a.Clone();
+            this._content.Value = copy;
             ((ContextData.CxsNode)_content).Sub = null;
         }
 
@@ -923,8 +923,8 @@ namespace VELRITIX.AccessDevice.DeviceController
                 _type = CDATA_TYPE_BYTES;
             }
             ContextData.CxsNode node = new ContextData.CxsNode(this);
-            byte[] value_Renamed = (byte[])a.Clone();
-            node.Value = value_Renamed;
+            byte[] copy = (byte[])a.Clone();
+            node.Value = copy;
             node.Sub = index;
             _content.addNode(node);
         }
@@ -942,8 +942,8 @@ namespace VELRITIX.AccessDevice.DeviceController
                 _type = CDATA_TYPE_BYTES;
             }
             ContextData.CxsNode node = new ContextData.CxsNode(this);
-            sbyte[] value_Renamed = (sbyte[])a.Clone();
-            node.Value = value_Renamed;
+            sbyte[] copy = (sbyte[])a.Clone();
+            node.Value = copy;
             if (_key == null)
             {
                 node.Sub = tag;

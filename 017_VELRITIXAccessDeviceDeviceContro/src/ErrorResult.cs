@@ -33,18 +33,18 @@ namespace VELRITIX.AccessDevice.DeviceController
 			setValue(eobj);
 		}
 
-		public override void setValue(object value_Renamed)
+		public override void setValue(object value)
 		{
 			// Values that are not an ErrorObject are ignored, leaving the previous value and error
 			// untouched.
-			if (value_Renamed is ErrorObject)
+			if (value is ErrorObject)
 			{
-				this.value_Renamed = value_Renamed;
+				this.resultValue = value;
 				type = -2;
-				base.setError(((ErrorObject)value_Renamed).Code);
+				base.setError(((ErrorObject)value).Code);
 				// Enum.GetName returns null when the code has no OperatorResponce member, so
 				// ErrorString can be null.
-				ErrorString = System.Enum.GetName(typeof(OperatorResponce), ((ErrorObject)value_Renamed).Code);
+				ErrorString = System.Enum.GetName(typeof(OperatorResponce), ((ErrorObject)value).Code);
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 			base.setError(error);
 			// Setting a bare code drops any stored ErrorObject so the value never disagrees with
 			// the code.
-			value_Renamed = null;
+			resultValue = null;
 			ErrorString = System.Enum.GetName(typeof(OperatorResponce), error);
 		}
 

@@ -72,21 +72,21 @@ namespace VELRITIX.AccessDevice.DeviceController
 		protected object tag;
 
 		/** Request result value . */
-		protected object value_Renamed;
+		protected object resultValue;
 
 		public RequestResult()
 		{
 		}
 
-		/// <param name="value_Renamed">The request result value.</param>
-		public RequestResult(Object value_Renamed)
+		/// <param name="value">The request result value.</param>
+		public RequestResult(Object value)
 		{
-			setValue(value_Renamed);
+			setValue(value);
 		}
 
-		public RequestResult(Object value_Renamed, ArrayList index)
+		public RequestResult(Object value, ArrayList index)
 		{
-			setValue(value_Renamed);
+			setValue(value);
 			this.Index = index;
 		}
 
@@ -138,7 +138,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 			// An error-typed result hides its value here and exposes it only through ErrorObject.
 			if (type == VALUE_ERROR)
 				return null;
-			return value_Renamed;
+			return resultValue;
 		}
 
 		/** 
@@ -154,27 +154,27 @@ namespace VELRITIX.AccessDevice.DeviceController
 		* Set the value for the result.
 		* @param value The specified value.*/
 
-		public virtual void setValue(Object value_Renamed)
+		public virtual void setValue(Object value)
 		{
-			this.value_Renamed = value_Renamed;
+			this.resultValue = value;
 			// An int is checked first, so a boxed int becomes VALUE_INTEGER. Null and any other
 			// type become VALUE_UNKNOWN.
-			if (value_Renamed is int)
+			if (value is int)
 			{
 				Type = VALUE_INTEGER;
 
 			}
-			else if (value_Renamed is String)
+			else if (value is String)
 			{
 				Type = VALUE_STRING;
 
 			}
-			else if (value_Renamed is ArrayList)
+			else if (value is ArrayList)
 			{
 				Type = VALUE_LIST;
 
 			}
-			else if (value_Renamed is System.Collections.IList)
+			else if (value is System.Collections.IList)
 			{
 				Type = VALUE_LIST;
 
@@ -193,7 +193,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				if (type == VALUE_INTEGER)
 				{
-					return ((int)value_Renamed);
+					return ((int)resultValue);
 				}
 				// Returns -1 when the value is not an integer, so a real stored value of -1 looks
 				// the same as "no integer".
@@ -211,7 +211,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				if (type == VALUE_STRING)
 				{
-					return (String)value_Renamed;
+					return (String)resultValue;
 				}
 				return null;
 			}
@@ -227,9 +227,9 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				if (type >= VALUE_LIST)
 				{
-					if (value_Renamed == null || value_Renamed is ArrayList)
-						return ((ArrayList)value_Renamed);
-					return ArrayList.Adapter((IList)value_Renamed);
+					if (resultValue == null || resultValue is ArrayList)
+						return ((ArrayList)resultValue);
+					return ArrayList.Adapter((IList)resultValue);
 				}
 				return null;
 			}
@@ -245,7 +245,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 			{
 				if (type == VALUE_ERROR)
 				{
-					return (value_Renamed);
+					return (resultValue);
 				}
 				return null;
 			}

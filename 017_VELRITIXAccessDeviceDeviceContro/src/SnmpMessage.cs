@@ -88,32 +88,32 @@ namespace VELRITIX.AccessDevice.DeviceController
         public virtual SnmpValue toSnmpValue()
         {
             SnmpValue v = null;
-            if (value_Renamed == null)
+            if (messageValue == null)
             {
                 v = new SnmpValue(SnmpValue.SNMP_NULL);
             }
-            else if (value_Renamed is System.Int32)
+            else if (messageValue is System.Int32)
             {
-                v = new SnmpValue(SnmpValue.SNMP_INTEGER, (int) value_Renamed);
+                v = new SnmpValue(SnmpValue.SNMP_INTEGER, (int) messageValue);
             }
-            else if (value_Renamed is System.String)
+            else if (messageValue is System.String)
             {
                 // IndexOf greater than zero ignores a 0x00 or 0xFF at the first position, so such
                 // a string is still sent as plain text.
-                if (((System.String) value_Renamed).IndexOf((System.Char) (INVALID_MIN + 0)) > 0 || ((System.String) value_Renamed).IndexOf((System.Char) (INVALID_MAX + 0)) > 0)
+                if (((System.String) messageValue).IndexOf((System.Char) (INVALID_MIN + 0)) > 0 || ((System.String) messageValue).IndexOf((System.Char) (INVALID_MAX + 0)) > 0)
                     v = new SnmpValue(SnmpValue.SNMP_HEX);
                 else
                     v = new SnmpValue(SnmpValue.SNMP_STRING);
-                v.SetValue((System.String) value_Renamed);
+                v.SetValue((System.String) messageValue);
             }
-            else if (value_Renamed is byte[])
+            else if (messageValue is byte[])
             {
                 bool invalid = false;
 
-                for (int i = 0; i < ((byte[])value_Renamed).Length; i++)
+                for (int i = 0; i < ((byte[])messageValue).Length; i++)
                 {
                     // Any 0x00 or 0xFF byte makes the value go out as hex instead of a string.
-                    if (((byte[])value_Renamed)[i] == INVALID_MIN || ((byte[])value_Renamed)[i] == INVALID_MAX)
+                    if (((byte[])messageValue)[i] == INVALID_MIN || ((byte[])messageValue)[i] == INVALID_MAX)
                     {
                         invalid = true;
                         break;
@@ -123,11 +123,11 @@ namespace VELRITIX.AccessDevice.DeviceController
                     v = new SnmpValue(SnmpValue.SNMP_HEX);
                 else
                     v = new SnmpValue(SnmpValue.SNMP_STRING);
-                v.SetValue((byte[])value_Renamed);
+                v.SetValue((byte[])messageValue);
             }
-            else if (value_Renamed is IPAddress)
+            else if (messageValue is IPAddress)
             {
-                IPAddress temp = (IPAddress)value_Renamed;
+                IPAddress temp = (IPAddress)messageValue;
                 // IPv6 addresses have no SNMP address type, so the 16 raw bytes are sent as an
                 // octet string.
                 if (temp.AddressFamily == AddressFamily.InterNetworkV6)
@@ -138,7 +138,7 @@ namespace VELRITIX.AccessDevice.DeviceController
                 else
                 {
                     v = new SnmpValue(SnmpValue.SNMP_IP_ADDRESS);
-                    v.SetValue(value_Renamed.ToString());
+                    v.SetValue(messageValue.ToString());
 
                 }
 

@@ -101,7 +101,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			return toRequestResult(false);
 		}
 		
-		public override RequestResult SetProperty(object idparam, object value_Renamed)
+		public override RequestResult SetProperty(object idparam, object value)
 		{
 			if(!AllowSet)
 			{
@@ -118,15 +118,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				return new ErrorResult((int) Operator_Fields.OP_READ_ONLY);
 			}
 			
-			if(!(value_Renamed is System.String))
+			if(!(value is System.String))
 			{
 				return new ErrorResult((int) Operator_Fields.OP_INVALID_PARAMETER);
 			}
 			
 			// Only the exact strings "On" and "Off" are accepted (case-sensitive); they map to 1
 			// and 0.
-			value_Renamed = setStatus(value_Renamed);
-			if (value_Renamed == null)
+			value = setStatus(value);
+			if (value == null)
 			{
 				return new ErrorResult((int) Operator_Fields.OP_INVALID_PARAMETER);
 			}
@@ -147,7 +147,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				if (cxDataArray[INDEX_DEEPSLEEPSETTINGTYPE].getIntegerAt(i) == STATUS_TYPE)
 				{
-					errResult = sendMessage(INDEX_DEEPSLEEPSETTINGSTATE, (Hashtable) idparam, target, value_Renamed, i + 1);
+					errResult = sendMessage(INDEX_DEEPSLEEPSETTINGSTATE, (Hashtable) idparam, target, value, i + 1);
 					if(errResult == null)
 					{
 						break;
@@ -173,11 +173,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			return null;			
 		}
 		
-		private object setStatus(object value_Renamed)
+		private object setStatus(object value)
 		{
-			if (ON_STATUS.Equals(value_Renamed))
+			if (ON_STATUS.Equals(value))
 				return VALUE_ON;
-			if (OFF_STATUS.Equals(value_Renamed))
+			if (OFF_STATUS.Equals(value))
 				return VALUE_OFF;
 			return null;			
 		}
@@ -185,7 +185,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		protected virtual RequestResult toRequestResult(bool isSetOperation)
 		{
 			// default value is empty
-			string value_Renamed = "";
+			string status = "";
 			
 			if (!isSetOperation)
 			{
@@ -198,7 +198,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 						// Assumes the state table lines up with the type table entry for entry. A
 						// state other than 0 or 1 gives null.
 						int iValue = cxDataArray[INDEX_DEEPSLEEPSETTINGSTATE].getIntegerAt(i);
-						value_Renamed = getStatus(iValue);
+						status = getStatus(iValue);
                         break;
 					}
 				}
@@ -207,7 +207,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 					return new ErrorResult((int)Operator_Fields.OP_NOT_SUPPORTED);
 				}
 			}
-			return new RequestResult(value_Renamed);
+			return new RequestResult(status);
 		}
 		
 		private RequestResult SendMessage(int index, Hashtable idparam, Target dt, int[] indexes)
@@ -234,11 +234,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			return null;
 		}
 		
-		private RequestResult sendMessage(int index, Hashtable idparam, Target dt, System.Object value_Renamed, int hrDeviceIndex)
+		private RequestResult sendMessage(int index, Hashtable idparam, Target dt, System.Object value, int hrDeviceIndex)
 		{
 			AdaptorMessage snmpmsg = AdaptorMessage.create(this.adaptor);
 			snmpmsg.Key = keys[index];
-			if(value_Renamed == null)
+			if(value == null)
 			{
 				snmpmsg.setType(AdaptorMessage.OPN_TYPE_GET);
 				snmpmsg.setParameter(idparam);
@@ -248,7 +248,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				snmpmsg.setType(AdaptorMessage.OPN_TYPE_SET);
 				snmpmsg.addIndex(hrDeviceIndex);
 				snmpmsg.setParameter(idparam);
-				snmpmsg.Value = value_Renamed;
+				snmpmsg.Value = value;
 			}
 			cxDataArray[index] = context.sendMessage(this.adaptor, dt, snmpmsg);
 			

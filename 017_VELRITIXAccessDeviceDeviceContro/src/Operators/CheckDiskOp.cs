@@ -24,7 +24,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			return 0;
 		}
 
-        public override RequestResult SetProperty(Object idparam, Object value_Renamed)
+        public override RequestResult SetProperty(Object idparam, Object value)
         {
             if (!IsValid())
             {

@@ -161,9 +161,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// InvalidParameterError or ReadOnlyError -> ErrorResult <br />
         /// 戻り値については、返答結果に依存します。<br /></remarks>
         /// <param name="idparam">DOMのメディア属性 Hashtable</param>
-        /// <param name="value_Renamed">設定値 string</param>
+        /// <param name="value">設定値 string</param>
         /// <returns>戻り値については、返答結果に依存します。<br /></returns>
-        public override RequestResult SetProperty(Object idparam, Object value_Renamed)
+        public override RequestResult SetProperty(Object idparam, Object value)
         {
             if (!IsValid())
             {
@@ -175,7 +175,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return new ErrorResult(Operator_Fields.OP_READ_ONLY);
             }
 
-            if (!(value_Renamed is string))
+            if (!(value is string))
             {
                 return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
             }
@@ -198,11 +198,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return reqRet;
             }
 
-            // value_Renamed is now the boxed 1-based path index, or -1.
-            value_Renamed = setDuplexMode(value_Renamed);
+            // value is now the boxed 1-based path index, or -1.
+            value = setDuplexMode(value);
             // An unknown name or a type the device lacks is reported as OP_UNEXPECTED_RESPONSE,
             // not as an invalid parameter.
-            if ((int)value_Renamed == -1)
+            if ((int)value == -1)
             {
                 return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
             }
@@ -211,7 +211,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 INDEX_DEFAULTINDEX,
                 (Hashtable)idparam,
                 target,
-                value_Renamed
+                value
             );
             if (reqRet != null)
             {
@@ -277,7 +277,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return reqRet;
         }
 
-        private RequestResult SendMessage(int index, Hashtable idparam, Core.Adaptors.Target dt, Object value_Renamed)
+        private RequestResult SendMessage(int index, Hashtable idparam, Core.Adaptors.Target dt, Object value)
         {
             AdaptorMessage m = AdaptorMessage.create(adaptor);
 
@@ -286,7 +286,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 
             // A null value means a get; any other value makes this a set of that value with the
             // device index only.
-            if (value_Renamed == null)
+            if (value == null)
             {
                 // プロパティの種別を設定します
                 m.setType(AdaptorMessage.TYPE_GET);
@@ -316,7 +316,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 m.setParameter(idparam);
 
                 // 設定するデータを設定します
-                m.Value = value_Renamed;
+                m.Value = value;
             }
 
             // The reply is stored in the same slot as the key, replacing any earlier reply.

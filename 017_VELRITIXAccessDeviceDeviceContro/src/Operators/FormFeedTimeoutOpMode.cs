@@ -55,7 +55,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return sendReceiveTable1.getIntegerAt(0) * 5;
         }
 
-        public override RequestResult SetProperty(object idparam, object value_Renamed)
+        public override RequestResult SetProperty(object idparam, object value)
         {
             if (!IsValid())
                 return null;
@@ -66,14 +66,14 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return requestResult;
             }
             // Only a boxed int is accepted, so a long or a numeric string is rejected here.
-            if (!(value_Renamed is int))
+            if (!(value is int))
             {
                 requestResult = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
                 return requestResult;
             }
             // -1 from CalculateTimer means the minutes are not a multiple of 5 or fall outside the
             // range.
-            int steps = this.CalculateTimer(System.Convert.ToInt32(value_Renamed));
+            int steps = this.CalculateTimer(System.Convert.ToInt32(value));
             if (steps == -1)
             {
                 requestResult = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);

@@ -73,9 +73,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 		/// 書込み。
 		/// </summary>
 		/// <param name="idparam">プロパティパラメーター</param>
-		/// <param name="value_Renamed">書込み対象データ</param>
+		/// <param name="value">書込み対象データ</param>
 		/// <returns>結果</returns>
-		public override RequestResult SetProperty(object idparam, object value_Renamed)
+		public override RequestResult SetProperty(object idparam, object value)
 		{
 			if (!IsValid()) {
 				return null;
@@ -89,11 +89,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			}
 			// Only strings are sent; anything else, null included, returns an invalid-parameter
 			// error.
-			if (!(value_Renamed is String)) {
+			if (!(value is String)) {
 				RequestResult ret = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 				return ret;
 			}
-			RequestResult ret2 = this.sendMessage(INDEX_WRITECOMMUNITY, (System.Collections.Hashtable)idparam, target, value_Renamed);
+			RequestResult ret2 = this.sendMessage(INDEX_WRITECOMMUNITY, (System.Collections.Hashtable)idparam, target, value);
 			if (ret2 != null) {
 				return ret2;
 			}

@@ -84,7 +84,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return str;
         }
 
-        public override RequestResult SetProperty(System.Object idparam, System.Object value_Renamed)
+        public override RequestResult SetProperty(System.Object idparam, System.Object value)
         {
             if (!IsValid())
             {
@@ -101,13 +101,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 return err_result;
             }
 
-            if (!(value_Renamed is System.String))
+            if (!(value is System.String))
             {
                 err_result = new ErrorResult((int) Operator_Fields.OP_INVALID_PARAMETER);
                 return err_result;
             }
 
-            err_result = sendMessage(INDEX_SYSNAME, (Hashtable) idparam, this.target, value_Renamed);
+            err_result = sendMessage(INDEX_SYSNAME, (Hashtable) idparam, this.target, value);
             if (err_result != null)
             {
                 return err_result;
@@ -117,11 +117,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return toRequestResult();
         }
 
-        private ErrorResult sendMessage(int index, Hashtable idparam, Target dt, object value_Renamed)
+        private ErrorResult sendMessage(int index, Hashtable idparam, Target dt, object value)
         {
             var snmpmsg = AdaptorMessage.create(this.adaptor);
             snmpmsg.Key = keyArray[index];
-            if (value_Renamed == null)
+            if (value == null)
             {
                 snmpmsg.setType(AdaptorMessage.OPN_TYPE_GET);
                 snmpmsg.setParameter(idparam);
@@ -131,7 +131,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                 snmpmsg.setType(AdaptorMessage.OPN_TYPE_SET);
                 snmpmsg.addIndex(hrDeviceIndex);
                 snmpmsg.setParameter(idparam);
-                snmpmsg.Value = value_Renamed;
+                snmpmsg.Value = value;
             }
             cxDataArray[index] = context.sendMessage(this.adaptor, dt, snmpmsg);
             var e1 = context.getError();

@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return 0;
         }
 
-        public override RequestResult SetProperty(object idparam, object value_Renamed)
+        public override RequestResult SetProperty(object idparam, object value)
         {
             // An invalid operator returns null, not an ErrorResult.
             if (!IsValid())
@@ -42,7 +42,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // returned as a string.
             msg.setType(AdaptorMessage.SETGET);
             msg.setParameter((Hashtable)idparam);
-            msg.Value = value_Renamed;
+            msg.Value = value;
 
             ContextData cxData = context.sendMessage(adaptor, target, msg);
             ErrorObject error = context.getError();

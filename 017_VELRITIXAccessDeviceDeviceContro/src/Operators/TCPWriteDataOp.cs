@@ -29,7 +29,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             return 0;
         }
 
-        public override RequestResult SetProperty(object idparam, object value_Renamed)
+        public override RequestResult SetProperty(object idparam, object value)
         {
             // An invalid operator returns null, not an ErrorResult.
             if (!IsValid())
@@ -40,7 +40,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             AdaptorMessage msg = AdaptorMessage.create(adaptor);
             msg.setType(AdaptorMessage.SET);
             msg.setParameter((Hashtable)idparam);
-            msg.Value = value_Renamed;
+            msg.Value = value;
 
             // The reply is discarded. Success returns an empty RequestResult.
             context.sendMessage(adaptor, target, msg);

@@ -119,7 +119,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
         /// <param name="value">value to set</param>
         /// <returns>The true if setting time zone to device was successful, else false.</returns>
         /// 
-        public override RequestResult SetProperty(object idparam, object value_Renamed)
+        public override RequestResult SetProperty(object idparam, object value)
         {
             // An invalid operator returns null, not an ErrorResult.
             if (!IsValid())
@@ -136,7 +136,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
 
             // A null value throws here, before the empty check runs.
-            string timezoneKey = value_Renamed.ToString();
+            string timezoneKey = value.ToString();
 
             logger.LogDebug("TimeTimeZoneNameOp.TimezoneKey(Value to SET): {TimezoneKey}", timezoneKey);
 
