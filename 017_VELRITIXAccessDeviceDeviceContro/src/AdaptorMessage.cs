@@ -53,7 +53,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         protected object messageValue;
         protected int[] indexArray = new int[5];
         protected int indexCount;
-        protected bool isValid_Renamed_Field;
+        protected bool isValid;
         private sbyte type;
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         public virtual bool IsValid
         {
-            get { return isValid_Renamed_Field; }
+            get { return isValid; }
         }
 
         public virtual int addIndex(int index)

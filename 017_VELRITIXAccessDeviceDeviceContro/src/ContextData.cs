@@ -966,12 +966,12 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             if (_content == null && _processor == null)
             {
-                System.Object const_Renamed = new ContextData.CxsNode(this);
-                System.Object tmpObject;
-                tmpObject = new ContextData.StringProcess(this);
+                System.Object storage = new ContextData.CxsNode(this);
+                System.Object processor;
+                processor = new ContextData.StringProcess(this);
 
-                this._content = (ContextData.CxStorage)const_Renamed;
-                _processor = (ContextData.CxProcess)tmpObject;
+                this._content = (ContextData.CxStorage)storage;
+                _processor = (ContextData.CxProcess)processor;
                 _type = CDATA_TYPE_STRING;
             }
             // If bytes were added first, _processor is still null, and this line throws
@@ -983,12 +983,12 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             if (_content == null && _processor == null)
             {
-                System.Object const_Renamed = new ContextData.CxsArray(this);
-                System.Object tmpObject;
-                tmpObject = new ContextData.StringProcess(this);
+                System.Object storage = new ContextData.CxsArray(this);
+                System.Object processor;
+                processor = new ContextData.StringProcess(this);
 
-                this._content = (ContextData.CxStorage)const_Renamed;
-                _processor = (ContextData.CxProcess)tmpObject;
+                this._content = (ContextData.CxStorage)storage;
+                _processor = (ContextData.CxProcess)processor;
                 _type = CDATA_TYPE_STRING;
             }
             ContextData.CxsNode node = new ContextData.CxsNode(this);
@@ -1050,12 +1050,12 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             if (_content == null && _processor == null)
             {
-                System.Object const_Renamed = new ContextData.CxsNode(this);
-                System.Object tmpObject;
-                tmpObject = new ContextData.IntegerProcess(this);
+                System.Object storage = new ContextData.CxsNode(this);
+                System.Object processor;
+                processor = new ContextData.IntegerProcess(this);
 
-                this._content = (ContextData.CxStorage)const_Renamed;
-                _processor = (ContextData.CxProcess)tmpObject;
+                this._content = (ContextData.CxStorage)storage;
+                _processor = (ContextData.CxProcess)processor;
                 _type = CDATA_TYPE_INTEGER;
             }
             else
@@ -1076,12 +1076,12 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             if (_content == null && _processor == null)
             {
-                System.Object const_Renamed = new ContextData.CxsArray(this);
-                System.Object tmpObject;
-                tmpObject = new ContextData.IntegerProcess(this);
+                System.Object storage = new ContextData.CxsArray(this);
+                System.Object processor;
+                processor = new ContextData.IntegerProcess(this);
 
-                this._content = (ContextData.CxStorage)const_Renamed;
-                _processor = (ContextData.CxProcess)tmpObject;
+                this._content = (ContextData.CxStorage)storage;
+                _processor = (ContextData.CxProcess)processor;
                 _type = CDATA_TYPE_INTEGER;
             }
             else

@@ -76,7 +76,7 @@ namespace VELRITIX.AccessDevice.DeviceController
         {
             base.setType(t);
             // Setting a type marks the message valid regardless of its value.
-            isValid_Renamed_Field = true;
+            isValid = true;
         }
         
         public virtual bool isOutofTable(System.String oid)
