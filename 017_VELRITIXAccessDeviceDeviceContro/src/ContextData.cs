@@ -677,8 +677,7 @@ namespace VELRITIX.AccessDevice.DeviceController
 
         public virtual int getInt()
         {
-            int val = getInteger();
-            return val;
+            return getInteger();
         }
 
         public virtual int getInt(System.Collections.IEnumerator e)

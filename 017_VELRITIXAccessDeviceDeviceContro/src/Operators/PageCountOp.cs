@@ -139,8 +139,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
                     err = new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
                     return err;
             }
-            RequestResult result = PageCount;
-            return result;
+            return PageCount;
         }
 
         /// <summary>

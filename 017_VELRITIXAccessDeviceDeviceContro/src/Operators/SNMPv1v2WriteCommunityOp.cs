@@ -84,14 +84,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			// The read-only check comes after the array reset and before anything is sent, so a
 			// read-only device gets no message.
 			if (!this.isWritable) {
-				RequestResult ret = new ErrorResult(Operator_Fields.OP_READ_ONLY);
-				return ret;
+				return new ErrorResult(Operator_Fields.OP_READ_ONLY);
 			}
 			// Only strings are sent; anything else, null included, returns an invalid-parameter
 			// error.
 			if (!(value is String)) {
-				RequestResult ret = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
-				return ret;
+				return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 			}
 			RequestResult ret2 = this.sendMessage(INDEX_WRITECOMMUNITY, (System.Collections.Hashtable)idparam, target, value);
 			if (ret2 != null) {

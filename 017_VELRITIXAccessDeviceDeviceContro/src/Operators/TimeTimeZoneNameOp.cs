@@ -131,8 +131,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             cxDataArray = new ContextData[keyArray.Length];
             if (!isWritable)
             {
-                RequestResult result = new ErrorResult(Operator_Fields.OP_READ_ONLY);
-                return result;
+                return new ErrorResult(Operator_Fields.OP_READ_ONLY);
             }
 
             // A null value throws here, before the empty check runs.
@@ -143,8 +142,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // Check input
             if (string.Empty.Equals(timezoneKey))
             {
-                RequestResult result = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
-                return result;
+                return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
             }
             // Processing
 
@@ -155,8 +153,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             // Check input
             if (!timezoneKey.Equals(GetTimezoneName(timezoneIndex)))
             {
-                RequestResult result = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
-                return result;
+                return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
             }
 
             // Passing a value makes this a SET on the kmTimeZone key at hrDeviceIndex.

@@ -309,8 +309,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Session
             var containsAccessToken = session.HasCorrectUserToken();
             var sessionIsExpired = IsSessionExpired(session);
             
-            var result = containsAccessToken && !sessionIsExpired;
-            return result;
+            return containsAccessToken && !sessionIsExpired;
         }
 
         /// <summary>

@@ -7,8 +7,7 @@
             /// </summary>
             public override List<int> Validate(object parameter)
             {
-                var list = new List<int>();
-                return list;
+                return new List<int>();
             }
         }
     }
