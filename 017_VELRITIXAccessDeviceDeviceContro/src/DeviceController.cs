@@ -808,16 +808,16 @@ namespace VELRITIX.AccessDevice.DeviceController
                 return "UNEXPECTED_RESPONSE";
             }
 
-            ErrorResult e = o as ErrorResult;
-            if (e != null && e.isError())
+            ErrorResult errorResult = o as ErrorResult;
+            if (errorResult != null && errorResult.isError())
             {
-                return (e.ErrorString != null) ? e.ErrorString : "UNEXPECTED_RESPONSE";
+                return (errorResult.ErrorString != null) ? errorResult.ErrorString : "UNEXPECTED_RESPONSE";
             }
 
-            RequestResult rr = o as RequestResult;
-            if (rr != null && rr.isError())
+            RequestResult requestResult = o as RequestResult;
+            if (requestResult != null && requestResult.isError())
             {
-                return (e?.ErrorString != null) ? e.ErrorString : "UNEXPECTED_RESPONSE";
+                return (errorResult?.ErrorString != null) ? errorResult.ErrorString : "UNEXPECTED_RESPONSE";
             }
             return null;
         }
@@ -861,7 +861,7 @@ namespace VELRITIX.AccessDevice.DeviceController
             // Built without adaptor parameters, so the generation comes from model data, not from
             // a live device.
             var controller = GetController(modelName);
-            string rr = "Unknown";
+            string deviceGeneration = "Unknown";
 
             try
             {
@@ -874,7 +874,7 @@ namespace VELRITIX.AccessDevice.DeviceController
                         if (result.VectorValue != null)
                         {
                             // Only the first vector element is used.
-                            rr = result.VectorValue[0].ToString();
+                            deviceGeneration = result.VectorValue[0].ToString();
                         }
                     }
 
@@ -891,7 +891,7 @@ namespace VELRITIX.AccessDevice.DeviceController
                 logger.LogError($"GetDeviceGeneration: Exception: {ex}");
             }
 
-            return rr;
+            return deviceGeneration;
         }
 
         #endregion
