@@ -484,8 +484,7 @@ namespace VELRITIX.AccessDevice.DeviceController
                 var snmpData = snmp.SendGet(target, OID_PRODUCT_WARM_UP_DEVICE);
                 if (snmpData == null || snmpData.OpStatus == VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus.ConnectionProblem)
                 {
-                    var ne = new DeviceControllerTimeoutException();
-                    throw ne;
+                    throw new DeviceControllerTimeoutException();
                 }
                 return new RequestResult(1);
             }
