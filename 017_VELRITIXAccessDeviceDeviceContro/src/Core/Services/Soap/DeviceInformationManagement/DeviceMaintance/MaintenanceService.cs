@@ -12,7 +12,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInform
     {
         public new const string @namespace = "http://www.cydalio.com/ws/km-wsdl/information/maintenance";
         public USERTOKEN_ENTRY UserToken { get; set; }
-        private const string A = "ns1";
+        private const string NS_Prefix = "ns1";
 
         public MaintenanceService() : base("http://127.0.0.1:9090/ws/km-wsdl/information/maintenance")
         {
