@@ -55,7 +55,7 @@ internal sealed class HomeMenuUtilityButtonTypeArrayConvertor : IPropertyConvert
             {
                 foreach (var value in values)
                 {
-                    HOME_MENU_UTILITY_ITEM_TYPE itemType = HomeMenuUtilityButtonTypeConvertor2.GetInstance().Vo2Ui(value);
+                    HOME_MENU_UTILITY_ITEM_TYPE itemType = HomeMenuUtilityButtonTypeConvertor2.GetInstance().Ui2Vo(value);
 
                     HOME_MENU_UTILITY_AREA_ITEM_ENTRY item = new HOME_MENU_UTILITY_AREA_ITEM_ENTRY();
                     item.item_type = itemType;                    

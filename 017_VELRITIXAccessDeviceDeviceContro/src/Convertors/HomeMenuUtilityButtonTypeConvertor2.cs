@@ -38,10 +38,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         }
 
         /// <summary>
-        /// Despite the name, this turns a name into the enum. It throws for any name not in the
+        /// Turns a name into the enum. It throws for any name not in the
         /// table, and a null key makes ContainsKey throw ArgumentNullException.
         /// </summary>
-        public HOME_MENU_UTILITY_ITEM_TYPE Vo2Ui(string utilityButton)
+        public HOME_MENU_UTILITY_ITEM_TYPE Ui2Vo(string utilityButton)
         {
             HOME_MENU_UTILITY_ITEM_TYPE returnValue;
             if (this.keyValues.ContainsKey(utilityButton))
@@ -60,7 +60,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         /// Reverse lookup from enum to name. It returns null for enum members that have no entry,
         /// such as NONE or COUNTER.
         /// </summary>
-        public string Ui2Vo(HOME_MENU_UTILITY_ITEM_TYPE value)
+        public string Vo2Ui(HOME_MENU_UTILITY_ITEM_TYPE value)
         {
             string returnValue = null;
             foreach (var key in this.keyValues.Keys)
