@@ -108,47 +108,47 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
 		public SoapParams(Hashtable targetinfo)
 			: base((string)targetinfo["address"])
 		{
-			object tmp = null;
+			object value = null;
 
-			tmp = targetinfo[SoapParams.SOAP_USER];
-			if (tmp != null) this.user = (string)tmp;
+			value = targetinfo[SoapParams.SOAP_USER];
+			if (value != null) this.user = (string)value;
 
-			tmp = targetinfo[SoapParams.SOAP_PASSWORD];
-			if (tmp != null) this.password = (string)tmp;
+			value = targetinfo[SoapParams.SOAP_PASSWORD];
+			if (value != null) this.password = (string)value;
 
-			tmp = targetinfo[SoapParams.SOAP_VERSION];
-			if (tmp != null) this.version = (string)tmp;
+			value = targetinfo[SoapParams.SOAP_VERSION];
+			if (value != null) this.version = (string)value;
 
-			tmp = targetinfo[SoapParams.SOAP_VERSION_SYSTEM];
-			if (tmp != null) this.versionsystem = (string)tmp;
+			value = targetinfo[SoapParams.SOAP_VERSION_SYSTEM];
+			if (value != null) this.versionsystem = (string)value;
 
-			tmp = targetinfo[SoapParams.SOAP_IS_USE];
-			if (tmp != null) this.isUseSoap = (bool)tmp;
+			value = targetinfo[SoapParams.SOAP_IS_USE];
+			if (value != null) this.isUseSoap = (bool)value;
 
-			tmp = targetinfo[SoapParams.SOAP_IS_USE_SSL];
-			if (tmp != null)
+			value = targetinfo[SoapParams.SOAP_IS_USE_SSL];
+			if (value != null)
 			{
-				if (tmp is string)
+				if (value is string)
 				{
-					this.isUseSsl = bool.Parse((string)tmp);
+					this.isUseSsl = bool.Parse((string)value);
 				}
 				else
 				{
-					this.isUseSsl = (bool)tmp;
+					this.isUseSsl = (bool)value;
 				}
 			}
 
-			tmp = targetinfo[SoapParams.SOAP_PORT];
-			if (tmp != null)
-				this.soapPort = (int)tmp;
+			value = targetinfo[SoapParams.SOAP_PORT];
+			if (value != null)
+				this.soapPort = (int)value;
 			else
 				this.soapPort = this.isUseSsl ? 9091 : 9090;
 
-			tmp = targetinfo[SoapParams.SOAP_TIMEOUT];
-			if (tmp != null) this.soapTimeout = (int)tmp;
+			value = targetinfo[SoapParams.SOAP_TIMEOUT];
+			if (value != null) this.soapTimeout = (int)value;
 
-			tmp = targetinfo[SoapParams.SOAP_USE_CACHE];
-			if (tmp != null) UseCache = (bool)tmp;
+			value = targetinfo[SoapParams.SOAP_USE_CACHE];
+			if (value != null) UseCache = (bool)value;
 
 			requestVersion = new Dictionary<FeatureList, string>();
 		}
