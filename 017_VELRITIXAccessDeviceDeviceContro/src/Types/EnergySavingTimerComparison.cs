@@ -29,17 +29,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
                 EnergySavingTimer currentItem = null;
                 for (var z = 0; z < secondCollection.Count; z++)
                 {
-                    var temp = false;
+                    var found = false;
                     currentItem = (EnergySavingTimer)secondCollection[z];
                     foreach (EnergySavingTimer current in firstCollection)
                     {
                         if (current.Equals(currentItem))
                         {
-                            temp = true;
+                            found = true;
                             break;
                         }
                     }
-                    isEqual &= temp;
+                    isEqual &= found;
                 }
             }
             else

@@ -31,17 +31,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
                 ExtAddressBook currentItem = null;
                 for (var z = 0; z < secondCollection.Count; z++)
                 {
-                    var temp = false;
+                    var found = false;
                     currentItem = (ExtAddressBook)secondCollection[z];
                     foreach (ExtAddressBook current in firstCollection)
                     {
                         if (current.Equals(currentItem))
                         {
-                            temp = true;
+                            found = true;
                             break;
                         }
                     }
-                    isEqual &= temp;
+                    isEqual &= found;
                 }
             }
             else

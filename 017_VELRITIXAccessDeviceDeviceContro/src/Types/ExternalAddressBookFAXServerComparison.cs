@@ -30,17 +30,17 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
                 FaxServerExtAddressBook currentItem = null;
                 for (var z = 0; z < secondCollection.Count; z++)
                 {
-                    var temp = false;
+                    var found = false;
                     currentItem = (FaxServerExtAddressBook)secondCollection[z];
                     foreach (FaxServerExtAddressBook current in firstCollection)
                     {
                         if (current.Equals(currentItem))
                         {
-                            temp = true;
+                            found = true;
                             break;
                         }
                     }
-                    isEqual &= temp;
+                    isEqual &= found;
                 }
             }
             else

@@ -739,11 +739,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
         /// </summary>
         private static List<byte[]> SplitByteArray(byte[] source, byte[] token)
         {
-            var tmp = new List<byte[]>();
+            var parts = new List<byte[]>();
             if (token == null || source == null || token.Length == 0 || source.Length == 0)
             {
-                tmp.Add(source);
-                return tmp;
+                parts.Add(source);
+                return parts;
             }
 
             int start = 0;
@@ -765,7 +765,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
                     {
                         byte[] candidate = new byte[i - 1 - start + 1];
                         Array.ConstrainedCopy(source, start, candidate, 0, candidate.Length);
-                        tmp.Add(candidate);
+                        parts.Add(candidate);
                         i = i + token.Length;
                         start = i;
                         continue;
@@ -777,10 +777,10 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap
             {
                 byte[] candidate = new byte[source.Length - start];
                 Array.ConstrainedCopy(source, start, candidate, 0, candidate.Length);
-                tmp.Add(candidate);
+                parts.Add(candidate);
             }
 
-            return tmp;
+            return parts;
         }
 
         /// <summary>
