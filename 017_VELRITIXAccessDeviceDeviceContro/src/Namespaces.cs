@@ -56,7 +56,3 @@ namespace VELRITIX.AccessDevice.DeviceController.Services.Types { }
 namespace VELRITIX.AccessDevice.DeviceController.TorlelinServices { }
 namespace VELRITIX.AccessDevice.DeviceController.Core.Result { }
 namespace VELRITIX.AccessDevice.DeviceController.Core.Usb.Services.Result { }
-namespace __SoftwareUnit1__ { }
-namespace __SoftwareUnit2__ { }
-namespace __SoftwareUnit3__ { }
-namespace __SoftwareUnit4__ { }

@@ -1,9 +1,5 @@
 using System;
 using System.Text;
-using __SoftwareUnit1__;
-using __SoftwareUnit2__;
-using __SoftwareUnit3__;
-using __SoftwareUnit4__;
 using Microsoft.Extensions.Logging;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
@@ -19,7 +15,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				if (cxDataCharset == null)
 				{
-					global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper cxDataCharset is null return UTF8");
+					OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper cxDataCharset is null return UTF8");
 					return Encoding.UTF8;
 				}
 				int charsetNumber = cxDataCharset.getIntAt(0);
@@ -29,7 +25,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				if (charsetName == null)
 				{
 					charsetName = GetCsvFileEncodingFromModelName(modelName);
-					global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", charsetName, charsetNumber);
+					OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", charsetName, charsetNumber);
 				}
 				// The code-page provider must be registered before GetEncoding so that names
 				// outside the default set resolve.
@@ -38,7 +34,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			}
 			catch (Exception ex)
 			{
-				global::__SoftwareUnit1__.Log.Logger.Create<SubunitAbsoluteNameOp>().LogError("EncodingHelper occured error (return UTF8): {0}", ex);
+				OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogError("EncodingHelper occured error (return UTF8): {0}", ex);
 			}
 			return Encoding.UTF8;
 		}

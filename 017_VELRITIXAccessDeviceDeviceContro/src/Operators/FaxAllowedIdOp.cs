@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using __SoftwareUnit1__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using __SoftwareUnit1__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

@@ -1,7 +1,5 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using System.Collections;
-using __SoftwareUnit1__;
-using __SoftwareUnit2__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

@@ -1,4 +1,3 @@
-using __SoftwareUnit1__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

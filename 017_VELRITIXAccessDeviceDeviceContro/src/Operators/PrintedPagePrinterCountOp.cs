@@ -1,5 +1,3 @@
-using __SoftwareUnit1__;
-using __SoftwareUnit2__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

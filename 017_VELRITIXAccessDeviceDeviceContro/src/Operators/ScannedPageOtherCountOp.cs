@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using __SoftwareUnit1__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {

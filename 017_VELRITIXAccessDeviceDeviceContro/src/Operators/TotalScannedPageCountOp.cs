@@ -1,6 +1,4 @@
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
-using __SoftwareUnit1__;
-using __SoftwareUnit2__;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
