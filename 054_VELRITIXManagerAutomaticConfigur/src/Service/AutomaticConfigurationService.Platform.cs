@@ -1,7 +1,8 @@
-// This file holds the constructor, the fields and the interface members that the pieces
-// AutomaticConfigurationService.2/.3/.5/.7/.8/.9.cs use: the main file AutomaticConfigurationService.cs
-// (and .4/.6) is another version of this class, built on operation types no part holds, so it stays out
-// of the build. The interface members here hand over to the pieces' own versions where they have one.
+// This file holds the constructor, the fields and the interface members that the other built pieces
+// of AutomaticConfigurationService use: the main file AutomaticConfigurationService.cs (with its
+// TemplateFromTaskRequest and OperationsFromStoredTask pieces) is another version of this class,
+// built on operation types no part holds, so it stays out of the build. The interface members here
+// hand over to the pieces' own versions where they have one.
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.WebUtilities;

@@ -52,8 +52,8 @@ public partial class AutomaticConfigurationTemplateBuilder : IAutomaticConfigura
 
 		AutomaticConfigurationTemplate template = new AutomaticConfigurationTemplate();
 
-		// The overload taking an array (AutomaticConfigurationTemplateBuilder.2.cs) joins the part
-		// files of each feature into one zip stored under the feature.
+		// The overload taking an array (AutomaticConfigurationTemplateBuilder.FeaturePartZips.cs)
+		// joins the part files of each feature into one zip stored under the feature.
 		AddOrReplaceFile(MultiSetFeatures.DeviceSettings, new[] { MultiSetFeatures.DeviceSystemSettings, MultiSetFeatures.DeviceDefaultSettings, MultiSetFeatures.DeviceNetworkSettings, MultiSetFeatures.DeviceAdvancedSettings });
 		AddOrReplaceFile(MultiSetFeatures.DeviceUserManagement, new[] { MultiSetFeatures.DeviceUserList, MultiSetFeatures.PACGroups, MultiSetFeatures.DeviceAuthenticationSettings, MultiSetFeatures.DeviceSystemAuthenticationSettings });
 
