@@ -44,16 +44,16 @@ namespace JobListing
       bool returnResult = false;
       // A non-empty fax firmware string is enough to report fax installed; the existence MIB is
       // asked only when it is empty.
-      var result = SendGetMessage(FAX_FIRMWARE, 4);
-      if (!string.Empty.Equals(result))
+      var faxFirmware = SendGetMessage(FAX_FIRMWARE, 4);
+      if (!string.Empty.Equals(faxFirmware))
       {
         returnResult = true;
       }
       if (returnResult == false)
       {
-        var result2 = SendGetIntMessage(FAX_DEVICE_EXIST, 4);
+        var faxExistence = SendGetIntMessage(FAX_DEVICE_EXIST, 4);
         // Existence value 2 is taken as installed; other values leave false.
-        if (result2 == 2)
+        if (faxExistence == 2)
         {
           returnResult = true;
         }

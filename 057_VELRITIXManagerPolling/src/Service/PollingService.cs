@@ -1260,11 +1260,11 @@ namespace VELRITIX.Manager.Polling.Service
         {
             var targets = new List<OperationTarget>();
 
-            foreach (string str in ids)
+            foreach (string id in ids)
 {
                 // USB polling targets the device application, and every other category targets the
                 // device.
-                targets.Add(new OperationTarget { Target = str, TargetType = category == PollingCategory.USBDeviceInformation ? TargetType.DeviceApp : TargetType.Device });
+                targets.Add(new OperationTarget { Target = id, TargetType = category == PollingCategory.USBDeviceInformation ? TargetType.DeviceApp : TargetType.Device });
             }
             var request = new ScheduleTaskRequest()
             {

@@ -634,35 +634,35 @@ namespace VELRITIX.AccessDevice.JobController
         private string GetJobTypeString(JobListTypes jobType)
         {
             // Unknown values yield an empty string, which leaves a blank in exception messages.
-            string str = string.Empty;
+            string jobTypeName = string.Empty;
 
             switch (jobType)
             {
                 case JobListTypes.PrintStatus:
-                    str = "Printing Jobs Statuses";
+                    jobTypeName = "Printing Jobs Statuses";
                     break;
                 case JobListTypes.SendStatus:
-                    str = "Sending Jobs Statuses";
+                    jobTypeName = "Sending Jobs Statuses";
                     break;
                 case JobListTypes.StorageStatus:
-                    str = "Storing Jobs Statuses";
+                    jobTypeName = "Storing Jobs Statuses";
                     break;
                 case JobListTypes.PrintLog:
-                    str = "Printing Jobs Log";
+                    jobTypeName = "Printing Jobs Log";
                     break;
                 case JobListTypes.SendLog:
-                    str = "Sending Jobs Log";
+                    jobTypeName = "Sending Jobs Log";
                     break;
                 case JobListTypes.StorageLog:
-                    str = "Storing Jobs Log";
+                    jobTypeName = "Storing Jobs Log";
                     break;
                 case JobListTypes.TimerStatus:
-                    str = "Scheduled Jobs Statuses";
+                    jobTypeName = "Scheduled Jobs Statuses";
                     break;
                 default:
                     break;
             }
-            return str;
+            return jobTypeName;
         }
         #endregion
     }

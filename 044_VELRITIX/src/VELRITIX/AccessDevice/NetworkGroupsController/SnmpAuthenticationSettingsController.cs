@@ -192,9 +192,9 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
         private bool IsUsersSecurityUnlocked()
         {
             _logger.LogDebug("IsUsersSecurityUnlocked(): SCheck is security unlocked...");
-            bool flag = _securityOperator.IsUsersSecurityUnlocked();
-            _logger.LogDebug($"IsUsersSecurityUnlocked(): SIs security unlocked = {flag}");
-            return flag;
+            bool isUnlocked = _securityOperator.IsUsersSecurityUnlocked();
+            _logger.LogDebug($"IsUsersSecurityUnlocked(): SIs security unlocked = {isUnlocked}");
+            return isUnlocked;
         }
 
         private void UnLockUsersSecurity()

@@ -23,7 +23,7 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
 		/// </summary>
 		public int SentDataToDevice(string ipAddress, string ippPath, byte[] data)
 		{
-			int num = 0;
+			int sendResult = 0;
 			logger.LogDebug($"SentDataToDevice(\"{ipAddress}\", \"{ippPath}\", out data) started");
 			if (data != null)
 			{
@@ -34,23 +34,23 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
 				ippMessage.addTag(new IppTagMsg(IppTag.NaturalLanguage, "attributes-natural-language", "en-us"));
 				if (IPAddress.TryParse(ipAddress, out var address) && address.AddressFamily == AddressFamily.InterNetworkV6)
 				{
-					string newValue = "%" + address.ScopeId.ToString();
-					string value = $"ipp://[{ipAddress.Replace(newValue, "")}]{ippPath}";
-					ippMessage.addTag(new IppTagMsg(IppTag.uri, "printer-uri", value));
+					string scopeSuffix = "%" + address.ScopeId.ToString();
+					string printerUri = $"ipp://[{ipAddress.Replace(scopeSuffix, "")}]{ippPath}";
+					ippMessage.addTag(new IppTagMsg(IppTag.uri, "printer-uri", printerUri));
 				}
 				else
 				{
-					string value2 = $"ipp://{ipAddress}{ippPath}";
-					ippMessage.addTag(new IppTagMsg(IppTag.uri, "printer-uri", value2));
+					string printerUri = $"ipp://{ipAddress}{ippPath}";
+					ippMessage.addTag(new IppTagMsg(IppTag.uri, "printer-uri", printerUri));
 				}
 				ippMessage.addTag(new IppTagMsg(IppTag.NameWithoutLanguage, "job-name", "IPP Send Data"));
 				ippMessage.addTag(new IppTagMsg(IppTag.NameWithoutLanguage, "document-name", "Send Data"));
 				logger.LogDebug($"SentDataToDevice(): IppMessage is ready for send: {ippMessage}");
 				
-				num = AsyncHelper.RunSync(() => ippMessage.SendData(ipAddress, ippPath));
-				logger.LogDebug($"SentDataToDevice(\"{ipAddress}\", \"{ippPath}\") returned \"{num}\" result");
+				sendResult = AsyncHelper.RunSync(() => ippMessage.SendData(ipAddress, ippPath));
+				logger.LogDebug($"SentDataToDevice(\"{ipAddress}\", \"{ippPath}\") returned \"{sendResult}\" result");
 			}
-			return num;
+			return sendResult;
 		}
 
 		/// <summary>
@@ -64,27 +64,27 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
 			data = null;
 			try
 			{
-				byte[] array = new byte[20]
+				byte[] header = new byte[20]
 				{
 					81, 34, 81, 80, 59, 35, 37, 35, 80, 82,
 					58, 38, 49, 32, 82, 92, 65, 92, 65, 75
 				};
-				byte[] array2 = new byte[10] { 39, 34, 53, 52, 75, 53, 40, 57, 36, 75 };
+				byte[] trailer = new byte[10] { 39, 34, 53, 52, 75, 53, 40, 57, 36, 75 };
 				// The header and trailer bytes are XOR-ed with 0x70 at run time. Each prepare
 				// method uses its own header.
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < header.Length; i++)
 				{
-					array[i] = (byte)(array[i] ^ 0x70);
+					header[i] = (byte)(header[i] ^ 0x70);
 				}
-				for (int j = 0; j < array2.Length; j++)
+				for (int j = 0; j < trailer.Length; j++)
 				{
-					array2[j] = (byte)(array2[j] ^ 0x70);
+					trailer[j] = (byte)(trailer[j] ^ 0x70);
 				}
 				StreamReader streamReader = new StreamReader(new MemoryStream(package));
-				data = new byte[streamReader.BaseStream.Length + array.Length + array2.Length];
-				Buffer.BlockCopy(array, 0, data, 0, array.Length);
+				data = new byte[streamReader.BaseStream.Length + header.Length + trailer.Length];
+				Buffer.BlockCopy(header, 0, data, 0, header.Length);
 				streamReader.BaseStream.Read(data, 20, (int)streamReader.BaseStream.Length);
-				Buffer.BlockCopy(array2, 0, data, (int)streamReader.BaseStream.Length + 20, array2.Length);
+				Buffer.BlockCopy(trailer, 0, data, (int)streamReader.BaseStream.Length + 20, trailer.Length);
 				streamReader.Dispose();
 				streamReader = null;
 			}
@@ -107,28 +107,28 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
 			data = null;
 			try
 			{
-				byte[] array = new byte[20]
+				byte[] header = new byte[20]
 				{
 					81, 34, 81, 80, 59, 35, 37, 35, 80, 82,
 					49, 51, 49, 51, 82, 92, 65, 92, 65, 75
 				};
-				byte[] array2 = new byte[10] { 39, 34, 53, 52, 75, 53, 40, 57, 36, 75 };
-				for (int i = 0; i < array.Length; i++)
+				byte[] trailer = new byte[10] { 39, 34, 53, 52, 75, 53, 40, 57, 36, 75 };
+				for (int i = 0; i < header.Length; i++)
 				{
-					array[i] = (byte)(array[i] ^ 0x70);
+					header[i] = (byte)(header[i] ^ 0x70);
 				}
-				for (int j = 0; j < array2.Length; j++)
+				for (int j = 0; j < trailer.Length; j++)
 				{
-					array2[j] = (byte)(array2[j] ^ 0x70);
+					trailer[j] = (byte)(trailer[j] ^ 0x70);
 				}
 				// Serial "S1", application "A" and key "K" give ",,,\r\nS1,A,K,\r\n", 14 bytes, so
 				// data is 44 bytes.
 				string s = ",,,\r\n" + serialNumber + "," + applicationId + "," + licenseKey + ",\r\n";
 				byte[] bytes = Encoding.UTF8.GetBytes(s);
-				data = new byte[bytes.Length + array.Length + array2.Length];
-				Buffer.BlockCopy(array, 0, data, 0, array.Length);
+				data = new byte[bytes.Length + header.Length + trailer.Length];
+				Buffer.BlockCopy(header, 0, data, 0, header.Length);
 				Buffer.BlockCopy(bytes, 0, data, 20, bytes.Length);
-				Buffer.BlockCopy(array2, 0, data, bytes.Length + 20, array2.Length);
+				Buffer.BlockCopy(trailer, 0, data, bytes.Length + 20, trailer.Length);
 			}
 			catch (Exception arg)
 			{
@@ -146,25 +146,25 @@ namespace VELRITIX.AccessDevice.HyPASController.Helpers
 			data = null;
 			try
 			{
-				byte[] array = new byte[20]
+				byte[] header = new byte[20]
 				{
 					81, 34, 81, 80, 59, 35, 37, 35, 80, 82,
 					58, 38, 49, 32, 82, 92, 65, 92, 66, 92
 				};
-				byte[] array2 = new byte[6] { 75, 53, 40, 57, 36, 75 };
+				byte[] trailer = new byte[6] { 75, 53, 40, 57, 36, 75 };
 				byte[] bytes = Encoding.UTF8.GetBytes("\"" + applicationId + "\"");
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < header.Length; i++)
 				{
-					array[i] = (byte)(array[i] ^ 0x70);
+					header[i] = (byte)(header[i] ^ 0x70);
 				}
-				for (int j = 0; j < array2.Length; j++)
+				for (int j = 0; j < trailer.Length; j++)
 				{
-					array2[j] = (byte)(array2[j] ^ 0x70);
+					trailer[j] = (byte)(trailer[j] ^ 0x70);
 				}
-				data = new byte[bytes.Length + array.Length + array2.Length];
-				Buffer.BlockCopy(array, 0, data, 0, array.Length);
+				data = new byte[bytes.Length + header.Length + trailer.Length];
+				Buffer.BlockCopy(header, 0, data, 0, header.Length);
 				Buffer.BlockCopy(bytes, 0, data, 20, bytes.Length);
-				Buffer.BlockCopy(array2, 0, data, bytes.Length + 20, array2.Length);
+				Buffer.BlockCopy(trailer, 0, data, bytes.Length + 20, trailer.Length);
 			}
 			catch (Exception arg)
 			{

@@ -24,8 +24,8 @@ namespace VELRITIX.AccessDevice.HyPASController.Operators
 		/// </summary>
 		public bool LockSecurity()
 		{
-			byte[] array = new byte[15]{ 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70 };
-			return SendSetMessage(USER_LIST_SECURITY_LOCK, array);
+			byte[] lockValue = new byte[15]{ 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70 };
+			return SendSetMessage(USER_LIST_SECURITY_LOCK, lockValue);
 		}
 
 		/// <summary>
@@ -69,30 +69,30 @@ namespace VELRITIX.AccessDevice.HyPASController.Operators
 		/// </summary>
 		public static byte[] GenerateSecurityMessage(string loginString, string passwordString, bool isLocalAuth)
 		{
-			UTF8Encoding uTF8Encoding = new UTF8Encoding();
+			UTF8Encoding encoding = new UTF8Encoding();
 			passwordString = passwordString ?? "";
-			byte[] bytes = uTF8Encoding.GetBytes(loginString);
-			byte[] bytes2 = uTF8Encoding.GetBytes(passwordString);
-			byte b = (byte)bytes.Length;
-			byte b2 = (byte)bytes2.Length;
-			byte[] array;
+			byte[] loginBytes = encoding.GetBytes(loginString);
+			byte[] passwordBytes = encoding.GetBytes(passwordString);
+			byte loginLength = (byte)loginBytes.Length;
+			byte passwordLength = (byte)passwordBytes.Length;
+			byte[] message;
 			if (isLocalAuth)
 			{
-				array = new byte[1 + b + 1 + b2 + 1];
+				message = new byte[1 + loginLength + 1 + passwordLength + 1];
 			}
 			else
 			{
-				array = new byte[1 + b + 1 + b2];
+				message = new byte[1 + loginLength + 1 + passwordLength];
 			}
-			new byte[1] { b }.CopyTo(array, 0);
-			bytes.CopyTo(array, 1);
-			new byte[1] { b2 }.CopyTo(array, 1 + b);
-			bytes2.CopyTo(array, 1 + b + 1);
+			new byte[1] { loginLength }.CopyTo(message, 0);
+			loginBytes.CopyTo(message, 1);
+			new byte[1] { passwordLength }.CopyTo(message, 1 + loginLength);
+			passwordBytes.CopyTo(message, 1 + loginLength + 1);
 			if (isLocalAuth)
 			{
-				array[array.Length - 1] = 1;
+				message[message.Length - 1] = 1;
 			}
-			return array;
+			return message;
 		}
 	}
 }

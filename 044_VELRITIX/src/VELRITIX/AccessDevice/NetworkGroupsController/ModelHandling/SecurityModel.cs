@@ -16,7 +16,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.ModelHandling
         /// <returns>サーバ種類テキスト</returns>
         public String GetServerTypeText(string type)
         {
-            var text = String.Empty;
+            var serverTypeText = String.Empty;
             // Only the part after the first underscore is matched; with no underscore IndexOf
             // gives -1, so index + 1 is 0 and the whole string is used, e.g. "ldap" stays "ldap"
             // and "x_ldap" becomes "ldap". A null type throws here.
@@ -31,12 +31,12 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.ModelHandling
                 // at the foreach.
                 if (st.IndexOf(serverName.ToLower()) > -1)
                 {
-                    text = st;
+                    serverTypeText = st;
                     break;
                 }
             }
             // An empty string means no listed server type contains the name.
-            return text;
+            return serverTypeText;
         }
         #endregion 公開メソッド
 

@@ -212,17 +212,17 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Operators
                 UTF8Encoding encoding = new UTF8Encoding();
                 foreach (var oid in oids)
                 {
-                    var result1 = GetSnmpAdaptor().SendGet((SnmpTarget)this.Target, oid);
+                    var getResult = GetSnmpAdaptor().SendGet((SnmpTarget)this.Target, oid);
 
                     // A timeout on any single read aborts the whole call, and values read so far
                     // are discarded.
-                    if (result1.OpStatus == OperationStatus.TimeOut)
+                    if (getResult.OpStatus == OperationStatus.TimeOut)
                     {
                         throw new PACControllerException(NetworkGroupErrorCode.TimeoutError);
                     }
-                    if (result1.ErrorStatus == 0)
+                    if (getResult.ErrorStatus == 0)
                     {
-                        var snmpValue = result1.ToValue(0);
+                        var snmpValue = getResult.ToValue(0);
                         if (snmpValue is not null)
                         {
                             if (snmpValue.Type == SnmpTypes.Integer32)
@@ -231,10 +231,10 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Operators
                             }
                             else
                             {
-                                var octet1 = snmpValue.Octet;
-                                if (octet1 is not null)
+                                var octet = snmpValue.Octet;
+                                if (octet is not null)
                                 {
-                                    var value = encoding.GetString(octet1);
+                                    var value = encoding.GetString(octet);
                                     if (value.Equals("\0"))
                                     {
                                         results.Add(string.Empty);

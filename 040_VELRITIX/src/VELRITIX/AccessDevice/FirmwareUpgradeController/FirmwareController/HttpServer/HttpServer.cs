@@ -513,39 +513,39 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
         private string ReadRequest(Socket s, out string header, out string content)
         {            
             byte[] buffer = new byte[4096];
-            string str;
+            string request;
             const string marker = "\r\nContent-Length:";
 
             int received = s.Receive(buffer);
-            str = Encoding.ASCII.GetString(buffer, 0, received);
-            this.Log("Message is [" + str + "]");
+            request = Encoding.ASCII.GetString(buffer, 0, received);
+            this.Log("Message is [" + request + "]");
 
-            int eof = str.IndexOf("\r\n\r\n");
+            int eof = request.IndexOf("\r\n\r\n");
             int count = 0;
             while (eof < 0)
             {
                 this.Log("Header end not found. Reading one more time...");
                 int bytesReceived2 = s.Receive(buffer);
-                str += Encoding.ASCII.GetString(buffer, 0, bytesReceived2);
-                eof = str.IndexOf("\r\n\r\n");
-                this.Log("Message is ["+str+"]");
+                request += Encoding.ASCII.GetString(buffer, 0, bytesReceived2);
+                eof = request.IndexOf("\r\n\r\n");
+                this.Log("Message is ["+request+"]");
                 if (count++ > 8)
                 {
                     // header is too large or invalid
-                    str += "\r\n\r\n";
-                    eof = str.IndexOf("\r\n\r\n");
+                    request += "\r\n\r\n";
+                    eof = request.IndexOf("\r\n\r\n");
                     break;
                 }
             }
             
-            header = str.Substring(0, eof);
+            header = request.Substring(0, eof);
             received -= eof + 4;
 
-            int markerIdx = str.IndexOf(marker);
+            int markerIdx = request.IndexOf(marker);
             int end = markerIdx+marker.Length;            
             if (markerIdx != -1)                                
             {
-                int contentLength = int.Parse(str.Substring(end, (str.IndexOf("\r\n", end) - end) + 1));
+                int contentLength = int.Parse(request.Substring(end, (request.IndexOf("\r\n", end) - end) + 1));
                 bool connectionClosed = false;
                 while (contentLength > received && !connectionClosed)
                 {
@@ -556,15 +556,15 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
                     }
 
                     received += nextBytesReceived;
-                    str += Encoding.ASCII.GetString(buffer, 0, nextBytesReceived);
+                    request += Encoding.ASCII.GetString(buffer, 0, nextBytesReceived);
                 }
             }
 
-            content = str;
+            content = request;
 
-            int getIndex = str.IndexOf("GET");
-            int httpIndex = str.IndexOf("HTTP");            
-            return str.Substring(getIndex + 5, str.Length - (str.Length - (httpIndex) + 6));
+            int getIndex = request.IndexOf("GET");
+            int httpIndex = request.IndexOf("HTTP");            
+            return request.Substring(getIndex + 5, request.Length - (request.Length - (httpIndex) + 6));
         }
 
         private void Log(string message)

@@ -505,46 +505,46 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     finalResult.Message = result.Message;
                 }
 
-                UpgradeResult result2 = CheckResult(target.SnmpParams, "Optional Cassette 3", firmwareVersion, target);
-                WriteLog(target, "Checking Optional Cassette 3 firmware for " + target.Address + "..." + result2.Message +
-                    "; Device version is [" + result2.DeviceVersion + "]", false);
-                if (string.IsNullOrEmpty(result2.DeviceVersion))
+                UpgradeResult cassette3Result = CheckResult(target.SnmpParams, "Optional Cassette 3", firmwareVersion, target);
+                WriteLog(target, "Checking Optional Cassette 3 firmware for " + target.Address + "..." + cassette3Result.Message +
+                    "; Device version is [" + cassette3Result.DeviceVersion + "]", false);
+                if (string.IsNullOrEmpty(cassette3Result.DeviceVersion))
                 {
                     return;
                 }
                 else {
-                    FirmwareResultKey key2 = new FirmwareResultKey(target.Address, "Optional Cassette 3", index + 1);
+                    FirmwareResultKey cassette3Key = new FirmwareResultKey(target.Address, "Optional Cassette 3", index + 1);
 
-                    if (Firmware.Results.ContainsKey(key2)) Firmware.Results[key2] = result2;
-                    else Firmware.Results.Add(key2, result2);
+                    if (Firmware.Results.ContainsKey(cassette3Key)) Firmware.Results[cassette3Key] = cassette3Result;
+                    else Firmware.Results.Add(cassette3Key, cassette3Result);
 
-                    if (result2.Result != OperationStatusInfo.OPERATION_SUCCESSFUL)
+                    if (cassette3Result.Result != OperationStatusInfo.OPERATION_SUCCESSFUL)
                     {
                         WriteLog(target, "Upgrade failed. Reason: Optional CassetteCannot verify installed version.");
 
-                        finalResult.Result = result2.Result;
-                        finalResult.Message = result2.Message;
+                        finalResult.Result = cassette3Result.Result;
+                        finalResult.Message = cassette3Result.Message;
                     }
 
-                    UpgradeResult result3 = CheckResult(target.SnmpParams, "Optional Cassette 4", firmwareVersion, target);
-                    WriteLog(target, "Checking Optional Cassette 4 firmware for " + target.Address + "..." + result3.Message +
-                        "; Device version is [" + result3.DeviceVersion + "]", false);
-                    if (string.IsNullOrEmpty(result3.DeviceVersion))
+                    UpgradeResult cassette4Result = CheckResult(target.SnmpParams, "Optional Cassette 4", firmwareVersion, target);
+                    WriteLog(target, "Checking Optional Cassette 4 firmware for " + target.Address + "..." + cassette4Result.Message +
+                        "; Device version is [" + cassette4Result.DeviceVersion + "]", false);
+                    if (string.IsNullOrEmpty(cassette4Result.DeviceVersion))
                     {
                         return;
                     }
                     else {
-                        FirmwareResultKey key3 = new FirmwareResultKey(target.Address, "Optional Cassette 4", index + 2);
+                        FirmwareResultKey cassette4Key = new FirmwareResultKey(target.Address, "Optional Cassette 4", index + 2);
 
-                        if (Firmware.Results.ContainsKey(key3)) Firmware.Results[key3] = result3;
-                        else Firmware.Results.Add(key3, result3);
+                        if (Firmware.Results.ContainsKey(cassette4Key)) Firmware.Results[cassette4Key] = cassette4Result;
+                        else Firmware.Results.Add(cassette4Key, cassette4Result);
 
-                        if (result3.Result != OperationStatusInfo.OPERATION_SUCCESSFUL)
+                        if (cassette4Result.Result != OperationStatusInfo.OPERATION_SUCCESSFUL)
                         {
                             WriteLog(target, "Upgrade failed. Reason: Optional CassetteCannot verify installed version.");
 
-                            finalResult.Result = result3.Result;
-                            finalResult.Message = result3.Message;
+                            finalResult.Result = cassette4Result.Result;
+                            finalResult.Message = cassette4Result.Message;
                         }
                     }
                 }

@@ -282,22 +282,22 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                         nBytes = ex.Received;
                         WriteLog(target, "Waiting for data [timeout](" + (xmlCheckCount + 1).ToString() + ")... received = " + nBytes.ToString(), false);
                     }
-                    string str = Encoding.ASCII.GetString(buffer, 0, nBytes);
-                    WriteLog(target, "Response recieved: " + str, false);
+                    string response = Encoding.ASCII.GetString(buffer, 0, nBytes);
+                    WriteLog(target, "Response recieved: " + response, false);
 
-                    if (!string.IsNullOrEmpty(str))
+                    if (!string.IsNullOrEmpty(response))
                     {
                         //check result code firstly
-                        WriteLog(target, str, false);
+                        WriteLog(target, response, false);
                         int startInd = 0;
-                        int endInd = str.Length;
+                        int endInd = response.Length;
                         while (startInd < endInd && startInd != -1)
                         {
-                            int codeSInd = str.IndexOf("<CODE>");
-                            startInd = str.IndexOf("</CODE>");
+                            int codeSInd = response.IndexOf("<CODE>");
+                            startInd = response.IndexOf("</CODE>");
                             if (codeSInd >= 0 && startInd >= 0)
                             {
-                                string resp = str.Substring(codeSInd + 6, startInd - (codeSInd + 6));
+                                string resp = response.Substring(codeSInd + 6, startInd - (codeSInd + 6));
                                 // Code 2000 means the device finished writing; it ends the XML
                                 // wait and goes on to version checks.
                                 if (resp.Equals("2000"))
@@ -316,8 +316,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                                 }
                             }
                             //Get the rest string
-                            str = str.Substring(startInd + 1, endInd - (startInd + 1));
-                            endInd = str.Length;
+                            response = response.Substring(startInd + 1, endInd - (startInd + 1));
+                            endInd = response.Length;
                         }
                     }
                     else

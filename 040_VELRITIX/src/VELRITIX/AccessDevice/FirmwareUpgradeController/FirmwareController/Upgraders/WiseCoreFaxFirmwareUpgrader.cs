@@ -31,9 +31,9 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 		public override UpgradeResult Upgrade(UpgradeTarget target, ServerAgentInfo serverAgentInfo)
 		{
 			WriteLog(target, "Firmware upgrade started.");
-			bool flag;
-			var flag2 = false;
-			var text = string.Empty;
+			bool accepted;
+			var writeCompleted = false;
+			var errorMessage = string.Empty;
 			try
 			{
 				WriteLog(target, "Authenticated", 10);
@@ -67,42 +67,42 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				tcpParams.Timeout = 300000;
 				var deviceAccessor = DeviceCommunicatorFactory.GetDeviceAccessor();
 				WriteLog(target, "Sending command to device. Command: " + sendData, false);
-				flag = deviceAccessor.TcpWriteData(tcpParams, sendData).ErrorStatus == 0;
-				if (flag)
+				accepted = deviceAccessor.TcpWriteData(tcpParams, sendData).ErrorStatus == 0;
+				if (accepted)
 				{
 					WriteLog(target, "Waiting while firmware is written", 40);
 					var tcpData = deviceAccessor.TcpReadData(tcpParams);
-					var text2 = tcpData.Data;
-					if (tcpData.ErrorStatus == 0 && text2 != null)
+					var reply = tcpData.Data;
+					if (tcpData.ErrorStatus == 0 && reply != null)
 					{
-						var num = 0;
-						var num2 = text2.Length;
+						var closeIndex = 0;
+						var replyLength = reply.Length;
 						// Each pass reads the text between the first <CODE> and </CODE>, then
 						// drops everything up to just past that '<'. If either tag is missing,
 						// IndexOf gives -1 and Substring throws, which lands in the outer catch.
-						while (num < num2)
+						while (closeIndex < replyLength)
 						{
-							var num3 = text2.IndexOf("<CODE>");
-							num = text2.IndexOf("</CODE>");
-							var errCode = text2.Substring(num3 + 6, num - (num3 + 6));
-							// Code 2000 is the only status that marks the write as accepted; flag2
+							var openIndex = reply.IndexOf("<CODE>");
+							closeIndex = reply.IndexOf("</CODE>");
+							var errCode = reply.Substring(openIndex + 6, closeIndex - (openIndex + 6));
+							// Code 2000 is the only status that marks the write as accepted; writeCompleted
 							// is later required for success.
 							if (errCode.Equals("2000"))
 							{
-								flag2 = true;
-								flag = true;
+								writeCompleted = true;
+								accepted = true;
 								break;
 							}
 							// This GetErrorMessage never returns empty, so any code other than
 							// 2000 ends the scan as a failure.
-							text = GetErrorMessage(errCode);
-							if (text.Length > 0)
+							errorMessage = GetErrorMessage(errCode);
+							if (errorMessage.Length > 0)
 							{
-								flag = false;
+								accepted = false;
 								break;
 							}
-							text2 = text2.Substring(num + 1, num2 - (num + 1));
-							num2 = text2.Length;
+							reply = reply.Substring(closeIndex + 1, replyLength - (closeIndex + 1));
+							replyLength = reply.Length;
 						}
 					}
 				}
@@ -114,13 +114,13 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				return result;
 			}
 			WriteLog(target, "Verifying results", 80);
-			if (!flag)
+			if (!accepted)
 			{
-				if (text.Length == 0)
+				if (errorMessage.Length == 0)
 				{
-					text = "Unknown Error";
+					errorMessage = "Unknown Error";
 				}
-				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, text));
+				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
 				return result;
 			}
 			var retryCount = 0;
@@ -140,13 +140,13 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				}
 				try
 				{
-					var text3 = DeviceCommunicatorFactory.GetDeviceAccessor().SnmpGetFaxSystemFirmware(target.SnmpParams);
-					if (text3 != null)
+					var firmwareVersion = DeviceCommunicatorFactory.GetDeviceAccessor().SnmpGetFaxSystemFirmware(target.SnmpParams);
+					if (firmwareVersion != null)
 					{
 						// Comparison ignores case. Any non-null version that is not a match, or
 						// one seen without code 2000, fails at once rather than being polled
 						// again.
-						if (text3.ToUpper().Equals(Firmware.Version.ToUpper()) & flag2)
+						if (firmwareVersion.ToUpper().Equals(Firmware.Version.ToUpper()) & writeCompleted)
 						{
 							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
 							return finished;

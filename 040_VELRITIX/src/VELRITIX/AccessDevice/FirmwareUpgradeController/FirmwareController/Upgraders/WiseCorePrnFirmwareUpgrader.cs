@@ -31,10 +31,10 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 		public override UpgradeResult Upgrade(UpgradeTarget target, ServerAgentInfo serverAgentInfo)
 		{
 			WriteLog(target, "Firmware upgrade started.");
-			bool flag;
-			var text = string.Empty;
-			int num;
-			bool flag2;
+			bool accepted;
+			var errorMessage = string.Empty;
+			int pollCount;
+			bool writeCompleted;
 			try
 			{
 				WriteLog(target, "Authenticated", 10);
@@ -65,42 +65,42 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				tcpParams.Timeout = 300000;
 				var deviceAccessor = DeviceCommunicatorFactory.GetDeviceAccessor();
 				WriteLog(target, "Sending command to device. Command: " + sendData, false);
-				flag = deviceAccessor.TcpWriteData(tcpParams, sendData).ErrorStatus == 0;
-				if (flag)
+				accepted = deviceAccessor.TcpWriteData(tcpParams, sendData).ErrorStatus == 0;
+				if (accepted)
 				{
 					WriteLog(target, "Waiting while firmware is written", 40);
 					var tcpData = deviceAccessor.TcpReadData(target.TcpParams);
-					var text2 = tcpData.Data;
-					if (tcpData.ErrorStatus == 0 && text2 != null)
+					var reply = tcpData.Data;
+					if (tcpData.ErrorStatus == 0 && reply != null)
 					{
-						var num2 = 0;
-						var num3 = text2.Length;
+						var closeIndex = 0;
+						var replyLength = reply.Length;
 						// Same tag scan as the fax upgrader: take the first <CODE>…</CODE>, then
 						// drop text up to just past that '<'. The scan ends when no <CODE> is left; a
 						// reply without tags throws into the outer catch.
-						while (num2 < num3)
+						while (closeIndex < replyLength)
 						{
-							var num4 = text2.IndexOf("<CODE>");
-							num2 = text2.IndexOf("</CODE>");
+							var openIndex = reply.IndexOf("<CODE>");
+							closeIndex = reply.IndexOf("</CODE>");
 							// Only codes known to the table stop this first scan. Others,
 							// including 2000, map to empty and scanning goes on.
-							text = GetErrorMessage(text2.Substring(num4 + 6, num2 - (num4 + 6)));
-							if (text.Length > 0)
+							errorMessage = GetErrorMessage(reply.Substring(openIndex + 6, closeIndex - (openIndex + 6)));
+							if (errorMessage.Length > 0)
 							{
 								break;
 							}
-							text2 = text2.Substring(num2 + 1, num3 - (num2 + 1));
-							num3 = text2.Length;
-							if (text2.IndexOf("<CODE>") < 0)
+							reply = reply.Substring(closeIndex + 1, replyLength - (closeIndex + 1));
+							replyLength = reply.Length;
+							if (reply.IndexOf("<CODE>") < 0)
 							{
 								break;
 							}
 						}
 						// With no known error code in the first reply the command counts as
 						// accepted, even if a code appeared that the table does not know.
-						if (text.Length == 0)
+						if (errorMessage.Length == 0)
 						{
-							flag = true;
+							accepted = true;
 						}
 					}
 				}
@@ -111,13 +111,13 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				var result = Finish(target, CreateErrorResult(ex2));
 				return result;
 			}
-			if (!flag)
+			if (!accepted)
 			{
-				if (text.Length == 0)
+				if (errorMessage.Length == 0)
 				{
-					text = "Unknown Error";
+					errorMessage = "Unknown Error";
 				}
-				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, text));
+				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
 				return result;
 			}
 			WriteLog(target, "Verifying results", 80);
@@ -131,11 +131,11 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex3.Message));
 				return result;
 			}
-			num = 0;
-			flag2 = false;
+			pollCount = 0;
+			writeCompleted = false;
 			// Second stage: read TCP status about once a second. It ends when code 2000 arrives,
 			// when a known error code arrives, or after 61 reads.
-			while (flag)
+			while (accepted)
 			{
 				try
 				{
@@ -153,30 +153,30 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 					var tcpParams2 = target.TcpParams;
 					tcpParams2.Timeout = 300000;
 					var tcpData2 = deviceAccessor2.TcpReadData(tcpParams2);
-					var text3 = tcpData2.Data;
-					if (tcpData2.ErrorStatus == 0 && text3 != null)
+					var statusReply = tcpData2.Data;
+					if (tcpData2.ErrorStatus == 0 && statusReply != null)
 					{
-						var num5 = 0;
-						var num6 = text3.Length;
-						while (num5 < num6)
+						var statusCloseIndex = 0;
+						var statusReplyLength = statusReply.Length;
+						while (statusCloseIndex < statusReplyLength)
 						{
-							var num7 = text3.IndexOf("<CODE>");
-							num5 = text3.IndexOf("</CODE>");
-							var errCode = text3.Substring(num7 + 6, num5 - (num7 + 6));
+							var statusOpenIndex = statusReply.IndexOf("<CODE>");
+							statusCloseIndex = statusReply.IndexOf("</CODE>");
+							var errCode = statusReply.Substring(statusOpenIndex + 6, statusCloseIndex - (statusOpenIndex + 6));
 							if (errCode.Equals("2000"))
 							{
-								flag2 = true;
-								flag = true;
+								writeCompleted = true;
+								accepted = true;
 								break;
 							}
-							text = GetErrorMessage(errCode);
-							if (text.Length > 0)
+							errorMessage = GetErrorMessage(errCode);
+							if (errorMessage.Length > 0)
 							{
-								flag = false;
+								accepted = false;
 								break;
 							}
-							text3 = text3.Substring(num5 + 1, num6 - (num5 + 1));
-							num6 = text3.Length;
+							statusReply = statusReply.Substring(statusCloseIndex + 1, statusReplyLength - (statusCloseIndex + 1));
+							statusReplyLength = statusReply.Length;
 						}
 					}
 				}
@@ -186,30 +186,30 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 					// its count runs out.
 					WriteLog(target, "WiseCorePrnFirmwareUpgrader caught exception. Reason: " + ex5.Message, false);
 				}
-				num++;
-				if (flag2)
+				pollCount++;
+				if (writeCompleted)
 				{
 					break;
 				}
-				// text is empty at this point unless a known error code was found, since stage one
+				// errorMessage is empty at this point unless a known error code was found, since stage one
 				// could only continue with it empty.
-				if (text.Length > 0)
+				if (errorMessage.Length > 0)
 				{
-					WriteLog(target, "Upgrade failed. Reason: " + text);
+					WriteLog(target, "Upgrade failed. Reason: " + errorMessage);
 					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 					return result;
 				}
-				// When the count runs out without code 2000, flag stays true and version polling
+				// When the count runs out without code 2000, accepted stays true and version polling
 				// still runs.
-				if (num > 60)
+				if (pollCount > 60)
 				{
 					break;
 				}
 			}
-			num = 0;
+			pollCount = 0;
 			// Third stage: SNMP every 5 seconds. Up to 61 null replies, about five minutes, give
 			// TimeOut.
-			while (flag)
+			while (accepted)
 			{
 				try
 				{
@@ -223,12 +223,12 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				}
 				try
 				{
-					var text4 = DeviceCommunicatorFactory.GetDeviceAccessor().SnmpGetSystemFirmware(target.SnmpParams);
-					if (text4 != null)
+					var firmwareVersion = DeviceCommunicatorFactory.GetDeviceAccessor().SnmpGetSystemFirmware(target.SnmpParams);
+					if (firmwareVersion != null)
 					{
 						// Success needs the reported version to begin with Firmware.Version,
 						// case-sensitive. Any other non-null value fails at once.
-						if (text4.IndexOf(Firmware.Version) == 0)
+						if (firmwareVersion.IndexOf(Firmware.Version) == 0)
 						{
 							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
 							return finished;
@@ -236,8 +236,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 						return result;
 					}
-					num++;
-					if (num > 60)
+					pollCount++;
+					if (pollCount > 60)
 					{
 						var result = Finish(target, new UpgradeResult(OperationStatusInfo.TimeOut, "No Response"));
 						return result;
@@ -250,7 +250,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 					return result;
 				}
 			}
-			// Reached only if a status loop left flag false without returning.
+			// Reached only if a status loop left accepted false without returning.
 			var result2 = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
 			return result2;
 		}

@@ -29,13 +29,13 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders {
 				where part != ConstraintBuildRule.Empty
 				select part).ToList();
 			// The enum member name, upper-cased, becomes the SQL joining word.
-			string text = SearchExpresson.ExpressionType.ToString().ToUpperInvariant();
+			string logicalOperator = SearchExpresson.ExpressionType.ToString().ToUpperInvariant();
 			if(source.Count <= 0) {
 				return ConstraintBuildRule.Empty;
 			}
 			// Each part is bracketed so its own OR cannot bind across groups, e.g. parts a, b with
 			// AND give "(a) AND (b)".
-			return "(" + string.Join(") " + text + " (", source) + ")";
+			return "(" + string.Join(") " + logicalOperator + " (", source) + ")";
 		}
 
 		public string Build(QueryBuilderContext context, Constraint viewConstraints) {
@@ -45,11 +45,11 @@ namespace VELRITIX.DataAccess.Data.Device.QueryBuilders {
 				}) into part
 				where part != ConstraintBuildRule.Empty
 				select part;
-			string text = (viewConstraints.MatchAllCriteria ? "AND " : "OR ");
+			string logicalOperator = (viewConstraints.MatchAllCriteria ? "AND " : "OR ");
 			if(source.Count() <= 0) {
 				return ConstraintBuildRule.Empty;
 			}
-			return "(" + string.Join(") " + text + " (", source) + ")";
+			return "(" + string.Join(") " + logicalOperator + " (", source) + ")";
 		}
 
 		protected string BuildFromFilter(QueryBuilderContext context, Filter<SearchColumnTypes> filter) {

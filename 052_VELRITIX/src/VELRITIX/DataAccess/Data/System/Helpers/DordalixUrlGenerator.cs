@@ -27,19 +27,19 @@ public class DordalixUrlGenerator
 		{
 			return null;
 		}
-		string text = IoC.Instance().Get<IOptions<AppSettings>>().Value.DORDALIXUrlPattern;
-		if (string.IsNullOrEmpty(text))
+		string urlPattern = IoC.Instance().Get<IOptions<AppSettings>>().Value.DORDALIXUrlPattern;
+		if (string.IsNullOrEmpty(urlPattern))
 		{
-			text = "{siteAddress}/Device/Detail/";
+			urlPattern = "{siteAddress}/Device/Detail/";
 		}
 		else
 		{
 			// Keeps everything before "{deviceId}", so a pattern like
 			// "{siteAddress}/Device/Detail/{deviceId}" becomes "{siteAddress}/Device/Detail/". A
 			// configured pattern without "{deviceId}" makes IndexOf return -1 and Remove throw.
-			text = text.Remove(text.IndexOf("{deviceId}", StringComparison.Ordinal));
+			urlPattern = urlPattern.Remove(urlPattern.IndexOf("{deviceId}", StringComparison.Ordinal));
 		}
-		return text.Replace("{siteAddress}", value);
+		return urlPattern.Replace("{siteAddress}", value);
 	}
 
 	public static string GetDevicePropertiesUrlTemplate()
@@ -49,13 +49,13 @@ public class DordalixUrlGenerator
 		{
 			return null;
 		}
-		string text = IoC.Instance().Get<IOptions<AppSettings>>().Value.DORDALIXUrlPattern;
-		if (string.IsNullOrEmpty(text))
+		string urlPattern = IoC.Instance().Get<IOptions<AppSettings>>().Value.DORDALIXUrlPattern;
+		if (string.IsNullOrEmpty(urlPattern))
 		{
 			// Unlike the device-independent form, "{deviceId}" is left in place for the caller to
 			// fill in.
-			text = "{siteAddress}/Device/Detail/{deviceId}";
+			urlPattern = "{siteAddress}/Device/Detail/{deviceId}";
 		}
-		return text.Replace("{siteAddress}", value);
+		return urlPattern.Replace("{siteAddress}", value);
 	}
 }
