@@ -948,8 +948,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
         {
             get_media_profile_informationRequest request = new get_media_profile_informationRequest();
             request.enumeration = enumeration;
-            get_media_profile_informationResponse response = service.get_media_profile_information(request);
-            return response;
+            return service.get_media_profile_information(request);
         }
         #endregion
 
@@ -1820,8 +1819,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             get_size_profile_informationRequest request = new get_size_profile_informationRequest();
             request.enumeration = enumeration;
 
-            get_size_profile_informationResponse response = service.get_size_profile_information(request);
-            return response;
+            return service.get_size_profile_information(request);
         }
         #endregion
 

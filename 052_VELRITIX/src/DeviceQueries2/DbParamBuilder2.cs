@@ -27,8 +27,7 @@ internal class DbParamBuilder2 : BaseDbParamsHelper
 
     internal static IDbDataParameterForList CreateDeviceIdsListParams(IDbController controller, string[] deviceIds, string paramName)
     {
-        IDbDataParameterForList dbParameter = CreateListParams(controller, deviceIds, "@deviceIds", paramName);
-        return dbParameter;
+        return CreateListParams(controller, deviceIds, "@deviceIds", paramName);
     }
 
     internal static IDbDataParameter[] CreateDeviceValueParams(IDbController controller, string deviceId, string values)
@@ -97,7 +96,6 @@ internal class DbParamBuilder2 : BaseDbParamsHelper
     internal static IDbDataParameterForList CreateIdsListParams(IDbController controller, IEnumerable<int> ids, string paramName)
     {
       string[] stringIds = (from historyId in ids select historyId.ToString()).ToArray();
-      IDbDataParameterForList dbParameter = CreateListParams(controller, stringIds, "@ids", paramName);
-      return dbParameter;
+      return CreateListParams(controller, stringIds, "@ids", paramName);
     }
 }

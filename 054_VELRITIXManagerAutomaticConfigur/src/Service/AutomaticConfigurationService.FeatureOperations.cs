@@ -46,8 +46,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             string jobAccountingHostFullName = UserManagementRoutes.GetRoute(serviceDefinition.ServiceEndpoint.ToString(), "operations");
             // Only this call passes an explicit Newtonsoft.Json serializer, along with the
             // caller's id and name.
-            var result = await ExecuteServiceOperationAsync<DeviceUsersConfigurationInfo>(jobAccountingHostFullName, deviceUsersConfigurationInfo, userId, userName, info => JsonConvert.SerializeObject(info));
-            return result;
+            return await ExecuteServiceOperationAsync<DeviceUsersConfigurationInfo>(jobAccountingHostFullName, deviceUsersConfigurationInfo, userId, userName, info => JsonConvert.SerializeObject(info));
 
         }
         /// <summary>
@@ -59,8 +58,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             var serviceDefinition = await _serviceRegistry.GetService(ServiceName.DocumentBoxService);
             string serviceHostFullName = DocumentBoxRoutes.GetRoute(serviceDefinition.ServiceEndpoint.ToString(), "operations");
             // No serializer is given here, so the helper's default applies.
-            var result = await ExecuteServiceOperationAsync<DocumentBoxConfigurationInfo>(serviceHostFullName, documentBoxConfigurationInfo, userId, userName);
-            return result;
+            return await ExecuteServiceOperationAsync<DocumentBoxConfigurationInfo>(serviceHostFullName, documentBoxConfigurationInfo, userId, userName);
         }
         /// <summary>
         /// Forwards firmware-upgrade operations to the firmware upgrade service's "operations"
@@ -71,8 +69,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             var serviceDefinition = await _serviceRegistry.GetService(ServiceName.FirmwareUpgradeService);
             string serviceHostFullName = FirmwareUpgradeRoutes.FirmwareUpgradeRouteHelper(serviceDefinition.ServiceEndpoint.ToString(), "operations");
             // userId and userName are not passed to the service on this path.
-            var result = await ExecuteServiceOperationAsync<FirmwareUpgradeConfigurationInfo>(serviceHostFullName, firmwareUpgradeConfigurationInfo);
-            return result;
+            return await ExecuteServiceOperationAsync<FirmwareUpgradeConfigurationInfo>(serviceHostFullName, firmwareUpgradeConfigurationInfo);
         }
         /// <summary>
         /// Forwards HyPAS operations to the HyPAS management service.
@@ -82,8 +79,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             var serviceDefinition = await _serviceRegistry.GetService(ServiceName.HyPASManagementService);
             string serviceHostFullName = HyPASManagementRoutes.HypasRouteHelper( serviceDefinition.ServiceEndpoint.ToString(), "operations");
             // userId and userName are not passed on here either.
-            var result = await ExecuteServiceOperationAsync<HyPASConfigurationInfo>(serviceHostFullName, hyPASConfigurationInfo);
-            return result;
+            return await ExecuteServiceOperationAsync<HyPASConfigurationInfo>(serviceHostFullName, hyPASConfigurationInfo);
         }
 
         /// <summary>
@@ -110,8 +106,7 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
             var serviceDefinition = await _serviceRegistry.GetService(ServiceName.JobAccountingService);
             // The "operations" route is built with the job accounting view route helper.
             string jobAccountingHostFullName = JobAccountingRoutes.ViewRouteHelper( serviceDefinition.ServiceEndpoint.ToString(), "operations");
-            var result = await ExecuteServiceOperationAsync<JobAccountingInfo>(jobAccountingHostFullName, jobAccountingInfo);
-            return result;
+            return await ExecuteServiceOperationAsync<JobAccountingInfo>(jobAccountingHostFullName, jobAccountingInfo);
         }
     }
 }

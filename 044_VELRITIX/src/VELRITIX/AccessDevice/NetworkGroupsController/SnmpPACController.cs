@@ -316,8 +316,7 @@ public class SnmpPACController : IPACController
     public GroupValue GetGroupByIndex(int index, bool isTOC)
     {
 	    _logger.LogDebug($"GetGroupByIndex({index}) started");
-        GroupValue r = _pacOperator.GetGroupTOCByIndex(index, isTOC);
-        return r;
+        return _pacOperator.GetGroupTOCByIndex(index, isTOC);
     }
 
     public GroupValue GetGroup(int id)

@@ -2000,8 +2000,7 @@ namespace VELRITIX.DataAccess.Data.JobAccounting
 
             // Accounts are counted with DISTINCT, because the same account appears once per
             // device.
-            var result = "SELECT COUNT(DISTINCT \"AccountCounters\".\"account_id\") AS \"account_count\"\r\n                FROM " + accountCounterSource + "\r\n                " + constraint + "";
-            return result;
+            return "SELECT COUNT(DISTINCT \"AccountCounters\".\"account_id\") AS \"account_count\"\r\n                FROM " + accountCounterSource + "\r\n                " + constraint + "";
         }
         #endregion
         #endregion

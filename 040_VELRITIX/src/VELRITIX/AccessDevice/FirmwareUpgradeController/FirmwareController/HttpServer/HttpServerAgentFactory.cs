@@ -20,8 +20,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
 
         public static IHttpServerAgent GetHttpServerAgent() {
             log.LogInformation("Try  to get server agent.");
-            var agent = DefaultServerAgent.Instance;
-            return agent;
+            return DefaultServerAgent.Instance;
         }
 
         public static IHttpServerAgent GetServerAgent(string modelName) {
@@ -41,8 +40,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Htt
             switch (server_type)
             {
                 case SERVER_TYPE.HTTP:
-                    var agent = DefaultServerAgent.Instance;
-                    return agent;
+                    return DefaultServerAgent.Instance;
                 case SERVER_TYPE.HTTPS:
                     var https = HttpsServer.HttpsServerAgent.Instance;
                     return https;

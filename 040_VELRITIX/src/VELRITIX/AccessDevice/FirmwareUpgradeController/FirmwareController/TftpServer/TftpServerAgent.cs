@@ -110,20 +110,17 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Tft
         {
             if (_tftpServer == null)
                 return false;
-            bool result = _tftpServer.Ping();
-            return result;
+            return _tftpServer.Ping();
         }
 
         public string GetServerUrl()
         {
-            string result = _tftpServer?.GetServerUrl();
-            return result;
+            return _tftpServer?.GetServerUrl();
         }
 
         public string GetServerSubnet()
         {
-            string result = _tftpServer?.GetServerSubnet();
-            return result;
+            return _tftpServer?.GetServerSubnet();
         }
 
         public string GetServerRepositoryPath()

@@ -42,8 +42,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				// a false result with a null error carries on.
 				if (!IsStatusUpgradable(target.SnmpParams, out var error) && error != null)
 				{
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.CommunicationError, "Device status error (" + error + ")"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.CommunicationError, "Device status error (" + error + ")"));
 				}
 				WriteLog(target, "Device is ready", 20);
 				string sendData;
@@ -58,8 +57,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (HttpServerException ex)
 				{
 					WriteLog(target, "Upgrade failed. Reason: " + ex.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
 				}
 				var tcpParams = target.TcpParams;
 				// 300000 ms is five minutes, so one write or read can block that long while the
@@ -110,8 +108,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			catch (Exception ex2)
 			{
 				WriteLog(target, "Upgrade failed. Reason: " + ex2.Message);
-				var result = Finish(target, CreateErrorResult(ex2));
-				return result;
+				return Finish(target, CreateErrorResult(ex2));
 			}
 			WriteLog(target, "Verifying results", 80);
 			if (!accepted)
@@ -120,8 +117,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				{
 					errorMessage = "Unknown Error";
 				}
-				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
-				return result;
+				return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
 			}
 			var retryCount = 0;
 			// Waits 7 seconds between SNMP polls. Only a null version reply counts as a retry; 101
@@ -135,8 +131,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (Exception ex3)
 				{
 					WriteLog(target, "Caught exception: Reason: " + ex3.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex3.Message));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex3.Message));
 				}
 				try
 				{
@@ -148,11 +143,9 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						// again.
 						if (firmwareVersion.ToUpper().Equals(Firmware.Version.ToUpper()) & writeCompleted)
 						{
-							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
-							return finished;
+							return Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
 						}
-						var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
-						return result;
+						return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 					}
 					retryCount++;
 					if (retryCount > 100)
@@ -163,12 +156,10 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (Exception ex4)
 				{
 					WriteLog(target, "Upgrade failed. Reason: " + ex4.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 				}
 			}
-			var result2 = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "No Response"));
-			return result2;
+			return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "No Response"));
 		}
 
 		private static string GetErrorMessage(string errCode)

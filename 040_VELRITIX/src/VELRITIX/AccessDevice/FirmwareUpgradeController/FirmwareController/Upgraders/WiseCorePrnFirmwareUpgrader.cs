@@ -41,8 +41,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				System.Threading.Thread.Sleep(800);
 				if (!IsStatusUpgradable(target.SnmpParams, out var error) && error != null)
 				{
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.CommunicationError, "Device status error (" + error + ")"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.CommunicationError, "Device status error (" + error + ")"));
 				}
 				WriteLog(target, "Device is ready", 20);
 				string sendData;
@@ -55,8 +54,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (HttpServerException ex)
 				{
 					WriteLog(target, "Upgrade failed. Reason: " + ex.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
 				}
 				var tcpParams = target.TcpParams;
 				// Five-minute timeout for the send and for every read below. The first read passes
@@ -108,8 +106,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			catch (Exception ex2)
 			{
 				WriteLog(target, "Upgrade failed. Reason: " + ex2.Message);
-				var result = Finish(target, CreateErrorResult(ex2));
-				return result;
+				return Finish(target, CreateErrorResult(ex2));
 			}
 			if (!accepted)
 			{
@@ -117,8 +114,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				{
 					errorMessage = "Unknown Error";
 				}
-				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
-				return result;
+				return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, errorMessage));
 			}
 			WriteLog(target, "Verifying results", 80);
 			try
@@ -128,8 +124,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 			catch (Exception ex3)
 			{
 				WriteLog(target, "Caught exception: Reason: " + ex3.Message);
-				var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex3.Message));
-				return result;
+				return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex3.Message));
 			}
 			pollCount = 0;
 			writeCompleted = false;
@@ -144,8 +139,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (Exception ex4)
 				{
 					WriteLog(target, "Caught exception: Reason: " + ex4.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex4.Message));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex4.Message));
 				}
 				try
 				{
@@ -196,8 +190,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				if (errorMessage.Length > 0)
 				{
 					WriteLog(target, "Upgrade failed. Reason: " + errorMessage);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 				}
 				// When the count runs out without code 2000, accepted stays true and version polling
 				// still runs.
@@ -218,8 +211,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 				catch (Exception ex6)
 				{
 					WriteLog(target, "Caught exception: Reason: " + ex6.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex6.Message));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, ex6.Message));
 				}
 				try
 				{
@@ -230,29 +222,24 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
 						// case-sensitive. Any other non-null value fails at once.
 						if (firmwareVersion.IndexOf(Firmware.Version) == 0)
 						{
-							var finished = Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
-							return finished;
+							return Finish(target, new UpgradeResult(OperationStatusInfo.OperationSuccessful, string.Empty));
 						}
-						var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
-						return result;
+						return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 					}
 					pollCount++;
 					if (pollCount > 60)
 					{
-						var result = Finish(target, new UpgradeResult(OperationStatusInfo.TimeOut, "No Response"));
-						return result;
+						return Finish(target, new UpgradeResult(OperationStatusInfo.TimeOut, "No Response"));
 					}
 				}
 				catch (Exception ex7)
 				{
 					WriteLog(target, "Upgrade failed. Reason: " + ex7.Message);
-					var result = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
-					return result;
+					return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown Error"));
 				}
 			}
 			// Reached only if a status loop left accepted false without returning.
-			var result2 = Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
-			return result2;
+			return Finish(target, new UpgradeResult(OperationStatusInfo.ExecutionFailed, "Unknown error"));
 		}
 
 		/// <summary>

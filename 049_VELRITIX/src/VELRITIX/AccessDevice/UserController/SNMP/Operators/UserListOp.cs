@@ -168,8 +168,7 @@ namespace VELRITIX.AccessDevice.UserController.SNMP.Operators
         private bool IsUserUsed(int index)
         {
             // A slot is in use only when its check value is exactly 1.
-            bool temp = SendGetIntMessage(USER_ID_CHECK, index) == 1;
-            return temp;
+            return SendGetIntMessage(USER_ID_CHECK, index) == 1;
         }
 
         public bool IsUserExists(string login)
