@@ -130,7 +130,7 @@ namespace VELRITIX.Worker.TcpSendData.Controller
                     requestedUrl = "https://" + host + url;
                 }
 
-                // SCR #111770 証明書の検証を行わない
+                // 証明書の検証を行わない
                 using var httpClientHandler = new HttpClientHandler
                 {
                     ServerCertificateCustomValidationCallback = CheckValidationResult,

@@ -185,13 +185,13 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     _allOperations.Remove("Fax memory RX box");
                 }
 
-                // SSDHD-3544: "Custom box" is not available if the machine has no hard disk.
+                // "Custom box" is not available if the machine has no hard disk.
                 if (!SupportHardDisks)
                 {
                     _allOperations.Remove("Custom box");
                 }
 
-                //SSDHD-3606  "job box" should be removed when  IsRamDiskEnbled  is enabled  and "SD Card Option" is installed 
+                // "job box" should be removed when  IsRamDiskEnbled  is enabled  and "SD Card Option" is installed 
                 object isRamDiskModeValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.RAM_DISK)).getValue();
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isRamDiskModeValueAvaliable - " +
@@ -241,7 +241,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     _allOperations.Remove("Job box");
                 }
 
-                // SSDHD-3463 "Fax memory RX box" is not available if fax memory RX is not switched on
+                // "Fax memory RX box" is not available if fax memory RX is not switched on
                 object isFaxMemoryRxBoxEnabledValue = ((RequestResult)_deviceController.GetProperty((int)DeviceProperties.FAX_AUTO_STORE)).getValue(); // Fax Memory Rx
                 Logger.Value.LogDebug(
                     "BRAVALIAUserController.BRAVALIAUserController(): isFaxMemoryRxBoxEnabled - " +
@@ -665,7 +665,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                         }
                     }
                 }
-                //  SSDHD-4091 if user already registered this device, we should return "already registered"
+                // If user already registered this device, we should return "already registered"
                 else
                 {
                     Logger.Value.LogInformation(
@@ -848,7 +848,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     GetUserListNoResult();
                     if (userModel.MaxUsers == 2)
                     {
-                        // SSDHD-3573 device supports only two users at a time.
+                        // The device supports only two users at a time.
                         existUsersCount = _usersList.Where(x => x.authentication_information == AUTHENTICATION_INFORMATION_TYPE.device).Count();
                     }
                     else
@@ -897,7 +897,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                         }
                     }
                 }
-                //  SSDHD-4091 if user already registered this device, we should return "already registered"
+                // If user already registered this device, we should return "already registered"
                 else
                 {
                     Logger.Value.LogInformation(
@@ -913,7 +913,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                                 GetUserEntry(userValue.UserLogin, userValue.UserAuthType, userValue.UserDomainName);
                             if (userEntry != null)
                             {
-                                // SSDHD-4761: This user already exists -> modify the existing one instead of reporting an error.
+                                // This user already exists -> modify the existing one instead of reporting an error.
                                 if (userValue.UserLogin.Equals(currentLoginUser.UserLogin))
                                 {
                                     // store data for current login user to add
@@ -1514,7 +1514,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
         }
 
         /// <summary>
-        /// SSDHD-4479: "ID Card Authentication" option must be closed if "Keyboard Login" option is closed.
+        /// "ID Card Authentication" option must be closed if "Keyboard Login" option is closed.
         /// </summary>
         public override bool IsIdCardActivated
         {
@@ -1522,7 +1522,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
         }
 
         /// <summary>
-        /// SSDHD-3369... "Check FAX board is installed.
+        /// Check FAX board is installed.
         /// </summary>
         public override bool IsFaxBoardInstalled
         {
@@ -2089,7 +2089,7 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                                     resultOfRead.AddFormatParams(simpleLoginValue.Id.ToString());
                                     callback(this, resultOfRead);
 
-                                    // SSDHD-3466: Do not stop if user is not found - simply skip this one and try to add / edit the others.
+                                    // Do not stop if user is not found - simply skip this one and try to add / edit the others.
                                     simpleLoginValuesPack.Remove(simpleLoginValue);
                                     continue;
                                 }

@@ -1322,7 +1322,6 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                 if (existUsersCount == userModel.MaxUsers)
                 {
                     /*
-                    SSDHD-4515.
                     If PowerUserDefaultUserName is enabled, the only network user can be added to the users list.
                     Local users can not be added anyway.
                     So, we should check the account type and add only network user to users and don't affect
@@ -1374,7 +1373,6 @@ namespace VELRITIX.AccessDevice.UserController.BRAVALIAUserController
                     add_user_informationResponse addRespounse = _service.add_user_information(tempUsers.ToArray());
                     Logger.Value.LogInformation(
                         "BRAVALIAUserController.AddUsersToDevice(): addRespounse.result = {0}", addRespounse.result);
-                    //SSDHD-3772 AddUsers-changes
                     if (addRespounse.error_information == null && addRespounse.result != RESULT_CODE_TYPE.OK)
                     {
                         OperationStatusInfo res2 =

@@ -383,7 +383,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     // cycles > 108. Any model stops after 109 wait cycles, and a model matching
                     // Discovery2 stops after 55.
                     if (isDiscovery2(target) && (nDataReceivedWaitCycles > 54) || (nDataReceivedWaitCycles > 108))
-                    { // Issue 1014066 - driver doesn't wait for reboot and POST completion
+                    { // The driver doesn't wait for reboot and POST completion
                         break;
                     }
                 }
@@ -700,7 +700,7 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     {
                         result.Result = OperationStatusInfo.OPERATION_SUCCESSFUL;
                         result.Message = " "; //not null intentionally
-                        result.DeviceVersion = FwVer; //Issue 80839, XMl retrieval failes when Device and Master versions are same (or if OBROVIK already updated master FW tables).
+                        result.DeviceVersion = FwVer; //XMl retrieval failes when Device and Master versions are same (or if OBROVIK already updated master FW tables).
                         return result;
                     }
                     break;

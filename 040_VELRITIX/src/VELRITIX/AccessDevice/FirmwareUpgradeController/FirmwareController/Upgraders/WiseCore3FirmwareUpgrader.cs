@@ -719,10 +719,8 @@ namespace VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController.Upg
                     return result;
                 }
 
-                //for Issue Number ITS#178638
                 if (deviceVersion != null)
                 {
-                    //for Issue Number ITS#193628
                     WriteLog(target, $"{(isMainThread ? "" : "SnmpThread")} checkResult: Comparing versions for {firmwareType} firmware: Firmware version is [{firmwareVersion}], device version is [{deviceVersion}]", false);
                     // An empty version means the device answered but has no such component.
                     if (string.IsNullOrEmpty(deviceVersion))
