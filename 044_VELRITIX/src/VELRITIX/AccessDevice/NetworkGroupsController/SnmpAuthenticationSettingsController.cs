@@ -225,17 +225,17 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController
             {
                 // The original exception is only logged. The thrown PACControllerException carries
                 // just the error code and not the inner exception.
-                _logger.LogError($"EnsureDeviceIsReady() has failed. Exception details: {(object)ex}");
+                _logger.LogError($"EnsureDeviceIsReady() has failed. Exception details: {ex}");
                 throw new PACControllerException(NetworkGroupErrorCode.SystemIsBusy);
             }
             catch (DeviceControllerTimeoutException ex)
             {
-                _logger.LogError($"EnsureDeviceIsReady() has failed. DeviceControllerTimeoutException details: {(object)ex}");
+                _logger.LogError($"EnsureDeviceIsReady() has failed. DeviceControllerTimeoutException details: {ex}");
                 throw new PACControllerException(NetworkGroupErrorCode.TimeoutError, "No response from device. Timeout expired.");
             }
             catch (Exception ex)
             {
-                _logger.LogError($"EnsureDeviceIsReady() has failed. Exception details: {(object)ex}");
+                _logger.LogError($"EnsureDeviceIsReady() has failed. Exception details: {ex}");
                 throw new PACControllerException(NetworkGroupErrorCode.UnknownError);
             }
             _logger.LogDebug("EnsureDeviceIsReady() finished");

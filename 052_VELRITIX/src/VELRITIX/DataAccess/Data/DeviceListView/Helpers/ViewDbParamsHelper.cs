@@ -141,7 +141,7 @@ namespace VELRITIX.DataAccess.Data.DeviceListView.Helpers
         {
             // Expands the views into a list parameter bound to @viewIds within the given query; no
             // extra parameters are added.
-            return CreateListParams(dbController, views.Select(v => (object)v).ToArray(), (string)"@viewIds", query, (IEnumerable<IDbDataParameter>)null);
+            return CreateListParams(dbController, views.Select(v => (object)v).ToArray(), "@viewIds", query, (IEnumerable<IDbDataParameter>)null);
         }
 
         /// <summary>
