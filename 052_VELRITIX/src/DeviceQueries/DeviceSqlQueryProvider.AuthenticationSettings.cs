@@ -12,7 +12,7 @@ namespace DeviceQueries
         /// then reads as NULL, so readers must allow for that. With no authentication row, the
         /// result is empty.
         /// </summary>
-        internal override string JoinSqlTemplate()
+        internal override string SelectAuthenticationSettingSql()
             {
             return
             @"SELECT                 
@@ -81,9 +81,9 @@ namespace DeviceQueries
         /// Inserts the full authentication and permission row. It lists no
         /// enable_group_authorization column, which lives in DeviceNetworkGroupSetting. The insert
         /// fails or duplicates if the device already has a row, so callers choose between this and
-        /// GroupBySqlTemplate.
+        /// UpdateAuthenticationSettingSql.
         /// </summary>
-        internal override string GroupBySql()
+        internal override string InsertAuthenticationSettingSql()
             {
             return @"INSERT INTO [DeviceAuthenticationSetting]
                ([device_id]
@@ -206,7 +206,7 @@ namespace DeviceQueries
         /// Updates every setting column except is_device_not_manage_by_admin, so that flag keeps
         /// whatever the insert stored. It changes nothing when the device has no row.
         /// </summary>
-        internal override string GroupBySqlTemplate()
+        internal override string UpdateAuthenticationSettingSql()
             {
             return @"UPDATE [DeviceAuthenticationSetting]
                SET
@@ -271,7 +271,7 @@ namespace DeviceQueries
         /// <summary>
         /// The embedded CRLF only formats the text; the statement is one DELETE for the device.
         /// </summary>
-        internal override string HavingSqlTemplate()
+        internal override string DeleteAuthenticationSettingSql()
             {
             return "DELETE FROM [DeviceAuthenticationSetting]\r\n            WHERE [device_id] = @deviceId";
             }
@@ -280,7 +280,7 @@ namespace DeviceQueries
         /// Reads just the group-authorization flag; an empty result means no row exists for the
         /// device.
         /// </summary>
-        internal override string LimitSql()
+        internal override string SelectNetworkGroupSettingSql()
             {
             return @"SELECT
                 [enable_group_authorization]
@@ -292,7 +292,7 @@ namespace DeviceQueries
         /// The insert, update and delete below handle the same one-row-per-device table. An insert
         /// alone does not stop a second row from being added.
         /// </summary>
-        internal override string LimitSqlTemplate()
+        internal override string InsertNetworkGroupSettingSql()
             {
             return @"INSERT INTO [DeviceNetworkGroupSetting]
             ([device_id]
@@ -302,7 +302,7 @@ namespace DeviceQueries
             ,@enable_group_authorization)";
             }
 
-        internal override string OffsetSql()
+        internal override string UpdateNetworkGroupSettingSql()
             {
             return @"UPDATE [DeviceNetworkGroupSetting]
             SET 
@@ -310,13 +310,13 @@ namespace DeviceQueries
             WHERE [device_id] = @deviceId";
             }
 
-        internal override string OffsetSqlTemplate()
+        internal override string DeleteNetworkGroupSettingSql()
             {
             return @"DELETE FROM [DeviceNetworkGroupSetting]
             WHERE [device_id] = @deviceId";
             }
 
-        internal override string TransactionSql()
+        internal override string UpsertNetworkGroupSettingSql()
             {
             return DeviceSql3.UpsertNetworkGroupSetting;
             }
@@ -324,7 +324,7 @@ namespace DeviceQueries
         /// <summary>
         /// Reads the device's authentication domains. Each row holds a name and two server columns.
         /// </summary>
-        internal override string TransactionSqlTemplate()
+        internal override string SelectAuthenticationDomainsSql()
             {
             return @"SELECT [name],
                      [auth_server_1],
@@ -334,10 +334,10 @@ namespace DeviceQueries
             }
 
         /// <summary>
-        /// Adds one domain row per call; the usual pattern is to run RollbackSql first to clear the
-        /// device's domains, then insert the full set.
+        /// Adds one domain row per call; the usual pattern is to run DeleteAuthenticationDomainsSql
+        /// first to clear the device's domains, then insert the full set.
         /// </summary>
-        internal override string CommitSql()
+        internal override string InsertAuthenticationDomainSql()
             {
             return @"INSERT INTO [DeviceAuthenticationDomain]
            ([device_id],
@@ -354,7 +354,7 @@ namespace DeviceQueries
         /// <summary>
         /// Clears all of the device's authentication domains before they are rewritten.
         /// </summary>
-        internal override string RollbackSql()
+        internal override string DeleteAuthenticationDomainsSql()
             {
             return @"DELETE FROM [DeviceAuthenticationDomain]
             WHERE device_id = @deviceId";

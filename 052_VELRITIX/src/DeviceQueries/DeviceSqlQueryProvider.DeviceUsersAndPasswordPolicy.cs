@@ -12,7 +12,7 @@ namespace DeviceQueries
         /// and parameter names must stay matched one to one, including spellings such as
         /// def_appl_enbaled and pwr_user_adddress_book, because callers bind by these exact names.
         /// </summary>
-        public override string DeleteSqlTemplate()
+        public override string InsertDeviceUserSql()
             {
             return
             @"
@@ -119,10 +119,10 @@ namespace DeviceQueries
             }
 
         /// <summary>
-        /// Deletes all users of the device, default device admins included, unlike SelectSql, which
-        /// filters them out.
+        /// Deletes all users of the device, default device admins included, unlike
+        /// SelectDeviceUsersWithoutDefaultDeviceAdminsSql, which filters them out.
         /// </summary>
-        public override string DeleteSql()
+        public override string DeleteDeviceUsersSql()
             {
             return "DELETE FROM DeviceUsers WHERE device_id = @deviceId";
             }
@@ -131,21 +131,20 @@ namespace DeviceQueries
         /// Rows with is_default_device_admin set are left out, so a delete-then-reinsert built from
         /// this result drops those users unless the caller adds them back.
         /// </summary>
-        public override string SelectSql()
+        public override string SelectDeviceUsersWithoutDefaultDeviceAdminsSql()
             {
             return "SELECT * FROM DeviceUsers WHERE [device_id] = @deviceId AND is_default_device_admin = 0";
             }
 
-        public override string SelectSqlTemplate()
+        public override string SelectDeviceUserPasswordsByLoginsSql()
             {
             return DeviceSql3.SelectDeviceUserLogins;
             }
 
         /// <summary>
-        /// Despite the name, this returns rows of login, name, authentication type and
-        /// default-admin flag for the device, not a count.
+        /// Returns rows of login, name, authentication type and default-admin flag for the device.
         /// </summary>
-        public override string CountSql()
+        public override string SelectDeviceUserLoginSummariesSql()
             {
             return
             @"SELECT [login]
@@ -159,7 +158,7 @@ namespace DeviceQueries
         /// <summary>
         /// The user-id list fills an IN clause, so an empty list makes invalid SQL.
         /// </summary>
-        public override string CountSqlTemplate()
+        public override string SelectDeviceUsersByIdsSql()
             {
             return "SELECT * FROM DeviceUsers WHERE [device_id] = @deviceId AND user_id IN (@userIds)";
             }
@@ -168,11 +167,11 @@ namespace DeviceQueries
         /// Returns the whole row for a login on the device; an empty result means the login is not
         /// stored there.
         /// </summary>
-        public override string ExistsSql()
+        public override string SelectDeviceUserByLoginSql()
             {
             return "SELECT * FROM DeviceUsers WHERE [device_id] = @deviceId AND login = @login";
             }
-        public override string ExistsSqlTemplate()
+        public override string UpsertPasswordPolicySql()
             {
             return @"UPDATE [dbo].[DeviceUserPasswordSettings]
                SET [use_password_policy] = @use_password_policy
@@ -214,7 +213,7 @@ namespace DeviceQueries
         /// <summary>
         /// Reads the single password-policy row; no row means no policy has been saved yet.
         /// </summary>
-        public override string PagingSql()
+        public override string SelectPasswordPolicySql()
             {
             return @"SELECT * FROM DeviceUserPasswordSettings WHERE device_id = @deviceId";
             }
@@ -222,7 +221,7 @@ namespace DeviceQueries
         /// Same update-then-insert-on-zero-rows pattern as the password policy, keeping one lockout
         /// row per device.
         /// </summary>
-        public override string PagingSqlTemplate()
+        public override string UpsertLockoutSettingsSql()
             {
             return @"
             UPDATE [dbo].[DeviceUserLockoutSettings]
@@ -248,9 +247,9 @@ namespace DeviceQueries
             }
 
         /// <summary>
-        /// Despite the name, this loads the device's lockout settings row.
+        /// Loads the device's lockout settings row.
         /// </summary>
-        public override string LastInsertIdSql()
+        public override string SelectLockoutSettingsSql()
             {
             return "SELECT * FROM DeviceUserLockoutSettings WHERE device_id = @deviceId";
             }

@@ -11,17 +11,17 @@ namespace DeviceQueries
         /// This file holds the network-group and authentication-setting statements; the SQL text
         /// comes from DeviceSql3.
         /// </summary>
-        internal override string LastInsertIdSqlTemplate()
+        internal override string SelectNetworkGroupsSql()
             {
             return DeviceSql3.SelectNetworkGroups;
             }
 
-        internal override string OrderBySql()
+        internal override string UpsertNetworkGroupSql()
             {
             return DeviceSql3.UpsertNetworkGroup;
             }
 
-        internal override string JoinSql()
+        internal override string DeleteAllNetworkGroupsSql()
             {
             return @"DELETE FROM [DeviceNetworkGroup]
             WHERE [device_id] = @deviceId";
@@ -31,7 +31,7 @@ namespace DeviceQueries
         /// The statement text is built from the ids, so what it does with an empty sequence depends
         /// on DeviceSql3.
         /// </summary>
-        internal override string InsertSqlFor(IEnumerable<uint> ids)
+        internal override string DeleteNetworkGroupsByIdsSql(IEnumerable<uint> ids)
             {
             return DeviceSql3.DeleteNetworkGroupsIn(ids);
             }
@@ -40,12 +40,12 @@ namespace DeviceQueries
         /// Deletes the device's groups whose ids are absent from the list. Run this before the
         /// upsert, so that a save leaves only the given groups.
         /// </summary>
-        internal override string InsertSqlForTemplate(IEnumerable<uint> ids)
+        internal override string DeleteNetworkGroupsExceptSql(IEnumerable<uint> ids)
             {
             return DeviceSql3.DeleteNetworkGroupsNotIn(ids);
             }
 
-        internal override string HavingSql()
+        internal override string UpsertAuthenticationSettingSql()
             {
             return DeviceSql3.UpsertAuthenticationSetting;
             }

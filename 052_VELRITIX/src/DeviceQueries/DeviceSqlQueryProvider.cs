@@ -11,7 +11,7 @@ namespace DeviceQueries
         /// Lists a device's quick-login keys without the login_password column, so a listing never
         /// carries key passwords; they are read separately by id.
         /// </summary>
-        public override string InsertSql()
+        public override string SelectSimpleLoginKeysSql()
             {
             return
             @"
@@ -25,7 +25,7 @@ namespace DeviceQueries
                   ,[is_local_default_admin] FROM [dbo].[DeviceSimpleLoginKey] WHERE [device_id] = @deviceId";
             }
 
-        public override string InsertSqlTemplate()
+        public override string SelectSimpleLoginKeyPasswordsSql()
             {
             return
             @"
@@ -38,7 +38,7 @@ namespace DeviceQueries
         /// Adds one key row per call. Nothing here guards against a repeated id for the same
         /// device, so duplicates depend on the table's keys.
         /// </summary>
-        public override string UpdateSql()
+        public override string InsertSimpleLoginKeySql()
             {
             return
             @"
@@ -69,7 +69,7 @@ namespace DeviceQueries
         /// <summary>
         /// Removes every key of the device; run this before re-inserting the full set.
         /// </summary>
-        public override string UpdateSqlTemplate()
+        public override string DeleteSimpleLoginKeysSql()
             {
             return "DELETE FROM DeviceSimpleLoginKey WHERE device_id = @deviceId";
             }

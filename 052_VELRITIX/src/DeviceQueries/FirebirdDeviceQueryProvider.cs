@@ -6,12 +6,11 @@ namespace DeviceQueries
     /// <summary>
     /// Supplies Firebird SQL text for per-device user, login-key, policy, authentication and
     /// network-group storage. Each override only returns a statement; the caller binds the
-    /// @-parameters, and every parameter name must match the placeholder exactly. Method names do
-    /// not describe the statements, so read the SQL text before reusing a method.
+    /// @-parameters, and every parameter name must match the placeholder exactly.
     /// </summary>
     sealed internal class FirebirdDeviceQueryProvider : QueryProviderBase, OBROVIK.DataAccess.DbController.Abstract.IFirebirdQueryProviderType
     {
-        public override string InsertSql()
+        public override string SelectSimpleLoginKeysSql()
         {
             // Reads every simple-login key of one device but leaves out login_password. Passwords
             // are fetched only on request, through the id-filtered query below.
@@ -26,7 +25,7 @@ namespace DeviceQueries
                   ,""is_local_default_admin"" FROM ""DeviceSimpleLoginKey"" WHERE ""device_id"" = @deviceId";
         }
 
-        public override string InsertSqlTemplate()
+        public override string SelectSimpleLoginKeyPasswordsSql()
         {
             // Returns passwords only for the listed key ids of one device. A single bound @ids
             // value is compared as one value inside IN, so the caller must supply the id list in a
@@ -37,7 +36,7 @@ namespace DeviceQueries
             FROM ""DeviceSimpleLoginKey"" WHERE ""device_id"" = @deviceId AND ""id"" in (@ids)";
         }
 
-        public override string UpdateSql()
+        public override string InsertSimpleLoginKeySql()
         {
             // Plain INSERT of one simple-login key. Nothing here checks for an existing
             // (device_id, id) pair, so a repeat insert relies on the table's own constraints. Run
@@ -67,7 +66,7 @@ namespace DeviceQueries
                    ,@is_local_default_admin)";
         }
 
-        public override string UpdateSqlTemplate()
+        public override string DeleteSimpleLoginKeysSql()
         {
             // Removes every simple-login key of the device. Together with the insert above it
             // forms a replace-all: delete first, then insert each key. Reversing the order would
@@ -75,12 +74,12 @@ namespace DeviceQueries
             return "DELETE FROM \"DeviceSimpleLoginKey\" WHERE \"device_id\" = @deviceId";
         }
 
-        public override string DeleteSql()
+        public override string DeleteDeviceUsersSql()
         {
             return DeviceSql2.UserDelete;
         }
 
-        public override string DeleteSqlTemplate()
+        public override string InsertDeviceUserSql()
         {
             // Inserts one device user row. Column and parameter names are spelled exactly as the
             // table defines them, including def_appl_enbaled and pwr_user_adddress_book. Changing
@@ -188,27 +187,27 @@ namespace DeviceQueries
                    ,@pwr_user_advanced_setting)";
         }
 
-        public override string SelectSql()
+        public override string SelectDeviceUsersWithoutDefaultDeviceAdminsSql()
         {
             return DeviceSql2.DeviceAdminUsersSelect;
         }
 
-        public override string SelectSqlTemplate()
+        public override string SelectDeviceUserPasswordsByLoginsSql()
         {
             return DeviceSql2.UserCredentialsByLoginsSelect;
         }
 
-        public override string CountSql()
+        public override string SelectDeviceUserLoginSummariesSql()
         {
             return DeviceSql2.UserLoginSummarySelect;
         }
 
-        public override string ExistsSql()
+        public override string SelectDeviceUserByLoginSql()
         {
             return DeviceSql2.UserByLoginSelect;
         }
 
-        public override string ExistsSqlTemplate()
+        public override string UpsertPasswordPolicySql()
         {
             // UPDATE OR INSERT with MATCHING on device_id keeps at most one password-policy row
             // per device. A second call overwrites every listed column, including with nulls,
@@ -238,14 +237,14 @@ namespace DeviceQueries
             MATCHING (""device_id"")";
         }
 
-        public override string PagingSql()
+        public override string SelectPasswordPolicySql()
         {
             // SELECT * returns columns in table order, so a reader that maps by position depends
             // on the table layout.
             return "SELECT * FROM \"DeviceUserPasswordSettings\" WHERE \"device_id\" = @deviceId";
         }
 
-        public override string PagingSqlTemplate()
+        public override string UpsertLockoutSettingsSql()
         {
             // Same single-row-per-device upsert for the lockout policy. enable, retries, duration
             // and target are all replaced on each call.
@@ -265,22 +264,22 @@ namespace DeviceQueries
             MATCHING (""device_id"")";
         }
 
-        public override string LastInsertIdSql()
+        public override string SelectLockoutSettingsSql()
         {
             return "SELECT * FROM \"DeviceUserLockoutSettings\" WHERE \"device_id\" = @deviceId";
         }
 
-        public override string CountSqlTemplate()
+        public override string SelectDeviceUsersByIdsSql()
         {
             return DeviceSql2.UsersByIdsSelect;
         }
 
-        internal override string LastInsertIdSqlTemplate()
+        internal override string SelectNetworkGroupsSql()
         {
             return DeviceSql2.NetworkGroupSelect;
         }
 
-        internal override string OrderBySql()
+        internal override string UpsertNetworkGroupSql()
         {
             return DeviceSql2.NetworkGroupUpsert;
         }
@@ -289,17 +288,17 @@ namespace DeviceQueries
         /// Builds SQL from the given uint ids. The uint type keeps every value a non-negative
         /// integer.
         /// </summary>
-        internal override string InsertSqlFor(IEnumerable<uint> p)
+        internal override string DeleteNetworkGroupsByIdsSql(IEnumerable<uint> p)
         {
             return DeviceSql2.DeleteNetworkGroupsByIds(p);
         }
 
-        internal override string InsertSqlForTemplate(IEnumerable<uint> p)
+        internal override string DeleteNetworkGroupsExceptSql(IEnumerable<uint> p)
         {
             return DeviceSql2.DeleteNetworkGroupsExcept(p);
         }
 
-        internal override string JoinSql()
+        internal override string DeleteAllNetworkGroupsSql()
         {
             // Removes every network group of the device, so nothing of the old set survives a
             // rewrite that follows it.
@@ -307,7 +306,7 @@ namespace DeviceQueries
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string JoinSqlTemplate()
+        internal override string SelectAuthenticationSettingSql()
         {
             // The LEFT JOIN still returns the authentication settings when the device has no
             // network-group setting row. In that case enable_group_authorization comes back null.
@@ -374,7 +373,7 @@ namespace DeviceQueries
             WHERE ""da"".""device_id"" = @deviceId";
         }
 
-        internal override string GroupBySql()
+        internal override string InsertAuthenticationSettingSql()
         {
             // Plain INSERT, so a second call for the same device depends on the table's
             // constraints rather than updating. enable_group_authorization lives in
@@ -496,7 +495,7 @@ namespace DeviceQueries
                ,@guest_copy_print_ecoprint)";
         }
 
-        internal override string GroupBySqlTemplate()
+        internal override string UpdateAuthenticationSettingSql()
         {
             // Overwrites the stored settings of an existing row. is_device_not_manage_by_admin is
             // set by the insert but is absent here, so an update keeps its stored value. With no
@@ -561,12 +560,12 @@ namespace DeviceQueries
              WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string HavingSql()
+        internal override string UpsertAuthenticationSettingSql()
         {
             return DeviceSql2.AuthenticationSettingUpsert;
         }
 
-        internal override string HavingSqlTemplate()
+        internal override string DeleteAuthenticationSettingSql()
         {
             // Removes the device's authentication settings. The network-group setting row is
             // separate and is not removed by this statement.
@@ -574,7 +573,7 @@ namespace DeviceQueries
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string LimitSql()
+        internal override string SelectNetworkGroupSettingSql()
         {
             // Returns no row when the device has no group setting yet. Callers must treat that
             // case apart from a stored false.
@@ -584,7 +583,7 @@ namespace DeviceQueries
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string LimitSqlTemplate()
+        internal override string InsertNetworkGroupSettingSql()
         {
             // Plain INSERT for the first group setting of a device. Use the UPDATE below once a
             // row exists.
@@ -596,7 +595,7 @@ namespace DeviceQueries
             ,@enable_group_authorization)";
         }
 
-        internal override string OffsetSql()
+        internal override string UpdateNetworkGroupSettingSql()
         {
             // Affects zero rows when the device has no group setting row, so the value is silently
             // not stored until the insert has run.
@@ -606,18 +605,18 @@ namespace DeviceQueries
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string OffsetSqlTemplate()
+        internal override string DeleteNetworkGroupSettingSql()
         {
             return @"DELETE FROM ""DeviceNetworkGroupSetting""
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string TransactionSql()
+        internal override string UpsertNetworkGroupSettingSql()
         {
             return DeviceSql2.NetworkGroupSettingUpsert;
         }
 
-        internal override string TransactionSqlTemplate()
+        internal override string SelectAuthenticationDomainsSql()
         {
             // One row per authentication domain of the device. No ORDER BY is given, so row order
             // is not fixed.
@@ -628,7 +627,7 @@ namespace DeviceQueries
             WHERE ""device_id"" = @deviceId";
         }
 
-        internal override string CommitSql()
+        internal override string InsertAuthenticationDomainSql()
         {
             // Inserts one domain row. Pair it with the device-wide delete below to replace the
             // full list.
@@ -644,7 +643,7 @@ namespace DeviceQueries
             ,@auth_server_2)";
         }
 
-        internal override string RollbackSql()
+        internal override string DeleteAuthenticationDomainsSql()
         {
             // Removes all domain rows of the device. It must run before re-inserting the list, or
             // the old domains remain beside the new ones.

@@ -46,12 +46,12 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                dbController.ExecuteNonQuery(_dataAccessQueries.DeleteSql(), parameters);
+                dbController.ExecuteNonQuery(_dataAccessQueries.DeleteDeviceUsersSql(), parameters);
 
                 foreach (NewDeviceUser user in users)
                 {
                     parameters = UserParameterBuilder.DeviceUserParams(dbController, deviceId, user);
-                    dbController.ExecuteNonQuery(_dataAccessQueries.DeleteSqlTemplate(), parameters);
+                    dbController.ExecuteNonQuery(_dataAccessQueries.InsertDeviceUserSql(), parameters);
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.LoginParams(dbController, deviceId, login);
-                return dbController.Select<EditDeviceUser>(_dataAccessQueries.ExistsSql(),
+                return dbController.Select<EditDeviceUser>(_dataAccessQueries.SelectDeviceUserByLoginSql(),
                            parameters, UserRecordMapper.ReadFirstEditDeviceUser);
             }
         }
@@ -82,7 +82,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                return dbController.Select<IEnumerable<EditDeviceUser>>(_dataAccessQueries.SelectSql(),
+                return dbController.Select<IEnumerable<EditDeviceUser>>(_dataAccessQueries.SelectDeviceUsersWithoutDefaultDeviceAdminsSql(),
                            parameters, UserRecordMapper.ReadEditDeviceUsers);
             }
         }
@@ -105,7 +105,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
                 {
                     // Within the limit, each login becomes its own parameter inside the template,
                     // and the device id is appended as one more parameter.
-                    var loginsParameters = UserParameterBuilder.LoginListParams(dbController, logins, _dataAccessQueries.SelectSqlTemplate());
+                    var loginsParameters = UserParameterBuilder.LoginListParams(dbController, logins, _dataAccessQueries.SelectDeviceUserPasswordsByLoginsSql());
                     var parameters = loginsParameters.ParametersArray.ToList();
                     parameters.Add(dbController.CreateParameter("deviceId", deviceId));
 
@@ -120,7 +120,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
                     var loginsInColl = logins.Select(s => new WrappedValue<string>(s));
 
                     var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                    var unlimitedQuery = dataAccessHelper.GetSelectUnlimitedQuery<WrappedValue<string>>(loginsInColl, _dataAccessQueries.SelectSqlTemplate(), "@logins");
+                    var unlimitedQuery = dataAccessHelper.GetSelectUnlimitedQuery<WrappedValue<string>>(loginsInColl, _dataAccessQueries.SelectDeviceUserPasswordsByLoginsSql(), "@logins");
 
                     result = dbController.Select<Dictionary<string, string>>(unlimitedQuery, parameters, UserRecordMapper.ReadPasswordsByLogin);
                 }
@@ -140,7 +140,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             IEnumerable<EditDeviceUser> result;
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var loginsParameters = UserParameterBuilder.UserIdListParams(dbController, deviceId, userIds, _dataAccessQueries.CountSqlTemplate());
+                var loginsParameters = UserParameterBuilder.UserIdListParams(dbController, deviceId, userIds, _dataAccessQueries.SelectDeviceUsersByIdsSql());
                 var parameters = loginsParameters.ParametersArray.ToList();
                 parameters.Add(dbController.CreateParameter("deviceId", deviceId));
 
@@ -156,7 +156,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                result = dbController.Select<IEnumerable<SimpleLoginValue>>(_dataAccessQueries.InsertSql(), parameters, UserRecordMapper.ReadSimpleLoginValues);
+                result = dbController.Select<IEnumerable<SimpleLoginValue>>(_dataAccessQueries.SelectSimpleLoginKeysSql(), parameters, UserRecordMapper.ReadSimpleLoginValues);
             }
 
             return result;
@@ -171,7 +171,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             Dictionary<int, string> result;
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var loginsParameters = UserParameterBuilder.IntIdListParams(dbController, keyIds, _dataAccessQueries.InsertSqlTemplate());
+                var loginsParameters = UserParameterBuilder.IntIdListParams(dbController, keyIds, _dataAccessQueries.SelectSimpleLoginKeyPasswordsSql());
                 var parameters = loginsParameters.ParametersArray.ToList();
                 parameters.Add(dbController.CreateParameter("deviceId", deviceId));
 
@@ -190,12 +190,12 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                dbController.ExecuteNonQuery(_dataAccessQueries.UpdateSqlTemplate(), parameters);
+                dbController.ExecuteNonQuery(_dataAccessQueries.DeleteSimpleLoginKeysSql(), parameters);
 
                 foreach (SimpleLoginValue simpleKey in simpleKeys)
                 {
                     parameters = UserParameterBuilder.SimpleLoginParams(dbController, deviceId, simpleKey);
-                    dbController.ExecuteNonQuery(_dataAccessQueries.UpdateSql(), parameters);
+                    dbController.ExecuteNonQuery(_dataAccessQueries.InsertSimpleLoginKeySql(), parameters);
                 }
 
             }
@@ -211,7 +211,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.PasswordPolicyParams(dbController, deviceId, settings);
-                result = dbController.ExecuteNonQuery(_dataAccessQueries.ExistsSqlTemplate(), parameters) == 1;
+                result = dbController.ExecuteNonQuery(_dataAccessQueries.UpsertPasswordPolicySql(), parameters) == 1;
             }
 
             return result;
@@ -223,7 +223,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                result = dbController.Select<PasswordPolicySettings>(_dataAccessQueries.PagingSql(),
+                result = dbController.Select<PasswordPolicySettings>(_dataAccessQueries.SelectPasswordPolicySql(),
                       parameters, UserRecordMapper.ReadPasswordPolicySettings);
             }
 
@@ -240,7 +240,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.AccountLockoutParams(dbController, deviceId, settings);
-                result = dbController.ExecuteNonQuery(_dataAccessQueries.PagingSqlTemplate(), parameters) == 1;
+                result = dbController.ExecuteNonQuery(_dataAccessQueries.UpsertLockoutSettingsSql(), parameters) == 1;
             }
 
             return result;
@@ -252,7 +252,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                result = dbController.Select<AccountLockoutSettings>(_dataAccessQueries.LastInsertIdSql(),
+                result = dbController.Select<AccountLockoutSettings>(_dataAccessQueries.SelectLockoutSettingsSql(),
                       parameters, UserRecordMapper.ReadAccountLockoutSettings);
             }
 
@@ -268,7 +268,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (var dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = UserParameterBuilder.DeviceIdParams(dbController, deviceId);
-                result = dbController.Select<IEnumerable<DocumentBoxOwner>>(_dataAccessQueries.CountSql(),
+                result = dbController.Select<IEnumerable<DocumentBoxOwner>>(_dataAccessQueries.SelectDeviceUserLoginSummariesSql(),
                                     parameters, UserRecordMapper.ReadDocumentBoxOwners);
             }
 

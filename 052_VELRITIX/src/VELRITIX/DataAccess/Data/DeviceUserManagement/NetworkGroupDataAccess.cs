@@ -37,7 +37,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
 
-                result = dbController.Select<IList<NetworkGroup>>(query.LastInsertIdSqlTemplate(), dbParam, NetworkGroupListLoader.LoadNetworkGroups);
+                result = dbController.Select<IList<NetworkGroup>>(query.SelectNetworkGroupsSql(), dbParam, NetworkGroupListLoader.LoadNetworkGroups);
             }
             return result;
         }
@@ -50,7 +50,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
 
                 // The SQL text is built from the id list itself, so only the device id is passed
                 // as a parameter.
-                string sqlQuery = query.InsertSqlFor(groupIds);
+                string sqlQuery = query.DeleteNetworkGroupsByIdsSql(groupIds);
                 dbController.ExecuteNonQuery(sqlQuery, dbParam);
             }
         }
@@ -61,7 +61,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
 
-                dbController.ExecuteNonQuery(query.JoinSql(), dbParam);
+                dbController.ExecuteNonQuery(query.DeleteAllNetworkGroupsSql(), dbParam);
             }
         }
 
@@ -74,11 +74,11 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
 
                 // Runs the same statement as RemoveNetworkGroupsAll before inserting, so the saved
                 // groups replace any earlier ones. Its row count is not checked.
-                int resultInt = dbController.ExecuteNonQuery(query.JoinSql(), dbParam);
+                int resultInt = dbController.ExecuteNonQuery(query.DeleteAllNetworkGroupsSql(), dbParam);
                 foreach (NetworkGroup group in groups)
                 {
                     dbParam = AuthParameterBuilder.NetworkGroupParams(dbController, deviceId, group);
-                    resultInt = dbController.ExecuteNonQuery(query.OrderBySql(), dbParam);
+                    resultInt = dbController.ExecuteNonQuery(query.UpsertNetworkGroupSql(), dbParam);
                     // The result is true only if every insert affected exactly one row. An empty
                     // group list returns true. A failed insert does not stop the ones after it.
                     result = result && (resultInt == 1);
@@ -98,7 +98,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
 
-                settings = dbController.Select<DeviceAuthenticationSettings>(query.JoinSqlTemplate(), dbParam,
+                settings = dbController.Select<DeviceAuthenticationSettings>(query.SelectAuthenticationSettingSql(), dbParam,
                     DeviceAuthenticationSettingsConverter.ReadSingleSettings);
                 // When no settings row exists, null is returned and domain rows are not read at
                 // all.
@@ -106,7 +106,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
                 {
                     // The parameter array is reused for this second select, since both queries
                     // take only the device id.
-                    foreach (DeviceAuthenticationDomainProperties properties in dbController.Select<List<DeviceAuthenticationDomainProperties>>(query.TransactionSqlTemplate(),
+                    foreach (DeviceAuthenticationDomainProperties properties in dbController.Select<List<DeviceAuthenticationDomainProperties>>(query.SelectAuthenticationDomainsSql(),
                         dbParam, DeviceAuthenticationSettingsConverter.ReadDomainPropertiesList))
                     {
                         domainNamesList.Add(properties.DomainNames);
@@ -133,19 +133,19 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.AuthenticationSettingsParams(dbController, deviceId, settings);
 
-                int resultInt = dbController.ExecuteNonQuery(query.HavingSql(), dbParam);
+                int resultInt = dbController.ExecuteNonQuery(query.UpsertAuthenticationSettingSql(), dbParam);
 
                 // A null GroupAuthorization leaves that part unwritten rather than cleared.
                 if (settings.GroupAuthorization != null)
                 {
                     dbParam = AuthParameterBuilder.GroupAuthorizationParams(dbController, deviceId, settings.GroupAuthorization);
-                    dbController.ExecuteNonQuery(query.TransactionSql(), dbParam);
+                    dbController.ExecuteNonQuery(query.UpsertNetworkGroupSettingSql(), dbParam);
                 }
 
                 // This runs with only the device id, whether or not domain names were supplied,
                 // before any domain rows are written.
                 dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
-                dbController.ExecuteNonQuery(query.RollbackSql(), dbParam);
+                dbController.ExecuteNonQuery(query.DeleteAuthenticationDomainsSql(), dbParam);
                 if (settings.DomainNames != null && settings.DomainNameListAuthServers != null)
                 {
                     List<string> authServers1 = new List<string>();
@@ -164,7 +164,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
                     {
                         dbParam = AuthParameterBuilder.AuthServerParams(dbController, deviceId, settings.DomainNames[i],
                             authServers1[i], authServers2[i]);
-                        dbController.ExecuteNonQuery(query.CommitSql(), dbParam);
+                        dbController.ExecuteNonQuery(query.InsertAuthenticationDomainSql(), dbParam);
                     }
                 }
 
@@ -180,7 +180,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
 
-                dbController.ExecuteNonQuery(query.HavingSqlTemplate(), dbParam);
+                dbController.ExecuteNonQuery(query.DeleteAuthenticationSettingSql(), dbParam);
             }
         }
 
@@ -191,7 +191,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
 
-                settings = dbController.Select<NetworkGroupSettings>(query.LimitSql(), dbParam, NetworkGroupSettingConverter.ReadSingleSettings);
+                settings = dbController.Select<NetworkGroupSettings>(query.SelectNetworkGroupSettingSql(), dbParam, NetworkGroupSettingConverter.ReadSingleSettings);
             }
             return settings;
         }
@@ -201,7 +201,7 @@ namespace VELRITIX.DataAccess.Data.DeviceUserManagement
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 IDbDataParameter[] dbParam = AuthParameterBuilder.DeviceIdParams(dbController, deviceId);
-                dbController.ExecuteNonQuery(query.OffsetSqlTemplate(), dbParam);
+                dbController.ExecuteNonQuery(query.DeleteNetworkGroupSettingSql(), dbParam);
             }
         }
     }
