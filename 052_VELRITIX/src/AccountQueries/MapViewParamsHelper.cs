@@ -36,7 +36,7 @@ namespace AccountQueries
         }
 
         /// <summary>
-        /// Feeds UpdateDeviceCoordinatesSql, where map_id together with device_id selects the row
+        /// Feeds UpsertDeviceCoordinatesSql, where map_id together with device_id selects the row
         /// to move or insert.
         /// </summary>
         internal static IDbDataParameter[] CreateDeviceCoordinatesParameters(IDbController controller, int mapId, DeviceCoordinates coordinates)

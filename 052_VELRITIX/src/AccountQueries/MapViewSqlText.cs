@@ -8,7 +8,7 @@ namespace AccountQueries
         /// are not wrapped in a transaction here, so concurrent calls for a new pair can both reach
         /// the INSERT.
         /// </summary>
-        internal const string UpdateDeviceCoordinatesSql =
+        internal const string UpsertDeviceCoordinatesSql =
             @"UPDATE [MapViewDevices]
                 SET [x_coordinate] = @x_coordinate,
                     [y_coordinate] = @y_coordinate

@@ -9,6 +9,6 @@ namespace AccountQueries
     {
         internal abstract string GetInsertMapSql();
 
-        internal abstract string GetUpdateDeviceCoordinatesSql();
+        internal abstract string GetUpsertDeviceCoordinatesSql();
     }
 }

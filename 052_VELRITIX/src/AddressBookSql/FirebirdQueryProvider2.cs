@@ -43,7 +43,7 @@ namespace AddressBookSql
         /// UPDATE OR INSERT matches on the primary key when no MATCHING clause is given, so this
         /// upserts one row per map and device pair.
         /// </summary>
-        internal override string GetUpdateDeviceCoordinatesSql() =>
+        internal override string GetUpsertDeviceCoordinatesSql() =>
             """
             UPDATE OR INSERT INTO "MapViewDevices"
                                       ("map_id"

@@ -16,9 +16,9 @@ namespace AddressBookSql
         /// <summary>
         /// Supplies the SQL Server upsert text for a device's map position.
         /// </summary>
-        internal override string GetUpdateDeviceCoordinatesSql()
+        internal override string GetUpsertDeviceCoordinatesSql()
         {
-            return MapViewSqlText.UpdateDeviceCoordinatesSql;
+            return MapViewSqlText.UpsertDeviceCoordinatesSql;
         }
     }
 }

@@ -186,9 +186,9 @@ namespace VELRITIX.DataAccess.Data.MapView
                 throw new ArgumentException("DeviceId is empty");
             }
 
-            // On Firebird this statement is an update-or-insert, so adding a device already on the
-            // map moves it instead of failing.
-            Execute(dbController => dbController.ExecuteNonQuery(_queryProvider.GetUpdateDeviceCoordinatesSql(), MapViewParamsHelper.CreateDeviceCoordinatesParameters(dbController, mapId, device)));
+            // The statement is an update-or-insert, so adding a device already on the map moves it
+            // instead of failing.
+            Execute(dbController => dbController.ExecuteNonQuery(_queryProvider.GetUpsertDeviceCoordinatesSql(), MapViewParamsHelper.CreateDeviceCoordinatesParameters(dbController, mapId, device)));
         }
         
         /// <inheritdoc/>
