@@ -189,7 +189,7 @@ namespace DeviceQueries
 
         public override string SelectDeviceUsersWithoutDefaultDeviceAdminsSql()
         {
-            return DeviceSql2.DeviceAdminUsersSelect;
+            return DeviceSql2.UsersWithoutDefaultDeviceAdminsSelect;
         }
 
         public override string SelectDeviceUserPasswordsByLoginsSql()

@@ -580,7 +580,7 @@ namespace DeviceQueries2
 		/// This selects only rows whose is_default_device_admin equals 0. Rows with any other value
 		/// in that column are left out.
 		/// </summary>
-		public static string DeviceAdminUsersSelect =
+		public static string UsersWithoutDefaultDeviceAdminsSelect =
 			@"SELECT * FROM ""DeviceUsers"" WHERE ""device_id"" = @deviceId AND ""is_default_device_admin""=0";
 
 		/// <summary>
