@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Microsoft.Extensions.Logging;
+using OBROVIK.Utility.Common.Log;
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
@@ -15,7 +16,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			{
 				if (cxDataCharset == null)
 				{
-					OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper cxDataCharset is null return UTF8");
+					Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper cxDataCharset is null return UTF8");
 					return Encoding.UTF8;
 				}
 				int charsetNumber = cxDataCharset.getIntAt(0);
@@ -25,7 +26,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 				if (charsetName == null)
 				{
 					charsetName = GetCsvFileEncodingFromModelName(modelName);
-					OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", charsetName, charsetNumber);
+					Logger.Create<SubunitAbsoluteNameOp>().LogDebug("EncodingHelper charset is null return {0}, charsetNum {1}", charsetName, charsetNumber);
 				}
 				// The code-page provider must be registered before GetEncoding so that names
 				// outside the default set resolve.
@@ -34,7 +35,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 			}
 			catch (Exception ex)
 			{
-				OBROVIK.Utility.Common.Log.Logger.Create<SubunitAbsoluteNameOp>().LogError("EncodingHelper occured error (return UTF8): {0}", ex);
+				Logger.Create<SubunitAbsoluteNameOp>().LogError("EncodingHelper occured error (return UTF8): {0}", ex);
 			}
 			return Encoding.UTF8;
 		}
