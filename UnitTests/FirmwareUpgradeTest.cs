@@ -199,5 +199,12 @@ namespace VELRITIX.UnitTests
                 DeviceControllerTest.StopStandInPrinter(printer);
             }
         }
+
+        [Test]
+        public void AnHttpSourceWithCredentialsKeepsThePasswordOutOfItsError()
+        {
+            var error = Assert.Throws<NotImplementedException>(() => new FirmwareController().GetFirmware(new UpgradeSource("http://server/fw.zip", "user", "Fw-pass1")));
+            Assert.That(error.Message, Does.Not.Contain("Fw-pass1"));
+        }
     }
 }

@@ -27,13 +27,13 @@ namespace Buffers {
         }
 
         /// <summary>
-        /// The exception message joins location, username and password with no separators, so
-        /// credentials end up in the message text.
+        /// The exception message joins location and username with no separators; the password is
+        /// left out of the message text.
         /// </summary>
-        public override Firmware Load() => throw new NotImplementedException(this.location + this.username + this.password);
+        public override Firmware Load() => throw new NotImplementedException(this.location + this.username);
 
-        public override Firmware Load(Firmware baseFirmware) => throw new NotImplementedException(this.location + this.username + this.password);
+        public override Firmware Load(Firmware baseFirmware) => throw new NotImplementedException(this.location + this.username);
 
-        public override Firmware Load(String model, String version) => throw new NotImplementedException(this.location + this.username + this.password);
+        public override Firmware Load(String model, String version) => throw new NotImplementedException(this.location + this.username);
     }
 }
