@@ -160,14 +160,14 @@ namespace VELRITIX.UnitTests
                 Assert.That(response.Content.ReadAsByteArrayAsync().Result.Take(2), Is.EqualTo(new[] { (byte)'P', (byte)'K' }));
             }
 
-            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x")))
+            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x"), (ServiceIdentity.HeaderName, ServiceIdentity.Secret)))
             {
                 Assert.That(swagger.StatusCode, Is.EqualTo(HttpStatusCode.OK));
                 Assert.That(Body(swagger), Does.Contain("Swagger UI"));
             }
 
             // The document the page loads.
-            Assert.That(JObject.Parse(Get(mainHttps, "/apidocs/all/ndmapi.json", ("csrf-token", "x")))["paths"]?.HasValues, Is.True);
+            Assert.That(JObject.Parse(Get(mainHttps, "/apidocs/all/ndmapi.json", ("csrf-token", "x"), (ServiceIdentity.HeaderName, ServiceIdentity.Secret)))["paths"]?.HasValues, Is.True);
 
             // The sub-process, started with the registry address, listens on both of its ports;
             // the main process, started without one, on its HTTPS port only.
@@ -188,7 +188,7 @@ namespace VELRITIX.UnitTests
             using (var eula = Send(mainHttps, HttpMethod.Get, "/clustering/download-logs-instance?lastNLogs=1"))
             using (var unknown = Send(mainHttps, HttpMethod.Get, "/no-such-route"))
             using (var swaggerWithoutSignIn = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html"))
-            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x")))
+            using (var swagger = Send(mainHttps, HttpMethod.Get, "/apidocs/index.html", ("csrf-token", "x"), (ServiceIdentity.HeaderName, ServiceIdentity.Secret)))
             {
                 // The EULA check comes before the service's controllers.
                 Assert.That(eula.StatusCode, Is.EqualTo(HttpStatusCode.Forbidden));
@@ -223,6 +223,7 @@ namespace VELRITIX.UnitTests
             using (var request = new HttpRequestMessage(HttpMethod.Get, $"http://localhost:{replicaHttp}/apidocs/all/ndmapi.json"))
             {
                 request.Headers.TryAddWithoutValidation("csrf-token", "x");
+                request.Headers.TryAddWithoutValidation(ServiceIdentity.HeaderName, ServiceIdentity.Secret);
                 request.Headers.TryAddWithoutValidation("Accept-Encoding", "gzip");
                 using var compressed = client.SendAsync(request).GetAwaiter().GetResult();
                 Assert.That(compressed.StatusCode, Is.EqualTo(HttpStatusCode.OK));
@@ -790,6 +791,19 @@ namespace VELRITIX.UnitTests
             var instance = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { args }, null);
             object Read(string name) => type.GetProperty(name).GetValue(instance);
             return new Args((string)Read("ProcessId"), (string)Read("RegistryHostUrl"), (bool)Read("IsStartedByService"), (bool)Read("IsStartedViaNativeWarpper"));
+        }
+
+        [Test]
+        public async Task TheApiDocsRedirectARequestWithACsrfHeaderOrAnAccessCookieButNoSignIn()
+        {
+            foreach (var (name, value) in new[] { ("csrf-token", "x"), ("Cookie", "access_token=x") })
+            {
+                var context = new Microsoft.AspNetCore.Http.DefaultHttpContext();
+                context.Request.Path = "/apidocs/index.html";
+                context.Request.Headers[name] = value;
+                await new VELRITIX.Main.Launcher.SwaggerConfig.SwaggerAuthorizedMiddleware(_ => Task.CompletedTask).Invoke(context);
+                Assert.That(context.Response.StatusCode, Is.EqualTo((int)HttpStatusCode.TemporaryRedirect), name);
+            }
         }
     }
 }

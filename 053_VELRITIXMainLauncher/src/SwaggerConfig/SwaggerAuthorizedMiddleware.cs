@@ -24,10 +24,11 @@ namespace VELRITIX.Main.Launcher.SwaggerConfig
             var accessCheck = context.Request.Cookies.TryGetValue("access_token", out accesstoken);
             string? csrfTokenValue = "";
             var csrf_Token = context.Request.Cookies.TryGetValue("csrf_token", out csrfTokenValue);
+            var signedIn = context.User?.Identity?.IsAuthenticated == true;
 
-            if (context.Request.Path.StartsWithSegments("/apidocs") && !csrfValue)
+            if (context.Request.Path.StartsWithSegments("/apidocs") && !(csrfValue && signedIn))
             {
-                if (accessCheck)
+                if (accessCheck && signedIn)
                 {
                     context.Request.Headers.Add("csrf-token", csrfTokenValue);
                 }
