@@ -88,6 +88,15 @@ namespace VELRITIX.UnitTests
                 Is.EqualTo((OperationStatusInfo.NoError, (bool?)true, OperationStatusInfo.NoError, (bool?)false)));
         }
 
+        [Test]
+        public void AHomeScreenMessageTargetsTheDevicesMainMenu()
+        {
+            var convertor = VELRITIX.AccessDevice.DeviceController.Convertors.MessageBoardPlaceToShowConvertor.Instance;
+            var mainMenu = new[] { VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.MAIN_MENU };
+
+            Assert.That((convertor.ToEnum("Home screen"), convertor.ToString(mainMenu)), Is.EqualTo((mainMenu, "Home screen")));
+        }
+
         private static MessageBoardModifiedItem Message(string title, string body, int priority, PlaceToShow place)
         {
             return new MessageBoardModifiedItem

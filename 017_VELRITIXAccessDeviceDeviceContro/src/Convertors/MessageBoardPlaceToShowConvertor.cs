@@ -30,8 +30,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
         static MessageBoardPlaceToShowConvertor()
         {
             ActionToTypeMapper = new Dictionary<string, DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE[]>();
-            // The home screen alone is shown as a single NONE target and not as MAIN_MENU.
-            ActionToTypeMapper.Add(HomeScreen, new[] { DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.NONE });
+            ActionToTypeMapper.Add(HomeScreen, new[] { DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.MAIN_MENU });
             ActionToTypeMapper.Add(LoginScreen, new[] { DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.LOGIN_SCREEN });
             ActionToTypeMapper.Add(LoginScreenPlusHomeScreen, new[] { DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.MAIN_MENU, DIGITAL_NOTE_PANEL_DISPLAY_TARGET_TYPE.LOGIN_SCREEN });
         }
