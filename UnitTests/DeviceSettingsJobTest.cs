@@ -120,6 +120,19 @@ namespace VELRITIX.UnitTests
             Assert.That((result.Status, result.Settings[Name]), Is.EqualTo((OperationStatusInfo.NoResponse, (object)null)));
         }
 
+        [Test]
+        public void TheMultiSetFlowControllerReadsThePaperConfirmationOfFourTraysWithBothInserters()
+        {
+            var entries = new[] { "MP_TRAY", "CASSETTE_1", "INSERTER_UPPER_TRAY", "INSERTER_LOWER_TRAY" }.Select(tray => new VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_PAPER_SETTING_CONFIRMATION_ENTRY
+            {
+                cassette_type = Enum.Parse<VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_TYPE>(tray), cassette_typeSpecified = true
+            }).ToArray();
+
+            var rows = (InputPaperConfirmation[])new VELRITIX.AccessDevice.DeviceController.Convertors.PaperConfirmationConvertor().Vo2Ui(entries);
+
+            Assert.That(rows.Select(row => row.Cassette), Is.EqualTo(new[] { "MP_TRAY", "CASSETTE_1", "INSERTER_UPPER_TRAY", "INSERTER_LOWER_TRAY" }));
+        }
+
         private static CommonPropertyInfo Property(int supportedParametersId)
         {
             return new CommonPropertyInfo(Name, supportedParametersId, DeviceSettingsGridId.Undefined, DeviceSettingsCategory.SYSTEM, 0,

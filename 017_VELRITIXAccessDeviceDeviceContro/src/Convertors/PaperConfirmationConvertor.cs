@@ -63,10 +63,9 @@ namespace VELRITIX.AccessDevice.DeviceController.Convertors
                 // entry counts as its default value in the membership checks below.
                 confirmationSettingList.Add(s.cassette_type.ToString());
             }
-            // With both inserter trays present and no CASSETTE_5, the row at index 5 is relabelled
-            // CASSETTE_5 with a blank confirmation; fewer than six rows throws
-            // ArgumentOutOfRangeException.
-            if (isMultiSetFlowController(strStackTrace) && (!confirmationSettingList.Contains("CASSETTE_5")))
+            // With both inserter trays present, no CASSETTE_5 and at least six rows, the row at
+            // index 5 is relabelled CASSETTE_5 with a blank confirmation.
+            if (isMultiSetFlowController(strStackTrace) && (!confirmationSettingList.Contains("CASSETTE_5")) && outputPaperConfirmationList.Count > 5)
             {
                 if (confirmationSettingList.Contains("INSERTER_UPPER_TRAY") && confirmationSettingList.Contains("INSERTER_LOWER_TRAY"))
                 {
