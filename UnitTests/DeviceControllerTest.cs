@@ -111,6 +111,27 @@ namespace VELRITIX.UnitTests
             Assert.Throws<DeviceControllerTimeoutException>(() => controller.GetProperty(10997));
         }
 
+        [Test]
+        public void AnAnonymousFtpUploadGoesToTheGivenAddressAndPort()
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            try
+            {
+                // The server hangs up at once, so the upload itself fails: what counts is where it went.
+                var reached = server.AcceptTcpClientAsync().ContinueWith(accept => accept.Result.Dispose());
+                var ftp = new VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Ftp.FtpParams("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+
+                AdaptorFactory.Instance.GetFtpAdaptor().Put(ftp, new byte[] { 1 }, "firmware.bin");
+
+                Assert.That(reached.Wait(5000), Is.True);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
         private IDeviceController Controller(int? port = null)
         {
             var device = new DeviceAdaptorParams

@@ -85,12 +85,12 @@ namespace VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Ftp {
                 }
 
                 using(var client = new System.Net.FtpClient.FtpClient()) {
-                    // Host, port, credentials and the connect call apply only when a user name is
-                    // given; with no user the write goes to an unconfigured client.
+                    // Credentials, the connect call and the folder check apply only when a user
+                    // name is given; with no user the write connects anonymously.
+                    client.Host = parameters.Address;
+                    client.Port = parameters.Port;
                     if (!string.IsNullOrEmpty(parameters.User))
                     {
-                        client.Host = parameters.Address;
-                        client.Port = parameters.Port;
                         client.Credentials = new System.Net.NetworkCredential(parameters.User, parameters.Pass);
                         client.Connect();
 
