@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Moq;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
+using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
@@ -186,6 +187,24 @@ namespace VELRITIX.UnitTests.DeviceRegistration.Controllers
                 AccessCode = SettingsAccessCode,
                 ProxyType = SettingsProxyType,
             };
+        }
+
+        [Test]
+        public void GetOperations_EncryptsPasswords()
+        {
+            // The operations become a task that the registration worker runs, and it decrypts the
+            // passwords, so they leave encrypted, as a scheduled registration stores them.
+            var settings = GetTestRegistrationProperties();
+            settings.Password = "device-password";
+            settings.IsUserPasswordChanged = true;
+            settings.Proxy = new Proxy { Password = "proxy-password", PasswordChanged = true };
+            var configuration = new DirectRegistrationConfiguration { IsRegistration = true, RegistrationSettings = settings };
+
+            var operations = (List<Operation>)((OkObjectResult)_deviceRegistrationController.GetOperations(0, configuration).Result).Value;
+
+            var parameters = JsonConvert.DeserializeObject<RegisterDevicesInfo>(operations.Single().Parameters);
+            ClassicAssert.AreEqual("device-password", EncryptWithRijndaelAlgorithm.Instance.Decrypt(parameters.Password));
+            ClassicAssert.AreEqual("proxy-password", EncryptWithRijndaelAlgorithm.Instance.Decrypt(parameters.Proxy.Password));
         }
     }
 }
