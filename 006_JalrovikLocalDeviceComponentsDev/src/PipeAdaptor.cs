@@ -23,6 +23,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
         private Thread readThread = null;
         private NamedPipeClientStream pipe = null;
         private readonly object initializationTimer = new object();
+        private bool dataPipeOpened;
         private readonly object writeLocker = new object();
 
         private readonly object readLocker = new object() ;
@@ -463,9 +464,8 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
             this.sendInitializationCommandToControlPipe(printerName, portName);
             lock (this.initializationTimer)
             {
-                // A pulse that comes before this Wait is taken is missed, and initialisation then
-                // times out even though the switch worked.
-                if (!Monitor.Wait(this.initializationTimer, 5000))
+                // A switch that comes before this lock is taken is seen through dataPipeOpened.
+                if (!dataPipeOpened && !Monitor.Wait(this.initializationTimer, 5000))
                 {
                     this.Dispose();
                     this.Debug("Init(): After writing initialization request to the control pipe. Throwing timout exception");
@@ -563,6 +563,7 @@ namespace Jalrovik.LocalDeviceComponents.DeviceAccessor
 
                 lock (initializationTimer)
                 {
+                    dataPipeOpened = true;
                     this.Debug("swichToCommandPipe(): Pulsing initializationTimer");
                     Monitor.PulseAll(initializationTimer);
                 }
