@@ -228,11 +228,7 @@ namespace VELRITIX.Service.DeviceRegistration.Controllers
         {
             var _operationType = configuration.IsRegistration?OperationType.DeviceRegistration: OperationType.DeviceUnregistration;
             deviceRegistrationService.FillPasswords(taskId, configuration.RegistrationSettings, _operationType);
-            var _encrypter = EncryptWithRijndaelAlgorithm.Instance;
-            configuration.RegistrationSettings.Password = _encrypter.Encrypt(configuration.RegistrationSettings.Password);
-            if (configuration.RegistrationSettings.Proxy is ProxySettings _proxySettings) {
-                _proxySettings.Password = _encrypter.Encrypt(_proxySettings.Password);
-            }
+            Services.DeviceRegistrationService.EncryptPasswords(configuration.RegistrationSettings);
             
             Operation _operation = new Operation ()
             {

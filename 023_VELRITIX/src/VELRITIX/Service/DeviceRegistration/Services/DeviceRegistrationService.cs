@@ -116,7 +116,10 @@ namespace VELRITIX.Service.DeviceRegistration.Services
             return parameters;
         }
 
-        private void EncryptPasswords(RegisterDevicesInfo registerDevice)
+        /// <summary>
+        /// Encrypts the device and proxy passwords in place, as a registration operation stores them.
+        /// </summary>
+        internal static void EncryptPasswords(RegisterDevicesInfo registerDevice)
         {
             registerDevice.Password = encryptor.Encrypt(registerDevice.Password);
 
