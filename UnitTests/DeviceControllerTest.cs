@@ -132,6 +132,15 @@ namespace VELRITIX.UnitTests
             }
         }
 
+        [Test]
+        public void ResolvesTheWebServiceResponsePropertyTypes()
+        {
+            var loader = new CoreServiceLoader();
+
+            Assert.That(loader.GetKmwsResponseType("result", "customize_operation_panel_settings", CoreServiceLoader.KMWS_SOAP_ASSEMBLY_NAME), Is.EqualTo(typeof(VELRITIX.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE).FullName));
+            Assert.That(loader.GetKmwsResponseType("background_imageSpecified", "customize_operation_panel_settings", CoreServiceLoader.KMWS_SOAP_ASSEMBLY_NAME), Is.EqualTo("System.Boolean"));
+        }
+
         private IDeviceController Controller(int? port = null)
         {
             var device = new DeviceAdaptorParams

@@ -69,10 +69,10 @@ namespace VELRITIX.AccessDevice.DeviceController {
                     // The property type is looked up again by its full name. Generic or nested
                     // types whose names do not resolve this way end the walk with null.
                     if (IsObrovikClass(child.PropertyType.FullName)) {
-                        type = Type.GetType(child.PropertyType.FullName);
+                        type = Velritix_ControllerAssembly.GetType(child.PropertyType.FullName);
                     }
                     else {
-                        type = Velritix_ControllerAssembly.GetType(child.PropertyType.FullName);
+                        type = Type.GetType(child.PropertyType.FullName);
                     }
                 }
             }
