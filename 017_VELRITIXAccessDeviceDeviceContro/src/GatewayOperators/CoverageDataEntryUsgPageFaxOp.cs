@@ -56,9 +56,9 @@ namespace VELRITIX.AccessDevice.DeviceController.GatewayOperators
 				return new ErrorResult(err);
 			}
 
-			// Only getInt is read, and any IntegerList in the response is ignored. The average FAX
-			// operator returns the list instead.
-			result = new RequestResult(returnContext.getInt());
+			// As in the average FAX operator, the whole IntegerList is returned, which callers read
+			// as a vector.
+			result = new RequestResult(returnContext.IntegerList);
 
 			return result;
 		}
