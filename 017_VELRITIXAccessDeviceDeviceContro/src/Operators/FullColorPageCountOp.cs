@@ -52,13 +52,13 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators {
 			int pageCount = 0;
 			switch(this.logicType) {
 			// On this model, the counters at color-mode index 3 are added up over device indexes 1
-			// to 4. Any error stops the loop and returns that error.
+			// to 4. An error at index 4 ends the loop with the sum of 1 to 3; any other is returned.
 			case (int)DeviceModel.ModelTypes.ImageCenterA:
 				kmColorModeIndex = 3;
 				for(int i = 1; i <= 4; i++) { 
 					result = sendMessage(i, INDEX_MFP_COUNTER, (Hashtable)idparam, this.target);
 					if(result != null) {
-						if(result.isError()) {
+						if(result.isError() && i != 4) {
 							return result;
 						}
 						if(i == 4) {
@@ -90,7 +90,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators {
 				for(int i = 1; i <= 4; i++) { 
 					result = sendMessage(i, INDEX_MFP_COUNTER, (Hashtable)idparam, this.target);
 					if(result != null) {
-						if(result.isError()) {
+						if(result.isError() && i != 4) {
 							return result;
 						}
 						if(i == 4) {

@@ -129,15 +129,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             switch (type)
             {
                 case 1:
-                    // For example, counts of 10, 0, 5 and 0 for devices 1 to 4 give 15. A non-null
-                    // sendMessage result is always an error, so the first failure is returned and
-                    // the later break and return branches are never reached.
+                    // For example, counts of 10, 0, 5 and 0 for devices 1 to 4 give 15. An error
+                    // at device 4 ends the loop with the sum of devices 1 to 3; an earlier one is
+                    // returned.
                     for (int i = 1; i <= 4; i++)
                     {
                         result = sendMessage(i, (Hashtable)idparam, target);
                         if (result != null)
                         {
-                            if (result.isError())
+                            if (result.isError() && i != 4)
                             {
                                 return result;
                             }

@@ -73,7 +73,7 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
 						req = this.sendMessage(i, 0, (Hashtable)idparam, this.target);
 						if (null != req) //取得出来ていない
 						{
-							if (req.isError() == true) //何かエラーをおこしていたら
+							if (req.isError() == true && i != 4) //何かエラーをおこしていたら
 							{
 								return req; //失敗要求を返す。
 							}
