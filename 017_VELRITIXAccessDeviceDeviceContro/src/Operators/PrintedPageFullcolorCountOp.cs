@@ -1,7 +1,7 @@
 
 namespace VELRITIX.AccessDevice.DeviceController.Operators
 {
-	public class PrintedPageFullcolorCountOp : TemplateIntArrayOp
+	public class PrintedPageFullcolorCountOp : TemplateIntOp
 	{
 		/// <summary>
 		/// Read-only; index 3 of the colour-mode counter.
