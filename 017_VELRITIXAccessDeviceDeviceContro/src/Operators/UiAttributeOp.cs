@@ -30,17 +30,15 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             Hashtable hashT = idparam as Hashtable;
             String wsdlString;
 
-            // This subtracts in place on every call, so a second call on the same instance
-            // subtracts 0x100000 again.
-            propID = propID - 0x100000;
+            int uiPropID = propID - 0x100000;
 
             UiModelHandler uiMHandler = UiModelHandler.getUiModelHandler();
             
             
             if (hashT != null && hashT.ContainsKey("multiset"))
             {
-                String uiAttribute = uiMHandler.getUiWsdlAttribute(propID, modelName);
-                String uiConstraint = uiMHandler.getUiAttribute(propID, modelName);
+                String uiAttribute = uiMHandler.getUiWsdlAttribute(uiPropID, modelName);
+                String uiConstraint = uiMHandler.getUiAttribute(uiPropID, modelName);
                 wsdlString = "NotSupported";
 
                 // ReadWrite is checked after ReadOnly and wins when both lookups match; if neither
@@ -58,11 +56,11 @@ namespace VELRITIX.AccessDevice.DeviceController.Operators
             }
             else if (hashT != null && hashT.ContainsKey("wsdl"))
             {
-                wsdlString = uiMHandler.getUiWsdlAttribute(propID, modelName);
+                wsdlString = uiMHandler.getUiWsdlAttribute(uiPropID, modelName);
             }
             else
             {
-                wsdlString = uiMHandler.getUiAttribute(propID, modelName);
+                wsdlString = uiMHandler.getUiAttribute(uiPropID, modelName);
             }
 
             // A null lookup means the model has no entry for this property and is reported as an
