@@ -19,6 +19,8 @@ using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.NetworkGroupsController;
+using VELRITIX.AccessDevice.NetworkGroupsController.Abstract;
+using VELRITIX.AccessDevice.NetworkGroupsController.Models;
 using VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums;
 using VELRITIX.Service.Device.Activation;
 using VELRITIX.Service.Device.Controllers;
@@ -31,7 +33,7 @@ namespace VELRITIX.UnitTests
     /// <summary>
     /// The device jobs of 064's device controller as its activator registers them and its worker
     /// (091) runs them: the asset number, the location and the connection settings (set, and read
-    /// with the device's authentication mode).
+    /// with the device's authentication mode), and the authentication settings 044 reads and writes.
     /// </summary>
     [TestFixture]
     public class DeviceServiceJobsTest
@@ -108,8 +110,31 @@ namespace VELRITIX.UnitTests
         public void TheConnectionSettingsReadFindsTheStandInsLocalAuthentication()
         {
             // GET connection-settings runs LoginControllerDeviceInfoPolling, which reads the
-            // authentication mode through 044's settings controller (no operator serves 32000);
-            // the controller reads its model table from conf/ of the folder the program runs in.
+            // authentication mode through 044's settings controller (no operator serves 32000).
+            WithTheStandInsAuthenticationSettings(controller =>
+                Assert.That(controller.GetSettingsValue().AuthenticationType, Is.EqualTo(AuthenticationType.Local)));
+        }
+
+        [Test]
+        public void ThePasswordLoginSettingReadFromTheStandInIsWrittenBackUnchanged()
+        {
+            // 094 reads the authentication settings and submits them back through the same
+            // controller; the stand-in's password login setting is 1 (use password).
+            WithTheStandInsAuthenticationSettings(controller =>
+            {
+                var read = controller.GetSettingsValue().PasswordLogin;
+                controller.SetSettingsValue(new SecurityValue { PasswordLogin = read });
+
+                Assert.That(controller.GetSettingsValue().PasswordLogin, Is.EqualTo(read));
+                Assert.That(read, Is.EqualTo(ICcardLoginTypes.USE_PASSWORD));
+            });
+        }
+
+        /// <summary>
+        /// The controller reads its model table from conf/ of the folder the program runs in.
+        /// </summary>
+        private static void WithTheStandInsAuthenticationSettings(System.Action<IAuthenticationSettingsController> test)
+        {
             int port = DeviceControllerTest.FreeUdpPort();
             var printer = DeviceControllerTest.StartStandInPrinter($"{port}");
             try
@@ -119,10 +144,8 @@ namespace VELRITIX.UnitTests
                     var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Stand-in Printer 4000", IsUseSnmpv1v2 = true, ReadCommunity = "public", WriteCommunity = "public", SnmpTimeout = 2, SnmpRetries = 1, LoginUserName = "Admin" };
                     var adaptorParams = new AdaptorParams(device);
                     adaptorParams.AdaptorSnmpParams.Port = port;
-                    var controller = SnmpAuthenticationSettingsController.GetController(adaptorParams.AdaptorSnmpParams, device.ModelName, device.ModelName,
-                        new[] { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword }, false, adaptorParams);
-
-                    Assert.That(controller.GetSettingsValue().AuthenticationType, Is.EqualTo(AuthenticationType.Local));
+                    test(SnmpAuthenticationSettingsController.GetController(adaptorParams.AdaptorSnmpParams, device.ModelName, device.ModelName,
+                        new[] { adaptorParams.AdaptorLoginParams.UserAccessLogin, adaptorParams.AdaptorLoginParams.UserAccessPassword }, false, adaptorParams));
                 });
             }
             finally

@@ -639,10 +639,10 @@ internal sealed class PACOperator : BaseOperator
             // Unknown values, including a failed read, give null instead of aborting the read.
             switch (passwordLogin)
             {
-                case 1:
+                case Prohibit:
                     res.PasswordLogin = ICcardLoginTypes.OFF;
                     break;
-                case 2:
+                case Permit:
                     res.PasswordLogin = ICcardLoginTypes.USE_PASSWORD;
                     break;
                 default:
