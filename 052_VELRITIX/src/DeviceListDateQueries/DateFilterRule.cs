@@ -67,7 +67,6 @@ namespace DeviceListDateQueries
                         break;
 
                     case Condition.EQUAL:
-                    case Condition.HIGHER:
                         filter.Value = "1";
                         // The condition is changed on the caller's filter object itself, not on a
                         // copy.
