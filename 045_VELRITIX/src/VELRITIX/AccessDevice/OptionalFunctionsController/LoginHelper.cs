@@ -32,9 +32,9 @@ namespace VELRITIX.AccessDevice.OptionalFunctionsController
         {
             try
             {
-                // Any exception from the controller, including the OptionalFunctionException
-                // thrown by the switch below, lands in the catch block and is rethrown as one of
-                // the catch's reasons.
+                // Any exception from the controller lands in the catch block and is rethrown as one
+                // of the catch's reasons; the OptionalFunctionException thrown by the switch below
+                // passes through it unchanged.
                 LoginResult result = _loginController.Login(true);
                 switch (result.ResultCode)
                 {
