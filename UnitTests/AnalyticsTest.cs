@@ -177,6 +177,25 @@ namespace VELRITIX.UnitTests
             }));
         }
 
+        [Test]
+        public void TheTaskCountsAreSentEachUnderItsOwnLabel()
+        {
+            var collected = new OBROVIK.Analytics.DataModel.DataCollectorInfo();
+            collected.CollectedInformation.Add(new VELRITIX.Analytics.DataCollector.Models.TaskMaintenanceInformation
+            {
+                TriggeredTaskCount = 1, ScheduledTasksCount = 2, TotalCreatedTasksCount = 9, ImmediateCreatedTasksCount = 4, ScheduledCreatedTasksCount = 3, TriggeredCreatedTasksCount = 2
+            });
+            var types = new[] { OBROVIK.Analytics.DataModel.DataModelType.TaskMaintenanceInformation };
+            var model = _provider.GetRequiredService<IDataProcessorFactory>().GetProcessor(types).Process(collected).Single();
+
+            var sender = _provider.GetRequiredService<IDataSenderFactory>().CreateDataSender(SenderAffinityMask.GoogleAnalytics);
+            Assert.That(sender.SendAsync(model.Key, model.Value).Result, Is.True);
+            Assert.That(Hits().Select(h => h.Substring(h.IndexOf("&el=") + 4)), Is.EqualTo(new[]
+            {
+                "Triggered&ev=1", "Scheduled&ev=2", "CreatedTotalTask&ev=9", "CreatedImmediateTasks&ev=4", "CreatedScheduledTasks&ev=3", "CreatedTriggeredTasks&ev=2"
+            }));
+        }
+
         private List<string> Hits()
         {
             lock (_hits)

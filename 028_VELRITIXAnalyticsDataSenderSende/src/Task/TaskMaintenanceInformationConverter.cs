@@ -37,9 +37,7 @@ namespace VELRITIX.Analytics.DataSender.Senders.GoogleAnalytics.Converters.Concr
       yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.Scheduled, dataModel.ScheduledTasksCount);
       yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.CreatedTotalTask, dataModel.TotalCreatedTasksCount);
       yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.CreatedImmediateTasks, dataModel.ImmediateCreatedTasksCount);
-      // The Scheduled label is used for both the scheduled-task count and the scheduled-created
-      // count, so the two values are only distinguished by their position in the sequence.
-      yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.Scheduled, dataModel.ScheduledCreatedTasksCount);
+      yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.CreatedScheduledTasks, dataModel.ScheduledCreatedTasksCount);
       yield return EventModel.Create(EventCategory.TaskMaintenance, EventAction.Task, EventLabel.CreatedTriggeredTasks, dataModel.TriggeredCreatedTasksCount);
     }
   }

@@ -20,6 +20,7 @@ namespace OBROVIK.Analytics.DataSender.Senders.GoogleAnalytics.Models.Enums
         CountersInterval,
         CountersTaskDuration,
         CreatedImmediateTasks,
+        CreatedScheduledTasks,
         CreatedTotalTask,
         CreatedTriggeredTasks,
         DevInfo,
