@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Moq;
 using NUnit.Framework;
@@ -16,6 +18,9 @@ using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
+using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 using VELRITIX.AccessDevice.DocumentBoxController;
 using VELRITIX.AccessDevice.DocumentBoxController.Exceptions;
 using VELRITIX.AccessDevice.DocumentBoxController.ValueObjects;
@@ -169,6 +174,39 @@ namespace VELRITIX.UnitTests
             var login = LoginController.GetLoginController(AdaptorParams(), Model, string.Empty);
 
             Assert.That(login.Login(LoginController.LoginLevel.Level1), Is.True);
+        }
+
+        [Test]
+        public void AnExportAfterAThumbnailReadGivesTheExportedFile()
+        {
+            // A device that sends each binary as an MTOM part of its own: a thumbnail, then the exported file.
+            var port = DeviceControllerTest.FreeTcpPort();
+            using var device = new HttpListener();
+            device.Prefixes.Add($"http://127.0.0.1:{port}/");
+            device.Start();
+            new Thread(() =>
+            {
+                foreach (var (name, ns, body) in new[]
+                {
+                    ("get_document_thumbnail", "http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", "<ns1:thumbnail_data><ns1:binary_data>{0}</ns1:binary_data></ns1:thumbnail_data>"),
+                    ("get_export_file", DeviceControlService.@namespace, "<ns1:binary_data><ns1:file_name>box.dat</ns1:file_name><ns1:data>{0}</ns1:data></ns1:binary_data>")
+                })
+                {
+                    var context = device.GetContext();
+                    var xop = "<xop:Include xmlns:xop=\"http://www.w3.org/2004/08/xop/include\" href=\"cid:part1\"/>";
+                    context.Response.OutputStream.Write(Encoding.ASCII.GetBytes($"--b\nContent-Type: application/soap+xml\nContent-ID: <soap>\n\n<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\"><s:Body><ns1:{name}Response xmlns:ns1=\"{ns}\">" +
+                        $"<ns1:result>SUCCESS</ns1:result>{string.Format(body, xop)}</ns1:{name}Response></s:Body></s:Envelope>\n--b\nContent-ID: <part1>\n\n{name} data\n--b--\n"));
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            var client = new DocumentBoxControllerWC3();
+            client.SetServer($"http://127.0.0.1:{port}/ws/km-wsdl/setting/box_information");
+            client.UserToken = new USERTOKEN_ENTRY { token = "t" };
+
+            client.get_document_thumbnail(new get_document_thumbnailRequest { identification_information = new BOX_IDENTIFICATION_INFORMATION_ENTRY() });
+            var exported = client.get_export_file(new get_export_fileRequest { category = IMPORT_EXPORT_DATA_CATEGORY_TYPE.DOCUMENT_BOX });
+
+            Assert.That(Encoding.ASCII.GetString(exported.binary_data[0].data.Value), Does.Contain("get_export_file data"));
         }
 
         private AdaptorParams AdaptorParams()

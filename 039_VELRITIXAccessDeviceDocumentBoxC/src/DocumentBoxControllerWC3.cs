@@ -458,7 +458,7 @@ namespace VELRITIX.AccessDevice.DocumentBoxController
             if (v != null && v.binary_data != null && v.binary_data.Length > 0 && v.binary_data[0] != null && v.binary_data[0].data != null)
             {
                 int i = 0;
-                foreach (var messagePart in this.MessageParts)
+                foreach (var messagePart in ((DeviceControlService)deviceControlService).MessageParts)
                 {
                     if (!(messagePart.Key.Equals("soap-xml")))
                     {
