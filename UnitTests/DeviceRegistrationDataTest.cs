@@ -86,6 +86,20 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheWiFiSupportOfADeviceNotConnectedIsStored()
+        {
+            var devices = _provider.GetRequiredService<IDeviceDataAccess>();
+            devices.InsertOrUpdate(new DeviceModelExtended { DeviceId = "wifi-1", IpAddress = "127.0.0.1", ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmwareExtended() });
+            _provider.GetRequiredService<IDeviceWorkerDataAccess>().UpdateGeneralDeviceProperties("wifi-1", "127.0.0.1", new GeneralDeviceExtractionProperties
+            {
+                PanelMessages = new List<string>(), Firmware = new DeviceFirmware(), Units = new List<DeviceOptionUnit>(),
+                Wireless = new DeviceWirelessProperties { WiFiSupported = true, ConnectionStatus = false }
+            });
+
+            Assert.That(devices.GetDeviceProperties("wifi-1").WirelessProperties.WiFiSupported, Is.True);
+        }
+
+        [Test]
         public void StoredDeviceIsReadBackAndPostedForRegistration()
         {
             // Stored as the gateway discovery stores a device (it does not look at the results).

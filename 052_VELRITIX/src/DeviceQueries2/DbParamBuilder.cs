@@ -752,7 +752,7 @@ namespace DeviceQueries2
             return new[]
             {
                 dbController.CreateParameter("device_id", deviceId),
-                dbController.CreateParameter("wifi_supported", properties.ConnectionStatus),
+                dbController.CreateParameter("wifi_supported", properties.WiFiSupported),
                 dbController.CreateParameter("connection_status",properties.ConnectionStatus),
                 dbController.CreateParameter("network_name",properties.NetworkName),
                 dbController.CreateParameter("signal_strength", properties.SignalStrength)
