@@ -796,7 +796,7 @@ namespace VELRITIX.DataAccess.Data.Device
             return new IDbDataParameter[]
             {
                 dbController.CreateParameter("device_id", deviceId),
-                dbController.CreateParameter("wifi_supported", wirelessProperties.ConnectionStatus),
+                dbController.CreateParameter("wifi_supported", wirelessProperties.WiFiSupported),
                 dbController.CreateParameter("connection_status", wirelessProperties.ConnectionStatus),
                 dbController.CreateParameter("network_name", wirelessProperties.NetworkName),
                 dbController.CreateParameter("signal_strength", wirelessProperties.SignalStrength)
