@@ -101,10 +101,14 @@ namespace VELRITIX.UnitTests
                 new FbCommand(@"EXECUTE BLOCK AS BEGIN
                     INSERT INTO ""DeviceNetworkInterfaces"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST01', '127.0.0.1');
                     INSERT INTO ""DeviceNetworkInterfaces"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST02', '127.0.0.2');
+                    INSERT INTO ""DeviceNetworkInterfaces"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST03', '127.0.0.3');
+                    INSERT INTO ""Device"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST01', '127.0.0.1');
+                    INSERT INTO ""Device"" (""device_id"", ""ip_address"") VALUES ('PD_KYSN0000TEST02', '127.0.0.2');
                 END", connection).ExecuteNonQuery();
             }
 
-            // A range of 250 addresses, more than one Firebird statement takes as parameters.
+            // A range of 250 addresses, more than one Firebird statement takes as parameters; the
+            // device at 127.0.0.3 is deleted (its Device row is gone, its interface row stays).
             var addresses = Enumerable.Range(1, 250).Select(i => "127.0.0." + i).ToList();
 
             Assert.That(new DeviceDataAccess().GetDeviceIds(addresses, false), Is.EquivalentTo(new[] { "PD_KYSN0000TEST01", "PD_KYSN0000TEST02" }));

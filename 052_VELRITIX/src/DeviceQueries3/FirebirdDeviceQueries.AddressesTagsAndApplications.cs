@@ -14,11 +14,11 @@ internal sealed partial class FirebirdDeviceQueries : QueryProvider2, IFirebirdQ
               FROM ""DeviceNetworkInterfaces""
               WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
   /// <summary>
-  /// Same filter as FindDeviceIdsByAddresses.
+  /// Same filter as FindDeviceIdsByAddresses, for devices not deleted (with a "Device" row).
   /// </summary>
   internal override string FindDeviceIdsByAddressesOrHost() => @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
-              WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
+              WHERE (""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)) AND ""device_id"" IN (SELECT ""device_id"" FROM ""Device"")";
   internal override string SelectBaseInfoByDeviceIds() => @"SELECT
                 ""device_id""
                ,""serial_number""

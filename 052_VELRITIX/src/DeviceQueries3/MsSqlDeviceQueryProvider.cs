@@ -595,13 +595,13 @@ internal sealed partial class MsSqlDeviceQueryProvider : QueryProvider2, IMsSqlQ
 
     /// <summary>
     /// This has the same matching rule as FindDeviceIdsByAddresses: each value is tried as an
-    /// address and as a host name.
+    /// address and as a host name. Deleted devices (without a "Device" row) are left out.
     /// </summary>
     internal override string FindDeviceIdsByAddressesOrHost()
     {
         return @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
-              WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
+              WHERE (""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)) AND ""device_id"" IN (SELECT ""device_id"" FROM ""Device"")";
     }
 
     internal override string SelectBaseInfoByDeviceIds()

@@ -26,11 +26,10 @@ namespace VELRITIX.DataAccess.Data.Device.Query
     {
       get
       {
-        // This text is identical to GetDeviceIdsByIpAddresses and has no availability filter of
-        // its own.
+        // The same match as GetDeviceIdsByIpAddresses, for devices not deleted (with a "Device" row).
         return @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
-              WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
+              WHERE (""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)) AND ""device_id"" IN (SELECT ""device_id"" FROM ""Device"")";
       }
     }
 

@@ -465,7 +465,7 @@ namespace VELRITIX.DataAccess.Data.Device.Query
     /// <inheritdoc />
     internal override string GetAvailableDeviceIdsByIpAddresses => @"SELECT ""device_id""
               FROM ""DeviceNetworkInterfaces""
-              WHERE ""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)";
+              WHERE (""ip_address"" IN (@ipAddresses) OR ""host_name"" IN (@ipAddresses)) AND ""device_id"" IN (SELECT ""device_id"" FROM ""Device"")";
 
     /// <inheritdoc />
     internal override string SelectSerialNumbersByDeviceIds => @"SELECT
