@@ -7,6 +7,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
 using NUnit.Framework;
+using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.Common.Security;
@@ -119,6 +120,23 @@ namespace VELRITIX.UnitTests
             var stored = _service.GetBoxesResult("dev-1", unlocked).Single();
             Assert.That((stored.Number, stored.Type, stored.Name, stored.FilesNumber), Is.EqualTo((7, BoxType.CustomBox, "Invoices", 3)));
             Assert.That(_service.GetBoxes("dev-1", BoxType.CustomBox).Single().Name, Is.EqualTo("Invoices"));
+        }
+
+        [Test]
+        public void UpdateBoxesMeetsTheLockOfAnotherSession()
+        {
+            var dataAccess = _provider.GetRequiredService<IDocumentBoxDataAccess>();
+            var box = new DocumentBox { Number = 8, Type = BoxType.CustomBox, Name = "First", Owner = "admin" };
+            dataAccess.UpdateBoxes("dev-2", new[] { box }, new[] { "Local" });
+
+            // Another session has run UpdateBoxes' lock statement for the box, as UpdateBoxes runs it.
+            using var other = new FirebirdDbController(connectionString);
+            other.BeginTransaction();
+            other.SelectMultiple(new DeviceQueries3.FirebirdQueryProvider2().GetUpdateLockCountSql(new[] { box }),
+                DeviceQueries2.DocumentBoxParameters.BuildBoxListParameters(other, "dev-2", new List<DocumentBox> { box }).ToArray(), reader => 0);
+
+            box.Name = "Second";
+            Assert.That(() => dataAccess.UpdateBoxes("dev-2", new[] { box }), Throws.InstanceOf<FbException>());
         }
     }
 }

@@ -425,23 +425,23 @@ internal static class FirebirdDocumentBoxQueries
         const string SelectDocumentBox =
         """
 
-        SELECT COUNT(1)
+        SELECT "number"
         FROM "DocumentBoxes"
         WHERE "device_id" = @deviceId 
         """;
 
-        // An empty array drops the number and type filter, so every box of the device is counted
-        // and locked, not none.
+        // An empty array drops the number and type filter, so every box of the device is locked,
+        // not none. WITH LOCK locks each row as it is fetched; it takes no aggregate.
         if (lockedDocuments.Length == 0)
         {
-            return $"{SelectDocumentBox} FOR UPDATE;";
+            return $"{SelectDocumentBox} FOR UPDATE WITH LOCK;";
         }
 
         // The parentheses keep the OR terms apart from the device_id condition. Without them, AND
         // binds tighter and boxes of other devices would match.
         return
         $"""
-        {SelectDocumentBox} AND ({lockedDocumentsClause}) FOR UPDATE;
+        {SelectDocumentBox} AND ({lockedDocumentsClause}) FOR UPDATE WITH LOCK;
         """;
 
     }

@@ -193,7 +193,7 @@ public class DocumentBoxDataAccess : BaseDataAccess, IDocumentBoxDataAccess
     }
 
     /// <summary>
-    /// First updates lock counts for all boxes in one generated statement, then rewrites each box,
+    /// First locks all boxes in one generated statement, then rewrites each box,
     /// all in one transaction.
     /// </summary>
     public void UpdateBoxes(string deviceId, IReadOnlyCollection<DocumentBox> boxes)
@@ -204,8 +204,9 @@ public class DocumentBoxDataAccess : BaseDataAccess, IDocumentBoxDataAccess
 
             var parameters = DocumentBoxParameters.BuildBoxListParameters(
                 dbController, deviceId, boxes.ToList()).ToArray();
-            dbController.ExecuteNonQuery(
-                _queryProvider.GetUpdateLockCountSql(boxes.ToArray()), parameters);
+            // Every row is read: Firebird locks a box only as its row is fetched.
+            dbController.SelectMultiple(
+                _queryProvider.GetUpdateLockCountSql(boxes.ToArray()), parameters, reader => 0);
             
             foreach (var box in boxes)
             {
