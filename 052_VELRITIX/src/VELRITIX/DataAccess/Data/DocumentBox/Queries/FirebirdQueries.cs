@@ -42,10 +42,13 @@ WHERE
         /// The trailing space lets SelectForUpdate add " AND (...)" straight after.
         /// </summary>
         private const string SelecBoxes = @"
-SELECT COUNT(1)
+SELECT ""number""
 FROM ""DocumentBoxes""
 WHERE ""device_id"" = @deviceId ";
 
+        /// <summary>
+        /// WITH LOCK locks each row as it is fetched, so the caller reads every row; it takes no aggregate.
+        /// </summary>
         public static string SelectForUpdate(VELRITIX.Utility.DomainModel.DocumentBox.DocumentBox[] documentBoxes)
         {
             var sb = new StringBuilder();
@@ -59,10 +62,10 @@ WHERE ""device_id"" = @deviceId ";
 
             return documentBoxes.Length == 0
                 ? @"
-SELECT COUNT(1)
+SELECT ""number""
 FROM ""DocumentBoxes""
-WHERE ""device_id"" = @deviceId  FOR UPDATE;" 
-                : SelecBoxes + $" AND ({sb}) FOR UPDATE;";
+WHERE ""device_id"" = @deviceId  FOR UPDATE WITH LOCK;" 
+                : SelecBoxes + $" AND ({sb}) FOR UPDATE WITH LOCK;";
         }
     }
 }
