@@ -75,8 +75,7 @@ namespace VELRITIX.DataAccess.Data.AddressBookIndividual
 
 
                     // With no properties, the old properties and accounts stay deleted and no
-                    // inserts run. The three inserts below each open and commit their own
-                    // transaction.
+                    // inserts run. The three inserts below join the shared transaction.
                     if (addressBook.Properties != null && addressBook.Properties.Any())
                     {
                         // Insert new individual properties of user
