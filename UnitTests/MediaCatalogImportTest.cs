@@ -71,5 +71,36 @@ namespace VELRITIX.UnitTests
 
             Assert.That(read?.Select(s => (s.SizeProfileAttribute.Size_list, s.SizeProfileAttribute.Dimension_x, s.SizeProfileAttribute.Dimension_y)), Is.EqualTo(new[] { ("Card", 85.5, 54.0) }));
         }
+
+        [Test]
+        public void AMediaGroupsFractionalTabWidthAndCieValueAreReadBackAsXmlAndCsv()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var culture = CultureInfo.CurrentCulture;
+            var read = new List<double>();
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                foreach (var type in new[] { DocumentController.FileType.XML, DocumentController.FileType.CSV })
+                {
+                    var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "." + type.ToString().ToLower());
+                    DocumentController.MediaProfileStoreToFile(type, file, new List<MediaGroupObj>
+                    {
+                        new MediaGroupObj { MediaGroupId = "1", GroupInformation = new GroupInformation { Tab_width = 12.5, Tab_widthSupported = true, Cie_lab_color_a = -1.5, Cie_lab_color_aSupported = true } }
+                    });
+                    DocumentController.DeserializeMediaGroupFile(file, out var groups);
+                    File.Delete(file);
+                    read.AddRange(groups?.SelectMany(g => new[] { g.GroupInformation.Tab_width, g.GroupInformation.Cie_lab_color_a }) ?? []);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.That(read, Is.EqualTo(new[] { 12.5, -1.5, 12.5, -1.5 }));
+        }
     }
 }

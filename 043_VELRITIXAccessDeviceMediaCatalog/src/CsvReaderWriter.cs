@@ -332,7 +332,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Tab_width = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Tab_width = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Tab_widthSupported = true;
                                     }
                                 }
@@ -348,7 +348,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Tab_extension_distance = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Tab_extension_distance = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Tab_extension_distanceSupported = true;
                                     }
                                 }
@@ -356,7 +356,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Tab_offset = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Tab_offset = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Tab_offsetSupported = true;
                                     }
                                 }
@@ -490,7 +490,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Opacity_level = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Opacity_level = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Opacity_levelSupported = true;
                                     }
                                 }
@@ -562,7 +562,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Cie_lab_color_l = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Cie_lab_color_l = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Cie_lab_color_lSupported = true;
                                     }
                                 }
@@ -570,7 +570,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Cie_lab_color_a = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Cie_lab_color_a = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Cie_lab_color_aSupported = true;
                                     }
                                 }
@@ -578,7 +578,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.GroupInformation.Cie_lab_color_b = int.Parse(rowData);
+                                        mediaGroupObj.GroupInformation.Cie_lab_color_b = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.GroupInformation.Cie_lab_color_bSupported = true;
                                     }
                                 }
@@ -837,7 +837,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                                 {
                                     if (!string.IsNullOrEmpty(rowData))
                                     {
-                                        mediaGroupObj.EngineAttribute.Paper_inversion_match = int.Parse(rowData);
+                                        mediaGroupObj.EngineAttribute.Paper_inversion_match = double.Parse(rowData, CultureInfo.InvariantCulture);
                                         mediaGroupObj.EngineAttribute.Paper_inversion_matchSupported = true;
                                     }
                                 }
@@ -1244,7 +1244,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Tab_widthSupported)
                         {
-                            rowData.Add(groupInformation.Tab_width.ToString());
+                            rowData.Add(groupInformation.Tab_width.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1262,7 +1262,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Tab_extension_distanceSupported)
                         {
-                            rowData.Add(groupInformation.Tab_extension_distance.ToString());
+                            rowData.Add(groupInformation.Tab_extension_distance.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1271,7 +1271,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Tab_offsetSupported)
                         {
-                            rowData.Add(groupInformation.Tab_offset.ToString());
+                            rowData.Add(groupInformation.Tab_offset.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1409,7 +1409,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Opacity_levelSupported)
                         {
-                            rowData.Add(groupInformation.Opacity_level.ToString());
+                            rowData.Add(groupInformation.Opacity_level.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1490,7 +1490,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Cie_lab_color_lSupported)
                         {
-                            rowData.Add(groupInformation.Cie_lab_color_l.ToString());
+                            rowData.Add(groupInformation.Cie_lab_color_l.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1499,7 +1499,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Cie_lab_color_aSupported)
                         {
-                            rowData.Add(groupInformation.Cie_lab_color_a.ToString());
+                            rowData.Add(groupInformation.Cie_lab_color_a.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1508,7 +1508,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (groupInformation.Cie_lab_color_bSupported)
                         {
-                            rowData.Add(groupInformation.Cie_lab_color_b.ToString());
+                            rowData.Add(groupInformation.Cie_lab_color_b.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -1797,7 +1797,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
 
                         if (engineAttribute.Paper_inversion_matchSupported)
                         {
-                            rowData.Add(engineAttribute.Paper_inversion_match.ToString());
+                            rowData.Add(engineAttribute.Paper_inversion_match.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {

@@ -110,10 +110,9 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             // The attribute name says SizeName but the value comes from Size_list. Deserialize
             // reads the same name into Size_list, so the two sides must change together.
             SetXmlAttributeValue(node, "SizeProfileAttributeSizeName", ConvertToNotNullString(SizeProfileAttribute.Size_list));
-            // Numbers are turned into text with the current culture, and Deserialize parses them
-            // with the current culture as well. A value such as 210.5 may be written as "210,5"
-            // under some cultures, so a file written under one culture may fail to parse under
-            // another.
+            // Doubles are written with the invariant culture, and Deserialize reads them with it
+            // first and then with the current culture. Whole numbers are turned into text with the
+            // current culture, and Deserialize parses them with the current culture as well.
             if (this.SizeProfileAttribute.Dimension_xSupported)
             {
                 SetXmlAttributeValue(node, "SizeProfileAttributeDimensionX", this.SizeProfileAttribute.Dimension_x.ToString(CultureInfo.InvariantCulture));
@@ -166,7 +165,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             if (this.GroupInformation.Tab_widthSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationTabWidth", this.GroupInformation.Tab_width.ToString());
+                SetXmlAttributeValue(node, "GroupInformationTabWidth", this.GroupInformation.Tab_width.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Tab_edgeSupported)
             {
@@ -174,11 +173,11 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             if (this.GroupInformation.Tab_extension_distanceSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationTabExtensionDistance", this.GroupInformation.Tab_extension_distance.ToString());
+                SetXmlAttributeValue(node, "GroupInformationTabExtensionDistance", this.GroupInformation.Tab_extension_distance.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Tab_offsetSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationTabOffset", this.GroupInformation.Tab_offset.ToString());
+                SetXmlAttributeValue(node, "GroupInformationTabOffset", this.GroupInformation.Tab_offset.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Tab_per_bankSupported)
             {
@@ -242,7 +241,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             if (this.GroupInformation.Opacity_levelSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationOpacityLevel", this.GroupInformation.Opacity_level.ToString());
+                SetXmlAttributeValue(node, "GroupInformationOpacityLevel", this.GroupInformation.Opacity_level.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Pre_printedSupported)
             {
@@ -278,15 +277,15 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             if (this.GroupInformation.Cie_lab_color_lSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationCieLabColorL", this.GroupInformation.Cie_lab_color_l.ToString());
+                SetXmlAttributeValue(node, "GroupInformationCieLabColorL", this.GroupInformation.Cie_lab_color_l.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Cie_lab_color_aSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationCieLabColorA", this.GroupInformation.Cie_lab_color_a.ToString());
+                SetXmlAttributeValue(node, "GroupInformationCieLabColorA", this.GroupInformation.Cie_lab_color_a.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Cie_lab_color_bSupported)
             {
-                SetXmlAttributeValue(node, "GroupInformationCieLabColorB", this.GroupInformation.Cie_lab_color_b.ToString());
+                SetXmlAttributeValue(node, "GroupInformationCieLabColorB", this.GroupInformation.Cie_lab_color_b.ToString(CultureInfo.InvariantCulture));
             }
             if (this.GroupInformation.Media_unitSupported)
             {
@@ -422,7 +421,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
             }
             if (this.EngineAttribute.Paper_inversion_matchSupported)
             {
-                SetXmlAttributeValue(node, "EngineAttributePaperInversion", this.EngineAttribute.Paper_inversion_match.ToString());
+                SetXmlAttributeValue(node, "EngineAttributePaperInversion", this.EngineAttribute.Paper_inversion_match.ToString(CultureInfo.InvariantCulture));
             }
         }
 
@@ -468,7 +467,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "SizeProfileAttributeDimensionX"))
                 {
-                    // double.Parse and int.Parse throw FormatException on text that is empty or
+                    // ParseDimension and int.Parse throw FormatException on text that is empty or
                     // not a number, and OverflowException when the number is out of range for the
                     // type. Nothing here catches those exceptions. One bad attribute therefore
                     // stops the read partway, leaving earlier fields already updated.
@@ -574,7 +573,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationTabWidth"))
                 {
-                    this.groupInformation.Tab_width = int.Parse(node.Attributes["GroupInformationTabWidth"].Value);
+                    this.groupInformation.Tab_width = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationTabWidth"].Value);
                     this.groupInformation.Tab_widthSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationTabEdge"))
@@ -584,12 +583,12 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationTabExtensionDistance"))
                 {
-                    this.groupInformation.Tab_extension_distance = int.Parse(node.Attributes["GroupInformationTabExtensionDistance"].Value);
+                    this.groupInformation.Tab_extension_distance = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationTabExtensionDistance"].Value);
                     this.groupInformation.Tab_extension_distanceSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationTabOffset"))
                 {
-                    this.groupInformation.Tab_offset = int.Parse(node.Attributes["GroupInformationTabOffset"].Value);
+                    this.groupInformation.Tab_offset = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationTabOffset"].Value);
                     this.groupInformation.Tab_offsetSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationTabPerBank"))
@@ -680,7 +679,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationOpacityLevel"))
                 {
-                    this.groupInformation.Opacity_level = int.Parse(node.Attributes["GroupInformationOpacityLevel"].Value);
+                    this.groupInformation.Opacity_level = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationOpacityLevel"].Value);
                     this.groupInformation.Opacity_levelSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationPrePrinted"))
@@ -727,17 +726,17 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationCieLabColorL"))
                 {
-                    this.groupInformation.Cie_lab_color_l = int.Parse(node.Attributes["GroupInformationCieLabColorL"].Value);
+                    this.groupInformation.Cie_lab_color_l = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationCieLabColorL"].Value);
                     this.groupInformation.Cie_lab_color_lSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationCieLabColorA"))
                 {
-                    this.groupInformation.Cie_lab_color_a = int.Parse(node.Attributes["GroupInformationCieLabColorA"].Value);
+                    this.groupInformation.Cie_lab_color_a = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationCieLabColorA"].Value);
                     this.groupInformation.Cie_lab_color_aSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationCieLabColorB"))
                 {
-                    this.groupInformation.Cie_lab_color_b = int.Parse(node.Attributes["GroupInformationCieLabColorB"].Value);
+                    this.groupInformation.Cie_lab_color_b = SizeProfileObj.ParseDimension(node.Attributes["GroupInformationCieLabColorB"].Value);
                     this.groupInformation.Cie_lab_color_bSupported = true;
                 }
                 if (this.IsAttributeExisted(node, "GroupInformationMediaUnit"))
@@ -900,7 +899,7 @@ namespace VELRITIX.AccessDevice.MediaCatalog
                 }
                 if (this.IsAttributeExisted(node, "EngineAttributePaperInversion"))
                 {
-                    this.engineAttribute.Paper_inversion_match = int.Parse(node.Attributes["EngineAttributePaperInversion"].Value);
+                    this.engineAttribute.Paper_inversion_match = SizeProfileObj.ParseDimension(node.Attributes["EngineAttributePaperInversion"].Value);
                     this.engineAttribute.Paper_inversion_matchSupported = true;
                 }
             }
