@@ -48,26 +48,17 @@ namespace VELRITIX.UnitTests
         [Test]
         public void ASizeListWrittenAsCsvUnderACommaDecimalCultureIsReadBack()
         {
-            var services = new ServiceCollection();
-            services.AddLogging();
-            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
-            var culture = CultureInfo.CurrentCulture;
             var sizeList = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
-            List<SizeProfileObj> read;
-            try
+            List<SizeProfileObj> read = null;
+            UnderACommaDecimalCulture(() =>
             {
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 DocumentController.SizeProfileStoreToFile(DocumentController.FileType.CSV, sizeList, new List<SizeProfileObj>
                 {
                     new SizeProfileObj { SizeProfileId = "1", SizeProfileAttribute = new SizeProfileAttribute { Size_list = "Card", Dimension_x = 85.5, Dimension_y = 54 } }
                 });
                 DocumentController.DeserializeSizeProfileFile(sizeList, out read);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
                 File.Delete(sizeList);
-            }
+            });
 
             Assert.That(read?.Select(s => (s.SizeProfileAttribute.Size_list, s.SizeProfileAttribute.Dimension_x, s.SizeProfileAttribute.Dimension_y)), Is.EqualTo(new[] { ("Card", 85.5, 54.0) }));
         }
@@ -75,14 +66,9 @@ namespace VELRITIX.UnitTests
         [Test]
         public void AMediaGroupsFractionalTabWidthAndCieValueAreReadBackAsXmlAndCsv()
         {
-            var services = new ServiceCollection();
-            services.AddLogging();
-            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
-            var culture = CultureInfo.CurrentCulture;
             var read = new List<double>();
-            try
+            UnderACommaDecimalCulture(() =>
             {
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 foreach (var type in new[] { DocumentController.FileType.XML, DocumentController.FileType.CSV })
                 {
                     var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "." + type.ToString().ToLower());
@@ -94,13 +80,26 @@ namespace VELRITIX.UnitTests
                     File.Delete(file);
                     read.AddRange(groups?.SelectMany(g => new[] { g.GroupInformation.Tab_width, g.GroupInformation.Cie_lab_color_a }) ?? []);
                 }
+            });
+
+            Assert.That(read, Is.EqualTo(new[] { 12.5, -1.5, 12.5, -1.5 }));
+        }
+
+        private static void UnderACommaDecimalCulture(System.Action test)
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                test();
             }
             finally
             {
                 CultureInfo.CurrentCulture = culture;
             }
-
-            Assert.That(read, Is.EqualTo(new[] { 12.5, -1.5, 12.5, -1.5 }));
         }
     }
 }
