@@ -220,6 +220,19 @@ namespace VELRITIX.UnitTests
             Assert.That(accounts.GetView(1)?.Name, Is.EqualTo("All accounts"));
         }
 
+        [Test]
+        public void TheFoldersLeftInAFolderAreRenumberedWhenOneIsDeleted()
+        {
+            var accounts = Accounts("ndmdb_f2");
+            var office = accounts.AddFolder("Office", null);
+            var sales = accounts.AddFolder("Sales", office);
+            accounts.AddFolder("Support", office);
+
+            Assert.That(accounts.DeleteFolder(sales), Is.True);
+            var left = accounts.GetFolders().OfType<FolderNode>().Single(n => n.Id == office).Nodes;
+            Assert.That(left.Select(n => (n.Name, n.Position)), Is.EqualTo(new[] { ("Support", 1) }));
+        }
+
         /// <summary>
         /// A database of its own with two accounts of a device, its data access in the container.
         /// </summary>

@@ -901,7 +901,7 @@ namespace VELRITIX.DataAccess.Data.JobAccounting
             using (var dbController = DatabaseFactory.CreateController(this.Settings, this.ConnectionString))
             {
                 var parameters = JobAccountingParameterBuilder.BuildFolderIdParameters(dbController, folderId);
-                var parentFolderId = dbController.ExecuteNonQuery(this.queryProvider.GetParentFolderId, parameters);
+                var parentFolderId = dbController.Select(this.queryProvider.GetParentFolderId, parameters, JobAccountingConverter.GetFolderId);
                 parameters = JobAccountingParameterBuilder.BuildFolderIdParameters(dbController, folderId);
 
                 var res = dbController.ExecuteNonQuery(this.queryProvider.DeleteFolder, parameters);
