@@ -20,6 +20,7 @@ using VELRITIX.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AddressBookIndividual;
 using VELRITIX.DataAccess.Data.Abstract;
 using VELRITIX.Utility.DomainModel.AddressBook;
+using VELRITIX.Utility.DomainModel.AddressBook.Enums;
 using VELRITIX.Worker.AddressBook.Services;
 
 namespace VELRITIX.UnitTests
@@ -83,6 +84,32 @@ namespace VELRITIX.UnitTests
             var stored = IoC.Instance().Get<IAddressBookDataAccess>().GetAddressBook("dev-1");
             Assert.That(stored.Contacts, Has.Exactly(1).Matches<PersonalAddressValue>(c => c.DisplayName == "Ann"));
             Assert.That(stored.Groups.Select(g => (g.Id, g.DisplayName, string.Join(",", g.IdMail))), Is.EqualTo(new[] { (2, "Team", "1") }));
+        }
+
+        [Test]
+        public void AGroupAndAKeyNamingANewContactTheDeviceHasNoSlotForAreStillSubmitted()
+        {
+            // The device has no free slot, so the new contact Ann (-1) is rejected; the edited
+            // group and the new key that name her still go on, the key reported as not found.
+            var results = new List<SubOperation>();
+            var device = new Mock<IDeviceAddressBookController> { DefaultValue = DefaultValue.Empty };
+            device.Setup(c => c.Results).Returns(results);
+            device.Setup(c => c.GetUnusedIndexes(true, true)).Returns(new List<int>());
+            device.Setup(c => c.IsSupportOneTouchKey).Returns(true);
+            device.Setup(c => c.GetUnusedNumbersForOneTouchKey()).Returns(new List<int> { 1 });
+            device.Setup(c => c.GetContactIds()).Returns(new List<int>());
+            device.Setup(c => c.GetGroupIds()).Returns(new List<int> { 2 });
+            var team = new GroupAddressValue { Id = 2, DisplayName = "Team", IdMail = new[] { -1 } };
+            var data = new AddressBookSubmittingData
+            {
+                Contacts = new SubmittingData<PersonalAddressValue> { AddedItems = new[] { new PersonalAddressValue { Id = -1, DisplayName = "Ann", MailAddress = "ann@example.invalid" } }, EditedItems = new PersonalAddressValue[0], DeletedItems = new PersonalAddressValue[0] },
+                Groups = new SubmittingData<GroupAddressValue> { AddedItems = new GroupAddressValue[0], EditedItems = new[] { team }, DeletedItems = new GroupAddressValue[0] },
+                Keys = new SubmittingData<OneTouchKeyValue> { AddedItems = new[] { new OneTouchKeyValue { Id = -3, DisplayName = "Ann's key", AddressId = -1, AddressType = OneTouchAddressType.EMAIL } }, EditedItems = new OneTouchKeyValue[0], DeletedItems = new OneTouchKeyValue[0] },
+            };
+            new AddressBookWorkerService().SubmitAddressBook("dev-2", data, device.Object, progress => { });
+
+            device.Verify(c => c.EditGroupRecord(team));
+            Assert.That(results.Select(r => (r.Type, r.StatusInfo)), Is.EqualTo(new[] { (SubOperationType.AddContact, OperationStatusInfo.MaxIdReached), (SubOperationType.AddOneTouchKey, OperationStatusInfo.AddressNotFound) }));
         }
 
         [Test]

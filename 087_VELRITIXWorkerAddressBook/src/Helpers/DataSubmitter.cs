@@ -350,12 +350,12 @@ public partial class DataSubmitter(IDeviceAddressBookController controller)
         for (var i = 0; i < indexes.Length; i++)
         {
             var index = indexes[i];
-            if (index < 0)
+            // A negative entry is a temporary id, mapped in an earlier step. One that is absent,
+            // for example when the referenced item was rejected for lack of slots, is left as it
+            // is, and the SOAP controller reports the group as failed.
+            if (index < 0 && presentedGroupIds.TryGetValue(index, out var id))
             {
-                // A negative entry is a temporary id and must already be in the map from an
-                // earlier step. The dictionary indexer throws KeyNotFoundException when it is
-                // absent, for example when the referenced item was rejected for lack of slots.
-                indexes[i] = presentedGroupIds[index];
+                indexes[i] = id;
             }
         }
     }
@@ -363,9 +363,10 @@ public partial class DataSubmitter(IDeviceAddressBookController controller)
     private static void ConvertIndexesAfterSubmitting(OneTouchKeyValue oneTouchKeyAddress, IDictionary<int, int> presentedGroupIds)
     {
         var index = oneTouchKeyAddress.AddressId;
-        if (index < 0)
+        // An unmapped temporary id stays, and the key is reported as AddressNotFound.
+        if (index < 0 && presentedGroupIds.TryGetValue(index, out var id))
         {
-            oneTouchKeyAddress.AddressId = presentedGroupIds[index];
+            oneTouchKeyAddress.AddressId = id;
         }
     }
 
