@@ -8,6 +8,7 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
 using OperationStatusMapping;
+using VELRITIX.AccessDevice.HyPASController.Models;
 using VELRITIX.Utility.DomainModel.HyPASApplications;
 
 namespace VELRITIX.UnitTests
@@ -37,6 +38,19 @@ namespace VELRITIX.UnitTests
             var subOperations = ((OperationDetailedJSONResult)result.OperationOutputResult).SubOperation;
             Assert.That(subOperations.Select(s => s.Name), Is.EqualTo(new[] { "first", "second" }));
             Assert.That(subOperations.Select(s => s.Type), Is.All.EqualTo(SubOperationType.Deactivate));
+        }
+
+        [Test]
+        public void ADeviceConnectionProblemIsReportedAsSuch()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+            var result = new OperationResultBuilder().BuildFromHyPasResult(
+                new HyPasResult { Result = Result.Failed, Reason = Reason.AbConnectionProblem }, SubOperationType.Deactivate, "first", "1.0");
+
+            Assert.That(result.StatusInfo, Is.EqualTo(OperationStatusInfo.AbConnectionProblem));
         }
     }
 }

@@ -63,9 +63,9 @@ namespace OperationStatusMapping
             Map.Add(Reason.AuthFail, OperationStatusInfo.AuthorizeFail);
             Map.Add(Reason.BackupFailed, OperationStatusInfo.BackupApplicationFailed);
             Map.Add(Reason.RestoreFailed, OperationStatusInfo.RestoreApplicationFailed);
-            // A connection problem reported as a reason maps to the plain Fail status, unlike the
-            // exception path, which gives AbConnectionProblem.
-            Map.Add(Reason.AbConnectionProblem, OperationStatusInfo.Fail);
+            // A connection problem reported as a reason maps to AbConnectionProblem, as on the
+            // exception path.
+            Map.Add(Reason.AbConnectionProblem, OperationStatusInfo.AbConnectionProblem);
             Map.Add(Reason.AbTimeout, OperationStatusInfo.Timeout);
             Map.Add(Reason.InstallFailed, OperationStatusInfo.InstallFailed);
             Map.Add(Reason.DownloadFailed, OperationStatusInfo.DownloadFailed);
