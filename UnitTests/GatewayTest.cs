@@ -283,6 +283,28 @@ namespace VELRITIX.UnitTests
             Assert.That(found.Select(d => d.Device.SerialNumber), Is.EqualTo(new[] { "USB0002" }));
         }
 
+        /// <summary>
+        /// The readings file of the devices FMAudit collects, holding a block whose values line lost
+        /// its key columns: the block is dropped and the new reading is written.
+        /// </summary>
+        [Test]
+        public void ACorruptedBlockOfTheReadingsFileDoesNotStopANewReading()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            services.Configure<AppSettings>(_ => { });
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var folder = Path.Combine(Path.GetDirectoryName(typeof(NetGW.AccessDevice.Competitor.FmaLogger).Assembly.Location), @"..\log\EnhanceLogs");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FmaValues.csv"), "Device,Last update time:,,,,,,\nAssetNumber,Host name,IPAddress,MacAddress,Manufacturer,Model,Serial number,\nA1,host\n");
+
+            NetGW.AccessDevice.Competitor.FmaLogger.LogFmaData(new FMAudit.Engine.Data.FMADevice { MacAddress = "00:17:C8:00:00:01", SerialNumber = "SN0000FMA01" });
+
+            Assert.That(File.ReadAllLines(Path.Combine(folder, "FmaValues.csv")).Last(), Does.StartWith(",,,00:17:C8:00:00:01,,,SN0000FMA01,"));
+            Directory.Delete(folder, true);
+        }
+
         private static string Encrypt(string text) => OBROVIK.Utility.Common.Security.EncryptWithRijndaelAlgorithm.Instance.Encrypt(text);
 
         /// <summary>The gateway's discovery worker as the program serves it, run here directly.</summary>

@@ -95,11 +95,13 @@ namespace NetGW.AccessDevice.Competitor
                                             // Values line: column 3 is the MAC address and column
                                             // 6 the serial number, in the order GetDeviceData
                                             // writes them.
-                                            var items = line3.Split(',');
+                                            var items = (line3 ?? string.Empty).Split(',');
 
+                                            // A block without the key columns is dropped.
                                             if (items.Length < 7)
                                             {
                                                 _logger.LogError($"LogFmaData Device data is corrupted line3 {line3}");
+                                                continue;
                                             }
 
                                             FMADevice device = null;
