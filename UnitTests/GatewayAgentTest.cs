@@ -1,4 +1,6 @@
+using System.Text;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
 using NUnit.Framework;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Utility.DomainModel.Application;
@@ -87,6 +89,21 @@ namespace VELRITIX.UnitTests
                 Assert.That(OperationServiceLocator.GetService(OperationType.UnenrollCertificatesFromSystem), Is.EqualTo(ServiceName.SCEPServiceFramework));
                 Assert.That(OperationServiceLocator.GetService(OperationType.GetListOF), Is.EqualTo(ServiceName.OptionalFunctions));
             });
+        }
+
+        [Test]
+        public void AMinezoScriptStatementWithADecimalOrCutOffInItsValuesIsSkipped()
+        {
+            // 101's scanner and its SqlScanner/ parser: 45.5 and the end of input each end a values list.
+            const string script = "INSERT INTO npdm_printer (mo_id, print_speed) VALUES ('1', 45.5);\n" +
+                "INSERT INTO npdm_printer (mo_id, print_speed) VALUES ('2', 45);\n" +
+                "INSERT INTO npdm_printer (mo_id, print_speed) VALUES ('3'";
+            using var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(script)));
+            var parse = Task.Run(() => new VELRITIX.Worker.ImportMinezo.Service.SqlScanner.SqlParser(
+                new VELRITIX.Worker.ImportMinezo.Service.SqlScanner.SqlScanner(reader, NullLogger.Instance)).Parse());
+
+            Assert.That(parse.Wait(5000), Is.True);
+            Assert.That(parse.Result.Select(s => s.Values[0]), Is.EqualTo(new[] { "2" }));
         }
 
         [Test]

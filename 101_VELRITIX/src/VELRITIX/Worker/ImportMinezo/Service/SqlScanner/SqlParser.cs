@@ -67,6 +67,7 @@ internal class SqlParser
 
             while (true)
             {
+                var consumed = true;
                 switch (_token.Kind)
                 {
                     case SqlTokenKindEnum.Identifier:
@@ -97,12 +98,19 @@ internal class SqlParser
                         // consumed. That shifts the later values one place against their columns.
                         Next();
                         break;
+                    default:
+                        consumed = false;
+                        break;
                 }
 
                 if (Expect(')'))
                     break;
 
                 noerror = Expect(',');
+
+                // A token that is no value, ')' nor ',' (a decimal's '.', the end of input) ends the list.
+                if (!noerror && !consumed)
+                    break;
             }
 
             if (!noerror)
