@@ -18,6 +18,8 @@ using OBROVIK.Service.Auth.Services.Abstract;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using VELRITIX.Manager.AutomaticConfiguration.Controllers;
 using VELRITIX.Manager.AutomaticConfiguration.FileParser;
@@ -126,6 +128,23 @@ namespace VELRITIX.UnitTests
             var settings = service.LoadDeviceSettingsFromDevice("dev-1").GetAwaiter().GetResult();
 
             Assert.That(settings.DeviceSettings[5002], Is.EqualTo("Lab"));
+        }
+
+        [Test]
+        public void AResubmittedTemplateRunsAFinishedTaskAgainAndEditsAScheduledOne()
+        {
+            // As 151's task manager: only a finished task is resubmitted (as a new task), any
+            // other has its parameters edited.
+            var tasks = new Mock<ITaskManagerClient>();
+            tasks.Setup(t => t.GetTaskDetails(7)).ReturnsAsync(new TaskDetailsResult { TaskDetails = new() { StatusId = (int)Status.Completed } });
+            tasks.Setup(t => t.GetTaskDetails(8)).ReturnsAsync(new TaskDetailsResult { TaskDetails = new() { StatusId = (int)Status.Scheduled } });
+            tasks.Setup(t => t.ResubmitTask(7, It.IsAny<ScheduleTaskRequest>())).ReturnsAsync(9);
+            tasks.Setup(t => t.EditTaskParameters(8, It.IsAny<ScheduleTaskRequest>())).ReturnsAsync(8);
+            var service = new AutomaticConfigurationService(NullLogger<AutomaticConfigurationService>.Instance, IoC.Instance().Get<IRegistryClient>(), tasks.Object);
+            VELRITIX.Utility.DomainModel.AutomaticConfiguration.AutomaticConfigurationTemplate Template() => OBROVIK.Utility.Communication.Helpers.JsonHelpers.CreateFromJsonString<VELRITIX.Utility.DomainModel.AutomaticConfiguration.AutomaticConfigurationTemplate>("{\"taskDefinitionInfo\":{\"taskDefinition\":{\"targets\":[{\"target\":\"dev-1\"}]}}}");
+
+            Assert.That(service.ApplyConfigurationToDevices(7, Template(), "admin").GetAwaiter().GetResult(), Is.EqualTo(9));
+            Assert.That(service.ApplyConfigurationToDevices(8, Template(), "admin").GetAwaiter().GetResult(), Is.EqualTo(8));
         }
 
         [Test]

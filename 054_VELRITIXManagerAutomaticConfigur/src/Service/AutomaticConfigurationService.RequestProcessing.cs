@@ -169,9 +169,9 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                 scheduleTaskRequest.Operations.AddRange(await AddDeviceRestartOperations(deviceRestartInfo));
             }
 
-            // On resubmission, no new task is created. A task that is still active (running,
-            // waiting or scheduled) is re-run with the new operations. Any other state, such as
-            // finished or failed, only has its parameters replaced.
+            // On resubmission, a task that has finished (completed, failed or completed with
+            // errors) is submitted again with the new operations as a new task. Any other state,
+            // such as scheduled or running, only has its parameters replaced.
             if (resubmitTaskId != null)
             {
                 // Resubmit-aware features above (device settings, document box, direct
@@ -179,9 +179,9 @@ namespace VELRITIX.Manager.AutomaticConfiguration.Service
                 // task those features were built against.
                 var taskDetails = await _taskManagerService.GetTaskDetails(resubmitTaskId.Value);
 
-                if (taskDetails.TaskDetails.StatusId == (int)Status.Running
-                    || taskDetails.TaskDetails.StatusId == (int)Status.Waiting
-                    || taskDetails.TaskDetails.StatusId == (int)Status.Scheduled)
+                if (taskDetails.TaskDetails.StatusId == (int)Status.Completed
+                    || taskDetails.TaskDetails.StatusId == (int)Status.Failed
+                    || taskDetails.TaskDetails.StatusId == (int)Status.CompletedWithErrors)
                 {
                     return await _taskManagerService.ResubmitTask(resubmitTaskId.Value, scheduleTaskRequest);
                 }
