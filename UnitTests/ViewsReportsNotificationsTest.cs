@@ -119,6 +119,39 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public async Task ADailyTemplateKeepsItsNewTaskWhenItsOldOneCannotBeDeleted()
+        {
+            // The task manager fails to delete the old task 21 after the edited template is saved.
+            var tasks = new Mock<ITaskManagerClient>();
+            tasks.SetupSequence(t => t.ScheduleTask(It.IsAny<ScheduleTaskRequest>())).ReturnsAsync(21).ReturnsAsync(22);
+            tasks.Setup(t => t.DeleteTask(21)).ThrowsAsync(new System.Net.Http.HttpRequestException());
+            var service = new global::VELRITIX.Service.Reports.Services.ReportsService(new ReportsDataAccess(), tasks.Object, NullLogger<global::VELRITIX.Service.Reports.Services.ReportsService>.Instance);
+            ReportTemplateDbModel Daily() => new ReportTemplateDbModel
+            {
+                TemplateName = "Daily", ReportName = "Daily", ReportTemplateType = ReportTemplateType.DeviceCounters, RangeType = ReportRangeType.LatestDate, ReportFrequency = ReportFrequency.Daily,
+                ReportScheduleSettings = new ReportScheduleSettings { Hour = 3 }, FileFormat = ReportFileFormat.CSV, TargetIds = Array.Empty<string>(), Recepients = Array.Empty<string>()
+            };
+            var id = await service.AddScheduleReport(Daily(), "admin", "en");
+
+            Assert.ThrowsAsync<global::VELRITIX.Utility.DomainModel.Reports.Templates.Exceptions.ReportTemplateNotFoundException>(() => service.EditScheduleReport(id, Daily(), "admin", "en"));
+            Assert.That(new ReportsDataAccess().GetTemplateProperties(id).TaskId, Is.EqualTo(22));
+            tasks.Verify(t => t.DeleteTask(22), Times.Never());
+
+            // Its task 22 finishes: the next run is task 23, and the finished one cannot be deleted.
+            tasks.Setup(t => t.ScheduleTask(It.IsAny<ScheduleTaskRequest>())).ReturnsAsync(23);
+            tasks.Setup(t => t.DeleteTask(22)).ThrowsAsync(new System.Net.Http.HttpRequestException());
+            var run = new ScheduleTaskRequest { Schedule = TaskTrigger.Interval, Operations = new() { new Operation { Type = OBROVIK.Utility.DomainModel.Service.OperationType.ReportGenerator, Parameters = "admin" } } };
+            tasks.Setup(t => t.GetTaskDetailsWithResult(22)).ReturnsAsync(new TaskDetailsResult { TaskDetails = new()
+            {
+                TaskId = 22, TaskType = TaskType.ReportScheduler, JsonDefinitions = Newtonsoft.Json.JsonConvert.SerializeObject(run), Targets = new() { new OperationTarget { Target = id.ToString() } }
+            } });
+
+            Assert.ThrowsAsync<global::VELRITIX.Utility.DomainModel.Reports.Templates.Exceptions.ReportTemplateNotFoundException>(() => service.HandleTaskFinish(new OBROVIK.Utility.DomainModel.Event.ApplicationEvent { EventArgs = new() { Value = "{\"taskId\":22}" } }));
+            Assert.That(new ReportsDataAccess().GetTemplateProperties(id).TaskId, Is.EqualTo(23));
+            tasks.Verify(t => t.DeleteTask(23), Times.Never());
+        }
+
+        [Test]
         public void TheReportListWithEmptySearchListsIsNotFiltered()
         {
             var page = new ReportsDataAccess().GetReports(new GetReportRequest { PageNumber = 1, ItemsPerPage = 10, SearchColumns = [], SearchValues = [], Conditions = [] }, "en");

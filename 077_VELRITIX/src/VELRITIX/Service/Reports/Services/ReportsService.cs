@@ -78,10 +78,12 @@ namespace VELRITIX.Service.Reports.Services
                 reportTemplateDecorator.ToScheduledTask(taskId, scheduleTime);
             }
 
+            bool edited = false;
             try
             {
                 reportTemplateDecorator.ToUpdateModel(createdBy);
                 dataAccess.EditTemplate(reportTemplate);
+                edited = true;
 
                 // The old task is deleted last, so a failed edit still leaves the previous
                 // schedule running.
@@ -94,8 +96,9 @@ namespace VELRITIX.Service.Reports.Services
             {
                 logger.LogError(ex.Message);
                 // This is the task id just scheduled above, when there was one. Deleting it undoes
-                // the scheduling step before the error is rethrown.
-                if (reportTemplate.TaskId.HasValue)
+                // the scheduling step before the error is rethrown; once the edit is saved the
+                // template refers to it, so it stays.
+                if (!edited && reportTemplate.TaskId.HasValue)
                 {
                     await taskManagerClient.DeleteTask(reportTemplate.TaskId.Value);
                 }
@@ -325,17 +328,19 @@ namespace VELRITIX.Service.Reports.Services
                 decorator.ToScheduledTask(taskId, scheduleTime);
             }
 
+            bool saved = false;
             try
             {
                 // The template is saved with the new task id before the finished task is deleted.
-                // If that fails, the new task is removed again, as in EditScheduleReport.
+                // If saving fails, the new task is removed again, as in EditScheduleReport.
                 dataAccess.ResubmitTemplate(reportTemplate);
+                saved = true;
                 await taskManagerClient.DeleteTask(taskDetails.TaskDetails.TaskId);
             }
             catch (Exception ex)
             {
                 logger.LogError(ex.Message);
-                if (reportTemplate.TaskId.HasValue)
+                if (!saved && reportTemplate.TaskId.HasValue)
                 {
                     await taskManagerClient.DeleteTask(reportTemplate.TaskId.Value);
                 }
