@@ -19,7 +19,8 @@ namespace VELRITIX.UnitTests
     /// The jobs at their joints: the gateway agent that 052's GatewayDataAccess keeps on the
     /// program's Firebird schema (a database of this fixture's own), and the operations that the
     /// registration, Minezo import, gateway, certificate and optional functions services schedule,
-    /// each handed to the service whose worker runs it, and the option kits a model lists.
+    /// each handed to the service whose worker runs it, the agent information the gateway sends and
+    /// the option kits a model lists.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class GatewayAgentTest
@@ -104,6 +105,22 @@ namespace VELRITIX.UnitTests
 
             Assert.That(parse.Wait(5000), Is.True);
             Assert.That(parse.Result.Select(s => s.Values[0]), Is.EqualTo(new[] { "2" }));
+        }
+
+        [Test]
+        public void AnAdapterWithoutIPv4SettingsGivesTheAgentItsMacAndNoAssetNumber()
+        {
+            // What the gateway's network information holds for an adapter with a MAC and no IPv4 address.
+            var netInfo = new NetGW.Utility.DomainModel.Gateway.NetworkInterfaceInformation
+            {
+                MACAddress = "001122334455", NetworkInformation = new VELRITIX.Utility.DomainModel.Gateway.VELVIRELAgentRegister.NetworkInformation()
+            };
+
+            var unique = new NetGW.Service.Gateway.Service.AgentInformationManager(
+                Microsoft.Extensions.Logging.Abstractions.NullLogger<VELRITIX.Service.Gateway.Service.Abstract.IAgentInformationManager>.Instance)
+                .GetAgentUniqueInformation("Gateway", netInfo).Result;
+
+            Assert.That((unique.Description, unique.MacAddress, unique.AssetNumber), Is.EqualTo(("Gateway", "001122334455", (string)null)));
         }
 
         [Test]

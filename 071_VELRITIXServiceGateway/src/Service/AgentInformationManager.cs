@@ -119,7 +119,7 @@ namespace VELRITIX.Service.Gateway.Service
                 agentUniqueInformation.MacAddress = netInfo != null ? netInfo.MACAddress : null;
                 agentUniqueInformation.AssetNumber = "obrovik" + netInfo.NetworkInformation.IPV4.IPAddress.Replace(".", string.Empty);
             }
-            catch (ArgumentNullException) { }
+            catch (NullReferenceException) { }
             return agentUniqueInformation;
         }
 
