@@ -175,6 +175,19 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnAdditionTheDeviceRefusesWithAnUnknownMessageFailsAsAnUnknownError()
+        {
+            // 090's worker for the operation the submission schedules; the device controller refuses the addition.
+            var device = new Mock<VELRITIX.AccessDevice.CloudAccessController.ICloudAccessController>();
+            device.Setup(c => c.AddCloudAccessConnection(It.IsAny<List<CloudAccessObj>>())).Throws(new VELRITIX.AccessDevice.DeviceController.DeviceControllerException("UNEXPECTED_RESPONSE"));
+            var data = new SubmittingData { AddedItems = new[] { new CloudAccessItem { CloudId = 0, CloudName = "New", CloudHostName = "new.invalid", CloudPortNumber = 8443 } } };
+
+            var result = App.CloudAccessSync.OperationHandlerBase.Create(OperationType.AddCloudAccess, "dev-1", null, device.Object, null, null, _ => { }).Execute(JsonHelpers.Serialize(data));
+
+            Assert.That((result.Status, result.StatusInfo), Is.EqualTo((OBROVIK.Worker.Base.Models.OperationExecutionStatus.Failed, OperationStatusInfo.UnknownError)));
+        }
+
+        [Test]
         public void TemplateGoesOutAndBackIn()
         {
             var info = new CloudAccessInfo

@@ -157,7 +157,7 @@ namespace App.CloudAccessSync
                     _logger.LogError($"AddCloudAccess() exception occurs {ex}");
 
                     // The exception message is mapped to a status code. Messages that do not match
-                    // a known code end up as Database_Connection_Issue.
+                    // a known code end up as UnknownError.
                     var errorCode = CloudAccessErrorCodeConverter.ParseToErrorCode(ex.Message);
 
                     subOperations.Add(new SubOperationDetailedJSONResult

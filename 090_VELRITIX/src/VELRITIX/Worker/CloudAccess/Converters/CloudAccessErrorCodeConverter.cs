@@ -13,9 +13,8 @@ namespace VELRITIX.Worker.CloudAccess.Converters
             {
                 return errorCode;
             }
-            // This fallback makes any message that cannot be parsed look like a database
-            // connection issue to the caller.
-            return OperationStatusInfo.Database_Connection_Issue;
+            // A message that names no known status is reported as an unknown error.
+            return OperationStatusInfo.UnknownError;
         }
     }
 }
