@@ -108,6 +108,20 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void ASettingWithAValueMatrixKeepsItsRequiredWhenAndInvalidCombinationOnTheScreen()
+        {
+            var requiredWhen = new object[] { new object[] { "A" }, new object[] { Location, "" } };
+            var invalidCombination = new object[] { "A", "B" };
+            var constraints = new DevicePropertyConstraints(null, "string", null, null, null, null, null, false, null, null, null, requiredWhen, invalidCombination, null);
+            var setting = new DeviceCommonSettingInfo(Property(7000), false, new[] { "A", "B" }, constraints, false, new Dictionary<string, string[]> { ["Color"] = new[] { "A" } });
+
+            var ui = (UIPropertyInfo)setting.ConvertToUI();
+
+            Assert.That(ui.RequiredWhen, Is.SameAs(requiredWhen));
+            Assert.That(ui.InvalidCombination, Is.SameAs(invalidCombination));
+        }
+
+        [Test]
         public void AnAdvancedSettingTheDeviceDoesNotAnswerIsReported()
         {
             var controller = new Mock<IDeviceController>();

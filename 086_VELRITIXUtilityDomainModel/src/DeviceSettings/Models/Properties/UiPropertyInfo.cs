@@ -57,14 +57,16 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties
         }
 
         /// <summary>
-        /// RequiredWhen and InvalidCombination are accepted here but not stored; the base overload
-        /// with altValues takes no such arguments.
+        /// The base overload with altValues takes no RequiredWhen or InvalidCombination, so they are
+        /// set here.
         /// </summary>
         public UIPropertyInfo(IReadOnlyList<UIValueConstraintInfo> values, Dictionary<string, List<UIValueConstraintInfo>> altValues, string type, int? min, int? max, double? step,
             int? maxLength, int? minLengh, bool notEmpty, object enabled,
             DeviceSettingsUnitType unitType, int? numberOfDigits, int? uiOrderNumber, object notEmptyWhen, object requiredWhen, object invalidCombination, string charSet)
             : base(values, altValues, type, min, max, step, maxLength, minLengh, notEmpty, numberOfDigits)
         {
+            RequiredWhen = requiredWhen;
+            InvalidCombination = invalidCombination;
             Enabled = enabled;
             UnitType = unitType;
             UiOrderNumber = uiOrderNumber;
