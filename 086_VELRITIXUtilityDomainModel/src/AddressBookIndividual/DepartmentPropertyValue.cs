@@ -104,9 +104,9 @@ namespace VELRITIX.Utility.DomainModel.AddressBookIndividual
         [LocalizationKey("users")]
         public DeviceUser DeviceUsers { get; set; }
 
-		public PersonalAddressValue GetTypedClone()
+		public DepartmentPropertyValue GetTypedClone()
 		{
-			return (PersonalAddressValue)this.Clone();
+			return (DepartmentPropertyValue)this.Clone();
 		}
 
         /// <summary>
