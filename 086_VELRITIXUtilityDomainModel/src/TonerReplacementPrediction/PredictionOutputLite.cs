@@ -6,8 +6,9 @@ namespace VELRITIX.Utility.DomainModel.TonerReplacementPrediction
 
     /// <summary>
     /// Reduced result. It flattens NoiseRatio and DataPointDensity from InputSummary and drops the
-    /// statistics. It carries no DataContract attribute, unlike PredictionOutput.
+    /// statistics.
     /// </summary>
+    [DataContract(Name = "predictionOutputLite")]
     public class PredictionOutputLite
     {
         private string result;
