@@ -68,11 +68,10 @@ namespace VELRITIX.UnitTests.DiscoveryService.Service
 		[Test]
 		public void DiscoverByAddress_ThrowExceptionIfIPAddressNull()
 		{
-			// If no exception is thrown, the catch block never runs and the test passes, so this
-			// only checks the exception type when one occurs.
 			try
 			{
 				_discoveryWorkerService.DiscoverByAddress(null, new DiscoveryDetails());
+				Assert.Fail();
 			}
 			catch (Exception e)
 			{
