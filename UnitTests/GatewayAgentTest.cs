@@ -2,6 +2,7 @@ using System.Text;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using NUnit.Framework;
+using OBROVIK.DataAccess.DbController;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Service;
@@ -10,8 +11,10 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.DataAccess.Data.Gateway;
 using VELRITIX.DataAccess.Data.Gateway.Model;
+using VELRITIX.DataAccess.Data.ImportMinezo;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.Gateway;
+using VELRITIX.Utility.DomainModel.ImportMinezo;
 
 namespace VELRITIX.UnitTests
 {
@@ -26,12 +29,14 @@ namespace VELRITIX.UnitTests
     public class GatewayAgentTest
     {
         private ServiceProvider _provider;
+        private string _connectionString;
 
         [OneTimeSetUp]
         public void CreateDatabase()
         {
-            var connectionString = TestDatabase.Create("ndmdb_agent");
+            var connectionString = _connectionString = TestDatabase.Create("ndmdb_agent");
             var services = new ServiceCollection();
+            services.AddLogging();
             services.Configure<AppSettings>(settings =>
             {
                 settings.DatabaseSettings = TestDatabase.Settings;
@@ -121,6 +126,19 @@ namespace VELRITIX.UnitTests
                 .GetAgentUniqueInformation("Gateway", netInfo).Result;
 
             Assert.That((unique.Description, unique.MacAddress, unique.AssetNumber), Is.EqualTo(("Gateway", "001122334455", (string)null)));
+        }
+
+        [Test]
+        public void AMinezoDeviceThatIsNotInTheDatabaseIsImported()
+        {
+            // The worker's call: a new colour device with a duplexer, over SSL and SNMPv3 with encryption.
+            var device = new DeviceImportInfo { DeviceId = "minezo-device-1", ModelName = "Stand-in Printer 4000", IpAddress = "127.0.0.1", IsColor = true, SupportDuplexer = true };
+            device.ConnParams.IsUseSSL = device.ConnParams.SnmpV3Authentycation = device.ConnParams.SnmpV3IsEncryption = true;
+            new ImportMinezoDataAccess().Import(new ParseInfo { Devices = { device } });
+
+            using var controller = DatabaseFactory.CreateController(TestDatabase.Settings, _connectionString);
+            Assert.That(controller.ExecuteScalar(@"SELECT COUNT(*) FROM ""Device"" WHERE ""device_id"" = 'minezo-device-1'"), Is.EqualTo(1));
+            Assert.That(new GatewayDataAccess().GetDeviceRegistrationInfo("minezo-device-1").SupportColorMono, Is.True);
         }
 
         [Test]

@@ -29,14 +29,14 @@ namespace DeviceQueries3
                 sys_location                VARCHAR(256)    = @sys_location,
                 print_speed                 INT             = @print_speed,
                 sortable_ip                 VARCHAR(32)     = @sortable_ip,
-                is_local_device_agent       BOOLEAN         = @is_local_device_agent,
+                is_local_device_agent       SMALLINT        = @is_local_device_agent,
                 import_status               SMALLINT        = @import_status,
                 discovered_on               TIMESTAMP       = @added_time,
                 last_seen                   TIMESTAMP       = @added_time,
 
                 -- [DeviceCapability]
-                color_mono                  BOOLEAN = @color_mono,
-                support_duplexer            BOOLEAN = @support_duplexer,
+                color_mono                  SMALLINT = @color_mono,
+                support_duplexer            SMALLINT = @support_duplexer,
 
                 -- [DeviceFirmware]
                 system_firmware             VARCHAR(32) = @system_firmware,
@@ -64,7 +64,7 @@ namespace DeviceQueries3
                 tcp_ip_port                 INTEGER = @tcp_ip_port,
                 snmp_timeout                INTEGER = @snmp_timeout,
                 snmp_retries                INTEGER = @snmp_retries,
-                is_use_ssl                  BOOLEAN = @is_use_ssl,
+                is_use_ssl                  SMALLINT = @is_use_ssl,
                 login_type                  INTEGER = @login_type,
                 read_community              VARCHAR(33) = @read_community,
                 write_community             BLOB SUB_TYPE TEXT = @write_community,
@@ -72,9 +72,9 @@ namespace DeviceQueries3
                 password                    BLOB SUB_TYPE TEXT = @password,
                 v3_username                 BLOB SUB_TYPE TEXT = @v3_username,
                 v3_password                 BLOB SUB_TYPE TEXT = @v3_password,
-                v3_authentication           BOOLEAN = @v3_authentication,
+                v3_authentication           SMALLINT = @v3_authentication,
                 v3_authentication_method    INTEGER = @v3_authentication_method,
-                v3_is_encription            BOOLEAN = @v3_is_encription,
+                v3_is_encription            SMALLINT = @v3_is_encription,
                 v3_encription_type          INTEGER = @v3_encription_type,
                 command_center_password     BLOB SUB_TYPE TEXT = @command_center_password,
                 v3_context_name             BLOB SUB_TYPE TEXT = @v3_context_name
