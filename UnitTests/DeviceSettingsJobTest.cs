@@ -18,6 +18,7 @@ using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constraints;
+using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
 using VELRITIX.Worker.DeviceSettings.Services.Converters;
@@ -145,6 +146,16 @@ namespace VELRITIX.UnitTests
             var rows = (InputPaperConfirmation[])new VELRITIX.AccessDevice.DeviceController.Convertors.PaperConfirmationConvertor().Vo2Ui(entries);
 
             Assert.That(rows.Select(row => row.Cassette), Is.EqualTo(new[] { "MP_TRAY", "CASSETTE_1", "INSERTER_UPPER_TRAY", "INSERTER_LOWER_TRAY" }));
+        }
+
+        [Test]
+        public void AFunctionKeyTheDeviceHoldsAsAMappedValueIsShownAsItsUiValue()
+        {
+            var converter = new FunctionKeyMapConverter(new[] { new MapValue("CUSTOM_BOX", "Custom Box") });
+
+            var device = converter.UiToMste("[\"Custom Box\",\"Custom Box\"]");
+
+            Assert.That((device, converter.MsteToUi(device, 0)), Is.EqualTo(((object)new[] { "CUSTOM_BOX", "" }, (object)"Custom Box")));
         }
 
         private static CommonPropertyInfo Property(int supportedParametersId)

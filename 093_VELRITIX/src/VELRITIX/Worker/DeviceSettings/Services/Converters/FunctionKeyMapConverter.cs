@@ -71,9 +71,9 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
                     {
                         string homeMenu = functionSet[0].ToString();
 
-                        // The comparison lower-cases only the device string, so a mapped key
-                        // containing upper-case letters never matches.
-                        res = Values.FirstOrDefault(x => homeMenu.ToLower() == getValueForKey(x))?.GetUIValue(spType);
+                        // Both sides are compared in lower case, so the letter case of the
+                        // device string does not matter.
+                        res = Values.FirstOrDefault(x => homeMenu.ToLower() == getValueForKey(x)?.ToLower())?.GetUIValue(spType);
                     }
                 }
 
@@ -87,12 +87,13 @@ namespace VELRITIX.Worker.DeviceSettings.Services.Converters
                 string key = null;
                 switch (Mste)
                 {
-                    case MsteValueType.Mste:
+                    case MsteValueType.Api:
                         key = x.ApiValue;
                         break;
-                    case MsteValueType.Api:
+                    case MsteValueType.Ui:
                         key = x.UIValue;
                         break;
+                    case MsteValueType.Mste:
                     case MsteValueType.ApiString:
                         key = x.MsteValue;
                         break;
