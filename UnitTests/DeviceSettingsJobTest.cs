@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Moq;
@@ -14,6 +15,7 @@ using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.DeviceController.Core.Adaptors;
 using VELRITIX.AccessDevice.DeviceController.Types;
 using VELRITIX.Service.DeviceSettingsCore.ResultConverters;
+using VELRITIX.Service.DeviceSettingsCore.ResultConverters.Abstract;
 using VELRITIX.Utility.DomainModel.Device;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Constants;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constants;
@@ -21,8 +23,10 @@ using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Constraints;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Properties;
 using VELRITIX.Utility.DomainModel.DeviceSettings.Models.Values;
+using VELRITIX.Worker.DeviceSettings.Services;
 using VELRITIX.Worker.DeviceSettings.Services.Converters;
 using VELRITIX.Worker.DeviceSettings.Services.Mste;
+using VELRITIX.Worker.DeviceSettings.Services.PasswordsProtector.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo;
 using VELRITIX.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
 using VELRITIX.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtractors;
@@ -156,6 +160,33 @@ namespace VELRITIX.UnitTests
             var device = converter.UiToMste("[\"Custom Box\",\"Custom Box\"]");
 
             Assert.That((device, converter.MsteToUi(device, 0)), Is.EqualTo(((object)new[] { "CUSTOM_BOX", "" }, (object)"Custom Box")));
+        }
+
+        [Test]
+        public void WithPdfEncryptionOnSetting6781GoesToTheDeviceBefore6771AlsoWhenItCameFirst()
+        {
+            var errors = new List<KeyValuePair<int, DeviceSettingError>>();
+            var validator = new Mock<IValuesValidator>();
+            validator.Setup(v => v.Validate(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), out errors)).Returns(true);
+            var map = new Mock<IPropertyMapManager>();
+            map.Setup(m => m.ConvertUiSettingValueToMsteValue(It.IsAny<KeyValuePair<int, object>>(), It.IsAny<string>(), It.IsAny<object>(), It.IsAny<bool?>()))
+                .Returns((KeyValuePair<int, object> value, string _, object _, bool? _) => value.Value);
+            map.Setup(m => m.GetSanitizationDateTimeProperties()).Returns(new List<int>());
+            var results = new Mock<ISetDeviceSettingsResultConverter>();
+            results.Setup(r => r.Convert(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), It.IsAny<List<object>>())).Returns(new Dictionary<int, OperationStatusInfo>());
+            var services = new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(validator.Object).AddSingleton(map.Object)
+                .AddSingleton(new Mock<IDeviceSettingsPasswordProtectorService>().Object).AddSingleton(results.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var controller = new Mock<IDeviceController>();
+            var sent = new List<int>();
+            controller.Setup(c => c.SetProperties(It.IsAny<Dictionary<int, object>>())).Callback((Dictionary<int, object> values) => sent.AddRange(values.Keys)).Returns(new List<object>());
+            var device = new DeviceSettingsDeviceInfo(new DeviceInformation("dev-1", "Stand-in Printer 4000", null, null, null, null, false, false, false), null, null, false);
+
+            new DeviceSettingsWorkerService().SetDeviceSettings("dev-1", controller.Object, device,
+                new SetDeviceSettingsInformation { Values = new DeviceSettingsValues { [Location] = "Room 101", [6781] = "On", [Name] = "printer-101", [6771] = "On" } });
+
+            Assert.That(sent, Is.EqualTo(new[] { Location, Name, 6781, 6771 }));
         }
 
         private static CommonPropertyInfo Property(int supportedParametersId)

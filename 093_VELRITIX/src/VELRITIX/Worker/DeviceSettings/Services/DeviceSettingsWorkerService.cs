@@ -99,8 +99,8 @@ namespace VELRITIX.Worker.DeviceSettings.Services
             List<KeyValuePair<int, DeviceSettingError>> errors;
             _settingValidator.Value.Validate(deviceSettingsValues, deviceSettingsInformation, out errors);
             var validationResult = new Dictionary<int, OperationStatusInfo>();
-            // When both 6781 and 6771 are present and 6771 is "On", 6781 is moved to the position
-            // 6771 held, so it comes before 6771 in the order values are walked and sent. Only the
+            // When both 6781 and 6771 are present and 6771 is "On", 6781 is moved to just before
+            // 6771, so it comes before 6771 in the order values are walked and sent. Only the
             // iteration list is reordered; the dictionary itself keeps its order.
             if (deviceSettingsValues.ContainsKey(6781) && deviceSettingsValues.ContainsKey(6771))
             {
@@ -109,9 +109,9 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                 if (value1 != null && value1.ToString().Equals("On"))
                 {
                     var valueList = deviceSettingsValues.ToList();
-                    int indexOfPlug = valueList.FindIndex(a => a.Key.Equals(6771));
                     int indexOfFax = valueList.FindIndex(a => a.Key.Equals(6781));
                     valueList.RemoveAt(indexOfFax);
+                    int indexOfPlug = valueList.FindIndex(a => a.Key.Equals(6771));
                     valueList.Insert(indexOfPlug, new KeyValuePair<int, object>(6781, value));
                     deviceSettingsValuesList = valueList;
                 }
