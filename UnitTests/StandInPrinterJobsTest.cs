@@ -30,6 +30,7 @@ using VELRITIX.Service.Device.Activation;
 using VELRITIX.Service.GatewayDeviceRegistration.Activation;
 using VELRITIX.Utility.DomainModel.Device.OptionalsFunctions;
 using VELRITIX.Utility.DomainModel.FirmwareUpgrade;
+using VELRITIX.AccessDevice.DeviceController;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade;
 using VELRITIX.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
@@ -152,11 +153,39 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>
-        /// Stores the stand-in printer as a device with the given toner levels and alerts, and the
-        /// gateway's registration pointing at the cloud stand-in, then runs 099's worker controller
-        /// on the device's registration.
+        /// The same registration of a device with an enabled duplex option kit, whose input units
+        /// (5422), their information (5400) and its document processor (5043, none) are answered,
+        /// as a device with units answers them (the stand-in's model tables name none of them):
+        /// the kit goes to the cloud as enabled.
         /// </summary>
-        private OperationExecutionResult RegisterStoredDevice(string deviceId, TonersGateway toners, params DeviceAlert[] alerts)
+        [Test]
+        public void AnEnabledOptionKitGoesAsEnabledWithTheGatewayRegistration()
+        {
+            var result = RegisterStoredDevice("gw-reg-3", new TonersGateway { Black = 72, BlackTonerName = "Black Toner" },
+                new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.Duplex, Status = StatusType.Enabled } }, printer =>
+                {
+                    var answering = new Mock<IDeviceController>();
+                    answering.Setup(d => d.GetProperty(It.IsAny<int>())).Returns((int id) => id == 5422 || id == 5400 ? new RequestResult(new System.Collections.ArrayList()) : id == 5043 ? new RequestResult("No") : printer.GetProperty(id));
+                    return answering.Object;
+                });
+
+            Assert.That(result.StatusInfo, Is.EqualTo(OperationStatusInfo.S_OK));
+            var device = Kept().Last(e => e.Descendants("device_id").Any(id => id.Value == "gw-reg-3") && e.Descendants("option_kit_information").Any());
+            Assert.That(device.Descendants("option_kit_information").Select(k => (k.Element("type").Value, k.Element("status").Value)), Is.EqualTo(new[] { ("Duplex", "Enable") }));
+        }
+
+        private OperationExecutionResult RegisterStoredDevice(string deviceId, TonersGateway toners, params DeviceAlert[] alerts) =>
+            RegisterStoredDevice(deviceId, toners, null, null, alerts);
+
+        /// <summary>
+        /// Stores the stand-in printer as a device with the given toner levels and alerts (and
+        /// optional functions, as 106's worker stores them), and the gateway's registration
+        /// pointing at the cloud stand-in, then runs 099's worker controller on the device's
+        /// registration, or, given what the device answers over the printer's controller, 099's
+        /// service with that controller.
+        /// </summary>
+        private OperationExecutionResult RegisterStoredDevice(string deviceId, TonersGateway toners, List<OptionalFunction> functions,
+            Func<IDeviceController, IDeviceController> answers, params DeviceAlert[] alerts)
         {
             var connectionString = TestDatabase.Create("ndmdb_gwreg", true);
             var services = new ServiceCollection();
@@ -179,9 +208,11 @@ namespace VELRITIX.UnitTests
             var workerData = provider.GetRequiredService<IDeviceWorkerDataAccess>();
             workerData.UpdateGeneralDeviceProperties(deviceId, "127.0.0.1", new GeneralDeviceExtractionProperties
             {
-                BrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
+                BrandName = "JALROVIK", OEMBrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
                 OptionalFunctions = new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.HardDisk, Status = StatusType.Enable } }
             });
+            if (functions != null)
+                workerData.UpdateOptionalFunctions(deviceId, functions);
             workerData.UpdateTonersGateway(deviceId, toners);
             provider.GetRequiredService<IDeviceAlertDataAccess>().MergeAlerts(deviceId, new MergeAlertResult { NewCurrentAlerts = alerts.ToList() });
             using (var connection = new FbConnection(connectionString))
@@ -191,7 +222,10 @@ namespace VELRITIX.UnitTests
                     $"\"device_registration_mode\") VALUES ('gw-agent-1', '{cloudUrl}', 'r', 'AC-1234', 'a', 0, 0)", connection).ExecuteNonQuery();
             }
 
-            var worker = new GatewayRegistrationWorker(provider.GetRequiredService<IGatewayDeviceRegistrationWorkerService>());
+            var service = provider.GetRequiredService<IGatewayDeviceRegistrationWorkerService>();
+            if (answers != null)
+                return new OperationExecutionResult { StatusInfo = service.RegisterDevice(deviceId, answers(DeviceController.GetController(service.GetAdaptorsParams(deviceId))), _ => { }) };
+            var worker = new GatewayRegistrationWorker(service);
             return worker.Run(new OperationDetails { OperationType = OperationType.GatewayDeviceRegistration, Target = deviceId, TargetType = OperationTargetType.Device });
         }
 

@@ -1472,11 +1472,11 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                             optionKitInformation.OptionKitType = OptionKitTypeConverter[function.Type];
                             if (function.Status == StatusType.Enabled)
                             {
-                                optionKitInformation.OptionKitStatusType = OptionKitStatusType.Disable;
+                                optionKitInformation.OptionKitStatusType = OptionKitStatusType.Enable;
                             }
                             else if (function.Status == StatusType.Disabled)
                             {
-                                optionKitInformation.OptionKitStatusType = OptionKitStatusType.Enable;
+                                optionKitInformation.OptionKitStatusType = OptionKitStatusType.Disable;
                             }
                             functionInfo.OptionKitInformation.Add(optionKitInformation);
                         }
