@@ -153,16 +153,21 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>
-        /// The same registration of a device with an enabled duplex option kit, whose input units
-        /// (5422), their information (5400) and its document processor (5043, none) are answered,
-        /// as a device with units answers them (the stand-in's model tables name none of them):
-        /// the kit goes to the cloud as enabled.
+        /// The same registration of a device with an enabled card authentication kit and an enabled
+        /// duplex option kit, whose input units (5422), their information (5400) and its document
+        /// processor (5043, none) are answered, as a device with units answers them (the
+        /// stand-in's model tables name none of them): the duplex kit, which has an option kit
+        /// type in the registration, goes to the cloud as enabled, and the operation ends S_OK.
         /// </summary>
         [Test]
         public void AnEnabledOptionKitGoesAsEnabledWithTheGatewayRegistration()
         {
             var result = RegisterStoredDevice("gw-reg-3", new TonersGateway { Black = 72, BlackTonerName = "Black Toner" },
-                new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.Duplex, Status = StatusType.Enabled } }, printer =>
+                new List<OptionalFunction>
+                {
+                    new OptionalFunction { Type = OptionalFunctionType.CardAuthenticationKit, Status = StatusType.Enabled },
+                    new OptionalFunction { Type = OptionalFunctionType.Duplex, Status = StatusType.Enabled }
+                }, printer =>
                 {
                     var answering = new Mock<IDeviceController>();
                     answering.Setup(d => d.GetProperty(It.IsAny<int>())).Returns((int id) => id == 5422 || id == 5400 ? new RequestResult(new System.Collections.ArrayList()) : id == 5043 ? new RequestResult("No") : printer.GetProperty(id));

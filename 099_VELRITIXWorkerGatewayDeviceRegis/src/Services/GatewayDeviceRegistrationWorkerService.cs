@@ -1463,12 +1463,11 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                         // added as a separate entry after it.
                         VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.FunctionalityInformation functionInfo = new VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.FunctionalityInformation();
                         functionInfo.OptionKitInformation = new List<VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.OptionKitInformation>();
-                        foreach (OptionalFunction function in optionalFunctionsModel)
+                        // A function type missing from OptionKitTypeConverter has no option kit
+                        // type in the registration and is left out.
+                        foreach (OptionalFunction function in optionalFunctionsModel.Where(f => OptionKitTypeConverter.ContainsKey(f.Type)))
                         {
                             VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.OptionKitInformation optionKitInformation = new VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.OptionKitInformation();
-                            // The indexer throws KeyNotFoundException for a function type missing
-                            // from OptionKitTypeConverter, which aborts building the whole
-                            // request.
                             optionKitInformation.OptionKitType = OptionKitTypeConverter[function.Type];
                             if (function.Status == StatusType.Enabled)
                             {
