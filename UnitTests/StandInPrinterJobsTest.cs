@@ -154,10 +154,10 @@ namespace VELRITIX.UnitTests
 
         /// <summary>
         /// The same registration of a device with an enabled card authentication kit and an enabled
-        /// duplex option kit, whose input units (5422), their information (5400) and its document
-        /// processor (5043, none) are answered, as a device with units answers them (the
-        /// stand-in's model tables name none of them): the duplex kit, which has an option kit
-        /// type in the registration, goes to the cloud as enabled, and the operation ends S_OK.
+        /// duplex option kit, whose input units (5422) and their information (5400) are answered,
+        /// as a device with units answers them (the stand-in's model tables name neither, nor its
+        /// document processor, 5043): the duplex kit, which has an option kit type in the
+        /// registration, goes to the cloud as enabled, and the operation ends S_OK.
         /// </summary>
         [Test]
         public void AnEnabledOptionKitGoesAsEnabledWithTheGatewayRegistration()
@@ -170,7 +170,7 @@ namespace VELRITIX.UnitTests
                 }, printer =>
                 {
                     var answering = new Mock<IDeviceController>();
-                    answering.Setup(d => d.GetProperty(It.IsAny<int>())).Returns((int id) => id == 5422 || id == 5400 ? new RequestResult(new System.Collections.ArrayList()) : id == 5043 ? new RequestResult("No") : printer.GetProperty(id));
+                    answering.Setup(d => d.GetProperty(It.IsAny<int>())).Returns((int id) => id == 5422 || id == 5400 ? new RequestResult(new System.Collections.ArrayList()) : printer.GetProperty(id));
                     return answering.Object;
                 });
 

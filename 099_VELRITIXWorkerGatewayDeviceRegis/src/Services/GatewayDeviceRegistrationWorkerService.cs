@@ -1435,9 +1435,9 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                     deviceInfo.DeviceProperties.UnitConfiguration.ScannerInformation = new List<VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.ScannerInformation>();
                     VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.ScannerInformation scannerInfo = new VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.ScannerInformation();
 
-                    // Convert.ToString turns a null property into an empty string, so the ToLower
-                    // call cannot hit null. Anything other than "yes" reports a flatbed "Table".
-                    if (Convert.ToString(controller.GetStringProperty(5043)).ToLower() == "yes")
+                    // A property the device does not answer reads as null and skips the ToLower
+                    // call. Anything other than "yes" reports a flatbed "Table".
+                    if (Convert.ToString(controller.GetStringProperty(5043))?.ToLower() == "yes")
                     {
                         scannerInfo.Name = "Document Processor";
                         scannerInfo.AbsoluteName = controller.GetStringProperty(5051);
