@@ -156,8 +156,8 @@ namespace VELRITIX.UnitTests
         /// The same registration of a device with an enabled card authentication kit and an enabled
         /// duplex option kit, whose input units (5422) and their information (5400) are answered,
         /// as a device with units answers them (the stand-in's model tables name neither, nor its
-        /// document processor, 5043): the duplex kit, which has an option kit type in the
-        /// registration, goes to the cloud as enabled, and the operation ends S_OK.
+        /// document processor, 5043, nor its OEM brand name): the duplex kit, which has an option
+        /// kit type in the registration, goes to the cloud as enabled, and the operation ends S_OK.
         /// </summary>
         [Test]
         public void AnEnabledOptionKitGoesAsEnabledWithTheGatewayRegistration()
@@ -213,7 +213,7 @@ namespace VELRITIX.UnitTests
             var workerData = provider.GetRequiredService<IDeviceWorkerDataAccess>();
             workerData.UpdateGeneralDeviceProperties(deviceId, "127.0.0.1", new GeneralDeviceExtractionProperties
             {
-                BrandName = "JALROVIK", OEMBrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
+                BrandName = "JALROVIK", PanelMessages = new List<string>(), Firmware = new DeviceFirmware { SystemFirmware = "2S4_2F00.001.001" }, Units = new List<DeviceOptionUnit>(),
                 OptionalFunctions = new List<OptionalFunction> { new OptionalFunction { Type = OptionalFunctionType.HardDisk, Status = StatusType.Enable } }
             });
             if (functions != null)

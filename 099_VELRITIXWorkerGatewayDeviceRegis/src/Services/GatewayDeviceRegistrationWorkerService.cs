@@ -1288,9 +1288,9 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                     {
                         deviceInfo.DeviceProperties.UnitConfiguration.OutputOptionInformation = new List<VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.OutputOptionInformation>();
                         
-                        // OemBrandName is upper-cased without a null check. For this brand the raw
-                        // info values are used directly as display names.
-                        if(deviceModel.BrandName.ToUpper() == "JALROVIK" && deviceModel.OemBrandName.ToUpper() == "JALROVIK")
+                        // A device without a stored OEM brand name takes the display lookup below.
+                        // For this brand the raw info values are used directly as display names.
+                        if(deviceModel.BrandName.ToUpper() == "JALROVIK" && deviceModel.OemBrandName?.ToUpper() == "JALROVIK")
                         {                           
                             foreach (string option in availableOutputOptions)
                             {
@@ -1365,7 +1365,7 @@ namespace VELRITIX.Worker.GatewayDeviceRegistration.Services
                     {
                         deviceInfo.DeviceProperties.UnitConfiguration.InputInformation = new List<VELRITIX.Utility.DomainModel.DeviceRegistrationOBROVIK.VELVIRELDeviceRegistration.InputInformation>();
 
-                        if (deviceModel.BrandName.ToUpper() == "JALROVIK" && deviceModel.OemBrandName.ToUpper() == "JALROVIK")
+                        if (deviceModel.BrandName.ToUpper() == "JALROVIK" && deviceModel.OemBrandName?.ToUpper() == "JALROVIK")
                         {
                             foreach (string input in availableInputUnits)
                             {
