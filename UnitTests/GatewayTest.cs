@@ -284,6 +284,25 @@ namespace VELRITIX.UnitTests
         }
 
         /// <summary>
+        /// The controller of one USB printer of an agent's host, asked for a status by serial
+        /// number: the printer is read among those the host's discovery found.
+        /// </summary>
+        [Test]
+        public void AUsbPrintersControllerAnswersAStatusBySerialNumber()
+        {
+            var services = new ServiceCollection();
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var found = new[] { new FMAudit.Engine.Data.FMADevice { SerialNumber = "USB0001", PrinterErrorState = FMAudit.Engine.Data.PrinterErrorStates.PaperJam } };
+            System.Runtime.Caching.MemoryCache.Default.Set("127.0.0.4_discover", found, DateTimeOffset.Now.AddMinutes(1));
+            var usb = (IFmaUsbController)new NetGW.AccessDevice.Competitor.DeviceControllerFactory()
+                .GetUsbController(new VELRITIX.AccessDevice.DeviceController.Core.Adaptors.AdaptorParams("127.0.0.4"), "USB0001", null);
+
+            Assert.That(usb.GetDeviceStatus("USB0001"), Is.EqualTo(DeviceStatus.Jamed));
+        }
+
+        /// <summary>
         /// The readings file of the devices FMAudit collects, holding a block whose values line lost
         /// its key columns: the block is dropped and the new reading is written.
         /// </summary>

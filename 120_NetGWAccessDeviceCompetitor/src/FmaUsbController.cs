@@ -51,6 +51,7 @@ namespace NetGW.AccessDevice.Competitor
             }
 
             Init(adaptorParams);
+            LazyDiscoverDevices();
 
             SetLazyUsbFmaDevice(serial, adaptorParams.AdaptorSnmpParams.Address, macAddress);
         }
