@@ -171,6 +171,29 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AModelWithoutMfpColourOrCaptionTakesNoneOfTheModelLookedUpBefore()
+        {
+            // As 102 looks up the models of its devices one after another in the one model table.
+            var table = new TwoModelTable();
+            table.GetAcconutModel("Colour MFP");
+            var printer = table.GetAcconutModel("Mono Printer");
+
+            Assert.That((printer.Supportlist_balance, printer.Support_AccountModeMain, printer.Support_Cancel_Exceeded_AlertOnly, printer.Media_Type.Count, printer.Media_Size.Count),
+                Is.EqualTo((new List<string> { "PrinterTotal" }, false, false, 0, 0)));
+        }
+
+        /// <summary>A model table of a colour MFP with captions and media lists, then a mono printer with none.</summary>
+        private sealed class TwoModelTable : VELRITIX.AccessDevice.AccountController.ModelHandling.AccountModelGroupHandler
+        {
+            public TwoModelTable()
+            {
+                document = new System.Xml.XmlDocument();
+                document.LoadXml("<model-list><model name=\"Colour MFP\" modeltype=\"WC3\" MFP=\"true\" color=\"true\" caption=\"true\" mediatype=\"1\" mediasize=\"1\"/>"
+                    + "<model name=\"Mono Printer\" modeltype=\"WC3\"/></model-list>");
+            }
+        }
+
+        [Test]
         public void TheAccountModeAndPrintPermissionReadFromABravaliaDeviceAreShown()
         {
             // As 033's BRAVALIA controller reads a device with account management on that lets

@@ -156,6 +156,10 @@ namespace VELRITIX.AccessDevice.AccountController.ModelHandling
             {
                 model = new AccountModel();
                 model.ModelName = modelName;
+                // The flags read below start anew, so a model lacking an attribute takes none of the
+                // model looked up before.
+                mfp = caption = isColor = false;
+                mediaType = mediaSize = 0;
 
                 // Scans children in document order and stops at the first match, so a duplicate
                 // name later in the file is ignored.
