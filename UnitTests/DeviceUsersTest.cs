@@ -289,6 +289,26 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void TheLdapAuthenticationTypeOfASubmitTheDeviceCannotTakeIsReportedUnderItsOwnSetting()
+        {
+            // As 094 marks each submitted authentication setting of a device without authentication
+            // capabilities as not supported.
+            var value = new VELRITIX.AccessDevice.NetworkGroupsController.Models.SecurityValue
+            {
+                AuthenticationType = VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums.AuthenticationType.Local,
+                LdapAuthenticationType = VELRITIX.AccessDevice.NetworkGroupsController.Models.Enums.LdapAuthenticationType.Simple,
+            };
+
+            var results = value.GetDeviceSettingSetResult(OperationStatusInfo.OptionNotSupported).Where(r => r.Value != null);
+
+            Assert.That(results.Select(r => (r.Id, r.Value)), Is.EqualTo(new[]
+            {
+                (VELRITIX.AccessDevice.NetworkGroupsController.Models.SecurityValueSettings.LdapAuthenticationType, "Simple"),
+                (VELRITIX.AccessDevice.NetworkGroupsController.Models.SecurityValueSettings.AuthenticationType, "Local"),
+            }));
+        }
+
+        [Test]
         public void TheUsersAreOfferedTheAccountsOfTheStandInsAccountTable()
         {
             // 049's controller reads the account codes through the account management service;

@@ -853,7 +853,7 @@ namespace VELRITIX.AccessDevice.NetworkGroupsController.Models
             }
             if (LdapAuthenticationType != null)
             {
-                list.Add(new DeviceSettingSetResult<SecurityValueSettings, T>(SecurityValueSettings.AuthenticationType, LdapAuthenticationType.ToString(), result));
+                list.Add(new DeviceSettingSetResult<SecurityValueSettings, T>(SecurityValueSettings.LdapAuthenticationType, LdapAuthenticationType.ToString(), result));
             }
             if (ServerType != null)
             {
