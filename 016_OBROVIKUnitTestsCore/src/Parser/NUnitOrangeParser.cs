@@ -148,7 +148,8 @@ public class NUnitOrangeParser : IParser<NUnitOrangeTemplate>
     {
         Console.WriteLine("[INFO] Building Detailed Info...");
 
-        XmlNode testRun = _xmldoc.GetElementsByTagName("test-run")[0];
+        // An older-format file has no test-run; its root (test-results) stands for the run.
+        XmlNode testRun = _xmldoc.GetElementsByTagName("test-run")[0] ?? _xmldoc.DocumentElement;
         XmlNode testEnv = _xmldoc.GetElementsByTagName("environment")[0];
         return buffer.Replace(formatTags("result"), WebUtility.HtmlEncode(testRun.Attributes["result"]?.InnerText))
             .Replace(formatTags("duration"), WebUtility.HtmlEncode(testRun.Attributes["duration"]?.InnerText))
