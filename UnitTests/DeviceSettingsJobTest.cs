@@ -163,6 +163,15 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AnEmptyListOfProxyAccountsEqualsOnlyAnEmptyOne()
+        {
+            var account = new ProxyAccount("HTTP", "proxy-user", "secret");
+
+            Assert.That((ProxyAccountComparison.Compare(new ArrayList(), new ArrayList()), ProxyAccountComparison.Compare(new ArrayList { account }, new ArrayList())),
+                Is.EqualTo((true, false)));
+        }
+
+        [Test]
         public void WithPdfEncryptionOnSetting6781GoesToTheDeviceBefore6771AlsoWhenItCameFirst()
         {
             var errors = new List<KeyValuePair<int, DeviceSettingError>>();

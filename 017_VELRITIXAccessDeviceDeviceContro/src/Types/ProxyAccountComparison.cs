@@ -19,8 +19,8 @@ namespace VELRITIX.AccessDevice.DeviceController.Types
         public static bool Compare(IList firstCollection, IList secondCollection)
         {
             // Elements are matched through Contains, which uses ProxyAccount.Equals. The second
-            // collection must be non-null and non-empty, or indexing throws.
-            if (!firstCollection.Contains(secondCollection[0]))
+            // collection must be non-null; an empty one equals only an empty first collection.
+            if (secondCollection.Count > 0 && !firstCollection.Contains(secondCollection[0]))
             {
                 return false;
             }
