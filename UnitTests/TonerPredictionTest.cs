@@ -77,5 +77,33 @@ namespace VELRITIX.UnitTests
             // No page gap between replacements is larger than all the pages of the history.
             Assert.That(output.StatsOfPagesBetweenReplacements.Maximum, Is.LessThan(120 * 140));
         }
+
+        [Test]
+        [TestCase("2026-10-20 09:00:00,100")]
+        [TestCase("2026-10-20 09:00:00,100,40")]
+        public void AShortCsvRowDoesNotFailTheDebugPrediction(string shortRow)
+        {
+            // The first test's history as CSV (the date in the first column, the level in the
+            // third, the page counter in the sixth), and one row with a date but cut short.
+            var rows = new List<string>();
+            ushort level = 100;
+            int cartridge = 1;
+            for (int day = 0; day < 140; day++)
+            {
+                rows.Add($"{new DateTime(2026, 6, 1, 9, 0, 0).AddDays(day):yyyy-MM-dd HH:mm:ss},100,{level},TK-{cartridge},TSN-{cartridge},{10000 + 120 * day}");
+                level -= 2;
+                if (level < 4)
+                {
+                    level = 100;
+                    cartridge++;
+                }
+            }
+            rows.Add(shortRow);
+
+            var controller = new TonerReplacementPredictionServiceController(NullLogger<TonerReplacementPredictionServiceController>.Instance);
+            var output = (PredictionOutputWithDebugInfo)((ObjectResult)controller.FullModePredictDebug("dev-1", "Model", "Black", null, new DeviceHistoryCsv { Data = string.Join("\n", rows) })).Value;
+
+            Assert.That(output.Result, Is.EqualTo("Success"), output.Message);
+        }
     }
 }

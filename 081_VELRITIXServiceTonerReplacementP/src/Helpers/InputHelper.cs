@@ -143,9 +143,9 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
                     continue;
                 }
 
-                // Column 2 holds the toner level, which must fit a ushort. A bad level rejects the
-                // whole row, even when its counter is valid.
-                if (!InputHelper.TryParse(cols[2], out ushort tonerLevel))
+                // Column 2 holds the toner level, which must fit a ushort. A bad or missing level
+                // rejects the whole row, even when its counter is valid.
+                if (cols.Length < 3 || !InputHelper.TryParse(cols[2], out ushort tonerLevel))
                 {
                     invalidRows.Add(row);
                     continue;
@@ -155,9 +155,9 @@ namespace VELRITIX.Service.TonerReplacementPrediction.Helpers
                 // have fewer entries than tonerHistory.
                 tonerHistory.Add(new Tuple<DateTime, ushort>(date, tonerLevel));
 
-                // Column 5 holds the page counter. An unparsable counter is dropped silently, and
-                // the row is not marked invalid.
-                if (InputHelper.TryParse(cols[5], out uint counter))
+                // Column 5 holds the page counter. An unparsable or missing counter is dropped
+                // silently, and the row is not marked invalid.
+                if (cols.Length > 5 && InputHelper.TryParse(cols[5], out uint counter))
                 {
                     counterHistory.Add(new Tuple<DateTime, uint>(date, counter));
                 }
