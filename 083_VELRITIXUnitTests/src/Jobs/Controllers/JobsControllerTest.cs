@@ -234,7 +234,6 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         /// Runs once per list type, so adding a value to JobListTypes needs a new TestCase here to
         /// be covered.
         /// </summary>
-        [Ignore("JobController.CancelJob (074) is async and takes the jobs and job type from the request body; the test casts the returned Task to IActionResult and sets the service up for jobs and a job type the empty request does not carry")]
         [Test]
         [TestCase(JobListTypes.PrintLog)]
         [TestCase(JobListTypes.SendLog)]
@@ -245,8 +244,7 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
         public void CancelJobs(JobListTypes jobType)
         {
             string testPassId = "testDevice";
-            // One job with fixed field values, used only to shape the mock setup's expected
-            // arguments.
+            // One job with fixed field values; the request carries this same list to the service.
             var jobs = new List<JobValueItem>
             {
                 new JobValueItem()
@@ -260,15 +258,14 @@ namespace VELRITIX.UnitTests.Jobs.Controllers
                     FileName = "logfile.pdf",
                 }
             };
-            var additionalInfo = new CancelJobRequest();
-            string message = "Test Requester";
+            var additionalInfo = new CancelJobRequest { SelectedJobs = jobs, JobType = (int)jobType };
+            // The requester is the signed-in user of MockControllerContext.
+            string message = "admin";
             var testCancelnfo = new Nullable<int>(10);
             // Setting up .Result configures the value the returned task completes with. The Ok
             // body must carry this same nullable 10.
             jobService.Setup(x => x.CancelJob(testPassId, jobs, (int)jobType, message).Result).Returns(testCancelnfo);
-            // The return value is cast to IActionResult before the type check, so a differently
-            // typed return fails at the cast, not at the assert.
-            IActionResult result = (IActionResult)_jobController.CancelJob(testPassId, additionalInfo);
+            IActionResult result = _jobController.CancelJob(testPassId, additionalInfo).Result;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(result);
             var okResult = result as OkObjectResult;
             NUnit.Framework.Legacy.ClassicAssert.NotNull(okResult);
