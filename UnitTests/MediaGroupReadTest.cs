@@ -13,13 +13,14 @@ using OBROVIK.Utility.Ioc;
 using VELRITIX.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl;
 using VELRITIX.AccessDevice.MediaCatalog;
 using VELRITIX.DataAccess.Data.MediaCatalog;
+using Db = VELRITIX.Utility.DomainModel.MediaCatalog;
 
 namespace VELRITIX.UnitTests
 {
     /// <summary>
     /// The media group read (CreateMediaGroup): a device's media profiles, as 017's SOAP client
     /// reads its answer, through 043's controller's and 104's conversions into the MediaGroup rows
-    /// (in a database of this fixture's own) and back.
+    /// (in a database of this fixture's own) and back; and an update of those rows that fails partway.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class MediaGroupReadTest
@@ -27,16 +28,7 @@ namespace VELRITIX.UnitTests
         [Test]
         public void ADevicesMediaGroupIsStoredAndReadBack()
         {
-            var connectionString = TestDatabase.Create("ndmdb_mg");
-            var services = new ServiceCollection();
-            services.Configure<AppSettings>(settings =>
-            {
-                settings.DatabaseSettings = TestDatabase.Settings;
-                settings.ConnectionString = connectionString;
-            });
-            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var dataAccess = DataAccess("ndmdb_mg");
 
             // The answer's fields in the device control service's namespace, as the device gives them.
             var answer = "<get_media_profile_informationResponse xmlns:ns1=\"" + DeviceControlService.@namespace + "\"><ns1:result>success_sequence_end</ns1:result>" +
@@ -48,13 +40,44 @@ namespace VELRITIX.UnitTests
             var group = (MediaGroupObj)typeof(MediaCatalogController).GetMethod("MediaProfileEntryToValue", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(controller, new object[] { response.profile_information[0] });
 
-            var dataAccess = new MediaCatalogDataAccess();
             dataAccess.UpdateMediaGroup("dev-1", MediaGroupUpdater.ConvertMediaGroupObjToMediaGroupItemForDb(new List<MediaGroupObj> { group }));
             var stored = dataAccess.GetMediaGroup("dev-1");
 
             Assert.That(stored, Has.Count.EqualTo(1));
             Assert.That((stored[0].ID, stored[0].GroupInformation.Name, stored[0].GroupInformation.Type, stored[0].SizeProfileSettings.Name, stored[0].SizeProfileSettings.DimensionX),
                 Is.EqualTo(("1", "Plain 80", "PAPER", "A4", "210")));
+        }
+
+        [Test]
+        public void AnUpdateWhoseSecondGroupCannotBeStoredKeepsTheStoredGroups()
+        {
+            var dataAccess = DataAccess("ndmdb_mg2");
+            dataAccess.UpdateMediaGroup("dev-1", new List<Db.MediaGroupItem> { Group("1", "Plain 80") });
+
+            // The second group's name is longer than its column holds, so its insert fails.
+            Assert.That(() => dataAccess.UpdateMediaGroup("dev-1", new List<Db.MediaGroupItem> { Group("1", "Heavy 120"), Group("2", new string('x', 256)) }), Throws.Exception);
+            Assert.That(dataAccess.GetMediaGroup("dev-1").Select(g => (g.ID, g.GroupInformation.Name)), Is.EqualTo(new[] { ("1", "Plain 80") }));
+        }
+
+        private static Db.MediaGroupItem Group(string id, string name) => new Db.MediaGroupItem
+        {
+            ID = id, GroupInformation = new Db.GroupInformation { Name = name },
+            SizeProfileSettings = new Db.SizeProfileItem { MediaAttribute = new Db.MediaAttribute(), EngineAttribute = new Db.EngineAttribute() }
+        };
+
+        /// <summary>The data access on a database of its own, in the container.</summary>
+        private static MediaCatalogDataAccess DataAccess(string database)
+        {
+            var connectionString = TestDatabase.Create(database);
+            var services = new ServiceCollection();
+            services.Configure<AppSettings>(settings =>
+            {
+                settings.DatabaseSettings = TestDatabase.Settings;
+                settings.ConnectionString = connectionString;
+            });
+            services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
+            IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+            return new MediaCatalogDataAccess();
         }
     }
 }

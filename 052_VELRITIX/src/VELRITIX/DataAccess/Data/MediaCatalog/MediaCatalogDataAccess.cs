@@ -138,6 +138,7 @@ namespace VELRITIX.DataAccess.Data.MediaCatalog
         {
             using (var database = CreateController())
             {
+                database.BeginTransaction();
                 var parametersMediaGroup = MediaCatalogParamBuilder.DeviceParams(database, deviceId);
                 database.ExecuteNonQuery(queryProvider.DeleteMediaGroup, parametersMediaGroup);
                 if (mediaGroupItems != null && mediaGroupItems.Any())
@@ -148,6 +149,8 @@ namespace VELRITIX.DataAccess.Data.MediaCatalog
                         database.ExecuteNonQuery(queryProvider.InsertMediaGroup, parametersMediaGroup);
                     }
                 }
+
+                database.Commit();
             }
         }
 
