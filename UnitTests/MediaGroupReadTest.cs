@@ -59,6 +59,20 @@ namespace VELRITIX.UnitTests
             Assert.That(dataAccess.GetMediaGroup("dev-1").Select(g => (g.ID, g.GroupInformation.Name)), Is.EqualTo(new[] { ("1", "Plain 80") }));
         }
 
+        [Test]
+        public void AnUpdateWhoseSecondSizeListCannotBeStoredKeepsTheStoredSizeLists()
+        {
+            var dataAccess = DataAccess("ndmdb_mg3");
+            dataAccess.UpdateSizeProfiles("dev-1", new List<Db.SizeProfileItem> { new Db.SizeProfileItem { ID = "1", Name = "A4" } });
+
+            // The second size list's name is longer than its column holds, so its insert fails.
+            Assert.That(() => dataAccess.UpdateSizeProfiles("dev-1", new List<Db.SizeProfileItem>
+            {
+                new Db.SizeProfileItem { ID = "1", Name = "Card" }, new Db.SizeProfileItem { ID = "2", Name = new string('x', 1025) }
+            }), Throws.Exception);
+            Assert.That(dataAccess.GetSizeProfile("dev-1").Select(s => (s.ID, s.Name)), Is.EqualTo(new[] { ("1", "A4") }));
+        }
+
         private static Db.MediaGroupItem Group(string id, string name) => new Db.MediaGroupItem
         {
             ID = id, GroupInformation = new Db.GroupInformation { Name = name },

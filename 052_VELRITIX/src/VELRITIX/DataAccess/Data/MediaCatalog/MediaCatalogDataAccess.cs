@@ -163,6 +163,7 @@ namespace VELRITIX.DataAccess.Data.MediaCatalog
         {
             using (var database = CreateController())
             {
+                database.BeginTransaction();
                 var parametersMediaGroup = MediaCatalogParamBuilder.DeviceParams(database, deviceId);
                 database.ExecuteNonQuery(queryProvider.DeleteSizeProfile, parametersMediaGroup);
                 if (sizeProfileItems != null && sizeProfileItems.Any())
@@ -173,6 +174,8 @@ namespace VELRITIX.DataAccess.Data.MediaCatalog
                         database.ExecuteNonQuery(queryProvider.InsertSizeProfile, parametersMediaGroup);
                     }
                 }
+
+                database.Commit();
             }
         }
 
