@@ -27,9 +27,8 @@ namespace VELRITIX.DataAccess.Data.Scep.Query
 	           WHERE ""device_id"" = @device_id 
                 AND EXISTS(
                         SELECT *      
-                        FROM   ""SCEPCertificatesDevice"" 
-                        INNER JOIN ""SCEPCertificates""
-		                    ON ""cert_id"" = ""thumbprint""
+                        FROM   ""SCEPCertificates""
+                        WHERE ""thumbprint"" = ""SCEPCertificatesDevice"".""cert_id""
 	                        AND ""expiration_date"" < @datetime_now_utc)";
 
         internal const string DeleteUnassignedOrExpiredCertificates = @"DELETE FROM ""SCEPCertificates""
