@@ -340,7 +340,7 @@ SELECT @encr_password = [encr_password] FROM @table";
             @"SELECT DISTINCT ""sc"".""content"",""sc"".""password_hash"",""sc"".""thumbprint"",""sc"".""subject"" FROM ""SCEPCertificates"" ""sc""
               LEFT JOIN ""SCEPCertificatesDevice"" ""scd"" ON 
               ""sc"".""thumbprint"" = ""scd"".""cert_id""
-              AND ""sc"".""expiration_date"" > @datetime_now_utc";
+              WHERE ""sc"".""expiration_date"" > @datetime_now_utc";
 
         internal const string SelectPollingJobs =
             @"SELECT ""spj"".""job_id"", ""spj"".""interval"" FROM ""ScepPollingJobs"" ""spj""";
