@@ -172,6 +172,17 @@ namespace VELRITIX.UnitTests
         }
 
         [Test]
+        public void AListHoldingAValueTheMapDoesNotNameGoesBackAsShown()
+        {
+            var checkbox = new CheckboxConverter(new[] { new MapValue("WIRED", "Wired network") }, MsteValueType.Api);
+
+            // The screen shows the value the map does not name as null and sends the list back unchanged.
+            var shown = checkbox.MsteToUi(new ArrayList { "WIRED", "NFC" }, 0);
+
+            Assert.That(checkbox.UiToMste(shown), Is.EqualTo(new[] { "WIRED", null }));
+        }
+
+        [Test]
         public void WithPdfEncryptionOnSetting6781GoesToTheDeviceBefore6771AlsoWhenItCameFirst()
         {
             var errors = new List<KeyValuePair<int, DeviceSettingError>>();

@@ -57,9 +57,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
             {
                 foreach (string uiValue in uiValues)
                 {
-                    // A UI value with no match makes mapValue null and the ApiValue read throws.
+                    // A UI value with no match, such as the null MsteToUi gives an unknown API
+                    // value, is kept as null, as UiToApi returns it.
                     var mapValue = Values.FirstOrDefault(v => v.HasUIValue(uiValue));
-                    result.Add(mapValue.ApiValue);
+                    result.Add(mapValue?.ApiValue);
                 }
                 return result;
             }
