@@ -175,11 +175,13 @@ namespace VELRITIX.UnitTests
         public void AListHoldingAValueTheMapDoesNotNameGoesBackAsShown()
         {
             var checkbox = new CheckboxConverter(new[] { new MapValue("WIRED", "Wired network") }, MsteValueType.Api);
+            var multiSelect = new MultiSelectConverter(new[] { new MapValue("WIRED", "Wired network") }, MsteValueType.Api);
 
             // The screen shows the value the map does not name as null and sends the list back unchanged.
             var shown = checkbox.MsteToUi(new ArrayList { "WIRED", "NFC" }, 0);
 
             Assert.That(checkbox.UiToMste(shown), Is.EqualTo(new[] { "WIRED", null }));
+            Assert.That(multiSelect.UiToMste(multiSelect.MsteToUi(new ArrayList { "WIRED", "NFC" }, 0)), Is.EqualTo(new[] { "WIRED", null }));
         }
 
         [Test]

@@ -83,10 +83,10 @@ namespace VELRITIX.Utility.DomainModel.DeviceSettings.Models.Converting
             {
                 foreach (var uiValue in apiValueStr)
                 {
-                    // An unknown UI value gives a null mapValue, so the next line throws
-                    // NullReferenceException.
+                    // An unknown UI value, such as the null MsteToUi gives an unknown API value,
+                    // is kept as null, as UiToApi returns it.
                     var mapValue = Values.FirstOrDefault(x => x.HasUIValue(uiValue));
-                    mstevalues.Add(mapValue.ApiValue);
+                    mstevalues.Add(mapValue?.ApiValue);
                 }
 
                 return mstevalues;
