@@ -211,6 +211,33 @@ namespace VELRITIX.UnitTests
             Assert.That(sent, Is.EqualTo(new[] { Location, Name, 6781, 6771 }));
         }
 
+        [Test]
+        public void TheSecondExternalAddressBookGridGoesToTheDeviceWithTheRowsAsSent()
+        {
+            var errors = new List<KeyValuePair<int, DeviceSettingError>>();
+            var validator = new Mock<IValuesValidator>();
+            validator.Setup(v => v.Validate(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), out errors)).Returns(true);
+            var results = new Mock<ISetDeviceSettingsResultConverter>();
+            results.Setup(r => r.Convert(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), It.IsAny<List<object>>())).Returns(new Dictionary<int, OperationStatusInfo>());
+            var services = new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(validator.Object).AddSingleton(new Mock<IPropertyMapManager>().Object)
+                .AddSingleton(new Mock<IDeviceSettingsPasswordProtectorService>().Object).AddSingleton(results.Object);
+            using var provider = services.BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            var controller = new Mock<IDeviceController>();
+            controller.Setup(c => c.GetProperty(10442)).Returns(new RequestResult(new List<SearchSetting> { new SearchSetting { DisplayName = "Name", SearchLdapAttribute = "cn" } }));
+            var sent = new Dictionary<int, object>();
+            controller.Setup(c => c.SetProperties(It.IsAny<Dictionary<int, object>>())).Callback((Dictionary<int, object> values) => sent = values).Returns(new List<object>());
+            var grid = new CommonPropertyGridInfo(DeviceSettingsGridId.GM_EXTERNALADDRESS2_BOOK, DeviceSettingsCategory.SYSTEM, DeviceSettingsUICategory.SYSTEM, DeviceSettingsUISection.SYSTEM_COMMON, null, null);
+            var grids = new Dictionary<DeviceSettingsGridId, DeviceModelGridInfo> { [grid.GridId] = new DeviceModelGridInfo(grid, null) };
+            var device = new DeviceSettingsDeviceInfo(new DeviceInformation("dev-1", "Stand-in Printer 4000", null, null, null, null, false, false, false), null, grids, false);
+
+            new DeviceSettingsWorkerService().SetDeviceSettings("dev-1", controller.Object, device,
+                new SetDeviceSettingsInformation { Values = JsonConvert.DeserializeObject<DeviceSettingsValues>("{\"10000110\":[{\"10442\":\"Surname\"}]}") });
+
+            var book = sent[(int)DeviceSettingsGridId.GM_EXTERNALADDRESS2_BOOK] as SearchSetting[];
+            Assert.That((book?[0].DisplayName, book?[0].SearchLdapAttribute), Is.EqualTo(("Surname", "cn")));
+        }
+
         private static CommonPropertyInfo Property(int supportedParametersId)
         {
             return new CommonPropertyInfo(Name, supportedParametersId, DeviceSettingsGridId.Undefined, DeviceSettingsCategory.SYSTEM, 0,

@@ -420,10 +420,10 @@ namespace VELRITIX.Worker.DeviceSettings.Services
                         }
                         else if (id == DeviceSettingsGridId.GM_EXTERNALADDRESS2_BOOK)
                         {
-                            // The second address book grid is converted against an empty
-                            // RequestResult rather than a value read from the device.
-                            var DeviceProp_Values = new RequestResult().getValue();
-                            result.Add(item.Key, CreateDeviceSettingsGridConvertResult(item, DeviceProp_Values, deviceSettingsInformation.SupportedGrids[id]));
+                            // The second address book grid is converted against the
+                            // transmission-server property, as the first book's branch converts it.
+                            var DeviceProp_Values = (deviceController.GetProperty((int)DeviceSettingID.GBEADDRBOOKTRANSMISSIONSERVER10442) as RequestResult).getValue();
+                            result.Add(item.Key, CreateTransmissionSettingConvertResult(item.Value, DeviceProp_Values));
                         }
                         else if (id == DeviceSettingsGridId.GM_INPUT_PAPER_SIZE_WITH_CASSETTES)
                         {
