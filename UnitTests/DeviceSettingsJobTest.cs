@@ -187,19 +187,11 @@ namespace VELRITIX.UnitTests
         [Test]
         public void WithPdfEncryptionOnSetting6781GoesToTheDeviceBefore6771AlsoWhenItCameFirst()
         {
-            var errors = new List<KeyValuePair<int, DeviceSettingError>>();
-            var validator = new Mock<IValuesValidator>();
-            validator.Setup(v => v.Validate(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), out errors)).Returns(true);
             var map = new Mock<IPropertyMapManager>();
             map.Setup(m => m.ConvertUiSettingValueToMsteValue(It.IsAny<KeyValuePair<int, object>>(), It.IsAny<string>(), It.IsAny<object>(), It.IsAny<bool?>()))
                 .Returns((KeyValuePair<int, object> value, string _, object _, bool? _) => value.Value);
             map.Setup(m => m.GetSanitizationDateTimeProperties()).Returns(new List<int>());
-            var results = new Mock<ISetDeviceSettingsResultConverter>();
-            results.Setup(r => r.Convert(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), It.IsAny<List<object>>())).Returns(new Dictionary<int, OperationStatusInfo>());
-            var services = new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(validator.Object).AddSingleton(map.Object)
-                .AddSingleton(new Mock<IDeviceSettingsPasswordProtectorService>().Object).AddSingleton(results.Object);
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            using var provider = WorkerServices(map.Object);
             var controller = new Mock<IDeviceController>();
             var sent = new List<int>();
             controller.Setup(c => c.SetProperties(It.IsAny<Dictionary<int, object>>())).Callback((Dictionary<int, object> values) => sent.AddRange(values.Keys)).Returns(new List<object>());
@@ -214,15 +206,7 @@ namespace VELRITIX.UnitTests
         [Test]
         public void TheSecondExternalAddressBookGridGoesToTheDeviceWithTheRowsAsSent()
         {
-            var errors = new List<KeyValuePair<int, DeviceSettingError>>();
-            var validator = new Mock<IValuesValidator>();
-            validator.Setup(v => v.Validate(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), out errors)).Returns(true);
-            var results = new Mock<ISetDeviceSettingsResultConverter>();
-            results.Setup(r => r.Convert(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), It.IsAny<List<object>>())).Returns(new Dictionary<int, OperationStatusInfo>());
-            var services = new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(validator.Object).AddSingleton(new Mock<IPropertyMapManager>().Object)
-                .AddSingleton(new Mock<IDeviceSettingsPasswordProtectorService>().Object).AddSingleton(results.Object);
-            using var provider = services.BuildServiceProvider();
-            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            using var provider = WorkerServices(new Mock<IPropertyMapManager>().Object);
             var controller = new Mock<IDeviceController>();
             controller.Setup(c => c.GetProperty(10442)).Returns(new RequestResult(new List<SearchSetting> { new SearchSetting { DisplayName = "Name", SearchLdapAttribute = "cn" } }));
             var sent = new Dictionary<int, object>();
@@ -236,6 +220,23 @@ namespace VELRITIX.UnitTests
 
             var book = sent[(int)DeviceSettingsGridId.GM_EXTERNALADDRESS2_BOOK] as SearchSetting[];
             Assert.That((book?[0].DisplayName, book?[0].SearchLdapAttribute), Is.EqualTo(("Surname", "cn")));
+        }
+
+        /// <summary>
+        /// The worker's services in the container: every value valid, the given property map, no
+        /// per-setting results.
+        /// </summary>
+        private static ServiceProvider WorkerServices(IPropertyMapManager map)
+        {
+            var errors = new List<KeyValuePair<int, DeviceSettingError>>();
+            var validator = new Mock<IValuesValidator>();
+            validator.Setup(v => v.Validate(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), out errors)).Returns(true);
+            var results = new Mock<ISetDeviceSettingsResultConverter>();
+            results.Setup(r => r.Convert(It.IsAny<DeviceSettingsValues>(), It.IsAny<DeviceSettingsDeviceInfo>(), It.IsAny<List<object>>())).Returns(new Dictionary<int, OperationStatusInfo>());
+            var provider = new ServiceCollection().AddSingleton(typeof(ILogger<>), typeof(NullLogger<>)).AddSingleton(validator.Object).AddSingleton(map)
+                .AddSingleton(new Mock<IDeviceSettingsPasswordProtectorService>().Object).AddSingleton(results.Object).BuildServiceProvider();
+            IoC.CreateIoC(InversionOfControl.Instance(provider));
+            return provider;
         }
 
         private static CommonPropertyInfo Property(int supportedParametersId)
